@@ -1,0 +1,429 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using EntitySpaces.Interfaces;
+using DataAccess;
+using EntitySpaces.Core;
+using System.Xml.Serialization;
+using EntitySpaces.DynamicQuery;
+
+
+namespace BusinessObjects
+{
+	/// <summary>
+	/// Entity for one customer's use of an address point; on save it also copies the row into every
+	/// other database group configured for this table.
+	/// </summary>
+	[Serializable]	
+	[XmlType("AddressPointCustomerHistory")]
+	[DebuggerDisplay("Data = {Debug}")]
+	public class AddressPointCustomerHistory : esAddressPointCustomerHistory
+	{
+		/// <summary>
+		/// Set to false on the copies made for other groups, so saving a copy writes only that row
+		/// and never fans out again.
+		/// </summary>
+		internal bool lookForOtherTablesToSave = true;
+		public AddressPointCustomerHistory()
+		{
+		}
+
+		[DebuggerBrowsable(DebuggerBrowsableState.RootHidden)]
+		protected override EntitySpaces.Core.esEntityDebuggerView[] Debug
+		{
+			get { return base.Debug; }
+		}
+
+		public override esEntity CreateInstance()
+		{
+			return new AddressPointCustomerHistory();
+		}
+
+
+		/// <summary>
+		/// Copies every column except those whose name starts with "id" (case-insensitive), so the
+		/// copy gets a fresh key and no foreign keys, e.g. IdAddressPoint and
+		/// IdAddressPointCustomerHistory are both left unset.
+		/// </summary>
+		public override T Clone<T>()
+		{
+			T cloned = new T();
+
+			foreach (var columnName in base.GetCurrentListOfColumns())
+			{
+				// Don't clone the id columns
+				if (!columnName.ToLower().StartsWith("id"))
+				{
+					var value = this.GetColumn(columnName);
+					cloned.SetColumn(columnName, value);
+				}
+			}
+
+			return cloned;
+		}
+
+		/// <summary>
+		/// Overwrites the non-id columns of an existing entity with this one's values; id columns
+		/// on the target keep whatever they held.
+		/// </summary>
+		public void Clone(esEntity entity)
+		{
+			foreach (var columnName in base.GetCurrentListOfColumns())
+			{
+				// Don't clone the id columns
+				if (!columnName.ToLower().StartsWith("id"))
+				{
+					var value = this.GetColumn(columnName);
+					entity.SetColumn(columnName, value);
+				}
+			}
+		}
+
+		public override void Save()
+		{
+			// The connection must be chosen before any save, because the group comes from
+			// forceDatabaseGroup.
+			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "AddressPointCustomerHistory", "Save");
+
+			// Captured before base.Save(), which changes RowState, so the copies still know the
+			// row was an insert.
+			bool newRecord = this.RowState == EntitySpaces.Interfaces.esDataRowState.Added;
+			List<AddressPointCustomerHistory> otherTableRecord = new List<AddressPointCustomerHistory>();
+
+			if (this.lookForOtherTablesToSave)
+			{
+				// For each group returned here, a matching copy is prepared before this row is
+				// written.
+				List<int> if_common_save_to_other_group = DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("AddressPointCustomerHistory", this.forceDatabaseGroup);
+				foreach (var group in if_common_save_to_other_group)
+				{
+					// A modified row is updated in place where the other group already has it, and
+					// inserted there with the same key where it does not.
+					if (this.RowState == esDataRowState.Modified)
+					{
+						// Convert Modified to Added
+						AddressPointCustomerHistory exist_record_in_other_group = new AddressPointCustomerHistory();
+						exist_record_in_other_group.ForceDataBaseGroup(group);
+						// Loading by this row's key tells whether the other group already holds
+						// the row.
+						if (!exist_record_in_other_group.LoadByPrimaryKey(IdAddressPointCustomerHistory))
+						{
+							// Group 0 gets no new insert; the unloaded empty entity is still
+							// queued and saved.
+							if (group != 0)
+							{
+								// The key is copied across and auto-increment turned off so the
+								// insert keeps the same id as this group.
+								exist_record_in_other_group = this.Clone<AddressPointCustomerHistory>();
+								exist_record_in_other_group.IdAddressPointCustomerHistory = this.IdAddressPointCustomerHistory;
+								exist_record_in_other_group.Meta.Columns.FindByColumnName("IdAddressPointCustomerHistory").IsAutoIncrement = false;
+								exist_record_in_other_group.ForceDataBaseGroup(group);
+								exist_record_in_other_group.RowState = esDataRowState.Added;
+							}
+						}
+
+						// Copies the current values onto the loaded row so the other group gets
+						// the same update.
+						exist_record_in_other_group.lookForOtherTablesToSave = false;
+						this.Clone(exist_record_in_other_group);
+						otherTableRecord.Add(exist_record_in_other_group);
+					}
+					else if (this.RowState == esDataRowState.Added)
+					{
+						// Copies made for inserts get their id only after this row is saved,
+						// because the id is generated by that insert.
+						AddressPointCustomerHistory new_record_in_other_group = this.Clone<AddressPointCustomerHistory>();
+						new_record_in_other_group.ForceDataBaseGroup(group);
+						new_record_in_other_group.lookForOtherTablesToSave = false;
+						otherTableRecord.Add(new_record_in_other_group);
+					}
+				}
+			}
+			else
+			{
+				// Copies save straight through, so they are not logged or timed a second time.
+				base.Save();
+				return;
+			}
+
+			DateTime startDate = DateTime.UtcNow;
+
+			List<LoggingBase> changeLogsList = new List<LoggingBase>();
+
+			// Changes are read before base.Save(), because afterwards the original values have
+			// been accepted and nothing would differ.
+			LogChanges(changeLogsList);
+
+			SetSearchText();
+
+			base.Save();
+
+			if (changeLogsList.Count > 0)
+			{
+				DataLog.ProcessLog(changeLogsList);
+			}
+
+			DateTime endDate = DateTime.UtcNow;
+			// Time logged covers change detection and this group's write only, not the copies
+			// saved below.
+			LogDatabasePerformance(startDate, endDate, QueryTypes.Save, 1, this.Query.es.LastQuery);
+
+			foreach (var record in otherTableRecord)
+			{
+				// A new row's id exists only now, so each copy takes it and inserts with the same
+				// key.
+				if (newRecord)
+				{
+					record.IdAddressPointCustomerHistory = this.IdAddressPointCustomerHistory;
+					record.Meta.Columns.FindByColumnName("IdAddressPointCustomerHistory").IsAutoIncrement = false;
+				}
+				record.Save();
+			}
+		}
+
+        internal void SetSearchText()
+		{
+			// Only inserts and updates get search text; deleted and unchanged rows return at once.
+			if (RowState != EntitySpaces.Interfaces.esDataRowState.Modified && RowState != EntitySpaces.Interfaces.esDataRowState.Added)
+			{
+				return;
+			}
+
+			var searchText = string.Empty;
+
+		}
+
+        /// <summary>
+        /// Returns the CLR type name of a column, or an empty string for a name not listed.
+        /// </summary>
+        public string GetColumnType(string columnName)
+        {
+            switch (columnName)
+            {
+                case "IdAddressPointCustomerHistory": 
+                     return "System.Int64"; 
+                case "IdAddressPoint": 
+                     return "System.Int64"; 
+                case "CustomerIdClient": 
+                     return "System.Int64"; 
+                case "AddressPointStatus": 
+                     return "System.Int32"; 
+                case "AddressPointCustomerHistoryLastUsed": 
+                     return "System.DateTime"; 
+                case "AddressPointCustomerUsedCount": 
+                     return "System.Int32"; 
+                case "AddressPointLookupCodeCustomer": 
+                     return "System.String"; 
+                case "AddressPointLastSpecialInstructionsDeliveryCustomer": 
+                     return "System.String"; 
+                case "AddressPointLastSpecialInstructionsPickupCustomer": 
+                     return "System.String"; 
+                case "AddressPointLastContactEmailCustomer": 
+                     return "System.String"; 
+                case "AddressPointLastContactNameCustomer": 
+                     return "System.String"; 
+                case "AddressPointLastContactPhoneCustomer": 
+                     return "System.String"; 
+                default:
+                    return "";
+            }
+        }
+
+		/// <summary>
+		/// Records one entry per changed field, and only for modified rows; inserts and deletes log
+		/// nothing here.
+		/// </summary>
+		internal void LogChanges(List<LoggingBase> changeLogsList)
+		{
+            if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Modified)
+            {
+                string columnName = string.Empty;
+                string dataTypeExtraInfo = string.Empty;
+
+			var IdAddressPointValueChange = this.GetOriginalColumnValue("IdAddressPoint");
+			var currentIdAddressPointValueChange = str.IdAddressPoint;
+			columnName = "System.Int64";
+			dataTypeExtraInfo = string.Empty;
+
+			// A field is logged only when both old and new values are non-null and their strings
+			// differ, so setting or clearing a null is not recorded.
+			if (IdAddressPointValueChange != null && currentIdAddressPointValueChange != null
+				&& Convert.ToString(IdAddressPointValueChange) != currentIdAddressPointValueChange)
+			{
+				var hiddenDataChange = false;
+
+				var orginalString = Convert.ToString(IdAddressPointValueChange);
+				AddChangeLog(orginalString, currentIdAddressPointValueChange, "IdAddressPoint", "", columnName, dataTypeExtraInfo, "", "", "", "", changeLogsList, hiddenDataChange);
+			}
+
+			var CustomerIdClientValueChange = this.GetOriginalColumnValue("CustomerIdClient");
+			var currentCustomerIdClientValueChange = str.CustomerIdClient;
+			columnName = "System.Int64";
+			dataTypeExtraInfo = string.Empty;
+
+			if (CustomerIdClientValueChange != null && currentCustomerIdClientValueChange != null
+				&& Convert.ToString(CustomerIdClientValueChange) != currentCustomerIdClientValueChange)
+			{
+				var hiddenDataChange = false;
+
+				var orginalString = Convert.ToString(CustomerIdClientValueChange);
+				AddChangeLog(orginalString, currentCustomerIdClientValueChange, "CustomerIdClient", "", columnName, dataTypeExtraInfo, "", "", "", "", changeLogsList, hiddenDataChange);
+			}
+
+			var AddressPointStatusValueChange = this.GetOriginalColumnValue("AddressPointStatus");
+			var currentAddressPointStatusValueChange = str.AddressPointStatus;
+			columnName = "System.Int32";
+			dataTypeExtraInfo = string.Empty;
+
+			if (AddressPointStatusValueChange != null && currentAddressPointStatusValueChange != null
+				&& Convert.ToString(AddressPointStatusValueChange) != currentAddressPointStatusValueChange)
+			{
+				var hiddenDataChange = false;
+
+				var orginalString = Convert.ToString(AddressPointStatusValueChange);
+				AddChangeLog(orginalString, currentAddressPointStatusValueChange, "AddressPointStatus", "", columnName, dataTypeExtraInfo, "", "", "", "", changeLogsList, hiddenDataChange);
+			}
+
+			var AddressPointLookupCodeCustomerValueChange = this.GetOriginalColumnValue("AddressPointLookupCodeCustomer");
+			var currentAddressPointLookupCodeCustomerValueChange = str.AddressPointLookupCodeCustomer;
+			columnName = "System.String";
+			dataTypeExtraInfo = string.Empty;
+
+			if (AddressPointLookupCodeCustomerValueChange != null && currentAddressPointLookupCodeCustomerValueChange != null
+				&& Convert.ToString(AddressPointLookupCodeCustomerValueChange) != currentAddressPointLookupCodeCustomerValueChange)
+			{
+				var hiddenDataChange = false;
+
+				var orginalString = Convert.ToString(AddressPointLookupCodeCustomerValueChange);
+				AddChangeLog(orginalString, currentAddressPointLookupCodeCustomerValueChange, "AddressPointLookupCodeCustomer", "", columnName, dataTypeExtraInfo, "", "", "", "", changeLogsList, hiddenDataChange);
+			}
+
+			var AddressPointLastSpecialInstructionsDeliveryCustomerValueChange = this.GetOriginalColumnValue("AddressPointLastSpecialInstructionsDeliveryCustomer");
+			var currentAddressPointLastSpecialInstructionsDeliveryCustomerValueChange = str.AddressPointLastSpecialInstructionsDeliveryCustomer;
+			columnName = "System.String";
+			dataTypeExtraInfo = string.Empty;
+
+			if (AddressPointLastSpecialInstructionsDeliveryCustomerValueChange != null && currentAddressPointLastSpecialInstructionsDeliveryCustomerValueChange != null
+				&& Convert.ToString(AddressPointLastSpecialInstructionsDeliveryCustomerValueChange) != currentAddressPointLastSpecialInstructionsDeliveryCustomerValueChange)
+			{
+				var hiddenDataChange = false;
+
+				var orginalString = Convert.ToString(AddressPointLastSpecialInstructionsDeliveryCustomerValueChange);
+				AddChangeLog(orginalString, currentAddressPointLastSpecialInstructionsDeliveryCustomerValueChange, "AddressPointLastSpecialInstructionsDeliveryCustomer", "", columnName, dataTypeExtraInfo, "", "", "", "", changeLogsList, hiddenDataChange);
+			}
+
+			var AddressPointLastSpecialInstructionsPickupCustomerValueChange = this.GetOriginalColumnValue("AddressPointLastSpecialInstructionsPickupCustomer");
+			var currentAddressPointLastSpecialInstructionsPickupCustomerValueChange = str.AddressPointLastSpecialInstructionsPickupCustomer;
+			columnName = "System.String";
+			dataTypeExtraInfo = string.Empty;
+
+			if (AddressPointLastSpecialInstructionsPickupCustomerValueChange != null && currentAddressPointLastSpecialInstructionsPickupCustomerValueChange != null
+				&& Convert.ToString(AddressPointLastSpecialInstructionsPickupCustomerValueChange) != currentAddressPointLastSpecialInstructionsPickupCustomerValueChange)
+			{
+				var hiddenDataChange = false;
+
+				var orginalString = Convert.ToString(AddressPointLastSpecialInstructionsPickupCustomerValueChange);
+				AddChangeLog(orginalString, currentAddressPointLastSpecialInstructionsPickupCustomerValueChange, "AddressPointLastSpecialInstructionsPickupCustomer", "", columnName, dataTypeExtraInfo, "", "", "", "", changeLogsList, hiddenDataChange);
+			}
+
+			var AddressPointLastContactEmailCustomerValueChange = this.GetOriginalColumnValue("AddressPointLastContactEmailCustomer");
+			var currentAddressPointLastContactEmailCustomerValueChange = str.AddressPointLastContactEmailCustomer;
+			columnName = "System.String";
+			dataTypeExtraInfo = string.Empty;
+
+			if (AddressPointLastContactEmailCustomerValueChange != null && currentAddressPointLastContactEmailCustomerValueChange != null
+				&& Convert.ToString(AddressPointLastContactEmailCustomerValueChange) != currentAddressPointLastContactEmailCustomerValueChange)
+			{
+				var hiddenDataChange = false;
+
+				var orginalString = Convert.ToString(AddressPointLastContactEmailCustomerValueChange);
+				AddChangeLog(orginalString, currentAddressPointLastContactEmailCustomerValueChange, "AddressPointLastContactEmailCustomer", "", columnName, dataTypeExtraInfo, "", "", "", "", changeLogsList, hiddenDataChange);
+			}
+
+			var AddressPointLastContactNameCustomerValueChange = this.GetOriginalColumnValue("AddressPointLastContactNameCustomer");
+			var currentAddressPointLastContactNameCustomerValueChange = str.AddressPointLastContactNameCustomer;
+			columnName = "System.String";
+			dataTypeExtraInfo = string.Empty;
+
+			if (AddressPointLastContactNameCustomerValueChange != null && currentAddressPointLastContactNameCustomerValueChange != null
+				&& Convert.ToString(AddressPointLastContactNameCustomerValueChange) != currentAddressPointLastContactNameCustomerValueChange)
+			{
+				var hiddenDataChange = false;
+
+				var orginalString = Convert.ToString(AddressPointLastContactNameCustomerValueChange);
+				AddChangeLog(orginalString, currentAddressPointLastContactNameCustomerValueChange, "AddressPointLastContactNameCustomer", "", columnName, dataTypeExtraInfo, "", "", "", "", changeLogsList, hiddenDataChange);
+			}
+
+			var AddressPointLastContactPhoneCustomerValueChange = this.GetOriginalColumnValue("AddressPointLastContactPhoneCustomer");
+			var currentAddressPointLastContactPhoneCustomerValueChange = str.AddressPointLastContactPhoneCustomer;
+			columnName = "System.String";
+			dataTypeExtraInfo = string.Empty;
+
+			if (AddressPointLastContactPhoneCustomerValueChange != null && currentAddressPointLastContactPhoneCustomerValueChange != null
+				&& Convert.ToString(AddressPointLastContactPhoneCustomerValueChange) != currentAddressPointLastContactPhoneCustomerValueChange)
+			{
+				var hiddenDataChange = false;
+
+				var orginalString = Convert.ToString(AddressPointLastContactPhoneCustomerValueChange);
+				AddChangeLog(orginalString, currentAddressPointLastContactPhoneCustomerValueChange, "AddressPointLastContactPhoneCustomer", "", columnName, dataTypeExtraInfo, "", "", "", "", changeLogsList, hiddenDataChange);
+			}
+            }
+		}
+
+		/// <summary>
+		/// The id is read when the entry is built, which happens before save.
+		/// </summary>
+		private void AddChangeLog(string orginalValue, string currentValue, string columnName, string overrideColumnName, string dataType, string dataTypeExtraInfo, string enumName, string lookupRefFormula, string lookupForeignKeyFormula, string extraInfo, List<LoggingBase> changeLogsList, bool hiddenDataChange)
+		{
+			changeLogsList.Add(new DataChangeLogger() { Id = this.IdAddressPointCustomerHistory, DataSetname = "AddressPointCustomerHistory", FieldName = columnName, OldValue = orginalValue, NewValue = currentValue, DataType = dataType, DisplayFieldName = overrideColumnName, EnumName = enumName, LookupRefFormula = lookupRefFormula, LookupForeignKeyFormula = lookupForeignKeyFormula, DataTypeExtraInfo = extraInfo, HiddenDataChange = hiddenDataChange });
+		}
+
+        /// <summary>
+        /// Timing is logged only when enabled, and any failure while logging is swallowed so it can
+        /// never break the save or query it measures.
+        /// </summary>
+        internal static void LogDatabasePerformance(DateTime startQuery, DateTime endQuery, QueryTypes queryType, int rowCount, string queryStr)
+        {
+            try
+            {
+                if (!DataLog.LogDatabasePerformanceLoggerEnabled)
+                {
+                    return;
+                }
+
+                // An empty string is passed when no query text was captured.
+                queryStr = queryStr.IfNullOrEmpty(string.Empty);
+
+                DataLog.ProcessLog(new DatabasePerformanceLogger("AddressPointCustomerHistory", startQuery, endQuery, queryStr, rowCount, queryType));
+            }
+            catch
+            {
+            }
+        }
+
+		/// <summary>
+		/// Deletes by key without loading: AcceptChanges makes the new entity look unchanged so
+		/// MarkAsDeleted can turn it into a delete.
+		/// </summary>
+		public static void Delete(Int64 idAddressPointCustomerHistory)
+		{
+			var entity = new AddressPointCustomerHistory();
+			entity.IdAddressPointCustomerHistory = idAddressPointCustomerHistory;
+			entity.AcceptChanges();
+			entity.MarkAsDeleted();
+			entity.Save();
+		}
+
+		/// <summary>
+		/// Same as the other Delete, but saves with the given access type.
+		/// </summary>
+		public static void Delete(Int64 idAddressPointCustomerHistory, esSqlAccessType sqlAccessType)
+		{
+			var entity = new AddressPointCustomerHistory();
+			entity.IdAddressPointCustomerHistory = idAddressPointCustomerHistory;
+			entity.AcceptChanges();
+			entity.MarkAsDeleted();
+			entity.Save(sqlAccessType);
+		}
+	}
+}

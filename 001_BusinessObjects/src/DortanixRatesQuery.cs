@@ -1,0 +1,7 @@
+namespace BusinessObjects
+{
+	public partial class DortanixRatesQuery : esDortanixRatesQuery
+	{
+		
+	}
+}

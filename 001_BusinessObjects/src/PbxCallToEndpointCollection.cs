@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EntitySpaces.Interfaces;
+using EntitySpaces.Core;
+using BusinessObjects.Generics;
+using System.Diagnostics;
+using BusinessObjects;
+using System.Xml.Serialization;
+
+using DataAccess;
+
+namespace BusinessObjects
+{
+	/// <summary>
+	/// Collection of PbxCallToEndpoint entities, with the same save to other groups as the single
+	/// entity.
+	/// </summary>
+	[Serializable, DebuggerDisplay("Count = {Count}"), XmlType("PbxCallToEndpointCollection")]
+	public class PbxCallToEndpointCollection : esPbxCallToEndpointCollection, IEnumerable<PbxCallToEndpoint>
+	{
+	
+		
+		public PbxCallToEndpointCollection()
+		{
+		}
+
+
+
+        public PbxCallToEndpoint FindByPrimaryKey(long idPbxCallToEndpoint)
+        {
+            // SingleOrDefault throws if two loaded items share the key, and returns null if none
+            // has it.
+            return this.SingleOrDefault(e => e.IdPbxCallToEndpoint == idPbxCallToEndpoint);
+        }
+        public bool LoadFromSql(string sql)
+        {
+            // Runs raw SQL, so the caller is responsible for building it safely.
+            return base.Load(EntitySpaces.DynamicQuery.esQueryType.SQL, sql);
+        }
+
+
+
+public override void Save()
+{
+base.es.Connection.Name =SessionData.Instance.GetSqlConnName(
+					SessionData.SQL1, forceDatabaseGroup, "PbxCallToEndpoint", "Save"); 
+
+List<int> list= SessionData.IfCommonSavetoOtherGroupNumbers("PbxCallToEndpoint",
+					forceDatabaseGroup);
+	    	
+// With other groups set up, each item is saved on its own, so every item can copy itself to those
+// groups; in that case the batch change log and timing are skipped.
+if (list.Count>0)
+{
+	
+foreach (PbxCallToEndpoint temp in this)
+{
+	// Each item is given the collection's group, so it writes to the same database as the
+	// collection would.
+	temp.ForceDataBaseGroup(forceDatabaseGroup);
+	temp.Save();
+
+}
+return;
+}
+
+DateTime t0 = DateTime.UtcNow;
+List<LoggingBase> changeLogList = new List<LoggingBase>( );
+
+// Loop Through All Records
+foreach (PbxCallToEndpoint temp in this)
+{
+  // Changes are collected before base.Save, while the original values are still there.
+  temp.LogChanges(changeLogList);
+  temp.SetSearchText();
+ 
+}
+base.Save();
+
+if (changeLogList.Count > 0)
+{
+
+DataLog.ProcessLog(changeLogList);
+
+}
+
+DateTime t1 = DateTime.UtcNow;
+// The timing is logged once for the whole batch, with Count as the number of rows.
+PbxCallToEndpoint.LogDatabasePerformance(t0,t1,QueryTypes.Save, this.Count,this.Query.es.LastQuery); 
+}
+  }
+}

@@ -1,0 +1,396 @@
+using System;
+using System.Collections.Generic;
+using EntitySpaces.Core;
+using EntitySpaces.Interfaces;
+using DataAccess;
+
+namespace BusinessObjects
+{
+	/// <summary>
+	/// Encapsulates the 'RateServicePriceRowOverride' table
+	/// </summary>
+	
+	[Serializable]
+	[System.Diagnostics.DebuggerDisplay("Data = {Debug}")]
+	[System.Xml.Serialization.XmlType("RateServicePriceRowOverride")]
+	public class RateServicePriceRowOverride : esRateServicePriceRowOverride
+	{
+		/// <summary>
+		/// When true, Save also copies this override to the other database groups; the copies made
+		/// in Save set it to false so they do not copy themselves again.
+		/// </summary>
+		internal bool lookForOtherTablesToSave = true;
+	
+		public RateServicePriceRowOverride()
+		{
+
+		}
+		
+
+		#region Debug Properties
+		
+		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.RootHidden)]
+		protected override EntitySpaces.Core.esEntityDebuggerView[] Debug 
+		{ 
+			get 
+			{
+				return base.Debug;
+			}
+		}
+		
+		#endregion       
+		
+		#region CreateInstance Support
+
+		public override esEntity CreateInstance()
+		{
+			return new RateServicePriceRowOverride();
+		}
+
+		#endregion
+
+		#region Clone
+
+		/// <summary>
+		/// Copies every column except those whose name starts with "id" in any case, so IdClient
+		/// and IdRateSchedule are left unset as well as the key.
+		/// </summary>
+		override public T Clone<T>()
+		{
+			T cloned = Activator.CreateInstance<T>();
+
+			foreach (var column in this.GetCurrentListOfColumns())
+			{
+				if (!column.ToLower().StartsWith("id"))
+				{
+					var columnvalue = GetColumn(column);
+
+					cloned.SetColumn(column, columnvalue);
+				}
+			}
+
+			return cloned;
+		}
+
+		public void Clone(esEntity entity)
+		{
+			foreach (var column in this.GetCurrentListOfColumns())
+			{
+				if (!column.ToLower().StartsWith("id"))
+				{
+					var columnvalue = GetColumn(column);
+
+					entity.SetColumn(column, columnvalue);						
+				}
+			}
+		}
+
+		#endregion
+
+		#region Save Support For Multiple Data Connections
+		/// <summary>
+		/// Same scheme as the row save: this override is saved first, then a copy is saved in each
+		/// extra group for this table.
+		/// </summary>
+		public override void Save()
+		{
+					base.es.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, forceDatabaseGroup, "RateServicePriceRowOverride", "Save");
+			// Read before base.Save, since the state changes once saved; new rows' copies need the
+			// generated key.
+			bool entityIsNew = this.RowState == EntitySpaces.Interfaces.esDataRowState.Added;
+
+			List<RateServicePriceRowOverride> list = new List<RateServicePriceRowOverride>();
+			if (lookForOtherTablesToSave)
+			{
+				List<int> GroupNumbers = SessionData.IfCommonSavetoOtherGroupNumbers("RateServicePriceRowOverride", forceDatabaseGroup);
+				foreach (int numb in GroupNumbers)
+				{
+					if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Modified)
+					{
+						RateServicePriceRowOverride clone = new RateServicePriceRowOverride();
+						clone.ForceDataBaseGroup(numb);
+						// A row missing from a non-zero group is inserted there with the same key;
+						// for group 0 the empty loaded entity is kept and filled below.
+						if (!clone.LoadByPrimaryKey(this.IdRateServicePriceRowOverride)  && numb != 0)
+						{
+							clone = this.Clone<RateServicePriceRowOverride>();
+							clone.IdRateServicePriceRowOverride = this.IdRateServicePriceRowOverride;
+							// The key is given by hand, so auto-increment is turned off on the
+							// copy for that insert.
+							clone.Meta.Columns.FindByColumnName("IdRateServicePriceRowOverride").IsAutoIncrement=false;
+							clone.ForceDataBaseGroup(numb);
+							clone.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
+						}
+						clone.lookForOtherTablesToSave = false;
+						this.Clone(clone);
+						list.Add(clone);
+					}
+					else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Added)
+					{
+						RateServicePriceRowOverride clone = this.Clone<RateServicePriceRowOverride>();
+						clone.ForceDataBaseGroup(numb);
+						clone.lookForOtherTablesToSave = false;
+						list.Add(clone);
+					}
+				}
+			}
+			else
+			{
+				// Copies, and rows saved with copying turned off, are saved with no change log and
+				// no timing.
+				base.Save();
+				return;
+			}
+
+			DateTime startQuery = DateTime.UtcNow;
+			var logs2 = new List<DataAccess.LoggingBase>();
+			
+			// Must run before base.Save, which accepts the changes and loses the original values.
+			LogChanges(logs2);
+			SetSearchText();
+			
+			base.Save();
+
+			if (logs2.Count > 0)
+			{
+				DataLog.ProcessLog(logs2);
+			}
+
+			DateTime endQuery = DateTime.UtcNow;
+			LogDatabasePerformance(startQuery, endQuery, QueryTypes.Save, 1, this.Query.es.LastQuery);
+				
+			foreach (var row in list)
+			{
+				if (entityIsNew)
+				{
+					// Copies of a new override take the key generated by this save, so every group
+					// keeps the same key.
+					row.IdRateServicePriceRowOverride = this.IdRateServicePriceRowOverride;
+					row.Meta.Columns.FindByColumnName("IdRateServicePriceRowOverride").IsAutoIncrement=false;
+				}
+
+				row.Save();
+			}
+		}
+		#endregion
+
+
+		/// <summary>
+		/// Acts only on added or modified rows; the value it builds is never stored.
+		/// </summary>
+		internal void SetSearchText()
+		{
+			if (this.RowState != EntitySpaces.Interfaces.esDataRowState.Added && this.RowState != EntitySpaces.Interfaces.esDataRowState.Modified)
+			{
+				return;
+			}
+			
+			string finalValue = string.Empty;
+
+		}
+
+		public string GetColumnType(string columnName)
+		{
+			switch (columnName)
+			{
+				case "IdRateServicePriceRowOverride" : 
+					return "System.Int64";
+				case "RateServicePriceRowUniqueOverride" : 
+					return "System.Guid";
+				case "RateServicePriceRowOverrideRate" : 
+					return "System.Decimal";
+				case "RateServicePriceRowOverrideStatus" : 
+					return "System.Int32";
+				case "IdClient" : 
+					return "System.Int64";
+				case "IdRateSchedule" : 
+					return "System.Int64";
+				case "RateServicePriceRowOverrideMinCharge" : 
+					return "System.Decimal";
+				default :
+					return "";
+			}
+		}
+
+		#region Updated Logging 2015
+		/// <summary>
+		/// Logs a change for each column whose original and current values are both non-null and
+		/// differ; only modified rows are logged.
+		/// </summary>
+		internal void LogChanges(List<DataAccess.LoggingBase> changeLogsList)
+		{		
+
+			if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Modified)
+			{
+				object orginalValue = null;
+				string currentValue = null;
+				string dataType = String.Empty;
+				string dataTypeExtraInfo = String.Empty;
+		 
+				orginalValue = this.GetOriginalColumnValue("RateServicePriceRowUniqueOverride");
+				currentValue = str.RateServicePriceRowUniqueOverride;
+				dataType = "System.Guid";
+				dataTypeExtraInfo = String.Empty;
+			
+				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
+				{
+					string orginalValueReal = Convert.ToString(orginalValue);
+					string extraInfoValue = "";
+					bool hiddenDataChange = false;
+					string referenceTableLookupColumn = "";
+					string referenceTableForeignKeyColumn = "";
+					string enumName = "";
+					string columnName = "RateServicePriceRowUniqueOverride";
+					string lookupRefFormula = "";
+					AddChangeLog(orginalValueReal, currentValue, columnName, lookupRefFormula, dataType, dataTypeExtraInfo, enumName, referenceTableLookupColumn, referenceTableForeignKeyColumn, extraInfoValue, changeLogsList, hiddenDataChange);
+				}
+			
+				orginalValue = this.GetOriginalColumnValue("RateServicePriceRowOverrideRate");
+				currentValue = str.RateServicePriceRowOverrideRate;
+				dataType = "System.Decimal";
+				dataTypeExtraInfo = String.Empty;
+			
+				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
+				{
+					string orginalValueReal = Convert.ToString(orginalValue);
+					string extraInfoValue = "";
+					bool hiddenDataChange = false;
+					string referenceTableLookupColumn = "";
+					string referenceTableForeignKeyColumn = "";
+					string enumName = "";
+					string columnName = "RateServicePriceRowOverrideRate";
+					string lookupRefFormula = "";
+					AddChangeLog(orginalValueReal, currentValue, columnName, lookupRefFormula, dataType, dataTypeExtraInfo, enumName, referenceTableLookupColumn, referenceTableForeignKeyColumn, extraInfoValue, changeLogsList, hiddenDataChange);
+				}
+			
+				orginalValue = this.GetOriginalColumnValue("RateServicePriceRowOverrideStatus");
+				currentValue = str.RateServicePriceRowOverrideStatus;
+				dataType = "System.Int32";
+				dataTypeExtraInfo = String.Empty;
+			
+				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
+				{
+					string orginalValueReal = Convert.ToString(orginalValue);
+					string extraInfoValue = "";
+					bool hiddenDataChange = false;
+					string referenceTableLookupColumn = "";
+					string referenceTableForeignKeyColumn = "";
+					string enumName = "";
+					string columnName = "RateServicePriceRowOverrideStatus";
+					string lookupRefFormula = "";
+					AddChangeLog(orginalValueReal, currentValue, columnName, lookupRefFormula, dataType, dataTypeExtraInfo, enumName, referenceTableLookupColumn, referenceTableForeignKeyColumn, extraInfoValue, changeLogsList, hiddenDataChange);
+				}
+			
+				orginalValue = this.GetOriginalColumnValue("IdClient");
+				currentValue = str.IdClient;
+				dataType = "System.Int64";
+				dataTypeExtraInfo = String.Empty;
+			
+				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
+				{
+					string orginalValueReal = Convert.ToString(orginalValue);
+					string extraInfoValue = "";
+					bool hiddenDataChange = false;
+					string referenceTableLookupColumn = "";
+					string referenceTableForeignKeyColumn = "";
+					string enumName = "";
+					string columnName = "IdClient";
+					string lookupRefFormula = "";
+					AddChangeLog(orginalValueReal, currentValue, columnName, lookupRefFormula, dataType, dataTypeExtraInfo, enumName, referenceTableLookupColumn, referenceTableForeignKeyColumn, extraInfoValue, changeLogsList, hiddenDataChange);
+				}
+			
+				orginalValue = this.GetOriginalColumnValue("IdRateSchedule");
+				currentValue = str.IdRateSchedule;
+				dataType = "System.Int64";
+				dataTypeExtraInfo = String.Empty;
+			
+				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
+				{
+					string orginalValueReal = Convert.ToString(orginalValue);
+					string extraInfoValue = "";
+					bool hiddenDataChange = false;
+					string referenceTableLookupColumn = "";
+					string referenceTableForeignKeyColumn = "";
+					string enumName = "";
+					string columnName = "IdRateSchedule";
+					string lookupRefFormula = "";
+					AddChangeLog(orginalValueReal, currentValue, columnName, lookupRefFormula, dataType, dataTypeExtraInfo, enumName, referenceTableLookupColumn, referenceTableForeignKeyColumn, extraInfoValue, changeLogsList, hiddenDataChange);
+				}
+			
+				orginalValue = this.GetOriginalColumnValue("RateServicePriceRowOverrideMinCharge");
+				currentValue = str.RateServicePriceRowOverrideMinCharge;
+				dataType = "System.Decimal";
+				dataTypeExtraInfo = String.Empty;
+			
+				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
+				{
+					string orginalValueReal = Convert.ToString(orginalValue);
+					string extraInfoValue = "";
+					bool hiddenDataChange = false;
+					string referenceTableLookupColumn = "";
+					string referenceTableForeignKeyColumn = "";
+					string enumName = "";
+					string columnName = "RateServicePriceRowOverrideMinCharge";
+					string lookupRefFormula = "";
+					AddChangeLog(orginalValueReal, currentValue, columnName, lookupRefFormula, dataType, dataTypeExtraInfo, enumName, referenceTableLookupColumn, referenceTableForeignKeyColumn, extraInfoValue, changeLogsList, hiddenDataChange);
+				}
+			}
+		}
+
+		private void AddChangeLog(string orginalValue, string currentValue, string columnName, string overrideColumnName, string dataType, string dataTypeExtraInfo, string enumName, string lookupRefFormula, string lookupForeignKeyFormula, string extraInfo, List<DataAccess.LoggingBase> changeLogsList, bool hiddenDataChange)
+		{
+			changeLogsList.Add(new DataAccess.DataChangeLogger { Id = this.IdRateServicePriceRowOverride, DataSetname = "RateServicePriceRowOverride", FieldName = columnName, OldValue = orginalValue, NewValue = currentValue, DataType = dataType, DisplayFieldName = overrideColumnName, EnumName = enumName, LookupRefFormula = lookupRefFormula, LookupForeignKeyFormula = lookupForeignKeyFormula, DataTypeExtraInfo = extraInfo, HiddenDataChange = hiddenDataChange });
+		}
+
+		/// <summary>
+		/// Errors are swallowed so a logging fault never fails a save that has already been done.
+		/// </summary>
+		internal static void LogDatabasePerformance(DateTime startQuery, DateTime endQuery, QueryTypes queryType, int rowCount, string queryStr )
+		{
+		
+			try
+			{
+				if (!DataLog.LogDatabasePerformanceLoggerEnabled)
+				{
+					return;
+				}
+				
+				queryStr = queryStr.IfNullOrEmpty(string.Empty);
+			
+				DataLog.ProcessLog(new DataAccess.DatabasePerformanceLogger("RateServicePriceRowOverride", startQuery, endQuery, queryStr, rowCount, queryType));
+			}
+			catch
+			{
+			}
+		}
+		
+		#endregion
+	
+		#region Delete Methods
+
+		/// <summary>
+		/// Deletes by key without a read: AcceptChanges first, so that MarkAsDeleted can turn the
+		/// entity into a delete.
+		/// </summary>
+		public static void Delete(System.Int64 idRateServicePriceRowOverride)
+		{
+			RateServicePriceRowOverride entity = new RateServicePriceRowOverride();
+			// Use the column names for specifying the primary key
+			entity.IdRateServicePriceRowOverride = idRateServicePriceRowOverride;
+			entity.AcceptChanges();
+			entity.MarkAsDeleted();
+			entity.Save();
+		}
+
+		public static void Delete(System.Int64 idRateServicePriceRowOverride, esSqlAccessType sqlAccessType)
+		{
+			RateServicePriceRowOverride entity = new RateServicePriceRowOverride();
+			// Use the column names for specifying the primary key
+			entity.IdRateServicePriceRowOverride = idRateServicePriceRowOverride;
+			entity.AcceptChanges();
+			entity.MarkAsDeleted();
+			entity.Save(sqlAccessType);
+		}
+		#endregion
+	}
+}

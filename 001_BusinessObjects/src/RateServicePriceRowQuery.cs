@@ -1,0 +1,49 @@
+using System;
+using System.Diagnostics;
+using System.Linq.Expressions;
+using DataAccess;
+using EntitySpaces.Core;
+using EntitySpaces.DynamicQuery;
+using EntitySpaces.Interfaces;
+
+namespace BusinessObjects
+{
+    /// <summary>
+    /// Query type that round-trips through XML via the explicit string conversions, so it can be
+    /// passed as text and rebuilt.
+    /// </summary>
+    [Serializable]
+	[DebuggerDisplay("Query = {Parse()}")]
+	public class RateServicePriceRowQuery : esRateServicePriceRowQuery
+	{
+		public RateServicePriceRowQuery()
+			: base()
+		{
+		}
+
+        /// <summary>
+        /// The join alias lets the same table appear more than once in a joined query.
+        /// </summary>
+        public RateServicePriceRowQuery(string joinAlias)
+            : base()
+        {
+            this.es.JoinAlias = joinAlias;
+        }
+
+        protected override string GetQueryName()
+        {
+            return "RateServicePriceRowQuery";
+        }
+
+		public static explicit operator string(RateServicePriceRowQuery query)
+		{
+			return esDynamicQuerySerializable.SerializeHelper.ToXml(query);
+		}
+
+		public static explicit operator RateServicePriceRowQuery(string query)
+		{
+			return (RateServicePriceRowQuery)esDynamicQuerySerializable.SerializeHelper.FromXml(query, typeof(RateServicePriceRowQuery));
+		}
+		
+	}
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using DataAccess;
+using System.Linq;
+using EntitySpaces.Core;
+using EntitySpaces.DynamicQuery;
+using EntitySpaces.Interfaces;
+using System.Xml.Serialization;
+
+namespace BusinessObjects
+{
+	[Serializable]
+	[DebuggerDisplay("Count = {Count}")]	
+	[XmlType("UserPasswordResetCollection")]
+	public class UserPasswordResetCollection : esUserPasswordResetCollection, IEnumerable<UserPasswordReset>
+	{
+		public UserPasswordResetCollection()
+		{
+		}
+		
+        /// <summary>
+        /// Finds a UserPasswordReset by its primary key
+        /// </summary>
+        /// <param name="idUserPasswordReset">PK value for UserPasswordReset</param>
+        /// <returns>An instance of UserPasswordReset or null.</returns>
+        public UserPasswordReset FindByPrimaryKey(long idUserPasswordReset)
+        {
+            return this.SingleOrDefault(e => e.IdUserPasswordReset == idUserPasswordReset);
+        }
+		
+		/// <summary>
+		/// Necessary to expose in this class since regular collections use a base class for this function.
+		/// </summary>
+		public bool LoadFromSql(string sql)
+		{
+			return this.Load(EntitySpaces.DynamicQuery.esQueryType.SQL, sql);
+		}
+		
+		#region Save override
+		
+		public override void Save()
+		{
+			// The connection name is resolved first so both the direct save and the per-entity
+			// fallback use the same database group.
+			this.es.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, forceDatabaseGroup, "UserPasswordReset", "Save");
+						
+			List<LoggingBase> changeLogsList;
+			
+			//If Common Data is stored in other Tables mark the List to be saved there instead... 
+			if(SessionData.IfCommonSavetoOtherGroupNumbers("UserPasswordReset", forceDatabaseGroup).Count > 0)
+			{
+				// If any other database group shares this table, each entity saves itself so its
+				// copy-out logic runs; the collection-level logging below is then skipped.
+				foreach (UserPasswordReset entity in this)
+				{
+					entity.ForceDataBaseGroup(forceDatabaseGroup);
+					entity.Save();
+				}
+
+				return;
+			}
+			
+			DateTime startQuery = DateTime.UtcNow;
+						
+			changeLogsList = new List<LoggingBase>(); 
+			foreach (UserPasswordReset entity in this)
+			{
+				// Change logs are gathered before base.Save(), while the original column values
+				// are still available.
+				entity.LogChanges(changeLogsList);
+				entity.SetSearchText();
+			}
+			
+			base.Save();
+
+						
+			if(changeLogsList.Count > 0)
+			{					
+				DataLog.ProcessLog(changeLogsList);
+			}
+			
+			DateTime endQuery = DateTime.UtcNow;						
+			// Row count is the whole collection, including unchanged rows.
+			UserPasswordReset.LogDatabasePerformance(startQuery, endQuery, QueryTypes.Save, this.Count, this.Query.es.LastQuery);
+
+		}
+		
+		#endregion
+		
+	}
+}

@@ -1,0 +1,526 @@
+using System;
+using System.Xml.Serialization;
+using System.Linq.Expressions;
+using System.Collections.Generic;
+using DataAccess;
+using EntitySpaces.Interfaces;
+
+namespace BusinessObjects
+{
+    [Serializable]
+    [System.Diagnostics.DebuggerDisplay("Data = {Debug}")]
+    [XmlType("VehicleLoginHistory")]
+    public class VehicleLoginHistory : esVehicleLoginHistory
+    {
+        /// <summary>
+        /// Set to false on copies bound for other database groups, so that saving a copy does not
+        /// fan out again and recurse.
+        /// </summary>
+        internal bool lookForOtherTablesToSave = true;
+        public VehicleLoginHistory()
+        {
+        }
+
+        #region Copying
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.RootHidden)]
+        protected override EntitySpaces.Core.esEntityDebuggerView[] Debug
+        {
+            get
+            {
+                return base.Debug;
+            }
+        }
+
+        /// <summary>
+        /// Creates a new instance relative to this instance.
+        /// </summary>
+        public override EntitySpaces.Core.esEntity CreateInstance()
+        {
+            return new BusinessObjects.VehicleLoginHistory();
+        }
+
+        /// <summary>
+        /// Creates a duplicate copy of this object.
+        /// </summary>
+        public override T Clone<T>()
+        {
+            // T needs a public parameterless constructor.
+            var toReturn = (T)System.Activator.CreateInstance(typeof(T));
+            var mappings = base.GetCurrentListOfColumns();
+
+            foreach (var key in mappings)
+            {
+                // Every column whose name starts with "id", in any case, is skipped, so the key
+                // and the foreign keys IdDevice, IdUser, IdClient and IdVehicle are left unset on
+                // the copy.
+                if (key.ToLower().StartsWith("id"))
+                    continue;
+
+                var value = this.GetColumn(key);
+                ((EntitySpaces.Core.esEntity)toReturn).SetColumn(key, value);
+            }
+
+            return toReturn;
+        }
+
+        /// <summary>
+        /// Copies the non-id columns into an existing entity and leaves its keys untouched; Save
+        /// uses this to push current values onto a row loaded from another group.
+        /// </summary>
+        public void Clone(EntitySpaces.Core.esEntity entity)
+        {
+            var mappings = base.GetCurrentListOfColumns();
+
+            foreach (var key in mappings)
+            {
+                if (key.ToLower().StartsWith("id"))
+                    continue;
+
+                var value = this.GetColumn(key);
+                entity.SetColumn(key, value);
+            }
+        }
+        #endregion
+
+        #region Save Custom Override
+
+        /// <summary>
+        /// Originally from code generation, but used more recently.
+        /// </summary>
+        public override void Save()
+        {
+            // Bind to connection string before doing anything
+            this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, forceDatabaseGroup, "VehicleLoginHistory", "Save");
+
+            // Captured before base.Save(), because the state changes once the row is stored, and
+            // the copies still need to know that this was an insert.
+            bool creatingNewObject = this.RowState == esDataRowState.Added;
+            List<BusinessObjects.VehicleLoginHistory> entitiesToSave = new List<BusinessObjects.VehicleLoginHistory>();
+
+            //Save Datagroup switcher changes 05/18/2015  
+            if (lookForOtherTablesToSave)
+            {
+                // A copy is built for each other group configured for this table; when none are
+                // returned, only the loop is skipped and the normal save below still runs.
+                foreach (int v in DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("VehicleLoginHistory", forceDatabaseGroup))
+                {
+
+                    // Rows in any other state, such as Deleted or Unchanged, get no copy in the
+                    // other groups.
+                    if (this.RowState == esDataRowState.Modified)
+                    {
+                        BusinessObjects.VehicleLoginHistory t = new BusinessObjects.VehicleLoginHistory();
+                        t.ForceDataBaseGroup(v);
+
+                        //First copy the object as it is...
+                        if (!t.LoadByPrimaryKey(this.IdVehicleLoginHistory) && v != 0)
+                        {
+                            t = this.Clone<BusinessObjects.VehicleLoginHistory>();
+                            t.IdVehicleLoginHistory = this.IdVehicleLoginHistory;
+                            t.Meta.Columns.FindByColumnName("IdVehicleLoginHistory").IsAutoIncrement = false;
+                            t.ForceDataBaseGroup(v);
+                            t.RowState = esDataRowState.Added;
+                        }
+
+                        //then set the values only present in the curren
+                        t.lookForOtherTablesToSave = false;
+                        // Overwrites the non-id columns on t, whether t was loaded or cloned, with
+                        // this entity's current values.
+                        Clone(t);
+
+                        entitiesToSave.Add(t);
+                    }
+                    //Add just dont save
+                    else if (this.RowState == esDataRowState.Added)
+                    {
+                        // The key is not known yet; it is filled in after base.Save() below has
+                        // produced it.
+                        BusinessObjects.VehicleLoginHistory t = this.Clone<BusinessObjects.VehicleLoginHistory>();
+                        t.ForceDataBaseGroup(v);
+                        t.lookForOtherTablesToSave = false;
+                        entitiesToSave.Add(t);
+                    }
+                }
+            }
+            else
+            {
+                // Copies for other groups take this path, so they skip change logging, search text
+                // and performance timing.
+                base.Save();
+                return;
+            }
+
+            DateTime startQuery = System.DateTime.UtcNow;
+            List<BusinessObjects.DataAccess.LoggingBase> changeLogsList = new List<BusinessObjects.DataAccess.LoggingBase>();
+            // Change logs are gathered before base.Save(), while the original column values can
+            // still be read.
+            this.LogChanges(changeLogsList);
+            this.SetSearchText();
+            base.Save();
+            if (changeLogsList.Count > 0)
+            {
+                BusinessObjects.DataAccess.DataLog.ProcessLog(changeLogsList);
+            }
+
+            DateTime endQuery = System.DateTime.UtcNow;
+            // The row count is always 1 for a single entity.
+            LogDatabasePerformance(startQuery, endQuery, BusinessObjects.DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
+
+            //Save Datagroup switcher changes 05/18/2015
+            foreach (BusinessObjects.VehicleLoginHistory t in entitiesToSave)
+            {
+                // For an insert, the key produced by base.Save() is copied onto each clone, with
+                // identity turned off so that every group stores the same key.
+                if (creatingNewObject)
+                {
+                    t.IdVehicleLoginHistory = this.IdVehicleLoginHistory;
+                    t.Meta.Columns.FindByColumnName("IdVehicleLoginHistory").IsAutoIncrement = false;
+                }
+                // Copies are saved only after this entity's own save has succeeded, so an
+                // exception thrown earlier leaves the other groups unchanged.
+                t.Save();
+            }
+        }
+
+        #endregion
+
+        #region SetSearchText Logic
+
+        /// <summary>
+        /// Sets the search text, if the correct conditions are met for the current
+        /// save action and for specific tables.
+        /// </summary>
+        internal void SetSearchText()
+        {
+            // Only new or modified rows are considered; the search text is built but never
+            // assigned.
+            if (this.RowState != esDataRowState.Modified && this.RowState != esDataRowState.Added) return;
+            string searchText = string.Empty;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Returns the C# Sql Datatype for the specified table column
+        /// </summary>
+        /// <param name="columnName"></param>
+        /// <returns>Will return an empty string if the column name is not found, otherwise will return a Datatype</returns>
+        public string GetColumnType(string columnName)
+        {
+            // Matching is exact and case-sensitive; an unknown name returns an empty string. The
+            // latitude and longitude columns are strings, not numbers.
+            switch (columnName)
+            {
+                case "IdVehicleLoginHistory":
+                    return "System.Int64";
+                case "IdDevice":
+                    return "System.Int64";
+                case "IdUser":
+                    return "System.Int64";
+                case "VehicleLoginHistoryDateTime":
+                    return "System.DateTime";
+                case "VehicleLoginHistoryLat":
+                    return "System.String";
+                case "VehicleLoginHistoryLong":
+                    return "System.String";
+                case "VehicleLoginHistoryStatus":
+                    return "System.Int32";
+                case "IdClient":
+                    return "System.Int64";
+                case "IdVehicle":
+                    return "System.Int64";
+                default:
+                    return "";
+            }
+        }
+
+        #region Update Logging Functions
+        /// <summary>
+        /// Adds one log entry for each changed column, and only for Modified rows. The key
+        /// IdVehicleLoginHistory is never compared.
+        /// </summary>
+        internal void LogChanges(List<BusinessObjects.DataAccess.LoggingBase> changeLogsList)
+        {
+            if (this.RowState == esDataRowState.Modified)
+            {
+                /* Do not write logs if there are no columns worth saving */
+
+                // IdDevice
+                object originalValue = null;
+                string currentValue = null;
+                string dataType = string.Empty;
+                string extraInfo = string.Empty;
+                originalValue = this.GetOriginalColumnValue("IdDevice");
+                currentValue = this.str.IdDevice;
+                dataType = "System.Int64";
+                extraInfo = string.Empty;
+                // Values are compared as strings. A change to or from null is not logged, because
+                // either side being null skips the comparison.
+                if (originalValue != null && currentValue != null && System.Convert.ToString(originalValue) != currentValue)
+                {
+                    string orginalValue = System.Convert.ToString(originalValue);
+                    bool hiddenDataChange = false;
+                    string enumName = "";
+                    string lookupRefFormula = "";
+                    string lookupForeignKeyFormula = "";
+                    string columnName = "IdDevice";
+                    string overrideColumnName = "";
+                    AddChangeLog(orginalValue, currentValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+                }
+                // IdUser
+                originalValue = null;
+                currentValue = null;
+                dataType = string.Empty;
+                extraInfo = string.Empty;
+                originalValue = this.GetOriginalColumnValue("IdUser");
+                currentValue = this.str.IdUser;
+                dataType = "System.Int64";
+                extraInfo = string.Empty;
+                if (originalValue != null && currentValue != null && System.Convert.ToString(originalValue) != currentValue)
+                {
+                    string orginalValue = System.Convert.ToString(originalValue);
+                    bool hiddenDataChange = false;
+                    string enumName = "";
+                    string lookupRefFormula = "";
+                    string lookupForeignKeyFormula = "";
+                    string columnName = "IdUser";
+                    string overrideColumnName = "";
+                    AddChangeLog(orginalValue, currentValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+                }
+                // VehicleLoginHistoryDateTime
+                originalValue = null;
+                currentValue = null;
+                dataType = string.Empty;
+                extraInfo = string.Empty;
+                originalValue = this.GetOriginalColumnValue("VehicleLoginHistoryDateTime");
+                currentValue = this.str.VehicleLoginHistoryDateTime;
+                dataType = "System.DateTime";
+                extraInfo = string.Empty;
+                // The comparison is done on the string forms, so whether a change is found depends
+                // on how each side formats the date.
+                if (originalValue != null && currentValue != null && System.Convert.ToString(originalValue) != currentValue)
+                {
+                    string orginalValue = System.Convert.ToString(originalValue);
+                    // Once a change is found, both values are logged as tick counts instead, which
+                    // do not depend on culture; for example, midnight on 1 January 0001 is "0".
+                    if (originalValue is DateTime)
+                    {
+                        DateTime dateTimeOrg = (DateTime)originalValue;
+                        orginalValue = dateTimeOrg.Ticks.ToString();
+                        currentValue = this.VehicleLoginHistoryDateTime.Ticks.ToString();
+                    }
+                    bool hiddenDataChange = false;
+                    string enumName = "";
+                    string lookupRefFormula = "";
+                    string lookupForeignKeyFormula = "";
+                    string columnName = "VehicleLoginHistoryDateTime";
+                    string overrideColumnName = "";
+                    AddChangeLog(orginalValue, currentValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+                }
+                // VehicleLoginHistoryLat
+                originalValue = null;
+                currentValue = null;
+                dataType = string.Empty;
+                extraInfo = string.Empty;
+                originalValue = this.GetOriginalColumnValue("VehicleLoginHistoryLat");
+                currentValue = this.str.VehicleLoginHistoryLat;
+                dataType = "System.String";
+                extraInfo = string.Empty;
+                // Latitude is stored as text, so "1.50" and "1.5" count as a change.
+                if (originalValue != null && currentValue != null && System.Convert.ToString(originalValue) != currentValue)
+                {
+                    string orginalValue = System.Convert.ToString(originalValue);
+                    bool hiddenDataChange = false;
+                    string enumName = "";
+                    string lookupRefFormula = "";
+                    string lookupForeignKeyFormula = "";
+                    string columnName = "VehicleLoginHistoryLat";
+                    string overrideColumnName = "";
+                    AddChangeLog(orginalValue, currentValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+                }
+                // VehicleLoginHistoryLong
+                originalValue = null;
+                currentValue = null;
+                dataType = string.Empty;
+                extraInfo = string.Empty;
+                originalValue = this.GetOriginalColumnValue("VehicleLoginHistoryLong");
+                currentValue = this.str.VehicleLoginHistoryLong;
+                dataType = "System.String";
+                extraInfo = string.Empty;
+                if (originalValue != null && currentValue != null && System.Convert.ToString(originalValue) != currentValue)
+                {
+                    string orginalValue = System.Convert.ToString(originalValue);
+                    bool hiddenDataChange = false;
+                    string enumName = "";
+                    string lookupRefFormula = "";
+                    string lookupForeignKeyFormula = "";
+                    string columnName = "VehicleLoginHistoryLong";
+                    string overrideColumnName = "";
+                    AddChangeLog(orginalValue, currentValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+                }
+                // VehicleLoginHistoryStatus
+                originalValue = null;
+                currentValue = null;
+                dataType = string.Empty;
+                extraInfo = string.Empty;
+                originalValue = this.GetOriginalColumnValue("VehicleLoginHistoryStatus");
+                currentValue = this.str.VehicleLoginHistoryStatus;
+                dataType = "System.Int32";
+                extraInfo = string.Empty;
+                if (originalValue != null && currentValue != null && System.Convert.ToString(originalValue) != currentValue)
+                {
+                    string orginalValue = System.Convert.ToString(originalValue);
+                    bool hiddenDataChange = false;
+                    string enumName = "";
+                    string lookupRefFormula = "";
+                    string lookupForeignKeyFormula = "";
+                    string columnName = "VehicleLoginHistoryStatus";
+                    string overrideColumnName = "";
+                    AddChangeLog(orginalValue, currentValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+                }
+                // IdClient
+                originalValue = null;
+                currentValue = null;
+                dataType = string.Empty;
+                extraInfo = string.Empty;
+                originalValue = this.GetOriginalColumnValue("IdClient");
+                currentValue = this.str.IdClient;
+                dataType = "System.Int64";
+                extraInfo = string.Empty;
+                if (originalValue != null && currentValue != null && System.Convert.ToString(originalValue) != currentValue)
+                {
+                    string orginalValue = System.Convert.ToString(originalValue);
+                    bool hiddenDataChange = false;
+                    string enumName = "";
+                    string lookupRefFormula = "";
+                    string lookupForeignKeyFormula = "";
+                    string columnName = "IdClient";
+                    string overrideColumnName = "";
+                    AddChangeLog(orginalValue, currentValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+                }
+                // IdVehicle
+                originalValue = null;
+                currentValue = null;
+                dataType = string.Empty;
+                extraInfo = string.Empty;
+                originalValue = this.GetOriginalColumnValue("IdVehicle");
+                currentValue = this.str.IdVehicle;
+                dataType = "System.Int64";
+                extraInfo = string.Empty;
+                if (originalValue != null && currentValue != null && System.Convert.ToString(originalValue) != currentValue)
+                {
+                    string orginalValue = System.Convert.ToString(originalValue);
+                    bool hiddenDataChange = false;
+                    string enumName = "";
+                    string lookupRefFormula = "";
+                    string lookupForeignKeyFormula = "";
+                    string columnName = "IdVehicle";
+                    string overrideColumnName = "";
+                    AddChangeLog(orginalValue, currentValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Adds a single log to the change log list, for the save event.
+        /// </summary>
+        /// <param name="orginalValue">Original value, before save</param>
+        /// <param name="currentValue">Current value, after save</param>
+        /// <param name="columnName">Database column name of the column being changed</param>
+        /// <param name="overrideColumnName">If the data type is of 'EnumName' then column name can not be used for the export and instead, the DisplayFieldName can be used instead of the raw column name. If empty, the columnName will be used.</param>
+        /// <param name="dataType">Data type</param>
+        /// <param name="dataTypeExtraInfo">For multiple part keys, the additional field</param>
+        /// <param name="enumName">Name of the enumeration, or foreign key table</param>
+        /// <param name="lookupRefFormula">For lookup, this is the data column to lookup in the foreign value</param>
+        /// <param name="lookupForeignKeyFormula">For lookup, this is the identity column in the foreign key table. Defaults to primary key.</param>
+        /// <param name="extraInfo">Miscellaneous information as a string. Limited to 450 characters when being written to the log.</param>
+        /// <param name="changeLogsList">Change log list</param>
+        /// <param name="hiddenDataChange">If true, the change will not be seen by the client, or displayed on the log printouts</param>
+        private void AddChangeLog(string orginalValue, string currentValue, string columnName, string overrideColumnName, string dataType, string dataTypeExtraInfo, string enumName, string lookupRefFormula, string lookupForeignKeyFormula, string extraInfo, List<BusinessObjects.DataAccess.LoggingBase> changeLogsList, bool hiddenDataChange)
+        {
+            // Id is the current key and DataSetname is the table name. The extraInfo argument is
+            // written as DataTypeExtraInfo, and the dataTypeExtraInfo parameter is not used.
+            changeLogsList.Add(new BusinessObjects.DataAccess.DataChangeLogger
+            {
+                Id = this.IdVehicleLoginHistory,
+                DataSetname = "VehicleLoginHistory",
+                FieldName = columnName,
+                OldValue = orginalValue,
+                NewValue = currentValue,
+                DataType = dataType,
+                DisplayFieldName = overrideColumnName,
+                EnumName = enumName,
+                LookupRefFormula = lookupRefFormula,
+                LookupForeignKeyFormula = lookupForeignKeyFormula,
+                DataTypeExtraInfo = extraInfo,
+                HiddenDataChange = hiddenDataChange
+            });
+        }
+
+
+        /// <summary>
+        /// Logs the Query. The logging is only written if the logging is enabled.
+        /// This function will be used in a wider application.
+        /// </summary>
+        /// <param name="startQuery">UTC when the query started</param>
+        /// <param name="endQuery">UTC when the query ended</param>
+        /// <param name="queryType">Enum of the query executed</param>
+        /// <param name="rowCount">Rows affected</param>
+        /// <param name="queryStr">Actual query string. If blank or null, an empty string is logged.</param>
+        internal static void LogDatabasePerformance(DateTime startQuery, DateTime endQuery, DataAccess.QueryTypes queryType, int rowCount, string queryStr)
+        {
+            // Failures inside logging are swallowed, so a logging error never fails the save that
+            // called it.
+            try
+            {
+                if (!DataAccess.DataLog.LogDatabasePerformanceLoggerEnabled) return;
+                // Replaces a null or empty query text with an empty string.
+                queryStr = queryStr.IfNullOrEmpty(String.Empty);
+                BusinessObjects.DataAccess.LoggingBase log = new BusinessObjects.DataAccess.DatabasePerformanceLogger("VehicleLoginHistory", startQuery, endQuery, queryStr, rowCount, queryType);
+                BusinessObjects.DataAccess.DataLog.ProcessLog(log);
+            }
+            catch
+            {
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Marks the Entity for deletion by setting RowState to the approriate state.
+        /// This is for use with the Testing Framework
+        /// </summary>
+        /// <param name="idVehicleLoginHistory">idVehicleLoginHistory of type long</param>
+        public static void Delete(long idVehicleLoginHistory)
+        {
+            // The row is never read first; only the key is set on an empty entity.
+            BusinessObjects.VehicleLoginHistory entity = new BusinessObjects.VehicleLoginHistory();
+            entity.IdVehicleLoginHistory = idVehicleLoginHistory;
+            // Accepting the changes first makes the entity an existing row, so that MarkAsDeleted
+            // causes a delete rather than dropping an unsaved insert.
+            entity.AcceptChanges();
+            entity.MarkAsDeleted();
+            // This goes through the overridden Save, so the delete is not copied to other groups,
+            // because Deleted rows get no copies there.
+            entity.Save();
+        }
+
+        /// <summary>
+        /// Marks the Entity for deletion by setting RowState to the approriate state.
+        /// This is for use with the Testing Framework
+        /// </summary>
+        /// <param name="idVehicleLoginHistory">idVehicleLoginHistory of type long</param>
+        public static void Delete(long idVehicleLoginHistory, EntitySpaces.Interfaces.esSqlAccessType sqlAccessType)
+        {
+            // The row is never read first; only the key is set on an empty entity.
+            BusinessObjects.VehicleLoginHistory entity = new BusinessObjects.VehicleLoginHistory();
+            entity.IdVehicleLoginHistory = idVehicleLoginHistory;
+            // Accepting the changes first makes the entity an existing row, so that MarkAsDeleted
+            // causes a delete rather than dropping an unsaved insert.
+            entity.AcceptChanges();
+            entity.MarkAsDeleted();
+            entity.Save(sqlAccessType);
+        }
+    }
+
+}

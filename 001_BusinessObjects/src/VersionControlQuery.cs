@@ -1,0 +1,58 @@
+using System;
+using System.Data.SqlClient;
+using System.Data.Common;
+using System.Diagnostics;
+using EntitySpaces.Interfaces;
+using EntitySpaces.Core;
+using EntitySpaces.DynamicQuery;
+using EntitySpaces.LoaderMT;
+using System.Xml.Serialization;
+using System.Diagnostics.CodeAnalysis;
+
+namespace BusinessObjects
+{
+	using System;
+	using System.Xml.Serialization;
+	using EntitySpaces.Interfaces;
+	using EntitySpaces.Core;
+	using EntitySpaces.DynamicQuery;
+    using EntitySpaces.LoaderMT;
+    using DataAccess;	
+		
+	/// <summary>
+	/// Encapsulates the 'VersionControl' table
+	/// </summary>
+	
+    [Serializable]
+    [DebuggerDisplay("Query = {Parse()}")]	
+	public class VersionControlQuery : esVersionControlQuery
+	{
+		/// <summary>
+		/// Parameterless constructor for plain queries and for XML deserialization.
+		/// </summary>
+		public VersionControlQuery() {}
+		/// <summary>
+		/// The join alias names this query when it is joined into another query.
+		/// </summary>
+		public VersionControlQuery(string joinAlias) { this.es.JoinAlias = joinAlias; }
+		protected override string GetQueryName()
+        {
+            return "VersionControlQuery";
+        }
+	    /// <summary>
+	    /// Serializes the query to XML, so it can be passed as a string and rebuilt by the reverse
+	    /// cast.
+	    /// </summary>
+	    public static explicit operator string(VersionControlQuery query)
+	    {
+	        return (string)EntitySpaces.DynamicQuery.esDynamicQuerySerializable.SerializeHelper.ToXml(query);
+	    }
+	    /// <summary>
+	    /// Rebuilds a query from XML produced by the string cast above.
+	    /// </summary>
+	    public static explicit operator VersionControlQuery(string query)
+        {
+	        return (VersionControlQuery)EntitySpaces.DynamicQuery.esDynamicQuerySerializable.SerializeHelper.FromXml(query, typeof(VersionControlQuery));
+	    }
+	}
+}

@@ -1,0 +1,423 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Collections.Generic;
+using System.ComponentModel;
+using EntitySpaces.Interfaces;
+using EntitySpaces.Core;
+using EntitySpaces.DynamicQuery;
+using DataAccess;
+
+namespace BusinessObjects
+{	
+	/// <summary>
+	/// Collection of SecurityImpersonate rows. Its connection is chosen from the read-write group,
+	/// plus any forced group.
+	/// </summary>
+	[Serializable]
+	abstract public class esSecurityImpersonateCollection : esEntityCollection<SecurityImpersonate>
+	{
+		public esSecurityImpersonateCollection()
+		{
+			// forceDatabaseGroup is still 0 at this point.
+			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(SessionData.SQL1,
+					this.forceDatabaseGroup, "SecurityImpersonate", "Constructor");
+		}
+
+		/// <summary>
+		/// Forcing this Collection to use the Data from the Database specified in the SetDatabaseGroup.
+		/// </summary>
+		/// <param name="databaseGroupEnumVal"></param>
+		public void ForceDataBaseGroup(int databaseGroupEnumVal)
+		{
+			// The field is set before the lookup because the lookup reads it.
+			this.forceDatabaseGroup = databaseGroupEnumVal;
+			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(SessionData.SQL1,
+					this.forceDatabaseGroup, "SecurityImpersonate", "ForceDataBaseGroup");
+		}
+		internal int forceDatabaseGroup = 0;
+	
+		protected override IMetadata Meta
+		{
+			get { return SecurityImpersonateMetadata.Meta(); }
+		}
+
+		
+		protected override string GetCollectionName()
+		{
+			return "SecurityImpersonateCollection";
+		}
+	
+		#region LoadPageBy Helper By PrimaryKey
+
+		/// <summary>
+		/// The new query has group 0, so Load clears any group forced earlier on this collection.
+		/// </summary>
+		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
+		{
+			SecurityImpersonateQuery q = new SecurityImpersonateQuery();
+			q.es.PageSize = pageSize;
+			q.es.PageNumber = pageNumber;
+			// With no order items, page contents follow whatever order the database returns.
+			if(orderByItem.Length > 0)
+			{
+				q.OrderBy(orderByItem);
+			}
+			return this.Load(q);
+		}
+
+		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
+		{
+			SecurityImpersonateQuery q = new SecurityImpersonateQuery();
+			q.es.PageSize = pageSize;
+			q.es.PageNumber = pageNumber;
+			// A null columnName is not String.Empty, so it is passed on to OrderBy.
+			if (columnName != String.Empty)
+			{
+				q.OrderBy(columnName, direction);
+			}
+			return this.Load(q);
+		}
+
+
+		#endregion
+		
+			
+		#region GetRecordCount Helper Method
+		public virtual int GetRecordCount()
+		{
+			DateTime dtStart = DateTime.UtcNow;
+
+			SecurityImpersonateQuery q = new SecurityImpersonateQuery();
+			// Copies the collection's group onto the fresh count query, which would otherwise use
+			// the read-only default.
+			q.ForceDataBaseGroup(this.forceDatabaseGroup);
+			q.es.CountAll = true;
+			// The cast assumes an int result. A null or a wider numeric type throws.
+			int count = (int)q.ExecuteScalar();
+
+			DateTime dtStop = DateTime.UtcNow;
+			// The logged SQL comes from this.Query, not from the count query q.
+			SecurityImpersonate.LogDatabasePerformance(dtStart, dtStop, QueryTypes.RecordCount, count, this.Query.es.LastQuery);
+
+			return count;
+		}
+		
+		#endregion 	
+
+		#region Dynamic Query Methods
+
+		private SecurityImpersonateQuery query;
+		[BrowsableAttribute( false )]
+		public SecurityImpersonateQuery Query
+		{
+			get
+			{
+				if(this.query == null)
+				{
+					this.query = new SecurityImpersonateQuery();
+					this.InitQuery(this.query);
+				}
+
+				return this.query;
+			}
+		}
+
+		/// <summary>
+		/// Loads this collection using the supplied dynamic query.
+		/// </summary>
+		/// <param name="query">The dynamic query to execute.</param>
+		public bool Load(SecurityImpersonateQuery query)
+		{
+			DateTime dtStart = DateTime.UtcNow;
+
+			this.query = query; 
+			// The query's forced group replaces the collection's group, even when it is 0.
+			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
+			// InitQuery runs again so that a reused query reports back to this collection.
+			this.InitQuery(this.query);
+
+			bool success = this.Query.Load();
+			
+			DateTime dtStop = DateTime.UtcNow;
+			SecurityImpersonate.LogDatabasePerformance(dtStart, dtStop, QueryTypes.Load, this.Count, this.Query.es.LastQuery);
+
+			// Only a group above 0 is pushed down to each loaded entity.
+			if (this.forceDatabaseGroup > 0) foreach(SecurityImpersonate entity in this) entity.ForceDataBaseGroup(this.forceDatabaseGroup);
+
+			return success;
+		}
+
+		/// <summary>
+		/// Gets the Query object that is used internally in Load(), LoadAll(), etc. 
+		/// Useful if you need to create custom queries
+		/// that will be executed inside a Transaction.
+		/// </summary>
+		/// <returns>A dynamic query object that can be executed at a later time.</returns>
+		protected override esDynamicQuery GetDynamicQuery()
+		{
+			if(this.query == null)
+			{
+				this.query = new SecurityImpersonateQuery();
+				this.InitQuery(this.query);
+			}
+			return this.query;
+		}
+
+		protected void InitQuery(SecurityImpersonateQuery query)
+		{
+			query.OnLoadDelegate = this.OnQueryLoaded;
+			// A connection the query already has is kept.
+			if (!query.es2.HasConnection) query.es2.Connection = this.Connection;
+		}
+		
+		protected override void HookupQuery(esDynamicQuery query)
+		{
+			this.InitQuery((SecurityImpersonateQuery)query);
+		}
+
+		#endregion
+
+	}
+
+
+	/// <summary>
+	/// Base query for SecurityImpersonate. It defaults to the read-only group, and the methods
+	/// below switch it.
+	/// </summary>
+	[Serializable]
+	abstract public class esSecurityImpersonateQuery : esDynamicQuery
+	{
+		public esSecurityImpersonateQuery()
+		{
+			this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(SessionData.SQL1RO,
+						this.forceDatabaseGroup, "SecurityImpersonate", "Constructor");
+		}
+
+		public void ReadWriteDb()
+		{
+			this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(SessionData.SQL1,
+						this.forceDatabaseGroup, "SecurityImpersonate", "ReadWriteDb");
+		}
+
+		public void ReadOnlyForceDb()
+		{
+			// Uses the forced read-only group (SQL1RO_Force) with the current forceDatabaseGroup.
+			this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(SessionData.SQL1RO_Force,
+						this.forceDatabaseGroup, "SecurityImpersonate", "ReadOnlyForceDb");
+		}
+
+		/// <summary>
+		/// Forcing this Query to use the Data from the Database specified in the SetDatabaseGroup.
+		/// </summary>
+		/// <param name="databaseGroupEnumVal"></param>
+		public void ForceDataBaseGroup(int databaseGroupEnumVal)
+		{
+			this.forceDatabaseGroup = databaseGroupEnumVal;
+			this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(SessionData.SQL1,
+					this.forceDatabaseGroup, "SecurityImpersonate", "ForceDataBaseGroup");
+		}
+
+		/// <summary>
+		/// Only for use when using scalar query methods Avg, Count, Max, Min, Sum, etc.
+		/// Only for use when using scalar query methods Avg, Count, Max, Min, Sum, etc.
+		/// </summary>
+		public void ForceSQL1CAREWHENUSED()
+		{
+			// Group 0 is always passed here, so any forced group is left out of the connection
+			// name.
+			this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(SessionData.SQL1RO_Force, 0, "SecurityImpersonate", "ForceSQL1CAREWHENUSED");
+		}
+
+		internal int forceDatabaseGroup = 0;
+
+		protected override IMetadata Meta
+		{
+			get { return SecurityImpersonateMetadata.Meta(); }
+		}
+
+		#region GetRecordCount Helper Method
+		public int GetRecordCount()
+		{
+			DateTime dtStart = DateTime.UtcNow;
+
+			// If ExecuteScalar throws, CountAll is not reset and stays true on this query.
+			this.es.CountAll = true;
+			int count = (int)this.ExecuteScalar();
+			
+			this.es.CountAll = false;
+			DateTime dtStop = DateTime.UtcNow;
+			SecurityImpersonate.LogDatabasePerformance(dtStart, dtStop, QueryTypes.RecordCount, count, this.es.LastQuery);
+
+			return count;
+		}
+		
+		#endregion 	
+
+		#region Parameters Dynamic Query
+		public esQueryItem IdSecurityImpersonate
+		{
+			get { return new esQueryItem(this, SecurityImpersonateMetadata.ColumnNames.IdSecurityImpersonate, esSystemType.Int64); }
+		} 
+		
+		public esQueryItem IdUser
+		{
+			get { return new esQueryItem(this, SecurityImpersonateMetadata.ColumnNames.IdUser, esSystemType.Int64); }
+		} 
+		
+		public esQueryItem ImpersonateIdSecurityRole
+		{
+			get { return new esQueryItem(this, SecurityImpersonateMetadata.ColumnNames.ImpersonateIdSecurityRole, esSystemType.Int64); }
+		} 
+		
+		public esQueryItem ImpersonateIdUserClient
+		{
+			get { return new esQueryItem(this, SecurityImpersonateMetadata.ColumnNames.ImpersonateIdUserClient, esSystemType.Int64); }
+		} 
+		
+		#endregion
+		
+	}
+
+
+
+	[Serializable]
+	public partial class SecurityImpersonateMetadata : esMetadata, IMetadata
+	{
+		#region Protected Constructor
+        /// <summary>
+        /// The constructor is protected, so the single instance is made by
+        /// RegisterDelegateesDefault. All four columns are bigint with precision 19.
+        /// </summary>
+        protected SecurityImpersonateMetadata()
+        {	
+			this.m_columns = new esColumnMetadataCollection();
+			
+			esColumnMetadata c;	
+			c = new esColumnMetadata(SecurityImpersonateMetadata.ColumnNames.IdSecurityImpersonate, 0, typeof(System.Int64), esSystemType.Int64);				
+			c.PropertyName = SecurityImpersonateMetadata.PropertyNames.IdSecurityImpersonate;
+			c.IsInPrimaryKey = true;
+			c.IsAutoIncrement = true;
+			c.NumericPrecision = 19;
+			this.m_columns.Add(c);
+				
+			c = new esColumnMetadata(SecurityImpersonateMetadata.ColumnNames.IdUser, 1, typeof(System.Int64), esSystemType.Int64);
+			c.PropertyName = SecurityImpersonateMetadata.PropertyNames.IdUser;
+			c.NumericPrecision = 19;
+			this.m_columns.Add(c);				
+				
+			c = new esColumnMetadata(SecurityImpersonateMetadata.ColumnNames.ImpersonateIdSecurityRole, 2, typeof(System.Int64), esSystemType.Int64);
+			c.PropertyName = SecurityImpersonateMetadata.PropertyNames.ImpersonateIdSecurityRole;
+			c.NumericPrecision = 19;
+			this.m_columns.Add(c);				
+				
+			c = new esColumnMetadata(SecurityImpersonateMetadata.ColumnNames.ImpersonateIdUserClient, 3, typeof(System.Int64), esSystemType.Int64);
+			c.PropertyName = SecurityImpersonateMetadata.PropertyNames.ImpersonateIdUserClient;
+			c.NumericPrecision = 19;
+			this.m_columns.Add(c);			
+		}
+		#endregion
+			
+		static public SecurityImpersonateMetadata Meta()
+		{
+			return meta;
+		}	
+		
+		public Guid DataID
+		{
+			get { return base.m_dataID; }
+		}	
+		
+		public bool MultiProviderMode
+		{
+			get { return false; }
+		}	
+		
+		public esColumnMetadataCollection Columns
+		{
+			get	{ return base.m_columns; }
+		}	
+		
+		public List<String> mergeFieldList = new List<String>();
+		
+		public List<String> MergeFieldList
+		{
+			get	{ return mergeFieldList; }
+		}			
+
+		public esProviderSpecificMetadata GetProviderMetadata(string mapName)
+		{
+			// An unknown map name throws KeyNotFoundException before the null check is reached.
+			MapToMeta mapMethod = mapDelegates[mapName];
+            
+			if (mapMethod != null)
+				return mapMethod(mapName);
+			else
+				return null;
+		}
+				
+		#region MAP esDefault
+		
+		/// <summary>
+		/// Maps to SecurityImpersonate
+		/// </summary>
+		private static int RegisterDelegateesDefault()
+		{
+			// This is only executed once per the life of the application
+			lock (typeof(SecurityImpersonateMetadata))
+			{
+				// Runs once from the static initializer of _esDefault. The lock guards the shared
+				// statics.
+				if(SecurityImpersonateMetadata.mapDelegates == null)
+				{
+					SecurityImpersonateMetadata.mapDelegates = new Dictionary<string, MapToMeta>();
+				}
+				
+				if (SecurityImpersonateMetadata.meta == null)
+				{
+					SecurityImpersonateMetadata.meta = new SecurityImpersonateMetadata();
+				}
+				
+				MapToMeta mapMethod = new MapToMeta(meta.esDefault);
+				// A second registration would throw, because "esDefault" would already be a key.
+				mapDelegates.Add("esDefault", mapMethod);
+				mapMethod("esDefault");
+			}
+			return 0;
+		}
+
+		private esProviderSpecificMetadata esDefault(string mapName)
+		{
+			// The result is always cached under "esDefault", whatever mapName is passed in.
+			if(!m_providerMetadataMaps.ContainsKey(mapName))
+			{
+				esProviderSpecificMetadata meta = new esProviderSpecificMetadata();
+				meta.AddTypeMap("IdSecurityImpersonate", new esTypeMap("bigint", "System.Int64"));
+				meta.AddTypeMap("IdUser", new esTypeMap("bigint", "System.Int64"));
+				meta.AddTypeMap("ImpersonateIdSecurityRole", new esTypeMap("bigint", "System.Int64"));
+				meta.AddTypeMap("ImpersonateIdUserClient", new esTypeMap("bigint", "System.Int64"));			
+				meta.Source = "SecurityImpersonate";
+				meta.Destination = "SecurityImpersonate";
+				
+				meta.spInsert = "proc_SecurityImpersonateInsert";				
+				meta.spUpdate = "proc_SecurityImpersonateUpdate";		
+				meta.spDelete = "proc_SecurityImpersonateDelete";
+				meta.spLoadAll = "proc_SecurityImpersonateLoadAll";
+				meta.spLoadByPrimaryKey = "proc_SecurityImpersonateLoadByPrimaryKey";
+				
+			
+				this.m_providerMetadataMaps["esDefault"] = meta;
+			}
+
+			return this.m_providerMetadataMaps["esDefault"];
+		}
+		
+		#endregion
+		
+		/// <summary>
+		/// meta and mapDelegates are not declared in this file. The partial class must declare them
+		/// for this initializer to compile.
+		/// </summary>
+		static private int _esDefault = RegisterDelegateesDefault();	
+	}
+}

@@ -1,0 +1,9 @@
+namespace DortaNix.Common.Comminucations.BraintreeTv
+{
+    /// <summary>
+    /// Carries no members.
+    /// </summary>
+    public class BraintreeMessageRequestDto
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace DortaNix.Common.Enumerator
+{
+    /// <summary>
+    /// Status of a customer and client mapping, which may be active, pending or cancelled.
+    /// </summary>
+    public enum CustomerClientMapStatus
+    {
+        Active = 1,
+        Pending = 2,
+        Cancelled = 3,
+    }
+}

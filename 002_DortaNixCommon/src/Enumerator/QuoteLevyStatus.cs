@@ -1,0 +1,11 @@
+namespace DortaNix.Common.Enumerator
+{
+    /// <summary>
+    /// Values start at 1; zero matches no status.
+    /// </summary>
+    public enum QuoteLevyStatus
+    {
+        Active = 1,
+        Deleted = 2
+    }
+}

@@ -1,0 +1,11 @@
+namespace DortaNix.Common.Enumerator
+{
+    /// <summary>
+    /// The second state is Cancelled here, not Deleted.
+    /// </summary>
+    public enum RateServiceLevelStatus
+    {
+        Active = 1,
+        Cancelled = 2
+    }
+}

@@ -1,0 +1,11 @@
+namespace DortaNix.Common.Enumerator
+{
+    /// <summary>
+    /// Separates physical stock from service items.
+    /// </summary>
+    public enum StockServiceType
+    {
+        Stock = 1,
+        Service = 2,
+    }
+}

@@ -1,0 +1,8 @@
+namespace DortaNix.Common.ImportFramework.CardFile.Dto;
+
+/// <summary>
+/// Has no members yet.
+/// </summary>
+public class CardFileImportDto
+{
+}
