@@ -952,6 +952,18 @@ namespace DortaNix.Common
         public static long AllaRoCapitalQldIdUser = 354387L;
         public static long AllaRoCapitalSaIdUser = 354337L;
         public static long MideRioIdClient = 56820L;
+        /// <summary>
+        /// Account ids of further named customers; their ids are not known here, so -1 (no
+        /// account) keeps their special handling off until set.
+        /// </summary>
+        public static long CreamyIdClient = -1L;
+        public static long BraretiaIdClient = -1L;
+        public static long FdiIdClient = -1L;
+        public static long HunterExpressIdClient = -1L;
+        public static long BelbeVelFreightIdClient = -1L;
+        public static long ZalviniaIdClient = -1L;
+        public static long DxtIdClient = -1L;
+        public static long VicTasFreightIdClient = -1L;
 
         /// <summary>
         /// Default billing values are in DortanixRateCurrency. For scale, 1,000 consignments at the

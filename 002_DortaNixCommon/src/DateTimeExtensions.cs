@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using DortaNix.Common;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 

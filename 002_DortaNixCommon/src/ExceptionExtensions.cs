@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using DortaNix.Common;
 using DortaNix.Common.Logging;
 
 /// <summary>

@@ -7,6 +7,7 @@ using Stimulsoft.Report;
 using System.Xml.Serialization;
 using System.Xml;
 using System.Text;
+using DortaNix.Common;
 using DortaNix.Common.Attributes;
 using DortaNix.Common.Dto;
 using System.Reflection;

@@ -9,9 +9,9 @@ namespace DortaNix.Common.Attributes
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = false)]
     public class KeyValueListEnumHelperAttribute : Attribute
     {
-        public KeyValueListEnumHelperAttribute(string displayName)
+        public KeyValueListEnumHelperAttribute(string title)
         {
-            DisplayName = displayName;
+            DisplayName = title;
         }
 
         public string DisplayName

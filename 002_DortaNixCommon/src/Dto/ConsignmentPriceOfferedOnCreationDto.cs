@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DortaNix.Common.EnumExtension;
-using static DortaNix.Common.Enumerator;
+using DortaNix.Common.Enumerator;
 
 namespace DortaNix.Common.Dto
 {

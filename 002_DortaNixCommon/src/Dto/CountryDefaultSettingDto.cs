@@ -1,8 +1,7 @@
 using System;
 using DortaNix.Common.Attributes;
-using DortaNix.Common.EnumExtension;
 using static DortaNix.Common.Consts;
-using static DortaNix.Common.Enumerator;
+using DortaNix.Common.Enumerator;
 
 namespace DortaNix.Common.Dto
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using static DortaNix.Common.Enumerator;
+using DortaNix.Common.Enumerator;
 
 namespace DortaNix.Common.Dto
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DortaNix.Common.Enumerator;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 
 namespace DortaNix.Common.Dto
 {

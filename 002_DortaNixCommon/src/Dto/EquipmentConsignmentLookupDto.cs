@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using DortaNix.BusinessObjects;
 using System.Collections.Generic;
 
 namespace DortaNix.Common.Dto

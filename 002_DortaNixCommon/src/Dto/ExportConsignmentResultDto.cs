@@ -1,10 +1,6 @@
 using System.Xml.Serialization;
 using System;
-using NPOI.SS.UserModel;
-using NPOI.HSSF.UserModel;
-using NPOI.XSSF.UserModel;
 using DortaNix.Common.Enumerator;
-using DortaNix.BusinessObjects;
 
 namespace DortaNix.Common.Dto
 {

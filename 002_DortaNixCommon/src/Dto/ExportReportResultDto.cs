@@ -1,8 +1,5 @@
 using System.Xml.Serialization;
 using System;
-using NPOI.SS.UserModel;
-using NPOI.HSSF.UserModel;
-using NPOI.XSSF.UserModel;
 using DortaNix.Common.Enumerator;
 
 namespace DortaNix.Common.Dto

@@ -6,7 +6,6 @@ using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Enumerator;
 
 using Newtonsoft.Json;
-using NodaTime;
 
 namespace DortaNix.Common.Dto
 {

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Extensions;
 using ExtraChargeTypeRules = DortaNix.Common.Enumerator.LogicRuleFields.ExtraChargeTypeRules;
 
 namespace DortaNix.Common.Dto

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DortaNix.Common.DataAssistance;
-using static DortaNix.Common.Enumerator;
+using DortaNix.Common.Enumerator;
 
 namespace DortaNix.Common.Dto
 {

@@ -12,14 +12,14 @@ namespace DortaNix.Common.Dto
         public ScanBarcodeMatchResultDto()
         {
             // Both collections start empty.
-            lookupMapping = new Dictionary<string, List<BarcodeParseLogic.BarcodeLogicResult>>();
+            lookupMapping = new Dictionary<string, List<LogicTree.BarcodeParseLogic.BarcodeLogicResult>>();
             consignmentNumberList = new List<string>();
         }
 
         /// <summary>
         /// Each key maps to every barcode parse result found for it.
         /// </summary>
-        public Dictionary<string, List<BarcodeParseLogic.BarcodeLogicResult>> lookupMapping { get; set; }
+        public Dictionary<string, List<LogicTree.BarcodeParseLogic.BarcodeLogicResult>> lookupMapping { get; set; }
         public List<string> consignmentNumberList { get; set; } 
       
     }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Enumerator;
 

@@ -16,5 +16,6 @@ namespace DortaNix.Common.Enumerator
         /// Assigned agent has been cancelled
         /// </summary>
         Cancelled = 3,
+        Deleted = 4
     }
 }

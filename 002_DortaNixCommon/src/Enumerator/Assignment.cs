@@ -63,7 +63,8 @@ namespace DortaNix.Common.Enumerator
         ForcedUnallocate = 18,
 
         [KeyValueListEnumHelper("Forced Agent User")]
-        ForcedAgentUser = 19
+        ForcedAgentUser = 19,
+        ForcedOnUserCheckIn = 20
     }
 
     /// <summary>

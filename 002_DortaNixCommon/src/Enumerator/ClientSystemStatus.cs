@@ -12,7 +12,9 @@ namespace DortaNix.Common.Enumerator
         Cancelled = 3,
         CardFileOnly = 4,
         Suspended = 5,
-        TrialExpired = 6
+        TrialExpired = 6,
+        Deleted = 7,
+        Terminated = 8
     }
 
     #endregion

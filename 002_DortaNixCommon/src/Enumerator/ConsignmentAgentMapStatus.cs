@@ -11,7 +11,13 @@ namespace DortaNix.Common.Enumerator
         ReplicateCheck = 2,
         Active = 3,
         Cancelled = 4,
-        NotRequired = 5
+        NotRequired = 5,
+        Created = 6,
+        PrintCheck = 7,
+        ConsignmentInfoChanged = 8,
+        Accepted = 9,
+        PendingAction = 10,
+        AllocationAccepted = 11
     }
 
     #endregion

@@ -18,7 +18,9 @@ namespace DortaNix.Common.Enumerator
 	public enum ConsignmentCommentType
 	{
 		System = 1,
-		UserCreated = 2
+		UserCreated = 2,
+		Information = 3,
+		DriverAndStockPilePod = 4
 	}
 	#endregion
 }

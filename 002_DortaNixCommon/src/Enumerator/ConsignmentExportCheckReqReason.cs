@@ -34,5 +34,8 @@ namespace DortaNix.Common.Enumerator
         EdiTriggered = 12,
         [KeyValueListEnumHelper("Redirection Triggered")]
         RedirectionTriggered = 13,
+        Update = 14,
+        ChargeSecondWeighCubicChange = 15,
+        CheckWeightCube = 16
     }
 }

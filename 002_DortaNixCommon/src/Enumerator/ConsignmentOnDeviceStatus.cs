@@ -9,6 +9,9 @@ namespace DortaNix.Common.Enumerator
         Inactive = 2,
         Cancelled = 3,
         PendingActionDate = 4,
-        PendingManual = 5
+        PendingManual = 5,
+        Completed = 6,
+        OnDevice = 7,
+        Stage = 8
     }
 }

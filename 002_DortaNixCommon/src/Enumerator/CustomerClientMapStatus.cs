@@ -8,5 +8,8 @@ namespace DortaNix.Common.Enumerator
         Active = 1,
         Pending = 2,
         Cancelled = 3,
+        Accepted = 4,
+        Inactive = 5,
+        Deleted = 6
     }
 }

@@ -9,5 +9,6 @@ namespace DortaNix.Common.Enumerator
         UserNotePrivate = 2,
         UserNotePublic = 3,
         CustomerNotePublic = 4,
+        CustomerNotePrivate = 5
     }
 }

@@ -13,6 +13,7 @@ namespace DortaNix.Common.Enumerator
         Stage4 = 5,
         Stage5 = 6,
         Stage6 = 7,
-        Failed = 8
+        Failed = 8,
+        Unknown = 0
     }
 }

@@ -1,4 +1,3 @@
-using DortaNix.Common.Helpers;
 
 namespace DortaNix.Common.Enumerator
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using DortaNix.Common.Attributes;
-using DortaNix.Common.Helpers;
 
 namespace DortaNix.Common.Enumerator
 {

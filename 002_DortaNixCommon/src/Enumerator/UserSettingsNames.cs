@@ -274,5 +274,6 @@ namespace DortaNix.Common.Enumerator
         MovementPickerAllocation_ColumSelector = 165,
         MovementAwaitingPick_ColumSelector = 166,
         MovementActivePick_ColumSelector = 167,
+        SelfReleaseDelayToNowUTC = 168
     }
 }

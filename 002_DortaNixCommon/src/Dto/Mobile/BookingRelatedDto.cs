@@ -1,4 +1,3 @@
-using NodaTime;
 using System.Collections.Generic;
 using DortaNix.Common.Enumerator;
 

@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using NodaTime;
-using NodaTime.Extensions;
 using System;
 
 namespace DortaNix.Common.Dto.Mobile

@@ -5,7 +5,6 @@ using BusinessObjects;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.Dto;
 using DortaNix.Common.DataAssistance;
-using NewDataGateway.Common.Helper;
 
 namespace DortaNix.Common.LogicTree.BarcodeParseLogic
 {
