@@ -9,7 +9,7 @@ namespace BusinessObjects
 {
 
 	[Serializable]
-	public class AddressLookupMetadata : esMetadata, IMetadata
+	public partial class AddressLookupMetadata : esMetadata, IMetadata
 	{
 		#region AddressLookupMetadata_Delegates
         static private AddressLookupMetadata meta;

@@ -1,98 +1,17 @@
 using EntitySpaces.Interfaces;
-using EntitySpaces.DynamicQuery;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {
 
     public partial class AddressLookupMetadata : esMetadata, IMetadata
     {
-        #region AddressLookupMetadata
-
-        public AddressLookupMetadata()
-        {		
-            // The position passed to each esColumnMetadata (0 to 8) must match the index read back
-            // by the accessor properties below; reordering the Add calls without updating those
-            // indexes makes each accessor return the wrong column.
-            _columns = new esColumnMetadataCollection();
-
-            esColumnMetadata c;
-
-            // Column: IdAddressLookup
-            c = new esColumnMetadata("IdAddressLookup", 0, typeof(System.Int64), esSystemType.Int64);
-            c.PropertyName = "IdAddressLookup";
-            // IdAddressLookup and Address1 are both flagged as primary key, so the key is
-            // composite, yet LoadByPrimaryKey in esAddressLookup filters on IdAddressLookup alone.
-            c.IsInPrimaryKey = true;
-            _columns.Add(c);
-
-            // Column: Address1
-            c = new esColumnMetadata("Address1", 1, typeof(System.String), esSystemType.String);
-            c.PropertyName = "Address1";
-            // The property setters truncate Address1 to this length before storing it, so changing
-            // it here changes how much text is kept.
-            c.CharacterMaxLength = 255;
-            c.IsInPrimaryKey = true;
-            _columns.Add(c);
-
-            // Column: IdSuburbs
-            c = new esColumnMetadata("IdSuburbs", 2, typeof(System.Int64), esSystemType.Int64);
-            c.PropertyName = "IdSuburbs";
-            _columns.Add(c);
-
-            // Column: AddressLat
-            c = new esColumnMetadata("AddressLat", 3, typeof(System.String), esSystemType.String);
-            c.PropertyName = "AddressLat";
-            // Latitude and longitude are held as text of at most 55 characters; longer input is
-            // cut to this length by the setter rather than rejected.
-            c.CharacterMaxLength = 55;
-            _columns.Add(c);
-
-            // Column: AddressLong
-            c = new esColumnMetadata("AddressLong", 4, typeof(System.String), esSystemType.String);
-            c.PropertyName = "AddressLong";
-            c.CharacterMaxLength = 55;
-            _columns.Add(c);
-
-            // Column: AddressHash
-            c = new esColumnMetadata("AddressHash", 5, typeof(System.String), esSystemType.String);
-            c.PropertyName = "AddressHash";
-            c.CharacterMaxLength = 255;
-            _columns.Add(c);
-
-            // Column: AddressRemoteId
-            c = new esColumnMetadata("AddressRemoteId", 6, typeof(System.String), esSystemType.String);
-            c.PropertyName = "AddressRemoteId";
-            c.CharacterMaxLength = 255;
-            _columns.Add(c);
-
-            // Column: IdCountry
-            c = new esColumnMetadata("IdCountry", 7, typeof(System.Int64), esSystemType.Int64);
-            c.PropertyName = "IdCountry";
-            _columns.Add(c);
-
-            // Column: AddressLatLongDiscovery
-            c = new esColumnMetadata("AddressLatLongDiscovery", 8, typeof(System.Boolean), esSystemType.Boolean);
-            c.PropertyName = "AddressLatLongDiscovery";
-            _columns.Add(c);
-		
-        }
-        #endregion
-
-        /// <summary>
-        /// Returns the shared static instance; the entity's Meta property goes through this, so
-        /// every entity sees the same column collection.
-        /// </summary>
-        public static AddressLookupMetadata Meta()
-        {
-            return meta;
-        }
-        
         public esColumnMetadata IdAddressLookup
         {
             get
             {
                 // Index-based lookup: valid only while the constructor adds this column first.
-                return _columns[0];
+                return m_columns[0];
             }
         }
 
@@ -100,7 +19,7 @@ namespace BusinessObjects
         {
             get
             {
-                return _columns[1];
+                return m_columns[1];
             }
         }
 
@@ -108,7 +27,7 @@ namespace BusinessObjects
         {
             get
             {
-                return _columns[2];
+                return m_columns[2];
             }
         }
 
@@ -116,7 +35,7 @@ namespace BusinessObjects
         {
             get
             {
-                return _columns[3];
+                return m_columns[3];
             }
         }
 
@@ -124,7 +43,7 @@ namespace BusinessObjects
         {
             get
             {
-                return _columns[4];
+                return m_columns[4];
             }
         }
 
@@ -132,7 +51,7 @@ namespace BusinessObjects
         {
             get
             {
-                return _columns[5];
+                return m_columns[5];
             }
         }
 
@@ -140,7 +59,7 @@ namespace BusinessObjects
         {
             get
             {
-                return _columns[6];
+                return m_columns[6];
             }
         }
 
@@ -148,7 +67,7 @@ namespace BusinessObjects
         {
             get
             {
-                return _columns[7];
+                return m_columns[7];
             }
         }
 
@@ -156,7 +75,7 @@ namespace BusinessObjects
         {
             get
             {
-                return _columns[8];
+                return m_columns[8];
             }
         }
 

@@ -7,7 +7,6 @@ using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using DataAccess;
 #region MetaData
-using BusinessObjects.MetaData;
 #endregion
 
 namespace BusinessObjects

@@ -3,7 +3,6 @@ using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
 using DataAccess;
 #region MetaData
-using BusinessObjects.MetaData;
 #endregion
 namespace BusinessObjects
 {

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using System.Data.Common;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
-using BusinessObjects.Data;
+using EntitySpaces.DynamicQuery;
 
 #region CardfileNotes
 

@@ -1,5 +1,4 @@
 using System;
-using System.Xml.Serialization;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
@@ -7,18 +6,8 @@ using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {
-	[Serializable]
-	[System.Diagnostics.DebuggerDisplay("Data = {Debug}")]
-	[XmlType("Consignment")]
 	public partial class Consignment : esConsignment
 	{
-		/// <summary>
-		/// Overriding with an auto-property gives this class its own backing field, so reads and
-		/// writes here never reach the base class's accessors. A value set on this property stays
-		/// in this object and is not passed to the base implementation.
-		/// </summary>
-		public override Decimal? ConsignmentTotalQtyDecimal { get; set; }
-
 		/// <summary>
 		/// Maps a property name to the full CLR type name of its value, such as "System.Int64".
 		/// Matching is exact and case-sensitive, so "idconsignment" falls through to the default. A

@@ -325,7 +325,7 @@ namespace BusinessObjects
 		/// Returns the provider-specific type map and stored procedure names for the given map
 		/// name. Only "esDefault" is registered by this class.
 		/// </summary>
-		public override EntitySpaces.Interfaces.esProviderSpecificMetadata GetProviderMetadata(string mapName)
+		public EntitySpaces.Interfaces.esProviderSpecificMetadata GetProviderMetadata(string mapName)
 		{
 			// The dictionary indexer throws KeyNotFoundException for any map name other than
 			// "esDefault", so the null branch below is reached only if a null delegate was stored

@@ -6,7 +6,6 @@ using EntitySpaces.DynamicQuery;
 using System.Diagnostics;
 using System.Xml.Serialization;
 using DataAccess;
-using DataAccess.Base;
 using BusinessObjects;
 
 namespace BusinessObjects

@@ -7,7 +7,6 @@ using DataAccess;
 using EntitySpaces.DynamicQuery;
 using System.Diagnostics;
 using System.Xml.Serialization;
-using DataAccess.Base;
 using BusinessObjects;
 
 namespace BusinessObjects

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using System.Diagnostics;
-using System.Transactions;
 using DataAccess;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;

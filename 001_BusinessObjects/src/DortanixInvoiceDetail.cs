@@ -9,7 +9,7 @@ using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using System.Xml.Serialization;
-using BusinessObjects.DataAccess;
+using DataAccess;
 
 namespace BusinessObjects
 {
@@ -85,14 +85,14 @@ namespace BusinessObjects
             // Picks the SQL1 connection for the forced database group, or the default group when
             // none is forced. This must run before base.Save so the primary row goes to the right
             // database.
-            es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "DortanixInvoiceDetail", "Save");
+            es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "DortanixInvoiceDetail", "Save");
             // Captured before base.Save, because saving an added row clears its Added state and
             // fills in the generated key.
             bool rowEssentiallyDetached = RowState == esDataRowState.Added;
             var listOfOtherPseudoClonedObjectsToSave = new List<DortanixInvoiceDetail>();
             if (lookForOtherTablesToSave)
             {
-                foreach (int otherGroup in BusinessObjects.DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("DortanixInvoiceDetail", this.forceDatabaseGroup))
+                foreach (int otherGroup in DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("DortanixInvoiceDetail", this.forceDatabaseGroup))
                 {
                     // A modified row may or may not already exist in the other group. The code
                     // loads it by primary key there, and when it is missing it builds an insert
@@ -139,7 +139,7 @@ namespace BusinessObjects
             }
 
             DateTime startTime = DateTime.UtcNow;
-            var changeLogs = new List<BusinessObjects.DataAccess.LoggingBase>();
+            var changeLogs = new List<DataAccess.LoggingBase>();
             // Must run before base.Save, because the original column values are only available
             // while the row is still Modified.
             LogChanges(changeLogs);
@@ -148,9 +148,9 @@ namespace BusinessObjects
             // Change logs are sent only after the save succeeds. If base.Save throws, nothing is
             // logged and no copies are saved.
             if (changeLogs.Count > 0)
-                BusinessObjects.DataAccess.DataLog.ProcessLog(changeLogs);
+                DataAccess.DataLog.ProcessLog(changeLogs);
             DateTime endTime = DateTime.UtcNow;
-            DortanixInvoiceDetail.LogDatabasePerformance(startTime, endTime, BusinessObjects.DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
+            DortanixInvoiceDetail.LogDatabasePerformance(startTime, endTime, DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
             foreach (DortanixInvoiceDetail pseudoClonedObjectToSave in listOfOtherPseudoClonedObjectsToSave)
             {
                 // For an inserted row the database-generated key exists only now. Each copy gets
@@ -206,7 +206,7 @@ namespace BusinessObjects
         /// for Modified rows. Values are compared as strings. A column whose original or current
         /// value is null gets no entry, so changes to or from null go unrecorded.
         /// </summary>
-        internal void LogChanges(List<BusinessObjects.DataAccess.LoggingBase> changeLogsList)
+        internal void LogChanges(List<DataAccess.LoggingBase> changeLogsList)
         {
             if (RowState == esDataRowState.Modified)
             {
@@ -292,9 +292,9 @@ namespace BusinessObjects
             }
         }
 
-        private void AddChangeLog(String orginalValue, String currentValue, String columnName, String overrideColumnName, String dataType, String dataTypeExtraInfo, String enumName, String lookupRefFormula, String lookupForeignKeyFormula, String extraInfo, List<BusinessObjects.DataAccess.LoggingBase> changeLogsList, bool hiddenDataChange)
+        private void AddChangeLog(String orginalValue, String currentValue, String columnName, String overrideColumnName, String dataType, String dataTypeExtraInfo, String enumName, String lookupRefFormula, String lookupForeignKeyFormula, String extraInfo, List<DataAccess.LoggingBase> changeLogsList, bool hiddenDataChange)
         {
-            changeLogsList.Add(new BusinessObjects.DataAccess.DataChangeLogger {
+            changeLogsList.Add(new DataAccess.DataChangeLogger {
                 Id = IdDortanixInvoiceDetail,
                 DataSetname = "DortanixInvoiceDetail",
                 FieldName = columnName,
@@ -314,14 +314,14 @@ namespace BusinessObjects
         /// swallowed so that logging never fails a save. A null query string is replaced with an
         /// empty one.
         /// </summary>
-        internal static void LogDatabasePerformance(DateTime startQuery, DateTime endQuery, BusinessObjects.DataAccess.QueryTypes queryType, int rowCount, String queryStr)
+        internal static void LogDatabasePerformance(DateTime startQuery, DateTime endQuery, DataAccess.QueryTypes queryType, int rowCount, String queryStr)
         {
             try
             {
-                if (!BusinessObjects.DataAccess.DataLog.LogDatabasePerformanceLoggerEnabled)
+                if (!DataAccess.DataLog.LogDatabasePerformanceLoggerEnabled)
                     return;
                 queryStr = queryStr.IfNullOrEmpty(String.Empty);
-                BusinessObjects.DataAccess.DataLog.ProcessLog(new BusinessObjects.DataAccess.DatabasePerformanceLogger("DortanixInvoiceDetail", startQuery, endQuery, queryStr, rowCount, queryType));
+                DataAccess.DataLog.ProcessLog(new DataAccess.DatabasePerformanceLogger("DortanixInvoiceDetail", startQuery, endQuery, queryStr, rowCount, queryType));
             }
             catch { }
         }
@@ -375,12 +375,12 @@ namespace BusinessObjects
                     && IdDortanixInvoice != null                    )
                 {
                     this._UpToDortanixInvoiceByIdDortanixInvoice = new BusinessObjects.DortanixInvoice();
-                    this._UpToDortanixInvoiceByIdDortanixInvoice.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "DortanixInvoiceDetail", "CollLoad");
+                    this._UpToDortanixInvoiceByIdDortanixInvoice.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "DortanixInvoiceDetail", "CollLoad");
                     // Registers the parent to be saved first, so that its key can be copied back
                     // in ApplyPreSaveKeys.
                     this.SetPreSave("UpToDortanixInvoiceByIdDortanixInvoice", this._UpToDortanixInvoiceByIdDortanixInvoice);
                     this._UpToDortanixInvoiceByIdDortanixInvoice.Query.Where(this._UpToDortanixInvoiceByIdDortanixInvoice.Query.IdDortanixInvoice == this.IdDortanixInvoice); 
-                    this._UpToDortanixInvoiceByIdDortanixInvoice.Query.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "DortanixInvoiceDetail", "CollLoad");
+                    this._UpToDortanixInvoiceByIdDortanixInvoice.Query.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "DortanixInvoiceDetail", "CollLoad");
                     this._UpToDortanixInvoiceByIdDortanixInvoice.Query.Load();
                 }
 

@@ -8,7 +8,7 @@ using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using System.Xml.Serialization;
-using BusinessObjects.DataAccess;
+using DataAccess;
 
 namespace BusinessObjects
 {
@@ -81,14 +81,14 @@ namespace BusinessObjects
         /// </summary>
         public override void Save()
         {
-            es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL2, this.forceDatabaseGroup, "DortanixInvoiceDetailAuditCon", "Save");
+            es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL2, this.forceDatabaseGroup, "DortanixInvoiceDetailAuditCon", "Save");
             // Captured before base.Save, because the Added state and the generated key change
             // during the save.
             bool rowEssentiallyDetached = RowState == esDataRowState.Added;
             var listOfOtherPseudoClonedObjectsToSave = new List<DortanixInvoiceDetailAuditCon>();
             if (lookForOtherTablesToSave)
             {
-                foreach (int otherGroup in BusinessObjects.DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("DortanixInvoiceDetailAuditCon", this.forceDatabaseGroup))
+                foreach (int otherGroup in DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("DortanixInvoiceDetailAuditCon", this.forceDatabaseGroup))
                 {
                     if (RowState == esDataRowState.Modified)
                     {
@@ -128,15 +128,15 @@ namespace BusinessObjects
             }
 
             DateTime startTime = DateTime.UtcNow;
-            var changeLogs = new List<BusinessObjects.DataAccess.LoggingBase>();
+            var changeLogs = new List<DataAccess.LoggingBase>();
             // Must come before base.Save, while the original values are still available.
             LogChanges(changeLogs);
             this.SetSearchText();
             base.Save();
             if (changeLogs.Count > 0)
-                BusinessObjects.DataAccess.DataLog.ProcessLog(changeLogs);
+                DataAccess.DataLog.ProcessLog(changeLogs);
             DateTime endTime = DateTime.UtcNow;
-            DortanixInvoiceDetailAuditCon.LogDatabasePerformance(startTime, endTime, BusinessObjects.DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
+            DortanixInvoiceDetailAuditCon.LogDatabasePerformance(startTime, endTime, DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
             foreach (DortanixInvoiceDetailAuditCon pseudoClonedObjectToSave in listOfOtherPseudoClonedObjectsToSave)
             {
                 // A new row's key is known only after base.Save. Each copy takes it so that all
@@ -177,7 +177,7 @@ namespace BusinessObjects
         /// Logs changes to the three link columns for Modified rows only, comparing values as
         /// strings. Changes to or from null are not logged.
         /// </summary>
-        internal void LogChanges(List<BusinessObjects.DataAccess.LoggingBase> changeLogsList)
+        internal void LogChanges(List<DataAccess.LoggingBase> changeLogsList)
         {
             if (RowState == esDataRowState.Modified)
             {
@@ -211,9 +211,9 @@ namespace BusinessObjects
             }
         }
 
-        private void AddChangeLog(String orginalValue, String currentValue, String columnName, String overrideColumnName, String dataType, String dataTypeExtraInfo, String enumName, String lookupRefFormula, String lookupForeignKeyFormula, String extraInfo, List<BusinessObjects.DataAccess.LoggingBase> changeLogsList, bool hiddenDataChange)
+        private void AddChangeLog(String orginalValue, String currentValue, String columnName, String overrideColumnName, String dataType, String dataTypeExtraInfo, String enumName, String lookupRefFormula, String lookupForeignKeyFormula, String extraInfo, List<DataAccess.LoggingBase> changeLogsList, bool hiddenDataChange)
         {
-            changeLogsList.Add(new BusinessObjects.DataAccess.DataChangeLogger {
+            changeLogsList.Add(new DataAccess.DataChangeLogger {
                 Id = IdDortanixInvoiceDetailAuditCon,
                 DataSetname = "DortanixInvoiceDetailAuditCon",
                 FieldName = columnName,
@@ -232,14 +232,14 @@ namespace BusinessObjects
         /// No-op when performance logging is disabled. Errors are swallowed so logging cannot break
         /// a save.
         /// </summary>
-        internal static void LogDatabasePerformance(DateTime startQuery, DateTime endQuery, BusinessObjects.DataAccess.QueryTypes queryType, int rowCount, String queryStr)
+        internal static void LogDatabasePerformance(DateTime startQuery, DateTime endQuery, DataAccess.QueryTypes queryType, int rowCount, String queryStr)
         {
             try
             {
-                if (!BusinessObjects.DataAccess.DataLog.LogDatabasePerformanceLoggerEnabled)
+                if (!DataAccess.DataLog.LogDatabasePerformanceLoggerEnabled)
                     return;
                 queryStr = queryStr.IfNullOrEmpty(String.Empty);
-                BusinessObjects.DataAccess.DataLog.ProcessLog(new BusinessObjects.DataAccess.DatabasePerformanceLogger("DortanixInvoiceDetailAuditCon", startQuery, endQuery, queryStr, rowCount, queryType));
+                DataAccess.DataLog.ProcessLog(new DataAccess.DatabasePerformanceLogger("DortanixInvoiceDetailAuditCon", startQuery, endQuery, queryStr, rowCount, queryType));
             }
             catch { }
         }

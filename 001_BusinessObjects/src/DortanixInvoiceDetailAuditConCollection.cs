@@ -49,7 +49,7 @@ namespace BusinessObjects
 		/// </summary>
 		public override void Save()
 		{
-			es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL2, this.forceDatabaseGroup, "DortanixInvoiceDetailAuditCon", "Save");
+			es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL2, this.forceDatabaseGroup, "DortanixInvoiceDetailAuditCon", "Save");
             // When any other group is configured, each row is saved on its own so that its copies
             // are written. Per-row saves replace the batched save, and each row is logged
             // separately.
@@ -67,7 +67,7 @@ namespace BusinessObjects
             }
 
             DateTime startTime = DateTime.UtcNow;
-            var changeLogs = new List<BusinessObjects.DataAccess.LoggingBase>();
+            var changeLogs = new List<DataAccess.LoggingBase>();
             foreach (DortanixInvoiceDetailAuditCon obj in this)
             {
                 obj.LogChanges(changeLogs);
@@ -76,11 +76,11 @@ namespace BusinessObjects
 
             base.Save();
             if (changeLogs.Count > 0)
-                BusinessObjects.DataAccess.DataLog.ProcessLog(changeLogs);
+                DataAccess.DataLog.ProcessLog(changeLogs);
             // The row count is read after the save. Rows removed by the save are not counted.
             int rowCount = this.Count;
             DateTime endTime = DateTime.UtcNow;
-            DortanixInvoiceDetailAuditCon.LogDatabasePerformance(startTime, endTime, BusinessObjects.DataAccess.QueryTypes.Save, rowCount, this.Query.es.LastQuery);
+            DortanixInvoiceDetailAuditCon.LogDatabasePerformance(startTime, endTime, DataAccess.QueryTypes.Save, rowCount, this.Query.es.LastQuery);
         }
 	}
 }

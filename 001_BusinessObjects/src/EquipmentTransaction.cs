@@ -79,7 +79,7 @@ namespace BusinessObjects
         /// Modified rows produce copies, so a deletion is not carried to the other groups here.
         /// </summary>
         public override void Save() {
-            this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "Save");
+            this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "Save");
 
             // Captured before base.Save because saving moves RowState off Added, and the copies
             // below still need to know whether the key was just generated.
@@ -89,7 +89,7 @@ namespace BusinessObjects
             // say what changed. After the save the row reads as unchanged, and no copy would be
             // made.
             if (this.lookForOtherTablesToSave) {
-                foreach (var item in BusinessObjects.DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("EquipmentTransaction", this.forceDatabaseGroup)) {
+                foreach (var item in DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("EquipmentTransaction", this.forceDatabaseGroup)) {
                     // For an update, the row is first looked up by key in the target group, so
                     // that group's existing row is updated rather than a duplicate inserted.
                     if (this.RowState == esDataRowState.Modified) {
@@ -136,7 +136,7 @@ namespace BusinessObjects
             // The timing starts before change logging, so the logged duration covers logging and
             // search text as well as the database call.
             DateTime queryStartTime = DateTime.UtcNow;
-            List<BusinessObjects.DataAccess.LoggingBase> logs = new List<BusinessObjects.DataAccess.LoggingBase>();
+            List<DataAccess.LoggingBase> logs = new List<DataAccess.LoggingBase>();
             // Changes must be read before base.Save, because the save accepts changes and
             // GetOriginalColumnValue would then return the new values.
             this.LogChanges(logs);
@@ -144,11 +144,11 @@ namespace BusinessObjects
             base.Save();
             // The change log is written only after the row save returns. If base.Save throws,
             // nothing is logged.
-            if (logs.Count > 0) BusinessObjects.DataAccess.DataLog.ProcessLog(logs);
+            if (logs.Count > 0) DataAccess.DataLog.ProcessLog(logs);
 
             // Log Database query performance to a log
             DateTime queryEndTime = DateTime.UtcNow;
-            LogDatabasePerformance(queryStartTime, queryEndTime, BusinessObjects.DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
+            LogDatabasePerformance(queryStartTime, queryEndTime, DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
 
             // Copies are saved only after this row, so on an insert the generated key is already
             // known, e.g. key 5123 here becomes key 5123 in every other group.
@@ -247,7 +247,7 @@ namespace BusinessObjects
         /// Records one change entry per column whose value differs from the loaded value. Only
         /// Modified rows are inspected, so inserts and deletes add nothing to the list.
         /// </summary>
-        internal void LogChanges(List<BusinessObjects.DataAccess.LoggingBase> changeLogsList) {
+        internal void LogChanges(List<DataAccess.LoggingBase> changeLogsList) {
             if (this.RowState == esDataRowState.Modified) {
 
                 object orginalValue = null;
@@ -581,20 +581,20 @@ namespace BusinessObjects
         /// data set name "EquipmentTransaction". The list is written later by the caller in a
         /// single ProcessLog call.
         /// </summary>
-        void AddChangeLog(string orginalValue, string currentValue, string columnName, string overrideColumnName, string dataType, string dataTypeExtraInfo, string enumName, string lookupRefFormula, string lookupForeignKeyFormula, string extraInfo, List<BusinessObjects.DataAccess.LoggingBase> changeLogsList, bool hiddenDataChange) {
-            changeLogsList.Add(new BusinessObjects.DataAccess.DataChangeLogger() { Id = this.IdEquipmentTransaction, DataSetname = "EquipmentTransaction", FieldName = columnName, OldValue = orginalValue, NewValue = currentValue, DataType = dataType, DisplayFieldName = overrideColumnName, EnumName = enumName, LookupRefFormula = lookupRefFormula, LookupForeignKeyFormula = lookupForeignKeyFormula, DataTypeExtraInfo = extraInfo, HiddenDataChange = hiddenDataChange });
+        void AddChangeLog(string orginalValue, string currentValue, string columnName, string overrideColumnName, string dataType, string dataTypeExtraInfo, string enumName, string lookupRefFormula, string lookupForeignKeyFormula, string extraInfo, List<DataAccess.LoggingBase> changeLogsList, bool hiddenDataChange) {
+            changeLogsList.Add(new DataAccess.DataChangeLogger() { Id = this.IdEquipmentTransaction, DataSetname = "EquipmentTransaction", FieldName = columnName, OldValue = orginalValue, NewValue = currentValue, DataType = dataType, DisplayFieldName = overrideColumnName, EnumName = enumName, LookupRefFormula = lookupRefFormula, LookupForeignKeyFormula = lookupForeignKeyFormula, DataTypeExtraInfo = extraInfo, HiddenDataChange = hiddenDataChange });
         }
 
         /// <summary>
         /// Timing logging is best effort. It does nothing when the logger is disabled, and any
         /// exception is swallowed so that a logging failure can never fail the save that called it.
         /// </summary>
-        internal static void LogDatabasePerformance(DateTime startQuery, DateTime endQuery, BusinessObjects.DataAccess.QueryTypes queryType, int rowCount, string queryStr) {
+        internal static void LogDatabasePerformance(DateTime startQuery, DateTime endQuery, DataAccess.QueryTypes queryType, int rowCount, string queryStr) {
             try {
-                if (!BusinessObjects.DataAccess.DataLog.LogDatabasePerformanceLoggerEnabled) return;
+                if (!DataAccess.DataLog.LogDatabasePerformanceLoggerEnabled) return;
                 // A null or empty query text is passed on as an empty string.
-                queryStr = BusinessObjects.DataAccess.StringExtensions.IfNullOrEmpty(queryStr, string.Empty);
-                BusinessObjects.DataAccess.DataLog.ProcessLog(new BusinessObjects.DataAccess.DatabasePerformanceLogger("EquipmentTransaction", startQuery, endQuery, queryStr, rowCount, queryType));
+                queryStr = DataAccess.StringExtensions.IfNullOrEmpty(queryStr, string.Empty);
+                DataAccess.DataLog.ProcessLog(new DataAccess.DatabasePerformanceLogger("EquipmentTransaction", startQuery, endQuery, queryStr, rowCount, queryType));
             } catch { }
         }
 
@@ -671,10 +671,10 @@ namespace BusinessObjects
             get {
                 if (_EquipmentTransactionConsignmentCollectionByIdEquipmentTransaction == null) {
                     _EquipmentTransactionConsignmentCollectionByIdEquipmentTransaction = new EquipmentTransactionConsignmentCollection();
-                    _EquipmentTransactionConsignmentCollectionByIdEquipmentTransaction.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad");
+                    _EquipmentTransactionConsignmentCollectionByIdEquipmentTransaction.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad");
                     this.SetPostSave("EquipmentTransactionConsignmentCollectionByIdEquipmentTransaction", _EquipmentTransactionConsignmentCollectionByIdEquipmentTransaction);
 
-                    if (this.IdEquipmentTransaction != null) { _EquipmentTransactionConsignmentCollectionByIdEquipmentTransaction.Query.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad"); }
+                    if (this.IdEquipmentTransaction != null) { _EquipmentTransactionConsignmentCollectionByIdEquipmentTransaction.Query.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad"); }
                     // When lazy loading is disabled the collection is created empty and no query
                     // is run.
                     if (!this.es.IsLazyLoadDisabled) {
@@ -742,10 +742,10 @@ namespace BusinessObjects
             get {
                 if (_EquipmentTransactionPhotoCollectionByIdEquipmentTransaction == null) {
                     _EquipmentTransactionPhotoCollectionByIdEquipmentTransaction = new EquipmentTransactionPhotoCollection();
-                    _EquipmentTransactionPhotoCollectionByIdEquipmentTransaction.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad");
+                    _EquipmentTransactionPhotoCollectionByIdEquipmentTransaction.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad");
                     this.SetPostSave("EquipmentTransactionPhotoCollectionByIdEquipmentTransaction", _EquipmentTransactionPhotoCollectionByIdEquipmentTransaction);
 
-                    if (this.IdEquipmentTransaction != null) { _EquipmentTransactionPhotoCollectionByIdEquipmentTransaction.Query.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad"); }
+                    if (this.IdEquipmentTransaction != null) { _EquipmentTransactionPhotoCollectionByIdEquipmentTransaction.Query.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad"); }
                     if (!this.es.IsLazyLoadDisabled) {
                         _EquipmentTransactionPhotoCollectionByIdEquipmentTransaction.Query.Where(_EquipmentTransactionPhotoCollectionByIdEquipmentTransaction.Query.IdEquipmentTransaction == this.IdEquipmentTransaction);
                         _EquipmentTransactionPhotoCollectionByIdEquipmentTransaction.Query.Load();
@@ -808,10 +808,10 @@ namespace BusinessObjects
             get {
                 if (_EquipmentTransactionReferencesCollectionByIdEquipmentTransaction == null) {
                     _EquipmentTransactionReferencesCollectionByIdEquipmentTransaction = new EquipmentTransactionReferencesCollection();
-                    _EquipmentTransactionReferencesCollectionByIdEquipmentTransaction.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad");
+                    _EquipmentTransactionReferencesCollectionByIdEquipmentTransaction.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad");
                     this.SetPostSave("EquipmentTransactionReferencesCollectionByIdEquipmentTransaction", _EquipmentTransactionReferencesCollectionByIdEquipmentTransaction);
 
-                    if (this.IdEquipmentTransaction != null) { _EquipmentTransactionReferencesCollectionByIdEquipmentTransaction.Query.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad"); }
+                    if (this.IdEquipmentTransaction != null) { _EquipmentTransactionReferencesCollectionByIdEquipmentTransaction.Query.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad"); }
                     if (!this.es.IsLazyLoadDisabled) {
                         _EquipmentTransactionReferencesCollectionByIdEquipmentTransaction.Query.Where(_EquipmentTransactionReferencesCollectionByIdEquipmentTransaction.Query.IdEquipmentTransaction == this.IdEquipmentTransaction);
                         _EquipmentTransactionReferencesCollectionByIdEquipmentTransaction.Query.Load();
@@ -845,13 +845,13 @@ namespace BusinessObjects
                     if (this.IdClient == null) { return null; }
 
                     _UpToClientByIdClient = new Client();
-                    _UpToClientByIdClient.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad");
+                    _UpToClientByIdClient.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad");
                     // Registered for pre-save, so a new client is saved before this row and its
                     // key can be copied in.
                     this.SetPreSave("UpToClientByIdClient", _UpToClientByIdClient);
 
                     _UpToClientByIdClient.Query.Where(_UpToClientByIdClient.Query.IdClient == this.IdClient);
-                    _UpToClientByIdClient.Query.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad");
+                    _UpToClientByIdClient.Query.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "EquipmentTransaction", "CollLoad");
                     _UpToClientByIdClient.Query.Load();
                 }
 

@@ -150,7 +150,7 @@ namespace BusinessObjects
             }
 
             var startQuery = DateTime.UtcNow;
-            List<BusinessObjects.DataAccess.LoggingBase> changeLogsList = new List<BusinessObjects.DataAccess.LoggingBase>();
+            List<DataAccess.LoggingBase> changeLogsList = new List<DataAccess.LoggingBase>();
             // Change logs are collected before base.Save, because after the save the original
             // values are no longer reported as changed.
             this.LogChanges(changeLogsList);

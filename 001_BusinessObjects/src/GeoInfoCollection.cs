@@ -58,7 +58,7 @@ namespace BusinessObjects
  			}
 
             var startQuery = DateTime.UtcNow;
-            List<BusinessObjects.DataAccess.LoggingBase> changeLogsList = new List<BusinessObjects.DataAccess.LoggingBase>();
+            List<DataAccess.LoggingBase> changeLogsList = new List<DataAccess.LoggingBase>();
             foreach (var item in this)
             {
                 item.LogChanges(changeLogsList);

@@ -138,7 +138,7 @@ namespace BusinessObjects
             }
 
             var startQuery = DateTime.UtcNow;
-            List<BusinessObjects.DataAccess.LoggingBase> changeLogsList = new List<BusinessObjects.DataAccess.LoggingBase>();
+            List<DataAccess.LoggingBase> changeLogsList = new List<DataAccess.LoggingBase>();
             // Collected before base.Save, because the original values are gone after the save.
             this.LogChanges(changeLogsList);
 

@@ -11,7 +11,6 @@ using EntitySpaces.Interfaces;
 using System.Xml.Serialization;
 using DataAccess;
 using BusinessObjects;
-using BusinessObjects.Database;
 
 #endregion
 

@@ -9,7 +9,6 @@ using EntitySpaces.Interfaces;
 
 using System.Xml.Serialization;
 using DataAccess;
-using DataAccess.Exceptions;
 
 #endregion
 

@@ -12,7 +12,6 @@ using System.Xml.Serialization;
 using System.Data.SqlClient;
 using System.Linq;
 using DataAccess;
-using DataAccess.Exceptions;
 
 #endregion
 

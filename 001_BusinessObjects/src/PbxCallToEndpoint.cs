@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
-using BusinessObjects.Generics;
 using System.Diagnostics;
 using DataAccess;
 

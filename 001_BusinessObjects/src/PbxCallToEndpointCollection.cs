@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
-using BusinessObjects.Generics;
 using System.Diagnostics;
 using BusinessObjects;
 using System.Xml.Serialization;

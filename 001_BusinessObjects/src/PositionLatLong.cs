@@ -2,7 +2,6 @@ namespace BusinessObjects
 {
 	using System; 
 
-	using BusinessObjects.Data;
 			
 	using System.Collections.Generic;
 	using System.Diagnostics;

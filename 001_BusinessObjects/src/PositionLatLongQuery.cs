@@ -1,7 +1,6 @@
 namespace BusinessObjects
 {
 	using System; 
-	using BusinessObjects.Data;
 				
  
 	using System.Data.SqlClient;

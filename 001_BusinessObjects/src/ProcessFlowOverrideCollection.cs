@@ -11,7 +11,6 @@ using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using DataAccess;
-using Linq;
 #endregion
 
 namespace BusinessObjects

@@ -3,7 +3,6 @@ using BusinessObjects;
 using DataAccess;
 using System.Linq;
 using System.Collections.Generic;
-using System.Data.Linq;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Xml;

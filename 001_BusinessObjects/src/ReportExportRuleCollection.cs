@@ -4,7 +4,6 @@ using DataAccess;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
-using System.Data.Linq;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Xml;

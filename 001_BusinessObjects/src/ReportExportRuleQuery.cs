@@ -1,6 +1,5 @@
 using System;
 using BusinessObjects;
-using System.Data.Linq;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Xml.Serialization;

@@ -1,4 +1,3 @@
-using BusinessObjects.Data;
  
 using System;
 using System.Diagnostics;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {

@@ -6,7 +6,6 @@ using System.Data.SqlTypes;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
 using BusinessObjects;
-using BusinessObjects.Exceptions;
 using System.Xml.Serialization;
 using DataAccess;
 

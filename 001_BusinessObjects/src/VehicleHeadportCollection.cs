@@ -44,7 +44,7 @@ namespace BusinessObjects
         public override void Save()
         {
             /* Bind to connection string before doing anything */
-            this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, forceDatabaseGroup, "VehicleHeadport", "Save");
+            this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "VehicleHeadport", "Save");
 
             //Save Datagroup switcher changes 05/18/2015
             if (DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("VehicleHeadport", forceDatabaseGroup).Count > 0)
@@ -62,7 +62,7 @@ namespace BusinessObjects
             }
 
             DateTime startQuery = System.DateTime.UtcNow;
-            List<BusinessObjects.DataAccess.LoggingBase> changeLogsList = new List<BusinessObjects.DataAccess.LoggingBase>();
+            List<DataAccess.LoggingBase> changeLogsList = new List<DataAccess.LoggingBase>();
 
             // Change logs are gathered before base.Save(), while the original column values can
             // still be read.
@@ -76,13 +76,13 @@ namespace BusinessObjects
 
             if (changeLogsList.Count > 0)
             {
-                BusinessObjects.DataAccess.DataLog.ProcessLog(changeLogsList);
+                DataAccess.DataLog.ProcessLog(changeLogsList);
             }
 
             DateTime endQuery = System.DateTime.UtcNow;
             // The timing covers the whole batch, and the row count is the number of entities in
             // the collection.
-            BusinessObjects.VehicleHeadport.LogDatabasePerformance(startQuery, endQuery, BusinessObjects.DataAccess.QueryTypes.Save, this.Count, this.Query.es.LastQuery);
+            BusinessObjects.VehicleHeadport.LogDatabasePerformance(startQuery, endQuery, DataAccess.QueryTypes.Save, this.Count, this.Query.es.LastQuery);
         }
         #endregion
     }

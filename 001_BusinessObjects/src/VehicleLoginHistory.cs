@@ -90,7 +90,7 @@ namespace BusinessObjects
         public override void Save()
         {
             // Bind to connection string before doing anything
-            this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, forceDatabaseGroup, "VehicleLoginHistory", "Save");
+            this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "VehicleLoginHistory", "Save");
 
             // Captured before base.Save(), because the state changes once the row is stored, and
             // the copies still need to know that this was an insert.
@@ -151,7 +151,7 @@ namespace BusinessObjects
             }
 
             DateTime startQuery = System.DateTime.UtcNow;
-            List<BusinessObjects.DataAccess.LoggingBase> changeLogsList = new List<BusinessObjects.DataAccess.LoggingBase>();
+            List<DataAccess.LoggingBase> changeLogsList = new List<DataAccess.LoggingBase>();
             // Change logs are gathered before base.Save(), while the original column values can
             // still be read.
             this.LogChanges(changeLogsList);
@@ -159,12 +159,12 @@ namespace BusinessObjects
             base.Save();
             if (changeLogsList.Count > 0)
             {
-                BusinessObjects.DataAccess.DataLog.ProcessLog(changeLogsList);
+                DataAccess.DataLog.ProcessLog(changeLogsList);
             }
 
             DateTime endQuery = System.DateTime.UtcNow;
             // The row count is always 1 for a single entity.
-            LogDatabasePerformance(startQuery, endQuery, BusinessObjects.DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
+            LogDatabasePerformance(startQuery, endQuery, DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
 
             //Save Datagroup switcher changes 05/18/2015
             foreach (BusinessObjects.VehicleLoginHistory t in entitiesToSave)
@@ -239,7 +239,7 @@ namespace BusinessObjects
         /// Adds one log entry for each changed column, and only for Modified rows. The key
         /// IdVehicleLoginHistory is never compared.
         /// </summary>
-        internal void LogChanges(List<BusinessObjects.DataAccess.LoggingBase> changeLogsList)
+        internal void LogChanges(List<DataAccess.LoggingBase> changeLogsList)
         {
             if (this.RowState == esDataRowState.Modified)
             {
@@ -436,11 +436,11 @@ namespace BusinessObjects
         /// <param name="extraInfo">Miscellaneous information as a string. Limited to 450 characters when being written to the log.</param>
         /// <param name="changeLogsList">Change log list</param>
         /// <param name="hiddenDataChange">If true, the change will not be seen by the client, or displayed on the log printouts</param>
-        private void AddChangeLog(string orginalValue, string currentValue, string columnName, string overrideColumnName, string dataType, string dataTypeExtraInfo, string enumName, string lookupRefFormula, string lookupForeignKeyFormula, string extraInfo, List<BusinessObjects.DataAccess.LoggingBase> changeLogsList, bool hiddenDataChange)
+        private void AddChangeLog(string orginalValue, string currentValue, string columnName, string overrideColumnName, string dataType, string dataTypeExtraInfo, string enumName, string lookupRefFormula, string lookupForeignKeyFormula, string extraInfo, List<DataAccess.LoggingBase> changeLogsList, bool hiddenDataChange)
         {
             // Id is the current key and DataSetname is the table name. The extraInfo argument is
             // written as DataTypeExtraInfo, and the dataTypeExtraInfo parameter is not used.
-            changeLogsList.Add(new BusinessObjects.DataAccess.DataChangeLogger
+            changeLogsList.Add(new DataAccess.DataChangeLogger
             {
                 Id = this.IdVehicleLoginHistory,
                 DataSetname = "VehicleLoginHistory",
@@ -476,8 +476,8 @@ namespace BusinessObjects
                 if (!DataAccess.DataLog.LogDatabasePerformanceLoggerEnabled) return;
                 // Replaces a null or empty query text with an empty string.
                 queryStr = queryStr.IfNullOrEmpty(String.Empty);
-                BusinessObjects.DataAccess.LoggingBase log = new BusinessObjects.DataAccess.DatabasePerformanceLogger("VehicleLoginHistory", startQuery, endQuery, queryStr, rowCount, queryType);
-                BusinessObjects.DataAccess.DataLog.ProcessLog(log);
+                DataAccess.LoggingBase log = new DataAccess.DatabasePerformanceLogger("VehicleLoginHistory", startQuery, endQuery, queryStr, rowCount, queryType);
+                DataAccess.DataLog.ProcessLog(log);
             }
             catch
             {

@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Collections;
-using EntitySpaces.Core.Linq;
 using EntitySpaces.LoaderMT;
 using System.Diagnostics.CodeAnalysis;
 

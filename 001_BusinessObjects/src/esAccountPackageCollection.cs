@@ -9,7 +9,6 @@ using DataAccess;
 
 
 using BusinessObjects;
-using BusinessObjects.Query;
 
 
 namespace BusinessObjects

@@ -6,7 +6,6 @@ using EntitySpaces.Core;
 using DataAccess;
 
 using BusinessObjects;
-using BusinessObjects.Query;
 
 
 namespace BusinessObjects

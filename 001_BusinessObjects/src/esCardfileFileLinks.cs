@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlTypes;
-using BusinessObjectsComponents;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;

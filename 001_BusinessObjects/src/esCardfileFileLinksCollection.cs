@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.ComponentModel;
 using System.Data.SqlTypes;
-using BusinessObjectsComponents;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;

@@ -5,7 +5,6 @@ using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
 using BusinessObjects;
-using BusinessObjects.Data;
 
 namespace BusinessObjects
 {

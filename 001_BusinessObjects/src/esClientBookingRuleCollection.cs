@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlTypes;
 using BusinessObjects;
 using DataAccess;
-using DataAccess.EntityPocos;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;

@@ -3,6 +3,7 @@ using System;
 using EntitySpaces.Interfaces;
 
 using EntitySpaces.DynamicQuery;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {

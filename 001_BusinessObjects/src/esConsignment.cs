@@ -131,15 +131,6 @@ namespace BusinessObjects
 		
 		#endregion
 				
-		/// <summary>
-		/// Allows you to get or set the value for IdConsignment (a.k.a. IdConsignmentThis is the primary key for the Consignment.table.
-		/// </summary>
-		public virtual System.Int64 IdConsignment 
-		{ 
-			get; 
-			set;
-		}
-				
 	
 	
 		#region UpTo Properties

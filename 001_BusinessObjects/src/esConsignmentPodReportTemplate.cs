@@ -9,7 +9,6 @@ using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using BusinessObjects;
 using DataAccess;
-using DataAccess.BaseClasses;
 
 namespace BusinessObjects
 {

@@ -8,7 +8,6 @@ using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using BusinessObjects;
 using DataAccess;
-using DataAccess.BaseClasses;
 
 namespace BusinessObjects
 {

@@ -6,7 +6,6 @@ using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using BusinessObjects;
 using DataAccess;
-using DataAccess.BaseClasses;
 
 
 

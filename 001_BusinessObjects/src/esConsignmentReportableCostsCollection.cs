@@ -6,7 +6,6 @@ using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
 using DataAccess;
-using BusinessObjects.Interfaces;
 
 
 namespace BusinessObjects

@@ -9,7 +9,6 @@ using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
 
 using BusinessObjects;
-using BusinessObjects.Data;
 using DataAccess;
 
 namespace BusinessObjects

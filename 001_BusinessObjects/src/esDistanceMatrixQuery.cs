@@ -5,7 +5,6 @@ using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 
 using BusinessObjects;
-using BusinessObjects.Data;
 using DataAccess;
 
 namespace BusinessObjects

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
 using DataAccess;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
 using DataAccess;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {

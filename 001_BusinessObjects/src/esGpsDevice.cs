@@ -6,6 +6,7 @@ using System.Collections;
 using EntitySpaces.Interfaces;
 using DataAccess;
 using EntitySpaces.DynamicQuery;
+using EntitySpaces.Core;
 namespace BusinessObjects
 {
 

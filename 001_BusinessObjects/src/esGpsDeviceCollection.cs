@@ -5,6 +5,7 @@ using System.Data.SqlTypes;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
 using DataAccess;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {

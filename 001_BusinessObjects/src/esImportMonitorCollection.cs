@@ -3,6 +3,7 @@ using System.Data;
 using DataAccess;
 using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {

@@ -8,6 +8,7 @@ using DataAccess;
 
 using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {

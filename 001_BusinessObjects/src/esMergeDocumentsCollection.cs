@@ -5,6 +5,7 @@ using System.Data;
 using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
 using DataAccess;
+using EntitySpaces.Core;
 
 
 namespace BusinessObjects

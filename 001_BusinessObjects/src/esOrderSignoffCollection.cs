@@ -36,12 +36,12 @@ namespace BusinessObjects
 		{
 			// The collection starts on the read-write connection (SQL1), while a new query starts
 			// on the read-only one, so a query passed to Load keeps its own connection.
-			this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, forceDatabaseGroup, "OrderSignoff", "Constructor");
+			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "OrderSignoff", "Constructor");
 		}
 		public void ForceDataBaseGroup(int databaseGroupEnumVal)
 		{
 			forceDatabaseGroup = databaseGroupEnumVal;
-			this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, forceDatabaseGroup, "OrderSignoff", "ForceDataBaseGroup");
+			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "OrderSignoff", "ForceDataBaseGroup");
 		}
 		
 		#region IEnumerable<OrderSignoff> Members
@@ -109,7 +109,7 @@ namespace BusinessObjects
             DateTime dtStop = System.DateTime.UtcNow;
             // The logged SQL is taken from this.Query, which is the collection's stored query, not
             // the count query that just ran.
-            OrderSignoff.LogDatabasePerformance(dtStart, dtStop, BusinessObjects.DataAccess.QueryTypes.RecordCount, count, this.Query.es.LastQuery);
+            OrderSignoff.LogDatabasePerformance(dtStart, dtStop, DataAccess.QueryTypes.RecordCount, count, this.Query.es.LastQuery);
 			return count;
 		}	
 		#endregion
@@ -142,7 +142,7 @@ namespace BusinessObjects
             // creating a new one.
             bool r = this.Query.Load();
             DateTime dtStop = System.DateTime.UtcNow;
-            OrderSignoff.LogDatabasePerformance(dtStart, dtStop, BusinessObjects.DataAccess.QueryTypes.Load, this.Count, this.Query.es.LastQuery);
+            OrderSignoff.LogDatabasePerformance(dtStart, dtStop, DataAccess.QueryTypes.Load, this.Count, this.Query.es.LastQuery);
 
 			// Each loaded entity is moved to the same group so later saves go to the database that
 			// was read.

@@ -24,7 +24,7 @@ namespace BusinessObjects
         {
        		// Runs before any group can be set, so forceDatabaseGroup is always zero here and a
        		// new query starts on the read-only connection of the default group.
-       		this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1RO, forceDatabaseGroup, "OrderSignoff", "Constructor");
+       		this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO, forceDatabaseGroup, "OrderSignoff", "Constructor");
         }
 
 		/// <summary>
@@ -33,7 +33,7 @@ namespace BusinessObjects
 		/// </summary>
 		public void ReadWriteDb()
 		{
-            this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, forceDatabaseGroup, "OrderSignoff", "ReadWriteDb");
+            this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "OrderSignoff", "ReadWriteDb");
 		}
 
 		/// <summary>
@@ -42,7 +42,7 @@ namespace BusinessObjects
 		/// </summary>
 		public void ReadOnlyForceDb()
 		{
-            this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1RO_Force, forceDatabaseGroup, "OrderSignoff", "ReadOnlyForceDb");
+            this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO_Force, forceDatabaseGroup, "OrderSignoff", "ReadOnlyForceDb");
 		}
 
 		/// <summary>
@@ -53,7 +53,7 @@ namespace BusinessObjects
 		public void ForceDataBaseGroup(int databaseGroupEnumVal)
 		{
 			forceDatabaseGroup = databaseGroupEnumVal;
-       		this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, forceDatabaseGroup, "OrderSignoff", "ForceDataBaseGroup");
+       		this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "OrderSignoff", "ForceDataBaseGroup");
 		}
 		/// <summary>
 		/// Always passes group zero, ignoring forceDatabaseGroup, but leaves the stored field
@@ -61,7 +61,7 @@ namespace BusinessObjects
 		/// </summary>
 		public void ForceSQL1CAREWHENUSED()
 		{
-       		this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1RO_Force, 0, "OrderSignoff", "ForceSQL1CAREWHENUSED");
+       		this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO_Force, 0, "OrderSignoff", "ForceSQL1CAREWHENUSED");
 		}
 		
 		#region Misc Functions
@@ -82,7 +82,7 @@ namespace BusinessObjects
             var dtStop = System.DateTime.UtcNow;
             // The cast assumes the count comes back as an int; a null or other numeric type fails
             // here with an exception.
-            OrderSignoff.LogDatabasePerformance(dtStart, dtStop, BusinessObjects.DataAccess.QueryTypes.RecordCount, (int)result, this.es.LastQuery);
+            OrderSignoff.LogDatabasePerformance(dtStart, dtStop, DataAccess.QueryTypes.RecordCount, (int)result, this.es.LastQuery);
             return (int)result;
 		}	
 		#endregion

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using DataAccess;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {

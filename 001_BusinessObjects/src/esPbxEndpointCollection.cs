@@ -3,6 +3,7 @@ using System;
 using DataAccess;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {

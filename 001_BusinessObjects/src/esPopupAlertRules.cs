@@ -488,7 +488,7 @@ namespace BusinessObjects
         {
             // The entity starts on the read-write SQL1 name for group 0, since forceDatabaseGroup
             // is still 0 at construction.
-            this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "Constructor");         
+            this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "Constructor");         
         }
         #endregion
 
@@ -503,7 +503,7 @@ namespace BusinessObjects
             this.forceDatabaseGroup = databaseGroupEnumVal;
             // The connection name is recomputed from the new group right away; a query already
             // created through Query keeps its earlier connection.
-            this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "ForceDataBaseGroup");
+            this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "ForceDataBaseGroup");
         }
 
         /// <summary>
@@ -797,7 +797,7 @@ namespace BusinessObjects
         /// </summary>
         public esPopupAlertRulesCollection()
         {
-            this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "Constructor");
+            this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "Constructor");
         }
 
         /// <summary>
@@ -807,7 +807,7 @@ namespace BusinessObjects
         public void ForceDataBaseGroup(int databaseGroupEnumVal)
         {
             this.forceDatabaseGroup = databaseGroupEnumVal;
-            this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "ForceDataBaseGroup");
+            this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "ForceDataBaseGroup");
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Data.Common;
 using BusinessObjects;
-using BusinessObjects.DataAccess;
+using DataAccess;
 
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
@@ -25,7 +25,7 @@ namespace BusinessObjects
 		{
 			// The read-write name is built from the current forceDatabaseGroup, so this must
 			// follow any ForceDataBaseGroup call.
-			this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "ReadWriteDb");
+			this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "ReadWriteDb");
 		}
 
 		/// <summary>
@@ -33,7 +33,7 @@ namespace BusinessObjects
 		/// </summary>
 		public void ReadOnlyForceDb()
 		{
-			this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1RO_Force, this.forceDatabaseGroup, "PopupAlertRules", "ReadOnlyForceDb");
+			this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO_Force, this.forceDatabaseGroup, "PopupAlertRules", "ReadOnlyForceDb");
 		}
 
 		/// <summary>
@@ -44,7 +44,7 @@ namespace BusinessObjects
 			this.forceDatabaseGroup = databaseGroupEnumVal;
 			// Setting the group also switches to the read-write connection, undoing any earlier
 			// ReadOnlyForceDb.
-			this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "ForceDataBaseGroup");
+			this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "PopupAlertRules", "ForceDataBaseGroup");
 		}
 
 		/// <summary>
@@ -53,7 +53,7 @@ namespace BusinessObjects
 		public void ForceSQL1CAREWHENUSED()
 		{
 			// The group is always 0 here and forceDatabaseGroup is left unchanged.
-			this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1RO_Force, 0, "PopupAlertRules", "ForceSQL1CAREWHENUSED");
+			this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO_Force, 0, "PopupAlertRules", "ForceSQL1CAREWHENUSED");
 		}
 
 		/// <summary>
@@ -66,7 +66,7 @@ namespace BusinessObjects
 		{
 			// forceDatabaseGroup is always 0 at this point, so every new query starts on the
 			// read-only connection of group 0.
-			this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1RO, this.forceDatabaseGroup, "PopupAlertRules", "Constructor");
+			this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO, this.forceDatabaseGroup, "PopupAlertRules", "Constructor");
 		}
 		#endregion
 
@@ -95,7 +95,7 @@ namespace BusinessObjects
             
             this.es.CountAll = false;
             DateTime TimeEnd = DateTime.UtcNow;
-            BusinessObjects.PopupAlertRules.LogDatabasePerformance(TimeStart, TimeEnd, BusinessObjects.DataAccess.QueryTypes.RecordCount, count,es.LastQuery);
+            BusinessObjects.PopupAlertRules.LogDatabasePerformance(TimeStart, TimeEnd, DataAccess.QueryTypes.RecordCount, count,es.LastQuery);
     
             return count; 
         }

@@ -3,11 +3,9 @@ using System.Collections;
 using System.ComponentModel;
 using System.Data;
 using DataAccess;
-using DataAccess.EntitySpacesHelper;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
-using BusinessObjects.Common;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 		

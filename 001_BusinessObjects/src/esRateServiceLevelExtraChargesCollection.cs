@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data.Common;
 using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {

@@ -24,7 +24,7 @@ namespace BusinessObjects
 		/// </summary>
 		public esRouteTable()
 		{
-			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, forceDatabaseGroup, "RouteTable", "Constructor");
+			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "RouteTable", "Constructor");
 		}
 
 		internal int forceDatabaseGroup = 0;
@@ -34,7 +34,7 @@ namespace BusinessObjects
 			forceDatabaseGroup = databaseGroupEnumVal;
 			// Re-resolves the connection name so later loads through this entity go to the forced
 			// group; a query built before this call keeps its old connection name.
-			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, forceDatabaseGroup, "RouteTable", "ForceDataBaseGroup");
+			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "RouteTable", "ForceDataBaseGroup");
 		}
 		
 		public object GetColumn(string columnName)

@@ -32,7 +32,7 @@ namespace BusinessObjects
 		{
 			// Like the entity, the collection starts on group 0; ForceDataBaseGroup changes it
 			// afterwards.
-			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, forceDatabaseGroup, "RouteTable", "Constructor");
+			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "RouteTable", "Constructor");
 		}
 
 		internal int forceDatabaseGroup = 0;
@@ -40,7 +40,7 @@ namespace BusinessObjects
 		public void ForceDataBaseGroup (int databaseGroupEnumVal)
 		{
 			forceDatabaseGroup = databaseGroupEnumVal;
-			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, forceDatabaseGroup, "RouteTable", "ForceDataBaseGroup");
+			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "RouteTable", "ForceDataBaseGroup");
 		}
 
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem)

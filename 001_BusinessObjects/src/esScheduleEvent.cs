@@ -11,7 +11,6 @@ using EntitySpaces.Interfaces;
 
 using DataAccess;
 using BusinessObjects;
-using BusinessObjects.Query;
 
 namespace BusinessObjects
 {

@@ -7,7 +7,6 @@ using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
 using BusinessObjects;
 using DataAccess;
-using Helpers;
 
 namespace BusinessObjects
 {

@@ -7,6 +7,7 @@ using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
 using BusinessObjects;
 using BusinessObjects;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {
@@ -618,7 +619,7 @@ namespace BusinessObjects
 			
 			DateTime dtEnd = DateTime.UtcNow;
 			// The row count is logged as 1 whether or not a row was found.
-			WarehouseStockSnapShots.LogDatabasePerformance(dtStart, dtEnd, BusinessObjects.DataAccess.QueryTypes.Load, 1, this.Query.es.LastQuery);
+			WarehouseStockSnapShots.LogDatabasePerformance(dtStart, dtEnd, DataAccess.QueryTypes.Load, 1, this.Query.es.LastQuery);
 			
 			return retVal;
 		}

@@ -5,6 +5,7 @@ using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
 using BusinessObjects;
 using BusinessObjects;
+using EntitySpaces.Core;
 
 namespace BusinessObjects
 {
@@ -106,7 +107,7 @@ namespace BusinessObjects
  			int count = (int)qry.ExecuteScalar();
 
 			DateTime dtEnd = DateTime.UtcNow;
-			WarehouseStockSnapShots.LogDatabasePerformance(dtStart, dtEnd, BusinessObjects.DataAccess.QueryTypes.RecordCount, count, qry.es.LastQuery);
+			WarehouseStockSnapShots.LogDatabasePerformance(dtStart, dtEnd, DataAccess.QueryTypes.RecordCount, count, qry.es.LastQuery);
 
 			return count;
 		}
@@ -140,7 +141,7 @@ namespace BusinessObjects
 			bool retVal = Query.Load();
 
 			DateTime dtEnd = DateTime.UtcNow;
-			WarehouseStockSnapShots.LogDatabasePerformance(dtStart, dtEnd, BusinessObjects.DataAccess.QueryTypes.Load, this.Count, this.Query.es.LastQuery);
+			WarehouseStockSnapShots.LogDatabasePerformance(dtStart, dtEnd, DataAccess.QueryTypes.Load, this.Count, this.Query.es.LastQuery);
 		
 			// Loaded entities start on the default group; they are moved to the forced group so
 			// that later saves go to the same database they were read from.

@@ -77,7 +77,7 @@ namespace BusinessObjects
 			this.es.CountAll = false;
 			
 			DateTime dtEnd = DateTime.UtcNow;
-			WarehouseStockSnapShots.LogDatabasePerformance(dtStart, dtEnd, BusinessObjects.DataAccess.QueryTypes.RecordCount, count, this.es.LastQuery);
+			WarehouseStockSnapShots.LogDatabasePerformance(dtStart, dtEnd, DataAccess.QueryTypes.RecordCount, count, this.es.LastQuery);
 
 			return count;
 		}

@@ -31,7 +31,7 @@ namespace BusinessObjects
         {
             // The collection starts on the read-write connection, while a new query starts on the
             // read-only one; the forced group is still zero here.
-            this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "ZoneAka", "Constructor");
+            this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "ZoneAka", "Constructor");
         }
         #endregion
 
@@ -40,7 +40,7 @@ namespace BusinessObjects
             this.forceDatabaseGroup = databaseGroupEnumVal;
             // The connection name must be recomputed after the field changes, since the name is
             // resolved once and not looked up again on each load.
-            this.es.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "ZoneAka", "ForceDataBaseGroup");
+            this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "ZoneAka", "ForceDataBaseGroup");
         }
 
         protected override IMetadata Meta
@@ -99,7 +99,7 @@ namespace BusinessObjects
 			BusinessObjects.ZoneAka.LogDatabasePerformance(
 				date, 
 				date2,
-				BusinessObjects.DataAccess.QueryTypes.RecordCount, 
+				DataAccess.QueryTypes.RecordCount, 
 				count,
 				((esDynamicQuerySerializable)this.Query).es.LastQuery);
 			return count;
@@ -132,7 +132,7 @@ namespace BusinessObjects
             BusinessObjects.ZoneAka.LogDatabasePerformance(
                 date,
                 date2,
-                BusinessObjects.DataAccess.QueryTypes.RecordCount,
+                DataAccess.QueryTypes.RecordCount,
                 count,
                 ((esDynamicQuerySerializable)this.Query).es.LastQuery);
             return count;
@@ -213,7 +213,7 @@ namespace BusinessObjects
 			BusinessObjects.ZoneAka.LogDatabasePerformance(
 				date, 
 				date2,
-				BusinessObjects.DataAccess.QueryTypes.Load, 
+				DataAccess.QueryTypes.Load, 
 				base.Count,
 				((esDynamicQuerySerializable)this.Query).es.LastQuery);
             // Each loaded entity gets the same group, so saves or reloads from those rows stay on

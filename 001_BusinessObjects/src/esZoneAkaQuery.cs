@@ -23,7 +23,7 @@ namespace BusinessObjects
 		{
 			// The forced group is always zero at this point, so the constructor can only pick the
 			// default read-only route.
-			this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1RO, this.forceDatabaseGroup, "ZoneAka", "Constructor");
+			this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO, this.forceDatabaseGroup, "ZoneAka", "Constructor");
 		}
 
         /// <summary>
@@ -32,18 +32,18 @@ namespace BusinessObjects
         /// </summary>
         public void ReadWriteDb()
         {
-            this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "ZoneAka", "ReadWriteDb");
+            this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "ZoneAka", "ReadWriteDb");
         }
 
         public void ReadOnlyForceDb()
         {
-            this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1RO_Force, this.forceDatabaseGroup, "ZoneAka", "ReadOnlyForceDb");
+            this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO_Force, this.forceDatabaseGroup, "ZoneAka", "ReadOnlyForceDb");
         }
 
 		public void ForceDataBaseGroup(int databaseGroupEnumVal)
 		{
 			this.forceDatabaseGroup = databaseGroupEnumVal;
-            this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "ZoneAka", "ForceDataBaseGroup");
+            this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "ZoneAka", "ForceDataBaseGroup");
 		}
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace BusinessObjects
         /// </summary>
         public void ForceSQL1CAREWHENUSED()
         {
-            this.es2.Connection.Name = BusinessObjects.DataAccess.SessionData.Instance.GetSqlConnName(BusinessObjects.DataAccess.SessionData.SQL1RO_Force, 0, "ZoneAka", "ForceSQL1CAREWHENUSED");
+            this.es2.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO_Force, 0, "ZoneAka", "ForceSQL1CAREWHENUSED");
         }
 
         protected override IMetadata Meta
@@ -75,7 +75,7 @@ namespace BusinessObjects
 			BusinessObjects.ZoneAka.LogDatabasePerformance(
 				date, 
 				date2,
-				BusinessObjects.DataAccess.QueryTypes.RecordCount, 
+				DataAccess.QueryTypes.RecordCount, 
 				count,
 				this.es.LastQuery);
 			return count;
