@@ -96,7 +96,7 @@ namespace BusinessObjects
                             // Clone skips every column whose name starts with "id", so the key is
                             // set by hand to keep the same id in both groups.
                             tbl.IdAgentClientMap = this.IdAgentClientMap;
-                            tbl.Meta.Columns.FindByColumnName(AgentClientMap.ColumnNames.IdAgentClientMap).IsAutoIncrement = false;  // so the value stays after the save
+                            tbl.Meta.Columns.FindByColumnName(AgentClientMapMetadata.ColumnNames.IdAgentClientMap).IsAutoIncrement = false;  // so the value stays after the save
 
                             tbl.ForceDataBaseGroup(groupNumber);
                             // Marked Added so that saving the copy inserts the row that the other
@@ -157,7 +157,7 @@ namespace BusinessObjects
                     // Copies the key assigned by this insert. Turning off auto-increment keeps the
                     // value from being replaced by the other group's own sequence.
                     tbl.IdAgentClientMap = this.IdAgentClientMap;
-                    tbl.Meta.Columns.FindByColumnName(AgentClientMap.ColumnNames.IdAgentClientMap).IsAutoIncrement = false;  // so the value stays after the save
+                    tbl.Meta.Columns.FindByColumnName(AgentClientMapMetadata.ColumnNames.IdAgentClientMap).IsAutoIncrement = false;  // so the value stays after the save
                 }
                 tbl.Save();
             }

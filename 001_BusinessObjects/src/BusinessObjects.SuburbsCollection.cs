@@ -29,11 +29,11 @@ namespace BusinessObjects
 		}
 
         /// <summary>
-        /// Loads via esQueryType.ByFunction using the given text as-is.
+        /// Loads via esQueryType.SQL using the given text as-is.
         /// </summary>
         public bool LoadFromSql(string sql)
         {
-            return this.Load(esQueryType.ByFunction, sql);
+            return this.Load(esQueryType.SQL, sql);
         }
 
         public override void Save()

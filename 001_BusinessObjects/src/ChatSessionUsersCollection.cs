@@ -44,7 +44,7 @@ namespace BusinessObjects
 		/// <returns>true if the collection is successfully loaded from the provided sql.</returns>
 		public bool LoadFromSql(string sql)
 		{
-			return this.Load(esQueryType.ByText, sql);
+			return this.Load(esQueryType.SQL, sql);
 		}
 		#endregion
 

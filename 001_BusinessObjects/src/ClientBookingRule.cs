@@ -192,7 +192,7 @@ namespace BusinessObjects
 				string dataType = "";
 				string displayFieldName = "";
 
-				original = this.GetOriginalColumnValue(ClientBookingRule.ColumnNames.IdClient);
+				original = this.GetOriginalColumnValue(ClientBookingRuleMetadata.ColumnNames.IdClient);
 				current = this.str.IdClient;
 				dataType = "System.Int64";
 				displayFieldName = string.Empty;
@@ -203,12 +203,12 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ClientBookingRule.ColumnNames.IdClient;
+					string columnName = ClientBookingRuleMetadata.ColumnNames.IdClient;
 					string overrideColumnName = "";
 					string extraInfo = "";
 					AddChangeLog(orginalValue, current, columnName, overrideColumnName, dataType, displayFieldName, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				original = this.GetOriginalColumnValue(ClientBookingRule.ColumnNames.ClientBookingRuleStatus);
+				original = this.GetOriginalColumnValue(ClientBookingRuleMetadata.ColumnNames.ClientBookingRuleStatus);
 				current = this.str.ClientBookingRuleStatus;
 				dataType = "System.Int32";
 				displayFieldName = string.Empty;
@@ -219,12 +219,12 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ClientBookingRule.ColumnNames.ClientBookingRuleStatus;
+					string columnName = ClientBookingRuleMetadata.ColumnNames.ClientBookingRuleStatus;
 					string overrideColumnName = "";
 					string extraInfo = "";
 					AddChangeLog(orginalValue, current, columnName, overrideColumnName, dataType, displayFieldName, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				original = this.GetOriginalColumnValue(ClientBookingRule.ColumnNames.ClientBookingCreatedDate);
+				original = this.GetOriginalColumnValue(ClientBookingRuleMetadata.ColumnNames.ClientBookingCreatedDate);
 				current = this.str.ClientBookingCreatedDate;
 				dataType = "System.DateTime";
 				displayFieldName = string.Empty;
@@ -243,12 +243,12 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ClientBookingRule.ColumnNames.ClientBookingCreatedDate;
+					string columnName = ClientBookingRuleMetadata.ColumnNames.ClientBookingCreatedDate;
 					string overrideColumnName = "";
 					string extraInfo = "";
 					AddChangeLog(orginalValue, current, columnName, overrideColumnName, dataType, displayFieldName, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				original = this.GetOriginalColumnValue(ClientBookingRule.ColumnNames.ClientBookingRuleLogic);
+				original = this.GetOriginalColumnValue(ClientBookingRuleMetadata.ColumnNames.ClientBookingRuleLogic);
 				current = this.str.ClientBookingRuleLogic;
 				dataType = "System.String";
 				displayFieldName = string.Empty;
@@ -259,12 +259,12 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ClientBookingRule.ColumnNames.ClientBookingRuleLogic;
+					string columnName = ClientBookingRuleMetadata.ColumnNames.ClientBookingRuleLogic;
 					string overrideColumnName = "";
 					string extraInfo = "";
 					AddChangeLog(orginalValue, current, columnName, overrideColumnName, dataType, displayFieldName, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				original = this.GetOriginalColumnValue(ClientBookingRule.ColumnNames.ClientBookingRuleApplyPickup);
+				original = this.GetOriginalColumnValue(ClientBookingRuleMetadata.ColumnNames.ClientBookingRuleApplyPickup);
 				current = this.str.ClientBookingRuleApplyPickup;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -275,12 +275,12 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ClientBookingRule.ColumnNames.ClientBookingRuleApplyPickup;
+					string columnName = ClientBookingRuleMetadata.ColumnNames.ClientBookingRuleApplyPickup;
 					string overrideColumnName = "";
 					string extraInfo = "";
 					AddChangeLog(orginalValue, current, columnName, overrideColumnName, dataType, displayFieldName, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				original = this.GetOriginalColumnValue(ClientBookingRule.ColumnNames.ClientBookingRuleApplyDelivery);
+				original = this.GetOriginalColumnValue(ClientBookingRuleMetadata.ColumnNames.ClientBookingRuleApplyDelivery);
 				current = this.str.ClientBookingRuleApplyDelivery;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -291,12 +291,12 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ClientBookingRule.ColumnNames.ClientBookingRuleApplyDelivery;
+					string columnName = ClientBookingRuleMetadata.ColumnNames.ClientBookingRuleApplyDelivery;
 					string overrideColumnName = "";
 					string extraInfo = "";
 					AddChangeLog(orginalValue, current, columnName, overrideColumnName, dataType, displayFieldName, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				original = this.GetOriginalColumnValue(ClientBookingRule.ColumnNames.ClientBookingRuleCreatedIdUser);
+				original = this.GetOriginalColumnValue(ClientBookingRuleMetadata.ColumnNames.ClientBookingRuleCreatedIdUser);
 				current = this.str.ClientBookingRuleCreatedIdUser;
 				dataType = "System.Int64";
 				displayFieldName = string.Empty;
@@ -307,12 +307,12 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ClientBookingRule.ColumnNames.ClientBookingRuleCreatedIdUser;
+					string columnName = ClientBookingRuleMetadata.ColumnNames.ClientBookingRuleCreatedIdUser;
 					string overrideColumnName = "";
 					string extraInfo = "";
 					AddChangeLog(orginalValue, current, columnName, overrideColumnName, dataType, displayFieldName, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				original = this.GetOriginalColumnValue(ClientBookingRule.ColumnNames.ClientBookingTitle);
+				original = this.GetOriginalColumnValue(ClientBookingRuleMetadata.ColumnNames.ClientBookingTitle);
 				current = this.str.ClientBookingTitle;
 				dataType = "System.String";
 				displayFieldName = string.Empty;
@@ -323,7 +323,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ClientBookingRule.ColumnNames.ClientBookingTitle;
+					string columnName = ClientBookingRuleMetadata.ColumnNames.ClientBookingTitle;
 					string overrideColumnName = "";
 					string extraInfo = "";
 					AddChangeLog(orginalValue, current, columnName, overrideColumnName, dataType, displayFieldName, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);

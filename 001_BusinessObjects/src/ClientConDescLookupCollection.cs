@@ -32,7 +32,7 @@ namespace BusinessObjects
 		#endregion
         public bool LoadFromSql(string sql)
         {
-            return  Load(esQueryType.ByDirectSql, sql);
+            return  Load(esQueryType.SQL, sql);
         }
         public override void Save()
         {

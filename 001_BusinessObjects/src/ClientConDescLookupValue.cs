@@ -338,7 +338,7 @@ namespace BusinessObjects
 					return;
 				}
 				// LastQuery may be null when nothing was run.
-				queryStr = queryStr.IfNullOrEmpty();
+				queryStr = queryStr.IfNullOrEmpty(string.Empty);
 				DataLog.ProcessLog(new DatabasePerformanceLogger("ClientConDescLookupValue", startQuery, endQuery, queryStr, rowCount, queryType));
             }
             catch (Exception)

@@ -178,15 +178,15 @@ namespace BusinessObjects
         {
             switch (columnName)
             {
-                   case ColumnNames.IdClientDataProcessing: return "System.Int64";
-                   case ColumnNames.IdClient: return "System.Int64";
-                   case ColumnNames.ClientDataProcessingStatus: return "System.Int32";
-                   case ColumnNames.ClientDataProcessingCreatedDate: return "System.DateTime";
-                   case ColumnNames.ClientDataProcessingIdUser: return "System.Int64";
-                   case ColumnNames.ClientDataProcessingType: return "System.Int32";
-                   case ColumnNames.ClientDataProcessingDto: return "System.String";
-                   case ColumnNames.ClientDataProcessingResult: return "System.String";
-                   case ColumnNames.ClientDataProcessCompletedDate: return "System.DateTime";
+                   case ClientDataProcessingMetadata.ColumnNames.IdClientDataProcessing: return "System.Int64";
+                   case ClientDataProcessingMetadata.ColumnNames.IdClient: return "System.Int64";
+                   case ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingStatus: return "System.Int32";
+                   case ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingCreatedDate: return "System.DateTime";
+                   case ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingIdUser: return "System.Int64";
+                   case ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingType: return "System.Int32";
+                   case ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingDto: return "System.String";
+                   case ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingResult: return "System.String";
+                   case ClientDataProcessingMetadata.ColumnNames.ClientDataProcessCompletedDate: return "System.DateTime";
                  }
             return "";   
         }
@@ -205,7 +205,7 @@ namespace BusinessObjects
                 string dataType = string.Empty;
                 string dataTypeExtraInfo = string.Empty;
 
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.IdClient);
+                orginalValue = this.GetOriginalColumnValue(ClientDataProcessingMetadata.ColumnNames.IdClient);
                 currentValue = str.IdClient;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -221,7 +221,7 @@ namespace BusinessObjects
                     AddChangeLog(orginalValueString, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, isDataChangeHidden);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.ClientDataProcessingStatus);
+                orginalValue = this.GetOriginalColumnValue(ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingStatus);
                 currentValue = str.ClientDataProcessingStatus;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -237,7 +237,7 @@ namespace BusinessObjects
                     AddChangeLog(orginalValueString, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, isDataChangeHidden);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.ClientDataProcessingCreatedDate);
+                orginalValue = this.GetOriginalColumnValue(ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingCreatedDate);
                 currentValue = str.ClientDataProcessingCreatedDate;
                 dataType = "System.DateTime";
                 dataTypeExtraInfo = string.Empty;
@@ -260,7 +260,7 @@ namespace BusinessObjects
                     AddChangeLog(orginalValueString, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, isDataChangeHidden);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.ClientDataProcessingIdUser);
+                orginalValue = this.GetOriginalColumnValue(ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingIdUser);
                 currentValue = str.ClientDataProcessingIdUser;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -276,7 +276,7 @@ namespace BusinessObjects
                     AddChangeLog(orginalValueString, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, isDataChangeHidden);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.ClientDataProcessingType);
+                orginalValue = this.GetOriginalColumnValue(ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingType);
                 currentValue = str.ClientDataProcessingType;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -292,7 +292,7 @@ namespace BusinessObjects
                     AddChangeLog(orginalValueString, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, isDataChangeHidden);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.ClientDataProcessingDto);
+                orginalValue = this.GetOriginalColumnValue(ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingDto);
                 currentValue = str.ClientDataProcessingDto;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -308,7 +308,7 @@ namespace BusinessObjects
                     AddChangeLog(orginalValueString, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, isDataChangeHidden);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.ClientDataProcessingResult);
+                orginalValue = this.GetOriginalColumnValue(ClientDataProcessingMetadata.ColumnNames.ClientDataProcessingResult);
                 currentValue = str.ClientDataProcessingResult;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -324,7 +324,7 @@ namespace BusinessObjects
                     AddChangeLog(orginalValueString, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, isDataChangeHidden);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.ClientDataProcessCompletedDate);
+                orginalValue = this.GetOriginalColumnValue(ClientDataProcessingMetadata.ColumnNames.ClientDataProcessCompletedDate);
                 currentValue = str.ClientDataProcessCompletedDate;
                 dataType = "System.DateTime";
                 dataTypeExtraInfo = string.Empty;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
 using DataAccess;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {

@@ -29,7 +29,7 @@ namespace BusinessObjects
 
         public bool LoadFromSql(string sql)
         {
-            return base.Load(esQueryType.ByFullSQL, sql);
+            return base.Load(esQueryType.SQL, sql);
         }
 
 		public override void Save()

@@ -17,7 +17,7 @@ namespace BusinessObjects
         /// Adds one change record for a single column of this consignment, keyed by IdConsignment
         /// and tagged with the dataset name "Consignment".
         /// </summary>
-        private void AddChangeLog(string orginalValue, string currentValue, string columnName, string overrideColumnName, string dataType, string dataTypeExtraInfo, string enumName, string lookupRefFormula, string lookupForeignKeyFormula, string extraInfo, List<LoggingBase> changeLogsList, Boolean hiddenDataChange)
+        private void AddChangeLog(string orginalValue, string currentValue, string columnName, string overrideColumnName, string dataType, string dataTypeExtraInfo, string enumName, string lookupRefFormula, string lookupForeignKeyFormula, string extraInfo, List<LoggingBase> changeLogsList, Boolean hiddenDataChange = false)
         {
             // The extraInfo argument is stored as DataTypeExtraInfo, and dataTypeExtraInfo is not
             // used.

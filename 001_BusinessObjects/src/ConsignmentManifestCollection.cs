@@ -37,7 +37,7 @@ namespace BusinessObjects
 		
 		public bool LoadFromSql(string sql)
 		{
-			return base.Load(esQueryType.ByFullQuery, sql);
+			return base.Load(esQueryType.SQL, sql);
 		}
 
 		/// <summary>

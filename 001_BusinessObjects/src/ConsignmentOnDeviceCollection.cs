@@ -34,7 +34,7 @@ namespace BusinessObjects
 		/// </summary>
 		public bool LoadFromSql(string sql)
 		{
-			return base.Load(esQueryType.ByDirectSql, sql);
+			return base.Load(esQueryType.SQL, sql);
 		}
 		
 		override public void Save()

@@ -96,7 +96,7 @@ namespace BusinessObjects
 
         public bool LoadFromSql(string sql)
         {
-            return base.Load(esQueryType.ByFullParameters, sql);
+            return base.Load(esQueryType.SQL, sql);
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace BusinessObjects
 
         public bool LoadFromSql(string sql)
         {
-            return base.Load(esQueryType.ByFullParameters, sql);
+            return base.Load(esQueryType.SQL, sql);
         }
 
         /// <summary>

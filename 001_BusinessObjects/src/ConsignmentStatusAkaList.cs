@@ -199,15 +199,15 @@ namespace BusinessObjects
         {
             switch (columnName)
             {
-                case ColumnNames.IdConsignmentStatusAkaList: return "System.Int64";
-                case ColumnNames.ConsignmentStatus: return "System.String";
-                case ColumnNames.ConsignmentStatusAka: return "System.String";
-                case ColumnNames.IdClient: return "System.Int64";
-                case ColumnNames.ConsignmentStatusOnConPage: return "System.String";
-                case ColumnNames.ConsignmentStatusHide3rdParties: return "System.Boolean";
-                case ColumnNames.ConsignmentStatusAllowBulkActStaff: return "System.Boolean";
-                case ColumnNames.ConsignmentStatusAllowBulkActCustomer: return "System.Boolean";
-                case ColumnNames.ConsignmentStatusAllowBulkActAgent: return "System.Boolean";
+                case ConsignmentStatusAkaListMetadata.ColumnNames.IdConsignmentStatusAkaList: return "System.Int64";
+                case ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatus: return "System.String";
+                case ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusAka: return "System.String";
+                case ConsignmentStatusAkaListMetadata.ColumnNames.IdClient: return "System.Int64";
+                case ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusOnConPage: return "System.String";
+                case ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusHide3rdParties: return "System.Boolean";
+                case ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusAllowBulkActStaff: return "System.Boolean";
+                case ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusAllowBulkActCustomer: return "System.Boolean";
+                case ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusAllowBulkActAgent: return "System.Boolean";
                 default: return "";
             }
         }
@@ -244,7 +244,7 @@ namespace BusinessObjects
                 string lookupForeignKeyFormula = "";
                 string extraInfo = "";
                 string currentValue = colCurrentValue;
-                string columnName = ConsignmentStatusAkaList.ColumnNames.ConsignmentStatus;
+                string columnName = ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatus;
                 string overrideColumnName = "";
                 AddChangeLog(orginalValue, currentValue,  columnName, overrideColumnName, dataType, enumName, lookupEnumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
             }
@@ -263,7 +263,7 @@ namespace BusinessObjects
                 string lookupForeignKeyFormula = "";
                 string extraInfo = "";
                 string currentValue = colCurrentValue;
-                string columnName = ConsignmentStatusAkaList.ColumnNames.ConsignmentStatusAka;
+                string columnName = ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusAka;
                 string overrideColumnName = "";
                 AddChangeLog(orginalValue, currentValue,  columnName, overrideColumnName, dataType, enumName, lookupEnumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
             }
@@ -282,7 +282,7 @@ namespace BusinessObjects
                 string lookupForeignKeyFormula = "";
                 string extraInfo = "";
                 string currentValue = colCurrentValue;
-                string columnName = ConsignmentStatusAkaList.ColumnNames.IdClient;
+                string columnName = ConsignmentStatusAkaListMetadata.ColumnNames.IdClient;
                 string overrideColumnName = "";
                 AddChangeLog(orginalValue, currentValue,  columnName, overrideColumnName, dataType, enumName, lookupEnumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
             }
@@ -301,7 +301,7 @@ namespace BusinessObjects
                 string lookupForeignKeyFormula = "";
                 string extraInfo = "";
                 string currentValue = colCurrentValue;
-                string columnName = ConsignmentStatusAkaList.ColumnNames.ConsignmentStatusOnConPage;
+                string columnName = ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusOnConPage;
                 string overrideColumnName = "";
                 AddChangeLog(orginalValue, currentValue,  columnName, overrideColumnName, dataType, enumName, lookupEnumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
             }
@@ -322,7 +322,7 @@ namespace BusinessObjects
                 string lookupForeignKeyFormula = "";
                 string extraInfo = "";
                 string currentValue = colCurrentValue;
-                string columnName = ConsignmentStatusAkaList.ColumnNames.ConsignmentStatusHide3rdParties;
+                string columnName = ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusHide3rdParties;
                 string overrideColumnName = "";
                 AddChangeLog(orginalValue, currentValue,  columnName, overrideColumnName, dataType, enumName, lookupEnumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
             }
@@ -341,7 +341,7 @@ namespace BusinessObjects
                 string lookupForeignKeyFormula = "";
                 string extraInfo = "";
                 string currentValue = colCurrentValue;
-                string columnName = ConsignmentStatusAkaList.ColumnNames.ConsignmentStatusAllowBulkActStaff;
+                string columnName = ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusAllowBulkActStaff;
                 string overrideColumnName = "";
                 AddChangeLog(orginalValue, currentValue,  columnName, overrideColumnName, dataType, enumName, lookupEnumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
             }
@@ -360,7 +360,7 @@ namespace BusinessObjects
                 string lookupForeignKeyFormula = "";
                 string extraInfo = "";
                 string currentValue = colCurrentValue;
-                string columnName = ConsignmentStatusAkaList.ColumnNames.ConsignmentStatusAllowBulkActCustomer;
+                string columnName = ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusAllowBulkActCustomer;
                 string overrideColumnName = "";
                 AddChangeLog(orginalValue, currentValue,  columnName, overrideColumnName, dataType, enumName, lookupEnumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
             }
@@ -379,7 +379,7 @@ namespace BusinessObjects
                 string lookupForeignKeyFormula = "";
                 string extraInfo = "";
                 string currentValue = colCurrentValue;
-                string columnName = ConsignmentStatusAkaList.ColumnNames.ConsignmentStatusAllowBulkActAgent;
+                string columnName = ConsignmentStatusAkaListMetadata.ColumnNames.ConsignmentStatusAllowBulkActAgent;
                 string overrideColumnName = "";
                 AddChangeLog(orginalValue, currentValue,  columnName, overrideColumnName, dataType, enumName, lookupEnumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
             }

@@ -185,24 +185,24 @@ namespace BusinessObjects
 		{
 			switch (columnName)
 			{
-				case ColumnNames.IdConsignmentStatusChange:return "System.Int64";
-				case ColumnNames.IdConsignment:return "System.Int64";
-				case ColumnNames.ConsignmentStatusChangeDate:return "System.DateTime";
-				case ColumnNames.ConsignmentLastStatus:return "System.Int32";
-				case ColumnNames.ConsignmentCurrentStatus:return "System.Int32";
-				case ColumnNames.ConsignmentTriggeredByIdUser:return "System.Int64";
-				case ColumnNames.ConsignmentStatusChangeStatus:return "System.Int32";
-				case ColumnNames.IdClient:return "System.Int64";
-				case ColumnNames.ConsignmentStatusReplicateStatus:return "System.Int32";
-				case ColumnNames.ConsignmentStatusByUsername:return "System.String";
-				case ColumnNames.ConsignmentStatusChangePickupRelated:return "System.Boolean";
-				case ColumnNames.ConsignmentStatusChangeNotes:return "System.String";
-				case ColumnNames.ConsignmentStatusChangeDateIdTimeZone:return "System.Int64";
-				case ColumnNames.ConsignmentStatusInternalImport:return "System.Boolean";
-				case ColumnNames.ConsignmentStatusIdImportRule:return "System.Int64";
-				case ColumnNames.ConsignmentStatusApiImportTag:return "System.String";
-				case ColumnNames.ConsignmentStatusAgentIdClient:return "System.Int64";
-				case ColumnNames.ConsignmentStatusTag:return "System.String";	
+				case ConsignmentStatusChangeMetadata.ColumnNames.IdConsignmentStatusChange:return "System.Int64";
+				case ConsignmentStatusChangeMetadata.ColumnNames.IdConsignment:return "System.Int64";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangeDate:return "System.DateTime";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentLastStatus:return "System.Int32";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentCurrentStatus:return "System.Int32";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentTriggeredByIdUser:return "System.Int64";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangeStatus:return "System.Int32";
+				case ConsignmentStatusChangeMetadata.ColumnNames.IdClient:return "System.Int64";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusReplicateStatus:return "System.Int32";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusByUsername:return "System.String";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangePickupRelated:return "System.Boolean";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangeNotes:return "System.String";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangeDateIdTimeZone:return "System.Int64";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusInternalImport:return "System.Boolean";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusIdImportRule:return "System.Int64";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusApiImportTag:return "System.String";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusAgentIdClient:return "System.Int64";
+				case ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusTag:return "System.String";	
 				default:return "";
 			}
 		}
@@ -222,14 +222,14 @@ namespace BusinessObjects
 				string dataType = string.Empty;
 				string extraInfo = string.Empty;
 
-				orginalValue = GetOriginalColumnValue(ColumnNames.IdConsignment);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.IdConsignment);
 				currentValue = str.IdConsignment;
 				dataType = "System.Int64";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.IdConsignment, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentStatusChangeDate);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.IdConsignment, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangeDate);
 				currentValue = str.ConsignmentStatusChangeDate;
 				dataType = "System.DateTime";
 				extraInfo = string.Empty;
@@ -248,99 +248,99 @@ namespace BusinessObjects
 						currentValue = ConsignmentStatusChangeDate.Ticks.ToString();
 					}
 
-					AddChangeLog(orginalDateTicks,currentValue, ColumnNames.ConsignmentStatusChangeDate, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(orginalDateTicks,currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangeDate, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
 				}
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentLastStatus);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentLastStatus);
 				currentValue = str.ConsignmentLastStatus;
 				dataType = "System.Int32";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentLastStatus, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentCurrentStatus);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentLastStatus, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentCurrentStatus);
 				currentValue = str.ConsignmentCurrentStatus;
 				dataType = "System.Int32";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentCurrentStatus, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentTriggeredByIdUser);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentCurrentStatus, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentTriggeredByIdUser);
 				currentValue = str.ConsignmentTriggeredByIdUser;
 				dataType = "System.Int64";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentTriggeredByIdUser, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.IdClient);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentTriggeredByIdUser, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.IdClient);
 				currentValue = str.IdClient;
 				dataType = "System.Int64";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.IdClient, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentStatusByUsername);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.IdClient, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusByUsername);
 				currentValue = str.ConsignmentStatusByUsername;
 				dataType = "System.String";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentStatusByUsername, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentStatusChangePickupRelated);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusByUsername, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangePickupRelated);
 				currentValue = str.ConsignmentStatusChangePickupRelated;
 				dataType = "System.Boolean";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentStatusChangePickupRelated, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentStatusChangeNotes);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangePickupRelated, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangeNotes);
 				currentValue = str.ConsignmentStatusChangeNotes;
 				dataType = "System.String";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentStatusChangeNotes, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentStatusChangeDateIdTimeZone);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangeNotes, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangeDateIdTimeZone);
 				currentValue = str.ConsignmentStatusChangeDateIdTimeZone;
 				dataType = "System.Int64";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentStatusChangeDateIdTimeZone, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentStatusInternalImport);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusChangeDateIdTimeZone, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusInternalImport);
 				currentValue = str.ConsignmentStatusInternalImport;
 				dataType = "System.Boolean";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentStatusInternalImport, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentStatusIdImportRule);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusInternalImport, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusIdImportRule);
 				currentValue = str.ConsignmentStatusIdImportRule;
 				dataType = "System.Int64";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentStatusIdImportRule, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentStatusApiImportTag);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusIdImportRule, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusApiImportTag);
 				currentValue = str.ConsignmentStatusApiImportTag;
 				dataType = "System.String";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentStatusApiImportTag, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentStatusAgentIdClient);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusApiImportTag, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusAgentIdClient);
 				currentValue = str.ConsignmentStatusAgentIdClient;
 				dataType = "System.Int64";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentStatusAgentIdClient, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
-				orginalValue = GetOriginalColumnValue(ColumnNames.ConsignmentStatusTag);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusAgentIdClient, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				orginalValue = GetOriginalColumnValue(ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusTag);
 				currentValue = str.ConsignmentStatusTag;
 				dataType = "System.String";
 				extraInfo = string.Empty;
 
 				if (orginalValue != null && currentValue != null && Convert.ToString(orginalValue) != currentValue)
-					AddChangeLog(Convert.ToString(orginalValue),currentValue, ColumnNames.ConsignmentStatusTag, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(orginalValue),currentValue, ConsignmentStatusChangeMetadata.ColumnNames.ConsignmentStatusTag, "", dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 		}
 

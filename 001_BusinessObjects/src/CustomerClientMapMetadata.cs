@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {

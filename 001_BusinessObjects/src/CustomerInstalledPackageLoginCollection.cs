@@ -39,7 +39,7 @@ namespace BusinessObjects
         public bool LoadFromSql(string sql)
         {
             // The raw SQL is run as it is given, with no parameters.
-            return this.Load(QueryType.SQL, sql);
+            return this.Load(esQueryType.SQL, sql);
         }
 
         public override void Save()

@@ -37,7 +37,7 @@ namespace BusinessObjects
         /// <returns></returns>
         public bool LoadFromSql(string sql)
         {
-            return this.Load(QueryType.SQL, sql);
+            return this.Load(esQueryType.SQL, sql);
         }
 
         public override void Save()

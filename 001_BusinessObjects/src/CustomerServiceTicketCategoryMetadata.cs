@@ -5,6 +5,7 @@ namespace BusinessObjects
 
 	using EntitySpaces.Core;
 	using EntitySpaces.Interfaces;
+	using EntitySpaces.DynamicQuery;
 
 	[Serializable]
 	public class CustomerServiceTicketCategoryMetadata : esMetadata, IMetadata

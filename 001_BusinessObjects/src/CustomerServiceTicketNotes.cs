@@ -84,7 +84,7 @@ namespace BusinessObjects
 			es.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, this.forceDatabaseGroup, "CustomerServiceTicketNotes", "Save");
 			// Captured before base.Save, which changes RowState, so the copies below still know
 			// whether this row was an insert.
-			bool isNewRow = (this.RowState == EntitySpaces.Interfaces.esDataRowState.NewRow);
+			bool isNewRow = (this.RowState == EntitySpaces.Interfaces.esDataRowState.Added);
 
 			List<CustomerServiceTicketNotes> commonSaveList = new List<CustomerServiceTicketNotes>();
 			if (this.lookForOtherTablesToSave)
@@ -113,7 +113,7 @@ namespace BusinessObjects
 							saveToAnotherTable.ForceDataBaseGroup(databaseGroup);
 							// Forcing NewRow makes the copy save as an insert with the explicit
 							// key instead of an update of a row that does not exist.
-							saveToAnotherTable.RowState = EntitySpaces.Interfaces.esDataRowState.NewRow;
+							saveToAnotherTable.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
 						}
 						// Overwrites the loaded or cloned copy with this row's non-id values so
 						// the other group ends up matching.
@@ -121,7 +121,7 @@ namespace BusinessObjects
 						Clone(saveToAnotherTable);
 						commonSaveList.Add(saveToAnotherTable);
 					}
-					else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.NewRow)
+					else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Added)
 					{
 						// The key is not known yet for a new row; it is filled in after this row's
 						// own save.
@@ -175,7 +175,7 @@ namespace BusinessObjects
 		/// </summary>
 		internal void SetSearchText()
 		{
-			if (this.RowState != EntitySpaces.Interfaces.esDataRowState.NewRow && this.RowState != EntitySpaces.Interfaces.esDataRowState.Modified)
+			if (this.RowState != EntitySpaces.Interfaces.esDataRowState.Added && this.RowState != EntitySpaces.Interfaces.esDataRowState.Modified)
 				return;
 			string search = string.Empty;
 		}
@@ -187,25 +187,25 @@ namespace BusinessObjects
 		{
 			switch(columnName)
 			{
-				case CustomerServiceTicketNotes.ColumnNames.IdCustomerServiceTicketNotes:
+				case CustomerServiceTicketNotesMetadata.ColumnNames.IdCustomerServiceTicketNotes:
 					return "System.Int64";
-				case CustomerServiceTicketNotes.ColumnNames.IdCustomerServiceTicket:
+				case CustomerServiceTicketNotesMetadata.ColumnNames.IdCustomerServiceTicket:
 					return "System.Int64";
-				case CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNote:
+				case CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNote:
 					return "System.String";
-				case CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketCreatedDate:
+				case CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketCreatedDate:
 					return "System.DateTime";
-				case CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketCreatedIdUser:
+				case CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketCreatedIdUser:
 					return "System.Int64";
-				case CustomerServiceTicketNotes.ColumnNames.IdClient:
+				case CustomerServiceTicketNotesMetadata.ColumnNames.IdClient:
 					return "System.Int64";
-				case CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNoteStatus:
+				case CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNoteStatus:
 					return "System.Int32";
-				case CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNotesType:
+				case CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNotesType:
 					return "System.Int32";
-				case CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNoteIdTimeZone:
+				case CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNoteIdTimeZone:
 					return "System.Int64";
-				case CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNoteTag:
+				case CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNoteTag:
 					return "System.String";
 				default:
 					return string.Empty;
@@ -226,31 +226,31 @@ namespace BusinessObjects
                 string columnMetadata = string.Empty;
 
 		#region IdCustomerServiceTicket
-		original = this.GetOriginalColumnValue(CustomerServiceTicketNotes.ColumnNames.IdCustomerServiceTicket);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketNotesMetadata.ColumnNames.IdCustomerServiceTicket);
 		current = this.str.IdCustomerServiceTicket;
 		columnDataType = "System.Int64";
 		columnMetadata = string.Empty;
 		if (original != null && current != null &&
 		   Convert.ToString(original) != current)
 		{
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotes.ColumnNames.IdCustomerServiceTicket, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotesMetadata.ColumnNames.IdCustomerServiceTicket, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		
 		#region CustomerServiceTicketNote
-		original = this.GetOriginalColumnValue(CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNote);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNote);
 		current = this.str.CustomerServiceTicketNote;
 		columnDataType = "System.String";
 		columnMetadata = string.Empty;
 		if (original != null && current != null &&
 		   Convert.ToString(original) != current)
 		{
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNote, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNote, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		
 		#region CustomerServiceTicketCreatedDate
-		original = this.GetOriginalColumnValue(CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketCreatedDate);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketCreatedDate);
 		current = this.str.CustomerServiceTicketCreatedDate;
 		columnDataType = "System.DateTime";
 		columnMetadata = string.Empty;
@@ -265,79 +265,79 @@ namespace BusinessObjects
 		      original = originalDate.Ticks.ToString();
 		      current = this.CustomerServiceTicketCreatedDate.Ticks.ToString(); 
 		    }
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketCreatedDate, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketCreatedDate, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		
 		#region CustomerServiceTicketCreatedIdUser
-		original = this.GetOriginalColumnValue(CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketCreatedIdUser);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketCreatedIdUser);
 		current = this.str.CustomerServiceTicketCreatedIdUser;
 		columnDataType = "System.Int64";
 		columnMetadata = string.Empty;
 		if (original != null && current != null &&
 		   Convert.ToString(original) != current)
 		{
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketCreatedIdUser, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketCreatedIdUser, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		
 		#region IdClient
-		original = this.GetOriginalColumnValue(CustomerServiceTicketNotes.ColumnNames.IdClient);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketNotesMetadata.ColumnNames.IdClient);
 		current = this.str.IdClient;
 		columnDataType = "System.Int64";
 		columnMetadata = string.Empty;
 		if (original != null && current != null &&
 		   Convert.ToString(original) != current)
 		{
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotes.ColumnNames.IdClient, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotesMetadata.ColumnNames.IdClient, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		
 		#region CustomerServiceTicketNoteStatus
-		original = this.GetOriginalColumnValue(CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNoteStatus);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNoteStatus);
 		current = this.str.CustomerServiceTicketNoteStatus;
 		columnDataType = "System.Int32";
 		columnMetadata = string.Empty;
 		if (original != null && current != null &&
 		   Convert.ToString(original) != current)
 		{
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNoteStatus, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNoteStatus, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		
 		#region CustomerServiceTicketNotesType
-		original = this.GetOriginalColumnValue(CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNotesType);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNotesType);
 		current = this.str.CustomerServiceTicketNotesType;
 		columnDataType = "System.Int32";
 		columnMetadata = string.Empty;
 		if (original != null && current != null &&
 		   Convert.ToString(original) != current)
 		{
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNotesType, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNotesType, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		
 		#region CustomerServiceTicketNoteIdTimeZone
-		original = this.GetOriginalColumnValue(CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNoteIdTimeZone);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNoteIdTimeZone);
 		current = this.str.CustomerServiceTicketNoteIdTimeZone;
 		columnDataType = "System.Int64";
 		columnMetadata = string.Empty;
 		if (original != null && current != null &&
 		   Convert.ToString(original) != current)
 		{
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNoteIdTimeZone, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNoteIdTimeZone, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		
 		#region CustomerServiceTicketNoteTag
-		original = this.GetOriginalColumnValue(CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNoteTag);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNoteTag);
 		current = this.str.CustomerServiceTicketNoteTag;
 		columnDataType = "System.String";
 		columnMetadata = string.Empty;
 		if (original != null && current != null &&
 		   Convert.ToString(original) != current)
 		{
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotes.ColumnNames.CustomerServiceTicketNoteTag, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketNotesMetadata.ColumnNames.CustomerServiceTicketNoteTag, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		}

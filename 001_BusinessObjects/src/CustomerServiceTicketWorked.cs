@@ -75,7 +75,7 @@ namespace BusinessObjects
 			es.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, this.forceDatabaseGroup, "CustomerServiceTicketWorked", "Save");
 			// Read before base.Save changes RowState, so the copies below still see whether this
 			// row was an insert.
-			bool isNewRow = (this.RowState == EntitySpaces.Interfaces.esDataRowState.NewRow);
+			bool isNewRow = (this.RowState == EntitySpaces.Interfaces.esDataRowState.Added);
 
 			List<CustomerServiceTicketWorked> commonSaveList = new List<CustomerServiceTicketWorked>();
 			if (this.lookForOtherTablesToSave)
@@ -100,13 +100,13 @@ namespace BusinessObjects
 							saveToAnotherTable.ForceDataBaseGroup(databaseGroup);
 							// Forcing NewRow makes the copy an insert that keeps the key set by
 							// hand, since auto increment is off.
-							saveToAnotherTable.RowState = EntitySpaces.Interfaces.esDataRowState.NewRow;
+							saveToAnotherTable.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
 						}
 						saveToAnotherTable.lookForOtherTablesToSave = false;
 						Clone(saveToAnotherTable);
 						commonSaveList.Add(saveToAnotherTable);
 					}
-					else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.NewRow)
+					else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Added)
 					{
 						var newVersion = this.Clone<CustomerServiceTicketWorked>();
 						newVersion.ForceDataBaseGroup(databaseGroup);
@@ -149,7 +149,7 @@ namespace BusinessObjects
 		#endregion
 		internal void SetSearchText()
 		{
-			if (this.RowState != EntitySpaces.Interfaces.esDataRowState.NewRow && this.RowState != EntitySpaces.Interfaces.esDataRowState.Modified)
+			if (this.RowState != EntitySpaces.Interfaces.esDataRowState.Added && this.RowState != EntitySpaces.Interfaces.esDataRowState.Modified)
 				return;
 			string search = string.Empty;
 		}
@@ -158,15 +158,15 @@ namespace BusinessObjects
 		{
 			switch(columnName)
 			{
-				case CustomerServiceTicketWorked.ColumnNames.IdCustomerServiceTicketWorked:
+				case CustomerServiceTicketWorkedMetadata.ColumnNames.IdCustomerServiceTicketWorked:
 					return "System.Int64";
-				case CustomerServiceTicketWorked.ColumnNames.IdCustomerServiceTicket:
+				case CustomerServiceTicketWorkedMetadata.ColumnNames.IdCustomerServiceTicket:
 					return "System.Int64";
-				case CustomerServiceTicketWorked.ColumnNames.CustomerServiceTicketWorkedIdUser:
+				case CustomerServiceTicketWorkedMetadata.ColumnNames.CustomerServiceTicketWorkedIdUser:
 					return "System.Int64";
-				case CustomerServiceTicketWorked.ColumnNames.CustomerServiceTicketWorkedDate:
+				case CustomerServiceTicketWorkedMetadata.ColumnNames.CustomerServiceTicketWorkedDate:
 					return "System.DateTime";
-				case CustomerServiceTicketWorked.ColumnNames.CustomerServiceTicketWorkedMinutes:
+				case CustomerServiceTicketWorkedMetadata.ColumnNames.CustomerServiceTicketWorkedMinutes:
 					return "System.Decimal";
 				default:
 					return string.Empty;
@@ -183,31 +183,31 @@ namespace BusinessObjects
                 string columnMetadata = string.Empty;
 
 		#region IdCustomerServiceTicket
-		original = this.GetOriginalColumnValue(CustomerServiceTicketWorked.ColumnNames.IdCustomerServiceTicket);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketWorkedMetadata.ColumnNames.IdCustomerServiceTicket);
 		current = this.str.IdCustomerServiceTicket;
 		columnDataType = "System.Int64";
 		columnMetadata = string.Empty;
 		if (original != null && current != null &&
 		   Convert.ToString(original) != current)
 		{
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketWorked.ColumnNames.IdCustomerServiceTicket, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketWorkedMetadata.ColumnNames.IdCustomerServiceTicket, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		
 		#region CustomerServiceTicketWorkedIdUser
-		original = this.GetOriginalColumnValue(CustomerServiceTicketWorked.ColumnNames.CustomerServiceTicketWorkedIdUser);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketWorkedMetadata.ColumnNames.CustomerServiceTicketWorkedIdUser);
 		current = this.str.CustomerServiceTicketWorkedIdUser;
 		columnDataType = "System.Int64";
 		columnMetadata = string.Empty;
 		if (original != null && current != null &&
 		   Convert.ToString(original) != current)
 		{
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketWorked.ColumnNames.CustomerServiceTicketWorkedIdUser, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketWorkedMetadata.ColumnNames.CustomerServiceTicketWorkedIdUser, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		
 		#region CustomerServiceTicketWorkedDate
-		original = this.GetOriginalColumnValue(CustomerServiceTicketWorked.ColumnNames.CustomerServiceTicketWorkedDate);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketWorkedMetadata.ColumnNames.CustomerServiceTicketWorkedDate);
 		current = this.str.CustomerServiceTicketWorkedDate;
 		columnDataType = "System.DateTime";
 		columnMetadata = string.Empty;
@@ -222,19 +222,19 @@ namespace BusinessObjects
 		      original = originalDate.Ticks.ToString();
 		      current = this.CustomerServiceTicketWorkedDate.HasValue ? this.CustomerServiceTicketWorkedDate.Value.Ticks.ToString() : "0"; 
 		    }
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketWorked.ColumnNames.CustomerServiceTicketWorkedDate, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketWorkedMetadata.ColumnNames.CustomerServiceTicketWorkedDate, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		
 		#region CustomerServiceTicketWorkedMinutes
-		original = this.GetOriginalColumnValue(CustomerServiceTicketWorked.ColumnNames.CustomerServiceTicketWorkedMinutes);
+		original = this.GetOriginalColumnValue(CustomerServiceTicketWorkedMetadata.ColumnNames.CustomerServiceTicketWorkedMinutes);
 		current = this.str.CustomerServiceTicketWorkedMinutes;
 		columnDataType = "System.Decimal";
 		columnMetadata = string.Empty;
 		if (original != null && current != null &&
 		   Convert.ToString(original) != current)
 		{
-		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketWorked.ColumnNames.CustomerServiceTicketWorkedMinutes, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+		    this.AddChangeLog(Convert.ToString(original), current, CustomerServiceTicketWorkedMetadata.ColumnNames.CustomerServiceTicketWorkedMinutes, string.Empty, columnDataType, columnMetadata, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 		}
 		#endregion
 		}

@@ -336,23 +336,23 @@ namespace BusinessObjects
         {
             switch (columnName)
             {
-                case ColumnNames.IdWarehouseStockSnapShots:
+                case WarehouseStockSnapShotsMetadata.ColumnNames.IdWarehouseStockSnapShots:
                     return "System.Int64";
-                case ColumnNames.IdWarehouseStock:
+                case WarehouseStockSnapShotsMetadata.ColumnNames.IdWarehouseStock:
                     return "System.Int64";
-                case ColumnNames.IdClient:
+                case WarehouseStockSnapShotsMetadata.ColumnNames.IdClient:
                     return "System.Int64";
-                case ColumnNames.WarehouseStockSnapShotDate:
+                case WarehouseStockSnapShotsMetadata.ColumnNames.WarehouseStockSnapShotDate:
                     return "System.DateTime";
-                case ColumnNames.WarehouseStockSnapShotStatus:
+                case WarehouseStockSnapShotsMetadata.ColumnNames.WarehouseStockSnapShotStatus:
                     return "System.Int32";
-                case ColumnNames.IdStockServiceItem:
+                case WarehouseStockSnapShotsMetadata.ColumnNames.IdStockServiceItem:
                     return "System.Int64";
-                case ColumnNames.WarehouseStockSnapShotLevelFullLocations:
+                case WarehouseStockSnapShotsMetadata.ColumnNames.WarehouseStockSnapShotLevelFullLocations:
                     return "System.Int32";
-                case ColumnNames.WarehouseStockSnapShotLevelFullItems:
+                case WarehouseStockSnapShotsMetadata.ColumnNames.WarehouseStockSnapShotLevelFullItems:
                     return "System.Decimal";
-                case ColumnNames.WarehouseStockSnapShotLevelOpenUnits:
+                case WarehouseStockSnapShotsMetadata.ColumnNames.WarehouseStockSnapShotLevelOpenUnits:
                     return "System.Decimal";
                 default:
                     return "";
@@ -378,7 +378,7 @@ namespace BusinessObjects
                 {
                     if (!(Convert.ToString(original) == currentlogvalue))
                     {
-                        AddChangeLog(Convert.ToString(original), currentlogvalue, ColumnNames.IdWarehouseStock, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
+                        AddChangeLog(Convert.ToString(original), currentlogvalue, WarehouseStockSnapShotsMetadata.ColumnNames.IdWarehouseStock, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
                     }
                 }
                 original = this.GetOriginalColumnValue("IdClient");
@@ -389,7 +389,7 @@ namespace BusinessObjects
                 {
                     if (!(Convert.ToString(original) == currentlogvalue))
                     {
-                        AddChangeLog(Convert.ToString(original), currentlogvalue, ColumnNames.IdClient, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
+                        AddChangeLog(Convert.ToString(original), currentlogvalue, WarehouseStockSnapShotsMetadata.ColumnNames.IdClient, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
                     }
                 }
                 original = this.GetOriginalColumnValue("WarehouseStockSnapShotDate");
@@ -411,7 +411,7 @@ namespace BusinessObjects
                         currentlogvalue = WarehouseStockSnapShotDate.Ticks.ToString();
                     }
 
-                    AddChangeLog(oritext, currentlogvalue, ColumnNames.WarehouseStockSnapShotDate, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
+                    AddChangeLog(oritext, currentlogvalue, WarehouseStockSnapShotsMetadata.ColumnNames.WarehouseStockSnapShotDate, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
                 }
                 original = this.GetOriginalColumnValue("WarehouseStockSnapShotStatus");
                 currentlogvalue = str.WarehouseStockSnapShotStatus;
@@ -421,7 +421,7 @@ namespace BusinessObjects
                 {
                     if (!(Convert.ToString(original) == currentlogvalue))
                     {
-                        AddChangeLog(Convert.ToString(original), currentlogvalue, ColumnNames.WarehouseStockSnapShotStatus, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
+                        AddChangeLog(Convert.ToString(original), currentlogvalue, WarehouseStockSnapShotsMetadata.ColumnNames.WarehouseStockSnapShotStatus, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
                     }
                 }
                 original = this.GetOriginalColumnValue("IdStockServiceItem");
@@ -432,7 +432,7 @@ namespace BusinessObjects
                 {
                     if (!(Convert.ToString(original) == currentlogvalue))
                     {
-                        AddChangeLog(Convert.ToString(original), currentlogvalue, ColumnNames.IdStockServiceItem, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
+                        AddChangeLog(Convert.ToString(original), currentlogvalue, WarehouseStockSnapShotsMetadata.ColumnNames.IdStockServiceItem, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
                     }
                 }
                 original = this.GetOriginalColumnValue("WarehouseStockSnapShotLevelFullLocations");
@@ -443,7 +443,7 @@ namespace BusinessObjects
                 {
                     if (!(Convert.ToString(original) == currentlogvalue))
                     {
-                        AddChangeLog(Convert.ToString(original), currentlogvalue, ColumnNames.WarehouseStockSnapShotLevelFullLocations, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
+                        AddChangeLog(Convert.ToString(original), currentlogvalue, WarehouseStockSnapShotsMetadata.ColumnNames.WarehouseStockSnapShotLevelFullLocations, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
                     }
                 }
                 original = this.GetOriginalColumnValue("WarehouseStockSnapShotLevelFullItems");
@@ -454,7 +454,7 @@ namespace BusinessObjects
                 {
                     if (!(Convert.ToString(original) == currentlogvalue))
                     {
-                        AddChangeLog(Convert.ToString(original), currentlogvalue, ColumnNames.WarehouseStockSnapShotLevelFullItems, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
+                        AddChangeLog(Convert.ToString(original), currentlogvalue, WarehouseStockSnapShotsMetadata.ColumnNames.WarehouseStockSnapShotLevelFullItems, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
                     }
                 }
                 original = this.GetOriginalColumnValue("WarehouseStockSnapShotLevelOpenUnits");
@@ -465,7 +465,7 @@ namespace BusinessObjects
                 {
                     if (!(Convert.ToString(original) == currentlogvalue))
                     {
-                        AddChangeLog(Convert.ToString(original), currentlogvalue, ColumnNames.WarehouseStockSnapShotLevelOpenUnits, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
+                        AddChangeLog(Convert.ToString(original), currentlogvalue, WarehouseStockSnapShotsMetadata.ColumnNames.WarehouseStockSnapShotLevelOpenUnits, "", datatype, dataTypeextraInfo, "", "", "", "", changeLogsList);
                     }
                 }
             }

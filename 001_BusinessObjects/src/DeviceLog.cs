@@ -223,46 +223,46 @@ namespace BusinessObjects
 				string colExtraInfo = string.Empty;
 
 
-								oldValue = this.GetOriginalColumnValue(DeviceLog.ColumnNames.IdDevice);
+								oldValue = this.GetOriginalColumnValue(DeviceLogMetadata.ColumnNames.IdDevice);
 									newValue = str.IdDevice;
 									colDataType = "System.Int64";
 									colExtraInfo = string.Empty;			
 				if (oldValue != null && newValue != null && Convert.ToString(oldValue) != newValue)
 				{
-					AddChangeLog(Convert.ToString(oldValue), newValue, DeviceLog.ColumnNames.IdDevice, "", colDataType, colExtraInfo, "", "", "" , "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(oldValue), newValue, DeviceLogMetadata.ColumnNames.IdDevice, "", colDataType, colExtraInfo, "", "", "" , "", changeLogsList, false);
 				}										
-				oldValue = this.GetOriginalColumnValue(DeviceLog.ColumnNames.DeviceIdUser);
+				oldValue = this.GetOriginalColumnValue(DeviceLogMetadata.ColumnNames.DeviceIdUser);
 									newValue = str.DeviceIdUser;
 									colDataType = "System.Int64";
 									colExtraInfo = string.Empty;			
 				if (oldValue != null && newValue != null && Convert.ToString(oldValue) != newValue)
 				{
-					AddChangeLog(Convert.ToString(oldValue), newValue, DeviceLog.ColumnNames.DeviceIdUser, "", colDataType, colExtraInfo, "", "", "" , "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(oldValue), newValue, DeviceLogMetadata.ColumnNames.DeviceIdUser, "", colDataType, colExtraInfo, "", "", "" , "", changeLogsList, false);
 				}										
-				oldValue = this.GetOriginalColumnValue(DeviceLog.ColumnNames.DeviceIdClient);
+				oldValue = this.GetOriginalColumnValue(DeviceLogMetadata.ColumnNames.DeviceIdClient);
 									newValue = str.DeviceIdClient;
 									colDataType = "System.Int64";
 									colExtraInfo = string.Empty;			
 				if (oldValue != null && newValue != null && Convert.ToString(oldValue) != newValue)
 				{
-					AddChangeLog(Convert.ToString(oldValue), newValue, DeviceLog.ColumnNames.DeviceIdClient, "", colDataType, colExtraInfo, "", "", "" , "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(oldValue), newValue, DeviceLogMetadata.ColumnNames.DeviceIdClient, "", colDataType, colExtraInfo, "", "", "" , "", changeLogsList, false);
 				}										
-				oldValue = this.GetOriginalColumnValue(DeviceLog.ColumnNames.DeviceLog);
+				oldValue = this.GetOriginalColumnValue(DeviceLogMetadata.ColumnNames.DeviceLog);
 									newValue = str.DeviceLog;
 									colDataType = "System.String";
 									colExtraInfo = string.Empty;			
 				if (oldValue != null && newValue != null && Convert.ToString(oldValue) != newValue)
 				{
-					AddChangeLog(Convert.ToString(oldValue), newValue, DeviceLog.ColumnNames.DeviceLog, "", colDataType, colExtraInfo, "", "", "" , "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(oldValue), newValue, DeviceLogMetadata.ColumnNames.DeviceLog, "", colDataType, colExtraInfo, "", "", "" , "", changeLogsList, false);
 				}										
-				oldValue = this.GetOriginalColumnValue(DeviceLog.ColumnNames.DeviceLogDate);
+				oldValue = this.GetOriginalColumnValue(DeviceLogMetadata.ColumnNames.DeviceLogDate);
 									newValue = str.DeviceLogDate;
 									colDataType = "System.DateTime";
 									colExtraInfo = string.Empty;			
 				if (oldValue != null && newValue != null && Convert.ToString(oldValue) != newValue)
 				{
 				if (oldValue is DateTime) { DateTime dt = (DateTime)oldValue; oldValue = dt.Ticks.ToString(); newValue = this.DeviceLogDate.Ticks.ToString(); }
-					AddChangeLog(Convert.ToString(oldValue), newValue, DeviceLog.ColumnNames.DeviceLogDate, "", colDataType, colExtraInfo, "", "", "" , "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(oldValue), newValue, DeviceLogMetadata.ColumnNames.DeviceLogDate, "", colDataType, colExtraInfo, "", "", "" , "", changeLogsList, false);
 				}				
 			}
 		}

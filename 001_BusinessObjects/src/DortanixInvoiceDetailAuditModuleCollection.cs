@@ -6,6 +6,7 @@ namespace BusinessObjects
 	using DataAccess;
 	using EntitySpaces.Core;
 	using EntitySpaces.Interfaces;
+	using EntitySpaces.DynamicQuery;
 	using EntitySpaces.Loader;
 	
 	using System.Diagnostics;
@@ -40,7 +41,7 @@ namespace BusinessObjects
         /// </summary>
         public bool LoadFromSql(string sql)
         {
-            return this.Load(esQueryType.ByText, sql);
+            return this.Load(esQueryType.SQL, sql);
         }
 
         /// <summary>

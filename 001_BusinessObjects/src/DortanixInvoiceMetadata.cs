@@ -4,6 +4,7 @@ using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
 
 using DataAccess;
+using EntitySpaces.DynamicQuery;
 			
 namespace BusinessObjects
 {

@@ -3,6 +3,7 @@ using System;
 using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
 using System.Collections.Generic;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {

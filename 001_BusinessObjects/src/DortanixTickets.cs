@@ -313,46 +313,46 @@ namespace BusinessObjects
         {
             switch (columnName)
             {
-                case ColumnNames.IdDortanixTickets:
+                case DortanixTicketsMetadata.ColumnNames.IdDortanixTickets:
                     return "System.Int64";
 
-                case ColumnNames.IdClient:
+                case DortanixTicketsMetadata.ColumnNames.IdClient:
                     return "System.Int64";
 
-                case ColumnNames.IdUser:
+                case DortanixTicketsMetadata.ColumnNames.IdUser:
                     return "System.Int64";
 
-                case ColumnNames.ParentIdDortanixTickets:
+                case DortanixTicketsMetadata.ColumnNames.ParentIdDortanixTickets:
                     return "System.Int64";
 
-                case ColumnNames.DortanixTicketCreatedDate:
+                case DortanixTicketsMetadata.ColumnNames.DortanixTicketCreatedDate:
                     return "System.DateTime";
 
-                case ColumnNames.DortanixTicketStatus:
+                case DortanixTicketsMetadata.ColumnNames.DortanixTicketStatus:
                     return "System.Int32";
 
-                case ColumnNames.DortanixTicketSystemStatus:
+                case DortanixTicketsMetadata.ColumnNames.DortanixTicketSystemStatus:
                     return "System.Int32";
 
-                case ColumnNames.DortanixTicketComment:
+                case DortanixTicketsMetadata.ColumnNames.DortanixTicketComment:
                     return "System.String";
 
-                case ColumnNames.DortanixTicketEmailAddress:
+                case DortanixTicketsMetadata.ColumnNames.DortanixTicketEmailAddress:
                     return "System.String";
 
-                case ColumnNames.DortanixTicketCcEmailAddressList:
+                case DortanixTicketsMetadata.ColumnNames.DortanixTicketCcEmailAddressList:
                     return "System.String";
 
-                case ColumnNames.DortanixTicketSubject:
+                case DortanixTicketsMetadata.ColumnNames.DortanixTicketSubject:
                     return "System.String";
 
-                case ColumnNames.DortanixTicketPriority:
+                case DortanixTicketsMetadata.ColumnNames.DortanixTicketPriority:
                     return "System.Int32";
 
-                case ColumnNames.DortanixTicketAcknowledged:
+                case DortanixTicketsMetadata.ColumnNames.DortanixTicketAcknowledged:
                     return "System.Boolean";
 
-                case ColumnNames.DortanixTicketAssignedIdUser:
+                case DortanixTicketsMetadata.ColumnNames.DortanixTicketAssignedIdUser:
                     return "System.Int64";
 
             }
@@ -378,7 +378,7 @@ namespace BusinessObjects
 
                 #region IdClient
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.IdClient);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.IdClient);
                  newValue = str.IdClient;
                 datatypeName =  "System.Int64";
                 datatypeExtraInfo = string.Empty;
@@ -391,7 +391,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.IdClient;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.IdClient;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -400,7 +400,7 @@ namespace BusinessObjects
 
                 #region IdUser
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.IdUser);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.IdUser);
                  newValue = str.IdUser;
                 datatypeName =  "System.Int64";
                 datatypeExtraInfo = string.Empty;
@@ -413,7 +413,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.IdUser;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.IdUser;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -422,7 +422,7 @@ namespace BusinessObjects
 
                 #region ParentIdDortanixTickets
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.ParentIdDortanixTickets);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.ParentIdDortanixTickets);
                  newValue = str.ParentIdDortanixTickets;
                 datatypeName =  "System.Int64";
                 datatypeExtraInfo = string.Empty;
@@ -435,7 +435,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.ParentIdDortanixTickets;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.ParentIdDortanixTickets;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -444,7 +444,7 @@ namespace BusinessObjects
 
                 #region DortanixTicketCreatedDate
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.DortanixTicketCreatedDate);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.DortanixTicketCreatedDate);
                  newValue = str.DortanixTicketCreatedDate;
                 datatypeName =  "System.DateTime";
                 datatypeExtraInfo = string.Empty;
@@ -467,7 +467,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.DortanixTicketCreatedDate;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.DortanixTicketCreatedDate;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -476,7 +476,7 @@ namespace BusinessObjects
 
                 #region DortanixTicketStatus
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.DortanixTicketStatus);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.DortanixTicketStatus);
                  newValue = str.DortanixTicketStatus;
                 datatypeName =  "System.Int32";
                 datatypeExtraInfo = string.Empty;
@@ -489,7 +489,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.DortanixTicketStatus;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.DortanixTicketStatus;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -498,7 +498,7 @@ namespace BusinessObjects
 
                 #region DortanixTicketSystemStatus
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.DortanixTicketSystemStatus);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.DortanixTicketSystemStatus);
                  newValue = str.DortanixTicketSystemStatus;
                 datatypeName =  "System.Int32";
                 datatypeExtraInfo = string.Empty;
@@ -511,7 +511,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.DortanixTicketSystemStatus;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.DortanixTicketSystemStatus;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -520,7 +520,7 @@ namespace BusinessObjects
 
                 #region DortanixTicketComment
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.DortanixTicketComment);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.DortanixTicketComment);
                  newValue = str.DortanixTicketComment;
                 datatypeName =  "System.String";
                 datatypeExtraInfo = string.Empty;
@@ -533,7 +533,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.DortanixTicketComment;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.DortanixTicketComment;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -542,7 +542,7 @@ namespace BusinessObjects
 
                 #region DortanixTicketEmailAddress
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.DortanixTicketEmailAddress);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.DortanixTicketEmailAddress);
                  newValue = str.DortanixTicketEmailAddress;
                 datatypeName =  "System.String";
                 datatypeExtraInfo = string.Empty;
@@ -555,7 +555,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.DortanixTicketEmailAddress;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.DortanixTicketEmailAddress;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -564,7 +564,7 @@ namespace BusinessObjects
 
                 #region DortanixTicketCcEmailAddressList
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.DortanixTicketCcEmailAddressList);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.DortanixTicketCcEmailAddressList);
                  newValue = str.DortanixTicketCcEmailAddressList;
                 datatypeName =  "System.String";
                 datatypeExtraInfo = string.Empty;
@@ -577,7 +577,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.DortanixTicketCcEmailAddressList;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.DortanixTicketCcEmailAddressList;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -586,7 +586,7 @@ namespace BusinessObjects
 
                 #region DortanixTicketSubject
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.DortanixTicketSubject);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.DortanixTicketSubject);
                  newValue = str.DortanixTicketSubject;
                 datatypeName =  "System.String";
                 datatypeExtraInfo = string.Empty;
@@ -599,7 +599,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.DortanixTicketSubject;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.DortanixTicketSubject;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -608,7 +608,7 @@ namespace BusinessObjects
 
                 #region DortanixTicketPriority
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.DortanixTicketPriority);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.DortanixTicketPriority);
                  newValue = str.DortanixTicketPriority;
                 datatypeName =  "System.Int32";
                 datatypeExtraInfo = string.Empty;
@@ -621,7 +621,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.DortanixTicketPriority;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.DortanixTicketPriority;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -630,7 +630,7 @@ namespace BusinessObjects
 
                 #region DortanixTicketAcknowledged
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.DortanixTicketAcknowledged);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.DortanixTicketAcknowledged);
                  newValue = str.DortanixTicketAcknowledged;
                 datatypeName =  "System.Boolean";
                 datatypeExtraInfo = string.Empty;
@@ -643,7 +643,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.DortanixTicketAcknowledged;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.DortanixTicketAcknowledged;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);
@@ -652,7 +652,7 @@ namespace BusinessObjects
 
                 #region DortanixTicketAssignedIdUser
 
-                 orgValue = GetOriginalColumnValue(ColumnNames.DortanixTicketAssignedIdUser);
+                 orgValue = GetOriginalColumnValue(DortanixTicketsMetadata.ColumnNames.DortanixTicketAssignedIdUser);
                  newValue = str.DortanixTicketAssignedIdUser;
                 datatypeName =  "System.Int64";
                 datatypeExtraInfo = string.Empty;
@@ -665,7 +665,7 @@ namespace BusinessObjects
                     var enumName = "";
                     var lookupRefFormula = "";
                     var lookupForeignKeyFormula = "";
-                    var columnName = ColumnNames.DortanixTicketAssignedIdUser;
+                    var columnName = DortanixTicketsMetadata.ColumnNames.DortanixTicketAssignedIdUser;
                     var overrideColumnName = "";
                     
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, datatypeName, datatypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, datatypeExtraInfo, changeLogsList, hiddenDataChange);

@@ -189,15 +189,15 @@ namespace BusinessObjects
         {
             switch (columnName)
             {
-                case ColumnNames.IdEmailAddressLookup: return "System.Int64";
-                case ColumnNames.IdClient: return "System.Int64";
-                case ColumnNames.IdUser: return "System.Int64";
-                case ColumnNames.EmailAddress: return "System.String";
-                case ColumnNames.EmailAddressLookupStatus: return "System.Int32";
-                case ColumnNames.EmailAddressLookupLastUsed: return "System.DateTime";
-                case ColumnNames.EmailAddressLookupContactName: return "System.String";
-                case ColumnNames.EmailAddressLookupContactPhone: return "System.String";
-                case ColumnNames.EmailAddressLookupMeta: return "System.String";
+                case EmailAddressLookupMetadata.ColumnNames.IdEmailAddressLookup: return "System.Int64";
+                case EmailAddressLookupMetadata.ColumnNames.IdClient: return "System.Int64";
+                case EmailAddressLookupMetadata.ColumnNames.IdUser: return "System.Int64";
+                case EmailAddressLookupMetadata.ColumnNames.EmailAddress: return "System.String";
+                case EmailAddressLookupMetadata.ColumnNames.EmailAddressLookupStatus: return "System.Int32";
+                case EmailAddressLookupMetadata.ColumnNames.EmailAddressLookupLastUsed: return "System.DateTime";
+                case EmailAddressLookupMetadata.ColumnNames.EmailAddressLookupContactName: return "System.String";
+                case EmailAddressLookupMetadata.ColumnNames.EmailAddressLookupContactPhone: return "System.String";
+                case EmailAddressLookupMetadata.ColumnNames.EmailAddressLookupMeta: return "System.String";
                 default: return "";
             }
         }

@@ -174,15 +174,15 @@ namespace BusinessObjects
         {
             switch (columnName)
             {
-                case ColumnNames.IdEmailDownload: return "System.Int64";
-                case ColumnNames.EmailDownloadDate: return "System.DateTime";
-                case ColumnNames.IdEmailAccount: return "System.Int64";
-                case ColumnNames.EmailDownloadStatus: return "System.Int32";
-                case ColumnNames.IdFileLocation: return "System.Int64";
-                case ColumnNames.EmailTo: return "System.String";
-                case ColumnNames.EmailDownloadType: return "System.Int32";
-                case ColumnNames.EmailFrom: return "System.String";
-                case ColumnNames.EmailSubject: return "System.String";
+                case EmailDownloadMetadata.ColumnNames.IdEmailDownload: return "System.Int64";
+                case EmailDownloadMetadata.ColumnNames.EmailDownloadDate: return "System.DateTime";
+                case EmailDownloadMetadata.ColumnNames.IdEmailAccount: return "System.Int64";
+                case EmailDownloadMetadata.ColumnNames.EmailDownloadStatus: return "System.Int32";
+                case EmailDownloadMetadata.ColumnNames.IdFileLocation: return "System.Int64";
+                case EmailDownloadMetadata.ColumnNames.EmailTo: return "System.String";
+                case EmailDownloadMetadata.ColumnNames.EmailDownloadType: return "System.Int32";
+                case EmailDownloadMetadata.ColumnNames.EmailFrom: return "System.String";
+                case EmailDownloadMetadata.ColumnNames.EmailSubject: return "System.String";
                 default: return "";
             }
         }

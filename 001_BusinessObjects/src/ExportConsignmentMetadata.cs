@@ -6,6 +6,7 @@ using System.Collections.Generic;
 
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {	

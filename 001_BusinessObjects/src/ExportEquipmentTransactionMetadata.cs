@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
 using DataAccess;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {

@@ -191,19 +191,19 @@ namespace BusinessObjects
 		{
 			switch (columnName)
 			{
-				case ColumnNames.IdExportInvoice:
+				case ExportInvoiceMetadata.ColumnNames.IdExportInvoice:
 				    return "System.Int64";
-				case ColumnNames.IdInvoice:
+				case ExportInvoiceMetadata.ColumnNames.IdInvoice:
 				    return "System.Int64";
-				case ColumnNames.IdExportRule:
+				case ExportInvoiceMetadata.ColumnNames.IdExportRule:
 				    return "System.Int64";
-				case ColumnNames.ExportInvoiceCompleted:
+				case ExportInvoiceMetadata.ColumnNames.ExportInvoiceCompleted:
 				    return "System.Boolean";
-				case ColumnNames.ExportInvoiceCreatedDate:
+				case ExportInvoiceMetadata.ColumnNames.ExportInvoiceCreatedDate:
 				    return "System.DateTime";
-				case ColumnNames.ExportInvoiceSuccessDate:
+				case ExportInvoiceMetadata.ColumnNames.ExportInvoiceSuccessDate:
 				    return "System.DateTime";
-				case ColumnNames.ExportInvoiceCancelledReason:
+				case ExportInvoiceMetadata.ColumnNames.ExportInvoiceCancelledReason:
 				    return "System.String";
 			}
 			return "";

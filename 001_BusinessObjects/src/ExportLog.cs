@@ -183,15 +183,15 @@ namespace BusinessObjects
 		{
 			switch (columnName)
 			{
-				case ColumnNames.IdExportLog:
+				case ExportLogMetadata.ColumnNames.IdExportLog:
 				    return "System.Int64";
-				case ColumnNames.ExportTableId:
+				case ExportLogMetadata.ColumnNames.ExportTableId:
 				    return "System.Int64";
-				case ColumnNames.ExportTableName:
+				case ExportLogMetadata.ColumnNames.ExportTableName:
 				    return "System.String";
-				case ColumnNames.ExportLogDate:
+				case ExportLogMetadata.ColumnNames.ExportLogDate:
 				    return "System.DateTime";
-				case ColumnNames.ExportLogNote:
+				case ExportLogMetadata.ColumnNames.ExportLogNote:
 				    return "System.String";
 			}
 			return "";
@@ -212,7 +212,7 @@ namespace BusinessObjects
 				string dataType = String.Empty;
 				string dataTypeExtraInfo = String.Empty;
 
-				orginalValue = this.GetOriginalColumnValue(ColumnNames.ExportTableId);
+				orginalValue = this.GetOriginalColumnValue(ExportLogMetadata.ColumnNames.ExportTableId);
 				currentValue = this.str.ExportTableId;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = String.Empty;
@@ -224,14 +224,14 @@ namespace BusinessObjects
 					var enumName = "";
 					var lookupRefFormula = "";
 					var lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.ExportTableId;
+					string columnName = ExportLogMetadata.ColumnNames.ExportTableId;
 					string overrideColumnName = "";
 	            	AddChangeLog(Convert.ToString(orginalValue), currentValue,
 	                    columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula,
                         "",
 	                    changeLogsList, hiddenDataChange);
 	            }
-				orginalValue = this.GetOriginalColumnValue(ColumnNames.ExportTableName);
+				orginalValue = this.GetOriginalColumnValue(ExportLogMetadata.ColumnNames.ExportTableName);
 				currentValue = this.str.ExportTableName;
 				dataType = "System.String";
 				dataTypeExtraInfo = String.Empty;
@@ -241,14 +241,14 @@ namespace BusinessObjects
 					var enumName = "";
 					var lookupRefFormula = "";
 					var lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.ExportTableName;
+					string columnName = ExportLogMetadata.ColumnNames.ExportTableName;
 					string overrideColumnName = "";
 	            	AddChangeLog(Convert.ToString(orginalValue), currentValue,
 	                    columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula,
                         "",
 	                    changeLogsList, hiddenDataChange);
 	            }
-				orginalValue = this.GetOriginalColumnValue(ColumnNames.ExportLogDate);
+				orginalValue = this.GetOriginalColumnValue(ExportLogMetadata.ColumnNames.ExportLogDate);
 				currentValue = this.str.ExportLogDate;
 				dataType = "System.DateTime";
 				dataTypeExtraInfo = String.Empty;
@@ -267,14 +267,14 @@ namespace BusinessObjects
 					var enumName = "";
 					var lookupRefFormula = "";
 					var lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.ExportLogDate;
+					string columnName = ExportLogMetadata.ColumnNames.ExportLogDate;
 					string overrideColumnName = "";
 	            	AddChangeLog(originalDate, currentValue,
 	                    columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula,
                         "",
 	                    changeLogsList, hiddenDataChange);
 	            }
-				orginalValue = this.GetOriginalColumnValue(ColumnNames.ExportLogNote);
+				orginalValue = this.GetOriginalColumnValue(ExportLogMetadata.ColumnNames.ExportLogNote);
 				currentValue = this.str.ExportLogNote;
 				dataType = "System.String";
 				dataTypeExtraInfo = String.Empty;
@@ -284,7 +284,7 @@ namespace BusinessObjects
 					var enumName = "";
 					var lookupRefFormula = "";
 					var lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.ExportLogNote;
+					string columnName = ExportLogMetadata.ColumnNames.ExportLogNote;
 					string overrideColumnName = "";
 	            	AddChangeLog(Convert.ToString(orginalValue), currentValue,
 	                    columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula,

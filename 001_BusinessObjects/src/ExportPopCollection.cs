@@ -28,7 +28,7 @@ namespace BusinessObjects
 		
 		public bool LoadFromSql(string sql)
 		{
-			return Load(esQueryType.ByXML, sql);
+			return Load(esQueryType.SQL, sql);
 		}
 
 		public override void Save()

@@ -18,7 +18,7 @@ namespace BusinessObjects
 
 		/// <summary>
 		/// The conversions in both directions go through the EntitySpaces XML serialiser. The
-		/// string form is what LoadFromSql passes back as an esQueryType.ByXML query.
+		/// string form is what LoadFromSql passes back as an esQueryType.SQL query.
 		/// </summary>
 		public static explicit operator string(ExportPopQuery query)
 		{

@@ -332,7 +332,7 @@ namespace BusinessObjects
 				string dataType = string.Empty;
 				string displayFieldName = string.Empty;
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.IdClient);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.IdClient);
 				currentValue = this.str.IdClient;
 				dataType = "System.Int64";
 				displayFieldName = string.Empty;
@@ -349,11 +349,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.IdClient, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.IdClient, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeName);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeName);
 				currentValue = this.str.ExtraChargeName;
 				dataType = "System.String";
 				displayFieldName = string.Empty;
@@ -366,11 +366,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeName, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeName, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeUnitsRequired);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeUnitsRequired);
 				currentValue = this.str.ExtraChargeUnitsRequired;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -383,11 +383,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeUnitsRequired, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeUnitsRequired, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeDriverNotesRequired);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDriverNotesRequired);
 				currentValue = this.str.ExtraChargeDriverNotesRequired;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -400,11 +400,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeDriverNotesRequired, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDriverNotesRequired, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeTypeEnabled);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeTypeEnabled);
 				currentValue = this.str.ExtraChargeTypeEnabled;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -417,11 +417,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeTypeEnabled, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeTypeEnabled, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeCrc);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeCrc);
 				currentValue = this.str.ExtraChargeCrc;
 				dataType = "System.String";
 				displayFieldName = string.Empty;
@@ -434,11 +434,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeCrc, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeCrc, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeCreatedDate);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeCreatedDate);
 				currentValue = this.str.ExtraChargeCreatedDate;
 				dataType = "System.DateTime";
 				displayFieldName = string.Empty;
@@ -459,11 +459,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeCreatedDate, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeCreatedDate, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeUsageType);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeUsageType);
 				currentValue = this.str.ExtraChargeUsageType;
 				dataType = "System.Int32";
 				displayFieldName = string.Empty;
@@ -476,11 +476,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeUsageType, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeUsageType, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeCreatedIdUser);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeCreatedIdUser);
 				currentValue = this.str.ExtraChargeCreatedIdUser;
 				dataType = "System.Int64";
 				displayFieldName = string.Empty;
@@ -493,11 +493,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeCreatedIdUser, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeCreatedIdUser, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeDefaultShowCustomer);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultShowCustomer);
 				currentValue = this.str.ExtraChargeDefaultShowCustomer;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -510,11 +510,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeDefaultShowCustomer, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultShowCustomer, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeAutoAddLogic);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeAutoAddLogic);
 				currentValue = this.str.ExtraChargeAutoAddLogic;
 				dataType = "System.String";
 				displayFieldName = string.Empty;
@@ -527,11 +527,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeAutoAddLogic, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeAutoAddLogic, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeSingleUsage);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeSingleUsage);
 				currentValue = this.str.ExtraChargeSingleUsage;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -544,11 +544,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeSingleUsage, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeSingleUsage, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeDefaultCustomerRate);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultCustomerRate);
 				currentValue = this.str.ExtraChargeDefaultCustomerRate;
 				dataType = "System.Decimal";
 				displayFieldName = string.Empty;
@@ -561,11 +561,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeDefaultCustomerRate, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultCustomerRate, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeDefaultAgentRate);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultAgentRate);
 				currentValue = this.str.ExtraChargeDefaultAgentRate;
 				dataType = "System.Decimal";
 				displayFieldName = string.Empty;
@@ -578,11 +578,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeDefaultAgentRate, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultAgentRate, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeDefaultCustomerRatePercent);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultCustomerRatePercent);
 				currentValue = this.str.ExtraChargeDefaultCustomerRatePercent;
 				dataType = "System.Decimal";
 				displayFieldName = string.Empty;
@@ -595,11 +595,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeDefaultCustomerRatePercent, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultCustomerRatePercent, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeDefaultAgentRatePercent);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultAgentRatePercent);
 				currentValue = this.str.ExtraChargeDefaultAgentRatePercent;
 				dataType = "System.Decimal";
 				displayFieldName = string.Empty;
@@ -612,11 +612,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeDefaultAgentRatePercent, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultAgentRatePercent, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeRequiresApproval);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeRequiresApproval);
 				currentValue = this.str.ExtraChargeRequiresApproval;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -629,11 +629,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeRequiresApproval, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeRequiresApproval, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeAutoAddToCustomerOnly);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeAutoAddToCustomerOnly);
 				currentValue = this.str.ExtraChargeAutoAddToCustomerOnly;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -646,11 +646,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeAutoAddToCustomerOnly, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeAutoAddToCustomerOnly, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeExcludeFromAllLevies);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeExcludeFromAllLevies);
 				currentValue = this.str.ExtraChargeExcludeFromAllLevies;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -663,11 +663,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeExcludeFromAllLevies, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeExcludeFromAllLevies, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeShowPriceCheck);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeShowPriceCheck);
 				currentValue = this.str.ExtraChargeShowPriceCheck;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -680,11 +680,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeShowPriceCheck, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeShowPriceCheck, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeAutoAddSpecialInst);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeAutoAddSpecialInst);
 				currentValue = this.str.ExtraChargeAutoAddSpecialInst;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -697,11 +697,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeAutoAddSpecialInst, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeAutoAddSpecialInst, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeTypeIsFlatRate);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeTypeIsFlatRate);
 				currentValue = this.str.ExtraChargeTypeIsFlatRate;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -714,11 +714,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeTypeIsFlatRate, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeTypeIsFlatRate, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeTypeAka);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeTypeAka);
 				currentValue = this.str.ExtraChargeTypeAka;
 				dataType = "System.String";
 				displayFieldName = string.Empty;
@@ -731,11 +731,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeTypeAka, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeTypeAka, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeForceIdRate);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeForceIdRate);
 				currentValue = this.str.ExtraChargeForceIdRate;
 				dataType = "System.Int64";
 				displayFieldName = string.Empty;
@@ -748,11 +748,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeForceIdRate, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeForceIdRate, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeMemo);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeMemo);
 				currentValue = this.str.ExtraChargeMemo;
 				dataType = "System.String";
 				displayFieldName = string.Empty;
@@ -765,11 +765,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeMemo, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeMemo, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargePhotoRequired);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargePhotoRequired);
 				currentValue = this.str.ExtraChargePhotoRequired;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -782,11 +782,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargePhotoRequired, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargePhotoRequired, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeDisableAtl);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDisableAtl);
 				currentValue = this.str.ExtraChargeDisableAtl;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -799,11 +799,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeDisableAtl, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDisableAtl, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeHideWidget);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeHideWidget);
 				currentValue = this.str.ExtraChargeHideWidget;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -816,11 +816,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeHideWidget, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeHideWidget, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeHidePortal);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeHidePortal);
 				currentValue = this.str.ExtraChargeHidePortal;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -833,11 +833,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeHidePortal, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeHidePortal, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeDefaultCustomerMinCharge);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultCustomerMinCharge);
 				currentValue = this.str.ExtraChargeDefaultCustomerMinCharge;
 				dataType = "System.Decimal";
 				displayFieldName = string.Empty;
@@ -850,11 +850,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeDefaultCustomerMinCharge, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultCustomerMinCharge, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeDefaultAgentMinCharge);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultAgentMinCharge);
 				currentValue = this.str.ExtraChargeDefaultAgentMinCharge;
 				dataType = "System.Decimal";
 				displayFieldName = string.Empty;
@@ -867,11 +867,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeDefaultAgentMinCharge, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeDefaultAgentMinCharge, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeShowFutilePickup);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeShowFutilePickup);
 				currentValue = this.str.ExtraChargeShowFutilePickup;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -884,11 +884,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeShowFutilePickup, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeShowFutilePickup, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeExcludeShadowMargin);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeExcludeShadowMargin);
 				currentValue = this.str.ExtraChargeExcludeShadowMargin;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -901,11 +901,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeExcludeShadowMargin, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeExcludeShadowMargin, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeExcludeServiceLevels);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeExcludeServiceLevels);
 				currentValue = this.str.ExtraChargeExcludeServiceLevels;
 				dataType = "System.String";
 				displayFieldName = string.Empty;
@@ -918,11 +918,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeExcludeServiceLevels, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeExcludeServiceLevels, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeExcludeCustomerDataFilterTags);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeExcludeCustomerDataFilterTags);
 				currentValue = this.str.ExtraChargeExcludeCustomerDataFilterTags;
 				dataType = "System.String";
 				displayFieldName = string.Empty;
@@ -935,11 +935,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeExcludeCustomerDataFilterTags, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeExcludeCustomerDataFilterTags, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeExcludeServiceLevelsWidget);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeExcludeServiceLevelsWidget);
 				currentValue = this.str.ExtraChargeExcludeServiceLevelsWidget;
 				dataType = "System.String";
 				displayFieldName = string.Empty;
@@ -952,11 +952,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeExcludeServiceLevelsWidget, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeExcludeServiceLevelsWidget, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargePublicHelpText);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargePublicHelpText);
 				currentValue = this.str.ExtraChargePublicHelpText;
 				dataType = "System.String";
 				displayFieldName = string.Empty;
@@ -969,11 +969,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargePublicHelpText, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargePublicHelpText, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeAllowMergeWithParent);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeAllowMergeWithParent);
 				currentValue = this.str.ExtraChargeAllowMergeWithParent;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -986,11 +986,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeAllowMergeWithParent, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeAllowMergeWithParent, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeMobileDisplayType);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeMobileDisplayType);
 				currentValue = this.str.ExtraChargeMobileDisplayType;
 				dataType = "System.Int32";
 				displayFieldName = string.Empty;
@@ -1003,11 +1003,11 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeMobileDisplayType, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeMobileDisplayType, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 
-				orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeHideFromAllCustomer);
+				orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeHideFromAllCustomer);
                 currentValue = this.str.ExtraChargeHideFromAllCustomer;
                 dataType = "System.Boolean";
                 displayFieldName = string.Empty;
@@ -1020,11 +1020,11 @@ namespace BusinessObjects
                         string refFormula = "";
                         string lookupForeignKeyFormula = "";
                         string enumName = "";
-                        this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeHideFromAllCustomer, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+                        this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeHideFromAllCustomer, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                     }
                 }
 
-                orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeIgnoreDriverQty);
+                orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeIgnoreDriverQty);
                 currentValue = this.str.ExtraChargeIgnoreDriverQty;
                 dataType = "System.Boolean";
                 displayFieldName = string.Empty;
@@ -1037,11 +1037,11 @@ namespace BusinessObjects
                         string refFormula = "";
                         string lookupForeignKeyFormula = "";
                         string enumName = "";
-                        this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeIgnoreDriverQty, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+                        this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeIgnoreDriverQty, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                     }
                 }
 
-                orginalValue = GetOriginalColumnValue(ExtraChargeType.ColumnNames.ExtraChargeOverrideRelPublicTracking);
+                orginalValue = GetOriginalColumnValue(ExtraChargeTypeMetadata.ColumnNames.ExtraChargeOverrideRelPublicTracking);
 				currentValue = this.str.ExtraChargeOverrideRelPublicTracking;
 				dataType = "System.Boolean";
 				displayFieldName = string.Empty;
@@ -1054,7 +1054,7 @@ namespace BusinessObjects
 						string refFormula = "";
 						string lookupForeignKeyFormula = "";
 						string enumName = "";
-						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeType.ColumnNames.ExtraChargeOverrideRelPublicTracking, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
+						this.AddChangeLog(Convert.ToString(orginalValue), currentValue, ExtraChargeTypeMetadata.ColumnNames.ExtraChargeOverrideRelPublicTracking, "", dataType, displayFieldName, enumName, refFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 					}
 				}
 

@@ -211,23 +211,23 @@ namespace BusinessObjects
         {
             switch (columnName)
             {
-                case ColumnNames.IdForm: return "System.Int64";
-                case ColumnNames.IdClient: return "System.Int64";
-                case ColumnNames.FormStatus: return "System.Int32";
-                case ColumnNames.FormCreatedDate: return "System.DateTime";
-                case ColumnNames.FormCreatedByIdUser: return "System.Int64";
-                case ColumnNames.FormMedium: return "System.Int32";
-                case ColumnNames.FormTitle: return "System.String";
-                case ColumnNames.FormCompletedFreqency: return "System.Int32";
-                case ColumnNames.FormCrc: return "System.String";
-                case ColumnNames.FormRequiredLogic: return "System.String";
-                case ColumnNames.FormEventType: return "System.Int32";
-                case ColumnNames.FormAlertEmailAddress: return "System.String";
-                case ColumnNames.FormScanCodeValueType: return "System.String";
-                case ColumnNames.FormBasedOnType: return "System.Int32";
-                case ColumnNames.FormDescription: return "System.String";
-                case ColumnNames.FormAlertSmsPhone: return "System.String";
-                case ColumnNames.FormToCustomerServiceTicket: return "System.Int32";
+                case FormMetadata.ColumnNames.IdForm: return "System.Int64";
+                case FormMetadata.ColumnNames.IdClient: return "System.Int64";
+                case FormMetadata.ColumnNames.FormStatus: return "System.Int32";
+                case FormMetadata.ColumnNames.FormCreatedDate: return "System.DateTime";
+                case FormMetadata.ColumnNames.FormCreatedByIdUser: return "System.Int64";
+                case FormMetadata.ColumnNames.FormMedium: return "System.Int32";
+                case FormMetadata.ColumnNames.FormTitle: return "System.String";
+                case FormMetadata.ColumnNames.FormCompletedFreqency: return "System.Int32";
+                case FormMetadata.ColumnNames.FormCrc: return "System.String";
+                case FormMetadata.ColumnNames.FormRequiredLogic: return "System.String";
+                case FormMetadata.ColumnNames.FormEventType: return "System.Int32";
+                case FormMetadata.ColumnNames.FormAlertEmailAddress: return "System.String";
+                case FormMetadata.ColumnNames.FormScanCodeValueType: return "System.String";
+                case FormMetadata.ColumnNames.FormBasedOnType: return "System.Int32";
+                case FormMetadata.ColumnNames.FormDescription: return "System.String";
+                case FormMetadata.ColumnNames.FormAlertSmsPhone: return "System.String";
+                case FormMetadata.ColumnNames.FormToCustomerServiceTicket: return "System.Int32";
                 default: return "";
             }
         }
@@ -245,7 +245,7 @@ namespace BusinessObjects
                 string currentValue = null;
                 string dataType = string.Empty;
                 string dataTypeExtraInfo = string.Empty;
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.IdClient);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.IdClient);
                 // The str accessor gives the current value as a string, so both sides are compared
                 // as text.
                 currentValue = str.IdClient;
@@ -254,18 +254,18 @@ namespace BusinessObjects
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.IdClient,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.IdClient,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormStatus);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormStatus);
                 currentValue = str.FormStatus;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormStatus,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormStatus,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormCreatedDate);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormCreatedDate);
                 currentValue = str.FormCreatedDate;
                 dataType = "System.DateTime";
                 dataTypeExtraInfo = String.Empty;
@@ -281,124 +281,124 @@ namespace BusinessObjects
                         valToCompare1 = dt.Ticks.ToString();
                         currentValue = this.FormCreatedDate.Ticks.ToString();
                     }
-                    AddChangeLog(valToCompare1, currentValue, ColumnNames.FormCreatedDate,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                    AddChangeLog(valToCompare1, currentValue, FormMetadata.ColumnNames.FormCreatedDate,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormCreatedByIdUser);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormCreatedByIdUser);
                 currentValue = str.FormCreatedByIdUser;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormCreatedByIdUser,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormCreatedByIdUser,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormMedium);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormMedium);
                 currentValue = str.FormMedium;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormMedium,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormMedium,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormTitle);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormTitle);
                 currentValue = str.FormTitle;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormTitle,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormTitle,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormCompletedFreqency);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormCompletedFreqency);
                 currentValue = str.FormCompletedFreqency;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormCompletedFreqency,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormCompletedFreqency,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormCrc);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormCrc);
                 currentValue = str.FormCrc;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormCrc,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormCrc,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormRequiredLogic);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormRequiredLogic);
                 currentValue = str.FormRequiredLogic;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormRequiredLogic,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormRequiredLogic,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormEventType);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormEventType);
                 currentValue = str.FormEventType;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormEventType,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormEventType,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormAlertEmailAddress);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormAlertEmailAddress);
                 currentValue = str.FormAlertEmailAddress;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormAlertEmailAddress,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormAlertEmailAddress,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormScanCodeValueType);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormScanCodeValueType);
                 currentValue = str.FormScanCodeValueType;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormScanCodeValueType,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormScanCodeValueType,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormBasedOnType);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormBasedOnType);
                 currentValue = str.FormBasedOnType;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormBasedOnType,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormBasedOnType,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormDescription);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormDescription);
                 currentValue = str.FormDescription;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormDescription,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormDescription,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormAlertSmsPhone);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormAlertSmsPhone);
                 currentValue = str.FormAlertSmsPhone;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormAlertSmsPhone,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormAlertSmsPhone,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.FormToCustomerServiceTicket);
+                orginalValue = this.GetOriginalColumnValue(FormMetadata.ColumnNames.FormToCustomerServiceTicket);
                 currentValue = str.FormToCustomerServiceTicket;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
                 if (orginalValue != null && currentValue != null)
                 {
                     if (Convert.ToString(orginalValue) != currentValue)
-                        AddChangeLog(Convert.ToString(orginalValue), currentValue, ColumnNames.FormToCustomerServiceTicket,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
+                        AddChangeLog(Convert.ToString(orginalValue), currentValue, FormMetadata.ColumnNames.FormToCustomerServiceTicket,"", dataType, dataTypeExtraInfo, "", "", "", "",changeLogsList);
                 }
             }
         }

@@ -194,11 +194,11 @@ namespace BusinessObjects
 		{
 			switch (columnName)
 			{
-				case ColumnNames.IdFormCompletedAnswerDetailPhoto:
+				case FormCompletedAnswerDetailPhotoMetadata.ColumnNames.IdFormCompletedAnswerDetailPhoto:
 					return "System.Int64";
-				case ColumnNames.IdFormCompletedAnswer:
+				case FormCompletedAnswerDetailPhotoMetadata.ColumnNames.IdFormCompletedAnswer:
 					return "System.Int64";
-				case ColumnNames.IdFileLocation:
+				case FormCompletedAnswerDetailPhotoMetadata.ColumnNames.IdFileLocation:
 					return "System.Int64";
 				default:
 					return "";

@@ -199,43 +199,43 @@ namespace BusinessObjects
             string dataType = string.Empty;
             switch (columnName)
             {
-                case ColumnNames.IdFormQuestion:
+                case FormQuestionMetadata.ColumnNames.IdFormQuestion:
                     dataType = "System.Int64";
                     break;
-                case ColumnNames.IdForm:
+                case FormQuestionMetadata.ColumnNames.IdForm:
                     dataType = "System.Int64";
                     break;
-                case ColumnNames.FormQuestionCreatedDate:
+                case FormQuestionMetadata.ColumnNames.FormQuestionCreatedDate:
                     dataType = "System.DateTime";
                     break;
-                case ColumnNames.FormQuestionCreatedByIdUser:
+                case FormQuestionMetadata.ColumnNames.FormQuestionCreatedByIdUser:
                     dataType = "System.Int64";
                     break;
-                case ColumnNames.FormQuestionSort:
+                case FormQuestionMetadata.ColumnNames.FormQuestionSort:
                     dataType = "System.Int32";
                     break;
-                case ColumnNames.FormQuestionTitle:
+                case FormQuestionMetadata.ColumnNames.FormQuestionTitle:
                     dataType = "System.String";
                     break;
-                case ColumnNames.FormQuestionType:
+                case FormQuestionMetadata.ColumnNames.FormQuestionType:
                     dataType = "System.Int32";
                     break;
-                case ColumnNames.FormQuestionStatus:
+                case FormQuestionMetadata.ColumnNames.FormQuestionStatus:
                     dataType = "System.Int32";
                     break;
-                case ColumnNames.FormQuestionPossibleAnswer:
+                case FormQuestionMetadata.ColumnNames.FormQuestionPossibleAnswer:
                     dataType = "System.String";
                     break;
-                case ColumnNames.FormQuestionSkipUnderNormalSituation:
+                case FormQuestionMetadata.ColumnNames.FormQuestionSkipUnderNormalSituation:
                     dataType = "System.Boolean";
                     break;
-                case ColumnNames.FormQuestionForceAnswer:
+                case FormQuestionMetadata.ColumnNames.FormQuestionForceAnswer:
                     dataType = "System.Boolean";
                     break;
-                case ColumnNames.FormQuestionIsSystemQuestion:
+                case FormQuestionMetadata.ColumnNames.FormQuestionIsSystemQuestion:
                     dataType = "System.Boolean";
                     break;
-                case ColumnNames.FormQuestionLinkField:
+                case FormQuestionMetadata.ColumnNames.FormQuestionLinkField:
                     dataType = "System.Int32";
                     break;
             }
@@ -258,7 +258,7 @@ namespace BusinessObjects
 
                 // Values are compared as strings: the original through Convert.ToString, the
                 // current through the str accessor.
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.IdForm);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.IdForm);
                 currentValue = str.IdForm;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -272,13 +272,13 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.IdForm;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.IdForm;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
 
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.FormQuestionCreatedDate);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionCreatedDate);
                 currentValue = str.FormQuestionCreatedDate;
                 dataType = "System.DateTime";
                 dataTypeExtraInfo = string.Empty;
@@ -301,13 +301,13 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.FormQuestionCreatedDate;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionCreatedDate;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
 
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.FormQuestionCreatedByIdUser);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionCreatedByIdUser);
                 currentValue = str.FormQuestionCreatedByIdUser;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -321,13 +321,13 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.FormQuestionCreatedByIdUser;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionCreatedByIdUser;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
 
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.FormQuestionSort);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionSort);
                 currentValue = str.FormQuestionSort;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -341,13 +341,13 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.FormQuestionSort;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionSort;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
 
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.FormQuestionTitle);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionTitle);
                 currentValue = str.FormQuestionTitle;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -361,13 +361,13 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.FormQuestionTitle;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionTitle;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
 
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.FormQuestionType);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionType);
                 currentValue = str.FormQuestionType;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -381,13 +381,13 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.FormQuestionType;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionType;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
 
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.FormQuestionStatus);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionStatus);
                 currentValue = str.FormQuestionStatus;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -401,13 +401,13 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.FormQuestionStatus;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionStatus;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
 
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.FormQuestionPossibleAnswer);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionPossibleAnswer);
                 currentValue = str.FormQuestionPossibleAnswer;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -421,13 +421,13 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.FormQuestionPossibleAnswer;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionPossibleAnswer;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
 
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.FormQuestionSkipUnderNormalSituation);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionSkipUnderNormalSituation);
                 currentValue = str.FormQuestionSkipUnderNormalSituation;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = string.Empty;
@@ -441,13 +441,13 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.FormQuestionSkipUnderNormalSituation;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionSkipUnderNormalSituation;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
 
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.FormQuestionForceAnswer);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionForceAnswer);
                 currentValue = str.FormQuestionForceAnswer;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = string.Empty;
@@ -461,13 +461,13 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.FormQuestionForceAnswer;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionForceAnswer;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
 
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.FormQuestionIsSystemQuestion);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionIsSystemQuestion);
                 currentValue = str.FormQuestionIsSystemQuestion;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = string.Empty;
@@ -481,13 +481,13 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.FormQuestionIsSystemQuestion;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionIsSystemQuestion;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
 
-                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestion.ColumnNames.FormQuestionLinkField);
+                orginalValue = GetOriginalColumnValue(BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionLinkField);
                 currentValue = str.FormQuestionLinkField;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -501,7 +501,7 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = BusinessObjects.FormQuestion.ColumnNames.FormQuestionLinkField;
+                    string columnName = BusinessObjects.FormQuestionMetadata.ColumnNames.FormQuestionLinkField;
                     string overrideColumnName = "";
                     AddChangeLog(originalValueStr, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo,
                         enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);

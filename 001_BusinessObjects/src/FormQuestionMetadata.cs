@@ -10,6 +10,7 @@ using System.Collections.Generic;
 
 using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {

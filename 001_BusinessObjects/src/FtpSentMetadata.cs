@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {

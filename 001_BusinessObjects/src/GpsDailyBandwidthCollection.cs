@@ -40,7 +40,7 @@ namespace BusinessObjects
 
 		public bool LoadFromSql(string sql)
 		{
-			return Load(esQueryType.ManualSelect, sql);
+			return Load(esQueryType.SQL, sql);
 		}
 
 

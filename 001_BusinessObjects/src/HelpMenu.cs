@@ -125,7 +125,7 @@ namespace BusinessObjects
                 {
                     // Only Changed and Added rows get copies. For any other row state, such as a
                     // delete, the loop adds nothing and only this group is written.
-                    if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Changed)
+                    if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Modified)
                     {
                         HelpMenu help = new HelpMenu();
                         help.ForceDataBaseGroup(groupdatabase);
@@ -218,7 +218,7 @@ namespace BusinessObjects
         {
             // Returns early for rows that are neither added nor changed; for added or changed rows
             // it also does nothing further.
-            if (this.RowState != EntitySpaces.Interfaces.esDataRowState.Added && this.RowState != EntitySpaces.Interfaces.esDataRowState.Changed)
+            if (this.RowState != EntitySpaces.Interfaces.esDataRowState.Added && this.RowState != EntitySpaces.Interfaces.esDataRowState.Modified)
                 return;
         }
 
@@ -250,7 +250,7 @@ namespace BusinessObjects
         /// </summary>
         internal void LogChanges(List<LoggingBase> changeLogsList)
         {
-            if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Changed)
+            if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Modified)
             {
                 object orginalValue = null;
                 string currentValue = null;
@@ -258,7 +258,7 @@ namespace BusinessObjects
                 string dataTypeExtraInfo = string.Empty;
 
                 //HelpMenuStatus
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpMenuStatus);
+                orginalValue = this.GetOriginalColumnValue(HelpMenuMetadata.ColumnNames.HelpMenuStatus);
                 // The value is compared through its string form, so the original value is also
                 // turned into a string with Convert.ToString before comparing.
                 currentValue = this.str.HelpMenuStatus;
@@ -272,14 +272,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpMenuStatus;
+                    string _columnName = HelpMenuMetadata.ColumnNames.HelpMenuStatus;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //Title
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpMenuTitle);
+                orginalValue = this.GetOriginalColumnValue(HelpMenuMetadata.ColumnNames.HelpMenuTitle);
                 currentValue = this.str.HelpMenuTitle;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -291,14 +291,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpMenuTitle;
+                    string _columnName = HelpMenuMetadata.ColumnNames.HelpMenuTitle;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //ParentIdHelpMenu
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.ParentIdHelpMenu);
+                orginalValue = this.GetOriginalColumnValue(HelpMenuMetadata.ColumnNames.ParentIdHelpMenu);
                 currentValue = this.str.ParentIdHelpMenu;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -310,14 +310,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.ParentIdHelpMenu;
+                    string _columnName = HelpMenuMetadata.ColumnNames.ParentIdHelpMenu;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpMenuUniqueSharedID
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpMenuUniqueSharedID);
+                orginalValue = this.GetOriginalColumnValue(HelpMenuMetadata.ColumnNames.HelpMenuUniqueSharedID);
                 currentValue = this.str.HelpMenuUniqueSharedID;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -329,14 +329,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpMenuUniqueSharedID;
+                    string _columnName = HelpMenuMetadata.ColumnNames.HelpMenuUniqueSharedID;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpMenuCrc
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpMenuCrc);
+                orginalValue = this.GetOriginalColumnValue(HelpMenuMetadata.ColumnNames.HelpMenuCrc);
                 // The checksum column is logged like any other field, so a content change usually
                 // logs an extra HelpMenuCrc entry.
                 currentValue = this.str.HelpMenuCrc;
@@ -350,14 +350,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpMenuCrc;
+                    string _columnName = HelpMenuMetadata.ColumnNames.HelpMenuCrc;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpMenuIndex
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpMenuIndex);
+                orginalValue = this.GetOriginalColumnValue(HelpMenuMetadata.ColumnNames.HelpMenuIndex);
                 currentValue = this.str.HelpMenuIndex;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -369,14 +369,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpMenuIndex;
+                    string _columnName = HelpMenuMetadata.ColumnNames.HelpMenuIndex;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpMenuPageTitleOverride
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpMenuPageTitleOverride);
+                orginalValue = this.GetOriginalColumnValue(HelpMenuMetadata.ColumnNames.HelpMenuPageTitleOverride);
                 currentValue = this.str.HelpMenuPageTitleOverride;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -388,14 +388,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpMenuPageTitleOverride;
+                    string _columnName = HelpMenuMetadata.ColumnNames.HelpMenuPageTitleOverride;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpMenuPageDescription
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpMenuPageDescription);
+                orginalValue = this.GetOriginalColumnValue(HelpMenuMetadata.ColumnNames.HelpMenuPageDescription);
                 currentValue = this.str.HelpMenuPageDescription;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -407,7 +407,7 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpMenuPageDescription;
+                    string _columnName = HelpMenuMetadata.ColumnNames.HelpMenuPageDescription;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);

@@ -122,7 +122,7 @@ namespace BusinessObjects
                 {
                     // For row states other than Changed and Added, such as a delete, no copies are
                     // queued and only this group is written.
-                    if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Changed)
+                    if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Modified)
                     {
                         HelpModule help = new HelpModule();
                         help.ForceDataBaseGroup(groupdatabase);
@@ -206,7 +206,7 @@ namespace BusinessObjects
         {
             // Returns early for rows that are neither added nor changed; for added or changed rows
             // it also does nothing further.
-            if (this.RowState != EntitySpaces.Interfaces.esDataRowState.Added && this.RowState != EntitySpaces.Interfaces.esDataRowState.Changed)
+            if (this.RowState != EntitySpaces.Interfaces.esDataRowState.Added && this.RowState != EntitySpaces.Interfaces.esDataRowState.Modified)
                 return;
         }
 
@@ -241,7 +241,7 @@ namespace BusinessObjects
         /// </summary>
         internal void LogChanges(List<LoggingBase> changeLogsList)
         {
-            if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Changed)
+            if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Modified)
             {
                 object orginalValue = null;
                 string currentValue = null;
@@ -249,7 +249,7 @@ namespace BusinessObjects
                 string dataTypeExtraInfo = string.Empty;
 
                 //HelpModuleStatus
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpModuleStatus);
+                orginalValue = this.GetOriginalColumnValue(HelpModuleMetadata.ColumnNames.HelpModuleStatus);
                 currentValue = this.str.HelpModuleStatus;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -261,14 +261,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpModuleStatus;
+                    string _columnName = HelpModuleMetadata.ColumnNames.HelpModuleStatus;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpModuleType
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpModuleType);
+                orginalValue = this.GetOriginalColumnValue(HelpModuleMetadata.ColumnNames.HelpModuleType);
                 currentValue = this.str.HelpModuleType;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -280,14 +280,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpModuleType;
+                    string _columnName = HelpModuleMetadata.ColumnNames.HelpModuleType;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpModuleClass
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpModuleClass);
+                orginalValue = this.GetOriginalColumnValue(HelpModuleMetadata.ColumnNames.HelpModuleClass);
                 currentValue = this.str.HelpModuleClass;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -299,14 +299,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpModuleClass;
+                    string _columnName = HelpModuleMetadata.ColumnNames.HelpModuleClass;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpModuleContent
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpModuleContent);
+                orginalValue = this.GetOriginalColumnValue(HelpModuleMetadata.ColumnNames.HelpModuleContent);
                 currentValue = this.str.HelpModuleContent;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -318,14 +318,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpModuleContent;
+                    string _columnName = HelpModuleMetadata.ColumnNames.HelpModuleContent;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpModuleIndex
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpModuleIndex);
+                orginalValue = this.GetOriginalColumnValue(HelpModuleMetadata.ColumnNames.HelpModuleIndex);
                 currentValue = this.str.HelpModuleIndex;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -337,14 +337,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpModuleIndex;
+                    string _columnName = HelpModuleMetadata.ColumnNames.HelpModuleIndex;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpModuleUniqueSharedId
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpModuleUniqueSharedId);
+                orginalValue = this.GetOriginalColumnValue(HelpModuleMetadata.ColumnNames.HelpModuleUniqueSharedId);
                 currentValue = this.str.HelpModuleUniqueSharedId;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -356,14 +356,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpModuleUniqueSharedId;
+                    string _columnName = HelpModuleMetadata.ColumnNames.HelpModuleUniqueSharedId;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpModuleCrc
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpModuleCrc);
+                orginalValue = this.GetOriginalColumnValue(HelpModuleMetadata.ColumnNames.HelpModuleCrc);
                 currentValue = this.str.HelpModuleCrc;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -375,14 +375,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpModuleCrc;
+                    string _columnName = HelpModuleMetadata.ColumnNames.HelpModuleCrc;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //IdHelpMenu
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.IdHelpMenu);
+                orginalValue = this.GetOriginalColumnValue(HelpModuleMetadata.ColumnNames.IdHelpMenu);
                 // IdHelpMenu and IdPage changes are logged, though group copies never carry them
                 // over.
                 currentValue = this.str.IdHelpMenu;
@@ -396,14 +396,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.IdHelpMenu;
+                    string _columnName = HelpModuleMetadata.ColumnNames.IdHelpMenu;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //IdPage
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.IdPage);
+                orginalValue = this.GetOriginalColumnValue(HelpModuleMetadata.ColumnNames.IdPage);
                 currentValue = this.str.IdPage;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -415,14 +415,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.IdPage;
+                    string _columnName = HelpModuleMetadata.ColumnNames.IdPage;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpModuleWidth
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpModuleWidth);
+                orginalValue = this.GetOriginalColumnValue(HelpModuleMetadata.ColumnNames.HelpModuleWidth);
                 currentValue = this.str.HelpModuleWidth;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -434,14 +434,14 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpModuleWidth;
+                    string _columnName = HelpModuleMetadata.ColumnNames.HelpModuleWidth;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);
                 }
 
                 //HelpModuleTitle
-                orginalValue = this.GetOriginalColumnValue(ColumnNames.HelpModuleTitle);
+                orginalValue = this.GetOriginalColumnValue(HelpModuleMetadata.ColumnNames.HelpModuleTitle);
                 currentValue = this.str.HelpModuleTitle;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -453,7 +453,7 @@ namespace BusinessObjects
                     string _lookupRefFormula = "";
                     string _lookupForeignKeyFormula = "";
                     string _extraInfo = "";
-                    string _columnName = ColumnNames.HelpModuleTitle;
+                    string _columnName = HelpModuleMetadata.ColumnNames.HelpModuleTitle;
                     string _overrideColumnName = "";
 
                     AddChangeLog(_orginalValue, currentValue, _columnName, _overrideColumnName, dataType, dataTypeExtraInfo, _enumName, _lookupRefFormula, _lookupForeignKeyFormula, _extraInfo, changeLogsList, _hiddenDataChange);

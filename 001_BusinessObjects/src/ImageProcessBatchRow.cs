@@ -284,18 +284,18 @@ namespace BusinessObjects
                 string dataTypeExtraInfo = String.Empty;
 				
 				#region IdImageProcessBatch
-				objValue = this.GetOriginalColumnValue(ColumnNames.IdImageProcessBatch);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.IdImageProcessBatch);
 				strValue = this.str.IdImageProcessBatch;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = String.Empty;
 				// A column that was null before or is null now is skipped, so setting or clearing
 				// a value is never logged.
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.IdImageProcessBatch, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.IdImageProcessBatch, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessBatchRowCreatedDate
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessBatchRowCreatedDate);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowCreatedDate);
 				strValue = this.str.ImageProcessBatchRowCreatedDate;
 				dataType = "System.DateTime";
 				dataTypeExtraInfo = String.Empty;
@@ -313,84 +313,84 @@ namespace BusinessObjects
                         strValue = takeConverted.Ticks.ToString();
 				    }
                     
-					AddChangeLog(converted, strValue, ColumnNames.ImageProcessBatchRowCreatedDate, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(converted, strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowCreatedDate, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				#endregion
 
 				#region ImageProcessBatchRowCompleteIdUser
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessBatchRowCompleteIdUser);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowCompleteIdUser);
 				strValue = this.str.ImageProcessBatchRowCompleteIdUser;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessBatchRowCompleteIdUser, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowCompleteIdUser, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessBatchRowStatus
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessBatchRowStatus);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowStatus);
 				strValue = this.str.ImageProcessBatchRowStatus;
 				dataType = "System.Int32";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessBatchRowStatus, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowStatus, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region IdFileLocation
-				objValue = this.GetOriginalColumnValue(ColumnNames.IdFileLocation);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.IdFileLocation);
 				strValue = this.str.IdFileLocation;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.IdFileLocation, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.IdFileLocation, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessBatchSystemProcessStatus
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessBatchSystemProcessStatus);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchSystemProcessStatus);
 				strValue = this.str.ImageProcessBatchSystemProcessStatus;
 				dataType = "System.Int32";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessBatchSystemProcessStatus, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchSystemProcessStatus, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessSuggestedNumber
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessSuggestedNumber);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessSuggestedNumber);
 				strValue = this.str.ImageProcessSuggestedNumber;
 				dataType = "System.String";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessSuggestedNumber, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessSuggestedNumber, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessUserConfirmedNumber
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessUserConfirmedNumber);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessUserConfirmedNumber);
 				strValue = this.str.ImageProcessUserConfirmedNumber;
 				dataType = "System.String";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessUserConfirmedNumber, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessUserConfirmedNumber, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessSuggestedIdConsignment
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessSuggestedIdConsignment);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessSuggestedIdConsignment);
 				strValue = this.str.ImageProcessSuggestedIdConsignment;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessSuggestedIdConsignment, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessSuggestedIdConsignment, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessUserConfirmedIdConsignment
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessUserConfirmedIdConsignment);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessUserConfirmedIdConsignment);
 				strValue = this.str.ImageProcessUserConfirmedIdConsignment;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessUserConfirmedIdConsignment, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessUserConfirmedIdConsignment, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessLockTime
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessLockTime);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessLockTime);
 				strValue = this.str.ImageProcessLockTime;
 				dataType = "System.DateTime";
 				dataTypeExtraInfo = String.Empty;
@@ -406,21 +406,21 @@ namespace BusinessObjects
                         strValue = ImageProcessLockTime == null ? "0" : ImageProcessLockTime.Value.Ticks.ToString();
                         
 				    }
-                    AddChangeLog(converted, strValue, ColumnNames.ImageProcessLockTime, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+                    AddChangeLog(converted, strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessLockTime, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				#endregion
 
 				#region ImageProcessPodReceiverName
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessPodReceiverName);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessPodReceiverName);
 				strValue = this.str.ImageProcessPodReceiverName;
 				dataType = "System.String";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessPodReceiverName, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessPodReceiverName, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessPodReceivedTime
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessPodReceivedTime);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessPodReceivedTime);
 				strValue = this.str.ImageProcessPodReceivedTime;
 				dataType = "System.DateTime";
 				dataTypeExtraInfo = String.Empty;
@@ -433,98 +433,98 @@ namespace BusinessObjects
                         strValue = ImageProcessPodReceivedTime == null ? "0" : ImageProcessPodReceivedTime.Value.Ticks.ToString();
 				    }
                     
-                    AddChangeLog(converted, strValue, ColumnNames.ImageProcessPodReceivedTime, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+                    AddChangeLog(converted, strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessPodReceivedTime, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				#endregion
 
 				#region ImageProcessPodIsPickupRelated
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessPodIsPickupRelated);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessPodIsPickupRelated);
 				strValue = this.str.ImageProcessPodIsPickupRelated;
 				dataType = "System.Boolean";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessPodIsPickupRelated, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessPodIsPickupRelated, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessBarcodeListFound
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessBarcodeListFound);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBarcodeListFound);
 				strValue = this.str.ImageProcessBarcodeListFound;
 				dataType = "System.String";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessBarcodeListFound, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBarcodeListFound, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessedByUserType
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessedByUserType);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessedByUserType);
 				strValue = this.str.ImageProcessedByUserType;
 				dataType = "System.Int32";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessedByUserType, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessedByUserType, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessBatchRowAgentIdClient
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessBatchRowAgentIdClient);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowAgentIdClient);
 				strValue = this.str.ImageProcessBatchRowAgentIdClient;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessBatchRowAgentIdClient, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowAgentIdClient, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessBatchRowCustomerIdClient
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessBatchRowCustomerIdClient);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowCustomerIdClient);
 				strValue = this.str.ImageProcessBatchRowCustomerIdClient;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessBatchRowCustomerIdClient, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowCustomerIdClient, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region IdClient
-				objValue = this.GetOriginalColumnValue(ColumnNames.IdClient);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.IdClient);
 				strValue = this.str.IdClient;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.IdClient, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.IdClient, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessFileName
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessFileName);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessFileName);
 				strValue = this.str.ImageProcessFileName;
 				dataType = "System.String";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessFileName, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessFileName, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessLockedByIdUser
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessLockedByIdUser);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessLockedByIdUser);
 				strValue = this.str.ImageProcessLockedByIdUser;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessLockedByIdUser, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessLockedByIdUser, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessPodImage
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessPodImage);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessPodImage);
 				strValue = this.str.ImageProcessPodImage;
 				dataType = "System.Boolean";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessPodImage, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessPodImage, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
 				#region ImageProcessBatchRowComment
-				objValue = this.GetOriginalColumnValue(ColumnNames.ImageProcessBatchRowComment);
+				objValue = this.GetOriginalColumnValue(ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowComment);
 				strValue = this.str.ImageProcessBatchRowComment;
 				dataType = "System.String";
 				dataTypeExtraInfo = String.Empty;
 				if (objValue != null && strValue != null && Convert.ToString(objValue) != strValue)
-					AddChangeLog(Convert.ToString(objValue), strValue, ColumnNames.ImageProcessBatchRowComment, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					AddChangeLog(Convert.ToString(objValue), strValue, ImageProcessBatchRowMetadata.ColumnNames.ImageProcessBatchRowComment, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
 				#endregion
 
             }

@@ -181,22 +181,22 @@ namespace BusinessObjects
         {
             switch (columnName)
             {
-                case ColumnNames.IdImportMonitor: return "System.Int64";
-                case ColumnNames.IdClient: return "System.Int64";
-                case ColumnNames.ImportMonitorCreatedDate: return "System.DateTime";
-                case ColumnNames.ImportRuleType: return "System.Int32";
-                case ColumnNames.CustomerAgentIdClient: return "System.Int64";
-                case ColumnNames.CustomerAgentLimit: return "System.Int32";
-                case ColumnNames.ImportMonitorStatus: return "System.Int32";
-                case ColumnNames.ImportMonitorCurrentAlertState: return "System.Int32";
-                case ColumnNames.ImportMonitorSettingsDto: return "System.String";
-                case ColumnNames.ImportMonitorAlertStateLastSetDateTime: return "System.DateTime";
-                case ColumnNames.ImportMonitorNextCheckTime: return "System.DateTime";
-                case ColumnNames.ImportMonitorLastImportTime: return "System.DateTime";
-                case ColumnNames.ImportMonitorTotalCurrentPeriod: return "System.Int32";
-                case ColumnNames.ImportMonitorSystemNote: return "System.String";
-                case ColumnNames.ImportMonitorNextCheckPeriod: return "System.Int32";
-                case ColumnNames.ImportMonitorTitle: return "System.String";
+                case ImportMonitorMetadata.ColumnNames.IdImportMonitor: return "System.Int64";
+                case ImportMonitorMetadata.ColumnNames.IdClient: return "System.Int64";
+                case ImportMonitorMetadata.ColumnNames.ImportMonitorCreatedDate: return "System.DateTime";
+                case ImportMonitorMetadata.ColumnNames.ImportRuleType: return "System.Int32";
+                case ImportMonitorMetadata.ColumnNames.CustomerAgentIdClient: return "System.Int64";
+                case ImportMonitorMetadata.ColumnNames.CustomerAgentLimit: return "System.Int32";
+                case ImportMonitorMetadata.ColumnNames.ImportMonitorStatus: return "System.Int32";
+                case ImportMonitorMetadata.ColumnNames.ImportMonitorCurrentAlertState: return "System.Int32";
+                case ImportMonitorMetadata.ColumnNames.ImportMonitorSettingsDto: return "System.String";
+                case ImportMonitorMetadata.ColumnNames.ImportMonitorAlertStateLastSetDateTime: return "System.DateTime";
+                case ImportMonitorMetadata.ColumnNames.ImportMonitorNextCheckTime: return "System.DateTime";
+                case ImportMonitorMetadata.ColumnNames.ImportMonitorLastImportTime: return "System.DateTime";
+                case ImportMonitorMetadata.ColumnNames.ImportMonitorTotalCurrentPeriod: return "System.Int32";
+                case ImportMonitorMetadata.ColumnNames.ImportMonitorSystemNote: return "System.String";
+                case ImportMonitorMetadata.ColumnNames.ImportMonitorNextCheckPeriod: return "System.Int32";
+                case ImportMonitorMetadata.ColumnNames.ImportMonitorTitle: return "System.String";
                 default: return "";
             }
         }
@@ -215,7 +215,7 @@ namespace BusinessObjects
 				string currValue = null;
 				string dataType = string.Empty;
 				string dataTypeExtraInfo = string.Empty;
-				origValue = this.GetOriginalColumnValue(ColumnNames.IdClient);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.IdClient);
 				currValue = this.str.IdClient;
 				dataType = "System.Int64"; // ColumnNames.IdClient NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -224,9 +224,9 @@ namespace BusinessObjects
 
 
 
-					AddChangeLog(Convert.ToString(origValue),currValue,ColumnNames.IdClient, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(Convert.ToString(origValue),currValue,ImportMonitorMetadata.ColumnNames.IdClient, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportMonitorCreatedDate);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportMonitorCreatedDate);
 				currValue = this.str.ImportMonitorCreatedDate;
 				dataType = "System.DateTime"; // ColumnNames.ImportMonitorCreatedDate NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -242,9 +242,9 @@ namespace BusinessObjects
 	                		currValue = this.ImportMonitorCreatedDate.Ticks.ToString();
 	                	}
 
-					AddChangeLog(orginalValue,currValue,ColumnNames.ImportMonitorCreatedDate, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(orginalValue,currValue,ImportMonitorMetadata.ColumnNames.ImportMonitorCreatedDate, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportRuleType);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportRuleType);
 				currValue = this.str.ImportRuleType;
 				dataType = "System.Int32"; // ColumnNames.ImportRuleType NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -253,9 +253,9 @@ namespace BusinessObjects
 
 
 
-					AddChangeLog(Convert.ToString(origValue),currValue,ColumnNames.ImportRuleType, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(Convert.ToString(origValue),currValue,ImportMonitorMetadata.ColumnNames.ImportRuleType, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.CustomerAgentIdClient);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.CustomerAgentIdClient);
 				currValue = this.str.CustomerAgentIdClient;
 				dataType = "System.Int64"; // ColumnNames.CustomerAgentIdClient NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -264,9 +264,9 @@ namespace BusinessObjects
 
 
 
-					AddChangeLog(Convert.ToString(origValue),currValue,ColumnNames.CustomerAgentIdClient, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(Convert.ToString(origValue),currValue,ImportMonitorMetadata.ColumnNames.CustomerAgentIdClient, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.CustomerAgentLimit);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.CustomerAgentLimit);
 				currValue = this.str.CustomerAgentLimit;
 				dataType = "System.Int32"; // ColumnNames.CustomerAgentLimit NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -275,9 +275,9 @@ namespace BusinessObjects
 
 
 
-					AddChangeLog(Convert.ToString(origValue),currValue,ColumnNames.CustomerAgentLimit, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(Convert.ToString(origValue),currValue,ImportMonitorMetadata.ColumnNames.CustomerAgentLimit, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportMonitorStatus);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportMonitorStatus);
 				currValue = this.str.ImportMonitorStatus;
 				dataType = "System.Int32"; // ColumnNames.ImportMonitorStatus NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -286,9 +286,9 @@ namespace BusinessObjects
 
 
 
-					AddChangeLog(Convert.ToString(origValue),currValue,ColumnNames.ImportMonitorStatus, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(Convert.ToString(origValue),currValue,ImportMonitorMetadata.ColumnNames.ImportMonitorStatus, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportMonitorCurrentAlertState);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportMonitorCurrentAlertState);
 				currValue = this.str.ImportMonitorCurrentAlertState;
 				dataType = "System.Int32"; // ColumnNames.ImportMonitorCurrentAlertState NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -297,9 +297,9 @@ namespace BusinessObjects
 
 
 
-					AddChangeLog(Convert.ToString(origValue),currValue,ColumnNames.ImportMonitorCurrentAlertState, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(Convert.ToString(origValue),currValue,ImportMonitorMetadata.ColumnNames.ImportMonitorCurrentAlertState, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportMonitorSettingsDto);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportMonitorSettingsDto);
 				currValue = this.str.ImportMonitorSettingsDto;
 				dataType = "System.String"; // ColumnNames.ImportMonitorSettingsDto NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -308,9 +308,9 @@ namespace BusinessObjects
 
 
 
-					AddChangeLog(Convert.ToString(origValue),currValue,ColumnNames.ImportMonitorSettingsDto, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(Convert.ToString(origValue),currValue,ImportMonitorMetadata.ColumnNames.ImportMonitorSettingsDto, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportMonitorAlertStateLastSetDateTime);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportMonitorAlertStateLastSetDateTime);
 				currValue = this.str.ImportMonitorAlertStateLastSetDateTime;
 				dataType = "System.DateTime"; // ColumnNames.ImportMonitorAlertStateLastSetDateTime NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -324,9 +324,9 @@ namespace BusinessObjects
 	                		currValue = (!this.ImportMonitorAlertStateLastSetDateTime.HasValue ? "0" : this.ImportMonitorAlertStateLastSetDateTime.Value.Ticks.ToString());
 	                	}
 
-					AddChangeLog(orginalValue,currValue,ColumnNames.ImportMonitorAlertStateLastSetDateTime, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(orginalValue,currValue,ImportMonitorMetadata.ColumnNames.ImportMonitorAlertStateLastSetDateTime, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportMonitorNextCheckTime);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportMonitorNextCheckTime);
 				currValue = this.str.ImportMonitorNextCheckTime;
 				dataType = "System.DateTime"; // ColumnNames.ImportMonitorNextCheckTime NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -339,9 +339,9 @@ namespace BusinessObjects
 	                		currValue = (!this.ImportMonitorNextCheckTime.HasValue ? "0" : this.ImportMonitorNextCheckTime.Value.Ticks.ToString());
 	                	}
 
-					AddChangeLog(orginalValue,currValue,ColumnNames.ImportMonitorNextCheckTime, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(orginalValue,currValue,ImportMonitorMetadata.ColumnNames.ImportMonitorNextCheckTime, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportMonitorLastImportTime);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportMonitorLastImportTime);
 				currValue = this.str.ImportMonitorLastImportTime;
 				dataType = "System.DateTime"; // ColumnNames.ImportMonitorLastImportTime NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -354,9 +354,9 @@ namespace BusinessObjects
 	                		currValue = (!this.ImportMonitorLastImportTime.HasValue ? "0" : this.ImportMonitorLastImportTime.Value.Ticks.ToString());
 	                	}
 
-					AddChangeLog(orginalValue,currValue,ColumnNames.ImportMonitorLastImportTime, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(orginalValue,currValue,ImportMonitorMetadata.ColumnNames.ImportMonitorLastImportTime, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportMonitorTotalCurrentPeriod);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportMonitorTotalCurrentPeriod);
 				currValue = this.str.ImportMonitorTotalCurrentPeriod;
 				dataType = "System.Int32"; // ColumnNames.ImportMonitorTotalCurrentPeriod NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -365,9 +365,9 @@ namespace BusinessObjects
 
 
 
-					AddChangeLog(Convert.ToString(origValue),currValue,ColumnNames.ImportMonitorTotalCurrentPeriod, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(Convert.ToString(origValue),currValue,ImportMonitorMetadata.ColumnNames.ImportMonitorTotalCurrentPeriod, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportMonitorSystemNote);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportMonitorSystemNote);
 				currValue = this.str.ImportMonitorSystemNote;
 				dataType = "System.String"; // ColumnNames.ImportMonitorSystemNote NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -376,9 +376,9 @@ namespace BusinessObjects
 
 
 
-					AddChangeLog(Convert.ToString(origValue),currValue,ColumnNames.ImportMonitorSystemNote, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(Convert.ToString(origValue),currValue,ImportMonitorMetadata.ColumnNames.ImportMonitorSystemNote, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportMonitorNextCheckPeriod);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportMonitorNextCheckPeriod);
 				currValue = this.str.ImportMonitorNextCheckPeriod;
 				dataType = "System.Int32"; // ColumnNames.ImportMonitorNextCheckPeriod NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -387,9 +387,9 @@ namespace BusinessObjects
 
 
 
-					AddChangeLog(Convert.ToString(origValue),currValue,ColumnNames.ImportMonitorNextCheckPeriod, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(Convert.ToString(origValue),currValue,ImportMonitorMetadata.ColumnNames.ImportMonitorNextCheckPeriod, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				origValue = this.GetOriginalColumnValue(ColumnNames.ImportMonitorTitle);
+				origValue = this.GetOriginalColumnValue(ImportMonitorMetadata.ColumnNames.ImportMonitorTitle);
 				currValue = this.str.ImportMonitorTitle;
 				dataType = "System.String"; // ColumnNames.ImportMonitorTitle NON EXTERNAL COLUMN
 				dataTypeExtraInfo = string.Empty;
@@ -398,7 +398,7 @@ namespace BusinessObjects
 
 
 
-					AddChangeLog(Convert.ToString(origValue),currValue,ColumnNames.ImportMonitorTitle, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
+					AddChangeLog(Convert.ToString(origValue),currValue,ImportMonitorMetadata.ColumnNames.ImportMonitorTitle, String.Empty, dataType, dataTypeExtraInfo, string.Empty, string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
 			}
         }

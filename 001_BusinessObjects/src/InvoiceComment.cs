@@ -268,11 +268,11 @@ namespace BusinessObjects
 
 			var extraInfo = string.Empty;
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceComment.ColumnNames.IdInvoice);
+			orginalVal = this.GetOriginalColumnValue(InvoiceCommentMetadata.ColumnNames.IdInvoice);
 
 			currentFormattedVal = this.str.IdInvoice;
 
-			dataType = this.GetColumnType(InvoiceComment.ColumnNames.IdInvoice);
+			dataType = this.GetColumnType(InvoiceCommentMetadata.ColumnNames.IdInvoice);
 
 			extraInfo = string.Empty;
 
@@ -281,28 +281,28 @@ namespace BusinessObjects
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceComment.ColumnNames.IdInvoice, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceCommentMetadata.ColumnNames.IdInvoice, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceComment.ColumnNames.IdClient);
+			orginalVal = this.GetOriginalColumnValue(InvoiceCommentMetadata.ColumnNames.IdClient);
 
 			currentFormattedVal = this.str.IdClient;
 
-			dataType = this.GetColumnType(InvoiceComment.ColumnNames.IdClient);
+			dataType = this.GetColumnType(InvoiceCommentMetadata.ColumnNames.IdClient);
 
 			extraInfo = string.Empty;
 
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceComment.ColumnNames.IdClient, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceCommentMetadata.ColumnNames.IdClient, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceComment.ColumnNames.InvoiceCommentDate);
+			orginalVal = this.GetOriginalColumnValue(InvoiceCommentMetadata.ColumnNames.InvoiceCommentDate);
 
 			currentFormattedVal = this.str.InvoiceCommentDate;
 
-			dataType = this.GetColumnType(InvoiceComment.ColumnNames.InvoiceCommentDate);
+			dataType = this.GetColumnType(InvoiceCommentMetadata.ColumnNames.InvoiceCommentDate);
 
 			extraInfo = string.Empty;
 
@@ -318,91 +318,91 @@ namespace BusinessObjects
 					currentFormattedVal = this.InvoiceCommentDate.Ticks.ToString();
 				}
 
-				AddChangeLog(oldRecordedVal, currentFormattedVal, InvoiceComment.ColumnNames.InvoiceCommentDate, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(oldRecordedVal, currentFormattedVal, InvoiceCommentMetadata.ColumnNames.InvoiceCommentDate, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceComment.ColumnNames.InvoiceCommentIdUser);
+			orginalVal = this.GetOriginalColumnValue(InvoiceCommentMetadata.ColumnNames.InvoiceCommentIdUser);
 
 			currentFormattedVal = this.str.InvoiceCommentIdUser;
 
-			dataType = this.GetColumnType(InvoiceComment.ColumnNames.InvoiceCommentIdUser);
+			dataType = this.GetColumnType(InvoiceCommentMetadata.ColumnNames.InvoiceCommentIdUser);
 
 			extraInfo = string.Empty;
 
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceComment.ColumnNames.InvoiceCommentIdUser, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceCommentMetadata.ColumnNames.InvoiceCommentIdUser, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceComment.ColumnNames.InvoiceCommentStatus);
+			orginalVal = this.GetOriginalColumnValue(InvoiceCommentMetadata.ColumnNames.InvoiceCommentStatus);
 
 			currentFormattedVal = this.str.InvoiceCommentStatus;
 
-			dataType = this.GetColumnType(InvoiceComment.ColumnNames.InvoiceCommentStatus);
+			dataType = this.GetColumnType(InvoiceCommentMetadata.ColumnNames.InvoiceCommentStatus);
 
 			extraInfo = string.Empty;
 
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceComment.ColumnNames.InvoiceCommentStatus, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceCommentMetadata.ColumnNames.InvoiceCommentStatus, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceComment.ColumnNames.InvoiceCommentType);
+			orginalVal = this.GetOriginalColumnValue(InvoiceCommentMetadata.ColumnNames.InvoiceCommentType);
 
 			currentFormattedVal = this.str.InvoiceCommentType;
 
-			dataType = this.GetColumnType(InvoiceComment.ColumnNames.InvoiceCommentType);
+			dataType = this.GetColumnType(InvoiceCommentMetadata.ColumnNames.InvoiceCommentType);
 
 			extraInfo = string.Empty;
 
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceComment.ColumnNames.InvoiceCommentType, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceCommentMetadata.ColumnNames.InvoiceCommentType, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceComment.ColumnNames.InvoiceCommentDateIdTimeZone);
+			orginalVal = this.GetOriginalColumnValue(InvoiceCommentMetadata.ColumnNames.InvoiceCommentDateIdTimeZone);
 
 			currentFormattedVal = this.str.InvoiceCommentDateIdTimeZone;
 
-			dataType = this.GetColumnType(InvoiceComment.ColumnNames.InvoiceCommentDateIdTimeZone);
+			dataType = this.GetColumnType(InvoiceCommentMetadata.ColumnNames.InvoiceCommentDateIdTimeZone);
 
 			extraInfo = string.Empty;
 
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceComment.ColumnNames.InvoiceCommentDateIdTimeZone, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceCommentMetadata.ColumnNames.InvoiceCommentDateIdTimeZone, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceComment.ColumnNames.InvoiceCommentIsPrivate);
+			orginalVal = this.GetOriginalColumnValue(InvoiceCommentMetadata.ColumnNames.InvoiceCommentIsPrivate);
 
 			currentFormattedVal = this.str.InvoiceCommentIsPrivate;
 
-			dataType = this.GetColumnType(InvoiceComment.ColumnNames.InvoiceCommentIsPrivate);
+			dataType = this.GetColumnType(InvoiceCommentMetadata.ColumnNames.InvoiceCommentIsPrivate);
 
 			extraInfo = string.Empty;
 
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceComment.ColumnNames.InvoiceCommentIsPrivate, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceCommentMetadata.ColumnNames.InvoiceCommentIsPrivate, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceComment.ColumnNames.InvoiceComment);
+			orginalVal = this.GetOriginalColumnValue(InvoiceCommentMetadata.ColumnNames.InvoiceComment);
 
 			currentFormattedVal = this.str.InvoiceComment;
 
-			dataType = this.GetColumnType(InvoiceComment.ColumnNames.InvoiceComment);
+			dataType = this.GetColumnType(InvoiceCommentMetadata.ColumnNames.InvoiceComment);
 
 			extraInfo = string.Empty;
 
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceComment.ColumnNames.InvoiceComment, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceCommentMetadata.ColumnNames.InvoiceComment, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
 		}

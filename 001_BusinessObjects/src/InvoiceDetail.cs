@@ -242,39 +242,39 @@ namespace BusinessObjects
 
 			var extraInfo = string.Empty;
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceDetail.ColumnNames.IdInvoice);
+			orginalVal = this.GetOriginalColumnValue(InvoiceDetailMetadata.ColumnNames.IdInvoice);
 
 			currentFormattedVal = this.str.IdInvoice;
 
-			dataType = this.GetColumnType(InvoiceDetail.ColumnNames.IdInvoice);
+			dataType = this.GetColumnType(InvoiceDetailMetadata.ColumnNames.IdInvoice);
 
 			extraInfo = string.Empty;
 
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceDetail.ColumnNames.IdInvoice, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceDetailMetadata.ColumnNames.IdInvoice, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceDetail.ColumnNames.InvoiceDetailStatus);
+			orginalVal = this.GetOriginalColumnValue(InvoiceDetailMetadata.ColumnNames.InvoiceDetailStatus);
 
 			currentFormattedVal = this.str.InvoiceDetailStatus;
 
-			dataType = this.GetColumnType(InvoiceDetail.ColumnNames.InvoiceDetailStatus);
+			dataType = this.GetColumnType(InvoiceDetailMetadata.ColumnNames.InvoiceDetailStatus);
 
 			extraInfo = string.Empty;
 
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceDetail.ColumnNames.InvoiceDetailStatus, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceDetailMetadata.ColumnNames.InvoiceDetailStatus, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceDetail.ColumnNames.IdPrice);
+			orginalVal = this.GetOriginalColumnValue(InvoiceDetailMetadata.ColumnNames.IdPrice);
 
 			currentFormattedVal = this.str.IdPrice;
 
-			dataType = this.GetColumnType(InvoiceDetail.ColumnNames.IdPrice);
+			dataType = this.GetColumnType(InvoiceDetailMetadata.ColumnNames.IdPrice);
 
 			extraInfo = string.Empty;
 
@@ -282,14 +282,14 @@ namespace BusinessObjects
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceDetail.ColumnNames.IdPrice, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceDetailMetadata.ColumnNames.IdPrice, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceDetail.ColumnNames.InvoiceDetailCreatedDateTime);
+			orginalVal = this.GetOriginalColumnValue(InvoiceDetailMetadata.ColumnNames.InvoiceDetailCreatedDateTime);
 
 			currentFormattedVal = this.str.InvoiceDetailCreatedDateTime;
 
-			dataType = this.GetColumnType(InvoiceDetail.ColumnNames.InvoiceDetailCreatedDateTime);
+			dataType = this.GetColumnType(InvoiceDetailMetadata.ColumnNames.InvoiceDetailCreatedDateTime);
 
 			extraInfo = string.Empty;
 
@@ -305,21 +305,21 @@ namespace BusinessObjects
 					currentFormattedVal = this.InvoiceDetailCreatedDateTime.HasValue ? this.InvoiceDetailCreatedDateTime.Value.Ticks.ToString() : "0";
 				}
 
-				AddChangeLog(oldRecordedVal, currentFormattedVal, InvoiceDetail.ColumnNames.InvoiceDetailCreatedDateTime, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(oldRecordedVal, currentFormattedVal, InvoiceDetailMetadata.ColumnNames.InvoiceDetailCreatedDateTime, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
-			orginalVal = this.GetOriginalColumnValue(InvoiceDetail.ColumnNames.InvoiceDetailCreatedIdUser);
+			orginalVal = this.GetOriginalColumnValue(InvoiceDetailMetadata.ColumnNames.InvoiceDetailCreatedIdUser);
 
 			currentFormattedVal = this.str.InvoiceDetailCreatedIdUser;
 
-			dataType = this.GetColumnType(InvoiceDetail.ColumnNames.InvoiceDetailCreatedIdUser);
+			dataType = this.GetColumnType(InvoiceDetailMetadata.ColumnNames.InvoiceDetailCreatedIdUser);
 
 			extraInfo = string.Empty;
 
 			if (orginalVal != null && currentFormattedVal != null &&
 				Convert.ToString(orginalVal) != currentFormattedVal)
 			{
-				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceDetail.ColumnNames.InvoiceDetailCreatedIdUser, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
+				AddChangeLog(Convert.ToString(orginalVal), currentFormattedVal, InvoiceDetailMetadata.ColumnNames.InvoiceDetailCreatedIdUser, string.Empty, dataType, extraInfo, "", "", "", "", changeLogsList, false);
 			}
 
 		}

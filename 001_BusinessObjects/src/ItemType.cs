@@ -190,17 +190,17 @@ namespace BusinessObjects
         {
             switch (columnName)
             {
-                case ColumnNames.IdItemType: return "System.Int64";
-                case ColumnNames.ItemTypeName: return "System.String";
-                case ColumnNames.ItemTypeKeyWords: return "System.String";
-                case ColumnNames.ItemTypePriority: return "System.Int32";
-                case ColumnNames.ItemTypeLimitIdClient: return "System.Int64";
-                case ColumnNames.ItemTypeCreatedDate: return "System.DateTime";
-                case ColumnNames.ItemTypeCreatedIdUser: return "System.Int64";
-                case ColumnNames.ItemTypeLimitLogicRule: return "System.String";
-                case ColumnNames.ItemTypeStatus: return "System.Int32";
-                case ColumnNames.ItemTypeShortName: return "System.String";
-                case ColumnNames.ItemTypeLabelPrintCount: return "System.Int32";
+                case ItemTypeMetadata.ColumnNames.IdItemType: return "System.Int64";
+                case ItemTypeMetadata.ColumnNames.ItemTypeName: return "System.String";
+                case ItemTypeMetadata.ColumnNames.ItemTypeKeyWords: return "System.String";
+                case ItemTypeMetadata.ColumnNames.ItemTypePriority: return "System.Int32";
+                case ItemTypeMetadata.ColumnNames.ItemTypeLimitIdClient: return "System.Int64";
+                case ItemTypeMetadata.ColumnNames.ItemTypeCreatedDate: return "System.DateTime";
+                case ItemTypeMetadata.ColumnNames.ItemTypeCreatedIdUser: return "System.Int64";
+                case ItemTypeMetadata.ColumnNames.ItemTypeLimitLogicRule: return "System.String";
+                case ItemTypeMetadata.ColumnNames.ItemTypeStatus: return "System.Int32";
+                case ItemTypeMetadata.ColumnNames.ItemTypeShortName: return "System.String";
+                case ItemTypeMetadata.ColumnNames.ItemTypeLabelPrintCount: return "System.Int32";
                 default: return "";
             }
         }
@@ -218,7 +218,7 @@ namespace BusinessObjects
                 string currentValue = null;
                 string dataType = string.Empty;
                 string dataTypeExtraInfo = string.Empty; ;
-                originalValue = this.GetOriginalColumnValue(ColumnNames.ItemTypeName);
+                originalValue = this.GetOriginalColumnValue(ItemTypeMetadata.ColumnNames.ItemTypeName);
                 currentValue = this.str.ItemTypeName;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -230,11 +230,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.ItemTypeName;
+                    string columnName = ItemTypeMetadata.ColumnNames.ItemTypeName;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.ItemTypeKeyWords);
+                originalValue = this.GetOriginalColumnValue(ItemTypeMetadata.ColumnNames.ItemTypeKeyWords);
                 currentValue = this.str.ItemTypeKeyWords;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -246,11 +246,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.ItemTypeKeyWords;
+                    string columnName = ItemTypeMetadata.ColumnNames.ItemTypeKeyWords;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.ItemTypePriority);
+                originalValue = this.GetOriginalColumnValue(ItemTypeMetadata.ColumnNames.ItemTypePriority);
                 currentValue = this.str.ItemTypePriority;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -262,11 +262,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.ItemTypePriority;
+                    string columnName = ItemTypeMetadata.ColumnNames.ItemTypePriority;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.ItemTypeLimitIdClient);
+                originalValue = this.GetOriginalColumnValue(ItemTypeMetadata.ColumnNames.ItemTypeLimitIdClient);
                 currentValue = this.str.ItemTypeLimitIdClient;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -278,11 +278,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.ItemTypeLimitIdClient;
+                    string columnName = ItemTypeMetadata.ColumnNames.ItemTypeLimitIdClient;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.ItemTypeCreatedDate);
+                originalValue = this.GetOriginalColumnValue(ItemTypeMetadata.ColumnNames.ItemTypeCreatedDate);
                 currentValue = this.str.ItemTypeCreatedDate;
                 dataType = "System.DateTime";
                 dataTypeExtraInfo = string.Empty;
@@ -303,11 +303,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.ItemTypeCreatedDate;
+                    string columnName = ItemTypeMetadata.ColumnNames.ItemTypeCreatedDate;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.ItemTypeCreatedIdUser);
+                originalValue = this.GetOriginalColumnValue(ItemTypeMetadata.ColumnNames.ItemTypeCreatedIdUser);
                 currentValue = this.str.ItemTypeCreatedIdUser;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -319,11 +319,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.ItemTypeCreatedIdUser;
+                    string columnName = ItemTypeMetadata.ColumnNames.ItemTypeCreatedIdUser;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.ItemTypeLimitLogicRule);
+                originalValue = this.GetOriginalColumnValue(ItemTypeMetadata.ColumnNames.ItemTypeLimitLogicRule);
                 currentValue = this.str.ItemTypeLimitLogicRule;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -335,11 +335,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.ItemTypeLimitLogicRule;
+                    string columnName = ItemTypeMetadata.ColumnNames.ItemTypeLimitLogicRule;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.ItemTypeStatus);
+                originalValue = this.GetOriginalColumnValue(ItemTypeMetadata.ColumnNames.ItemTypeStatus);
                 currentValue = this.str.ItemTypeStatus;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -351,11 +351,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.ItemTypeStatus;
+                    string columnName = ItemTypeMetadata.ColumnNames.ItemTypeStatus;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.ItemTypeShortName);
+                originalValue = this.GetOriginalColumnValue(ItemTypeMetadata.ColumnNames.ItemTypeShortName);
                 currentValue = this.str.ItemTypeShortName;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -367,11 +367,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.ItemTypeShortName;
+                    string columnName = ItemTypeMetadata.ColumnNames.ItemTypeShortName;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.ItemTypeLabelPrintCount);
+                originalValue = this.GetOriginalColumnValue(ItemTypeMetadata.ColumnNames.ItemTypeLabelPrintCount);
                 currentValue = this.str.ItemTypeLabelPrintCount;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -383,7 +383,7 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.ItemTypeLabelPrintCount;
+                    string columnName = ItemTypeMetadata.ColumnNames.ItemTypeLabelPrintCount;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }

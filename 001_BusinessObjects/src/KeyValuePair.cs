@@ -172,14 +172,14 @@ namespace BusinessObjects
         {
             switch (columnName)
             {
-                case ColumnNames.IdKeyValuePair: return "System.Int64";
-                case ColumnNames.KeyValuePairType: return "System.Int32";
-                case ColumnNames.KeyStr: return "System.String";
-                case ColumnNames.ValueStr: return "System.String";
-                case ColumnNames.IdClient: return "System.Int64";
-                case ColumnNames.KeyValueStatus: return "System.Int32";
-                case ColumnNames.KeyValueCreatedIdUser: return "System.Int64";
-                case ColumnNames.KeyValueCreatedDateTime: return "System.DateTime";
+                case KeyValuePairMetadata.ColumnNames.IdKeyValuePair: return "System.Int64";
+                case KeyValuePairMetadata.ColumnNames.KeyValuePairType: return "System.Int32";
+                case KeyValuePairMetadata.ColumnNames.KeyStr: return "System.String";
+                case KeyValuePairMetadata.ColumnNames.ValueStr: return "System.String";
+                case KeyValuePairMetadata.ColumnNames.IdClient: return "System.Int64";
+                case KeyValuePairMetadata.ColumnNames.KeyValueStatus: return "System.Int32";
+                case KeyValuePairMetadata.ColumnNames.KeyValueCreatedIdUser: return "System.Int64";
+                case KeyValuePairMetadata.ColumnNames.KeyValueCreatedDateTime: return "System.DateTime";
                 default: return "";
             }
         }
@@ -196,7 +196,7 @@ namespace BusinessObjects
                 string currentValue = null;
                 string dataType = string.Empty;
                 string dataTypeExtraInfo = string.Empty; ;
-                originalValue = this.GetOriginalColumnValue(ColumnNames.KeyValuePairType);
+                originalValue = this.GetOriginalColumnValue(KeyValuePairMetadata.ColumnNames.KeyValuePairType);
                 currentValue = this.str.KeyValuePairType;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -208,11 +208,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.KeyValuePairType;
+                    string columnName = KeyValuePairMetadata.ColumnNames.KeyValuePairType;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.KeyStr);
+                originalValue = this.GetOriginalColumnValue(KeyValuePairMetadata.ColumnNames.KeyStr);
                 currentValue = this.str.KeyStr;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -224,11 +224,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.KeyStr;
+                    string columnName = KeyValuePairMetadata.ColumnNames.KeyStr;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.ValueStr);
+                originalValue = this.GetOriginalColumnValue(KeyValuePairMetadata.ColumnNames.ValueStr);
                 currentValue = this.str.ValueStr;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -240,11 +240,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.ValueStr;
+                    string columnName = KeyValuePairMetadata.ColumnNames.ValueStr;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.IdClient);
+                originalValue = this.GetOriginalColumnValue(KeyValuePairMetadata.ColumnNames.IdClient);
                 currentValue = this.str.IdClient;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -256,11 +256,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.IdClient;
+                    string columnName = KeyValuePairMetadata.ColumnNames.IdClient;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.KeyValueStatus);
+                originalValue = this.GetOriginalColumnValue(KeyValuePairMetadata.ColumnNames.KeyValueStatus);
                 currentValue = this.str.KeyValueStatus;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -272,11 +272,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.KeyValueStatus;
+                    string columnName = KeyValuePairMetadata.ColumnNames.KeyValueStatus;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.KeyValueCreatedIdUser);
+                originalValue = this.GetOriginalColumnValue(KeyValuePairMetadata.ColumnNames.KeyValueCreatedIdUser);
                 currentValue = this.str.KeyValueCreatedIdUser;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -288,11 +288,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.KeyValueCreatedIdUser;
+                    string columnName = KeyValuePairMetadata.ColumnNames.KeyValueCreatedIdUser;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(ColumnNames.KeyValueCreatedDateTime);
+                originalValue = this.GetOriginalColumnValue(KeyValuePairMetadata.ColumnNames.KeyValueCreatedDateTime);
                 currentValue = this.str.KeyValueCreatedDateTime;
                 dataType = "System.DateTime";
                 dataTypeExtraInfo = string.Empty;
@@ -312,7 +312,7 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = ColumnNames.KeyValueCreatedDateTime;
+                    string columnName = KeyValuePairMetadata.ColumnNames.KeyValueCreatedDateTime;
                     string overrideColumnName = "";
                     AddChangeLog(oldValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }

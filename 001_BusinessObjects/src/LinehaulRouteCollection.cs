@@ -29,7 +29,7 @@ namespace BusinessObjects
         /// <returns>Whether or not any rows were loaded.</returns>
 		public bool LoadFromSql(string sql)
 		{
-			return Load(esQueryType.ManyToOne, sql);
+			return Load(esQueryType.SQL, sql);
 		}
 
 		public override void Save()

@@ -30,8 +30,7 @@ namespace BusinessObjects
 
         public bool LoadFromSql(string sql)
         {
-            // The string is passed as a query name, not run as raw SQL text.
-            return this.Load(esQueryType.ByQueryName, sql);
+            return this.Load(esQueryType.SQL, sql);
         }
 
         /// <summary>

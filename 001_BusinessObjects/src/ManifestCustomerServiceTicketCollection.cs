@@ -29,8 +29,7 @@ namespace BusinessObjects
 
         public bool LoadFromSql(string sql)
         {
-            // The string is a query name, not raw SQL text.
-            return this.Load(esQueryType.ByQueryName, sql);
+            return this.Load(esQueryType.SQL, sql);
         }
 
         /// <summary>

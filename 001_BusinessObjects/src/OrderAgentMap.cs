@@ -254,7 +254,7 @@ namespace BusinessObjects
                 string dataType = string.Empty;
                 string dataTypeExtraInfo = string.Empty;
                 
-				orignalValue = this.GetOriginalColumnValue(ColumnNames.ParentIdOrder);
+				orignalValue = this.GetOriginalColumnValue(OrderAgentMapMetadata.ColumnNames.ParentIdOrder);
                 currentValue = str.ParentIdOrder;
     			dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -269,7 +269,7 @@ namespace BusinessObjects
                                                 DataType = dataType,
                                                 Id = this.IdOrderAgentMap,
                                                 DataSetname = "OrderAgentMap",
-                                                FieldName = ColumnNames.ParentIdOrder,
+                                                FieldName = OrderAgentMapMetadata.ColumnNames.ParentIdOrder,
                                                 DisplayFieldName = "",
                                                 EnumName = "",
                                                 LookupRefFormula = "",
@@ -282,7 +282,7 @@ namespace BusinessObjects
                 }
                 
               
-				orignalValue = this.GetOriginalColumnValue(ColumnNames.ChildIdOrder);
+				orignalValue = this.GetOriginalColumnValue(OrderAgentMapMetadata.ColumnNames.ChildIdOrder);
                 currentValue = str.ChildIdOrder;
     			dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -296,7 +296,7 @@ namespace BusinessObjects
                                                 DataType = dataType,
                                                 Id = this.IdOrderAgentMap,
                                                 DataSetname = "OrderAgentMap",
-                                                FieldName = ColumnNames.ChildIdOrder,
+                                                FieldName = OrderAgentMapMetadata.ColumnNames.ChildIdOrder,
                                                 DisplayFieldName = "",
                                                 EnumName = "",
                                                 LookupRefFormula = "",
@@ -309,7 +309,7 @@ namespace BusinessObjects
                 }
                 
               
-				orignalValue = this.GetOriginalColumnValue(ColumnNames.OrderAgentMapStatus);
+				orignalValue = this.GetOriginalColumnValue(OrderAgentMapMetadata.ColumnNames.OrderAgentMapStatus);
                 currentValue = str.OrderAgentMapStatus;
     			dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -323,7 +323,7 @@ namespace BusinessObjects
                                                 DataType = dataType,
                                                 Id = this.IdOrderAgentMap,
                                                 DataSetname = "OrderAgentMap",
-                                                FieldName = ColumnNames.OrderAgentMapStatus,
+                                                FieldName = OrderAgentMapMetadata.ColumnNames.OrderAgentMapStatus,
                                                 DisplayFieldName = "",
                                                 EnumName = "",
                                                 LookupRefFormula = "",
@@ -336,7 +336,7 @@ namespace BusinessObjects
                 }
                 
               
-				orignalValue = this.GetOriginalColumnValue(ColumnNames.OrderAgentMapCreated);
+				orignalValue = this.GetOriginalColumnValue(OrderAgentMapMetadata.ColumnNames.OrderAgentMapCreated);
                 currentValue = str.OrderAgentMapCreated;
     			dataType = "System.DateTime";
                 dataTypeExtraInfo = string.Empty;
@@ -360,7 +360,7 @@ namespace BusinessObjects
                                                 DataType = dataType,
                                                 Id = this.IdOrderAgentMap,
                                                 DataSetname = "OrderAgentMap",
-                                                FieldName = ColumnNames.OrderAgentMapCreated,
+                                                FieldName = OrderAgentMapMetadata.ColumnNames.OrderAgentMapCreated,
                                                 DisplayFieldName = "",
                                                 EnumName = "",
                                                 LookupRefFormula = "",
@@ -373,7 +373,7 @@ namespace BusinessObjects
                 }
                 
               
-				orignalValue = this.GetOriginalColumnValue(ColumnNames.OrderAgentMapIdUser);
+				orignalValue = this.GetOriginalColumnValue(OrderAgentMapMetadata.ColumnNames.OrderAgentMapIdUser);
                 currentValue = str.OrderAgentMapIdUser;
     			dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -387,7 +387,7 @@ namespace BusinessObjects
                                                 DataType = dataType,
                                                 Id = this.IdOrderAgentMap,
                                                 DataSetname = "OrderAgentMap",
-                                                FieldName = ColumnNames.OrderAgentMapIdUser,
+                                                FieldName = OrderAgentMapMetadata.ColumnNames.OrderAgentMapIdUser,
                                                 DisplayFieldName = "",
                                                 EnumName = "",
                                                 LookupRefFormula = "",
@@ -400,7 +400,7 @@ namespace BusinessObjects
                 }
                 
               
-				orignalValue = this.GetOriginalColumnValue(ColumnNames.AgentIdClient);
+				orignalValue = this.GetOriginalColumnValue(OrderAgentMapMetadata.ColumnNames.AgentIdClient);
                 currentValue = str.AgentIdClient;
     			dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -414,7 +414,7 @@ namespace BusinessObjects
                                                 DataType = dataType,
                                                 Id = this.IdOrderAgentMap,
                                                 DataSetname = "OrderAgentMap",
-                                                FieldName = ColumnNames.AgentIdClient,
+                                                FieldName = OrderAgentMapMetadata.ColumnNames.AgentIdClient,
                                                 DisplayFieldName = "",
                                                 EnumName = "",
                                                 LookupRefFormula = "",
@@ -427,7 +427,7 @@ namespace BusinessObjects
                 }
                 
               
-				orignalValue = this.GetOriginalColumnValue(ColumnNames.IdClientParent);
+				orignalValue = this.GetOriginalColumnValue(OrderAgentMapMetadata.ColumnNames.IdClientParent);
                 currentValue = str.IdClientParent;
     			dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -441,7 +441,7 @@ namespace BusinessObjects
                                                 DataType = dataType,
                                                 Id = this.IdOrderAgentMap,
                                                 DataSetname = "OrderAgentMap",
-                                                FieldName = ColumnNames.IdClientParent,
+                                                FieldName = OrderAgentMapMetadata.ColumnNames.IdClientParent,
                                                 DisplayFieldName = "",
                                                 EnumName = "",
                                                 LookupRefFormula = "",
@@ -454,7 +454,7 @@ namespace BusinessObjects
                 }
                 
               
-				orignalValue = this.GetOriginalColumnValue(ColumnNames.CustomerIdClient);
+				orignalValue = this.GetOriginalColumnValue(OrderAgentMapMetadata.ColumnNames.CustomerIdClient);
                 currentValue = str.CustomerIdClient;
     			dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -468,7 +468,7 @@ namespace BusinessObjects
                                                 DataType = dataType,
                                                 Id = this.IdOrderAgentMap,
                                                 DataSetname = "OrderAgentMap",
-                                                FieldName = ColumnNames.CustomerIdClient,
+                                                FieldName = OrderAgentMapMetadata.ColumnNames.CustomerIdClient,
                                                 DisplayFieldName = "",
                                                 EnumName = "",
                                                 LookupRefFormula = "",
@@ -481,7 +481,7 @@ namespace BusinessObjects
                 }
                 
               
-				orignalValue = this.GetOriginalColumnValue(ColumnNames.IdClientChild);
+				orignalValue = this.GetOriginalColumnValue(OrderAgentMapMetadata.ColumnNames.IdClientChild);
                 currentValue = str.IdClientChild;
     			dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -495,7 +495,7 @@ namespace BusinessObjects
                                                 DataType = dataType,
                                                 Id = this.IdOrderAgentMap,
                                                 DataSetname = "OrderAgentMap",
-                                                FieldName = ColumnNames.IdClientChild,
+                                                FieldName = OrderAgentMapMetadata.ColumnNames.IdClientChild,
                                                 DisplayFieldName = "",
                                                 EnumName = "",
                                                 LookupRefFormula = "",
@@ -508,7 +508,7 @@ namespace BusinessObjects
                 }
                 
               
-				orignalValue = this.GetOriginalColumnValue(ColumnNames.OrderExportCheckRequired);
+				orignalValue = this.GetOriginalColumnValue(OrderAgentMapMetadata.ColumnNames.OrderExportCheckRequired);
                 currentValue = str.OrderExportCheckRequired;
     			dataType = "System.Boolean";
                 dataTypeExtraInfo = string.Empty;
@@ -522,7 +522,7 @@ namespace BusinessObjects
                                                 DataType = dataType,
                                                 Id = this.IdOrderAgentMap,
                                                 DataSetname = "OrderAgentMap",
-                                                FieldName = ColumnNames.OrderExportCheckRequired,
+                                                FieldName = OrderAgentMapMetadata.ColumnNames.OrderExportCheckRequired,
                                                 DisplayFieldName = "",
                                                 EnumName = "",
                                                 LookupRefFormula = "",

@@ -209,71 +209,71 @@ namespace BusinessObjects
 		{
 			switch (columnName)
 			{
-				case ColumnNames.IdOrderDetail:
+				case OrderDetailMetadata.ColumnNames.IdOrderDetail:
 					return "System.Int64";
-				case ColumnNames.IdOrder:
+				case OrderDetailMetadata.ColumnNames.IdOrder:
 					return "System.Int64";
-				case ColumnNames.IdStockServiceItem:
+				case OrderDetailMetadata.ColumnNames.IdStockServiceItem:
 					return "System.Int64";
-				case ColumnNames.QuantityOrdered:
+				case OrderDetailMetadata.ColumnNames.QuantityOrdered:
 					return "System.Decimal";
-				case ColumnNames.Weight:
+				case OrderDetailMetadata.ColumnNames.Weight:
 					return "System.Int32";
-				case ColumnNames.Length:
+				case OrderDetailMetadata.ColumnNames.Length:
 					return "System.Decimal";
-				case ColumnNames.Width:
+				case OrderDetailMetadata.ColumnNames.Width:
 					return "System.Decimal";
-				case ColumnNames.Height:
+				case OrderDetailMetadata.ColumnNames.Height:
 					return "System.Decimal";
-				case ColumnNames.Reference:
+				case OrderDetailMetadata.ColumnNames.Reference:
 					return "System.String";
-				case ColumnNames.OrderDetailDescription:
+				case OrderDetailMetadata.ColumnNames.OrderDetailDescription:
 					return "System.String";
-				case ColumnNames.OrderDetailComments:
+				case OrderDetailMetadata.ColumnNames.OrderDetailComments:
 					return "System.String";
-				case ColumnNames.OrderDetailLocation:
+				case OrderDetailMetadata.ColumnNames.OrderDetailLocation:
 					return "System.String";
-				case ColumnNames.OrderDetailCompleteComments:
+				case OrderDetailMetadata.ColumnNames.OrderDetailCompleteComments:
 					return "System.String";
-				case ColumnNames.OrderDetailStatus:
+				case OrderDetailMetadata.ColumnNames.OrderDetailStatus:
 					return "System.Int32";
-				case ColumnNames.OrderDetailCreatedDate:
+				case OrderDetailMetadata.ColumnNames.OrderDetailCreatedDate:
 					return "System.DateTime";
-				case ColumnNames.OrderDetailCreatedBy:
+				case OrderDetailMetadata.ColumnNames.OrderDetailCreatedBy:
 					return "System.Int64";
-				case ColumnNames.OrderDetailCompletedPackedBy:
+				case OrderDetailMetadata.ColumnNames.OrderDetailCompletedPackedBy:
 					return "System.Int64";
-				case ColumnNames.OrderDetailCompletedPackedDateTime:
+				case OrderDetailMetadata.ColumnNames.OrderDetailCompletedPackedDateTime:
 					return "System.DateTime";
-				case ColumnNames.QuantityCompletedPacked:
+				case OrderDetailMetadata.ColumnNames.QuantityCompletedPacked:
 					return "System.Decimal";
-				case ColumnNames.ParentIdOrderDetail:
+				case OrderDetailMetadata.ColumnNames.ParentIdOrderDetail:
 					return "System.Int64";
-				case ColumnNames.OrderDetailBaseTotal:
+				case OrderDetailMetadata.ColumnNames.OrderDetailBaseTotal:
 					return "System.Decimal";
-				case ColumnNames.OrderDetailLevyTotal:
+				case OrderDetailMetadata.ColumnNames.OrderDetailLevyTotal:
 					return "System.Decimal";
-				case ColumnNames.OrderDetailAdditionalTotal:
+				case OrderDetailMetadata.ColumnNames.OrderDetailAdditionalTotal:
 					return "System.Decimal";
-				case ColumnNames.OrderDetailTaxTotal:
+				case OrderDetailMetadata.ColumnNames.OrderDetailTaxTotal:
 					return "System.Decimal";
-				case ColumnNames.OrderDetailGrandTotal:
+				case OrderDetailMetadata.ColumnNames.OrderDetailGrandTotal:
 					return "System.Decimal";
-				case ColumnNames.IdWarehouse:
+				case OrderDetailMetadata.ColumnNames.IdWarehouse:
 					return "System.Int64";
-				case ColumnNames.OrderDetailCrc:
+				case OrderDetailMetadata.ColumnNames.OrderDetailCrc:
 					return "System.String";
-				case ColumnNames.OrderDetailQtyType:
+				case OrderDetailMetadata.ColumnNames.OrderDetailQtyType:
 					return "System.Int32";
-				case ColumnNames.OrderDetailFreightDescription:
+				case OrderDetailMetadata.ColumnNames.OrderDetailFreightDescription:
 					return "System.String";
-				case ColumnNames.OrderDetailIdDangerousGoods:
+				case OrderDetailMetadata.ColumnNames.OrderDetailIdDangerousGoods:
 					return "System.Int64";
-				case ColumnNames.OrderDetailUnitPrice:
+				case OrderDetailMetadata.ColumnNames.OrderDetailUnitPrice:
 					return "System.Decimal";
-				case ColumnNames.OrderDetailDiscountRatePerc:
+				case OrderDetailMetadata.ColumnNames.OrderDetailDiscountRatePerc:
 					return "System.Decimal";
-				case ColumnNames.OrderDetailDiscountAmountUnitPrice:
+				case OrderDetailMetadata.ColumnNames.OrderDetailDiscountAmountUnitPrice:
 					return "System.Decimal";
 			}
 			return "";
@@ -291,7 +291,7 @@ namespace BusinessObjects
 				string objNewValue = null;
 				string dataType = string.Empty;
 				string extraInfo = string.Empty;
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.IdOrder);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.IdOrder);
 				objNewValue = this.str.IdOrder;
 				dataType = "System.Int64"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -300,12 +300,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.IdOrder,
+						OrderDetailMetadata.ColumnNames.IdOrder,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.IdStockServiceItem);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.IdStockServiceItem);
 				objNewValue = this.str.IdStockServiceItem;
 				dataType = "System.Int64"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -314,12 +314,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.IdStockServiceItem,
+						OrderDetailMetadata.ColumnNames.IdStockServiceItem,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.QuantityOrdered);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.QuantityOrdered);
 				objNewValue = this.str.QuantityOrdered;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -328,12 +328,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.QuantityOrdered,
+						OrderDetailMetadata.ColumnNames.QuantityOrdered,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.Weight);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.Weight);
 				objNewValue = this.str.Weight;
 				dataType = "System.Int32"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -342,12 +342,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.Weight,
+						OrderDetailMetadata.ColumnNames.Weight,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.Length);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.Length);
 				objNewValue = this.str.Length;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -356,12 +356,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.Length,
+						OrderDetailMetadata.ColumnNames.Length,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.Width);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.Width);
 				objNewValue = this.str.Width;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -370,12 +370,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.Width,
+						OrderDetailMetadata.ColumnNames.Width,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.Height);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.Height);
 				objNewValue = this.str.Height;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -384,12 +384,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.Height,
+						OrderDetailMetadata.ColumnNames.Height,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.Reference);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.Reference);
 				objNewValue = this.str.Reference;
 				dataType = "System.String"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -398,12 +398,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.Reference,
+						OrderDetailMetadata.ColumnNames.Reference,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailDescription);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailDescription);
 				objNewValue = this.str.OrderDetailDescription;
 				dataType = "System.String"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -412,12 +412,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailDescription,
+						OrderDetailMetadata.ColumnNames.OrderDetailDescription,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailComments);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailComments);
 				objNewValue = this.str.OrderDetailComments;
 				dataType = "System.String"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -426,12 +426,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailComments,
+						OrderDetailMetadata.ColumnNames.OrderDetailComments,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailLocation);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailLocation);
 				objNewValue = this.str.OrderDetailLocation;
 				dataType = "System.String"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -440,12 +440,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailLocation,
+						OrderDetailMetadata.ColumnNames.OrderDetailLocation,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailCompleteComments);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailCompleteComments);
 				objNewValue = this.str.OrderDetailCompleteComments;
 				dataType = "System.String"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -454,12 +454,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailCompleteComments,
+						OrderDetailMetadata.ColumnNames.OrderDetailCompleteComments,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailStatus);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailStatus);
 				objNewValue = this.str.OrderDetailStatus;
 				dataType = "System.Int32"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -468,12 +468,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailStatus,
+						OrderDetailMetadata.ColumnNames.OrderDetailStatus,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailCreatedDate);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailCreatedDate);
 				objNewValue = this.str.OrderDetailCreatedDate;
 				dataType = "System.DateTime"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -490,12 +490,12 @@ namespace BusinessObjects
 					}
 					AddChangeLog(orginalText,
 						objNewValue,
-						ColumnNames.OrderDetailCreatedDate,
+						OrderDetailMetadata.ColumnNames.OrderDetailCreatedDate,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailCreatedBy);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailCreatedBy);
 				objNewValue = this.str.OrderDetailCreatedBy;
 				dataType = "System.Int64"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -504,12 +504,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailCreatedBy,
+						OrderDetailMetadata.ColumnNames.OrderDetailCreatedBy,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailCompletedPackedBy);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailCompletedPackedBy);
 				objNewValue = this.str.OrderDetailCompletedPackedBy;
 				dataType = "System.Int64"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -518,12 +518,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailCompletedPackedBy,
+						OrderDetailMetadata.ColumnNames.OrderDetailCompletedPackedBy,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailCompletedPackedDateTime);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailCompletedPackedDateTime);
 				objNewValue = this.str.OrderDetailCompletedPackedDateTime;
 				dataType = "System.DateTime"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -539,12 +539,12 @@ namespace BusinessObjects
 					}
 					AddChangeLog(orginalText,
 						objNewValue,
-						ColumnNames.OrderDetailCompletedPackedDateTime,
+						OrderDetailMetadata.ColumnNames.OrderDetailCompletedPackedDateTime,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.QuantityCompletedPacked);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.QuantityCompletedPacked);
 				objNewValue = this.str.QuantityCompletedPacked;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -553,12 +553,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.QuantityCompletedPacked,
+						OrderDetailMetadata.ColumnNames.QuantityCompletedPacked,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.ParentIdOrderDetail);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.ParentIdOrderDetail);
 				objNewValue = this.str.ParentIdOrderDetail;
 				dataType = "System.Int64"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -567,12 +567,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.ParentIdOrderDetail,
+						OrderDetailMetadata.ColumnNames.ParentIdOrderDetail,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailBaseTotal);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailBaseTotal);
 				objNewValue = this.str.OrderDetailBaseTotal;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -581,12 +581,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailBaseTotal,
+						OrderDetailMetadata.ColumnNames.OrderDetailBaseTotal,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailLevyTotal);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailLevyTotal);
 				objNewValue = this.str.OrderDetailLevyTotal;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -595,12 +595,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailLevyTotal,
+						OrderDetailMetadata.ColumnNames.OrderDetailLevyTotal,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailAdditionalTotal);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailAdditionalTotal);
 				objNewValue = this.str.OrderDetailAdditionalTotal;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -609,12 +609,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailAdditionalTotal,
+						OrderDetailMetadata.ColumnNames.OrderDetailAdditionalTotal,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailTaxTotal);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailTaxTotal);
 				objNewValue = this.str.OrderDetailTaxTotal;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -623,12 +623,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailTaxTotal,
+						OrderDetailMetadata.ColumnNames.OrderDetailTaxTotal,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailGrandTotal);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailGrandTotal);
 				objNewValue = this.str.OrderDetailGrandTotal;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -637,12 +637,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailGrandTotal,
+						OrderDetailMetadata.ColumnNames.OrderDetailGrandTotal,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.IdWarehouse);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.IdWarehouse);
 				objNewValue = this.str.IdWarehouse;
 				dataType = "System.Int64"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -651,12 +651,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.IdWarehouse,
+						OrderDetailMetadata.ColumnNames.IdWarehouse,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailCrc);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailCrc);
 				objNewValue = this.str.OrderDetailCrc;
 				dataType = "System.String"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -665,12 +665,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailCrc,
+						OrderDetailMetadata.ColumnNames.OrderDetailCrc,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailQtyType);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailQtyType);
 				objNewValue = this.str.OrderDetailQtyType;
 				dataType = "System.Int32"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -679,12 +679,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailQtyType,
+						OrderDetailMetadata.ColumnNames.OrderDetailQtyType,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailFreightDescription);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailFreightDescription);
 				objNewValue = this.str.OrderDetailFreightDescription;
 				dataType = "System.String"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -693,12 +693,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailFreightDescription,
+						OrderDetailMetadata.ColumnNames.OrderDetailFreightDescription,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailIdDangerousGoods);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailIdDangerousGoods);
 				objNewValue = this.str.OrderDetailIdDangerousGoods;
 				dataType = "System.Int64"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -707,12 +707,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailIdDangerousGoods,
+						OrderDetailMetadata.ColumnNames.OrderDetailIdDangerousGoods,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailUnitPrice);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailUnitPrice);
 				objNewValue = this.str.OrderDetailUnitPrice;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -721,12 +721,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailUnitPrice,
+						OrderDetailMetadata.ColumnNames.OrderDetailUnitPrice,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailDiscountRatePerc);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailDiscountRatePerc);
 				objNewValue = this.str.OrderDetailDiscountRatePerc;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -735,12 +735,12 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailDiscountRatePerc,
+						OrderDetailMetadata.ColumnNames.OrderDetailDiscountRatePerc,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);
 				}
-				objOrginalValue = this.GetOriginalColumnValue(ColumnNames.OrderDetailDiscountAmountUnitPrice);
+				objOrginalValue = this.GetOriginalColumnValue(OrderDetailMetadata.ColumnNames.OrderDetailDiscountAmountUnitPrice);
 				objNewValue = this.str.OrderDetailDiscountAmountUnitPrice;
 				dataType = "System.Decimal"; extraInfo = string.Empty;
 				if (objOrginalValue != null
@@ -749,7 +749,7 @@ namespace BusinessObjects
 				{
 					AddChangeLog(Convert.ToString(objOrginalValue),
 						objNewValue,
-						ColumnNames.OrderDetailDiscountAmountUnitPrice,
+						OrderDetailMetadata.ColumnNames.OrderDetailDiscountAmountUnitPrice,
 						string.Empty, dataType,
 						extraInfo, string.Empty,
 						string.Empty, string.Empty, string.Empty, changeLogsList, false);

@@ -88,7 +88,7 @@ namespace BusinessObjects
 
         public bool LoadFromSql(string sql)
         {
-            return Load(EntitySpaces.DynamicQuery.esQueryType.xSQL, sql);
+            return Load(EntitySpaces.DynamicQuery.esQueryType.SQL, sql);
         }
 
         public override void Save()

@@ -232,7 +232,7 @@ namespace BusinessObjects
 
             if (this.RowState == esDataRowState.Modified)
             {
-                orginalValue = this.GetOriginalColumnValue(Page.ColumnNames.PagePath);
+                orginalValue = this.GetOriginalColumnValue(PageMetadata.ColumnNames.PagePath);
                 newValue = this.str.PagePath;
                 dataType = "System.String";
                 dataTypeExtraInfo = (string.Empty);
@@ -265,7 +265,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(Page.ColumnNames.PageTitle);
+                orginalValue = this.GetOriginalColumnValue(PageMetadata.ColumnNames.PageTitle);
                 newValue = this.str.PageTitle;
                 dataType = "System.String";
                 dataTypeExtraInfo = (string.Empty);
@@ -296,7 +296,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(Page.ColumnNames.PageDescription);
+                orginalValue = this.GetOriginalColumnValue(PageMetadata.ColumnNames.PageDescription);
                 newValue = this.str.PageDescription;
                 dataType = "System.String";
                 dataTypeExtraInfo = (string.Empty);
@@ -327,7 +327,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(Page.ColumnNames.PageIsAjax);
+                orginalValue = this.GetOriginalColumnValue(PageMetadata.ColumnNames.PageIsAjax);
                 newValue = this.str.PageIsAjax;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = (string.Empty);
@@ -358,7 +358,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(Page.ColumnNames.PageRequestMethod);
+                orginalValue = this.GetOriginalColumnValue(PageMetadata.ColumnNames.PageRequestMethod);
                 newValue = this.str.PageRequestMethod;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = (string.Empty);
@@ -389,7 +389,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(Page.ColumnNames.PageUniqueSharedId);
+                orginalValue = this.GetOriginalColumnValue(PageMetadata.ColumnNames.PageUniqueSharedId);
                 newValue = this.str.PageUniqueSharedId;
                 dataType = "System.String";
                 dataTypeExtraInfo = (string.Empty);
@@ -420,7 +420,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(Page.ColumnNames.PageTitleOverrided);
+                orginalValue = this.GetOriginalColumnValue(PageMetadata.ColumnNames.PageTitleOverrided);
                 newValue = this.str.PageTitleOverrided;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = (string.Empty);
@@ -451,7 +451,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(Page.ColumnNames.PageDescriptionOverrided);
+                orginalValue = this.GetOriginalColumnValue(PageMetadata.ColumnNames.PageDescriptionOverrided);
                 newValue = this.str.PageDescriptionOverrided;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = (string.Empty);
@@ -482,7 +482,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(Page.ColumnNames.PageHelpLinkUrl);
+                orginalValue = this.GetOriginalColumnValue(PageMetadata.ColumnNames.PageHelpLinkUrl);
                 newValue = this.str.PageHelpLinkUrl;
                 dataType = "System.String";
                 dataTypeExtraInfo = (string.Empty);
@@ -513,7 +513,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(Page.ColumnNames.PageProductTour);
+                orginalValue = this.GetOriginalColumnValue(PageMetadata.ColumnNames.PageProductTour);
                 newValue = this.str.PageProductTour;
                 dataType = "System.String";
                 dataTypeExtraInfo = (string.Empty);
@@ -544,7 +544,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(Page.ColumnNames.PageIgnoreHistory);
+                orginalValue = this.GetOriginalColumnValue(PageMetadata.ColumnNames.PageIgnoreHistory);
                 newValue = this.str.PageIgnoreHistory;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = (string.Empty);

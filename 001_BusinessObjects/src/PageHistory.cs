@@ -218,7 +218,7 @@ namespace BusinessObjects
 
             if (this.RowState == esDataRowState.Modified)
             {
-                orginalValue = this.GetOriginalColumnValue(PageHistory.ColumnNames.IdPage);
+                orginalValue = this.GetOriginalColumnValue(PageHistoryMetadata.ColumnNames.IdPage);
                 newValue = this.str.IdPage;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = (string.Empty);
@@ -249,7 +249,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(PageHistory.ColumnNames.IdUser);
+                orginalValue = this.GetOriginalColumnValue(PageHistoryMetadata.ColumnNames.IdUser);
                 newValue = this.str.IdUser;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = (string.Empty);
@@ -280,7 +280,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(PageHistory.ColumnNames.PageHistoryTime);
+                orginalValue = this.GetOriginalColumnValue(PageHistoryMetadata.ColumnNames.PageHistoryTime);
                 newValue = this.str.PageHistoryTime;
                 dataType = "System.DateTime";
                 dataTypeExtraInfo = (string.Empty);
@@ -322,7 +322,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(PageHistory.ColumnNames.PageHistorySize);
+                orginalValue = this.GetOriginalColumnValue(PageHistoryMetadata.ColumnNames.PageHistorySize);
                 newValue = this.str.PageHistorySize;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = (string.Empty);
@@ -353,7 +353,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(PageHistory.ColumnNames.PageHistoryLoadTimeTicks);
+                orginalValue = this.GetOriginalColumnValue(PageHistoryMetadata.ColumnNames.PageHistoryLoadTimeTicks);
                 newValue = this.str.PageHistoryLoadTimeTicks;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = (string.Empty);
@@ -384,7 +384,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(PageHistory.ColumnNames.IdClient);
+                orginalValue = this.GetOriginalColumnValue(PageHistoryMetadata.ColumnNames.IdClient);
                 newValue = this.str.IdClient;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = (string.Empty);
@@ -415,7 +415,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(PageHistory.ColumnNames.PageHistoryRequestSize);
+                orginalValue = this.GetOriginalColumnValue(PageHistoryMetadata.ColumnNames.PageHistoryRequestSize);
                 newValue = this.str.PageHistoryRequestSize;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = (string.Empty);
@@ -446,7 +446,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(PageHistory.ColumnNames.PageHistorySubPath);
+                orginalValue = this.GetOriginalColumnValue(PageHistoryMetadata.ColumnNames.PageHistorySubPath);
                 newValue = this.str.PageHistorySubPath;
                 dataType = "System.String";
                 dataTypeExtraInfo = (string.Empty);
@@ -477,7 +477,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(PageHistory.ColumnNames.PageHistoryUserComment);
+                orginalValue = this.GetOriginalColumnValue(PageHistoryMetadata.ColumnNames.PageHistoryUserComment);
                 newValue = this.str.PageHistoryUserComment;
                 dataType = "System.String";
                 dataTypeExtraInfo = (string.Empty);
@@ -508,7 +508,7 @@ namespace BusinessObjects
                     , someValueHasChanged);
                 }
 
-                orginalValue = this.GetOriginalColumnValue(PageHistory.ColumnNames.PageRequestFromIP);
+                orginalValue = this.GetOriginalColumnValue(PageHistoryMetadata.ColumnNames.PageRequestFromIP);
                 newValue = this.str.PageRequestFromIP;
                 dataType = "System.String";
                 dataTypeExtraInfo = (string.Empty);

@@ -264,37 +264,37 @@ namespace BusinessObjects
 				string dataType = string.Empty, dataTypeExtraInfo = string.Empty;
 
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.IdUser);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.IdUser);
 				currentValue = this.str.IdUser;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.IdUser, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.IdUser, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionLat);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionLat);
 				currentValue = this.str.PositionLat;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.PositionLat, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.PositionLat, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionLong);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionLong);
 				currentValue = this.str.PositionLong;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.PositionLong, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.PositionLong, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionDateTime);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionDateTime);
 				currentValue = this.str.PositionDateTime;
 				dataType = "System.DateTime";
 				dataTypeExtraInfo = string.Empty;
@@ -311,127 +311,127 @@ namespace BusinessObjects
                         originalDateValue = dateTime.Ticks.ToString();
                         currentValue = this.PositionDateTime.Ticks.ToString();
 					}
-                    this.AddChangeLog(originalDateValue, currentValue, ColumnNames.PositionDateTime, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+                    this.AddChangeLog(originalDateValue, currentValue, PositionLatLongMetadata.ColumnNames.PositionDateTime, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.IdDevice);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.IdDevice);
 				currentValue = this.str.IdDevice;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.IdDevice, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.IdDevice, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionAccuracy);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionAccuracy);
 				currentValue = this.str.PositionAccuracy;
 				dataType = "System.Decimal";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.PositionAccuracy, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.PositionAccuracy, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionAltitude);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionAltitude);
 				currentValue = this.str.PositionAltitude;
 				dataType = "System.Decimal";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.PositionAltitude, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.PositionAltitude, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionBearing);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionBearing);
 				currentValue = this.str.PositionBearing;
 				dataType = "System.Decimal";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.PositionBearing, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.PositionBearing, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionSpeed);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionSpeed);
 				currentValue = this.str.PositionSpeed;
 				dataType = "System.Decimal";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.PositionSpeed, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.PositionSpeed, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionProvider);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionProvider);
 				currentValue = this.str.PositionProvider;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.PositionProvider, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.PositionProvider, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionHasSpeed);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionHasSpeed);
 				currentValue = this.str.PositionHasSpeed;
 				dataType = "System.Boolean";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.PositionHasSpeed, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.PositionHasSpeed, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionHasBearing);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionHasBearing);
 				currentValue = this.str.PositionHasBearing;
 				dataType = "System.Boolean";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.PositionHasBearing, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.PositionHasBearing, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionHasAltitude);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionHasAltitude);
 				currentValue = this.str.PositionHasAltitude;
 				dataType = "System.Boolean";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.PositionHasAltitude, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.PositionHasAltitude, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.PositionHasAccuracy);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.PositionHasAccuracy);
 				currentValue = this.str.PositionHasAccuracy;
 				dataType = "System.Boolean";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.PositionHasAccuracy, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.PositionHasAccuracy, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.IdVehicle);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.IdVehicle);
 				currentValue = this.str.IdVehicle;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.IdVehicle, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.IdVehicle, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 						
-				originalValue = this.GetOriginalColumnValue(ColumnNames.IdGpsDevice);
+				originalValue = this.GetOriginalColumnValue(PositionLatLongMetadata.ColumnNames.IdGpsDevice);
 				currentValue = this.str.IdGpsDevice;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = string.Empty;
 				if (originalValue != null && currentValue != null && Convert.ToString(originalValue) != currentValue)
                 {
-					this.AddChangeLog(Convert.ToString(originalValue), currentValue, ColumnNames.IdGpsDevice, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
+					this.AddChangeLog(Convert.ToString(originalValue), currentValue, PositionLatLongMetadata.ColumnNames.IdGpsDevice, "", dataType, dataTypeExtraInfo, "", "", "", "", changeLogsList, false);
                 }
 				
 			}

@@ -275,7 +275,7 @@ namespace BusinessObjects
 								// generates.
 								groupQuote = this.Clone<Quote>();
 								groupQuote.IdQuote = this.IdQuote;
-								groupQuote.Meta.Columns.FindByColumnName(ColumnNames.IdQuote).IsAutoIncrement = false;
+								groupQuote.Meta.Columns.FindByColumnName(QuoteMetadata.ColumnNames.IdQuote).IsAutoIncrement = false;
 								groupQuote.ForceDataBaseGroup(id);
 								groupQuote.RowState = esDataRowState.Added;
 							}
@@ -332,7 +332,7 @@ namespace BusinessObjects
 					// Takes the key the database just assigned to this row, so every group keeps
 					// the same IdQuote.
 					groupQuote.IdQuote = this.IdQuote;
-					groupQuote.Meta.Columns.FindByColumnName(ColumnNames.IdQuote).IsAutoIncrement = false;
+					groupQuote.Meta.Columns.FindByColumnName(QuoteMetadata.ColumnNames.IdQuote).IsAutoIncrement = false;
 				}
 				// Each copy has lookForOtherTablesToSave false, so this call takes the plain save
 				// branch.
@@ -358,149 +358,149 @@ namespace BusinessObjects
 		{
 			switch (columnName)
 			{
-				case ColumnNames.IdQuote:
+				case QuoteMetadata.ColumnNames.IdQuote:
 					return "System.Int64";
-				case ColumnNames.IdClient:
+				case QuoteMetadata.ColumnNames.IdClient:
 					return "System.Int64";
-				case ColumnNames.QuoteDate:
+				case QuoteMetadata.ColumnNames.QuoteDate:
 					return "System.DateTime";
-				case ColumnNames.QuoteCreatedDate:
+				case QuoteMetadata.ColumnNames.QuoteCreatedDate:
 					return "System.DateTime";
-				case ColumnNames.QuoteCreatedIdUser:
+				case QuoteMetadata.ColumnNames.QuoteCreatedIdUser:
 					return "System.Int64";
-				case ColumnNames.SenderName:
+				case QuoteMetadata.ColumnNames.SenderName:
 					return "System.String";
-				case ColumnNames.SenderAddress:
+				case QuoteMetadata.ColumnNames.SenderAddress:
 					return "System.String";
-				case ColumnNames.SenderAddress2:
+				case QuoteMetadata.ColumnNames.SenderAddress2:
 					return "System.String";
-				case ColumnNames.SenderIdSuburb:
+				case QuoteMetadata.ColumnNames.SenderIdSuburb:
 					return "System.Int64";
-				case ColumnNames.ReceiverName:
+				case QuoteMetadata.ColumnNames.ReceiverName:
 					return "System.String";
-				case ColumnNames.ReceiverAddress:
+				case QuoteMetadata.ColumnNames.ReceiverAddress:
 					return "System.String";
-				case ColumnNames.ReceiverAddress2:
+				case QuoteMetadata.ColumnNames.ReceiverAddress2:
 					return "System.String";
-				case ColumnNames.ReceiverIdSuburb:
+				case QuoteMetadata.ColumnNames.ReceiverIdSuburb:
 					return "System.Int64";
-				case ColumnNames.SenderReference:
+				case QuoteMetadata.ColumnNames.SenderReference:
 					return "System.String";
-				case ColumnNames.ReceiverReference:
+				case QuoteMetadata.ColumnNames.ReceiverReference:
 					return "System.String";
-				case ColumnNames.SpecialInstructions:
+				case QuoteMetadata.ColumnNames.SpecialInstructions:
 					return "System.String";
-				case ColumnNames.QuoteNumber:
+				case QuoteMetadata.ColumnNames.QuoteNumber:
 					return "System.String";
-				case ColumnNames.QuoteStatus:
+				case QuoteMetadata.ColumnNames.QuoteStatus:
 					return "System.Int32";
-				case ColumnNames.SenderIdAddressPoint:
+				case QuoteMetadata.ColumnNames.SenderIdAddressPoint:
 					return "System.Int64";
-				case ColumnNames.ReceiverIdAddressPoint:
+				case QuoteMetadata.ColumnNames.ReceiverIdAddressPoint:
 					return "System.Int64";
-				case ColumnNames.SenderContact:
+				case QuoteMetadata.ColumnNames.SenderContact:
 					return "System.String";
-				case ColumnNames.SenderPhone:
+				case QuoteMetadata.ColumnNames.SenderPhone:
 					return "System.String";
-				case ColumnNames.ReceiverContact:
+				case QuoteMetadata.ColumnNames.ReceiverContact:
 					return "System.String";
-				case ColumnNames.ReceiverPhone:
+				case QuoteMetadata.ColumnNames.ReceiverPhone:
 					return "System.String";
-				case ColumnNames.CustomerAgentIdClient:
+				case QuoteMetadata.ColumnNames.CustomerAgentIdClient:
 					return "System.Int64";
-				case ColumnNames.CustomerAgentLimit:
+				case QuoteMetadata.ColumnNames.CustomerAgentLimit:
 					return "System.Int32";
-				case ColumnNames.SenderEmail:
+				case QuoteMetadata.ColumnNames.SenderEmail:
 					return "System.String";
-				case ColumnNames.ReceiverEmail:
+				case QuoteMetadata.ColumnNames.ReceiverEmail:
 					return "System.String";
-				case ColumnNames.LengthUnitOfMeasure:
+				case QuoteMetadata.ColumnNames.LengthUnitOfMeasure:
 					return "System.String";
-				case ColumnNames.DangerousGoodNote:
+				case QuoteMetadata.ColumnNames.DangerousGoodNote:
 					return "System.String";
-				case ColumnNames.IdDangerousGoods:
+				case QuoteMetadata.ColumnNames.IdDangerousGoods:
 					return "System.Int64";
-				case ColumnNames.IdDangerousGoodsMulti:
+				case QuoteMetadata.ColumnNames.IdDangerousGoodsMulti:
 					return "System.String";
-				case ColumnNames.TotalQty:
+				case QuoteMetadata.ColumnNames.TotalQty:
 					return "System.Int32";
-				case ColumnNames.TotalWeight:
+				case QuoteMetadata.ColumnNames.TotalWeight:
 					return "System.Int32";
-				case ColumnNames.TotalCubic:
+				case QuoteMetadata.ColumnNames.TotalCubic:
 					return "System.Decimal";
-				case ColumnNames.ServiceType:
+				case QuoteMetadata.ColumnNames.ServiceType:
 					return "System.String";
-				case ColumnNames.PickupCloseTime:
+				case QuoteMetadata.ColumnNames.PickupCloseTime:
 					return "System.DateTime";
-				case ColumnNames.DeliveryCloseTime:
+				case QuoteMetadata.ColumnNames.DeliveryCloseTime:
 					return "System.DateTime";
-				case ColumnNames.PriceBaseTotal:
+				case QuoteMetadata.ColumnNames.PriceBaseTotal:
 					return "System.Decimal";
-				case ColumnNames.PriceAdditionalServiceTotal:
+				case QuoteMetadata.ColumnNames.PriceAdditionalServiceTotal:
 					return "System.Decimal";
-				case ColumnNames.PriceLevyTotal:
+				case QuoteMetadata.ColumnNames.PriceLevyTotal:
 					return "System.Decimal";
-				case ColumnNames.PriceTaxTotal:
+				case QuoteMetadata.ColumnNames.PriceTaxTotal:
 					return "System.Decimal";
-				case ColumnNames.PriceGrandTotal:
+				case QuoteMetadata.ColumnNames.PriceGrandTotal:
 					return "System.Decimal";
-				case ColumnNames.DistanceForRating:
+				case QuoteMetadata.ColumnNames.DistanceForRating:
 					return "System.Decimal";
-				case ColumnNames.TimeForRating:
+				case QuoteMetadata.ColumnNames.TimeForRating:
 					return "System.Decimal";
-				case ColumnNames.HeadportFromIdZone:
+				case QuoteMetadata.ColumnNames.HeadportFromIdZone:
 					return "System.Int64";
-				case ColumnNames.HeadportToIdZone:
+				case QuoteMetadata.ColumnNames.HeadportToIdZone:
 					return "System.Int64";
-				case ColumnNames.CustomerAgentIdentifierName:
+				case QuoteMetadata.ColumnNames.CustomerAgentIdentifierName:
 					return "System.String";
-				case ColumnNames.CustomerAgentAddress:
+				case QuoteMetadata.ColumnNames.CustomerAgentAddress:
 					return "System.String";
-				case ColumnNames.CustomerAgentIdSuburb:
+				case QuoteMetadata.ColumnNames.CustomerAgentIdSuburb:
 					return "System.Int64";
-				case ColumnNames.CustomerAgentAddress2:
+				case QuoteMetadata.ColumnNames.CustomerAgentAddress2:
 					return "System.String";
-				case ColumnNames.CustomerAgentPhone:
+				case QuoteMetadata.ColumnNames.CustomerAgentPhone:
 					return "System.String";
-				case ColumnNames.CustomerAgentEmail:
+				case QuoteMetadata.ColumnNames.CustomerAgentEmail:
 					return "System.String";
-				case ColumnNames.DescDisplaySummary:
+				case QuoteMetadata.ColumnNames.DescDisplaySummary:
 					return "System.String";
-				case ColumnNames.PickupDriverPopupAlert:
+				case QuoteMetadata.ColumnNames.PickupDriverPopupAlert:
 					return "System.String";
-				case ColumnNames.DeliveryDriverPopupAlert:
+				case QuoteMetadata.ColumnNames.DeliveryDriverPopupAlert:
 					return "System.String";
-				case ColumnNames.PickupSpecialInstructions:
+				case QuoteMetadata.ColumnNames.PickupSpecialInstructions:
 					return "System.String";
-				case ColumnNames.IsPointToPoint:
+				case QuoteMetadata.ColumnNames.IsPointToPoint:
 					return "System.Boolean";
-				case ColumnNames.PickupRequired:
+				case QuoteMetadata.ColumnNames.PickupRequired:
 					return "System.Boolean";
-				case ColumnNames.WeightUnitOfMeasure:
+				case QuoteMetadata.ColumnNames.WeightUnitOfMeasure:
 					return "System.String";
-				case ColumnNames.BookingNotesPickup:
+				case QuoteMetadata.ColumnNames.BookingNotesPickup:
 					return "System.String";
-				case ColumnNames.BookingNotesDelivery:
+				case QuoteMetadata.ColumnNames.BookingNotesDelivery:
 					return "System.String";
-				case ColumnNames.OtherReferences:
+				case QuoteMetadata.ColumnNames.OtherReferences:
 					return "System.String";
-				case ColumnNames.CustomerAgentContactName:
+				case QuoteMetadata.ColumnNames.CustomerAgentContactName:
 					return "System.String";
-				case ColumnNames.CustomerAgentIdAddressPoint:
+				case QuoteMetadata.ColumnNames.CustomerAgentIdAddressPoint:
 					return "System.Int64";
-				case ColumnNames.PriceTaxTitle:
+				case QuoteMetadata.ColumnNames.PriceTaxTitle:
 					return "System.String";
-				case ColumnNames.QuoteNoteToCustomer:
+				case QuoteMetadata.ColumnNames.QuoteNoteToCustomer:
 					return "System.String";
-				case ColumnNames.QuoteNoteInternal:
+				case QuoteMetadata.ColumnNames.QuoteNoteInternal:
 					return "System.String";
-				case ColumnNames.QuotePickupReadyDateTime:
+				case QuoteMetadata.ColumnNames.QuotePickupReadyDateTime:
 					return "System.DateTime";
-				case ColumnNames.QuoteDeliveryBookingDateTime:
+				case QuoteMetadata.ColumnNames.QuoteDeliveryBookingDateTime:
 					return "System.DateTime";
-				case ColumnNames.QuoteRemoteUniqueId:
+				case QuoteMetadata.ColumnNames.QuoteRemoteUniqueId:
 					return "System.String";
-				case ColumnNames.QuoteCrc:
+				case QuoteMetadata.ColumnNames.QuoteCrc:
 					return "System.String";
 				default:
 					return "";
@@ -525,7 +525,7 @@ namespace BusinessObjects
 				string extraInfo = string.Empty;
 
 				#region IdClient
-				currVal = GetOriginalColumnValue(ColumnNames.IdClient);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.IdClient);
 				newVal = this.str.IdClient;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -533,13 +533,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.IdClient, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.IdClient, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region QuoteDate
-				currVal = GetOriginalColumnValue(ColumnNames.QuoteDate);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.QuoteDate);
 				newVal = this.str.QuoteDate;
 				type = "System.DateTime";
 				extraInfo = string.Empty;
@@ -550,13 +550,13 @@ namespace BusinessObjects
 						// Date values are logged as tick counts, not formatted text, so the log
 						// does not depend on culture or display format.
 						string primaryKeyId = Convert.ToString(currVal); if (currVal is DateTime) { primaryKeyId = ((DateTime)currVal).Ticks.ToString(); newVal = this.QuoteDate.Ticks.ToString(); }
-						AddChangeLog(primaryKeyId, newVal, ColumnNames.QuoteDate, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(primaryKeyId, newVal, QuoteMetadata.ColumnNames.QuoteDate, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region QuoteCreatedDate
-				currVal = GetOriginalColumnValue(ColumnNames.QuoteCreatedDate);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.QuoteCreatedDate);
 				newVal = this.str.QuoteCreatedDate;
 				type = "System.DateTime";
 				extraInfo = string.Empty;
@@ -565,13 +565,13 @@ namespace BusinessObjects
 					if (Convert.ToString(currVal) != newVal)
 					{
 						string primaryKeyId = Convert.ToString(currVal); if (currVal is DateTime) { primaryKeyId = ((DateTime)currVal).Ticks.ToString(); newVal = this.QuoteCreatedDate.Ticks.ToString(); }
-						AddChangeLog(primaryKeyId, newVal, ColumnNames.QuoteCreatedDate, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(primaryKeyId, newVal, QuoteMetadata.ColumnNames.QuoteCreatedDate, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region QuoteCreatedIdUser
-				currVal = GetOriginalColumnValue(ColumnNames.QuoteCreatedIdUser);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.QuoteCreatedIdUser);
 				newVal = this.str.QuoteCreatedIdUser;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -579,13 +579,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.QuoteCreatedIdUser, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.QuoteCreatedIdUser, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region SenderName
-				currVal = GetOriginalColumnValue(ColumnNames.SenderName);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.SenderName);
 				newVal = this.str.SenderName;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -593,13 +593,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.SenderName, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.SenderName, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region SenderAddress
-				currVal = GetOriginalColumnValue(ColumnNames.SenderAddress);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.SenderAddress);
 				newVal = this.str.SenderAddress;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -607,13 +607,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.SenderAddress, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.SenderAddress, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region SenderAddress2
-				currVal = GetOriginalColumnValue(ColumnNames.SenderAddress2);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.SenderAddress2);
 				newVal = this.str.SenderAddress2;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -621,13 +621,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.SenderAddress2, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.SenderAddress2, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region SenderIdSuburb
-				currVal = GetOriginalColumnValue(ColumnNames.SenderIdSuburb);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.SenderIdSuburb);
 				newVal = this.str.SenderIdSuburb;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -635,13 +635,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.SenderIdSuburb, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.SenderIdSuburb, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region ReceiverName
-				currVal = GetOriginalColumnValue(ColumnNames.ReceiverName);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.ReceiverName);
 				newVal = this.str.ReceiverName;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -649,13 +649,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.ReceiverName, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.ReceiverName, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region ReceiverAddress
-				currVal = GetOriginalColumnValue(ColumnNames.ReceiverAddress);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.ReceiverAddress);
 				newVal = this.str.ReceiverAddress;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -663,13 +663,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.ReceiverAddress, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.ReceiverAddress, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region ReceiverAddress2
-				currVal = GetOriginalColumnValue(ColumnNames.ReceiverAddress2);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.ReceiverAddress2);
 				newVal = this.str.ReceiverAddress2;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -677,13 +677,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.ReceiverAddress2, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.ReceiverAddress2, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region ReceiverIdSuburb
-				currVal = GetOriginalColumnValue(ColumnNames.ReceiverIdSuburb);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.ReceiverIdSuburb);
 				newVal = this.str.ReceiverIdSuburb;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -691,13 +691,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.ReceiverIdSuburb, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.ReceiverIdSuburb, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region SenderReference
-				currVal = GetOriginalColumnValue(ColumnNames.SenderReference);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.SenderReference);
 				newVal = this.str.SenderReference;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -705,13 +705,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.SenderReference, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.SenderReference, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region ReceiverReference
-				currVal = GetOriginalColumnValue(ColumnNames.ReceiverReference);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.ReceiverReference);
 				newVal = this.str.ReceiverReference;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -719,13 +719,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.ReceiverReference, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.ReceiverReference, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region SpecialInstructions
-				currVal = GetOriginalColumnValue(ColumnNames.SpecialInstructions);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.SpecialInstructions);
 				newVal = this.str.SpecialInstructions;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -733,13 +733,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.SpecialInstructions, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.SpecialInstructions, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region QuoteNumber
-				currVal = GetOriginalColumnValue(ColumnNames.QuoteNumber);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.QuoteNumber);
 				newVal = this.str.QuoteNumber;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -747,13 +747,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.QuoteNumber, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.QuoteNumber, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region QuoteStatus
-				currVal = GetOriginalColumnValue(ColumnNames.QuoteStatus);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.QuoteStatus);
 				newVal = this.str.QuoteStatus;
 				type = "System.Int32";
 				extraInfo = string.Empty;
@@ -761,13 +761,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.QuoteStatus, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.QuoteStatus, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region SenderIdAddressPoint
-				currVal = GetOriginalColumnValue(ColumnNames.SenderIdAddressPoint);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.SenderIdAddressPoint);
 				newVal = this.str.SenderIdAddressPoint;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -775,13 +775,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.SenderIdAddressPoint, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.SenderIdAddressPoint, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region ReceiverIdAddressPoint
-				currVal = GetOriginalColumnValue(ColumnNames.ReceiverIdAddressPoint);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.ReceiverIdAddressPoint);
 				newVal = this.str.ReceiverIdAddressPoint;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -789,13 +789,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.ReceiverIdAddressPoint, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.ReceiverIdAddressPoint, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region SenderContact
-				currVal = GetOriginalColumnValue(ColumnNames.SenderContact);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.SenderContact);
 				newVal = this.str.SenderContact;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -803,13 +803,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.SenderContact, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.SenderContact, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region SenderPhone
-				currVal = GetOriginalColumnValue(ColumnNames.SenderPhone);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.SenderPhone);
 				newVal = this.str.SenderPhone;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -817,13 +817,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.SenderPhone, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.SenderPhone, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region ReceiverContact
-				currVal = GetOriginalColumnValue(ColumnNames.ReceiverContact);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.ReceiverContact);
 				newVal = this.str.ReceiverContact;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -831,13 +831,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.ReceiverContact, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.ReceiverContact, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region ReceiverPhone
-				currVal = GetOriginalColumnValue(ColumnNames.ReceiverPhone);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.ReceiverPhone);
 				newVal = this.str.ReceiverPhone;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -845,13 +845,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.ReceiverPhone, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.ReceiverPhone, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region CustomerAgentIdClient
-				currVal = GetOriginalColumnValue(ColumnNames.CustomerAgentIdClient);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.CustomerAgentIdClient);
 				newVal = this.str.CustomerAgentIdClient;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -859,13 +859,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.CustomerAgentIdClient, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.CustomerAgentIdClient, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region CustomerAgentLimit
-				currVal = GetOriginalColumnValue(ColumnNames.CustomerAgentLimit);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.CustomerAgentLimit);
 				newVal = this.str.CustomerAgentLimit;
 				type = "System.Int32";
 				extraInfo = string.Empty;
@@ -873,13 +873,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.CustomerAgentLimit, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.CustomerAgentLimit, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region SenderEmail
-				currVal = GetOriginalColumnValue(ColumnNames.SenderEmail);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.SenderEmail);
 				newVal = this.str.SenderEmail;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -887,13 +887,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.SenderEmail, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.SenderEmail, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region ReceiverEmail
-				currVal = GetOriginalColumnValue(ColumnNames.ReceiverEmail);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.ReceiverEmail);
 				newVal = this.str.ReceiverEmail;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -901,13 +901,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.ReceiverEmail, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.ReceiverEmail, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region LengthUnitOfMeasure
-				currVal = GetOriginalColumnValue(ColumnNames.LengthUnitOfMeasure);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.LengthUnitOfMeasure);
 				newVal = this.str.LengthUnitOfMeasure;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -915,13 +915,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.LengthUnitOfMeasure, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.LengthUnitOfMeasure, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region DangerousGoodNote
-				currVal = GetOriginalColumnValue(ColumnNames.DangerousGoodNote);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.DangerousGoodNote);
 				newVal = this.str.DangerousGoodNote;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -929,13 +929,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.DangerousGoodNote, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.DangerousGoodNote, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region IdDangerousGoods
-				currVal = GetOriginalColumnValue(ColumnNames.IdDangerousGoods);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.IdDangerousGoods);
 				newVal = this.str.IdDangerousGoods;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -943,13 +943,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.IdDangerousGoods, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.IdDangerousGoods, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region IdDangerousGoodsMulti
-				currVal = GetOriginalColumnValue(ColumnNames.IdDangerousGoodsMulti);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.IdDangerousGoodsMulti);
 				newVal = this.str.IdDangerousGoodsMulti;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -957,13 +957,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.IdDangerousGoodsMulti, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.IdDangerousGoodsMulti, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region TotalQty
-				currVal = GetOriginalColumnValue(ColumnNames.TotalQty);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.TotalQty);
 				newVal = this.str.TotalQty;
 				type = "System.Int32";
 				extraInfo = string.Empty;
@@ -971,13 +971,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.TotalQty, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.TotalQty, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region TotalWeight
-				currVal = GetOriginalColumnValue(ColumnNames.TotalWeight);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.TotalWeight);
 				newVal = this.str.TotalWeight;
 				type = "System.Int32";
 				extraInfo = string.Empty;
@@ -985,13 +985,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.TotalWeight, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.TotalWeight, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region TotalCubic
-				currVal = GetOriginalColumnValue(ColumnNames.TotalCubic);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.TotalCubic);
 				newVal = this.str.TotalCubic;
 				type = "System.Decimal";
 				extraInfo = string.Empty;
@@ -999,13 +999,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.TotalCubic, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.TotalCubic, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region ServiceType
-				currVal = GetOriginalColumnValue(ColumnNames.ServiceType);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.ServiceType);
 				newVal = this.str.ServiceType;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1013,13 +1013,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.ServiceType, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.ServiceType, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region PickupCloseTime
-				currVal = GetOriginalColumnValue(ColumnNames.PickupCloseTime);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.PickupCloseTime);
 				newVal = this.str.PickupCloseTime;
 				type = "System.DateTime";
 				extraInfo = string.Empty;
@@ -1029,13 +1029,13 @@ namespace BusinessObjects
 					{
 						// When the new value is null, "0" ticks is logged instead of a date.
 						string primaryKeyId = Convert.ToString(currVal); if (currVal is DateTime) { primaryKeyId = ((DateTime)currVal).Ticks.ToString(); newVal = this.PickupCloseTime.HasValue ? this.PickupCloseTime.Value.Ticks.ToString() : "0"; }
-						AddChangeLog(primaryKeyId, newVal, ColumnNames.PickupCloseTime, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(primaryKeyId, newVal, QuoteMetadata.ColumnNames.PickupCloseTime, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region DeliveryCloseTime
-				currVal = GetOriginalColumnValue(ColumnNames.DeliveryCloseTime);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.DeliveryCloseTime);
 				newVal = this.str.DeliveryCloseTime;
 				type = "System.DateTime";
 				extraInfo = string.Empty;
@@ -1044,13 +1044,13 @@ namespace BusinessObjects
 					if (Convert.ToString(currVal) != newVal)
 					{
 						string primaryKeyId = Convert.ToString(currVal); if (currVal is DateTime) { primaryKeyId = ((DateTime)currVal).Ticks.ToString(); newVal = this.DeliveryCloseTime.HasValue ? this.DeliveryCloseTime.Value.Ticks.ToString() : "0"; }
-						AddChangeLog(primaryKeyId, newVal, ColumnNames.DeliveryCloseTime, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(primaryKeyId, newVal, QuoteMetadata.ColumnNames.DeliveryCloseTime, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region PriceBaseTotal
-				currVal = GetOriginalColumnValue(ColumnNames.PriceBaseTotal);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.PriceBaseTotal);
 				newVal = this.str.PriceBaseTotal;
 				type = "System.Decimal";
 				extraInfo = string.Empty;
@@ -1058,13 +1058,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.PriceBaseTotal, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.PriceBaseTotal, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region PriceAdditionalServiceTotal
-				currVal = GetOriginalColumnValue(ColumnNames.PriceAdditionalServiceTotal);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.PriceAdditionalServiceTotal);
 				newVal = this.str.PriceAdditionalServiceTotal;
 				type = "System.Decimal";
 				extraInfo = string.Empty;
@@ -1072,13 +1072,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.PriceAdditionalServiceTotal, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.PriceAdditionalServiceTotal, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region PriceLevyTotal
-				currVal = GetOriginalColumnValue(ColumnNames.PriceLevyTotal);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.PriceLevyTotal);
 				newVal = this.str.PriceLevyTotal;
 				type = "System.Decimal";
 				extraInfo = string.Empty;
@@ -1086,13 +1086,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.PriceLevyTotal, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.PriceLevyTotal, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region PriceTaxTotal
-				currVal = GetOriginalColumnValue(ColumnNames.PriceTaxTotal);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.PriceTaxTotal);
 				newVal = this.str.PriceTaxTotal;
 				type = "System.Decimal";
 				extraInfo = string.Empty;
@@ -1100,13 +1100,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.PriceTaxTotal, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.PriceTaxTotal, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region PriceGrandTotal
-				currVal = GetOriginalColumnValue(ColumnNames.PriceGrandTotal);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.PriceGrandTotal);
 				newVal = this.str.PriceGrandTotal;
 				type = "System.Decimal";
 				extraInfo = string.Empty;
@@ -1114,13 +1114,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.PriceGrandTotal, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.PriceGrandTotal, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region DistanceForRating
-				currVal = GetOriginalColumnValue(ColumnNames.DistanceForRating);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.DistanceForRating);
 				newVal = this.str.DistanceForRating;
 				type = "System.Decimal";
 				extraInfo = string.Empty;
@@ -1128,13 +1128,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.DistanceForRating, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.DistanceForRating, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region TimeForRating
-				currVal = GetOriginalColumnValue(ColumnNames.TimeForRating);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.TimeForRating);
 				newVal = this.str.TimeForRating;
 				type = "System.Decimal";
 				extraInfo = string.Empty;
@@ -1142,13 +1142,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.TimeForRating, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.TimeForRating, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region HeadportFromIdZone
-				currVal = GetOriginalColumnValue(ColumnNames.HeadportFromIdZone);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.HeadportFromIdZone);
 				newVal = this.str.HeadportFromIdZone;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -1156,13 +1156,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.HeadportFromIdZone, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.HeadportFromIdZone, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region HeadportToIdZone
-				currVal = GetOriginalColumnValue(ColumnNames.HeadportToIdZone);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.HeadportToIdZone);
 				newVal = this.str.HeadportToIdZone;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -1170,13 +1170,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.HeadportToIdZone, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.HeadportToIdZone, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region CustomerAgentIdentifierName
-				currVal = GetOriginalColumnValue(ColumnNames.CustomerAgentIdentifierName);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.CustomerAgentIdentifierName);
 				newVal = this.str.CustomerAgentIdentifierName;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1184,13 +1184,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.CustomerAgentIdentifierName, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.CustomerAgentIdentifierName, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region CustomerAgentAddress
-				currVal = GetOriginalColumnValue(ColumnNames.CustomerAgentAddress);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.CustomerAgentAddress);
 				newVal = this.str.CustomerAgentAddress;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1198,13 +1198,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.CustomerAgentAddress, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.CustomerAgentAddress, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region CustomerAgentIdSuburb
-				currVal = GetOriginalColumnValue(ColumnNames.CustomerAgentIdSuburb);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.CustomerAgentIdSuburb);
 				newVal = this.str.CustomerAgentIdSuburb;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -1212,13 +1212,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.CustomerAgentIdSuburb, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.CustomerAgentIdSuburb, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region CustomerAgentAddress2
-				currVal = GetOriginalColumnValue(ColumnNames.CustomerAgentAddress2);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.CustomerAgentAddress2);
 				newVal = this.str.CustomerAgentAddress2;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1226,13 +1226,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.CustomerAgentAddress2, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.CustomerAgentAddress2, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region CustomerAgentPhone
-				currVal = GetOriginalColumnValue(ColumnNames.CustomerAgentPhone);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.CustomerAgentPhone);
 				newVal = this.str.CustomerAgentPhone;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1240,13 +1240,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.CustomerAgentPhone, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.CustomerAgentPhone, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region CustomerAgentEmail
-				currVal = GetOriginalColumnValue(ColumnNames.CustomerAgentEmail);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.CustomerAgentEmail);
 				newVal = this.str.CustomerAgentEmail;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1254,13 +1254,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.CustomerAgentEmail, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.CustomerAgentEmail, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region DescDisplaySummary
-				currVal = GetOriginalColumnValue(ColumnNames.DescDisplaySummary);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.DescDisplaySummary);
 				newVal = this.str.DescDisplaySummary;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1268,13 +1268,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.DescDisplaySummary, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.DescDisplaySummary, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region PickupDriverPopupAlert
-				currVal = GetOriginalColumnValue(ColumnNames.PickupDriverPopupAlert);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.PickupDriverPopupAlert);
 				newVal = this.str.PickupDriverPopupAlert;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1282,13 +1282,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.PickupDriverPopupAlert, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.PickupDriverPopupAlert, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region DeliveryDriverPopupAlert
-				currVal = GetOriginalColumnValue(ColumnNames.DeliveryDriverPopupAlert);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.DeliveryDriverPopupAlert);
 				newVal = this.str.DeliveryDriverPopupAlert;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1296,13 +1296,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.DeliveryDriverPopupAlert, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.DeliveryDriverPopupAlert, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region PickupSpecialInstructions
-				currVal = GetOriginalColumnValue(ColumnNames.PickupSpecialInstructions);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.PickupSpecialInstructions);
 				newVal = this.str.PickupSpecialInstructions;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1310,13 +1310,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.PickupSpecialInstructions, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.PickupSpecialInstructions, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region IsPointToPoint
-				currVal = GetOriginalColumnValue(ColumnNames.IsPointToPoint);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.IsPointToPoint);
 				newVal = this.str.IsPointToPoint;
 				type = "System.Boolean";
 				extraInfo = string.Empty;
@@ -1324,13 +1324,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.IsPointToPoint, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.IsPointToPoint, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region PickupRequired
-				currVal = GetOriginalColumnValue(ColumnNames.PickupRequired);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.PickupRequired);
 				newVal = this.str.PickupRequired;
 				type = "System.Boolean";
 				extraInfo = string.Empty;
@@ -1338,13 +1338,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.PickupRequired, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.PickupRequired, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region WeightUnitOfMeasure
-				currVal = GetOriginalColumnValue(ColumnNames.WeightUnitOfMeasure);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.WeightUnitOfMeasure);
 				newVal = this.str.WeightUnitOfMeasure;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1352,13 +1352,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.WeightUnitOfMeasure, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.WeightUnitOfMeasure, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region BookingNotesPickup
-				currVal = GetOriginalColumnValue(ColumnNames.BookingNotesPickup);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.BookingNotesPickup);
 				newVal = this.str.BookingNotesPickup;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1366,13 +1366,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.BookingNotesPickup, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.BookingNotesPickup, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region BookingNotesDelivery
-				currVal = GetOriginalColumnValue(ColumnNames.BookingNotesDelivery);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.BookingNotesDelivery);
 				newVal = this.str.BookingNotesDelivery;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1380,13 +1380,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.BookingNotesDelivery, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.BookingNotesDelivery, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region OtherReferences
-				currVal = GetOriginalColumnValue(ColumnNames.OtherReferences);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.OtherReferences);
 				newVal = this.str.OtherReferences;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1394,13 +1394,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.OtherReferences, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.OtherReferences, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region CustomerAgentContactName
-				currVal = GetOriginalColumnValue(ColumnNames.CustomerAgentContactName);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.CustomerAgentContactName);
 				newVal = this.str.CustomerAgentContactName;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1408,13 +1408,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.CustomerAgentContactName, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.CustomerAgentContactName, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region CustomerAgentIdAddressPoint
-				currVal = GetOriginalColumnValue(ColumnNames.CustomerAgentIdAddressPoint);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.CustomerAgentIdAddressPoint);
 				newVal = this.str.CustomerAgentIdAddressPoint;
 				type = "System.Int64";
 				extraInfo = string.Empty;
@@ -1422,13 +1422,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.CustomerAgentIdAddressPoint, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.CustomerAgentIdAddressPoint, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region PriceTaxTitle
-				currVal = GetOriginalColumnValue(ColumnNames.PriceTaxTitle);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.PriceTaxTitle);
 				newVal = this.str.PriceTaxTitle;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1436,13 +1436,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.PriceTaxTitle, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.PriceTaxTitle, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region QuoteNoteToCustomer
-				currVal = GetOriginalColumnValue(ColumnNames.QuoteNoteToCustomer);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.QuoteNoteToCustomer);
 				newVal = this.str.QuoteNoteToCustomer;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1450,13 +1450,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.QuoteNoteToCustomer, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.QuoteNoteToCustomer, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region QuoteNoteInternal
-				currVal = GetOriginalColumnValue(ColumnNames.QuoteNoteInternal);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.QuoteNoteInternal);
 				newVal = this.str.QuoteNoteInternal;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1464,13 +1464,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.QuoteNoteInternal, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.QuoteNoteInternal, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region QuotePickupReadyDateTime
-				currVal = GetOriginalColumnValue(ColumnNames.QuotePickupReadyDateTime);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.QuotePickupReadyDateTime);
 				newVal = this.str.QuotePickupReadyDateTime;
 				type = "System.DateTime";
 				extraInfo = string.Empty;
@@ -1479,13 +1479,13 @@ namespace BusinessObjects
 					if (Convert.ToString(currVal) != newVal)
 					{
 						string primaryKeyId = Convert.ToString(currVal); if (currVal is DateTime) { primaryKeyId = ((DateTime)currVal).Ticks.ToString(); newVal = this.QuotePickupReadyDateTime.HasValue ? this.QuotePickupReadyDateTime.Value.Ticks.ToString() : "0"; }
-						AddChangeLog(primaryKeyId, newVal, ColumnNames.QuotePickupReadyDateTime, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(primaryKeyId, newVal, QuoteMetadata.ColumnNames.QuotePickupReadyDateTime, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region QuoteDeliveryBookingDateTime
-				currVal = GetOriginalColumnValue(ColumnNames.QuoteDeliveryBookingDateTime);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.QuoteDeliveryBookingDateTime);
 				newVal = this.str.QuoteDeliveryBookingDateTime;
 				type = "System.DateTime";
 				extraInfo = string.Empty;
@@ -1494,13 +1494,13 @@ namespace BusinessObjects
 					if (Convert.ToString(currVal) != newVal)
 					{
 						string primaryKeyId = Convert.ToString(currVal); if (currVal is DateTime) { primaryKeyId = ((DateTime)currVal).Ticks.ToString(); newVal = this.QuoteDeliveryBookingDateTime.HasValue ? this.QuoteDeliveryBookingDateTime.Value.Ticks.ToString() : "0"; }
-						AddChangeLog(primaryKeyId, newVal, ColumnNames.QuoteDeliveryBookingDateTime, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(primaryKeyId, newVal, QuoteMetadata.ColumnNames.QuoteDeliveryBookingDateTime, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region QuoteRemoteUniqueId
-				currVal = GetOriginalColumnValue(ColumnNames.QuoteRemoteUniqueId);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.QuoteRemoteUniqueId);
 				newVal = this.str.QuoteRemoteUniqueId;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1508,13 +1508,13 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.QuoteRemoteUniqueId, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.QuoteRemoteUniqueId, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion
 
 				#region QuoteCrc
-				currVal = GetOriginalColumnValue(ColumnNames.QuoteCrc);
+				currVal = GetOriginalColumnValue(QuoteMetadata.ColumnNames.QuoteCrc);
 				newVal = this.str.QuoteCrc;
 				type = "System.String";
 				extraInfo = string.Empty;
@@ -1522,7 +1522,7 @@ namespace BusinessObjects
 				{
 					if (Convert.ToString(currVal) != newVal)
 					{
-						AddChangeLog(Convert.ToString(currVal), newVal, ColumnNames.QuoteCrc, "", type, extraInfo, "", "", "", "", changeLogsList);
+						AddChangeLog(Convert.ToString(currVal), newVal, QuoteMetadata.ColumnNames.QuoteCrc, "", type, extraInfo, "", "", "", "", changeLogsList);
 					}
 				}
 				#endregion

@@ -222,7 +222,7 @@ public class QuoteFileLink : esQuoteFileLink
 			string dataType = string.Empty;
 			string dataTypeExtraInfo = string.Empty;
 
-			originalValue = GetOriginalColumnValue(ColumnNames.IdQuote);
+			originalValue = GetOriginalColumnValue(QuoteFileLinkMetadata.ColumnNames.IdQuote);
 			currentValue = str.IdQuote;
 			dataType = "System.Int64";
 			dataTypeExtraInfo = string.Empty;
@@ -240,7 +240,7 @@ public class QuoteFileLink : esQuoteFileLink
 				AddChangeLog(originalValueForLog, currentValue, columnNameToUseForLoggingDisplay, columnNameOverride, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraForLogging, changeLogsList, hiddenDataChange);
 			}
 
-			originalValue = GetOriginalColumnValue(ColumnNames.IdFileLocation);
+			originalValue = GetOriginalColumnValue(QuoteFileLinkMetadata.ColumnNames.IdFileLocation);
 			currentValue = str.IdFileLocation;
 			dataType = "System.Int64";
 			dataTypeExtraInfo = string.Empty;
@@ -258,7 +258,7 @@ public class QuoteFileLink : esQuoteFileLink
 				AddChangeLog(originalValueForLog, currentValue, columnNameToUseForLoggingDisplay, columnNameOverride, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraForLogging, changeLogsList, hiddenDataChange);
 			}
 
-			originalValue = GetOriginalColumnValue(ColumnNames.QuoteFileLinkTitle);
+			originalValue = GetOriginalColumnValue(QuoteFileLinkMetadata.ColumnNames.QuoteFileLinkTitle);
 			currentValue = str.QuoteFileLinkTitle;
 			dataType = "System.String";
 			dataTypeExtraInfo = string.Empty;
@@ -276,7 +276,7 @@ public class QuoteFileLink : esQuoteFileLink
 				AddChangeLog(originalValueForLog, currentValue, columnNameToUseForLoggingDisplay, columnNameOverride, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraForLogging, changeLogsList, hiddenDataChange);
 			}
 
-			originalValue = GetOriginalColumnValue(ColumnNames.QuoteFileLinkNotes);
+			originalValue = GetOriginalColumnValue(QuoteFileLinkMetadata.ColumnNames.QuoteFileLinkNotes);
 			currentValue = str.QuoteFileLinkNotes;
 			dataType = "System.String";
 			dataTypeExtraInfo = string.Empty;
@@ -294,7 +294,7 @@ public class QuoteFileLink : esQuoteFileLink
 				AddChangeLog(originalValueForLog, currentValue, columnNameToUseForLoggingDisplay, columnNameOverride, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraForLogging, changeLogsList, hiddenDataChange);
 			}
 
-			originalValue = GetOriginalColumnValue(ColumnNames.QuoteFileLinkCreatedDate);
+			originalValue = GetOriginalColumnValue(QuoteFileLinkMetadata.ColumnNames.QuoteFileLinkCreatedDate);
 			currentValue = str.QuoteFileLinkCreatedDate;
 			dataType = "System.DateTime";
 			dataTypeExtraInfo = string.Empty;
@@ -319,7 +319,7 @@ public class QuoteFileLink : esQuoteFileLink
 				AddChangeLog(originalValueForLog, currentValue, columnNameToUseForLoggingDisplay, columnNameOverride, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraForLogging, changeLogsList, hiddenDataChange);
 			}
 
-			originalValue = GetOriginalColumnValue(ColumnNames.QuoteFileLinkCreatedIdUser);
+			originalValue = GetOriginalColumnValue(QuoteFileLinkMetadata.ColumnNames.QuoteFileLinkCreatedIdUser);
 			currentValue = str.QuoteFileLinkCreatedIdUser;
 			dataType = "System.Int64";
 			dataTypeExtraInfo = string.Empty;
@@ -337,7 +337,7 @@ public class QuoteFileLink : esQuoteFileLink
 				AddChangeLog(originalValueForLog, currentValue, columnNameToUseForLoggingDisplay, columnNameOverride, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraForLogging, changeLogsList, hiddenDataChange);
 			}
 
-			originalValue = GetOriginalColumnValue(ColumnNames.QuoteFileLinkStatus);
+			originalValue = GetOriginalColumnValue(QuoteFileLinkMetadata.ColumnNames.QuoteFileLinkStatus);
 			currentValue = str.QuoteFileLinkStatus;
 			dataType = "System.Int32";
 			dataTypeExtraInfo = string.Empty;

@@ -203,7 +203,7 @@ public class QuoteLevy : esQuoteLevy
 			string dataType = string.Empty;
 			string dataTypeExtraInfo = string.Empty;
 
-			originalValue = GetOriginalColumnValue(ColumnNames.IdQuote);
+			originalValue = GetOriginalColumnValue(QuoteLevyMetadata.ColumnNames.IdQuote);
 			currentValue = str.IdQuote;
 			dataType = "System.Int64";
 			dataTypeExtraInfo = string.Empty;
@@ -221,7 +221,7 @@ public class QuoteLevy : esQuoteLevy
 				AddChangeLog(originalValueForLog, currentValue, columnNameToUseForLoggingDisplay, columnNameOverride, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraForLogging, changeLogsList, hiddenDataChange);
 			}
 
-			originalValue = GetOriginalColumnValue(ColumnNames.QuoteLevyStatus);
+			originalValue = GetOriginalColumnValue(QuoteLevyMetadata.ColumnNames.QuoteLevyStatus);
 			currentValue = str.QuoteLevyStatus;
 			dataType = "System.Int32";
 			dataTypeExtraInfo = string.Empty;
@@ -239,7 +239,7 @@ public class QuoteLevy : esQuoteLevy
 				AddChangeLog(originalValueForLog, currentValue, columnNameToUseForLoggingDisplay, columnNameOverride, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraForLogging, changeLogsList, hiddenDataChange);
 			}
 
-			originalValue = GetOriginalColumnValue(ColumnNames.QuoteLevyTitle);
+			originalValue = GetOriginalColumnValue(QuoteLevyMetadata.ColumnNames.QuoteLevyTitle);
 			currentValue = str.QuoteLevyTitle;
 			dataType = "System.String";
 			dataTypeExtraInfo = string.Empty;
@@ -257,7 +257,7 @@ public class QuoteLevy : esQuoteLevy
 				AddChangeLog(originalValueForLog, currentValue, columnNameToUseForLoggingDisplay, columnNameOverride, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraForLogging, changeLogsList, hiddenDataChange);
 			}
 
-			originalValue = GetOriginalColumnValue(ColumnNames.QuoteLevyCreatedIdUser);
+			originalValue = GetOriginalColumnValue(QuoteLevyMetadata.ColumnNames.QuoteLevyCreatedIdUser);
 			currentValue = str.QuoteLevyCreatedIdUser;
 			dataType = "System.Int64";
 			dataTypeExtraInfo = string.Empty;
@@ -275,7 +275,7 @@ public class QuoteLevy : esQuoteLevy
 				AddChangeLog(originalValueForLog, currentValue, columnNameToUseForLoggingDisplay, columnNameOverride, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraForLogging, changeLogsList, hiddenDataChange);
 			}
 
-			originalValue = GetOriginalColumnValue(ColumnNames.QuoteLevyCreatedDate);
+			originalValue = GetOriginalColumnValue(QuoteLevyMetadata.ColumnNames.QuoteLevyCreatedDate);
 			currentValue = str.QuoteLevyCreatedDate;
 			dataType = "System.DateTime";
 			dataTypeExtraInfo = string.Empty;
@@ -299,7 +299,7 @@ public class QuoteLevy : esQuoteLevy
 				AddChangeLog(originalValueForLog, currentValue, columnNameToUseForLoggingDisplay, columnNameOverride, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraForLogging, changeLogsList, hiddenDataChange);
 			}
 
-			originalValue = GetOriginalColumnValue(ColumnNames.QuoteLevyValue);
+			originalValue = GetOriginalColumnValue(QuoteLevyMetadata.ColumnNames.QuoteLevyValue);
 			// The decimal is compared as text, so 5.0 and 5.00 count as a change.
 			currentValue = str.QuoteLevyValue;
 			dataType = "System.Decimal";

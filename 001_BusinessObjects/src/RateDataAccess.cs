@@ -240,7 +240,7 @@ namespace BusinessObjects
                 // Each block compares the original and current values as strings. A change is
                 // skipped when either side is null, so a change from null to a value, or from a
                 // value to null, is never logged.
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.IdClient);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.IdClient);
                 currentValue = str.IdClient;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -252,11 +252,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.IdClient;
+                    string columnName = RateMetadata.ColumnNames.IdClient;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateTitle);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateTitle);
                 currentValue = str.RateTitle;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -268,11 +268,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateTitle;
+                    string columnName = RateMetadata.ColumnNames.RateTitle;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateCreatedDate);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateCreatedDate);
                 currentValue = str.RateCreatedDate;
                 dataType = "System.DateTime";
                 dataTypeExtraInfo = string.Empty;
@@ -293,11 +293,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateCreatedDate;
+                    string columnName = RateMetadata.ColumnNames.RateCreatedDate;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateCreatedIdUser);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateCreatedIdUser);
                 currentValue = str.RateCreatedIdUser;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -309,11 +309,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateCreatedIdUser;
+                    string columnName = RateMetadata.ColumnNames.RateCreatedIdUser;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateStatus);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateStatus);
                 currentValue = str.RateStatus;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -325,11 +325,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateStatus;
+                    string columnName = RateMetadata.ColumnNames.RateStatus;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateType);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateType);
                 currentValue = str.RateType;
                 dataType = "System.Int32";
                 dataTypeExtraInfo = string.Empty;
@@ -341,11 +341,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateType;
+                    string columnName = RateMetadata.ColumnNames.RateType;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.IdZoneMaster);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.IdZoneMaster);
                 currentValue = str.IdZoneMaster;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -357,11 +357,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.IdZoneMaster;
+                    string columnName = RateMetadata.ColumnNames.IdZoneMaster;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateDefaultFromIdZone);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateDefaultFromIdZone);
                 currentValue = str.RateDefaultFromIdZone;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -373,11 +373,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateDefaultFromIdZone;
+                    string columnName = RateMetadata.ColumnNames.RateDefaultFromIdZone;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RouteDoNotAllowReverse);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RouteDoNotAllowReverse);
                 currentValue = str.RouteDoNotAllowReverse;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = string.Empty;
@@ -389,11 +389,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RouteDoNotAllowReverse;
+                    string columnName = RateMetadata.ColumnNames.RouteDoNotAllowReverse;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateMemo);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateMemo);
                 currentValue = str.RateMemo;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -405,11 +405,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateMemo;
+                    string columnName = RateMetadata.ColumnNames.RateMemo;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateWeightBreakSelectHighPrice);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateWeightBreakSelectHighPrice);
                 currentValue = str.RateWeightBreakSelectHighPrice;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = string.Empty;
@@ -421,11 +421,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateWeightBreakSelectHighPrice;
+                    string columnName = RateMetadata.ColumnNames.RateWeightBreakSelectHighPrice;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateCalcCubicPerItemRow);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateCalcCubicPerItemRow);
                 currentValue = str.RateCalcCubicPerItemRow;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = string.Empty;
@@ -437,11 +437,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateCalcCubicPerItemRow;
+                    string columnName = RateMetadata.ColumnNames.RateCalcCubicPerItemRow;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateCalcPricePerItemRow);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateCalcPricePerItemRow);
                 currentValue = str.RateCalcPricePerItemRow;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = string.Empty;
@@ -453,11 +453,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateCalcPricePerItemRow;
+                    string columnName = RateMetadata.ColumnNames.RateCalcPricePerItemRow;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateCalcFallBackDefaultOnly);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateCalcFallBackDefaultOnly);
                 currentValue = str.RateCalcFallBackDefaultOnly;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = string.Empty;
@@ -469,11 +469,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateCalcFallBackDefaultOnly;
+                    string columnName = RateMetadata.ColumnNames.RateCalcFallBackDefaultOnly;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateCalcRoundWeightUp);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateCalcRoundWeightUp);
                 currentValue = str.RateCalcRoundWeightUp;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = string.Empty;
@@ -485,11 +485,11 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateCalcRoundWeightUp;
+                    string columnName = RateMetadata.ColumnNames.RateCalcRoundWeightUp;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                originalValue = this.GetOriginalColumnValue(Rate.ColumnNames.RateIsDefault);
+                originalValue = this.GetOriginalColumnValue(RateMetadata.ColumnNames.RateIsDefault);
                 currentValue = str.RateIsDefault;
                 dataType = "System.Boolean";
                 dataTypeExtraInfo = string.Empty;
@@ -501,7 +501,7 @@ namespace BusinessObjects
                     string lookupRefFormula = "";
                     string lookupForeignKeyFormula = "";
                     string extraInfo = "";
-                    string columnName = Rate.ColumnNames.RateIsDefault;
+                    string columnName = RateMetadata.ColumnNames.RateIsDefault;
                     string overrideColumnName = "";
                     AddChangeLog(valueToLogAsOriginal, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using EntitySpaces;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {	

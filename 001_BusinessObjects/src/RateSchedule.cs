@@ -380,47 +380,47 @@ namespace BusinessObjects
 		{
 			switch (columnName)
 			{
-				case ColumnNames.IdRateSchedule:
+				case RateScheduleMetadata.ColumnNames.IdRateSchedule:
 					return "System.Int64";
-				case ColumnNames.IdClient:
+				case RateScheduleMetadata.ColumnNames.IdClient:
 					return "System.Int64";
-				case ColumnNames.RateScheduleCreatedDate:
+				case RateScheduleMetadata.ColumnNames.RateScheduleCreatedDate:
 					return "System.DateTime";
-				case ColumnNames.RateScheduleCreatedIdUser:
+				case RateScheduleMetadata.ColumnNames.RateScheduleCreatedIdUser:
 					return "System.Int64";
-				case ColumnNames.RateScheduleStartDate:
+				case RateScheduleMetadata.ColumnNames.RateScheduleStartDate:
 					return "System.DateTime";
-				case ColumnNames.RateScheduleEndDate:
+				case RateScheduleMetadata.ColumnNames.RateScheduleEndDate:
 					return "System.DateTime";
-				case ColumnNames.RateScheduleStatus:
+				case RateScheduleMetadata.ColumnNames.RateScheduleStatus:
 					return "System.Int32";
-				case ColumnNames.IdRate:
+				case RateScheduleMetadata.ColumnNames.IdRate:
 					return "System.Int64";
-				case ColumnNames.RateScheduleShadowIdRate:
+				case RateScheduleMetadata.ColumnNames.RateScheduleShadowIdRate:
 					return "System.Int64";
-				case ColumnNames.RateScheduleShadowDefaultMargin:
+				case RateScheduleMetadata.ColumnNames.RateScheduleShadowDefaultMargin:
 					return "System.Decimal";
-				case ColumnNames.RateScheduleIsDefault:
+				case RateScheduleMetadata.ColumnNames.RateScheduleIsDefault:
 					return "System.Boolean";
-				case ColumnNames.RateScheduleShadowEnableBaseRate:
+				case RateScheduleMetadata.ColumnNames.RateScheduleShadowEnableBaseRate:
 					return "System.Boolean";
-				case ColumnNames.RateScheduleShadowBaseRateAddition:
+				case RateScheduleMetadata.ColumnNames.RateScheduleShadowBaseRateAddition:
 					return "System.Boolean";
-				case ColumnNames.RateScheduleShadowBaseRateMarginLast:
+				case RateScheduleMetadata.ColumnNames.RateScheduleShadowBaseRateMarginLast:
 					return "System.Boolean";
-				case ColumnNames.RateScheduleFilter:
+				case RateScheduleMetadata.ColumnNames.RateScheduleFilter:
 					return "System.String";
-				case ColumnNames.RateScheduleMarginAgainstRateType:
+				case RateScheduleMetadata.ColumnNames.RateScheduleMarginAgainstRateType:
 					return "System.Int32";
-				case ColumnNames.RateShadowLinkedRate:
+				case RateScheduleMetadata.ColumnNames.RateShadowLinkedRate:
 					return "System.Boolean";
-				case ColumnNames.RateShadowLinkedRateType:
+				case RateScheduleMetadata.ColumnNames.RateShadowLinkedRateType:
 					return "System.Int32";
-				case ColumnNames.RateScheduleApiPriceIdExportRule:
+				case RateScheduleMetadata.ColumnNames.RateScheduleApiPriceIdExportRule:
 					return "System.Int64";
-				case ColumnNames.RateScheduleTransLinkedIdRate:
+				case RateScheduleMetadata.ColumnNames.RateScheduleTransLinkedIdRate:
 					return "System.Int64";
-				case ColumnNames.RateScheduleMarginCalculation:
+				case RateScheduleMetadata.ColumnNames.RateScheduleMarginCalculation:
 					return "System.Boolean";
 			}
 			return "";
@@ -451,7 +451,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.IdClient;
+					string columnName = RateScheduleMetadata.ColumnNames.IdClient;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -478,7 +478,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleCreatedDate;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleCreatedDate;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -493,7 +493,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleCreatedIdUser;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleCreatedIdUser;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -517,7 +517,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleStartDate;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleStartDate;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -541,7 +541,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleEndDate;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleEndDate;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -556,7 +556,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleStatus;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleStatus;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -571,7 +571,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.IdRate;
+					string columnName = RateScheduleMetadata.ColumnNames.IdRate;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -586,7 +586,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleShadowIdRate;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleShadowIdRate;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -601,7 +601,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleShadowDefaultMargin;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleShadowDefaultMargin;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -616,7 +616,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleIsDefault;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleIsDefault;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -631,7 +631,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleShadowEnableBaseRate;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleShadowEnableBaseRate;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -646,7 +646,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleShadowBaseRateAddition;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleShadowBaseRateAddition;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -661,7 +661,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleShadowBaseRateMarginLast;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleShadowBaseRateMarginLast;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -676,7 +676,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleFilter;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleFilter;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -691,7 +691,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleMarginAgainstRateType;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleMarginAgainstRateType;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -706,7 +706,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateShadowLinkedRate;
+					string columnName = RateScheduleMetadata.ColumnNames.RateShadowLinkedRate;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -721,7 +721,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateShadowLinkedRateType;
+					string columnName = RateScheduleMetadata.ColumnNames.RateShadowLinkedRateType;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -736,7 +736,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleApiPriceIdExportRule;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleApiPriceIdExportRule;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -751,7 +751,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleTransLinkedIdRate;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleTransLinkedIdRate;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}
@@ -766,7 +766,7 @@ namespace BusinessObjects
 					string enumName = "";
 					string lookupRefFormula = "";
 					string lookupForeignKeyFormula = "";
-					string columnName = ColumnNames.RateScheduleMarginCalculation;
+					string columnName = RateScheduleMetadata.ColumnNames.RateScheduleMarginCalculation;
 					string overrideColumnName = "";
 					AddChangeLog(formattedOrginalValue, currentValue, columnName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, dataTypeExtraInfo, changeLogsList, hiddenValue);
 				}

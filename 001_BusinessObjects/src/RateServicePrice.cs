@@ -196,28 +196,28 @@ namespace BusinessObjects
             switch (columnName)
             {
                 
-				case ColumnNames.IdRateServicePrice:  return "System.Int64";
-				case ColumnNames.IdClient:  return "System.Int64";
-				case ColumnNames.RateServicePriceCreatedDate:  return "System.DateTime";
-				case ColumnNames.RateServicePriceCreatedIdUser:  return "System.Int64";
-				case ColumnNames.RateServicePriceLogicFilter:  return "System.String";
-				case ColumnNames.RateServicePriceTitle:  return "System.String";
-				case ColumnNames.RateServicePriceStatus:  return "System.Int32";
-				case ColumnNames.RateCubicConversion:  return "System.Decimal";
-				case ColumnNames.IdRate:  return "System.Int64";
-				case ColumnNames.IdRateServiceType:  return "System.Int64";
-				case ColumnNames.IdRateServiceRoute:  return "System.Int64";
-				case ColumnNames.RateServicePriceType:  return "System.Int32";
-				case ColumnNames.RateServicePriceProgressive:  return "System.Boolean";
-				case ColumnNames.RateServicePriceOverrideOrginIdAddressPoint:  return "System.Int64";
-				case ColumnNames.RateServicePriceProRata:  return "System.Decimal";
-				case ColumnNames.RateServicePriceIgnoreQty:  return "System.String";
-				case ColumnNames.RateServicePriceMinMaxPerItem:  return "System.Boolean";
-				case ColumnNames.RateServicePriceProRataHeight:  return "System.Decimal";
-				case ColumnNames.RateServicePriceProRataXY:  return "System.Decimal";
-				case ColumnNames.RateServicePriceOverrideDestIdAddressPoint:  return "System.Int64";
-				case ColumnNames.RateServicePriceMinWeightQtyPerItem:  return "System.Decimal";
-				case ColumnNames.RateServicePriceManualDistTimeOnly:  return "System.Boolean";
+				case RateServicePriceMetadata.ColumnNames.IdRateServicePrice:  return "System.Int64";
+				case RateServicePriceMetadata.ColumnNames.IdClient:  return "System.Int64";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceCreatedDate:  return "System.DateTime";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceCreatedIdUser:  return "System.Int64";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceLogicFilter:  return "System.String";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceTitle:  return "System.String";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceStatus:  return "System.Int32";
+				case RateServicePriceMetadata.ColumnNames.RateCubicConversion:  return "System.Decimal";
+				case RateServicePriceMetadata.ColumnNames.IdRate:  return "System.Int64";
+				case RateServicePriceMetadata.ColumnNames.IdRateServiceType:  return "System.Int64";
+				case RateServicePriceMetadata.ColumnNames.IdRateServiceRoute:  return "System.Int64";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceType:  return "System.Int32";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceProgressive:  return "System.Boolean";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceOverrideOrginIdAddressPoint:  return "System.Int64";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceProRata:  return "System.Decimal";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceIgnoreQty:  return "System.String";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceMinMaxPerItem:  return "System.Boolean";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceProRataHeight:  return "System.Decimal";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceProRataXY:  return "System.Decimal";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceOverrideDestIdAddressPoint:  return "System.Int64";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceMinWeightQtyPerItem:  return "System.Decimal";
+				case RateServicePriceMetadata.ColumnNames.RateServicePriceManualDistTimeOnly:  return "System.Boolean";
                 default:  return "";
             }
         }
@@ -232,7 +232,7 @@ namespace BusinessObjects
         {
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.IdClient);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.IdClient);
 				string currentVal = this.str.IdClient;
 				string dataType = "System.Int64";
 				string extraInfo = string.Empty;
@@ -250,7 +250,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.IdClient;
+								string columnName = RateServicePriceMetadata.ColumnNames.IdClient;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -260,7 +260,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceCreatedDate);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceCreatedDate);
 				string currentVal = this.str.RateServicePriceCreatedDate;
 				string dataType = "System.DateTime";
 				string extraInfo = string.Empty;
@@ -283,7 +283,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceCreatedDate;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceCreatedDate;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -293,7 +293,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceCreatedIdUser);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceCreatedIdUser);
 				string currentVal = this.str.RateServicePriceCreatedIdUser;
 				string dataType = "System.Int64";
 				string extraInfo = string.Empty;
@@ -308,7 +308,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceCreatedIdUser;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceCreatedIdUser;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -318,7 +318,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceLogicFilter);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceLogicFilter);
 				string currentVal = this.str.RateServicePriceLogicFilter;
 				string dataType = "System.String";
 				string extraInfo = string.Empty;
@@ -333,7 +333,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceLogicFilter;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceLogicFilter;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -343,7 +343,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceTitle);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceTitle);
 				string currentVal = this.str.RateServicePriceTitle;
 				string dataType = "System.String";
 				string extraInfo = string.Empty;
@@ -358,7 +358,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceTitle;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceTitle;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -368,7 +368,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceStatus);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceStatus);
 				string currentVal = this.str.RateServicePriceStatus;
 				string dataType = "System.Int32";
 				string extraInfo = string.Empty;
@@ -383,7 +383,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceStatus;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceStatus;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -393,7 +393,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateCubicConversion);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateCubicConversion);
 				string currentVal = this.str.RateCubicConversion;
 				string dataType = "System.Decimal";
 				string extraInfo = string.Empty;
@@ -408,7 +408,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateCubicConversion;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateCubicConversion;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -418,7 +418,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.IdRate);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.IdRate);
 				string currentVal = this.str.IdRate;
 				string dataType = "System.Int64";
 				string extraInfo = string.Empty;
@@ -433,7 +433,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.IdRate;
+								string columnName = RateServicePriceMetadata.ColumnNames.IdRate;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -443,7 +443,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.IdRateServiceType);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.IdRateServiceType);
 				string currentVal = this.str.IdRateServiceType;
 				string dataType = "System.Int64";
 				string extraInfo = string.Empty;
@@ -458,7 +458,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.IdRateServiceType;
+								string columnName = RateServicePriceMetadata.ColumnNames.IdRateServiceType;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -468,7 +468,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.IdRateServiceRoute);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.IdRateServiceRoute);
 				string currentVal = this.str.IdRateServiceRoute;
 				string dataType = "System.Int64";
 				string extraInfo = string.Empty;
@@ -483,7 +483,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.IdRateServiceRoute;
+								string columnName = RateServicePriceMetadata.ColumnNames.IdRateServiceRoute;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -493,7 +493,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceType);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceType);
 				string currentVal = this.str.RateServicePriceType;
 				string dataType = "System.Int32";
 				string extraInfo = string.Empty;
@@ -508,7 +508,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceType;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceType;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -518,7 +518,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceProgressive);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceProgressive);
 				string currentVal = this.str.RateServicePriceProgressive;
 				string dataType = "System.Boolean";
 				string extraInfo = string.Empty;
@@ -533,7 +533,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceProgressive;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceProgressive;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -543,7 +543,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceOverrideOrginIdAddressPoint);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceOverrideOrginIdAddressPoint);
 				string currentVal = this.str.RateServicePriceOverrideOrginIdAddressPoint;
 				string dataType = "System.Int64";
 				string extraInfo = string.Empty;
@@ -558,7 +558,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceOverrideOrginIdAddressPoint;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceOverrideOrginIdAddressPoint;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -568,7 +568,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceProRata);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceProRata);
 				string currentVal = this.str.RateServicePriceProRata;
 				string dataType = "System.Decimal";
 				string extraInfo = string.Empty;
@@ -583,7 +583,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceProRata;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceProRata;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -593,7 +593,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceIgnoreQty);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceIgnoreQty);
 				string currentVal = this.str.RateServicePriceIgnoreQty;
 				string dataType = "System.String";
 				string extraInfo = string.Empty;
@@ -608,7 +608,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceIgnoreQty;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceIgnoreQty;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -618,7 +618,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceMinMaxPerItem);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceMinMaxPerItem);
 				string currentVal = this.str.RateServicePriceMinMaxPerItem;
 				string dataType = "System.Boolean";
 				string extraInfo = string.Empty;
@@ -633,7 +633,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceMinMaxPerItem;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceMinMaxPerItem;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -643,7 +643,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceProRataHeight);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceProRataHeight);
 				string currentVal = this.str.RateServicePriceProRataHeight;
 				string dataType = "System.Decimal";
 				string extraInfo = string.Empty;
@@ -658,7 +658,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceProRataHeight;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceProRataHeight;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -668,7 +668,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceProRataXY);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceProRataXY);
 				string currentVal = this.str.RateServicePriceProRataXY;
 				string dataType = "System.Decimal";
 				string extraInfo = string.Empty;
@@ -683,7 +683,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceProRataXY;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceProRataXY;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -693,7 +693,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceOverrideDestIdAddressPoint);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceOverrideDestIdAddressPoint);
 				string currentVal = this.str.RateServicePriceOverrideDestIdAddressPoint;
 				string dataType = "System.Int64";
 				string extraInfo = string.Empty;
@@ -708,7 +708,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceOverrideDestIdAddressPoint;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceOverrideDestIdAddressPoint;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -718,7 +718,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceMinWeightQtyPerItem);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceMinWeightQtyPerItem);
 				string currentVal = this.str.RateServicePriceMinWeightQtyPerItem;
 				string dataType = "System.Decimal";
 				string extraInfo = string.Empty;
@@ -733,7 +733,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceMinWeightQtyPerItem;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceMinWeightQtyPerItem;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);
@@ -743,7 +743,7 @@ namespace BusinessObjects
 			}
             if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = this.GetOriginalColumnValue(RateServicePrice.ColumnNames.RateServicePriceManualDistTimeOnly);
+				var origVal = this.GetOriginalColumnValue(RateServicePriceMetadata.ColumnNames.RateServicePriceManualDistTimeOnly);
 				string currentVal = this.str.RateServicePriceManualDistTimeOnly;
 				string dataType = "System.Boolean";
 				string extraInfo = string.Empty;
@@ -758,7 +758,7 @@ namespace BusinessObjects
 								string enumName = "";
 								string lookupRefFormula = "";
 								string lookupForeignKeyFormula = "";
-								string columnName = ColumnNames.RateServicePriceManualDistTimeOnly;
+								string columnName = RateServicePriceMetadata.ColumnNames.RateServicePriceManualDistTimeOnly;
 								string overrideColumnName = "";
 								AddChangeLog(orginalValue, currentVal, columnName, overrideColumnName,
 								dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, "", changeLogsList, hiddenDataChange);

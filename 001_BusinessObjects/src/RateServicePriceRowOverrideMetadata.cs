@@ -30,7 +30,7 @@ namespace BusinessObjects
             m_columns = new esColumnMetadataCollection();
             esColumnMetadata c;
 
-            c = new esColumnMetadata("IdRateServicePriceRowOverride", 0, typeof(System.Int64), esSystemType.BigInt);
+            c = new esColumnMetadata("IdRateServicePriceRowOverride", 0, typeof(System.Int64), esSystemType.Int64);
             c.PropertyName = "IdRateServicePriceRowOverride";
             c.IsInPrimaryKey = true;
             c.IsAutoIncrement = true;
@@ -54,12 +54,12 @@ namespace BusinessObjects
             c.NumericPrecision = 10;
             m_columns.Add(c);
 
-            c = new esColumnMetadata("IdClient", 4, typeof(System.Int64), esSystemType.BigInt);
+            c = new esColumnMetadata("IdClient", 4, typeof(System.Int64), esSystemType.Int64);
             c.PropertyName = "IdClient";
             c.NumericPrecision = 19;
             m_columns.Add(c);
 
-            c = new esColumnMetadata("IdRateSchedule", 5, typeof(System.Int64), esSystemType.BigInt);
+            c = new esColumnMetadata("IdRateSchedule", 5, typeof(System.Int64), esSystemType.Int64);
             c.PropertyName = "IdRateSchedule";
             c.NumericPrecision = 19;
             m_columns.Add(c);

@@ -29,7 +29,7 @@ namespace BusinessObjects
         }
         public bool LoadFromSql(string sql)
         {
-            return base.Load(esQueryType.ByText, sql);
+            return base.Load(esQueryType.SQL, sql);
         }
 
         #region Save

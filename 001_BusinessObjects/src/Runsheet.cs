@@ -211,43 +211,43 @@ namespace BusinessObjects
 		{
 			switch (columnName)
 			{
-				case ColumnNames.IdRunsheet:
+				case RunsheetMetadata.ColumnNames.IdRunsheet:
 					return "System.Int64";
-				case ColumnNames.RunsheetCreatedDate:
+				case RunsheetMetadata.ColumnNames.RunsheetCreatedDate:
 					return "System.DateTime";
-				case ColumnNames.RunsheetCreatedIdUser:
+				case RunsheetMetadata.ColumnNames.RunsheetCreatedIdUser:
 					return "System.Int64";
-				case ColumnNames.IdClient:
+				case RunsheetMetadata.ColumnNames.IdClient:
 					return "System.Int64";
-				case ColumnNames.RunsheetStatus:
+				case RunsheetMetadata.ColumnNames.RunsheetStatus:
 					return "System.Int32";
-				case ColumnNames.IdUser:
+				case RunsheetMetadata.ColumnNames.IdUser:
 					return "System.Int64";
-				case ColumnNames.RunsheetNumber:
+				case RunsheetMetadata.ColumnNames.RunsheetNumber:
 					return "System.String";
-				case ColumnNames.AgentIdClient:
+				case RunsheetMetadata.ColumnNames.AgentIdClient:
 					return "System.Int64";
-				case ColumnNames.RunsheetMarkedNoPrint:
+				case RunsheetMetadata.ColumnNames.RunsheetMarkedNoPrint:
 					return "System.Boolean";
-				case ColumnNames.RunsheetDepartDate:
+				case RunsheetMetadata.ColumnNames.RunsheetDepartDate:
 					return "System.DateTime";
-				case ColumnNames.RunsheetDepartDateIdTimeZone:
+				case RunsheetMetadata.ColumnNames.RunsheetDepartDateIdTimeZone:
 					return "System.Int64";
-				case ColumnNames.RunsheetFirstDropDate:
+				case RunsheetMetadata.ColumnNames.RunsheetFirstDropDate:
 					return "System.DateTime";
-				case ColumnNames.RunsheetFirstDropDateIdTimeZone:
+				case RunsheetMetadata.ColumnNames.RunsheetFirstDropDateIdTimeZone:
 					return "System.Int64";
-				case ColumnNames.RunsheetLastDropDateIdTimeZone:
+				case RunsheetMetadata.ColumnNames.RunsheetLastDropDateIdTimeZone:
 					return "System.Int64";
-				case ColumnNames.RunsheetReturnDate:
+				case RunsheetMetadata.ColumnNames.RunsheetReturnDate:
 					return "System.DateTime";
-				case ColumnNames.RunsheetReturnDateIdTimeZone:
+				case RunsheetMetadata.ColumnNames.RunsheetReturnDateIdTimeZone:
 					return "System.Int64";
-				case ColumnNames.RunsheetLastDropDate:
+				case RunsheetMetadata.ColumnNames.RunsheetLastDropDate:
 					return "System.DateTime";
-				case ColumnNames.RunsheetMemo:
+				case RunsheetMetadata.ColumnNames.RunsheetMemo:
 					return "System.String";
-				case ColumnNames.RunsheetCreatedType:
+				case RunsheetMetadata.ColumnNames.RunsheetCreatedType:
 					return "System.Int32";
 				default:
 					return "";
@@ -263,7 +263,7 @@ namespace BusinessObjects
 		{
 			if (this.RowState == esDataRowState.Modified)
 			{
-				var origVal = GetOriginalColumnValue(ColumnNames.RunsheetCreatedDate);
+				var origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetCreatedDate);
 				var currentVal = base.str.RunsheetCreatedDate;
 				var typeName = "System.DateTime";
 				var extraInfo = string.Empty;
@@ -287,9 +287,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetCreatedDate, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetCreatedDate, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetCreatedIdUser);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetCreatedIdUser);
 				currentVal = base.str.RunsheetCreatedIdUser;
 				typeName = "System.Int64";
 				extraInfo = string.Empty;
@@ -302,9 +302,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetCreatedIdUser, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetCreatedIdUser, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.IdClient);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.IdClient);
 				currentVal = base.str.IdClient;
 				typeName = "System.Int64";
 				extraInfo = string.Empty;
@@ -317,9 +317,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.IdClient, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.IdClient, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetStatus);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetStatus);
 				currentVal = base.str.RunsheetStatus;
 				typeName = "System.Int32";
 				extraInfo = string.Empty;
@@ -333,9 +333,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetStatus, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetStatus, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.IdUser);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.IdUser);
 				currentVal = base.str.IdUser;
 				typeName = "System.Int64";
 				extraInfo = string.Empty;
@@ -348,9 +348,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.IdUser, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.IdUser, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetNumber);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetNumber);
 				currentVal = base.str.RunsheetNumber;
 				typeName = "System.String";
 				extraInfo = string.Empty;
@@ -363,9 +363,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetNumber, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetNumber, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.AgentIdClient);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.AgentIdClient);
 				currentVal = base.str.AgentIdClient;
 				typeName = "System.Int64";
 				extraInfo = string.Empty;
@@ -378,9 +378,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.AgentIdClient, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.AgentIdClient, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetMarkedNoPrint);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetMarkedNoPrint);
 				currentVal = base.str.RunsheetMarkedNoPrint;
 				typeName = "System.Boolean";
 				extraInfo = string.Empty;
@@ -393,9 +393,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetMarkedNoPrint, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetMarkedNoPrint, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetDepartDate);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetDepartDate);
 				currentVal = base.str.RunsheetDepartDate;
 				typeName = "System.DateTime";
 				extraInfo = string.Empty;
@@ -418,9 +418,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetDepartDate, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetDepartDate, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetDepartDateIdTimeZone);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetDepartDateIdTimeZone);
 				currentVal = base.str.RunsheetDepartDateIdTimeZone;
 				typeName = "System.Int64";
 				extraInfo = string.Empty;
@@ -433,9 +433,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetDepartDateIdTimeZone, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetDepartDateIdTimeZone, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetFirstDropDate);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetFirstDropDate);
 				currentVal = base.str.RunsheetFirstDropDate;
 				typeName = "System.DateTime";
 				extraInfo = string.Empty;
@@ -455,9 +455,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetFirstDropDate, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetFirstDropDate, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetFirstDropDateIdTimeZone);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetFirstDropDateIdTimeZone);
 				currentVal = base.str.RunsheetFirstDropDateIdTimeZone;
 				typeName = "System.Int64";
 				extraInfo = string.Empty;
@@ -470,9 +470,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetFirstDropDateIdTimeZone, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetFirstDropDateIdTimeZone, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetLastDropDateIdTimeZone);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetLastDropDateIdTimeZone);
 				currentVal = base.str.RunsheetLastDropDateIdTimeZone;
 				typeName = "System.Int64";
 				extraInfo = string.Empty;
@@ -485,9 +485,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetLastDropDateIdTimeZone, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetLastDropDateIdTimeZone, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetReturnDate);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetReturnDate);
 				currentVal = base.str.RunsheetReturnDate;
 				typeName = "System.DateTime";
 				extraInfo = string.Empty;
@@ -507,9 +507,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetReturnDate, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetReturnDate, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetReturnDateIdTimeZone);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetReturnDateIdTimeZone);
 				currentVal = base.str.RunsheetReturnDateIdTimeZone;
 				typeName = "System.Int64";
 				extraInfo = string.Empty;
@@ -522,9 +522,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetReturnDateIdTimeZone, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetReturnDateIdTimeZone, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetLastDropDate);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetLastDropDate);
 				currentVal = base.str.RunsheetLastDropDate;
 				typeName = "System.DateTime";
 				extraInfo = string.Empty;
@@ -544,9 +544,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetLastDropDate, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetLastDropDate, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetMemo);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetMemo);
 				currentVal = base.str.RunsheetMemo;
 				typeName = "System.String";
 				extraInfo = string.Empty;
@@ -559,9 +559,9 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetMemo, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetMemo, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
-				origVal = GetOriginalColumnValue(ColumnNames.RunsheetCreatedType);
+				origVal = GetOriginalColumnValue(RunsheetMetadata.ColumnNames.RunsheetCreatedType);
 				currentVal = base.str.RunsheetCreatedType;
 				typeName = "System.Int32";
 				extraInfo = string.Empty;
@@ -574,7 +574,7 @@ namespace BusinessObjects
 					var lookupReferenceField = "";
 					var overrideColumnName = "";
 					var lookupRefFormula = "";
-					AddChangeLog(oldVal, currentVal, ColumnNames.RunsheetCreatedType, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
+					AddChangeLog(oldVal, currentVal, RunsheetMetadata.ColumnNames.RunsheetCreatedType, lookupRefFormula, typeName, extraInfo, enumName, lookupTableField, lookupReferenceField, overrideColumnName, changeLogsList, hiddenDataChange);
 				}
 			}
 		}

@@ -189,7 +189,7 @@ namespace BusinessObjects
 			{
 				System.Object originalValue = null; System.String currentValueString = null;
 				String colType = String.Empty; String extraInfo = String.Empty;
-				originalValue = this.GetOriginalColumnValue(ColumnNames.IdClient); currentValueString = str.IdClient;
+				originalValue = this.GetOriginalColumnValue(RunsheetMobileLogMetadata.ColumnNames.IdClient); currentValueString = str.IdClient;
 				colType = "System.Int64"; extraInfo = String.Empty;
 				// A field is logged only when both old and new values are non-null and their
 				// strings differ, so changes to or from null are not recorded.
@@ -197,41 +197,41 @@ namespace BusinessObjects
 					&& Convert.ToString(originalValue) != currentValueString)
 				{
 					string displayFieldName = ""; string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = "";
-					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, ColumnNames.IdClient, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
+					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, RunsheetMobileLogMetadata.ColumnNames.IdClient, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
 						lookupForeignKeyFormula, "", changeLogsList, false);
 				}
 
-				originalValue = this.GetOriginalColumnValue(ColumnNames.IdUser); currentValueString = str.IdUser;
+				originalValue = this.GetOriginalColumnValue(RunsheetMobileLogMetadata.ColumnNames.IdUser); currentValueString = str.IdUser;
 				colType = "System.Int64"; extraInfo = String.Empty;
 				if (originalValue != null && currentValueString != null
 					&& Convert.ToString(originalValue) != currentValueString)
 				{
 					string displayFieldName = ""; string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = "";
-					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, ColumnNames.IdUser, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
+					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, RunsheetMobileLogMetadata.ColumnNames.IdUser, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
 						lookupForeignKeyFormula, "", changeLogsList, false);
 				}
 
-				originalValue = this.GetOriginalColumnValue(ColumnNames.RunsheetMobileLog); currentValueString = str.RunsheetMobileLog;
+				originalValue = this.GetOriginalColumnValue(RunsheetMobileLogMetadata.ColumnNames.RunsheetMobileLog); currentValueString = str.RunsheetMobileLog;
 				colType = "System.String"; extraInfo = String.Empty;
 				if (originalValue != null && currentValueString != null
 					&& Convert.ToString(originalValue) != currentValueString)
 				{
 					string displayFieldName = ""; string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = "";
-					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, ColumnNames.RunsheetMobileLog, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
+					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, RunsheetMobileLogMetadata.ColumnNames.RunsheetMobileLog, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
 						lookupForeignKeyFormula, "", changeLogsList, false);
 				}
 
-				originalValue = this.GetOriginalColumnValue(ColumnNames.RunsheetMobileLogComplete); currentValueString = str.RunsheetMobileLogComplete;
+				originalValue = this.GetOriginalColumnValue(RunsheetMobileLogMetadata.ColumnNames.RunsheetMobileLogComplete); currentValueString = str.RunsheetMobileLogComplete;
 				colType = "System.Boolean"; extraInfo = String.Empty;
 				if (originalValue != null && currentValueString != null
 					&& Convert.ToString(originalValue) != currentValueString)
 				{
 					string displayFieldName = ""; string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = "";
-					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, ColumnNames.RunsheetMobileLogComplete, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
+					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, RunsheetMobileLogMetadata.ColumnNames.RunsheetMobileLogComplete, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
 						lookupForeignKeyFormula, "", changeLogsList, false);
 				}
 
-				originalValue = this.GetOriginalColumnValue(ColumnNames.RunsheetMobileLogCreated); currentValueString = str.RunsheetMobileLogCreated;
+				originalValue = this.GetOriginalColumnValue(RunsheetMobileLogMetadata.ColumnNames.RunsheetMobileLogCreated); currentValueString = str.RunsheetMobileLogCreated;
 				colType = "System.DateTime"; extraInfo = String.Empty;
 				if (originalValue != null && currentValueString != null
 					&& Convert.ToString(originalValue) != currentValueString)
@@ -246,27 +246,27 @@ namespace BusinessObjects
 						transAfter = this.RunsheetMobileLogCreated.HasValue ? this.RunsheetMobileLogCreated.Value.Ticks.ToString() : "0";
 					}
 					string displayFieldName = ""; string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = "";
-					this.AddChangeLog(transBefore, transAfter, ColumnNames.RunsheetMobileLogCreated, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
+					this.AddChangeLog(transBefore, transAfter, RunsheetMobileLogMetadata.ColumnNames.RunsheetMobileLogCreated, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
 						lookupForeignKeyFormula, "", changeLogsList, false);
 				}
 
-				originalValue = this.GetOriginalColumnValue(ColumnNames.RunsheetMobileMarkedNotPrint); currentValueString = str.RunsheetMobileMarkedNotPrint;
+				originalValue = this.GetOriginalColumnValue(RunsheetMobileLogMetadata.ColumnNames.RunsheetMobileMarkedNotPrint); currentValueString = str.RunsheetMobileMarkedNotPrint;
 				colType = "System.Boolean"; extraInfo = String.Empty;
 				if (originalValue != null && currentValueString != null
 					&& Convert.ToString(originalValue) != currentValueString)
 				{
 					string displayFieldName = ""; string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = "";
-					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, ColumnNames.RunsheetMobileMarkedNotPrint, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
+					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, RunsheetMobileLogMetadata.ColumnNames.RunsheetMobileMarkedNotPrint, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
 						lookupForeignKeyFormula, "", changeLogsList, false);
 				}
 
-				originalValue = this.GetOriginalColumnValue(ColumnNames.RunsheetMobileFailedAttempts); currentValueString = str.RunsheetMobileFailedAttempts;
+				originalValue = this.GetOriginalColumnValue(RunsheetMobileLogMetadata.ColumnNames.RunsheetMobileFailedAttempts); currentValueString = str.RunsheetMobileFailedAttempts;
 				colType = "System.Int32"; extraInfo = String.Empty;
 				if (originalValue != null && currentValueString != null
 					&& Convert.ToString(originalValue) != currentValueString)
 				{
 					string displayFieldName = ""; string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = "";
-					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, ColumnNames.RunsheetMobileFailedAttempts, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
+					this.AddChangeLog(Convert.ToString(originalValue), currentValueString, RunsheetMobileLogMetadata.ColumnNames.RunsheetMobileFailedAttempts, displayFieldName, colType, extraInfo, enumName, lookupRefFormula,
 						lookupForeignKeyFormula, "", changeLogsList, false);
 				}
 			}

@@ -227,16 +227,16 @@ namespace BusinessObjects
             switch (columnName)
             {
                     
-                case ColumnNames.IdScanMappingRule: return "System.Int64";
-                case ColumnNames.LimitCustomerName: return "System.String";
-                case ColumnNames.LimitSenderName: return "System.String";
-                case ColumnNames.ScanMappingRule: return "System.String";
-                case ColumnNames.ScanMappingRuleEnabled: return "System.Boolean";
-                case ColumnNames.LimitIdClient: return "System.Int64";
-                case ColumnNames.ScanMappingCrc: return "System.String";
-                case ColumnNames.ScanQrCode: return "System.Boolean";
-                case ColumnNames.ScanQrCodeIdImportRule: return "System.Int64";
-                case ColumnNames.ScanQrCodeCreateTypeIfNoExist: return "System.Int32";
+                case ScanMappingRuleMetadata.ColumnNames.IdScanMappingRule: return "System.Int64";
+                case ScanMappingRuleMetadata.ColumnNames.LimitCustomerName: return "System.String";
+                case ScanMappingRuleMetadata.ColumnNames.LimitSenderName: return "System.String";
+                case ScanMappingRuleMetadata.ColumnNames.ScanMappingRule: return "System.String";
+                case ScanMappingRuleMetadata.ColumnNames.ScanMappingRuleEnabled: return "System.Boolean";
+                case ScanMappingRuleMetadata.ColumnNames.LimitIdClient: return "System.Int64";
+                case ScanMappingRuleMetadata.ColumnNames.ScanMappingCrc: return "System.String";
+                case ScanMappingRuleMetadata.ColumnNames.ScanQrCode: return "System.Boolean";
+                case ScanMappingRuleMetadata.ColumnNames.ScanQrCodeIdImportRule: return "System.Int64";
+                case ScanMappingRuleMetadata.ColumnNames.ScanQrCodeCreateTypeIfNoExist: return "System.Int32";
             }
 
             return test;

@@ -47,7 +47,7 @@ namespace BusinessObjects
 
         public bool LoadFromSql(string sql)
         {
-            return this.Load(esQueryType.ByDynamic, sql);
+            return this.Load(esQueryType.SQL, sql);
         }
 
         public override void Save()

@@ -42,7 +42,7 @@ namespace BusinessObjects
 		#region Load from SQL
 		public bool LoadFromSql(string sql)
 		{
-			return this.Load(esQueryType.ByClassicSql, sql);
+			return this.Load(esQueryType.SQL, sql);
 		}
 		#endregion
 	

@@ -255,7 +255,7 @@ namespace BusinessObjects
 				string dataType      = string.Empty;
 				string extraInfo     = string.Empty;
  
-				originalValue = this.GetOriginalColumnValue(ColumnNames.SecurityRoleName);
+				originalValue = this.GetOriginalColumnValue(SecurityRoleMetadata.ColumnNames.SecurityRoleName);
 				newValue      = this.str.SecurityRoleName;
 				dataType      = "System.String";
 				extraInfo     = string.Empty;
@@ -273,7 +273,7 @@ namespace BusinessObjects
 		AddChangeLog(orginalValue, newValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, null, changeLogsList, hiddenDataChange);
 				}
  
-				originalValue = this.GetOriginalColumnValue(ColumnNames.SecurityRoleCreatedDate);
+				originalValue = this.GetOriginalColumnValue(SecurityRoleMetadata.ColumnNames.SecurityRoleCreatedDate);
 				newValue      = this.str.SecurityRoleCreatedDate;
 				dataType      = "System.DateTime";
 				extraInfo     = string.Empty;
@@ -300,7 +300,7 @@ namespace BusinessObjects
 		AddChangeLog(orginalValue, newValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, null, changeLogsList, hiddenDataChange);
                 }
 
-				originalValue = this.GetOriginalColumnValue(ColumnNames.SecurityRoleCreatedIdUser);
+				originalValue = this.GetOriginalColumnValue(SecurityRoleMetadata.ColumnNames.SecurityRoleCreatedIdUser);
 				newValue      = this.str.SecurityRoleCreatedIdUser;
 				dataType      = "System.Int64";
 				extraInfo     = string.Empty;
@@ -318,7 +318,7 @@ namespace BusinessObjects
 		AddChangeLog(orginalValue, newValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, null, changeLogsList, hiddenDataChange);
 				}
  
-				originalValue = this.GetOriginalColumnValue(ColumnNames.IdClient);
+				originalValue = this.GetOriginalColumnValue(SecurityRoleMetadata.ColumnNames.IdClient);
 				newValue      = this.str.IdClient;
 				dataType      = "System.Int64";
 				extraInfo     = string.Empty;
@@ -336,7 +336,7 @@ namespace BusinessObjects
 		AddChangeLog(orginalValue, newValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, null, changeLogsList, hiddenDataChange);
 				}
  
-				originalValue = this.GetOriginalColumnValue(ColumnNames.SecurityRoleDefaultSecurityValue);
+				originalValue = this.GetOriginalColumnValue(SecurityRoleMetadata.ColumnNames.SecurityRoleDefaultSecurityValue);
 				newValue      = this.str.SecurityRoleDefaultSecurityValue;
 				dataType      = "System.Int32";
 				extraInfo     = string.Empty;
@@ -354,7 +354,7 @@ namespace BusinessObjects
 		AddChangeLog(orginalValue, newValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, null, changeLogsList, hiddenDataChange);
 				}
  
-				originalValue = this.GetOriginalColumnValue(ColumnNames.SecurityRoleEnabled);
+				originalValue = this.GetOriginalColumnValue(SecurityRoleMetadata.ColumnNames.SecurityRoleEnabled);
 				newValue      = this.str.SecurityRoleEnabled;
 				dataType      = "System.Boolean";
 				extraInfo     = string.Empty;
@@ -372,7 +372,7 @@ namespace BusinessObjects
 		AddChangeLog(orginalValue, newValue, columnName, overrideColumnName, dataType, extraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, null, changeLogsList, hiddenDataChange);
 				}
  
-				originalValue = this.GetOriginalColumnValue(ColumnNames.SecurityRowDefaultMenuSecurityValue);
+				originalValue = this.GetOriginalColumnValue(SecurityRoleMetadata.ColumnNames.SecurityRowDefaultMenuSecurityValue);
 				newValue      = this.str.SecurityRowDefaultMenuSecurityValue;
 				dataType      = "System.Int32";
 				extraInfo     = string.Empty;

@@ -10,6 +10,7 @@ using EntitySpaces.Core;
 
 using DataAccess;
 using BusinessObjects;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {

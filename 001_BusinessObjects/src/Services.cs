@@ -219,7 +219,7 @@ namespace BusinessObjects
 				}
 
 				// Guards against a null last query before the logger is built.
-				queryStr = queryStr.IfNullOrEmpty();
+				queryStr = queryStr.IfNullOrEmpty(string.Empty);
 
 				DataLog.ProcessLog(new DatabasePerformanceLogger("Services", startQuery, endQuery, queryStr, rowCount, queryType));
 			}

@@ -340,7 +340,7 @@ namespace BusinessObjects
 					return;
 				}
 
-				queryStr = queryStr.IfNullOrEmpty();
+				queryStr = queryStr.IfNullOrEmpty(string.Empty);
 
 				DataLog.ProcessLog(new DatabasePerformanceLogger("ServicesLog", startQuery, endQuery, queryStr, rowCount, queryType));
 			}

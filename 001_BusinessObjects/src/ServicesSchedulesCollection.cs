@@ -29,7 +29,7 @@ namespace BusinessObjects
 		/// </summary>		
 		public bool LoadFromSql(string sql)
 		{
-              return Load(esQueryType.ByTableColumnList, sql);
+              return Load(esQueryType.SQL, sql);
 		}	
 		#region Save/Delete	
 		public override void Save()

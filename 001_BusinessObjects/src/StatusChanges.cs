@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Xml.Serialization;
 
 using EntitySpaces.DynamicQuery;
+using EntitySpaces.Interfaces;
 
 namespace BusinessObjects
 {

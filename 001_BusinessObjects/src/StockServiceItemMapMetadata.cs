@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
+using EntitySpaces.DynamicQuery;
 
 
 namespace BusinessObjects

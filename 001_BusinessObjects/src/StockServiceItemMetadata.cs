@@ -288,14 +288,14 @@ namespace BusinessObjects
 			
 			// Identity primary key. Because it is auto-increment, an insert does not supply it and
 			// the value comes back from the database. Precision 19 matches bigint.
-			c = new esColumnMetadata("IdStockServiceItem", 0, typeof(System.Int64), esSystemType.BigInt);
+			c = new esColumnMetadata("IdStockServiceItem", 0, typeof(System.Int64), esSystemType.Int64);
 			c.PropertyName = "IdStockServiceItem";
 			c.IsInPrimaryKey = true;
 			c.IsAutoIncrement = true;
 			c.NumericPrecision = 19;
 			
 			base.m_columns.Add(c);
-			c = new esColumnMetadata("IdClient", 1, typeof(System.Int64), esSystemType.BigInt);
+			c = new esColumnMetadata("IdClient", 1, typeof(System.Int64), esSystemType.Int64);
 			c.PropertyName = "IdClient";
 			c.NumericPrecision = 19;
 			c.IsNullable = true;
@@ -307,33 +307,33 @@ namespace BusinessObjects
 			c.PropertyName = "StockServiceItemCreatedDate";
 			
 			base.m_columns.Add(c);
-			c = new esColumnMetadata("StockServiceItemCreatedIdUser", 3, typeof(System.Int64), esSystemType.BigInt);
+			c = new esColumnMetadata("StockServiceItemCreatedIdUser", 3, typeof(System.Int64), esSystemType.Int64);
 			c.PropertyName = "StockServiceItemCreatedIdUser";
 			c.NumericPrecision = 19;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockItemWeightUom", 4, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockItemWeightUom", 4, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockItemWeightUom";
 			// The unit-of-measure codes are limited to 10 characters, for example "kg" or "mm".
 			c.CharacterMaxLength = 10;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockItemLengthUom", 5, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockItemLengthUom", 5, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockItemLengthUom";
 			c.CharacterMaxLength = 10;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
 			// Required, with up to 250 characters.
-			c = new esColumnMetadata("StockServiceName", 6, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockServiceName", 6, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockServiceName";
 			c.CharacterMaxLength = 250;
 			
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockServiceDescription", 7, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockServiceDescription", 7, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockServiceDescription";
 			// The longest text column, at 1024 characters. Longer values will not fit the varchar
 			// column.
@@ -349,19 +349,19 @@ namespace BusinessObjects
 			
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockServiceCode", 9, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockServiceCode", 9, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockServiceCode";
 			c.CharacterMaxLength = 50;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("CustomerIdClient", 10, typeof(System.Int64), esSystemType.BigInt);
+			c = new esColumnMetadata("CustomerIdClient", 10, typeof(System.Int64), esSystemType.Int64);
 			c.PropertyName = "CustomerIdClient";
 			c.NumericPrecision = 19;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockItemBrand", 11, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockItemBrand", 11, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockItemBrand";
 			c.CharacterMaxLength = 100;
 			c.IsNullable = true;
@@ -408,7 +408,7 @@ namespace BusinessObjects
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockUnitsTitle", 18, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockUnitsTitle", 18, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockUnitsTitle";
 			c.CharacterMaxLength = 50;
 			c.IsNullable = true;
@@ -427,26 +427,26 @@ namespace BusinessObjects
 			base.m_columns.Add(c);
 				
 			// Holds a bigint id and is nullable, so an item may have no value here.
-			c = new esColumnMetadata("StockIdDangerousGoods", 21, typeof(System.Int64), esSystemType.BigInt);
+			c = new esColumnMetadata("StockIdDangerousGoods", 21, typeof(System.Int64), esSystemType.Int64);
 			c.PropertyName = "StockIdDangerousGoods";
 			c.NumericPrecision = 19;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockItemSearchField", 22, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockItemSearchField", 22, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockItemSearchField";
 			// Up to 900 characters.
 			c.CharacterMaxLength = 900;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockServiceItemCrc", 23, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockServiceItemCrc", 23, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockServiceItemCrc";
 			c.CharacterMaxLength = 50;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockServiceAlternateCode", 24, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockServiceAlternateCode", 24, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockServiceAlternateCode";
 			c.CharacterMaxLength = 50;
 			c.IsNullable = true;
@@ -476,19 +476,19 @@ namespace BusinessObjects
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockBinFreightDescription", 29, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockBinFreightDescription", 29, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockBinFreightDescription";
 			c.CharacterMaxLength = 200;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockCaseFreightDescription", 30, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockCaseFreightDescription", 30, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockCaseFreightDescription";
 			c.CharacterMaxLength = 200;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockUnitFreightDescription", 31, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockUnitFreightDescription", 31, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockUnitFreightDescription";
 			c.CharacterMaxLength = 200;
 			c.IsNullable = true;
@@ -500,19 +500,19 @@ namespace BusinessObjects
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockUnitBarcode", 33, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockUnitBarcode", 33, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockUnitBarcode";
 			c.CharacterMaxLength = 50;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockCaseTitle", 34, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockCaseTitle", 34, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockCaseTitle";
 			c.CharacterMaxLength = 50;
 			c.IsNullable = true;
 			base.m_columns.Add(c);
 				
-			c = new esColumnMetadata("StockBinTitle", 35, typeof(System.String), esSystemType.VarChar);
+			c = new esColumnMetadata("StockBinTitle", 35, typeof(System.String), esSystemType.String);
 			c.PropertyName = "StockBinTitle";
 			c.CharacterMaxLength = 50;
 			c.IsNullable = true;

@@ -209,48 +209,48 @@ namespace BusinessObjects
         {
             switch (columnName)
             {
-                case ColumnNames.IdTempTable: return "System.Int64";
-                case ColumnNames.TempTableGroup: return "System.Int64";
-                case ColumnNames.TempTableFkId: return "System.Int64";
-                case ColumnNames.TempTableCreatedDate: return "System.DateTime";
-                case ColumnNames.TempTableIdUser: return "System.Int64";
-                case ColumnNames.TempTableVar1: return "System.String";
-                case ColumnNames.TempTableVar2: return "System.String";
-                case ColumnNames.TempTableVar3: return "System.String";
-                case ColumnNames.TempTableVar4: return "System.String";
-                case ColumnNames.TempTableVar5: return "System.String";
-                case ColumnNames.TempTableVar11: return "System.Decimal";
-                case ColumnNames.TempTableVar12: return "System.Decimal";
-                case ColumnNames.TempTableVar13: return "System.Decimal";
-                case ColumnNames.TempTableVar14: return "System.Decimal";
-                case ColumnNames.TempTableVar15: return "System.Decimal";
-                case ColumnNames.TempTableVar16: return "System.Decimal";
-                case ColumnNames.TempTableVar17: return "System.Decimal";
-                case ColumnNames.TempTableVar18: return "System.Decimal";
-                case ColumnNames.TempTableVar19: return "System.Decimal";
-                case ColumnNames.TempTableVar20: return "System.Decimal";
-                case ColumnNames.TempTableVar21: return "System.Decimal";
-                case ColumnNames.TempTableVar22: return "System.Decimal";
-                case ColumnNames.TempTableVar23: return "System.Decimal";
-                case ColumnNames.TempTableVar24: return "System.Decimal";
-                case ColumnNames.TempTableVar25: return "System.Decimal";
-                case ColumnNames.TempTableVar6: return "System.String";
-                case ColumnNames.TempTableVar7: return "System.String";
-                case ColumnNames.TempTableVar8: return "System.String";
-                case ColumnNames.TempTableVar9: return "System.String";
-                case ColumnNames.TempTableVar10: return "System.String";
-                case ColumnNames.TempTableVar30: return "System.String";
-                case ColumnNames.TempTableVar31: return "System.String";
-                case ColumnNames.TempTableVar32: return "System.String";
-                case ColumnNames.TempTableVar33: return "System.String";
-                case ColumnNames.TempTableVar34: return "System.String";
-                case ColumnNames.TempTableVar35: return "System.String";
-                case ColumnNames.TempTableVarFkId: return "System.Int64";
-                case ColumnNames.TempTableVar36: return "System.Decimal";
-                case ColumnNames.TempTableVar37: return "System.Decimal";
-                case ColumnNames.TempTableVar38: return "System.Decimal";
-                case ColumnNames.TempTableVar39: return "System.Decimal";
-                case ColumnNames.TempTableVar40: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.IdTempTable: return "System.Int64";
+                case TempTableMetadata.ColumnNames.TempTableGroup: return "System.Int64";
+                case TempTableMetadata.ColumnNames.TempTableFkId: return "System.Int64";
+                case TempTableMetadata.ColumnNames.TempTableCreatedDate: return "System.DateTime";
+                case TempTableMetadata.ColumnNames.TempTableIdUser: return "System.Int64";
+                case TempTableMetadata.ColumnNames.TempTableVar1: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar2: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar3: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar4: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar5: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar11: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar12: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar13: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar14: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar15: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar16: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar17: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar18: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar19: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar20: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar21: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar22: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar23: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar24: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar25: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar6: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar7: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar8: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar9: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar10: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar30: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar31: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar32: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar33: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar34: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVar35: return "System.String";
+                case TempTableMetadata.ColumnNames.TempTableVarFkId: return "System.Int64";
+                case TempTableMetadata.ColumnNames.TempTableVar36: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar37: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar38: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar39: return "System.Decimal";
+                case TempTableMetadata.ColumnNames.TempTableVar40: return "System.Decimal";
                 default: return "";
             }
         }
@@ -271,7 +271,7 @@ namespace BusinessObjects
                 var dataTypeExtraInfo = string.Empty;
                 // For example, an original value of 5 and a current text of "7" give one entry
                 // with OldValue "5" and NewValue "7". If both are 5, no entry is added.
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableGroup);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableGroup);
                 currentValue = str.TempTableGroup;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -283,11 +283,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableGroup;
+                    string colName = TempTableMetadata.ColumnNames.TempTableGroup;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableFkId);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableFkId);
                 currentValue = str.TempTableFkId;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -299,11 +299,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableFkId;
+                    string colName = TempTableMetadata.ColumnNames.TempTableFkId;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableCreatedDate);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableCreatedDate);
                 currentValue = str.TempTableCreatedDate;
                 dataType = "System.DateTime";
                 dataTypeExtraInfo = string.Empty;
@@ -326,11 +326,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableCreatedDate;
+                    string colName = TempTableMetadata.ColumnNames.TempTableCreatedDate;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableIdUser);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableIdUser);
                 currentValue = str.TempTableIdUser;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -342,11 +342,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableIdUser;
+                    string colName = TempTableMetadata.ColumnNames.TempTableIdUser;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar1);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar1);
                 currentValue = str.TempTableVar1;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -358,11 +358,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar1;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar1;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar2);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar2);
                 currentValue = str.TempTableVar2;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -374,11 +374,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar2;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar2;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar3);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar3);
                 currentValue = str.TempTableVar3;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -390,11 +390,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar3;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar3;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar4);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar4);
                 currentValue = str.TempTableVar4;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -406,11 +406,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar4;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar4;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar5);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar5);
                 currentValue = str.TempTableVar5;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -422,11 +422,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar5;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar5;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar11);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar11);
                 currentValue = str.TempTableVar11;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -438,11 +438,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar11;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar11;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar12);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar12);
                 currentValue = str.TempTableVar12;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -454,11 +454,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar12;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar12;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar13);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar13);
                 currentValue = str.TempTableVar13;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -470,11 +470,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar13;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar13;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar14);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar14);
                 currentValue = str.TempTableVar14;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -486,11 +486,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar14;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar14;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar15);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar15);
                 currentValue = str.TempTableVar15;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -502,11 +502,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar15;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar15;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar16);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar16);
                 currentValue = str.TempTableVar16;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -518,11 +518,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar16;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar16;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar17);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar17);
                 currentValue = str.TempTableVar17;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -534,11 +534,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar17;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar17;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar18);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar18);
                 currentValue = str.TempTableVar18;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -550,11 +550,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar18;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar18;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar19);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar19);
                 currentValue = str.TempTableVar19;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -566,11 +566,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar19;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar19;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar20);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar20);
                 currentValue = str.TempTableVar20;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -582,11 +582,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar20;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar20;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar21);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar21);
                 currentValue = str.TempTableVar21;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -598,11 +598,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar21;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar21;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar22);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar22);
                 currentValue = str.TempTableVar22;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -614,11 +614,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar22;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar22;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar23);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar23);
                 currentValue = str.TempTableVar23;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -630,11 +630,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar23;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar23;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar24);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar24);
                 currentValue = str.TempTableVar24;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -646,11 +646,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar24;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar24;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar25);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar25);
                 currentValue = str.TempTableVar25;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -662,11 +662,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar25;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar25;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar6);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar6);
                 currentValue = str.TempTableVar6;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -678,11 +678,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar6;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar6;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar7);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar7);
                 currentValue = str.TempTableVar7;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -694,11 +694,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar7;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar7;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar8);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar8);
                 currentValue = str.TempTableVar8;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -710,11 +710,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar8;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar8;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar9);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar9);
                 currentValue = str.TempTableVar9;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -726,11 +726,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar9;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar9;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar10);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar10);
                 currentValue = str.TempTableVar10;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -742,11 +742,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar10;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar10;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar30);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar30);
                 currentValue = str.TempTableVar30;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -758,11 +758,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar30;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar30;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar31);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar31);
                 currentValue = str.TempTableVar31;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -774,11 +774,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar31;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar31;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar32);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar32);
                 currentValue = str.TempTableVar32;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -790,11 +790,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar32;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar32;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar33);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar33);
                 currentValue = str.TempTableVar33;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -806,11 +806,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar33;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar33;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar34);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar34);
                 currentValue = str.TempTableVar34;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -822,11 +822,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar34;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar34;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar35);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar35);
                 currentValue = str.TempTableVar35;
                 dataType = "System.String";
                 dataTypeExtraInfo = string.Empty;
@@ -838,11 +838,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar35;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar35;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVarFkId);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVarFkId);
                 currentValue = str.TempTableVarFkId;
                 dataType = "System.Int64";
                 dataTypeExtraInfo = string.Empty;
@@ -854,11 +854,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVarFkId;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVarFkId;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar36);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar36);
                 currentValue = str.TempTableVar36;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -870,11 +870,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar36;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar36;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar37);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar37);
                 currentValue = str.TempTableVar37;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -886,11 +886,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar37;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar37;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar38);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar38);
                 currentValue = str.TempTableVar38;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -902,11 +902,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar38;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar38;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar39);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar39);
                 currentValue = str.TempTableVar39;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -918,11 +918,11 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar39;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar39;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }
-                orginalValue = GetOriginalColumnValue(ColumnNames.TempTableVar40);
+                orginalValue = GetOriginalColumnValue(TempTableMetadata.ColumnNames.TempTableVar40);
                 currentValue = str.TempTableVar40;
                 dataType = "System.Decimal";
                 dataTypeExtraInfo = string.Empty;
@@ -934,7 +934,7 @@ namespace BusinessObjects
                     string lookupForeignKeyFormula = "";
                     string enumName = "";
                     string extraInfo = "";
-                    string colName = ColumnNames.TempTableVar40;
+                    string colName = TempTableMetadata.ColumnNames.TempTableVar40;
                     string overrideColumnName = "";
                     AddChangeLog(value, currentValue, colName, overrideColumnName, dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
                 }

@@ -37,7 +37,7 @@ namespace BusinessObjects
         /// </summary>
         public bool LoadFromSql(string sql)
         {
-            return base.Load(esQueryType.ByDynamic, sql);
+            return base.Load(esQueryType.SQL, sql);
         }
 
         public override void Save()

@@ -239,7 +239,7 @@ namespace BusinessObjects
 				string currentValue = null;
 				string dataType = string.Empty;
 				string dataTypeExtraInfo = string.Empty;
-				orginalValue = GetOriginalColumnValue(WebserviceSentLog.ColumnNames.WebserviceSentLogDate);
+				orginalValue = GetOriginalColumnValue(WebserviceSentLogMetadata.ColumnNames.WebserviceSentLogDate);
 				currentValue = str.WebserviceSentLogDate;
 				dataType = "System.DateTime";
 				dataTypeExtraInfo = string.Empty;
@@ -258,7 +258,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WebserviceSentLogMetadata.ColumnNames.WebserviceSentLogDate; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WebserviceSentLog.ColumnNames.WebserviceSentNotes);
+				orginalValue = GetOriginalColumnValue(WebserviceSentLogMetadata.ColumnNames.WebserviceSentNotes);
 				currentValue = str.WebserviceSentNotes;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;
@@ -269,7 +269,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WebserviceSentLogMetadata.ColumnNames.WebserviceSentNotes; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WebserviceSentLog.ColumnNames.WebserviceSuccess);
+				orginalValue = GetOriginalColumnValue(WebserviceSentLogMetadata.ColumnNames.WebserviceSuccess);
 				currentValue = str.WebserviceSuccess;
 				dataType = "System.Boolean";
 				dataTypeExtraInfo = string.Empty;
@@ -280,7 +280,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WebserviceSentLogMetadata.ColumnNames.WebserviceSuccess; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WebserviceSentLog.ColumnNames.IdExportRule);
+				orginalValue = GetOriginalColumnValue(WebserviceSentLogMetadata.ColumnNames.IdExportRule);
 				currentValue = str.IdExportRule;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = string.Empty;
@@ -291,7 +291,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WebserviceSentLogMetadata.ColumnNames.IdExportRule; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WebserviceSentLog.ColumnNames.WebserviceUrl);
+				orginalValue = GetOriginalColumnValue(WebserviceSentLogMetadata.ColumnNames.WebserviceUrl);
 				currentValue = str.WebserviceUrl;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;
@@ -302,7 +302,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WebserviceSentLogMetadata.ColumnNames.WebserviceUrl; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WebserviceSentLog.ColumnNames.WebserviceFileUploadName);
+				orginalValue = GetOriginalColumnValue(WebserviceSentLogMetadata.ColumnNames.WebserviceFileUploadName);
 				currentValue = str.WebserviceFileUploadName;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;
@@ -313,7 +313,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WebserviceSentLogMetadata.ColumnNames.WebserviceFileUploadName; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WebserviceSentLog.ColumnNames.IdFileLocation);
+				orginalValue = GetOriginalColumnValue(WebserviceSentLogMetadata.ColumnNames.IdFileLocation);
 				currentValue = str.IdFileLocation;
 				dataType = "System.Int64";
 				dataTypeExtraInfo = string.Empty;
@@ -324,7 +324,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WebserviceSentLogMetadata.ColumnNames.IdFileLocation; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WebserviceSentLog.ColumnNames.WebserviceResponse);
+				orginalValue = GetOriginalColumnValue(WebserviceSentLogMetadata.ColumnNames.WebserviceResponse);
 				currentValue = str.WebserviceResponse;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;

@@ -219,7 +219,7 @@ namespace BusinessObjects
 				string currentValue = null;
 				string dataType = string.Empty;
 				string dataTypeExtraInfo = string.Empty;
-				orginalValue = GetOriginalColumnValue(WidgetLogin.ColumnNames.WidgetRequestDate);
+				orginalValue = GetOriginalColumnValue(WidgetLoginMetadata.ColumnNames.WidgetRequestDate);
 				currentValue = str.WidgetRequestDate;
 				dataType = "System.DateTime";
 				dataTypeExtraInfo = string.Empty;
@@ -238,7 +238,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WidgetLoginMetadata.ColumnNames.WidgetRequestDate; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WidgetLogin.ColumnNames.WidgetRequestIpAddress);
+				orginalValue = GetOriginalColumnValue(WidgetLoginMetadata.ColumnNames.WidgetRequestIpAddress);
 				currentValue = str.WidgetRequestIpAddress;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;
@@ -249,7 +249,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WidgetLoginMetadata.ColumnNames.WidgetRequestIpAddress; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WidgetLogin.ColumnNames.WidgetRequestLoginName);
+				orginalValue = GetOriginalColumnValue(WidgetLoginMetadata.ColumnNames.WidgetRequestLoginName);
 				currentValue = str.WidgetRequestLoginName;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;
@@ -260,7 +260,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WidgetLoginMetadata.ColumnNames.WidgetRequestLoginName; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WidgetLogin.ColumnNames.WidgetRequestFailedPassword);
+				orginalValue = GetOriginalColumnValue(WidgetLoginMetadata.ColumnNames.WidgetRequestFailedPassword);
 				currentValue = str.WidgetRequestFailedPassword;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;
@@ -274,7 +274,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WidgetLoginMetadata.ColumnNames.WidgetRequestFailedPassword; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WidgetLogin.ColumnNames.WidgetRequestStatus);
+				orginalValue = GetOriginalColumnValue(WidgetLoginMetadata.ColumnNames.WidgetRequestStatus);
 				currentValue = str.WidgetRequestStatus;
 				dataType = "System.Int32";
 				dataTypeExtraInfo = string.Empty;
@@ -285,7 +285,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WidgetLoginMetadata.ColumnNames.WidgetRequestStatus; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WidgetLogin.ColumnNames.WidgetRequestAuthKey);
+				orginalValue = GetOriginalColumnValue(WidgetLoginMetadata.ColumnNames.WidgetRequestAuthKey);
 				currentValue = str.WidgetRequestAuthKey;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;
@@ -298,7 +298,7 @@ namespace BusinessObjects
 					string enumName = ""; string lookupRefFormula = ""; string lookupForeignKeyFormula = ""; string columnName = WidgetLoginMetadata.ColumnNames.WidgetRequestAuthKey; string extraInfo = "";
 					AddChangeLog(orginalValueString, currentValue, columnName, "", dataType, dataTypeExtraInfo, enumName, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
-				orginalValue = GetOriginalColumnValue(WidgetLogin.ColumnNames.WidgetRedirectPath);
+				orginalValue = GetOriginalColumnValue(WidgetLoginMetadata.ColumnNames.WidgetRedirectPath);
 				currentValue = str.WidgetRedirectPath;
 				dataType = "System.String";
 				dataTypeExtraInfo = string.Empty;

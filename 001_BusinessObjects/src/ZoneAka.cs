@@ -195,19 +195,19 @@ namespace BusinessObjects
 		{
 			switch(columnName) 
 			{
-				case ZoneAka.ColumnNames.IdZoneAka:
+				case ZoneAkaMetadata.ColumnNames.IdZoneAka:
 					return "System.Int64";
-				case ZoneAka.ColumnNames.IdZone:
+				case ZoneAkaMetadata.ColumnNames.IdZone:
 					return "System.Int64";
-				case ZoneAka.ColumnNames.IdClient:
+				case ZoneAkaMetadata.ColumnNames.IdClient:
 					return "System.Int64";
-				case ZoneAka.ColumnNames.ZoneAkaName:
+				case ZoneAkaMetadata.ColumnNames.ZoneAkaName:
 					return "System.String";
-				case ZoneAka.ColumnNames.ZoneAkaCreatedDate:
+				case ZoneAkaMetadata.ColumnNames.ZoneAkaCreatedDate:
 					return "System.DateTime";
-				case ZoneAka.ColumnNames.ZoneAkaCreatedIdUser:
+				case ZoneAkaMetadata.ColumnNames.ZoneAkaCreatedIdUser:
 					return "System.Int64";
-				case ZoneAka.ColumnNames.ZoneAkaStatus:
+				case ZoneAkaMetadata.ColumnNames.ZoneAkaStatus:
 					return "System.Int32";
 			}
 			return "";
@@ -227,7 +227,7 @@ namespace BusinessObjects
 				string columnType = String.Empty;
 				string enumName = String.Empty;
 				
-				o = this.GetOriginalColumnValue(ZoneAka.ColumnNames.IdZone);
+				o = this.GetOriginalColumnValue(ZoneAkaMetadata.ColumnNames.IdZone);
 				s = this.str.IdZone;
 				columnType = "System.Int64";
 				enumName = String.Empty;
@@ -241,11 +241,11 @@ namespace BusinessObjects
 					String lookupForeignKeyFormula = "";
 					string overrideColumnName =  "";
 					
-					string columnName = ZoneAka.ColumnNames.IdZone;
+					string columnName = ZoneAkaMetadata.ColumnNames.IdZone;
 					AddChangeLog(orginalValue, s, columnName, overrideColumnName, columnType, enumName, enumNameValue, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
 
-				o = this.GetOriginalColumnValue(ZoneAka.ColumnNames.IdClient);
+				o = this.GetOriginalColumnValue(ZoneAkaMetadata.ColumnNames.IdClient);
 				s = this.str.IdClient;
 				columnType = "System.Int64";
 				enumName = String.Empty;
@@ -259,11 +259,11 @@ namespace BusinessObjects
 					String lookupForeignKeyFormula = "";
 					string overrideColumnName =  "";
 					
-					string columnName = ZoneAka.ColumnNames.IdClient;
+					string columnName = ZoneAkaMetadata.ColumnNames.IdClient;
 					AddChangeLog(orginalValue, s, columnName, overrideColumnName, columnType, enumName, enumNameValue, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
 
-				o = this.GetOriginalColumnValue(ZoneAka.ColumnNames.ZoneAkaName);
+				o = this.GetOriginalColumnValue(ZoneAkaMetadata.ColumnNames.ZoneAkaName);
 				s = this.str.ZoneAkaName;
 				columnType = "System.String";
 				enumName = String.Empty;
@@ -277,11 +277,11 @@ namespace BusinessObjects
 					String lookupForeignKeyFormula = "";
 					string overrideColumnName =  "";
 					
-					string columnName = ZoneAka.ColumnNames.ZoneAkaName;
+					string columnName = ZoneAkaMetadata.ColumnNames.ZoneAkaName;
 					AddChangeLog(orginalValue, s, columnName, overrideColumnName, columnType, enumName, enumNameValue, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
 
-				o = this.GetOriginalColumnValue(ZoneAka.ColumnNames.ZoneAkaCreatedDate);
+				o = this.GetOriginalColumnValue(ZoneAkaMetadata.ColumnNames.ZoneAkaCreatedDate);
 				s = this.str.ZoneAkaCreatedDate;
 				columnType = "System.DateTime";
 				enumName = String.Empty;
@@ -303,11 +303,11 @@ namespace BusinessObjects
 					String lookupForeignKeyFormula = "";
 					string overrideColumnName =  "";
 					
-					string columnName = ZoneAka.ColumnNames.ZoneAkaCreatedDate;
+					string columnName = ZoneAkaMetadata.ColumnNames.ZoneAkaCreatedDate;
 					AddChangeLog(orginalValue, s, columnName, overrideColumnName, columnType, enumName, enumNameValue, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
 
-				o = this.GetOriginalColumnValue(ZoneAka.ColumnNames.ZoneAkaCreatedIdUser);
+				o = this.GetOriginalColumnValue(ZoneAkaMetadata.ColumnNames.ZoneAkaCreatedIdUser);
 				s = this.str.ZoneAkaCreatedIdUser;
 				columnType = "System.Int64";
 				enumName = String.Empty;
@@ -321,11 +321,11 @@ namespace BusinessObjects
 					String lookupForeignKeyFormula = "";
 					string overrideColumnName =  "";
 					
-					string columnName = ZoneAka.ColumnNames.ZoneAkaCreatedIdUser;
+					string columnName = ZoneAkaMetadata.ColumnNames.ZoneAkaCreatedIdUser;
 					AddChangeLog(orginalValue, s, columnName, overrideColumnName, columnType, enumName, enumNameValue, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
 
-				o = this.GetOriginalColumnValue(ZoneAka.ColumnNames.ZoneAkaStatus);
+				o = this.GetOriginalColumnValue(ZoneAkaMetadata.ColumnNames.ZoneAkaStatus);
 				s = this.str.ZoneAkaStatus;
 				columnType = "System.Int32";
 				enumName = String.Empty;
@@ -339,7 +339,7 @@ namespace BusinessObjects
 					String lookupForeignKeyFormula = "";
 					string overrideColumnName =  "";
 					
-					string columnName = ZoneAka.ColumnNames.ZoneAkaStatus;
+					string columnName = ZoneAkaMetadata.ColumnNames.ZoneAkaStatus;
 					AddChangeLog(orginalValue, s, columnName, overrideColumnName, columnType, enumName, enumNameValue, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
 

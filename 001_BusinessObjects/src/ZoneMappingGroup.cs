@@ -182,17 +182,17 @@ namespace BusinessObjects
 		{
 			switch(columnName) 
 			{
-				case ZoneMappingGroup.ColumnNames.IdZoneMappingGroup:
+				case ZoneMappingGroupMetadata.ColumnNames.IdZoneMappingGroup:
 					return "System.Int64";
-				case ZoneMappingGroup.ColumnNames.ZoneMappingGroupName:
+				case ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupName:
 					return "System.String";
-				case ZoneMappingGroup.ColumnNames.ZoneMappingGroupCreatedDate:
+				case ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupCreatedDate:
 					return "System.DateTime";
-				case ZoneMappingGroup.ColumnNames.ZoneMappingGroupCreatedIdUser:
+				case ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupCreatedIdUser:
 					return "System.Int64";
-				case ZoneMappingGroup.ColumnNames.ZoneMappingGroupStatus:
+				case ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupStatus:
 					return "System.Int32";
-				case ZoneMappingGroup.ColumnNames.IdClient:
+				case ZoneMappingGroupMetadata.ColumnNames.IdClient:
 					return "System.Int64";
 			}
 			return "";
@@ -211,7 +211,7 @@ namespace BusinessObjects
 				string columnType = String.Empty;
 				string enumName = String.Empty;
 				
-				o = this.GetOriginalColumnValue(ZoneMappingGroup.ColumnNames.ZoneMappingGroupName);
+				o = this.GetOriginalColumnValue(ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupName);
 				s = this.str.ZoneMappingGroupName;
 				columnType = "System.String";
 				enumName = String.Empty;
@@ -225,11 +225,11 @@ namespace BusinessObjects
 					String lookupForeignKeyFormula = "";
 					string overrideColumnName =  "";
 					
-					string columnName = ZoneMappingGroup.ColumnNames.ZoneMappingGroupName;
+					string columnName = ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupName;
 					AddChangeLog(orginalValue, s, columnName, overrideColumnName, columnType, enumName, enumNameValue, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
 
-				o = this.GetOriginalColumnValue(ZoneMappingGroup.ColumnNames.ZoneMappingGroupCreatedDate);
+				o = this.GetOriginalColumnValue(ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupCreatedDate);
 				s = this.str.ZoneMappingGroupCreatedDate;
 				columnType = "System.DateTime";
 				enumName = String.Empty;
@@ -251,11 +251,11 @@ namespace BusinessObjects
 					String lookupForeignKeyFormula = "";
 					string overrideColumnName =  "";
 					
-					string columnName = ZoneMappingGroup.ColumnNames.ZoneMappingGroupCreatedDate;
+					string columnName = ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupCreatedDate;
 					AddChangeLog(orginalValue, s, columnName, overrideColumnName, columnType, enumName, enumNameValue, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
 
-				o = this.GetOriginalColumnValue(ZoneMappingGroup.ColumnNames.ZoneMappingGroupCreatedIdUser);
+				o = this.GetOriginalColumnValue(ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupCreatedIdUser);
 				s = this.str.ZoneMappingGroupCreatedIdUser;
 				columnType = "System.Int64";
 				enumName = String.Empty;
@@ -269,11 +269,11 @@ namespace BusinessObjects
 					String lookupForeignKeyFormula = "";
 					string overrideColumnName =  "";
 					
-					string columnName = ZoneMappingGroup.ColumnNames.ZoneMappingGroupCreatedIdUser;
+					string columnName = ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupCreatedIdUser;
 					AddChangeLog(orginalValue, s, columnName, overrideColumnName, columnType, enumName, enumNameValue, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
 
-				o = this.GetOriginalColumnValue(ZoneMappingGroup.ColumnNames.ZoneMappingGroupStatus);
+				o = this.GetOriginalColumnValue(ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupStatus);
 				s = this.str.ZoneMappingGroupStatus;
 				columnType = "System.Int32";
 				enumName = String.Empty;
@@ -287,11 +287,11 @@ namespace BusinessObjects
 					String lookupForeignKeyFormula = "";
 					string overrideColumnName =  "";
 					
-					string columnName = ZoneMappingGroup.ColumnNames.ZoneMappingGroupStatus;
+					string columnName = ZoneMappingGroupMetadata.ColumnNames.ZoneMappingGroupStatus;
 					AddChangeLog(orginalValue, s, columnName, overrideColumnName, columnType, enumName, enumNameValue, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
 
-				o = this.GetOriginalColumnValue(ZoneMappingGroup.ColumnNames.IdClient);
+				o = this.GetOriginalColumnValue(ZoneMappingGroupMetadata.ColumnNames.IdClient);
 				s = this.str.IdClient;
 				columnType = "System.Int64";
 				enumName = String.Empty;
@@ -305,7 +305,7 @@ namespace BusinessObjects
 					String lookupForeignKeyFormula = "";
 					string overrideColumnName =  "";
 					
-					string columnName = ZoneMappingGroup.ColumnNames.IdClient;
+					string columnName = ZoneMappingGroupMetadata.ColumnNames.IdClient;
 					AddChangeLog(orginalValue, s, columnName, overrideColumnName, columnType, enumName, enumNameValue, lookupRefFormula, lookupForeignKeyFormula, extraInfo, changeLogsList, hiddenDataChange);
 				}
 

@@ -56,7 +56,7 @@ namespace BusinessObjects
 		{
 			// Follows the connection's configured access type; the overload below lets the caller
 			// override it.
-			if (this.es.Connection.SqlAccessType == esSqlAccessType.Dynamic)
+			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByPrimaryKeyDynamic(idAgentClientLoginMap);
 			else
 				return this.LoadByPrimaryKeyStoredProcedure(idAgentClientLoginMap);
@@ -69,7 +69,7 @@ namespace BusinessObjects
 		/// <returns>Returns true on success, false on failure</returns>
 		public virtual bool LoadByPrimaryKey(esSqlAccessType sqlAccessType, System.Int64 idAgentClientLoginMap)
 		{
-			if (sqlAccessType == esSqlAccessType.Dynamic)
+			if (sqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByPrimaryKeyDynamic(idAgentClientLoginMap);
 			else
 				return this.LoadByPrimaryKeyStoredProcedure(idAgentClientLoginMap);

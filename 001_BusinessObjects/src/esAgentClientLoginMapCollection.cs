@@ -158,7 +158,7 @@ namespace BusinessObjects
 		/// <returns>Returns true on success, false upon failure or no rows available.</returns>
 		public virtual bool LoadByIdUserClient(System.Int64 idUserClient)
 		{
-			if (this.es.Connection.SqlAccessType == esSqlAccessType.Dynamic)
+			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByIdUserClientDynamic(idUserClient);
 			else
 				return this.LoadByIdUserClientStoredProcedure(idUserClient);

@@ -101,7 +101,7 @@ namespace BusinessObjects
 			esParameters parms = new esParameters();
 			// The parameter name must match the stored procedure's primary key parameter.
 			parms.Add("IdClientEmailSmtp", idClientEmailSmtp);
-			return this.Load(esQueryType.ByPrimaryKey, this.es.spLoadByPrimaryKey, parms);
+			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
 		}
 		#endregion
 		

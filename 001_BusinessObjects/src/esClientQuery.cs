@@ -522,7 +522,7 @@ namespace BusinessObjects
 			get
 			{
 				// Currency-typed, unlike the other numeric columns, which use Decimal or Int32.
-				return new esQueryItem(this, "ClientExpectedMontlyTrade", esSystemType.Currency);
+				return new esQueryItem(this, "ClientExpectedMontlyTrade", esSystemType.Decimal);
 			}
 		}
 

@@ -137,7 +137,7 @@ namespace BusinessObjects
 			esParameters parms = new esParameters();
 			parms.Add("IdConsignmentFlag",idConsignmentFlag);
 
-			return base.Load(esQueryType.StoredProcedureLoad, this.es.spLoadByPrimaryKey, parms);			
+			return base.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);			
 		}
 		#endregion
 		

@@ -79,7 +79,7 @@ namespace BusinessObjects
 			parms.Add("IdConsignmentManifestRow", idConsignmentManifestRow);
 			// The parameter name must match the stored procedure's parameter, without the @
 			// prefix.
-			return base.Load(esQueryType.ByPrimaryKey, es.spLoadByPrimaryKey, parms);
+			return base.Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
 		}
 		
 		public override void SetProperties(IDictionary values)

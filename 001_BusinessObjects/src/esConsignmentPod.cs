@@ -9,6 +9,7 @@ using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
 using BusinessObjects;
 using DataAccess;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {

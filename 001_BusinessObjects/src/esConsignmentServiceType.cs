@@ -10,6 +10,7 @@ using System.Xml.Serialization;
 
 using BusinessObjects;
 using DataAccess;
+using EntitySpaces.DynamicQuery;
 
 
 namespace BusinessObjects

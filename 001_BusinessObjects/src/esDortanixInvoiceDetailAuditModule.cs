@@ -90,7 +90,7 @@ namespace BusinessObjects
                 return LoadByPrimaryKeyStoredProcedure(idDortanixInvoiceDetailAuditModule);
         }
 
-        #region esSqlAccessType.Dynamic
+        #region esSqlAccessType.DynamicSQL
 
         private bool LoadByPrimaryKeyDynamic(System.Int64 idDortanixInvoiceDetailAuditModule)
         {

@@ -214,7 +214,7 @@ namespace BusinessObjects
 				return LoadByIdDortanixInvoiceDetailStoredProcedure(idDortanixInvoiceDetail);
         }
 		
-		#region esSqlAccessType.Dynamic
+		#region esSqlAccessType.DynamicSQL
         private bool LoadByIdDortanixInvoiceDetailDynamic(System.Int64 idDortanixInvoiceDetail)
         
         {
@@ -316,7 +316,7 @@ namespace BusinessObjects
 				return LoadByIdUserStoredProcedure(idUser);
         }
 		
-		#region esSqlAccessType.Dynamic
+		#region esSqlAccessType.DynamicSQL
         private bool LoadByIdUserDynamic(System.Int64 idUser)
         
         {
@@ -418,7 +418,7 @@ namespace BusinessObjects
 				return LoadByIdClientStoredProcedure(idClient);
         }
 		
-		#region esSqlAccessType.Dynamic
+		#region esSqlAccessType.DynamicSQL
         private bool LoadByIdClientDynamic(System.Int64 idClient)
         
         {

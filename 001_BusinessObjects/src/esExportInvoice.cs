@@ -79,7 +79,7 @@ namespace BusinessObjects
 		{
 			esParameters parms = new esParameters();
 			parms.Add("IdExportInvoice", idExportInvoice);
-			return base.Load(esQueryType.SP, base.es.spLoadByPrimaryKey, parms);
+			return base.Load(esQueryType.StoredProcedure, base.es.spLoadByPrimaryKey, parms);
 		}
 		public override void SetProperties(IDictionary values)
 		{

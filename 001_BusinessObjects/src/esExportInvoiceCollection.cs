@@ -220,7 +220,7 @@ namespace BusinessObjects
 			esParameters parms = new esParameters();
 			parms.Add("ExportInvoiceCompleted", exportInvoiceCompleted);
 			// This passes the flag to the primary-key procedure rather than a filter procedure.
-			return Load(esQueryType.SP, this.es.spLoadByPrimaryKey, parms);
+			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
 		}
 		
 		/// <summary>
@@ -324,7 +324,7 @@ namespace BusinessObjects
 			parms.Add("ExportInvoiceCompleted", exportInvoiceCompleted);
 			parms.Add("ExportInvoiceSuccessDate", exportInvoiceSuccessDate);
 			// Both values go to the primary-key procedure name, as in the single-flag load.
-			return Load(esQueryType.SP, this.es.spLoadByPrimaryKey, parms);
+			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
 		}
 
 		#region Query Logic

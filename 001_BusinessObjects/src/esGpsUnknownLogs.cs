@@ -86,7 +86,7 @@ namespace BusinessObjects
 			parms.Add("IdGpsUnknownLogs",idGpsUnknownLogs);
 			
 			// The stored procedure path keeps whatever connection the entity currently has.
-			return base.Load(esQueryType.ByPrimaryKey, this.es.spLoadByPrimaryKey, parms);
+			return base.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
 		}
 		#endregion
 		

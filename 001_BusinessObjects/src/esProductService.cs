@@ -77,7 +77,7 @@ namespace BusinessObjects
 			esParameters parms = new esParameters();
 			parms.Add("IdProductService",idProductService);
 			// The parameter name must match the stored procedure's parameter.
-			return base.Load(esQueryType.ByPrimaryKey, this.es.spLoadByPrimaryKey, parms);
+			return base.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
 		}
 
 		public override void SetProperties(IDictionary values)

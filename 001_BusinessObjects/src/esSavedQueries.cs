@@ -8,6 +8,7 @@ using DataAccess;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
 using BusinessObjects;
+using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects
 {
