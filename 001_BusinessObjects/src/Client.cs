@@ -229,7 +229,7 @@ namespace BusinessObjects
 				DataAccess.DataLog.ProcessLog(logs);
 
 			DateTime endTime = DateTime.UtcNow;
-			this.LogDatabasePerformance(startTime, endTime, DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);			    
+			Client.LogDatabasePerformance(startTime, endTime, DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);			    
 
 			// Copies are saved after this row, so a new row's generated IdClient is available to
 			// them.

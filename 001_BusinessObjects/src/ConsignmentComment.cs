@@ -151,7 +151,7 @@ namespace BusinessObjects {
 
             // The change logs are processed and the timing is logged before the copies are saved.
             // A failure in a copy does not undo this save.
-            ConsignmentComment.LogDatabasePerformance(startData, endData, QueryTypes.Save, 1,((esDynamicQuerySerializable)this.Query).es.LastQuery);
+            BusinessObjects.ConsignmentComment.LogDatabasePerformance(startData, endData, QueryTypes.Save, 1,((esDynamicQuerySerializable)this.Query).es.LastQuery);
 
             foreach (var clone in cloneObjs) {
                 if (entityIsBeingInserted) {

@@ -79,8 +79,8 @@ namespace BusinessObjects
                       row.Height.GetValueOrDefault(0).ToString("f3") + "_" +
                       row.CubicQty.GetValueOrDefault(0).ToString("f3");
 
-            // CalcCrc32 is an extension on string. The result is stored as a string column.
-            string crc = s.CalcCrc32();
+            // The result is stored as a string column.
+            string crc = Helpers.CalcCrc32(s);
 
             row.ConsignmentRowCrc = crc;
 

@@ -972,6 +972,21 @@ namespace BusinessObjects
 		}
 		#endregion	
 		
+		#region ColumnDataTypes
+		
+		/// <summary>
+		/// CLR type name of each column, as the change log records it.
+		/// </summary>
+		public class ColumnDataTypes
+		{
+			public const string IdCustomerCustomerMap = "System.Int64";
+			public const string IdClient = "System.Int64";
+			public const string CustomerIdClient = "System.Int64";
+			public const string CustomerIdClient2 = "System.Int64";
+			public const string CustomerCustomerMapStatus = "System.Int32";
+		}
+		#endregion	
+		
 		public esProviderSpecificMetadata GetProviderMetadata(string mapName)
 		{
 			MapToMeta mapMethod = mapDelegates[mapName];

@@ -506,10 +506,10 @@ namespace BusinessObjects
 
                 DataLog.ProcessLog(
                     new DataAccess.DatabasePerformanceLogger(
-                        dataTable: "WarehouseStockSnapShots",
-                        queryInitiatedTime: startQuery,
-                        queryEndTime: endQuery,
-                        query: queryStr,
+                        dataSetName: "WarehouseStockSnapShots",
+                        startTime: startQuery,
+                        endTime: endQuery,
+                        queryStr: queryStr,
                         rowCount: rowCount,
                         queryType: queryType
                     )

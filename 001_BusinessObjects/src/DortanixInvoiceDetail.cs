@@ -48,7 +48,7 @@ namespace BusinessObjects
         public override T Clone<T>()
         {
             T clone = Activator.CreateInstance<T>();
-            string[] columnNames = base.GetCurrentListOfColumns();
+            var columnNames = base.GetCurrentListOfColumns();
             foreach (string columnName in columnNames)
             {
                 // The test is on the prefix, so any column beginning with "id", "Id" or "ID" is
@@ -69,7 +69,7 @@ namespace BusinessObjects
         /// </summary>
         public void Clone(esEntity entity)
         {
-            string[] columnNames = base.GetCurrentListOfColumns();
+            var columnNames = base.GetCurrentListOfColumns();
             foreach (string columnName in columnNames)
             {
                 if (!columnName.ToLower().StartsWith("id"))

@@ -49,7 +49,7 @@ namespace BusinessObjects
         public override T Clone<T>()
         {
             T clone = Activator.CreateInstance<T>();
-            string[] columnNames = base.GetCurrentListOfColumns();
+            var columnNames = base.GetCurrentListOfColumns();
             foreach (string columnName in columnNames)
             {
                 if (!columnName.ToLower().StartsWith("id"))
@@ -64,7 +64,7 @@ namespace BusinessObjects
 
         public void Clone(esEntity entity)
         {
-            string[] columnNames = base.GetCurrentListOfColumns();
+            var columnNames = base.GetCurrentListOfColumns();
             foreach (string columnName in columnNames)
             {
                 if (!columnName.ToLower().StartsWith("id"))

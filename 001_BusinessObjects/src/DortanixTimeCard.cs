@@ -287,7 +287,7 @@ namespace BusinessObjects
 						// does not depend on culture formatting. Example: 0001-01-02 00:00 is
 						// logged as 864000000000.
 						orginalValueStr = ((DateTime)orginalValue).Ticks.ToString();
-						currentValue = this.DortanixTimeCardStart.Value.Ticks.ToString();
+						currentValue = this.DortanixTimeCardStart.Ticks.ToString();
 					}
 					AddChangeLog(orginalValueStr, currentValue, "DortanixTimeCardStart", "", dataType, "", "", "", "", "", changeLogsList, false);
 				}
@@ -303,7 +303,7 @@ namespace BusinessObjects
 					if (orginalValue is DateTime)
 					{
 						orginalValueStr = ((DateTime)orginalValue).Ticks.ToString();
-						currentValue = this.DortanixTimeCardEnd.Value.Ticks.ToString();
+						currentValue = this.DortanixTimeCardEnd.Ticks.ToString();
 					}
 					AddChangeLog(orginalValueStr, currentValue, "DortanixTimeCardEnd", "", dataType, "", "", "", "", "", changeLogsList, false);
 				}
@@ -352,7 +352,7 @@ namespace BusinessObjects
 					if (orginalValue is DateTime)
 					{
 						orginalValueStr = ((DateTime)orginalValue).Ticks.ToString();
-						currentValue = this.DortanixTimeCardCreatedDate.Value.Ticks.ToString();
+						currentValue = this.DortanixTimeCardCreatedDate.Ticks.ToString();
 					}
 					AddChangeLog(orginalValueStr, currentValue, "DortanixTimeCardCreatedDate", "", dataType, "", "", "", "", "", changeLogsList, false);
 				}

@@ -13,7 +13,7 @@ namespace BusinessObjects
 
 		public ExtraChargeItemTypeListQuery(string joinAlias)
 		{
-			(this as EntitySpaces.DynamicQuery.esDynamicQuery).es.JoinAlias = joinAlias;
+			(this as EntitySpaces.Interfaces.esDynamicQuery).es.JoinAlias = joinAlias;
 		}
 
 		protected override string GetQueryName()

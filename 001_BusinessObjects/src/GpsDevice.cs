@@ -60,7 +60,7 @@ namespace BusinessObjects
 
             // Any column whose name starts with "id" in any case is left out, so IdClient is not
             // copied either.
-            string[] columns = this.GetCurrentListOfColumns();
+            var columns = this.GetCurrentListOfColumns();
 
             foreach (string column in columns)
             {
@@ -78,7 +78,7 @@ namespace BusinessObjects
         // this is used to clone other Table (non_Primary_Key) columns to another object
         public void Clone(esEntity entity)
         {
-            string[] columns = this.GetCurrentListOfColumns();
+            var columns = this.GetCurrentListOfColumns();
 
             foreach (string column in columns)
             {

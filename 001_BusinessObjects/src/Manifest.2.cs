@@ -109,7 +109,7 @@ namespace BusinessObjects
             {
                 // Mirror rows are built before the main save, while RowState still tells whether
                 // this is an insert or an update.
-                int[] recordGroupsToSave = DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("Manifest", forceDatabaseGroup);
+                var recordGroupsToSave = DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("Manifest", forceDatabaseGroup);
                 foreach (int recordGroup in recordGroupsToSave)
                 {
                     //  we assume that current data is Modified, because this won't be called otherwise!

@@ -47,7 +47,7 @@ namespace BusinessObjects
         {
             T clone = new T();
             
-            String[] tokens = this.GetCurrentListOfColumns();
+            var tokens = this.GetCurrentListOfColumns();
             
             foreach (String columnName in tokens)
             {

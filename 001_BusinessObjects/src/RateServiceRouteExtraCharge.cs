@@ -515,11 +515,11 @@ namespace BusinessObjects
 				queryStr = queryStr.IfNullOrEmpty(string.Empty);
 				// LogDatabsePerformance
 				DatabasePerformanceLogger databasePerformanceLogger = new DatabasePerformanceLogger(
-					tableName: "RateServiceRouteExtraCharge",
-					startQuery: startQuery,
-					endQuery: endQuery,
-					query: queryStr,
-					rowReturned: rowCount,
+					dataSetName: "RateServiceRouteExtraCharge",
+					startTime: startQuery,
+					endTime: endQuery,
+					queryStr: queryStr,
+					rowCount: rowCount,
 					queryType: queryType);
 				DataLog.ProcessLog(databasePerformanceLogger);
 			}

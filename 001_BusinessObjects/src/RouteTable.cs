@@ -355,7 +355,7 @@ namespace BusinessObjects
 				if (DataAccess.DataLog.LogDatabasePerformanceLoggerEnabled)
 				{
 					queryStr = queryStr.IfNullOrEmpty(string.Empty);
-					DataAccess.DataLog.ProcessLog(new DataAccess.DatabasePerformanceLogger(primaryDataSetName: "RouteTable",
+					DataAccess.DataLog.ProcessLog(new DataAccess.DatabasePerformanceLogger(dataSetName: "RouteTable",
 																startQuery, endQuery, queryStr,
 																rowCount, queryType));
 				}

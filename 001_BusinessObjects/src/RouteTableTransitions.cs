@@ -56,7 +56,7 @@ namespace BusinessObjects
             // primary or foreign keys. For example IdRouteTable is not copied, while
             // RouteTableTransitionType is.
             T t = new T();
-            string[] list = this.GetCurrentListOfColumns();
+            var list = this.GetCurrentListOfColumns();
             foreach (string s in list)
             {
                 if (!s.ToLower().StartsWith("id"))
@@ -74,7 +74,7 @@ namespace BusinessObjects
         /// </summary>
         public void Clone(esEntity entity)
         {
-            string[] list = this.GetCurrentListOfColumns();
+            var list = this.GetCurrentListOfColumns();
             foreach (string s in list)
             {
                 if (!s.ToLower().StartsWith("id"))

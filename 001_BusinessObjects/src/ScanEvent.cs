@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using DataAccess;
@@ -93,7 +92,7 @@ namespace BusinessObjects
             // own group and never starts another round of copying.
             if (this.lookForOtherTablesToSave)
             {
-                ArrayList alsOtherGroups = SessionData.IfCommonSavetoOtherGroupNumbers("ScanEvent", forceDatabaseGroup);
+                var alsOtherGroups = SessionData.IfCommonSavetoOtherGroupNumbers("ScanEvent", forceDatabaseGroup);
                 foreach (int iDataBaseGroup in alsOtherGroups)
                 {
                     // The row state has to be read here, before base.Save, because after the save
@@ -1013,9 +1012,9 @@ namespace BusinessObjects
                     return;
                 queryStr = queryStr.IfNullOrEmpty(string.Empty);
                 
-                DataLog.ProcessLog(new DatabasePerformanceLogger(objectName: "ScanEvent",
-                                                                startDate: startQuery,
-                                                                endDate: endQuery,
+                DataLog.ProcessLog(new DatabasePerformanceLogger(dataSetName: "ScanEvent",
+                                                                startTime: startQuery,
+                                                                endTime: endQuery,
                                                                 queryStr: queryStr,
                                                                 rowCount: rowCount,
                                                                 queryType: queryType));

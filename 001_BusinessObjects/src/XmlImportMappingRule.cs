@@ -107,7 +107,7 @@ namespace BusinessObjects
             {
                 // Copies for other groups are built before the base save, while RowState still
                 // shows whether this row is being added or modified.
-                foreach (int id in SessionData.IfCommonSavetoOtherGroupNumbers(dataSetname: "XmlImportMappingRule", currentGroup: this.forceDatabaseGroup))
+                foreach (int id in SessionData.IfCommonSavetoOtherGroupNumbers(savingToTableName: "XmlImportMappingRule", databaseGroup: this.forceDatabaseGroup))
                 {
                     if (this.RowState == esDataRowState.Modified)
                     {

@@ -47,7 +47,7 @@ namespace BusinessObjects
             base.es.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, forceDatabaseGroup, "XmlImportMappingRule", "Save");
             // When other groups are involved, each row is saved on its own so its copies are made.
             // That path skips the batch timing log, because each entity logs its own save.
-            if (SessionData.IfCommonSavetoOtherGroupNumbers(dataSetname: "XmlImportMappingRule", currentGroup: this.forceDatabaseGroup).Count > 0)
+            if (SessionData.IfCommonSavetoOtherGroupNumbers(savingToTableName: "XmlImportMappingRule", databaseGroup: this.forceDatabaseGroup).Count > 0)
             {
                 foreach (XmlImportMappingRule entity in this)
                 {

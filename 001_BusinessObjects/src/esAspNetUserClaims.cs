@@ -250,7 +250,7 @@ namespace BusinessObjects
 					// Clearing the cached parent makes the next access load the user for the new
 					// UserId. Both the parent and the UserId change are reported.
 					this._UpToAspNetUsersByUserId = null;
-					this.OnPropertyChanged(AspNetUserClaimsMetadata.PropertyNames.UpToAspNetUsersByUserId);
+					this.OnPropertyChanged("UpToAspNetUsersByUserId");
 					this.OnPropertyChanged(AspNetUserClaimsMetadata.PropertyNames.UserId);
 				}
 			}

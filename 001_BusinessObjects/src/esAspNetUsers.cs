@@ -36,7 +36,7 @@ namespace BusinessObjects
 		
 			public object GetColumn(string columnName)
 		{
-			return this.GlobalMetadata.GetColumnCheck(base.GetColumn(columnName), columnName);
+			return GlobalMetadata.GetColumnCheck(base.GetColumn(columnName), columnName);
 		}
 				#region LoadByPrimaryKey
 

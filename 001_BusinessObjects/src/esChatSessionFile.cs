@@ -543,13 +543,13 @@ namespace BusinessObjects
 		#region Query Logic
 		/// <summary>
 		/// The query reports its rows back to this entity. It shares the entity's connection object
-		/// only when the entity has none of its own.
+		/// only when the query has none of its own.
 		/// </summary>
 		protected void InitQuery(ChatSessionFileQuery query)
 		{
 			query.OnLoadDelegate = this.OnQueryLoaded;
 			
-			if (!this.es.HasConnection)
+			if (!query.es2.HasConnection)
 			{
 				query.es2.Connection = ((IEntity)this).Connection;
 			}

@@ -455,9 +455,9 @@ namespace BusinessObjects
 		protected void InitQuery(CustomerCreditBalanceQuery query)
 		{
 			query.OnLoadDelegate = OnQueryLoaded;
-			// The query takes the entity's connection only when the entity has no connection
+			// The query takes the entity's connection only when the query has no connection
 			// configured itself.
-			if (!this.es.HasConnection)
+			if (!query.es2.HasConnection)
 			{
 				query.es2.Connection = ((IEntity)this).Connection;
 			}

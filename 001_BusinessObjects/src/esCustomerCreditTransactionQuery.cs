@@ -388,6 +388,26 @@ namespace BusinessObjects
         }
         #endregion
         
+        #region ColumnDataTypes
+        /// <summary>
+        /// CLR type name of each column, as the change log records it.
+        /// </summary>
+        public class ColumnDataTypes
+        { 
+            public const string IdCustomerCreditTransaction = "System.Int64";
+            public const string IdClient = "System.Int64";
+            public const string IdConsignment = "System.Int64";
+            public const string IdCustomerCreditBalance = "System.Int64";
+            public const string CustomerCreditTransactionType = "System.Int32";
+            public const string CustomerCreditTransactionStatus = "System.Int32";
+            public const string CustomerCreditTransactionGrandTotal = "System.Decimal";
+            public const string CustomerCreditTransactionCreatedDate = "System.DateTime";
+            public const string IdPrice = "System.Int64";
+            public const string CustomerCreditTransactionCreatedByIdUser = "System.Int64";
+            public const string CustomerCreditTransactionNote = "System.String";
+        }
+        #endregion
+        
         #region MultiProviderVariables
 
         public List<string> mergeFieldList = new List<string>();		

@@ -692,7 +692,7 @@ namespace BusinessObjects
 			InitQuery(this.query);
 			bool ret = this.Query.Load();
 			DateTime dtEnd = DateTime.UtcNow;
-			DangerousGoods.LogDatabasePerformance(dtStart, dtEnd, DataAccess.QueryTypes.Load, (long)1, this.Query.es.LastQuery);
+			DangerousGoods.LogDatabasePerformance(dtStart, dtEnd, DataAccess.QueryTypes.Load, 1, this.Query.es.LastQuery);
 			return ret;
 		}
 		#endregion	

@@ -913,7 +913,6 @@ namespace BusinessObjects
 			// Connects the query's load callback to this entity, so the rows it loads fill this
 			// instance.
 			query.OnLoadDelegate = this.OnQueryLoaded;
-			query.es2.esPrefetchParameters = this._prefetchParms;
 
 			// Only fills in a connection when the query has none, so one set by a caller, such as
 			// the group chosen in LoadByPrimaryKeyDynamic, is kept.

@@ -190,7 +190,8 @@ namespace BusinessObjects
             EmailSentQuery query = new EmailSentQuery();
             // The == operator on a query item builds a comparison for the WHERE clause rather than
             // comparing in memory.
-            return Load(query.Where(query.EmailSentStatus == emailSentStatus));
+            query.Where(query.EmailSentStatus == emailSentStatus);
+            return Load(query);
         }
 
         private bool LoadByEmailSentStatusStoredProcedure(int emailSentStatus)
@@ -277,7 +278,8 @@ namespace BusinessObjects
         private bool LoadByEmailSentCreatedDateDynamic(DateTime emailSentCreatedDate)
         {
             EmailSentQuery query = new EmailSentQuery();
-            return Load(query.Where(query.EmailSentCreatedDate == emailSentCreatedDate));
+            query.Where(query.EmailSentCreatedDate == emailSentCreatedDate);
+            return Load(query);
         }
 
         private bool LoadByEmailSentCreatedDateStoredProcedure(DateTime emailSentCreatedDate)
@@ -362,7 +364,8 @@ namespace BusinessObjects
         private bool LoadByIdFileLocationDynamic(long idFileLocation)
         {
             EmailSentQuery query = new EmailSentQuery();
-            return Load(query.Where(query.IdFileLocation == idFileLocation));
+            query.Where(query.IdFileLocation == idFileLocation);
+            return Load(query);
         }
 
         private bool LoadByIdFileLocationStoredProcedure(long idFileLocation)

@@ -202,7 +202,6 @@ namespace BusinessObjects
 		protected void InitQuery(ExportCustomerServiceTicketNotesQuery query)
 		{
 			query.OnLoadDelegate = this.OnQueryLoaded;
-            query.es2.esQueryItem += new EntitySpaces.Interfaces.esDynamicQuery.QueryItemDelegate(this.OnESQueryItem);
 			// A connection the query already has is kept, so the entity's connection is only a
 			// fallback.
 			if (!query.es2.HasConnection)

@@ -44,7 +44,7 @@ namespace BusinessObjects
 		
 		public object GetColumn(string columnName)
 		{
-			return this.GlobalMetadata.GetColumnCheck(base.GetColumn(columnName), columnName);
+			return GlobalMetadata.GetColumnCheck(base.GetColumn(columnName), columnName);
 		}
 		
 		#region LoadByPrimaryKey

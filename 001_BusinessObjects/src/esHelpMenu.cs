@@ -623,14 +623,11 @@ namespace BusinessObjects
 		{
 			query.OnLoadDelegate = base.OnQueryLoaded;
 			
-			// A query that already has joins keeps its own connection; only a bare query without
-			// one takes this entity's.
-			if(!((IQuery)query).JoinsCreated)
+			// A query that already has a connection keeps it; only a query without one takes this
+			// entity's.
+			if(!query.es2.HasConnection)
 			{
-				if(!query.es2.HasConnection)
-				{
-					query.es2.Connection = ((IEntity)this).Connection;
-				}
+				query.es2.Connection = ((IEntity)this).Connection;
 			}
 		}
 		#endregion

@@ -244,14 +244,11 @@ namespace BusinessObjects
 		{
 			query.OnLoadDelegate = base.OnQueryLoaded;
 			
-			if(!((IQuery)query).JoinsCreated)
+			if(!query.es2.HasConnection)
 			{
-				if(!query.es2.HasConnection)
-				{
-					// Queries that already own a connection or have joins keep it; otherwise the
-					// collection's connection is shared.
-					query.es2.Connection = ((IEntityCollection)this).Connection;
-				}
+				// Queries that already own a connection keep it; otherwise the collection's
+				// connection is shared.
+				query.es2.Connection = ((IEntityCollection)this).Connection;
 			}
 		}
 		

@@ -2791,12 +2791,6 @@ namespace BusinessObjects
 		{
 			query.OnLoadDelegate = base.OnQueryLoaded;
 			
-			// Lazy-load management is registered only when lazy loading is on for this entity.
-			if(!this.es.IsLazyLoadDisabled)
-			{
-				query.ManageFor(this);
-			}
-			
 			// An existing connection on the query is kept. The entity's connection is used only as
 			// a fallback.
 			if (!query.es2.HasConnection)

@@ -24,7 +24,7 @@ namespace BusinessObjects
 		public esQuoteNotes()
 		{
 			// Runs during construction, when forceDatabaseGroup still holds its initial 0.
-			esConnectionElement connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "Constructor");
+			string connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "Constructor");
 			this.es.Connection.Name = connectionElement;
 		}
 
@@ -37,7 +37,7 @@ namespace BusinessObjects
 		{
 			forceDatabaseGroup = databaseGroupEnumVal;
 						
-			esConnectionElement connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "ForceDataBaseGroup");
+			string connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "ForceDataBaseGroup");
 			this.es.Connection.Name = connectionElement;
 		}
 		#endregion

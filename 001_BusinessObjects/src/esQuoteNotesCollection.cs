@@ -19,7 +19,7 @@ namespace BusinessObjects
 		public esQuoteNotesCollection()
 		{
 			// Uses the read-write SQL1 connection with group 0.
-			esConnectionElement connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "Constructor");
+			string connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "Constructor");
 			this.es.Connection.Name = connectionElement;
 		}
 
@@ -28,7 +28,7 @@ namespace BusinessObjects
 		{
 			forceDatabaseGroup = databaseGroupEnumVal;
 
-			esConnectionElement connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "ForceDataBaseGroup");
+			string connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "ForceDataBaseGroup");
 			this.es.Connection.Name = connectionElement;
 		}
 

@@ -17,7 +17,7 @@ namespace BusinessObjects
 	
 		public esQuoteNotesQuery()
 		{
-		    esConnectionElement connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO, forceDatabaseGroup, "QuoteNotes", "Constructor");
+		    string connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO, forceDatabaseGroup, "QuoteNotes", "Constructor");
             this.es2.Connection.Name = connectionElement;
 		}
 
@@ -29,13 +29,13 @@ namespace BusinessObjects
 		
 		public void ReadWriteDb()
 		{
-		    esConnectionElement connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "ReadWriteDb");
+		    string connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "ReadWriteDb");
 			this.es2.Connection.Name = connectionElement;
 		}
 		
 		public void ReadOnlyForceDb()
 		{
-		    esConnectionElement connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO_Force, forceDatabaseGroup, "QuoteNotes", "ReadOnlyForceDb");
+		    string connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO_Force, forceDatabaseGroup, "QuoteNotes", "ReadOnlyForceDb");
 			this.es2.Connection.Name = connectionElement;
 		}
 		
@@ -45,14 +45,14 @@ namespace BusinessObjects
 			// read-only before.
 			forceDatabaseGroup = databaseGroupEnumVal;
 						
-		    esConnectionElement connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "ForceDataBaseGroup");
+		    string connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, forceDatabaseGroup, "QuoteNotes", "ForceDataBaseGroup");
 			this.es2.Connection.Name = connectionElement;
 		}
 		
 		public void ForceSQL1CAREWHENUSED()
 		{
 		    // Always uses group 0 and ignores forceDatabaseGroup.
-		    esConnectionElement connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO_Force, 0, "QuoteNotes", "ForceSQL1CAREWHENUSED");
+		    string connectionElement = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1RO_Force, 0, "QuoteNotes", "ForceSQL1CAREWHENUSED");
 			this.es2.Connection.Name = connectionElement;
 		}
 		#endregion

@@ -220,7 +220,7 @@ namespace BusinessObjects
 			query.OnLoadDelegate = this.OnQueryLoaded;
 			if (!query.es2.HasConnection)
 			{
-				query.es2.Connection.CopyFrom(((IEntityCollection)this).Connection);
+				query.es2.Connection = ((IEntityCollection)this).Connection;
 			}
 		}
 

@@ -539,9 +539,9 @@ namespace BusinessObjects
 			
 			// A connection already set on the query is kept. The entity's connection is used only
 			// as a fallback.
-			if (!query.es.HasConnection)
+			if (!query.es2.HasConnection)
 			{
-				query.es.Connection = ((EntitySpaces.Core.IEntity)this).Connection;
+				query.es2.Connection = ((EntitySpaces.Core.IEntity)this).Connection;
 			}	
 		}
 

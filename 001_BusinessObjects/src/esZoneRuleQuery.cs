@@ -17,7 +17,7 @@ namespace BusinessObjects
 		/// </summary>
 		public esZoneRuleQuery()
 		{
-			(this.es2 as esDynamicQuerySerializable).Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1RO, forceDatabaseGroup, "ZoneRule", "Constructor");
+			this.es2.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1RO, forceDatabaseGroup, "ZoneRule", "Constructor");
 		}
 
         /// <summary>
@@ -26,11 +26,11 @@ namespace BusinessObjects
         /// </summary>
         public void ReadWriteDb()
         {
-            (this.es2 as esDynamicQuerySerializable).Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, forceDatabaseGroup, "ZoneRule", "ReadWriteDb");
+            this.es2.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, forceDatabaseGroup, "ZoneRule", "ReadWriteDb");
         }
         public void ReadOnlyForceDb()
         {
-            (this.es2 as esDynamicQuerySerializable).Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1RO_Force, forceDatabaseGroup, "ZoneRule", "ReadOnlyForceDb");
+            this.es2.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1RO_Force, forceDatabaseGroup, "ZoneRule", "ReadOnlyForceDb");
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace BusinessObjects
         public void ForceDataBaseGroup(int databaseGroupEnumVal)
         {
             forceDatabaseGroup = databaseGroupEnumVal;
-            (this.es2 as esDynamicQuerySerializable).Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, forceDatabaseGroup, "ZoneRule", "ForceDataBaseGroup");
+            this.es2.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, forceDatabaseGroup, "ZoneRule", "ForceDataBaseGroup");
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace BusinessObjects
         /// </summary>
         public void ForceSQL1CAREWHENUSED()
         {
-            (this.es2 as esDynamicQuerySerializable).Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1RO_Force, 0, "ZoneRule", "ForceSQL1CAREWHENUSED");
+            this.es2.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1RO_Force, 0, "ZoneRule", "ForceSQL1CAREWHENUSED");
         }
 
 		/// <summary>
