@@ -1,3 +1,4 @@
+using System.Linq;
 using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
 
@@ -11,7 +12,7 @@ namespace BusinessObjects
             get
             {
                 // Index-based lookup: valid only while the constructor adds this column first.
-                return m_columns[0];
+                return m_columns.ElementAt(0);
             }
         }
 
@@ -19,7 +20,7 @@ namespace BusinessObjects
         {
             get
             {
-                return m_columns[1];
+                return m_columns.ElementAt(1);
             }
         }
 
@@ -27,7 +28,7 @@ namespace BusinessObjects
         {
             get
             {
-                return m_columns[2];
+                return m_columns.ElementAt(2);
             }
         }
 
@@ -35,7 +36,7 @@ namespace BusinessObjects
         {
             get
             {
-                return m_columns[3];
+                return m_columns.ElementAt(3);
             }
         }
 
@@ -43,7 +44,7 @@ namespace BusinessObjects
         {
             get
             {
-                return m_columns[4];
+                return m_columns.ElementAt(4);
             }
         }
 
@@ -51,7 +52,7 @@ namespace BusinessObjects
         {
             get
             {
-                return m_columns[5];
+                return m_columns.ElementAt(5);
             }
         }
 
@@ -59,7 +60,7 @@ namespace BusinessObjects
         {
             get
             {
-                return m_columns[6];
+                return m_columns.ElementAt(6);
             }
         }
 
@@ -67,7 +68,7 @@ namespace BusinessObjects
         {
             get
             {
-                return m_columns[7];
+                return m_columns.ElementAt(7);
             }
         }
 
@@ -75,7 +76,7 @@ namespace BusinessObjects
         {
             get
             {
-                return m_columns[8];
+                return m_columns.ElementAt(8);
             }
         }
 

@@ -96,7 +96,7 @@ namespace BusinessObjects
 			// The spec string names the join table and columns,
 			// AspNetRoles,AspNetUserRoles|Id,RoleId|UserId, and is read by the stored procedure
 			// loader.
-			return this.Load(EntitySpaces.DynamicQuery.esQueryType.ManyToMany, "AspNetRoles,AspNetUserRoles|Id,RoleId|UserId", myParms);
+			return this.Load(EntitySpaces.DynamicQuery.esQueryType.StoredProcedure, "AspNetRoles,AspNetUserRoles|Id,RoleId|UserId", myParms);
 		}
 		#endregion
 		

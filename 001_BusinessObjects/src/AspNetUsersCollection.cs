@@ -79,7 +79,7 @@ namespace BusinessObjects
 			var parms = new esParameters();
 			parms.Add("Id", Id);
 
-			return Load(esQueryType.ManyToMany, "AspNetUsers,AspNetUserRoles|Id,UserId|RoleId", parms);
+			return Load(esQueryType.StoredProcedure, "AspNetUsers,AspNetUserRoles|Id,UserId|RoleId", parms);
 		}
 	}
 }

@@ -320,7 +320,7 @@ namespace BusinessObjects
             string dType = string.Empty;
             string enumName = string.Empty;
 
-            originalValue = this.GetOriginalColumnValue(Columns.IdQuote);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.IdQuote);
             currentValue = str.IdQuote;
             dType = "System.Int64";
             enumName = string.Empty;
@@ -340,7 +340,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.Quantity);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.Quantity);
             currentValue = str.Quantity;
             dType = "System.Int32";
             enumName = string.Empty;
@@ -360,7 +360,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.Description);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.Description);
             currentValue = str.Description;
             dType = "System.String";
             enumName = string.Empty;
@@ -380,7 +380,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.Weight);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.Weight);
             currentValue = str.Weight;
             dType = "System.Int32";
             enumName = string.Empty;
@@ -400,7 +400,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.Length);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.Length);
             currentValue = str.Length;
             dType = "System.Decimal";
             enumName = string.Empty;
@@ -420,7 +420,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.Width);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.Width);
             currentValue = str.Width;
             dType = "System.Decimal";
             enumName = string.Empty;
@@ -440,7 +440,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.Height);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.Height);
             currentValue = str.Height;
             dType = "System.Decimal";
             enumName = string.Empty;
@@ -460,7 +460,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.CubicQty);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.CubicQty);
             currentValue = str.CubicQty;
             dType = "System.Decimal";
             enumName = string.Empty;
@@ -480,7 +480,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.Cubic);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.Cubic);
             currentValue = str.Cubic;
             dType = "System.Decimal";
             enumName = string.Empty;
@@ -500,7 +500,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.Reference);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.Reference);
             currentValue = str.Reference;
             dType = "System.String";
             enumName = string.Empty;
@@ -520,7 +520,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.Uom);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.Uom);
             currentValue = str.Uom;
             dType = "System.String";
             enumName = string.Empty;
@@ -540,7 +540,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.ForceFreightItem);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.ForceFreightItem);
             currentValue = str.ForceFreightItem;
             dType = "System.String";
             enumName = string.Empty;
@@ -560,7 +560,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.IdDangerousGoods);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.IdDangerousGoods);
             currentValue = str.IdDangerousGoods;
             dType = "System.Int64";
             enumName = string.Empty;
@@ -580,7 +580,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.QuoteRowStatus);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.QuoteRowStatus);
             currentValue = str.QuoteRowStatus;
             dType = "System.Int32";
             enumName = string.Empty;
@@ -600,7 +600,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.DangerousGoodsNote);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.DangerousGoodsNote);
             currentValue = str.DangerousGoodsNote;
             dType = "System.String";
             enumName = string.Empty;
@@ -620,7 +620,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.Price);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.Price);
             currentValue = str.Price;
             dType = "System.Decimal";
             enumName = string.Empty;
@@ -640,7 +640,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.QuoteRowExtra1);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.QuoteRowExtra1);
             currentValue = str.QuoteRowExtra1;
             dType = "System.String";
             enumName = string.Empty;
@@ -660,7 +660,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.QuoteRowExtra2);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.QuoteRowExtra2);
             currentValue = str.QuoteRowExtra2;
             dType = "System.String";
             enumName = string.Empty;
@@ -680,7 +680,7 @@ namespace BusinessObjects
                 }
             }
 
-            originalValue = this.GetOriginalColumnValue(Columns.ItemContentsDescription);
+            originalValue = this.GetOriginalColumnValue(QuoteRowSummaryMetadata.ColumnNames.ItemContentsDescription);
             currentValue = str.ItemContentsDescription;
             dType = "System.String";
             enumName = string.Empty;

@@ -10,7 +10,7 @@ namespace BusinessObjects
 	/// that group on to every row it loads.
 	/// </summary>
 	[Serializable]
-	abstract public class esServicesCollection : esEntityCollection<Services>
+	abstract public class esServicesCollection : esEntityCollectionWAuditLog<Services>
 	{
 		internal int forceDatabaseGroup = 0;
 		

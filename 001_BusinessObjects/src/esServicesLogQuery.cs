@@ -9,7 +9,7 @@ namespace BusinessObjects
 {
 	#region ServicesLogCollection
 	[Serializable]
-	public abstract class esServicesLogCollection : esEntityCollection<ServicesLog>
+	public abstract class esServicesLogCollection : esEntityCollectionWAuditLog<ServicesLog>
 	{
         internal int forceDatabaseGroup;
         private ServicesLogQuery query;
