@@ -7,7 +7,6 @@ using DataAccess;
 using EntitySpaces.DynamicQuery;
 using System.Diagnostics;
 using System.Xml.Serialization;
-using DataAccess.Base;
 using BusinessObjects;
 
 namespace BusinessObjects
@@ -40,7 +39,7 @@ namespace BusinessObjects
         public bool LoadFromSql(string sql)
         {
             // The raw SQL is run as it is given, with no parameters.
-            return this.Load(QueryType.SQL, sql);
+            return this.Load(esQueryType.SQL, sql);
         }
 
         public override void Save()
