@@ -239,7 +239,7 @@ namespace EntitySpaces.Interfaces
 		private string OrderBy(esDynamicQuerySerializable query, esOrderByItem order)
 		{
 			string text;
-			if (order.Item != null)
+			if (!ReferenceEquals(order.Item, null))
 			{
 				text = order.Item.Alias != null ? Quote(order.Item.Alias) : Column(order.Item);
 			}
