@@ -246,7 +246,7 @@ namespace EntitySpaces.Core
 			return list;
 		}
 
-		protected object GetOriginalColumnValue(string columnName)
+		public object GetOriginalColumnValue(string columnName)
 		{
 			object value;
 			return original != null && original.TryGetValue(columnName, out value) ? value : null;
