@@ -438,4 +438,76 @@ public static class DateTimeExtensions {
         }
         return timeDifference.GenerateTimeStamp(datetimeUTC, timeCulture);
     }
+
+    /// <summary>
+    /// The span in its largest whole unit: Xd, Xh, Xm or Xs.
+    /// </summary>
+    public static string GenerateTimeStamp(this TimeSpan timeDifference) {
+        if (timeDifference < TimeSpan.Zero) {
+            timeDifference = timeDifference.Negate();
+        }
+        if (timeDifference.TotalDays >= 1) {
+            return (int)timeDifference.TotalDays + "d";
+        }
+        if (timeDifference.TotalHours >= 1) {
+            return (int)timeDifference.TotalHours + "h";
+        }
+        if (timeDifference.TotalMinutes >= 1) {
+            return (int)timeDifference.TotalMinutes + "m";
+        }
+        return (int)timeDifference.TotalSeconds + "s";
+    }
+
+    /// <summary>
+    /// The span in its largest whole unit followed by the moment shown in the culture: its time
+    /// within a day, else its date and time. Without a culture only the span is given.
+    /// </summary>
+    public static string GenerateTimeStamp(this TimeSpan timeDifference, DateTime datetimeUTC, TimeCultureDto timeCulture) {
+        string span = timeDifference.GenerateTimeStamp();
+        if (timeCulture == null) {
+            return span;
+        }
+        if (timeDifference.Duration().TotalDays >= 1) {
+            return span + " " + datetimeUTC.ToString_SimpleDateTime(timeCulture);
+        }
+        return span + " " + datetimeUTC.ToString_Time(timeCulture);
+    }
+
+    /// <summary>
+    /// Rounds the span to the nearest whole number of minutes given.
+    /// </summary>
+    public static TimeSpan RoundTo(this TimeSpan timeSpan, int minutes) {
+        if (minutes <= 0) {
+            return timeSpan;
+        }
+        long step = TimeSpan.FromMinutes(minutes).Ticks;
+        return TimeSpan.FromTicks((long)Math.Round((decimal)timeSpan.Ticks / step, MidpointRounding.AwayFromZero) * step);
+    }
+
+    public static TimeSpan RoundTo(this TimeSpan timeSpan, TimeRoundToOptions option) {
+        return timeSpan.RoundTo((int)option);
+    }
+
+    /// <summary>
+    /// The zone's short name at that local date (daylight or standard): names of several words give
+    /// their initials, "AUS Eastern Standard Time" gives "AEST"; a one-word name (as "AEST") is kept.
+    /// </summary>
+    public static string Abbreviation(this TimeZoneInfo timeZone, DateTime localDateTime) {
+        if (timeZone == null) {
+            return string.Empty;
+        }
+        string name = timeZone.IsDaylightSavingTime(localDateTime) ? timeZone.DaylightName : timeZone.StandardName;
+        if (name == null || !name.Trim().Contains(" ")) {
+            return (name ?? string.Empty).Trim();
+        }
+        string result = string.Empty;
+        foreach (string word in name.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)) {
+            result += word.Length > 1 && word.ToUpper() == word ? word.Substring(0, 1) : char.ToUpper(word[0]).ToString();
+        }
+        return result;
+    }
+
+    public static bool IsPublicHoliday(this DateTime date, long idClient) {
+        return DortaNix.Common.DataAssistance.PublicHolidayHelper.IsPublicHoliday(date, idClient);
+    }
 }

@@ -55,6 +55,21 @@ public static class DecimalExtensions {
         return returnString;
     }
 
+    /// <summary>
+    /// Two decimals at most, none kept when they are zero.
+    /// </summary>
+    public static string TrimZeroWithMinMax(this decimal value) {
+        return value.TrimZeroWithMinMax(2, 0);
+    }
+
+    public static string TrimZeroWithMinMax(this decimal value, int maxDecimalLimit) {
+        return value.TrimZeroWithMinMax(maxDecimalLimit, 0);
+    }
+
+    public static decimal RoundDecimal(this decimal value, int decimals, RoundingOptions rounding) {
+        return HelperMethods.RoundDecimal(value, decimals, rounding);
+    }
+
     public static string ToPercentage(this decimal val) {
         return val.ToPercentage(2);
     }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using DortaNix.Common;
 
 public static class Extensions {
     /// <summary>
@@ -39,6 +41,10 @@ public static class Extensions {
             }
         }
         return returnList;
+    }
+
+    public static long ConvertIpToLong(this IPAddress address) {
+        return HelperMethods.ConvertIpToLong(address);
     }
 
     /// <summary>

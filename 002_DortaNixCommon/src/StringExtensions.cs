@@ -235,6 +235,19 @@ namespace DortaNix.Common
         }
 
         /// <summary>
+        /// The parts of the text matched by the regular expression.
+        /// </summary>
+        public static List<string> Tokenize(this string value, string pattern)
+        {
+            if (value == null)
+            {
+                return new List<string>();
+            }
+
+            return Regex.Matches(value, pattern).Cast<Match>().Select(m => m.Value).ToList();
+        }
+
+        /// <summary>
         /// The numbers in a comma separated list; parts that are not numbers are skipped. With
         /// distinct, a number is listed once.
         /// </summary>

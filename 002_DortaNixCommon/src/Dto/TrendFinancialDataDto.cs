@@ -63,47 +63,47 @@ namespace DortaNix.Common.Dto
             var netSalesNetCost = row.ReportSummaryPriceExTaxTotal + row.ReportSummaryPriceTaxTotal;
             var netMargin = netCost;
             netMargin += row.ReportSummaryPriceDeliveryTaxTotal + row.ReportSummaryPricePickupTaxTotal;
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Number_), nameof(TrendReportFinancialColumns.JobCount), row.ReportSummaryMiscValue, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Number_), nameof(TrendReportFinancialColumns.ItemQty), row.ReportSummaryConsignmentQty, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Number_), nameof(TrendReportFinancialColumns.Weight), row.ReportSummaryConsignmentWeight, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Number_), nameof(TrendReportFinancialColumns.Cubic), row.ReportSummaryConsignmentCubic, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Number_", "JobCount", row.ReportSummaryMiscValue, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Number_", "ItemQty", row.ReportSummaryConsignmentQty, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Number_", "Weight", row.ReportSummaryConsignmentWeight, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Number_", "Cubic", row.ReportSummaryConsignmentCubic, ReportMiscColumn.Full);
             // MarginPercent keeps the raw pair summed across rows: sales ex tax in Value and cost
             // ex tax in Value2. No percentage is worked out here. With the figures above, Value is
             // 100 and Value2 is 50.
-            AddDataPercent(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Number_), nameof(TrendReportFinancialColumns.MarginPercent), netSales, netCost, ReportMiscColumn.Full);
+            AddDataPercent(row.IdReportSummaryData, "Number_", "MarginPercent", netSales, netCost, ReportMiscColumn.Full);
             // A row whose margin is zero or negative adds nothing to this column, because AddData
             // drops values <= 0.
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Number_), nameof(TrendReportFinancialColumns.GrossMargin), netSalesNetCost - netMargin, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Number_), nameof(TrendReportFinancialColumns.NetMargin), netSales - netCost, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Number_", "GrossMargin", netSalesNetCost - netMargin, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Number_", "NetMargin", netSales - netCost, ReportMiscColumn.Full);
 
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Sales_), nameof(TrendReportFinancialColumns.Base), row.ReportSummaryPriceBaseTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Sales_), nameof(TrendReportFinancialColumns.AdditionalService), row.ReportSummaryPriceAdditionalServiceTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Sales_), nameof(TrendReportFinancialColumns.Levy), row.ReportSummaryPriceLevyTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Sales_), nameof(TrendReportFinancialColumns.Tax), row.ReportSummaryPriceTaxTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Sales_), nameof(TrendReportFinancialColumns.Net), row.ReportSummaryPriceExTaxTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.Sales_), nameof(TrendReportFinancialColumns.Grand), row.ReportSummaryPriceTaxTotal + row.ReportSummaryPriceExTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Sales_", "Base", row.ReportSummaryPriceBaseTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Sales_", "AdditionalService", row.ReportSummaryPriceAdditionalServiceTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Sales_", "Levy", row.ReportSummaryPriceLevyTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Sales_", "Tax", row.ReportSummaryPriceTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Sales_", "Net", row.ReportSummaryPriceExTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "Sales_", "Grand", row.ReportSummaryPriceTaxTotal + row.ReportSummaryPriceExTaxTotal, ReportMiscColumn.Full);
 
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostTotal_), nameof(TrendReportFinancialColumns.Base), row.ReportSummaryPricePickupBaseTotal + row.ReportSummaryPriceDeliveryBaseTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostTotal_), nameof(TrendReportFinancialColumns.AdditionalService), row.ReportSummaryPricePickupAdditionalServiceTotal + row.ReportSummaryPriceDeliveryAdditionalServiceTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostTotal_), nameof(TrendReportFinancialColumns.Levy), row.ReportSummaryPricePickupLevyTotal + row.ReportSummaryPriceDeliveryLevyTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostTotal_), nameof(TrendReportFinancialColumns.Tax), row.ReportSummaryPricePickupTaxTotal + row.ReportSummaryPriceDeliveryTaxTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostTotal_), nameof(TrendReportFinancialColumns.Net), row.ReportSummaryPricePickupExTaxTotal + row.ReportSummaryPriceDeliveryExTaxTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostTotal_), nameof(TrendReportFinancialColumns.Grand), row.ReportSummaryPricePickupTaxTotal + row.ReportSummaryPricePickupExTaxTotal + row.ReportSummaryPriceDeliveryTaxTotal + row.ReportSummaryPriceDeliveryExTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostTotal_", "Base", row.ReportSummaryPricePickupBaseTotal + row.ReportSummaryPriceDeliveryBaseTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostTotal_", "AdditionalService", row.ReportSummaryPricePickupAdditionalServiceTotal + row.ReportSummaryPriceDeliveryAdditionalServiceTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostTotal_", "Levy", row.ReportSummaryPricePickupLevyTotal + row.ReportSummaryPriceDeliveryLevyTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostTotal_", "Tax", row.ReportSummaryPricePickupTaxTotal + row.ReportSummaryPriceDeliveryTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostTotal_", "Net", row.ReportSummaryPricePickupExTaxTotal + row.ReportSummaryPriceDeliveryExTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostTotal_", "Grand", row.ReportSummaryPricePickupTaxTotal + row.ReportSummaryPricePickupExTaxTotal + row.ReportSummaryPriceDeliveryTaxTotal + row.ReportSummaryPriceDeliveryExTaxTotal, ReportMiscColumn.Full);
 
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostPickup_), nameof(TrendReportFinancialColumns.Base), row.ReportSummaryPricePickupBaseTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostPickup_), nameof(TrendReportFinancialColumns.AdditionalService), row.ReportSummaryPricePickupAdditionalServiceTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostPickup_), nameof(TrendReportFinancialColumns.Levy), row.ReportSummaryPricePickupLevyTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostPickup_), nameof(TrendReportFinancialColumns.Tax), row.ReportSummaryPricePickupTaxTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostPickup_), nameof(TrendReportFinancialColumns.Net), row.ReportSummaryPricePickupExTaxTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostPickup_), nameof(TrendReportFinancialColumns.Grand), row.ReportSummaryPricePickupTaxTotal + row.ReportSummaryPricePickupExTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostPickup_", "Base", row.ReportSummaryPricePickupBaseTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostPickup_", "AdditionalService", row.ReportSummaryPricePickupAdditionalServiceTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostPickup_", "Levy", row.ReportSummaryPricePickupLevyTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostPickup_", "Tax", row.ReportSummaryPricePickupTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostPickup_", "Net", row.ReportSummaryPricePickupExTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostPickup_", "Grand", row.ReportSummaryPricePickupTaxTotal + row.ReportSummaryPricePickupExTaxTotal, ReportMiscColumn.Full);
 
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostDelivery_), nameof(TrendReportFinancialColumns.Base), row.ReportSummaryPriceDeliveryBaseTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostDelivery_), nameof(TrendReportFinancialColumns.AdditionalService), row.ReportSummaryPriceDeliveryAdditionalServiceTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostDelivery_), nameof(TrendReportFinancialColumns.Levy), row.ReportSummaryPriceDeliveryLevyTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostDelivery_), nameof(TrendReportFinancialColumns.Tax), row.ReportSummaryPriceDeliveryTaxTotal, ReportMiscColumn.Full);
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostDelivery_), nameof(TrendReportFinancialColumns.Net), row.ReportSummaryPriceDeliveryExTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostDelivery_", "Base", row.ReportSummaryPriceDeliveryBaseTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostDelivery_", "AdditionalService", row.ReportSummaryPriceDeliveryAdditionalServiceTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostDelivery_", "Levy", row.ReportSummaryPriceDeliveryLevyTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostDelivery_", "Tax", row.ReportSummaryPriceDeliveryTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostDelivery_", "Net", row.ReportSummaryPriceDeliveryExTaxTotal, ReportMiscColumn.Full);
  
-            AddData(row.IdReportSummaryData, nameof(TrendReportFinancialColumns.CostDelivery_), nameof(TrendReportFinancialColumns.Grand), row.ReportSummaryPriceDeliveryExTaxTotal + row.ReportSummaryPriceDeliveryTaxTotal, ReportMiscColumn.Full);
+            AddData(row.IdReportSummaryData, "CostDelivery_", "Grand", row.ReportSummaryPriceDeliveryExTaxTotal + row.ReportSummaryPriceDeliveryTaxTotal, ReportMiscColumn.Full);
         }
 
         /// <summary>

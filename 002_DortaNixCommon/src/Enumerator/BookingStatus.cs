@@ -1,4 +1,4 @@
-namespace DortaNix.Common.Enumerator
+namespace DortaNix.Common
 {
     /// <summary>
     /// States of a pickup booking held on a device (ConsignmentOnDevice.Status); the numbers are

@@ -135,7 +135,7 @@ namespace DortaNix.Common.Tools
         /// </summary>
         public static void CombineMultiplePDFs(List<FileLocationDto> fileNames, string outFile)
         {
-            Document document = new Document();
+            iTextSharp.text.Document document = new iTextSharp.text.Document();
 
             using(FileStream outputFileStream = new FileStream(outFile, FileMode.Create))
             {
@@ -239,7 +239,7 @@ namespace DortaNix.Common.Tools
 
 							doc.Open();
 
-							var gif = iTextSharp.text.Image.GetInstance(System.Drawing.Image.FromFile(input.FullPath), System.Drawing.Imaging.ImageFormat.Tiff);
+							var gif = iTextSharp.text.Image.GetInstance(File.ReadAllBytes(input.FullPath));
 
 							doc.Add(gif);
 							doc.Close();

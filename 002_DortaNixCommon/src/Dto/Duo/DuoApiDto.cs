@@ -7,13 +7,13 @@ namespace DortaNix.Common.Dto.Duo
     {
         public DuoApiDto()
         {
-            DuoIntegrationKey = string.Empty;
-            DuoSecretKey = string.Empty;
-            DuoApiHostName = string.Empty;
+            IntegrationKey = string.Empty;
+            SecretKey = string.Empty;
+            ApiHost = string.Empty;
         }
 
-        public string DuoIntegrationKey { get; set; }
-        public string DuoSecretKey { get; set; }
-        public string DuoApiHostName { get; set; }
+        public string IntegrationKey { get; set; }
+        public string SecretKey { get; set; }
+        public string ApiHost { get; set; }
     }
 }
