@@ -66,6 +66,13 @@ public static class DecimalExtensions {
         return value.TrimZeroWithMinMax(maxDecimalLimit, 0);
     }
 
+    /// <summary>
+    /// Rounded to a whole number the given way.
+    /// </summary>
+    public static decimal RoundDecimal(this decimal value, RoundingOptions rounding) {
+        return HelperMethods.RoundDecimal(value, 0, rounding);
+    }
+
     public static decimal RoundDecimal(this decimal value, int decimals, RoundingOptions rounding) {
         return HelperMethods.RoundDecimal(value, decimals, rounding);
     }

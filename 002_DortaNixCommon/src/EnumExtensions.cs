@@ -129,6 +129,13 @@ public static class EnumExtensions {
         return @enum.ToKeyValueList(false);
     }
 
+    /// <summary>
+    /// The same list, with the enum type named by the caller.
+    /// </summary>
+    public static Dictionary<object, string> ToKeyValueList<T>(this Enum @enum) {
+        return @enum.ToKeyValueList(false);
+    }
+
     public static Dictionary<object, string> ToKeyValueList(this Enum @enum, bool addEmptyRow) {
         Dictionary<object, string> returnList = new Dictionary<object, string>();
         if (addEmptyRow) {
