@@ -212,13 +212,13 @@ namespace Backend.Tests
 		[Fact]
 		public void Collection_PrefetchAttachesChildRowsToTheirParents()
 		{
-			var first = new Consignment { IdClient = 9101, ConsignmentNumber = "PF-1" };
+			var first = new Consignment { IdClient = 9101, ConsignmentDate = DateTime.UtcNow, ConsignmentNumber = "PF-1" };
 			first.Save();
-			var second = new Consignment { IdClient = 9101, ConsignmentNumber = "PF-2" };
+			var second = new Consignment { IdClient = 9101, ConsignmentDate = DateTime.UtcNow, ConsignmentNumber = "PF-2" };
 			second.Save();
 			foreach (var (consignment, description) in new[] { (first, "a"), (first, "b"), (second, "c") })
 			{
-				var row = new ConsignmentRowSummary { IdConsignment = consignment.IdConsignment, Description = description };
+				var row = new ConsignmentRowSummary { IdConsignment = consignment.IdConsignment, Description = description, Quantity = 1, Weight = 2 };
 				row.Save();
 			}
 
