@@ -287,11 +287,13 @@ namespace EntitySpaces.Core
 			}
 		}
 
-		private static void SaveEntity(esEntity entity, string connectionName, bool continueUpdateOnError)
+		private void SaveEntity(esEntity entity, string connectionName, bool continueUpdateOnError)
 		{
 			try
 			{
 				entity.SaveRow(connectionName);
+				if (boundQuery != null && entity.LastSql != null)
+					boundQuery.data.LastQuery = entity.LastSql;
 			}
 			catch (Exception)
 			{

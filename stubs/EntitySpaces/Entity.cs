@@ -92,6 +92,8 @@ namespace EntitySpaces.Core
 		internal esEntityCollectionBase Owner;
 		[NonSerialized]
 		internal esDynamicQuery boundQuery;
+		[NonSerialized]
+		internal string LastSql;
 
 		protected esEntity()
 		{
@@ -439,6 +441,7 @@ namespace EntitySpaces.Core
 			if (saving)
 				return;
 			saving = true;
+			LastSql = null;
 			try
 			{
 				using (var scope = new esTransactionScope())
@@ -535,6 +538,7 @@ namespace EntitySpaces.Core
 				sql = builder.Delete(table, Keys(meta, true));
 				esDb.NonQuery(connectionName, sql, builder.Parameters, false);
 			}
+			LastSql = sql;
 			if (boundQuery != null)
 				boundQuery.data.LastQuery = sql;
 		}
