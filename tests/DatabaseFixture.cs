@@ -64,6 +64,8 @@ namespace Backend.Tests
 
 		public void Dispose()
 		{
+			// Saves write their audit rows on threads of their own: let the last ones finish first.
+			System.Threading.Thread.Sleep(1000);
 			try { File.Delete(DatabaseFile); }
 			catch (IOException) { }
 		}
