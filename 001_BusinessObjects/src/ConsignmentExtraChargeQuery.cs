@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
-using EntitySpaces.Loaders;
 using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using DataAccess;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
-using EntitySpaces.Loaders;
 using EntitySpaces.DynamicQuery;
 
 namespace BusinessObjects

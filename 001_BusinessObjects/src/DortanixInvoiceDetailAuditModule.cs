@@ -5,7 +5,6 @@ namespace BusinessObjects
 	using DataAccess;
 	using EntitySpaces.Core;
 	using EntitySpaces.Interfaces;
-	using EntitySpaces.Loader;
 	
 	using System.Diagnostics;
 	using System.Xml.Serialization;

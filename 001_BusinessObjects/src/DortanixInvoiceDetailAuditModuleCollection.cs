@@ -7,7 +7,6 @@ namespace BusinessObjects
 	using EntitySpaces.Core;
 	using EntitySpaces.Interfaces;
 	using EntitySpaces.DynamicQuery;
-	using EntitySpaces.Loader;
 	
 	using System.Diagnostics;
 	using System.Xml.Serialization;

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using EntitySpaces.Interfaces;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
-using EntitySpaces.LoaderMT;
 using System.Xml.Serialization;
 using System.Diagnostics.CodeAnalysis;
 
@@ -16,7 +15,6 @@ namespace BusinessObjects
 	using EntitySpaces.Interfaces;
 	using EntitySpaces.Core;
 	using EntitySpaces.DynamicQuery;
-    using EntitySpaces.LoaderMT;
     using DataAccess;	
 		
 	/// <summary>

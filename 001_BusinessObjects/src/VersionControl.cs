@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Collections;
-using EntitySpaces.LoaderMT;
 using System.Diagnostics.CodeAnalysis;
 
 namespace BusinessObjects
@@ -22,7 +21,6 @@ namespace BusinessObjects
     using EntitySpaces.Interfaces;
     using EntitySpaces.Core;
     using EntitySpaces.DynamicQuery;
-    using EntitySpaces.LoaderMT;
     using DataAccess;
 	
 	/// <summary>

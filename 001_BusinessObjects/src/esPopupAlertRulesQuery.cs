@@ -1,7 +1,6 @@
 using System;
 using System.Data.Common;
 using BusinessObjects;
-using DataAccess;
 
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
