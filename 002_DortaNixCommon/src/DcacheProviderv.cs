@@ -1,4 +1,3 @@
-using Dache;
 using Dache.Client;
 using System;
 using DortaNix.Common.Enumerator;

@@ -39,7 +39,7 @@ namespace DortaNix.Common
                     if(cacheClient == null)
                     {
                         var ncacheConfig = new CacheInitParams();
-                        ncacheConfig.ServerList = new CacheServerInfo[] { new CacheServerInfo("10.99.0.72", 9800), new CacheServerInfo("10.99.0.73", 9800) };
+                        ncacheConfig.ServerList = new CacheServerInfo[] { new CacheServerInfo(Consts.NcacheServer, Consts.NcachePort) };
                         ncacheConfig.LoadBalance = true;
                         ncacheConfig.ClientRequestTimeOut = 60;
                         ncacheConfig.RetryInterval = 5;

@@ -1,11 +1,11 @@
 using System;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 using DortaNix.Common.Accounting.Dto;
 using DortaNix.Common.Comminucations.Myob;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.Accounting.Xeroo;
-using Invoice = DortaNix.BusinessObjects.Invoice;
+using Invoice = BusinessObjects.Invoice;
 using System.Collections.Generic;
 using Xero.Api.Infrastructure.Exceptions;
 

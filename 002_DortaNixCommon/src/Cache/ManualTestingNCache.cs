@@ -1,6 +1,5 @@
 using System;
 using Alachisoft.NCache.Web.Caching;
-using Alachisoft.NCache.Web.Caching.Compression;
 
 namespace DortaNix.Common.Cache
 {

@@ -2,19 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Net.FtpClient;
+using FluentFTP;
 using System.Reflection.Emit;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Contexts;
 using System.Threading.Tasks;
 using BusinessObjects;
-using Common;
 using DortaNix.Common;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.Logging;
-using DortaNix.Common.Serialization;
 // ReSharper disable StringLastIndexOfIsCultureSpecific.1
 
 namespace DortaNix.Common.Comminucations

@@ -6,11 +6,9 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
 using BusinessObjects;
-using Common;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Serialization;
 
 namespace DortaNix.Common.Comminucations
 {

@@ -9,7 +9,6 @@ using DortaNix.Common.Comminucations.MessageMedia;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using EntitySpaceHelper = DataAccess.EntitySpaceHelper;
 
 namespace DortaNix.Common.Comminucations
 {

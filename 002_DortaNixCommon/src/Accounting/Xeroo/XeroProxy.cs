@@ -1,15 +1,11 @@
 using DataAccess;
-using NPOI.HSSF.Util;
 using DortaNix.Common.Accounting.Dto;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web;
-using System.Web.Hosting;
 using DortaNix.Common.Accounting.Xeroo.Dto;
 using System.IO;
 using Xero.Api.Core.Model;
-using Xero.Api.Core.Request;
 using Xero.Api.Core.Model.Status;
 using Xero.Api.Core.Model.Types;
 
