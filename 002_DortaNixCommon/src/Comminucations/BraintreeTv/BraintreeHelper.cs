@@ -1,6 +1,7 @@
 using Braintree;
 using BusinessObjects;
 using EntitySpaces.Interfaces;
+using EntitySpaces.DynamicQuery;
 using System;
 using DortaNix.Common;
 using DortaNix.Common.DataAssistance;
