@@ -59,10 +59,7 @@ namespace ImageProcessor
 			{
 				format = loaded.RawFormat;
 				image = new Bitmap(loaded);
-				if (preserveExifData)
-				{
-					foreach (var item in loaded.PropertyItems) image.SetPropertyItem(item);
-				}
+				if (preserveExifData) CopyProperties(loaded, image);
 			}
 			return this;
 		}
@@ -88,10 +85,7 @@ namespace ImageProcessor
 				g.PixelOffsetMode = PixelOffsetMode.HighQuality;
 				g.DrawImage(current, new Rectangle(0, 0, width, height));
 			}
-			if (preserveExifData)
-			{
-				foreach (var item in current.PropertyItems) resized.SetPropertyItem(item);
-			}
+			if (preserveExifData) CopyProperties(current, resized);
 			current.Dispose();
 			image = resized;
 			return this;
@@ -126,7 +120,10 @@ namespace ImageProcessor
 			Image current = Current;
 			if (!preserveExifData)
 			{
-				foreach (int id in current.PropertyIdList) current.RemovePropertyItem(id);
+				foreach (int id in current.PropertyIdList)
+				{
+					try { current.RemovePropertyItem(id); } catch (NotSupportedException) { } catch (ArgumentException) { }
+				}
 			}
 			ImageFormat target = format ?? ImageFormat.Png;
 			ImageCodecInfo codec = ImageCodecInfo.GetImageEncoders().FirstOrDefault(c => c.FormatID == target.Guid);
@@ -149,6 +146,15 @@ namespace ImageProcessor
 		{
 			image?.Dispose();
 			image = null;
+		}
+
+		/// <summary>Copies the metadata items the target image can hold; GDI+ refuses some kinds for some formats.</summary>
+		private static void CopyProperties(Image from, Image to)
+		{
+			foreach (var item in from.PropertyItems)
+			{
+				try { to.SetPropertyItem(item); } catch (NotSupportedException) { } catch (ArgumentException) { }
+			}
 		}
 
 		private Image Current
