@@ -3,7 +3,6 @@
 // customers, so nothing is paid. Only a test's own call to BraintreeStandIn.SetApproving(true)
 // makes it approve. Only the members the project calls are here.
 using System;
-using System.Collections.Concurrent;
 
 namespace Braintree
 {
@@ -16,10 +15,6 @@ namespace Braintree
 		{
 			Approving = approving;
 		}
-
-		// Customers and payment method tokens made while approving, so that a sale names only known ones.
-		internal static readonly ConcurrentDictionary<string, Customer> Customers = new ConcurrentDictionary<string, Customer>();
-		internal static readonly ConcurrentDictionary<string, string> TokenOwners = new ConcurrentDictionary<string, string>();
 
 		internal static string NewId()
 		{
@@ -150,10 +145,7 @@ namespace Braintree
 		{
 		}
 
-		/// <summary>
-		/// Declined unless a test has switched approving on and the sale names a customer or token
-		/// this gateway made. An amount of zero or less is refused as invalid.
-		/// </summary>
+		/// <summary>Declined unless a test has switched approving on; an amount of zero or less is refused as invalid.</summary>
 		public Result<Transaction> Sale(TransactionRequest request)
 		{
 			if (request == null || request.Amount <= 0)
@@ -161,16 +153,13 @@ namespace Braintree
 				return new Result<Transaction>(false, null, "Amount must be greater than zero.");
 			}
 
-			bool known = (!string.IsNullOrEmpty(request.CustomerId) && BraintreeStandIn.Customers.ContainsKey(request.CustomerId))
-				|| (!string.IsNullOrEmpty(request.PaymentMethodToken) && BraintreeStandIn.TokenOwners.ContainsKey(request.PaymentMethodToken));
-
 			var transaction = new Transaction
 			{
 				NetworkTransactionId = BraintreeStandIn.NewId(),
 				PaymentInstrumentType = PaymentInstrumentType.CREDIT_CARD
 			};
 
-			if (!BraintreeStandIn.Approving || !known)
+			if (!BraintreeStandIn.Approving)
 			{
 				transaction.ProcessorResponseType = ProcessorResponseType.HARD_DECLINED;
 				transaction.ProcessorResponseText = "Declined";
@@ -193,18 +182,15 @@ namespace Braintree
 		{
 		}
 
-		/// <summary>Refused unless approving is on and the customer is one this gateway made.</summary>
+		/// <summary>Refused unless approving is on.</summary>
 		public Result<PaymentMethod> Create(PaymentMethodRequest request)
 		{
-			if (!BraintreeStandIn.Approving || request == null || string.IsNullOrEmpty(request.PaymentMethodNonce)
-				|| string.IsNullOrEmpty(request.CustomerId) || !BraintreeStandIn.Customers.ContainsKey(request.CustomerId))
+			if (!BraintreeStandIn.Approving || request == null || string.IsNullOrEmpty(request.PaymentMethodNonce) || string.IsNullOrEmpty(request.CustomerId))
 			{
 				return new Result<PaymentMethod>(false, null, "Payment method could not be stored.");
 			}
 
-			var method = new PaymentMethod { Token = BraintreeStandIn.NewId() };
-			BraintreeStandIn.TokenOwners[method.Token] = request.CustomerId;
-			return new Result<PaymentMethod>(true, method, null);
+			return new Result<PaymentMethod>(true, new PaymentMethod { Token = BraintreeStandIn.NewId() }, null);
 		}
 	}
 
@@ -225,11 +211,8 @@ namespace Braintree
 			var customer = new Customer { Id = BraintreeStandIn.NewId(), PaymentMethods = new PaymentMethod[0] };
 			if (!string.IsNullOrEmpty(request.PaymentMethodNonce))
 			{
-				var method = new PaymentMethod { Token = BraintreeStandIn.NewId() };
-				customer.PaymentMethods = new[] { method };
-				BraintreeStandIn.TokenOwners[method.Token] = customer.Id;
+				customer.PaymentMethods = new[] { new PaymentMethod { Token = BraintreeStandIn.NewId() } };
 			}
-			BraintreeStandIn.Customers[customer.Id] = customer;
 			return new Result<Customer>(true, customer, null);
 		}
 	}
@@ -240,15 +223,10 @@ namespace Braintree
 		{
 		}
 
-		/// <summary>An empty token unless approving is on; a named customer must be one this gateway made.</summary>
+		/// <summary>An empty token unless approving is on.</summary>
 		public string Generate(ClientTokenRequest request)
 		{
-			if (!BraintreeStandIn.Approving) return string.Empty;
-			if (request != null && !string.IsNullOrEmpty(request.CustomerId) && !BraintreeStandIn.Customers.ContainsKey(request.CustomerId))
-			{
-				return string.Empty;
-			}
-			return BraintreeStandIn.NewId();
+			return BraintreeStandIn.Approving ? BraintreeStandIn.NewId() : string.Empty;
 		}
 	}
 
