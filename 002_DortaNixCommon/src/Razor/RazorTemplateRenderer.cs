@@ -131,13 +131,17 @@ namespace Razor
             Write(value);
         }
 
-        public void WriteAttribute(string name, Tuple<string, int> prefix, Tuple<string, int> suffix, params Tuple<Tuple<string, int>, Tuple<object, int>, bool>[] values)
+        /// <summary>
+        /// Each value is a (prefix, position), (value, position), literal tuple; literal parts carry
+        /// a string, code parts any object.
+        /// </summary>
+        public void WriteAttribute(string name, Tuple<string, int> prefix, Tuple<string, int> suffix, params object[] values)
         {
             output.Append(prefix.Item1);
-            foreach (var value in values)
+            foreach (dynamic value in values)
             {
-                output.Append(value.Item1.Item1);
-                Write(value.Item2.Item1);
+                output.Append((string)value.Item1.Item1);
+                Write((object)value.Item2.Item1);
             }
 
             output.Append(suffix.Item1);
