@@ -261,6 +261,15 @@ namespace DortaNix.Common.Enumerator
         MobileAttemptedDeliveryAdmin = 68,
 
         [KeyValueListEnumHelper("Complete Return to Sender")]
-        CompleteReturnToSender = 69
+        CompleteReturnToSender = 69,
+
+        [KeyValueListEnumHelper("Re-attempted")]
+        ReAttempted = 70,
+
+        [KeyValueListEnumHelper("Re-attempt Pending Review")]
+        ReattemptedPending = 71,
+
+        [KeyValueListEnumHelper("Not Delivered")]
+        NotDelivered = 72
     }
 }
