@@ -1,5 +1,4 @@
 using BusinessObjects;
-using Constants;
 using System;
 using DortaNix.Common.Enumerator;
 

@@ -1,4 +1,3 @@
-using Constants;
 using System;
 using DortaNix.Common;
 

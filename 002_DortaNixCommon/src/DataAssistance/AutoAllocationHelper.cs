@@ -1,5 +1,4 @@
 using BusinessObjects;
-using Constants;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

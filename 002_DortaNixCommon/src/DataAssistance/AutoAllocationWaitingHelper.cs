@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DortaNix.Common.Model.DataModel;
-using DortaNix.Common.Model.RequestModel;
-using DortaNix.Common.Model.ResponseModel;
 using System.Data;
 using BusinessObjects;
 using DortaNix.Common.Enumerator;
-using DataAccess.EntityCollections;
 using EntitySpaces.Interfaces;
 
 namespace DortaNix.Common.DataAssistance

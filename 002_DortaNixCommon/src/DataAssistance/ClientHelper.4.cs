@@ -1,13 +1,11 @@
 using BusinessObjects;
 using DortaNix.Common.Enumerator;
-using NPOI.XWPF.UserModel;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
 using DortaNix.Common.Dto;
-using ParameterList = BusinessObjects.ParameterList;
 
 namespace DortaNix.Common.DataAssistance
 {

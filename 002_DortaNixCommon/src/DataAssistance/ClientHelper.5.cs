@@ -8,7 +8,6 @@ using EntitySpaces.Interfaces;
 using BusinessObjects;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.Dto;
-using BusinessObjects.Helper_Classes;
 
 namespace DortaNix.Common.DataAssistance
 {

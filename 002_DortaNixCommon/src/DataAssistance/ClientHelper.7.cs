@@ -51,7 +51,7 @@ namespace DortaNix.Common.DataAssistance
             // Limits candidates to customers mapped to idClient through a map row whose status is
             // not Deleted.
             query1
-                .Where(query1.IdClient.In(query2.Select(query2.CustomerIdClient).Where(query2.IdClient.Equal(idClient), query2.Status.NotEqual((int)BusinessObjects.Enumerator.CustomerClientMapStatus.Deleted))));
+                .Where(query1.IdClient.In(query2.Select(query2.CustomerIdClient).Where(query2.IdClient.Equal(idClient), query2.Status.NotEqual((int)Enumerator.CustomerClientMapStatus.Deleted))));
 
 
             ClientCollection clients = new ClientCollection();

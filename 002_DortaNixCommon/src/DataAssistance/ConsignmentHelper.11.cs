@@ -12,7 +12,6 @@ using System.Xml;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.ImportFramework.Consignments;
-using static DortaNix.Common.Dto.ApiEventDto;
 
 namespace DortaNix.Common.DataAssistance
 {

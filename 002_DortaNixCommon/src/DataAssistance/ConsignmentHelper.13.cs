@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using DataAccess;
-using DataAccess.Stored_Procedures;
-using ImageHelper = Common.ImageProcessor.ImageHelper;
 using BusinessObjects;
 using DortaNix.Common.Enumerator;
-using DataPackDataAccessLayer;
-using Common.Tools;
 using DortaNix.Common.Tools;
 using System.Windows;
 using System.Linq.Expressions;
-using Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.ImportFramework.Consignments;
 

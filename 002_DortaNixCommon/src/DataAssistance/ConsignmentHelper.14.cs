@@ -1,13 +1,11 @@
 using System;
 using System.Net.Http;
-using Dache.CacheCore;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Script.Serialization;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Repository;
 using DortaNix.Common.Tools;
 using DortaNix.Common.Tools.Maps;
 using BusinessObjects;

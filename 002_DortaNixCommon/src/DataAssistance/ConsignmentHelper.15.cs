@@ -8,7 +8,6 @@ using BusinessObjects;
 using DataAccess;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Util;
 
 namespace DortaNix.Common.DataAssistance
 {
@@ -118,12 +117,6 @@ namespace DortaNix.Common.DataAssistance
             // IdClient stays 0 when no settings were found at any level, which later disables SSCC
             // generation.
             return new SsccInfoDto { IdClient = conClientId, ConCompanyPrefix = conCompanyPrefix, BarcodeCompanyPrefix = barcodeCompanyPrefix, ConsignmentNumberGs1CheckDigit = conNumberGs1CheckDigit, BarcodeSscc = barcodeSscc };
-        }
-
-        public class CheckDefaultBarcodeExistsDto
-        {
-            public ConsignmentRowSummary conRow;
-            public int Qty;
         }
 
         /// <summary>

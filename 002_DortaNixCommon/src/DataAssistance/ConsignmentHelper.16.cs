@@ -6,14 +6,9 @@ using System.Linq;
 using BusinessObjects;
 using DataAccess;
 using DortaNix.Common.Attributes;
-using DortaNix.Common.Configuration;
 using DortaNix.Common.Dto;
-using DortaNix.Common.DtoTranslation;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.File;
 using DortaNix.Common.ImportFramework.Consignments;
-using DortaNix.Common.Reports;
-using DortaNix.Common.StaticFunctions;
 
 namespace DortaNix.Common.DataAssistance
 {

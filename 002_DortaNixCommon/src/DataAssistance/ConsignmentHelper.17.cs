@@ -3,27 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
 using BusinessObjects;
-using DortaNix.Business.Logic.MobileAssistance;
-using DortaNix.Business.Logic.Zones;
-using DortaNix.Common.AccountStatements;
-using DortaNix.Common.CapacityShare;
-using DortaNix.Common.Caching;
-using DortaNix.common.Components;
-using DortaNix.Common.Configuration;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.Exceptions;
 using DortaNix.Common.ImportFramework.Consignments;
-using DortaNix.Common.ImportFramework.Rules;
-using DortaNix.Common.LabelDesigner;
 using DortaNix.Common.Logging;
 using DortaNix.Common.LogicTree.BarcodeParseLogic;
-using DortaNix.Common.Routing.PriroriaSpecific;
-using DortaNix.Common.ScanLogic;
 using DortaNix.Common.Tools;
-using DortaNix.Common.ViewLoad;
-using DortaNix.DataAccess.Mapping;
-using DortaNix.DataAccessLayer.LogicLayer;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -7,25 +7,21 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using System.Timers;
 using System.Web;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Ento;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Excel;
 using DortaNix.Common.Exceptions;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
-using ZXing;
-using Consignment = DortaNix.BusinessObjects.Consignment;
-using ConsignmentCollection = DortaNix.BusinessObjects.ConsignmentCollection;
+using Consignment = BusinessObjects.Consignment;
+using ConsignmentCollection = BusinessObjects.ConsignmentCollection;
 using ConsignmentCreatedType = DortaNix.Common.Enumerator.ConsignmentCreatedType;
-using ConsignmentQuery = DortaNix.BusinessObjects.ConsignmentQuery;
-using EntityCollection = EntitySpaces.Core.esEntityCollection<DortaNix.BusinessObjects.Consignment>;
+using ConsignmentQuery = BusinessObjects.ConsignmentQuery;
 using ConsignmentCommentType = DortaNix.Common.Enumerator.ConsignmentCommentType;
 using ConsignmentItemStatus = DortaNix.Common.Enumerator.ConsignmentItemStatus;
 using ConsignmentOnDeviceStatus = DortaNix.Common.Enumerator.ConsignmentOnDeviceStatus;
-using ConsignmentRowSummary = DortaNix.BusinessObjects.ConsignmentRowSummary;
-using ConsignmentRowSummaryQuery = DortaNix.BusinessObjects.ConsignmentRowSummaryQuery;
+using ConsignmentRowSummary = BusinessObjects.ConsignmentRowSummary;
+using ConsignmentRowSummaryQuery = BusinessObjects.ConsignmentRowSummaryQuery;
 using ConsignmentStatus = DortaNix.Common.Enumerator.ConsignmentStatus;
 using ImportResultDto = DortaNix.Common.Dto.ImportResultDto;
 using ConsignmentImportDto = DortaNix.Common.ImportFramework.Consignments.ConsignmentImportDto;
@@ -33,9 +29,9 @@ using ConsignmentRowImportDto = DortaNix.Common.ImportFramework.Consignments.Con
 using ConsignmentItemImportDto = DortaNix.Common.ImportFramework.Consignments.ConsignmentItemImportDto;
 using DataLookupConsignmentImport = DortaNix.Common.ImportFramework.Consignments.DataLookupConsignmentImport;
 using ValidationConsignmentImport = DortaNix.Common.ImportFramework.Consignments.ValidateConsignmentImport;
-using ConsignmentOnDevice = DortaNix.BusinessObjects.ConsignmentOnDevice;
-using ConsignmentOnDeviceCollection = DortaNix.BusinessObjects.ConsignmentOnDeviceCollection;
-using ConsignmentOnDeviceQuery = DortaNix.BusinessObjects.ConsignmentOnDeviceQuery;
+using ConsignmentOnDevice = BusinessObjects.ConsignmentOnDevice;
+using ConsignmentOnDeviceCollection = BusinessObjects.ConsignmentOnDeviceCollection;
+using ConsignmentOnDeviceQuery = BusinessObjects.ConsignmentOnDeviceQuery;
 
 
 namespace DortaNix.Common.DataAssistance

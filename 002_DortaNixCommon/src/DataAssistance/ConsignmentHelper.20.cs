@@ -8,7 +8,6 @@ using EntitySpaces.Interfaces;
 using EntitySpaces.DynamicQuery;
 
 using BusinessObjects;
-using BusinessObjects.Dynamic;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 

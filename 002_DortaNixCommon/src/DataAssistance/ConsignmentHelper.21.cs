@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Net.Http;
-using Braintree;
 using BusinessObjects;
 using DataAccess;
 using EntitySpaces.DynamicQuery;
@@ -12,9 +11,7 @@ using Newtonsoft.Json;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.LogicTree;
-using DortaNix.Common.Static;
-using DortaNix.Common.DortaNixSettings;
-using Consts = DortaNix.Common.Static.Consts;
+using Consts = DortaNix.Common.Consts;
 
 namespace DortaNix.Common.DataAssistance
 {

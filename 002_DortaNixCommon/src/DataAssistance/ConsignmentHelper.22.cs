@@ -3,18 +3,12 @@ using System.Collections.Generic;
 using System.Windows;
 using BusinessObjects;
 using DataAccess;
-using DataAccess.EntitySpaces;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
-using DortaNix.Common.CommonProcessAssistanceRules;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.ImportFramework.Consignments.Dto;
 using DortaNix.Common.ImportFramework.Consignments;
-using DortaNix.Common.Dto.QueuePrinter;
-using DortaNix.Common.ImportFramework.Unified;
-using DortaNix.Common.RomWebSupport.ClientAppCheckAssistance;
-using Barcode = DortaNix.Common.Utility.Barcode;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EntitySpaces.DynamicQuery;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 using DortaNix.Common.Dto;
 
 namespace DortaNix.Common.DataAssistance
@@ -225,7 +225,7 @@ namespace DortaNix.Common.DataAssistance
             consignCi.ConsignExpectedFirstScanDate = DateTime.MinValue;
 
             //load sender suburb details
-            DortaNix.BusinessObjects.Suburbs su = DortaNix.Common.DataAssistance.SuburbHelper.GetSuburb(parentConsignment.SenderIdSuburb.GetValueOrDefault(0));
+            BusinessObjects.Suburbs su = DortaNix.Common.DataAssistance.SuburbHelper.GetSuburb(parentConsignment.SenderIdSuburb.GetValueOrDefault(0));
             if (su != null)
             {
                 consignCi.SenderSuburb = su.Suburb;

@@ -5,30 +5,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using DortaNix.BackOffice_Linq;
 using BusinessObjects;
-using Dto.EmailReport;
 using DortaNix.Common.Dto;
 using EntitySpaces.DynamicQuery;
-using DortaNix.Common.Common;
-using DortaNix.Common.ControlTower;
-using DortaNix.Common.Dto.Analysis;
-using DortaNix.Common.Dto.Client;
-using DortaNix.Common.Dto.Column;
-using DortaNix.Common.Dto.Cost;
-using DortaNix.Common.Dto.Customer;
-using DortaNix.Common.Dto.FilterBackListing;
-using DortaNix.Common.Dto.Profit;
-using DortaNix.Common.Dto.Request;
-using DortaNix.Common.Dto.Tower;
-using DortaNix.Common.Dto.TopTrends;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.EventBase;
-using DortaNix.Common.EventDto;
-using static DortaNix.Common.Dto.DashboardDto;
-using static DortaNix.Common.MappingAssistance.BarcodeHelper;
 using CsvHelper;
-using static DortaNix.Common.Dto.AutoDispatchRuleDto;
 
 #endregion
 

@@ -1,9 +1,5 @@
 using BusinessObjects;
-using BusinessObjects.Properties;
 using EntitySpaces.Interfaces;
-using S22.Mail;
-using Stimulsoft.Report;
-using Stimulsoft.Report.CloudEnums;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,8 +8,6 @@ using System.Net.Mail;
 using System.Threading;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Helpers;
-using DortaNix.Common.SpacesHelper;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DortaNix.Common.BusinessObjects;
+using BusinessObjects;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.ImportFramework.Consignments;

@@ -5,17 +5,10 @@ using System.Data.SqlClient;
 using BusinessObjects;
 using DortaNix.Common.Enumerator;
 using EntitySpaces.Core;
-using DortaNix.Common.Model;
-using DortaNix.Common.DataAssistance.Dashboard;
-using DortaNix.Common.DataAccess;
 using Newtonsoft.Json;
-using ImageProcessor.Imaging.OctreeQuantizer;
 using StackExchange.Redis;
-using DortaNix.Common.Constants.Model;
-using DortaNix.Common.Constants.Model.Event;
 using System.Runtime.Caching;
 using Newtonsoft.Json.Serialization;
-using Xero.Api.Infrastructure.Application;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -1,18 +1,12 @@
 using System;
 using BusinessObjects;
-using DataAccess.EntitySpaces;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
-using DortaNix.Common.CommonProcessAssistanceRules;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.ImportFramework.ConsignmentImage;
 using DortaNix.Common.ImportFramework.ConsignmentImage.Dto;
-using DortaNix.Common.ImportFramework.Unified;
-using DortaNix.Common.RomWebSupport.ClientApp.ClientAppAssistance;
-using DortaNix.Common.Utility;
-using DortaNix.Common.Utility.Image;
-using Consts = DortaNix.Common.Dto.Consts;
+using Consts = DortaNix.Common.Consts;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -2,16 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.CarrierAPIAssistance;
 using BusinessObjects;
 using EntitySpaces.DynamicQuery;
-using DortaNix.Common.APIAssistance;
 using DataAccess;
-using DortaNix.Common.MobileApp;
 using Newtonsoft.Json;
 using System.Collections;
-using NodaTime;
-using DortaNix.Common.Email;
 
 namespace DortaNix.Common.DataAssistance
 {

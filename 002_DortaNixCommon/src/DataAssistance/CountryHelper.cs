@@ -1,4 +1,3 @@
-using HtmlAgilityPack;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using DortaNix.Common.Attributes;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Serialization;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -3,8 +3,6 @@ using System;
 using System.Linq;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Object;
-using DortaNix.Common.Tools.Data;
 using DortaNix.Common.Tools.Maps;
 using DortaNix.Common.TravelSalesAlgorithm;
 

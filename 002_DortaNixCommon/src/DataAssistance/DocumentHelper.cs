@@ -1,12 +1,8 @@
 using BusinessObjects;
 using System.Collections.Generic;
-using DortaNix.Common.Const;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Object;
 using DortaNix.Common.Tools;
-using DortaNix.Common.Tools.Data;
-using DortaNix.Common.TransactionManager;
 
 namespace DortaNix.Common.DataAssistance
 {

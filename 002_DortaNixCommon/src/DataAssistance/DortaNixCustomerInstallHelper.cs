@@ -6,7 +6,7 @@ using EntitySpaces.Interfaces;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using System.Dynamic;
-using DortaNix.Common.Consts;
+using static DortaNix.Common.Consts;
 
 namespace DortaNix.Common.DataAssistance
 {

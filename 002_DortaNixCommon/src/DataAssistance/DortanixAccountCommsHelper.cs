@@ -7,7 +7,7 @@ using System.Net.Http;
 using EntitySpaces.Interfaces;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Consts;
+using static DortaNix.Common.Consts;
 using DortaNix.Common.DataAssistance;
 using System.Collections.Generic;
 using System.Linq;

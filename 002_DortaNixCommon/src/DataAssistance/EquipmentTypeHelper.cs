@@ -5,7 +5,7 @@ using EntitySpaces.DynamicQuery;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Dto.Mobile;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Enumerator.LogicRuleFields;
+using static DortaNix.Common.Enumerator.LogicRuleFields;
 using DortaNix.Common.LogicTree;
 using LogicRuleFields = DortaNix.Common.Enumerator.LogicRuleFields;
 

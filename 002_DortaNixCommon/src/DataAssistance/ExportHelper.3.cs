@@ -2,21 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Web;
-using AsposeWrapper;
 using BusinessObjects;
-using BusinessObjects.Security;
 using CsvHelper;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
-using ExportHelper;
 using System.Linq;
 using DataAccess;
-using Common.Dto;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using StimulsoftWrapper.Stimulsoft.Report.Components;
-using Stimulsoft.Report.Export;
-using StimulsoftWrapper;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -1,11 +1,9 @@
 using BusinessObjects;
-using Consts;
+using static DortaNix.Common.Consts;
 using DataAccess;
-using Dto;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
-using Services;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,12 +16,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Enumerator.ExportFields;
-using Util;
-using Util.Excel;
-using Xero.Api.Core;
-using Xero.Api.Core.Model;
-using CreditNote = BusinessObjects.CreditNote;
+using static DortaNix.Common.Enumerator.ExportFields;
 
 namespace DortaNix.Common.DataAssistance
 {

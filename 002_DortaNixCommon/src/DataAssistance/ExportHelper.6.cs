@@ -5,31 +5,15 @@ using System.Linq.Expressions;
 using System.Web;
 using System.Web.UI;
 using System.Xml.Serialization;
-using BusinessLogicLayer;
 using BusinessObjects;
 using CsvHelper;
 using EntitySpaces.DynamicQuery;
-using Jitbit.Utils;
 using Newtonsoft.Json;
-using NodaTime.TimeZones;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
-using DortaNix.Common.BusinessObject;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Utilities;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.Util;
-using RazorEngine;
-using RazorEngine.Templating;
 using System.Data;
 using DortaNix.Common.Dto;
-using DortaNix.BusinessLogicLayer;
-using DortaNix.Common.Enumerator.ExportFields;
-using Page = DortaNix.BusinessLogicLayer.Page;
-using Control = Jitbit.Utils.Control;
+using static DortaNix.Common.Enumerator.ExportFields;
 using TvSys=BusinessObjects;
-using DortaNix.Common.Enumerator.Application;
-using DortaNix.IdentityModel;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -6,7 +6,7 @@ using DortaNix.Common.Enumerator;
 
 namespace DortaNix.Common.DataAssistance
 {
-    public class ExportHelper
+    public partial class ExportHelper
     {
         /// <summary>
         /// Returns one export value for the given key. Only Consignment rows are handled; any other

@@ -12,14 +12,13 @@ using System.Dynamic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using DortaNix.Common.Helpers;
 
 namespace DortaNix.Common.DataAssistance
 {
   /// <summary>
   /// This class is used by our export engines to provide helpers to export client created export files.
   /// </summary>
-  public class ExportHelper
+  public partial class ExportHelper
   {
     #region Field Mapping
 

@@ -6,7 +6,7 @@ using DortaNix.Common.Dto;
 
 namespace DortaNix.Common.DataAssistance
 {
-    public class ExportHelper
+    public partial class ExportHelper
     {
        
         /// <summary>

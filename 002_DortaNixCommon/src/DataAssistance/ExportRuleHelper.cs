@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 
 
 
@@ -10,7 +10,7 @@ namespace DortaNix.Common.DataAssistance
 {
     public class ExportRuleHelper
     {
-        public static DortaNix.BusinessObjects.ExportRule GetExportRule(long idExportRule)
+        public static BusinessObjects.ExportRule GetExportRule(long idExportRule)
         {
             string cacheItemId = string.Format("{0}", idExportRule);
 
@@ -23,7 +23,7 @@ namespace DortaNix.Common.DataAssistance
                 return (BusinessObjects.ExportRule)cachedExportRule;
             }
 
-            DortaNix.BusinessObjects.ExportRule exportRule = new BusinessObjects.ExportRule();
+            BusinessObjects.ExportRule exportRule = new BusinessObjects.ExportRule();
             if (exportRule.LoadByPrimaryKey(idExportRule))
             {
                 // Found rules are cached for 300 units under their id; a missing id is not cached,

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BusinessObjects;
-using BusinessObjects.Base;
 using DortaNix.Common;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DortaNix.Common.Enumerator;
 using BusinessObjects;
 using System.Data.SqlTypes;
-using DataAccess.EntitySpaces;
 using EntitySpaces.DynamicQuery;
 
 namespace DortaNix.Common.DataAssistance

@@ -2,7 +2,6 @@ using System;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using BusinessObjects;
-using DataAccess.EntitySpaces;
 using EntitySpaces.DynamicQuery;
 
 namespace DortaNix.Common.DataAssistance

@@ -19,7 +19,6 @@ using DortaNix.Common.ImportFramework.Orders;
 using DortaNix.Common.ImportFramework.Scans;
 using DortaNix.Common.ImportFramework.Scans.Dto;
 using DortaNix.Common.LogicTree;
-using BusinessObjects = DataAccess.BusinessObjects;
 using ManifestImportDto = DortaNix.Common.ImportFramework.Consignments.ManifestImportDto;
 using DortaNix.Common.Comminucations;
 using DortaNix.Common.Enumerator;

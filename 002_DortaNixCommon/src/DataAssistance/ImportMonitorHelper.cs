@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Extensions;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -1,6 +1,5 @@
 using System;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Extensions;
 
 namespace DortaNix.Common.DataAssistance
 {
@@ -29,7 +28,7 @@ namespace DortaNix.Common.DataAssistance
                 BusinessObjects.ImportRuleQuery q = new BusinessObjects.ImportRuleQuery();
                 q.ForceDataBaseGroup(ClientHelper.GetClientAssignedDatabaseGroup(idClient).ToInt());
                 q.Where(q.IdClient == idClient,
-                    q.ImportFramework == ImportFramework.Mivorix.ToString(),
+                    q.ImportFramework == Enumerator.ImportFramework.Mivorix.ToString(),
                     q.ImportMivorixCode == MivorixCode,
                     q.ImportRuleStatus == ImportRuleStatus.Enabled.ToString()
                     );

@@ -4,7 +4,6 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Extensions;
 
 namespace DortaNix.Common.DataAssistance
 {

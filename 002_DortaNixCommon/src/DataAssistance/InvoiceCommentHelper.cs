@@ -1,6 +1,5 @@
 using System;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Extensions;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -7,10 +7,7 @@ using DataAccess;
 using BusinessObjects;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.DataProcessor.CustomerInvoices;
-using DortaNix.Common.Dto.Invoicing;
 using System.Net.Http;
-using NodaTime.Extensions;
 using EntitySpaces.Core;
 
 namespace DortaNix.Common.DataAssistance

@@ -3,19 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using BusinessObjects;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Email;
-using DortaNix.Common.EntitySpaces;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Extensions;
-using DortaNix.Common.FtpClient;
-using DortaNix.Common.Pdf;
-using DortaNix.Common.Reports;
-using DortaNix.Data;
-using BusinessObjects.Enumerator;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
-using DortaNix.Common.General;
-using ValidationContext = BusinessObjects.ValidationContext;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -5,16 +5,10 @@ using System.Linq;
 using System.Net.Mail;
 using BusinessObjects;
 using EntitySpaces.Interfaces;
-using EzShipRazorViews;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Renci.SshNet;
-using Stimulsoft.Base.Plans;
-using Stimulsoft.Report;
-using DortaNix.Common.Class;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Session;
 
 namespace DortaNix.Common.DataAssistance
 {

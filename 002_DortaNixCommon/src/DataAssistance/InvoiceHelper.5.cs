@@ -1,22 +1,9 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using DortaNix.BusinessObjects;
-using DortaNix.Common.BusinessObjects;
-using DortaNix.Common.BusinessObjects.Client;
-using DortaNix.Common.BusinessObjects.Inspection;
-using DortaNix.Common.BusinessObjects.System;
-using DortaNix.Common.DataAssistance.Accounts;
-using DortaNix.Common.DataAssistance.Customers;
-using DortaNix.Common.DataAssistance.Inspection;
-using DortaNix.Common.DataAssistance.System;
-using DortaNix.Common.DataAssistance.Finance;
-using DortaNix.Common.DataAssistance.Supplier;
+using BusinessObjects;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Dto.Client;
 using DortaNix.Common.Enumerator;
-using DortaNix.DataAccess;
-using DortaNix.Common.DataAssistance.POD;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -1,5 +1,4 @@
 using BusinessObjects;
-using BusinessObjects.Nomenclature;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using System;
@@ -8,10 +7,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Dto.Filter;
-using DortaNix.Common.DynamicQuery;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Enumerator.Nomenclatures;
 using DortaNix.Common.LogicTree;
 
 namespace DortaNix.Common.DataAssistance

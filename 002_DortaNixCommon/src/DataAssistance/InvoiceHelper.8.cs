@@ -1,9 +1,4 @@
 using BusinessObjects;
-using Common.Comparers;
-using Common.DataAssistance;
-using Common.DataClasses;
-using Common.Interfaces;
-using Common.Interfaces.Xero;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
 using System;
@@ -11,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using DortaNix.Common;
-using DortaNix.Common.DataClasses;
 using DortaNix.Common.Enumerator;
 using ItemQuery = EntitySpaces.DynamicQuery.esQueryItem;
 using ItemQueryItem = EntitySpaces.DynamicQuery.esQueryItem;

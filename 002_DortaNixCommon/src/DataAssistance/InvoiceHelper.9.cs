@@ -6,24 +6,13 @@ using DortaNix.Common.Enumerator;
 using BusinessObjects;
 using DortaNix.Common.LogicTree;
 using EntitySpaces.DynamicQuery;
-using DortaNix.Common.Log;
 using Invoice = BusinessObjects.Invoice;
 using InvoiceCollection = BusinessObjects.InvoiceCollection;
 using InvoiceQuery = BusinessObjects.InvoiceQuery;
-using DortaNix.Common.Filters;
 using DortaNix.Common.Dto;
-using BusinessObjects.CustomClasses;
-using DortaNix.Common.Models.AccountingIntegrationResult;
-using DortaNix.Common.Util;
 using System.Data;
 using System.Net.Http;
-using BusinessObjects.Helper;
-using DortaNix.Common.Models.Xero;
-using WebServiceAPI.Helper.ModelHelper;
-using DortaNix.Common.Models;
-using DortaNix.Common.Models.StimulSoft;
 using DortaNix.Common.DataAssistance;
-using DortaNix.Common.HelperClasses.InvoiceGeneration;
 
 namespace DortaNix.Common.DataAssistance
 {

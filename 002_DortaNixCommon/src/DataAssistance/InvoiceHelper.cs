@@ -2,7 +2,6 @@ using BusinessObjects;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DortaNix.Common.blLib;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using ExportExtraField = DortaNix.Common.Enumerator.LogicRuleFields.InvoiceExportExtraFields;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EntitySpaces.Interfaces;
-using DortaNix.Common.BusinessObjects;
+using BusinessObjects;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 

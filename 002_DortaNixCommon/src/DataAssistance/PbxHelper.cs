@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using BusinessObjects;
 using DataAccess;
-using DortaNix.Common.DataAccess;
 using DortaNix.Common.Dto;
-using BusinessObjects.CustomEntityCollection;
 using DortaNix.Common.Enumerator;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data;
 using Newtonsoft.Json;
 using DortaNix.Common.Dto.PlivoSip;
-using DortaNix.Common.Dto.XeroAccounting;
-using DortaNix.Common.CustomItems;
 using DortaNix.Common.Comminucations;
 
 namespace DortaNix.Common.DataAssistance
@@ -51,7 +47,7 @@ namespace DortaNix.Common.DataAssistance
                 source += string.Format("{0}{1}{2}{3}", item.IdUser.ToString(), item.PbxEndpointUser, item.PbxEndpointAlias, item.PbxEndpointCallStatus.GetValueOrDefault(0).ToString());
             }
 
-            string crc = DortaNix.Common.CustomItems.HelperMethods.CalcCrc32(source);
+            string crc = HelperMethods.CalcCrc32(source);
             CacheGlobal.Instance.AddToCache(CacheKeys.GetPbxEndpointListCrc, crc, 60, cacheKey);
             return crc;
         }
@@ -225,7 +221,7 @@ namespace DortaNix.Common.DataAssistance
 
             // If the session start cannot be read, the current UTC time is used, so the start
             // value is always set.
-            pc.PbxCallSessionStart = DortaNix.Common.CustomItems.HelperMethods.ConvertDateTimeString(dto.SessionStart, (TimeCultureDto)null, DateTime.UtcNow);
+            pc.PbxCallSessionStart = HelperMethods.ConvertDateTimeString(dto.SessionStart, (TimeCultureDto)null, DateTime.UtcNow);
 
             pc.PbxCallStart = pc.PbxCallSessionStart.Value;
 

@@ -1,17 +1,14 @@
 using BusinessObjects;
 using Enumerator = DortaNix.Common.Enumerator;
-using BusinessLogic;
 using DataAccess;
 using EntitySpaces.Core;
 using EntitySpaces.Interfaces;
-using HtmlAgilityPack;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web.UI;
 using DortaNix.Common.Dto;
-using DortaNix.DataAccess.Constants;
 using DortaNix.Common.LogicTree;
 
 namespace DortaNix.Common.DataAssistance
@@ -344,7 +341,7 @@ namespace DortaNix.Common.DataAssistance
                         id = idColl.AddNew();
                         id.InvoiceDetailCreatedDateTime = DateTime.UtcNow;
 
-                        if (idUser > 0 && idUser != BusinessLogic.Consts.SystemIdUser)
+                        if (idUser > 0 && idUser != Consts.SystemIdUser)
                         {
                             id.InvoiceDetailCreatedIdUser = idUser;
                         }
@@ -1095,11 +1092,11 @@ namespace DortaNix.Common.DataAssistance
                 ManifestHelper.UpdateRunsheetManifestConsignmentHours(con.LinkedIdManifest.GetValueOrDefault(0), false);
             }
 
-            if (con.IdClient.GetValueOrDefault(0) == DortaNix.Common.Helpers.Consts.MideRioIdClient)
+            if (con.IdClient.GetValueOrDefault(0) == Consts.MideRioIdClient)
             {
                 if (priceType == Enumerator.PriceType.ConsignmentServicePickupDelivery)
                 {
-                    if (con.LinkedIdManifest.GetValueOrDefault(0) > 0 && con.CustomerName == DortaNix.Common.Helpers.Consts.RunsheetCustomerName && con.ConsignmentOtherReferences2 == string.Empty) //runsheets where reference 2 is hours, only set if not filled
+                    if (con.LinkedIdManifest.GetValueOrDefault(0) > 0 && con.CustomerName == Consts.RunsheetCustomerName && con.ConsignmentOtherReferences2 == string.Empty) //runsheets where reference 2 is hours, only set if not filled
                     {
                         if (CheckMelterixRunsheetCalc(con))
                         {
@@ -1584,7 +1581,7 @@ namespace DortaNix.Common.DataAssistance
                             dcqColl.Load(dcq);
                             if (dcqColl.Count > 0)
                             {
-                                if (dcqColl[0].DataChangeHistoryCreatedByIdUser == BusinessLogic.Consts.SystemIdUser)
+                                if (dcqColl[0].DataChangeHistoryCreatedByIdUser == Consts.SystemIdUser)
                                 {
                                     //it was system, so we can take over again
                                 }
@@ -2644,7 +2641,7 @@ namespace DortaNix.Common.DataAssistance
                                         continue;
                                     }
                                 }
-                                PriceHelper.AddConsignmentPrice(BusinessLogic.Consts.SystemIdUser, Enumerator.PriceType.ConsignmentManualCustomer, con, result, 0, driverAgentClient, true);
+                                PriceHelper.AddConsignmentPrice(Consts.SystemIdUser, Enumerator.PriceType.ConsignmentManualCustomer, con, result, 0, driverAgentClient, true);
                             }
                         }
 

@@ -1,14 +1,10 @@
-using Application.BusinessLogic.Helper.PricingHelpers;
-using Application.BusinessLogic.Helper.QuoteHelpers;
 using BusinessObjects;
 using EntitySpaces.Interfaces;
 using System;
 using System.Collections.Generic;
-using DortaNix.Common.BaseClasses;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.ImportFramework.Consignments;
-using DortaNix.Common.MicroServiceConsumer.Commands.Quotes;
 using DortaNix.Common.Tools;
 
 namespace DortaNix.Common.DataAssistance
@@ -29,7 +25,7 @@ namespace DortaNix.Common.DataAssistance
             // is saved without one, and the creation time is always UTC.
             if (tzi != null)
             {
-                var idTz = DortaNix.Common.Helper.TimeZoneHelper.GetIdTimeZone(tzi.Id);
+                var idTz = TimeZoneHelper.GetIdTimeZone(tzi.Id);
                 if (idTz > 0)
                 {
                     newEntity.QuoteNoteIdTimeZone = idTz;

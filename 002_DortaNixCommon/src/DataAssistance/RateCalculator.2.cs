@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.Exceptions;
 using BusinessObjects;
-using Resources.DortaNix;
 using DortaNix.Common.Dto;
-using BusinessObjects.Custom;
 using DataAccess;
-using DataAccess.Custom;
 using EntitySpaces.DynamicQuery;
 using Newtonsoft.Json;
-using DortaNix.Common.SettingsManagement;
-using DortaNix.Common.JsonHandlers;
-using DortaNix.Common.BCLExtensionMethods;
 
 
 namespace DortaNix.Common.DataAssistance

@@ -7,7 +7,6 @@ using EntitySpaces.DynamicQuery;
 using BusinessObjects;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Repository;
 
 namespace DortaNix.Common.DataAssistance
 {
@@ -29,8 +28,8 @@ namespace DortaNix.Common.DataAssistance
             rateCalcLogicHelper.ToIdSuburb = input.ReceiverIdSuburb;
             // Zone names resolve against the schedule's client, or the request client when the
             // schedule has none.
-            rateCalcLogicHelper.SenderZone = DortaNix.Common.Repository.ZoneHelper.GetZoneName(helper.FromIdZoneRating, ((esRateSchedule)rateSchedule.RateScheduleToRateFrom).IdClient ?? input.IdClient);
-            rateCalcLogicHelper.ReceiverZone = DortaNix.Common.Repository.ZoneHelper.GetZoneName(helper.ToIdZoneRating, ((esRateSchedule)rateSchedule.RateScheduleToRateFrom).IdClient ?? input.IdClient);
+            rateCalcLogicHelper.SenderZone = ZoneHelper.GetZoneName(helper.FromIdZoneRating, ((esRateSchedule)rateSchedule.RateScheduleToRateFrom).IdClient ?? input.IdClient);
+            rateCalcLogicHelper.ReceiverZone = ZoneHelper.GetZoneName(helper.ToIdZoneRating, ((esRateSchedule)rateSchedule.RateScheduleToRateFrom).IdClient ?? input.IdClient);
             rateCalcLogicHelper.LinkedRouteTitle = helper.LinkedRouteTitle;
             rateCalcLogicHelper.OverrideOrginalFromIdZone = helper.OverrideOrginalFromIdZone;
             rateCalcLogicHelper.OverrideOrginalToIdZone = helper.OverrideOrginalToIdZone;
@@ -40,11 +39,11 @@ namespace DortaNix.Common.DataAssistance
             rateCalcLogicHelper.LabelRouteZoneTo = input.ConsignmentLabelRouteZone;
             if (helper.OverrideOrginalFromIdZone > 0)
             {
-                rateCalcLogicHelper.OrginalSenderZone = DortaNix.Common.Repository.ZoneHelper.GetZoneName(helper.OverrideOrginalFromIdZone, ((esRateSchedule)rateSchedule.RateScheduleToRateFrom).IdClient ?? input.IdClient);
+                rateCalcLogicHelper.OrginalSenderZone = ZoneHelper.GetZoneName(helper.OverrideOrginalFromIdZone, ((esRateSchedule)rateSchedule.RateScheduleToRateFrom).IdClient ?? input.IdClient);
             }
             if (helper.OverrideOrginalToIdZone > 0)
             {
-                rateCalcLogicHelper.OrginalReceiverZone = DortaNix.Common.Repository.ZoneHelper.GetZoneName(helper.OverrideOrginalToIdZone, ((esRateSchedule)rateSchedule.RateScheduleToRateFrom).IdClient ?? input.IdClient);
+                rateCalcLogicHelper.OrginalReceiverZone = ZoneHelper.GetZoneName(helper.OverrideOrginalToIdZone, ((esRateSchedule)rateSchedule.RateScheduleToRateFrom).IdClient ?? input.IdClient);
             }
             rateCalcLogicHelper.TotalQty = totalQty;
             rateCalcLogicHelper.TotalWeight = totalWeight;
@@ -987,7 +986,7 @@ namespace DortaNix.Common.DataAssistance
                                     {
                                         if (input.AgentIdClient > 0)
                                         {
-                                            var totalAmt = DortaNix.Common.Repository.ManifestHelper.GetDaysBaseTotalsForDriver(input.IdConsignment, input.Date,
+                                            var totalAmt = ManifestHelper.GetDaysBaseTotalsForDriver(input.IdConsignment, input.Date,
                                                            input.AgentIdClient, ((esRateSchedule)rateSchedule.RateScheduleToRateFrom).IdClient ?? input.IdClient);
                                             if (totalAmt > 0 && totalAmt < priceR)
                                             {

@@ -5,7 +5,6 @@ using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.ExtensionMethods;
 using DortaNix.Common.LogicTree;
 
 namespace DortaNix.Common.DataAssistance

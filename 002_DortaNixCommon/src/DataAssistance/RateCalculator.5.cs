@@ -5,10 +5,7 @@ using System.Linq;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using BusinessObjects;
-using DataAccess.EntityCollections;
 using DortaNix.Common.Comminucations;
-using DortaNix.Common.BusinessHelper;
-using static DortaNix.Common.Enumerator.GlobalEnums;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -6,7 +6,6 @@ using BusinessObjects;
 using DortaNix.Common;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Interfaces.DataContract;
 
 namespace DortaNix.Common.DataAssistance
 {

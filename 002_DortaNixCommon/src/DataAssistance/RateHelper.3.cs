@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using EntitySpaces.Core;
-using DortaNix.Common.BusinessLogic;
-using DortaNix.Common.BusinessObjects;
-using DortaNix.Common.Configurations;
+using BusinessObjects;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 

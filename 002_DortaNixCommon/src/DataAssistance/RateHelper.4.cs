@@ -7,8 +7,6 @@ using System.Web;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.Exceptions;
-using DortaNix.Common.Extensions;
-using DortaNix.Common.Utilities;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -5,9 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using DortaNix.Common.Constants;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Entities;
 using DortaNix.Common.Enumerator;
 
 namespace DortaNix.Common.DataAssistance

@@ -6,7 +6,6 @@ using DortaNix.Common.Dto;
 using DortaNix.Common;
 using DortaNix.Common.Enumerator;
 using BusinessObjects;
-using DortaNix.Common.Dto.Webservices;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -5,10 +5,7 @@ using DortaNix.Common.Enumerator;
 using EntitySpaces.Core;
 using BusinessObjects;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Lib;
 using DortaNix.Common;
-using Common.Helpers;
-using DortaNix.Common.Dto.Webservices;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -5,12 +5,9 @@ using System.Collections.Generic;
 
 using BusinessObjects;
 
-using DortaNix.Common.Configuration;
-using DortaNix.Common.Convertors;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.Logging;
-using DortaNix.Web.HelperClasses.Cache;
 
 #endregion
 

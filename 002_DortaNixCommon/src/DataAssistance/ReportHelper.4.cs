@@ -1,5 +1,4 @@
 using BusinessObjects;
-using BusinessObjects.UserDefinedCustomClass;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -8,7 +7,6 @@ using System.Linq;
 using System.Web;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.ReportFormat.CustomerFollowUp;
 
 namespace DortaNix.Common.DataAssistance
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Mail;
 using BusinessObjects;
-using BusinessObjects.DynamicQuery;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 

@@ -1,80 +1,26 @@
 using System.Net.Http;
-using Xero.Api.Core.Model.Types;
 using ICSharpCode.SharpZipLib.Zip;
-using Google.Apis.Auth.OAuth2.Requests;
 using ImageMagick;
 using System.Net.Http.Headers;
 using Amazon;
 using Newtonsoft.Json;
-using Google.Apis.Auth;
 using System;
 using System.Collections.Generic;
-using static DortaNix.Common.ExceptionCustom;
-using DortaNix.Common.Carriers;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Enumerator.Invoice;
-using DortaNix.Common.WebColor;
 using Newtonsoft.Json.Linq;
 using System.Linq;
 using System.Net.Security;
 using System.Transactions;
 using System.Web.UI.WebControls;
 using System.Xml.Serialization;
-using DortaNix.Common.ActionResponse;
-using DortaNix.Common.Atlast;
-using DortaNix.Common.AWS;
-using DortaNix.Common.Azure;
-using DortaNix.Common.BackgroundProcessing;
-using DortaNix.Common.Braintree;
-using DortaNix.Common.Constants;
-using DortaNix.Common.Constants.ClientConstants;
-using DortaNix.Common.EntityCopy;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Extenstions;
-using DortaNix.Common.Google;
-using DortaNix.Common.Https;
-using DortaNix.Common.InfrastructureServices.Project;
-using DortaNix.Common.Jason;
-using DortaNix.Common.JobInvoice;
-using DortaNix.Common.JobInvoice.LoadBoardNetwork;
-using DortaNix.Common.Messaging;
-using DortaNix.Common.MessagingEF;
-using DortaNix.Common.Nucleus.Mobile.Request;
-using DortaNix.Common.Nucleus.Mobile.Response;
-using DortaNix.Common.Nucleus.Operational.Request;
-using DortaNix.Common.Nucleus.Operational.Response;
-using DortaNix.Common.Operational;
-using DortaNix.Common.Report;
-using DortaNix.Common.Scheduler;
-using DortaNix.Common.Scheduler.DropBox;
-using DortaNix.Common.Scheduler.FuelProcessing;
-using DortaNix.Common.Scheduler.IndependentNetwork;
-using DortaNix.Common.Scheduler.InterLink;
-using DortaNix.Common.Scheduler.InvoiceSMS;
-using DortaNix.Common.Scheduler.JBUG;
-using DortaNix.Common.Scheduler.Mail;
-using DortaNix.Common.Scheduler.Mail.SendDInfo;
-using DortaNix.Common.Scheduler.MailUrgentConsignments;
-using DortaNix.Common.Scheduler.Parcel.InsightFreight;
-using DortaNix.Common.Scheduler.Parcel.StarTrack;
-using DortaNix.Common.Scheduler.PriceAgreement;
-using DortaNix.Common.Scheduler.Tracking;
-using DortaNix.Common.Scheduler.WeeklyExports;
-using DortaNix.Common.SecurityConfiguration;
-using DortaNix.Common.Services;
-using DortaNix.Common.SqlFactories;
-using DortaNix.Common.StarTrack;
-using DortaNix.Common.Vic.Parcel;
-using DortaNix.Common.WebApi;
-using DortaNix.Eparcel_MDL;
-using DortaNix.Eparcel_MDL.ClassLib;
 using System.Dynamic;
 using System.Web;
 using BusinessObjects;
 
 namespace DortaNix.Common.DataAssistance
 {
-    public class ReportHelper
+    public partial class ReportHelper
     {
         #region For Report Consignment Summary
 

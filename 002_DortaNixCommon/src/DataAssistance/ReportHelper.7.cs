@@ -3,19 +3,13 @@ namespace DortaNix.Common.DataAssistance
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using DortaNix.BusinessObjects;
-    using DortaNix.ExternalServices.Services;
+    using BusinessObjects;
     using DortaNix.Common.Enumerator;
-    using DortaNix.Common.CustomAttributes;
-    using DortaNix.Common.Helpers;
-    using DortaNix.Common.Constant;
     using DortaNix.Common.Dto;
-    using DortaNix.Common.Dto.Webservice;
     using DortaNix.Common.Cache;
     using EntitySpaces.Core;
     using EntitySpaces.DynamicQuery;
     using EntitySpaces.Loader;
-    using DortaNix.Common.PaymentGateway;
 
     public partial class ReportHelper
     {

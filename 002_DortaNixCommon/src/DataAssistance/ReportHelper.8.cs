@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DortaNix.Common.BusinessObjects;
+using BusinessObjects;
 using EntitySpaces.Interfaces;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Helper.Extensions;
 using DortaNix.Common.Enumerator;
 
 namespace DortaNix.Common.DataAssistance

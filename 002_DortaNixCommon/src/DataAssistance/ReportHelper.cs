@@ -1,18 +1,9 @@
-using ApiServices;
 using DataAccess;
 using BusinessObjects;
-using BusinessObjects.Enums;
-using BusinessObjects.Common;
-using BusinessObjects.Log;
 using Newtonsoft.Json;
-using Stimulsoft.Report.Export;
 using System.Web;
 using ICSharpCode.SharpZipLib.Zip;
-using DortaNix.Common.Enums;
 using DortaNix.Common.Dto;
-using BusinessEntity;
-using BusinessObjects.Admin;
-using Stimulsoft.Report;
 
 namespace DortaNix.Common.DataAssistance
 {

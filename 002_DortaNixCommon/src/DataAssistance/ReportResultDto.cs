@@ -5,7 +5,6 @@ using System.Linq;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using BusinessObjects;
-using Xcraft.Linq;
 using FastReport.Export.Pdf;
 using FastReport.Export.Image;
 using Stimulsoft.Report;

@@ -5,7 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Web.Configuration;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.LogicTree;

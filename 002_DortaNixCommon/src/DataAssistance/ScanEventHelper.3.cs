@@ -1,5 +1,4 @@
 using BusinessObjects;
-using DataAccess.Customs;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
 using System;
@@ -10,8 +9,7 @@ using System.Web;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.LogicTree;
 using static DortaNix.Common.DataAssistance.ClientHelper;
-using static DortaNix.Common.DataAssistance.ExportImportHelper;
-using static DortaNix.Common.LogicTree.BarcodeParseLogic;
+using DortaNix.Common.LogicTree.BarcodeParseLogic;
 
 namespace DortaNix.Common.DataAssistance
 {

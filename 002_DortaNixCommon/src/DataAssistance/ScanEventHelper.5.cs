@@ -6,7 +6,6 @@ using BusinessObjects;
 using DortaNix.Common.Dto.Mobile;
 using DortaNix.Common.Enumerator;
 using EntitySpaces.DynamicQuery;
-using BusinessObjects.Custom;
 using DortaNix.Common.LogicTree;
 using DortaNix.Common.LogicTree.BarcodeParseLogic;
 using ScanTypes = DortaNix.Common.Enumerator.ScanTypes;
@@ -349,8 +348,8 @@ namespace DortaNix.Common.DataAssistance
                 {
                     switch (barcodeRuleNode.NodeType)
                     {
-                        case BarcodeLogicNodeType.Receiverpostcode:
-                        case BarcodeLogicNodeType.Ignore:
+                        case DortaNix.Common.Enumerator.BarcodeLogicNodeType.Receiverpostcode:
+                        case DortaNix.Common.Enumerator.BarcodeLogicNodeType.Ignore:
                             string scanValue2Add = string.Empty;
                             //  hack, for clients which have no postcode on print, so cannot error out but also done need to add a receiver postcode that does not exist.
                                 if (barcodeRuleNode.Length > 0 && scanValue.Length >= (position + barcodeRuleNode.Length))
@@ -360,7 +359,7 @@ namespace DortaNix.Common.DataAssistance
                                 newResult += scanValue2Add;
                                 position += barcodeRuleNode.Length;
                             break;
-                        case BarcodeLogicNodeType.Index:
+                        case DortaNix.Common.Enumerator.BarcodeLogicNodeType.Index:
                             if (barcodeRuleNode.Length > 0)
                             {
                                 // Item indexes start at 1. For example, with length 3 the second
@@ -379,7 +378,7 @@ namespace DortaNix.Common.DataAssistance
                             }
                             position += barcodeRuleNode.Length;
                             break;
-                        case BarcodeLogicNodeType.Number:
+                        case DortaNix.Common.Enumerator.BarcodeLogicNodeType.Number:
                             string number2Add = ruleResult.ConsignmentNumber;
 
                             //Handle special case were the ConnoteNo has a prefix but the print barcdoe does not have the prefix on Barcode. 
@@ -414,7 +413,7 @@ namespace DortaNix.Common.DataAssistance
                             // added to the barcode.
                             position += number2Add.Length;
                             break;
-                        case BarcodeLogicNodeType.SetValue:
+                        case DortaNix.Common.Enumerator.BarcodeLogicNodeType.SetValue:
                             newResult += barcodeRuleNode.AdditionalInfo;
                             position += barcodeRuleNode.AdditionalInfo.Length;
                             break;

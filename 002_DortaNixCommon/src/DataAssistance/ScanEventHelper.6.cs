@@ -7,8 +7,6 @@ using Newtonsoft.Json;
 using DortaNix.Common;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Dto.Mobile;
-using DortaNix.Common.Dto.Search;
-using DortaNix.Common.Dto.Web;
 using DortaNix.Common.ImportFramework;
 using DortaNix.Common.ImportFramework.Consignments;
 using EntitySpaces.DynamicQuery;

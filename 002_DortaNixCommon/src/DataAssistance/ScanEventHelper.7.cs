@@ -4,12 +4,7 @@ using System.Linq;
 using BusinessObjects;
 using System.Data;
 using DortaNix.Common.Dto.Mobile;
-using DortaNix.Common.Dto.Mobile.MobileDriver;
-using DortaNix.Common.Dto.Web;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Extensions;
-using BusinessObjects.DaoInterface;
-using DortaNix.Common.Http.Response;
 
 namespace DortaNix.Common.DataAssistance
 {

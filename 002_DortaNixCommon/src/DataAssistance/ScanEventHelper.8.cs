@@ -1,20 +1,12 @@
 using BusinessObjects;
-using BusinessObjects.BinWebService;
-using DataAccess.EntityCollections;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
-using HtmlAgilityPack;
-using NodaTime;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using DortaNix.Common.BaseClasses;
-using DortaNix.Common.Constants;
-using DortaNix.Common.DataContracts;
 using DortaNix.Common.Enumerator;
-using static DortaNix.Common.BaseClasses.EnumExtensions;
 
 namespace DortaNix.Common.DataAssistance
 {

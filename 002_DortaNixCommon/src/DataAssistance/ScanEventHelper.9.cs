@@ -3,15 +3,9 @@ using DortaNix.Common.Enumerator;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DynamicQueryConstants = EntitySpaces.DynamicQuery.Constants;
-using DortaNix.Common.Message;
-using DortaNix.Common.Helper;
-using DortaNix.Common.ExtendedQueries;
-using DortaNix.Common.DtoBase;
 using BusinessObjects;
 using DortaNix.Common.Dto;
 using System.Web.Compilation;
-using DortaNix.Common.WebSvc;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using BusinessDuties.DataAssistance;
 using BusinessObjects;
 using Newtonsoft.Json;
 using DortaNix.Common.Dto;

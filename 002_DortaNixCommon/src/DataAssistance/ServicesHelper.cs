@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using BusinessObjects;
-using Consts;
+using static DortaNix.Common.Consts;
 
 namespace DortaNix.Common.DataAssistance
 {

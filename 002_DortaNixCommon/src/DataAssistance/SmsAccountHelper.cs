@@ -4,7 +4,7 @@ using System.Linq;
 using System.Web;
 using BusinessObjects;
 using DortaNix.Common.Dto;
-using Consts;
+using static DortaNix.Common.Consts;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.DataAssistance;
 

@@ -1,5 +1,4 @@
 using BusinessObjects;
-using BusinessObjects.Custom;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
@@ -8,9 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
 using System.Linq;
-using DortaNix.Common.BusinessRules;
-using DortaNix.Common.Communication;
-using DortaNix.Common.Data;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.Tools.Maps;
 

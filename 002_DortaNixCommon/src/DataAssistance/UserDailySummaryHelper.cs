@@ -5,10 +5,8 @@ using System.Linq;
 using System.Threading;
 using BusinessObjects;
 using EntitySpaces.DynamicQuery;
-using DortaNix.Common.Extensions;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.Dto;
-using HtmlAgilityPack;
 using DortaNix.Common.Tools.Maps;
 
 namespace DortaNix.Common.DataAssistance

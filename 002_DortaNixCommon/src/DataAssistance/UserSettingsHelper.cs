@@ -1,10 +1,6 @@
 using System;
 using System.Linq;
 using BusinessObjects;
-using BusinessObjects.BusinessUnits;
-using BusinessObjects.CustomerTeam;
-using Common.Helpers.Extensions;
-using DataAccess.Common;
 
 namespace DortaNix.Common.DataAssistance
 {

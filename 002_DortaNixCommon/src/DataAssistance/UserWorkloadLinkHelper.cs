@@ -1,8 +1,4 @@
 using BusinessObjects;
-using BusinessObjects.BusinessUnits;
-using BusinessObjects.CustomerTeam;
-using Common.Helpers.Extensions;
-using DataAccess.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,6 @@
 using System;
 using BusinessObjects;
 using EntitySpaces.Interfaces;
-using DortaNix.Common.Factories;
-using DortaNix.Common.Log;
 using DortaNix.Common.Logging;
 using Enumerator = DortaNix.Common.Enumerator;
 

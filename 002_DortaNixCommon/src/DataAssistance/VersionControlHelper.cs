@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using BusinessObjects;
 using DataAccess;
 using DortaNix.Common.Dto;
-using Consts = DortaNix.Common.Enumerator.Consts;
+using Consts = DortaNix.Common.Consts;
 using Enumerator = DortaNix.Common.Enumerator;
 
 namespace DortaNix.Common.DataAssistance

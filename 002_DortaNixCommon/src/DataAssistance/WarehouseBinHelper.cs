@@ -3,7 +3,6 @@ using BusinessObjects;
 using DataAccess;
 using Newtonsoft.Json;
 using DortaNix.Common.Dto;
-using Consts = DortaNix.Common.Enumerator.Consts;
 using Enumerator = DortaNix.Common.Enumerator;
 
 namespace DortaNix.Common.DataAssistance

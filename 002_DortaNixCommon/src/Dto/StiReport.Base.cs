@@ -4,7 +4,7 @@ using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Enumerator;
 using System.Collections.Generic;
 using System.Linq;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 
 namespace DortaNix.Common.Dto
 {

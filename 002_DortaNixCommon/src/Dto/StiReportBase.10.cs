@@ -6,7 +6,6 @@ using EntitySpaces.DynamicQuery;
 using Stimulsoft.Report;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Extensions;
 
 namespace DortaNix.Common.Dto
 {

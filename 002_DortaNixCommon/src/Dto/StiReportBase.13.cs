@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using BusinessObjects;
-using Utils;
 using EntitySpaces.Interfaces;
 using DortaNix.Common.DataAssistance;
 using EntitySpaces.Core;
-using Stimulsoft.Report.Dictionary;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using EntitySpaces.DynamicQuery;

@@ -11,7 +11,6 @@ using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Enumerator;
 using ConsignmentItemStatus = DortaNix.Common.Enumerator.ConsignmentItemStatus;
 using ConsignmentStatus = DortaNix.Common.Enumerator.ConsignmentStatus;
-using UserType = DortaNix.Common.Enumerator.UserType;
 
 namespace DortaNix.Common.Dto
 {

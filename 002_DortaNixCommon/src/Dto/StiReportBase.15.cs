@@ -1,5 +1,4 @@
-using Ez2TmsCommon.Ez2.BusinessObjects.Common.v101.BusinessObjects;
-using Ez2TmsCommon.Ez2.BusinessObjects.Common.v101.Enumerator;
+using BusinessObjects;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,16 +1,8 @@
 using BusinessObjects;
-using CBFC;
-using Consts;
+using static DortaNix.Common.Consts;
 using EntitySpaces.Core;
 using EntitySpaces.DynamicQuery;
-using SimpleMessenger.Messages;
 using Stimulsoft.Report;
-using Stimulsoft.Report.BarCodes;
-using Stimulsoft.Report.Dictionary;
-using Stimulsoft.Report.Export;
-using Stimulsoft.Report.Helpers;
-using Stimulsoft.Report.Import;
-using Stimulsoft.Report.Units;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,20 +11,9 @@ using System.Resources;
 using System.Web;
 using System.Web.UI;
 using DortaNix.Common;
-using DortaNix.Common.Consignments;
-using DortaNix.Common.Correction;
-using DortaNix.Common.Customers;
 using DortaNix.Common.DataAssistance;
-using DortaNix.Common.Drivers;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Dto.BackEnd;
-using DortaNix.Common.DtoAssembler;
-using DortaNix.Common.LogReport;
-using DortaNix.Common.Pricing;
 using DortaNix.Common.Tools;
-using DortaNix.Common.UserProfile;
-using DortaNix.Common.Web;
-using DortaNix.Data;
 using WeightUom = DortaNix.Common.Enumerator.WeightUom;
 
 namespace DortaNix.Common.Dto

@@ -10,7 +10,6 @@ using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.Attributes;
 using System.Reflection;
-using Stimulsoft.Report.Events;
 using DortaNix.Common.Logging;
 
 namespace DortaNix.Common.Dto

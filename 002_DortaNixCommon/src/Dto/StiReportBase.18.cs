@@ -5,14 +5,9 @@ using Stimulsoft.Report;
 
 using BusinessObjects;
 using DortaNix.Common.DataAssistance;
-using DortaNix.Common.XeroAssistance;
 using DortaNix.Common.Enumerator;
-using static DortaNix.Common.Enumerator.Enums;
 using DataAccess;
-using DataAccess.EntitySpaces;
-using DataAccess.Assistance;
 using Newtonsoft.Json;
-using static DortaNix.Common.Dto.StiDtos;
 
 namespace DortaNix.Common.Dto
 {

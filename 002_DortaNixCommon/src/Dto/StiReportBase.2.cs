@@ -4,11 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Dialogs;
-using Stimulsoft.Report.Export;
-using Stimulsoft.Report.Components.TextFormats;
-using Stimulsoft.Report.Chart;
-using Stimulsoft.Base.Serializing;
 
 namespace DortaNix.Common.Dto
 {
@@ -252,7 +247,7 @@ namespace DortaNix.Common.Dto
                 // One temp row per consignment (per agent map), grouped under IdClient so that the
                 // clear step can remove it before the next run.
                 TempTable Ct = CrC.AddNew();
-                Ct.TempTableIdUser = (long)TempTableIdUserUsedForReports.RaltalinReportConStatus.ToInt();
+                Ct.TempTableIdUser = (long)TempTableIdUserUsedForReports.AmesReportConStatus.ToInt();
                 Ct.TempTableGroup = IdClient;
                 // Var1 holds the agent name, Var2 the agent map creation, Var3 the pickup, Var4
                 // the linehaul pickup, Var5 the linehaul delivery, Var6 the arrival and Var7 the
@@ -309,7 +304,7 @@ namespace DortaNix.Common.Dto
                 TempTableCollection tptc = new TempTableCollection();
                 TempTableQuery tptq = new TempTableQuery();
                 tptq.ForceDataBaseGroup(GetDatabaseGroupForced());
-                tptq.Where(tptq.TempTableIdUser == (long)TempTableIdUserUsedForReports.RaltalinReportConStatus.ToInt(), tptq.TempTableGroup == (long)idClient);
+                tptq.Where(tptq.TempTableIdUser == (long)TempTableIdUserUsedForReports.AmesReportConStatus.ToInt(), tptq.TempTableGroup == (long)idClient);
                 tptc.Load(tptq);
                 tptc.MarkAllAsDeleted();
                 tptc.Save();

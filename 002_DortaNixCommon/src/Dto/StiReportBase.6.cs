@@ -1,4 +1,3 @@
-using ZXing;
 using System;
 using System.Linq;
 using Stimulsoft.Report;

@@ -1,7 +1,5 @@
 using BusinessObjects;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Engine;
-using StimulsoftCharts = Stimulsoft.Report.Chart;
 using EntitySpaces.DynamicQuery;
 using DortaNix.Common;
 using System;
@@ -10,8 +8,7 @@ using System.Linq;
 using System.Security.Claims;
 using System.Data;
 using DortaNix.Common.LogicTree;
-using static DortaNix.Common.Enumerator;
-using DortaNix.Common.Helpers;
+using DortaNix.Common.Enumerator;
 using DortaNix.Common.DataAssistance;
 
 namespace DortaNix.Common.Dto

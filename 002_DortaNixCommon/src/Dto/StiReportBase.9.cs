@@ -1,15 +1,11 @@
 using System;
 using BusinessObjects;
 using Newtonsoft.Json;
-using Renci.SshNet;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Dictionary;
-using Stimulsoft.Report.Export;
 using System.Web;
 using System.Collections.Generic;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Dao;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
 

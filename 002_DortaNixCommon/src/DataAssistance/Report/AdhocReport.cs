@@ -7,10 +7,6 @@ using System.Reflection;
 using ICSharpCode.SharpZipLib.Zip;
 using DortaNix.Common.Attributes;
 using DortaNix.Common.Dto;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
-using NPOI.SS.Util;
 
 namespace DortaNix.Common.DataAssistance.Report
 {

@@ -7,7 +7,6 @@ using DortaNix.Common.DataAssistance.Report.Dto;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using BusinessObjects;
-using DataAccess.Common;
 using EntitySpaces.DynamicQuery;
 using EntitySpaces.Interfaces;
 
