@@ -7,7 +7,6 @@ using DataAccess;
 using EntitySpaces.DynamicQuery;
 using System.Diagnostics;
 using System.Xml.Serialization;
-using DataAccess.Base;
 using BusinessObjects;
 
 namespace BusinessObjects
@@ -38,7 +37,7 @@ namespace BusinessObjects
         /// <returns></returns>
         public bool LoadFromSql(string sql)
         {
-            return this.Load(QueryType.SQL, sql);
+            return this.Load(esQueryType.SQL, sql);
         }
 
         public override void Save()
