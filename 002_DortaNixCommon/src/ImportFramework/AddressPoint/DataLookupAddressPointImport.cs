@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using BusinessObjects;
 using EntitySpaces.Interfaces;
-using DortaNix.Common.ApiAssistance;
 using DortaNix.Common.Attributes;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Dto.Request;
-using DortaNix.Common.Dto.Response;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.Helpers;
 using DortaNix.Common.ImportFramework.AddressPoint.Dto;
 
 namespace DortaNix.Common.ImportFramework.AddressPoint

@@ -1,7 +1,6 @@
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.ImportFramework.ConsignmentExtraCharge.Dto;
-using DortaNix.Common.DateTimeHelpers;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using DortaNix.Common.ImportFramework.ConsignmentExtraCharge.Dto;
-using DortaNix.Common.DateTimeHelpers;
 using System.Collections.Generic;
 
 namespace DortaNix.Common.ImportFramework.ConsignmentExtraCharge;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CsvHelper;
 using CsvHelper.Configuration;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.ImportFramework.ConsignmentImage.Dto;

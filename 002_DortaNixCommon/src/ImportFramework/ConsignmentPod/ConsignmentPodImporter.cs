@@ -106,7 +106,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
 
         protected void StoreMappedValue(ConsignmentPodLevel key, string value)
         {
-            //If the key has an ObjectMap.ConsignmentPod enum, then we need to set associate the expected property on te ConsignmentPodImportDto
+            //If the key has an ObjectMap.Pod enum, then we need to set associate the expected property on te ConsignmentPodImportDto
 
             ConsignmentPodImportObjectMap
                 objectMap = ConsignmentPodImportObjectMap.Unknown;
@@ -124,7 +124,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
                 catch { }
             }
 
-            if (objectMap == ConsignmentPodImportObjectMap.ConsignmentPod)
+            if (objectMap == ConsignmentPodImportObjectMap.Pod)
             {
                 //Add the CurrentPod to the list of ConsignmentPodImported
                 if ((ConsignmentPodImported.Count == 0) && !ConsignmentPodImported.Contains(CurrentPod))

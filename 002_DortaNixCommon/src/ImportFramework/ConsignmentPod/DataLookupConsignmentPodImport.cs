@@ -3,15 +3,10 @@ using System.IO;
 using System.Linq;
 using System.Collections.Generic;
 
-using Dto=DortaNix.Common.Dto;
-using Common=DortaNix.Common;
 using Enumerator=DortaNix.Common.Enumerator;
 
 using Tools=DortaNix.Common.Tools;
-using Drivers=DortaNix.Common.Drivers;
-using Components=DortaNix.Common.Components;
 
-using BusinessObjects=global::BusinessObjects;
 using DataAssistance=global::DortaNix.Common.DataAssistance;
 using ImportFramework=global::DortaNix.Common.ImportFramework;
 
@@ -24,7 +19,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
   /// </summary>
   public class DataLookupConsignmentPodImport
   {
-    private Dto.ImportRuleFormatRulesDto formatDto = null;
+    private DortaNix.Common.Dto.ImportRuleFormatRulesDto formatDto = null;
 
     public DataLookupConsignmentPodImport(DortaNix.Common.Dto.ImportRuleFormatRulesDto formatDto)
     {
@@ -53,7 +48,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
           // means no agent, and the agent pickup check is then skipped.
           agentIdClient = DataAssistance.ImportRuleHelper.GetAgentIdClientFromImportRule(idImportRule);
         }
-        Dto.LookupConsignmentFromImportDataResultDto resultDto = DataAssistance.ConsignmentHelper.LookupConsignmentFromImportData(dto.UniqueId, dto.Id, dto.ConsignmentNumber, idClient);
+        DortaNix.Common.Dto.LookupConsignmentFromImportDataResultDto resultDto = DataAssistance.ConsignmentHelper.LookupConsignmentFromImportData(dto.UniqueId, dto.Id, dto.ConsignmentNumber, idClient);
         // When the lookup finds nothing, IdConsignment keeps its imported value, so the load below
         // may return no rows.
         if (resultDto.Coll.Count > 0)
@@ -130,7 +125,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
 
             //lets check if the status change has had a milestone change after or near this so we can determine when this event happened
 
-            bool gotClosestTime = coll[0].IdClient.GetValueOrDefault(0) != Common.Consts.MideRioIdClient;
+            bool gotClosestTime = coll[0].IdClient.GetValueOrDefault(0) != DortaNix.Common.Consts.MideRioIdClient;
 
             if (gotClosestTime)
             {
@@ -285,7 +280,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
 			    {
             // This also runs after a failed decode, when ImagePodFile may still be null. The
             // exception is swallowed and the record continues.
-            Dto.FileLocationDto fDto = Common.Tools.ImageTools.CheckForRequiredConversion(dto.ImagePodFile, Common.Enumerator.ImageExportType.TiffCcittGroup4);
+            DortaNix.Common.Dto.FileLocationDto fDto = Tools.ImageTools.CheckForRequiredConversion(dto.ImagePodFile, Enumerator.ImageExportType.TiffCcittGroup4);
             File.Copy(fDto.FullPath, dto.ImagePodFile.FullPath, true);
             // The converted copy replaces the original file under the same path, and the temporary
             // file is then removed.
@@ -298,7 +293,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
         }
 
         if (dto.ImagePodFile != null)
-          Common.Tools.ImageTools.CheckImageFileSize(dto.ImagePodFile, idClient, "I_" + idImportRule.ToString());
+          Tools.ImageTools.CheckImageFileSize(dto.ImagePodFile, idClient, "I_" + idImportRule.ToString());
 
         if (dto.ImageSignatureFile == null && (dto.Base64SignatureImage != null && dto.Base64SignatureImage != string.Empty))
         {
@@ -338,7 +333,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
 
         if (dto.DriverName != null && dto.DriverName.Trim() != string.Empty)
         {
-          Dto.AgentEmployeeResultDto agentEmployeeResultDto = DataAssistance.ClientHelper.GetUserAgentFromName(idClient, dto.DriverName.Trim());
+          DortaNix.Common.Dto.AgentEmployeeResultDto agentEmployeeResultDto = DataAssistance.ClientHelper.GetUserAgentFromName(idClient, dto.DriverName.Trim());
 
           if (agentEmployeeResultDto != null && agentEmployeeResultDto.IdUser > 0)
             dto.IdUser = agentEmployeeResultDto.IdUser;

@@ -5,8 +5,6 @@ using Common=DortaNix.Common;
 using Enumerator=DortaNix.Common.Enumerator;
 
 using Tools=DortaNix.Common.Tools;
-using Drivers=DortaNix.Common.Drivers;
-using Components=DortaNix.Common.Components;
 
 using BusinessObjects=global::BusinessObjects;
 using DataAssistance=global::DortaNix.Common.DataAssistance;

@@ -5,15 +5,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using DortaNix.Common.Core;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.ImportFramework.ConsignmentStatus.Dto;
 using System.Xml.Serialization;
-using DortaNix.Common.TranslationObjects;
 using System.Linq.Expressions;
 using System.Data;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 
 
 namespace DortaNix.Common.ImportFramework.ConsignmentStatus

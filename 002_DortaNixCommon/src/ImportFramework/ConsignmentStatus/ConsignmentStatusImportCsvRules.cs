@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DortaNix.Common.Core;
 using DortaNix.Common.Dto;
 
 namespace DortaNix.Common.ImportFramework.ConsignmentStatus

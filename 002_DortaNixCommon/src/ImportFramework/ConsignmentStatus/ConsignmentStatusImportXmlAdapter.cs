@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using DortaNix.Common.Core;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.ImportFramework.ConsignmentStatus.Dto;
-using DortaNix.BusinessObjects;
+using BusinessObjects;
 
 namespace DortaNix.Common.ImportFramework.ConsignmentStatus
 {

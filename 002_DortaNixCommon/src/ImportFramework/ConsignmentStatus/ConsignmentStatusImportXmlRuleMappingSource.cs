@@ -1,5 +1,3 @@
-using DortaNix.Common.Core;
-using DortaNix.Common.TranslationObjects;
 
 namespace DortaNix.Common.ImportFramework.ConsignmentStatus
 {

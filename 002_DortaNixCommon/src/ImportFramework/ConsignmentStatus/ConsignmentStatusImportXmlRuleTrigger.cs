@@ -1,5 +1,4 @@
 using System.Xml;
-using DortaNix.Common.Core;
 using DortaNix.Common.ImportFramework.ConsignmentStatus.Dto;
 
 namespace DortaNix.Common.ImportFramework.ConsignmentStatus

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using DortaNix.Common.Core;
 using DortaNix.Common.ImportFramework.ConsignmentStatus.Dto;
 
 namespace DortaNix.Common.ImportFramework.ConsignmentStatus

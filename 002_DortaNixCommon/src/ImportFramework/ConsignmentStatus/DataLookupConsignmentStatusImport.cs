@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
-using DortaNix.Common.GMap;
 using DortaNix.Common.ImportFramework.ConsignmentStatus.Dto;
 
 namespace DortaNix.Common.ImportFramework.ConsignmentStatus

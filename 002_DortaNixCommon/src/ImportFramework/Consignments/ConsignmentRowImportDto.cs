@@ -81,7 +81,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
         /// </summary>
         /// 
         [ConsignmentImportProperty(ConsignmentLevel.ItemRowQty)]
-        [ApiRequestDtoHelper("The number of items in this row. Integer")]
+        [ApiRequestDtoHelper("The number of items in this row. Integer", false)]
         [MergePropertyName("Quantity")]
         public int Qty { get; set; }
         /// <summary>
@@ -100,7 +100,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
         /// The description given to this row of items. Max length: 200
         /// </summary>
         [ConsignmentImportProperty(ConsignmentLevel.ItemRowDescription)]
-        [ApiRequestDtoHelper("The description given to this row of items. Max length: 200")]
+        [ApiRequestDtoHelper("The description given to this row of items. Max length: 200", false)]
         [MergePropertyName("Description")]
         public string Description { get; set; }
 
@@ -113,14 +113,14 @@ namespace DortaNix.Common.ImportFramework.Consignments
         /// The freight contents description given to this row of items. Max length: 200
         /// </summary>
         [ConsignmentImportProperty(ConsignmentLevel.ItemContentsDescription)]
-        [ApiRequestDtoHelper("The freight contents description given to this row of items. Max length: 200")]
+        [ApiRequestDtoHelper("The freight contents description given to this row of items. Max length: 200", false)]
         [MergePropertyName("ItemContentsDescription")]
         public string ItemContentsDescription { get; set; }
         /// <summary>
         /// Allows you to override the charge qty only
         /// </summary>
         [ConsignmentImportProperty(ConsignmentLevel.ItemRowChargeQty)]
-        [ApiRequestDtoHelper("Allows you to override the charge qty only")]
+        [ApiRequestDtoHelper("Allows you to override the charge qty only", false)]
         [MergePropertyName("ConsignmentRowChargeQty")]
         public decimal ItemRowChargeQty { get; set; }
         /// <summary>

@@ -1026,7 +1026,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
             if (dto.SenderAutoCompleteAddress != null && dto.SenderAutoCompleteAddress.Trim() != string.Empty)
             {
                 // CustomerIdClient is already set here, since CheckCustomerName runs first.
-                var objAddressPoint = AddressPointHelper.GetAddressPointCollectionByCode(idClient, dto.SenderAutoCompleteAddress, dto.CustomerIdClient);
+                var objAddressPoint = DataAssistance.AddressPointHelper.GetAddressPointCollectionByCode(idClient, dto.SenderAutoCompleteAddress, dto.CustomerIdClient);
                 if (objAddressPoint.Count > 0)
                 {
                     dto.SenderName = objAddressPoint[0].AddressPointName;
@@ -1060,7 +1060,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
 
             if (dto.ReceiverAutoCompleteAddress != null && dto.ReceiverAutoCompleteAddress.Trim() != string.Empty)
             {
-                var objAddressPoint = AddressPointHelper.GetAddressPointCollectionByCode(idClient, dto.ReceiverAutoCompleteAddress, dto.CustomerIdClient);
+                var objAddressPoint = DataAssistance.AddressPointHelper.GetAddressPointCollectionByCode(idClient, dto.ReceiverAutoCompleteAddress, dto.CustomerIdClient);
                 if (objAddressPoint.Count > 0)
                 {
                     dto.ReceiverName = objAddressPoint[0].AddressPointName;

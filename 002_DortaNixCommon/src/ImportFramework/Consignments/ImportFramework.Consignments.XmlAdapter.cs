@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using DortaNix.Common.Dto;
-using DortaNix.Common.ImportFramework.DataInterfaces;
-using DortaNix.Common.Interfaces;
 using DortaNix.Common.DataAssistance;
-using DortaNix.Common.XmlAssistance;
 using EntitySpaces.Core;
 using BusinessObjects;
 
@@ -90,7 +87,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
             }
 
             // is this a trigger for a new group
-            DortaNix.Common.DataAssistance.ConsignmentLevel level = this.IsTrigger(reader2);
+            DortaNix.Common.ImportFramework.Consignments.ConsignmentLevel level = this.IsTrigger(reader2);
             switch (level)
             {
                 case ConsignmentLevel.ManifestGroup:

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Web;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;

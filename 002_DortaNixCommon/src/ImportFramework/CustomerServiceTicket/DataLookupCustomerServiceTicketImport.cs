@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
-using DataAccess.EntitySpaces;
 using EntitySpaces.Interfaces;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
@@ -226,7 +224,7 @@ namespace DortaNix.Common.ImportFramework.CustomerServiceTicket
                                 // match is kept. This may overwrite a link made from
                                 // RelatedNumber.
                                 cq.Where(cq.IdClient.Equal(idClient), cq.ConsignmentNumber.In(parts.ToArray()),
-                                    cq.ConsignmentStatus.NotEqual(ConsignmentStatus.Cancelled.ToString()));
+                                    cq.ConsignmentStatus.NotEqual(Enumerator.ConsignmentStatus.Cancelled.ToString()));
                                 cq.OrderBy(cq.IdConsignment.Descending);
                                 cq.es.PageNumber = 1;
                                 cq.es.PageSize = 1;

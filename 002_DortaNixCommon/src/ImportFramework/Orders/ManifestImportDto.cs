@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using DortaNix.Common.Attributes;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Enums.ImportExportEnums;
 using DortaNix.Common.ImportFramework.Orders;
 
 namespace DortaNix.Common.ImportFramework.Orders

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using BusinessObjects;
-using DataAccess.EntityCollections;
 using DortaNix.Common.Dto;
 using DortaNix.Common.DataAssistance;
 using CsvHelper.Configuration;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DortaNix.Common.Attributes;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Entities;
 using DortaNix.Common.ImportFramework.Scans.Dto;
 
 namespace DortaNix.Common.ImportFramework.Scans

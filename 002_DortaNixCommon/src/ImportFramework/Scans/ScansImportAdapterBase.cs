@@ -7,7 +7,6 @@ using System.Reflection;
 using DortaNix.Common.Attributes;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Entities;
 using DortaNix.Common.ImportFramework.Common;
 using DortaNix.Common.ImportFramework.Scans.Dto;
 
@@ -144,7 +143,7 @@ namespace DortaNix.Common.ImportFramework.Scans
                 { }
             }
 
-            if (objectMap == ScanImportObjectMap.ScanEvent)
+            if (objectMap == ScanImportObjectMap.Scan)
             {
                 // CurrentScan is added only while the list is empty, so only the first scan is
                 // collected here.

@@ -119,7 +119,7 @@ namespace DortaNix.Common.ImportFramework.Scans
             var mappingItem = mappingRule.MappingRule.ValueSource;
             switch (mappingItem.Source)
             {
-                case ScanImportXmlRuleMappingSource.ValueSource.Node:
+                case ScanImportXmlRuleMappingSource.ValueSource.TextValue:
                     value = reader.Value;
                     break;
                 case ScanImportXmlRuleMappingSource.ValueSource.Attribute:

@@ -1,5 +1,4 @@
 using BusinessObjects;
-using NewDataGateway.Common.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;

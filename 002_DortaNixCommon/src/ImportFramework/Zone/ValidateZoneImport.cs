@@ -1,4 +1,3 @@
-using NewDataGateway.Common.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;

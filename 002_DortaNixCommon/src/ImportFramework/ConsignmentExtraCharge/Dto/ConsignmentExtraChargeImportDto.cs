@@ -1,7 +1,5 @@
 using DortaNix.Common.Attributes;
-using DortaNix.Common.DateTimeHelpers;
 using DortaNix.Common.Dto;
-using DortaNix.Common.Enums.ApiRequestResponse;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
