@@ -1864,7 +1864,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
                             {
                                 writer.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
                             }
-                            writer.Configuration.IgnoreQuotes = true;
+                            ((CsvHelper.Configuration.Configuration)writer.Configuration).IgnoreQuotes = true;
 
                             var consHeader = new List<string>();
                             var consDetail = new List<string>();
