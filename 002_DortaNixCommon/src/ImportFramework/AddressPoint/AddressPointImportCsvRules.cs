@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DortaNix.Common.Dto;
-using DortaNix.Common.StringHelpers;
 
 namespace DortaNix.Common.ImportFramework.AddressPoint;
 

@@ -7,7 +7,6 @@ using DortaNix.Common.Attributes;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.ImportFramework.Consignments;
-using DortaNix.Common.StringHelpers;
 using System.Linq;
 
 namespace DortaNix.Common.ImportFramework.Barcode;

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using DortaNix.Common.Dto;
-using DortaNix.Common.StringHelpers;
 
 namespace DortaNix.Common.ImportFramework.Common;
 

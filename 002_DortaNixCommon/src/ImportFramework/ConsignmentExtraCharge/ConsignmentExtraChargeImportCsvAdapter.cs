@@ -2,7 +2,6 @@ using CsvHelper;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.ImportFramework.ConsignmentExtraCharge.Dto;
-using DortaNix.Common.StringHelpers;
 using System.Linq;
 
 namespace DortaNix.Common.ImportFramework.ConsignmentExtraCharge;

@@ -1,5 +1,4 @@
 using DortaNix.Common.Dto;
-using DortaNix.Common.StringHelpers;
 using System.Collections.Generic;
 
 namespace DortaNix.Common.ImportFramework.ConsignmentExtraCharge;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CsvHelper;
 using CsvHelper.Configuration;
-using Utilities;
 
 namespace DortaNix.Common.ImportFramework.Scans
 {
@@ -23,7 +22,7 @@ namespace DortaNix.Common.ImportFramework.Scans
 
             // Optional per-rule date formats override the client defaults; when deserialization
             // yields null, the client culture stays as it is.
-            var additionalSettings = Utilities.StringExtensions.Deserialize<DortaNix.Common.Dto.ImportRuleFormatRulesDto>(importRule.ImportAdditionalSettings1);
+            var additionalSettings = StringExtensions.Deserialize<DortaNix.Common.Dto.ImportRuleFormatRulesDto>(importRule.ImportAdditionalSettings1);
             if (additionalSettings != null)
             {
                 Culture.OverrideDateFormatString = additionalSettings.DateFormatString;

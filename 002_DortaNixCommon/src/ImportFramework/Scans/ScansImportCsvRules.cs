@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Utilities;
 
 namespace DortaNix.Common.ImportFramework.Scans
 {

@@ -21,7 +21,7 @@ namespace DortaNix.Common.ImportFramework.Scans
             Rules = rules;
             Culture = new DortaNix.Common.DataAssistance.ClientHelper().GetClientDefaultTimeCultureDto(importRule.IdClient.GetValueOrDefault(0L));
 
-            var additionalSettings = Utilities.StringExtensions.Deserialize<DortaNix.Common.Dto.ImportRuleFormatRulesDto>(importRule.ImportAdditionalSettings1);
+            var additionalSettings = StringExtensions.Deserialize<DortaNix.Common.Dto.ImportRuleFormatRulesDto>(importRule.ImportAdditionalSettings1);
             if (additionalSettings != null)
             {
                 Culture.OverrideDateFormatString = additionalSettings.DateFormatString;
