@@ -473,7 +473,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
                                 if (divideAmountBy > decimal.Zero)
                                 {
                                     var avg = totalForDesc[row.Description] / divideAmountBy;
-                                    var overrideQty = row.Qty;
+                                    decimal overrideQty = row.Qty;
                                     if (usingCtnPcsField)
                                     {
                                         overrideQty = row.QtyDecimal;
