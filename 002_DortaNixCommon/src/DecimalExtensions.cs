@@ -93,8 +93,4 @@ public static class DecimalExtensions {
     public static int ToInt(this decimal val, RoundingOptions rounding) {
         return HelperMethods.RoundDecimal(val, rounding);
     }
-
-    public static decimal RoundDecimal(this decimal val, int decimals, RoundingOptions rounding) {
-        return HelperMethods.RoundDecimal(val, decimals, rounding);
-    }
 }
