@@ -1718,6 +1718,7 @@ namespace DortaNix.Common
                 }
             }
             public static string GoogleCloudPrintUrl = "https://www.google.com/cloudprint/";
+            public static string GoogleStaticMapUrl = "https://maps.googleapis.com/maps/api/staticmap";
             public static int LengthOfGoogleCloudPrinterMapAuthToken = 8;
             public static int AttemptCountToRequestMapping = 3;
         }

@@ -738,6 +738,51 @@ namespace DortaNix.Common
             }
         }
 
+        /// <summary>
+        /// A map image (PNG) centred on the position, fetched from the static map address in
+        /// Consts.GoogleServiceAccount with the map key and kept in the static map folder, so each
+        /// position is fetched once for all clients. Empty when there is no key or the fetch fails.
+        /// </summary>
+        public static string GetStaticMap(long idClient, Tools.Maps.LocationCoord position)
+        {
+            var lat = position.Lat.ToString("0.######", CultureInfo.InvariantCulture);
+            var lng = position.Lng.ToString("0.######", CultureInfo.InvariantCulture);
+            var path = Path.Combine(Consts.BaseStaticMapFolderPath, lat + "_" + lng + ".png");
+            if (File.Exists(path))
+            {
+                return path;
+            }
+
+            var key = Consts.GoogleServiceAccount.GoogleMapApiKey;
+            if (key == null || key == string.Empty)
+            {
+                return string.Empty;
+            }
+
+            try
+            {
+                var url = string.Format("{0}?center={1},{2}&zoom=15&size=400x300&markers={1},{2}&key={3}",
+                    Consts.GoogleServiceAccount.GoogleStaticMapUrl, lat, lng, Uri.EscapeDataString(key));
+                using (var client = new HttpClient())
+                {
+                    var response = client.GetAsync(url).Result;
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        return string.Empty;
+                    }
+
+                    File.WriteAllBytes(path, response.Content.ReadAsByteArrayAsync().Result);
+                }
+
+                return path;
+            }
+            catch (Exception ex)
+            {
+                ex.Log();
+                return string.Empty;
+            }
+        }
+
         private static string Base64Url(byte[] data)
         {
             return Convert.ToBase64String(data).TrimEnd('=').Replace('+', '-').Replace('/', '_');
