@@ -22,7 +22,7 @@ namespace DortaNix.Common.DataAssistance
             return _cardfileFileLink.IdCardfileFileLinks;
         }
 
-        public static bool AddComment(long id, Enumerator.CardfileEntityType entityType, Enumerator.CardfileNoteType noteType, string comment, long idUserCreator, DateTime createdDate, long idTimeZoneCreator)
+        public static bool AddComment(long id, Enumerator.CardfileEntityType entityType, Enumerator.CardfileNoteType noteType, string comment, long idUserCreator, DateTime createdDate, long idTimeZoneCreator = 0)
         {
             return AddComment(id, entityType, noteType, comment, idUserCreator, createdDate, idTimeZoneCreator, string.Empty);
         }

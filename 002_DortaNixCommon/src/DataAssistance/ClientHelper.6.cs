@@ -1,3 +1,4 @@
+using SecurityValue = DortaNix.Common.Enumerator.SecurityValue;
 using BusinessObjects;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;

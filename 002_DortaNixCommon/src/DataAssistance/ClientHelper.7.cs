@@ -261,7 +261,7 @@ namespace DortaNix.Common.DataAssistance
             // same user and client is never created.
             query.Where(query.IdClient == idClient,
                 query.IdUser == idUser,
-                query.UserClientMapRequestStatus != (int)Common.Enumerator.UserClientMapRequestStatus.Approved);
+                query.UserClientMapRequestStatus != (int)Common.Enumerator.UserClientMapRequestStatus.Accepted);
             // Both branches return true, so the result does not tell the caller whether a new row
             // was written.
             if (query.GetRecordCount() > 0)

@@ -344,7 +344,7 @@ namespace DortaNix.Common.DataAssistance
         /// <summary>
         /// Import Consignment
         /// </summary>
-        public ImportResultDto ImportConsignment(long idClient, long idImportRule, ConsignmentImportDto dto, bool isApiImport, long idImportFile)
+        public ImportResultDto ImportConsignment(long idClient, long idImportRule, ConsignmentImportDto dto, bool isApiImport = false, long idImportFile = 0)
         {
             return ImportConsignment(idClient, idImportRule, dto, isApiImport, idImportFile, new List<long>());            
         }

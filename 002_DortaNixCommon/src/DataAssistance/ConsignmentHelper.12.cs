@@ -1050,10 +1050,10 @@ namespace DortaNix.Common.DataAssistance
                         // redelivery date of the next business day.
                         if (statusChangeQuery.GetRecordCount() > 0)
                         {
-                            DateTime nextBusinessDay = ClientHelper.GetNextBusinessDayIfAfterHours(consignmentToSave.IdClient.GetValueOrDefault(0));
+                            DateTime nextBusinessDay = ClientHelper.GetNextBusinessDayIfAfterHours(consignmentToSave.IdClient.GetValueOrDefault(0), 0);
                             consignmentToSave.ConsignmentRedeliveryDate = nextBusinessDay.Date;
 
-                            ConsignmentExportCheckReq(consignmentToSave, DortaNix.Common.Enumerator.ConsignmentExportCheckReqReason.ReDeliveryDateChanged);
+                            ConsignmentExportCheckReq(consignmentToSave, DortaNix.Common.Enumerator.ConsignmentExportCheckReqReason.ReDeliveryDateChanged, string.Empty);
                             consignmentToSave.ConsignmentBookingReference = authToLeaveText;
                         }
                     }

@@ -315,7 +315,7 @@ namespace DortaNix.Common.DataAssistance
             if (parentCon.LoadByPrimaryKey(parentIdCon))
             {
                 parentCon.ConsignmentPriceCheck = GeneralHelper.PriceModuleModuleEnabled(idClient);
-                ConsignmentExportCheckReq(parentCon, ConsignmentExportCheckReqReason.BaseDataChange);
+                ConsignmentExportCheckReq(parentCon, ConsignmentExportCheckReqReason.BaseDataChange, string.Empty);
                 parentCon.Save();
             }
         }

@@ -45,7 +45,7 @@ namespace DortaNix.Common.DataAssistance
 		}
 		
 		// Because we now use a set of logic this will return the Dto as well as the DateTime
-		public static RouteTableResultDto GetExpectedTransitTimeDisplayText(long idClient, long idSuburbFrom, long idSuburbTo, DateTime consignmentCreatedDate, DateTime consignmentDate, string customerIdentifier, string consignmentNumber, string consignmentServiceType, long consignCustomerIdClient, long consignmentIdImportRule, DateTime? pickupBookingDateTime)
+		public static RouteTableResultDto GetExpectedTransitTimeDisplayText(long idClient, long idSuburbFrom, long idSuburbTo, DateTime consignmentCreatedDate, DateTime consignmentDate, string customerIdentifier, string consignmentNumber, string consignmentServiceType, long consignCustomerIdClient, long consignmentIdImportRule = 0, DateTime? pickupBookingDateTime = null)
 		{
 			string zoneMasterNameTransitTimes = ZoneHelper.GetTransitTimesZonesMasterName(idClient, consignmentServiceType);
 			long idMasterZoneTransitTimes = ZoneHelper.GetIdMasterZone(idClient, zoneMasterNameTransitTimes);

@@ -300,7 +300,7 @@ namespace DortaNix.Common.DataAssistance
             }
         }
 
-        public bool AssignAgentEmployee(long idClient, string autoAssignAgentEmployee, long idConsignment, AssignConsignmentToUserAction actionFrom, ConsignmentOnDeviceStatus? forceInitialStatus)
+        public bool AssignAgentEmployee(long idClient, string autoAssignAgentEmployee, long idConsignment, AssignConsignmentToUserAction actionFrom, ConsignmentOnDeviceStatus? forceInitialStatus = null)
         {
             // This marker value means "no auto-assignment": every open agent and driver assignment
             // is removed and the call counts as success.
@@ -342,7 +342,7 @@ namespace DortaNix.Common.DataAssistance
                 // cleared under a global lock; the lock is released in finally even if obtaining
                 // it or clearing the cache throws.
                 Thread.Sleep(1000);
-                GeneralHelper.ObtainGlobalLock(GlobalLocks.GetDriverOutstandingSummary, idClient.ToString(), lockRetryTime: 3, lockWaitTime: 3);
+                GeneralHelper.ObtainGlobalLock(GlobalLocks.GetDriverOutstandingSummary, idClient.ToString(), 3, 3);
                 CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetDriverOutstandingSummary, idClient.ToString());
             }
             finally
@@ -374,7 +374,7 @@ namespace DortaNix.Common.DataAssistance
             try
             {
                 Thread.Sleep(1000);
-                GeneralHelper.ObtainGlobalLock(GlobalLocks.GetDriverOutstandingSummary, idClient.ToString(), lockRetryTime: 3, lockWaitTime: 3);
+                GeneralHelper.ObtainGlobalLock(GlobalLocks.GetDriverOutstandingSummary, idClient.ToString(), 3, 3);
                 CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetDriverOutstandingSummary, idClient.ToString());
             }
             finally

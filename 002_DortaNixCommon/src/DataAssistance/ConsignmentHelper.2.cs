@@ -526,7 +526,7 @@ namespace DortaNix.Common.DataAssistance
             // A new job goes through the same customer lookup and manifest validation as an
             // imported consignment.
             var consignmentImportLookup = new DataLookupConsignmentImport();
-            consignmentImportLookup.CheckCustomerName(idClient, consignmentImport, extraCheck: 0);
+            consignmentImportLookup.CheckCustomerName(idClient, consignmentImport, 0);
 
             var consignmentImportValidation = new ValidationConsignmentImport();
             consignmentImportValidation.ValidateConsignmentManfiest(idClient, consignmentImport);

@@ -577,7 +577,7 @@ namespace DortaNix.Common.DataAssistance
                                 );
                             if (s.GetRecordCount() > 0)
                             {
-                                SetMobileStatus(c.IdClient ?? 0, c.IdConsignment, userId, statusChangeDateThreaded, ConsignmentStatus.CompleteReturnToSender, c.IsPickupRequest ?? false);
+                                SetMobileStatus(c.IdClient ?? 0, c.IdConsignment, userId, statusChangeDateThreaded, ConsignmentStatus.CompleteReturnToSender, c.IsPickupRequest ?? false, string.Empty, string.Empty);
                             }
                         }
 

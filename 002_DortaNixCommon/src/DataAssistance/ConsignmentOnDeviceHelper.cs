@@ -755,7 +755,7 @@ public class ConsignmentOnDeviceHelper
         var displayName = userHelper.GetDisplayName(idUser);
         foreach (var id in idConsignmentList.TokenizeToLong())
         {
-            ConsignmentHelper.UpdateRelatedPickupCompleteConsolidated(idClient, id);
+            ConsignmentHelper.UpdateRelatedPickupCompleteConsolidated(idClient, id, false);
 
             var details = $"Pickup marked complete by: {displayName}";
             ConsignmentCommentHelper.AddComment(id, idClient, ConsignmentCommentType.System, details, idUser, DateTime.UtcNow);

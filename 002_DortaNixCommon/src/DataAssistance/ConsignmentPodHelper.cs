@@ -231,7 +231,7 @@ namespace DortaNix.Common.DataAssistance
                     // status after it, so the reattempt status ends up as the current one.
                     if (pod.ConsignmentPodType.Equals("Rejected", StringComparison.InvariantCultureIgnoreCase) || pod.ConsignmentPodType.Equals("Rejected Reassign", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        helper.SetStatus(pod.IdConsignment ?? 0, idClient, ConsignmentStatus.Rejected, pod.ConsignmentPodDate,
+                        helper.SetStatus(pod.IdConsignment ?? 0, idClient, ConsignmentStatus.MobileRejected, pod.ConsignmentPodDate,
                                 pod.ConsignmentPodDateIdTimeZone ?? 0, Enumerator.ReplicateStatus.Pending, apiImportTag, idImportRule, pod.ConsignmentPodAgentIdClient ?? 0, pod.IdUser ?? 0, pod.ConsignmentPodTag);
 
                         helper.SetStatus(pod.IdConsignment ?? 0, idClient, (isPickupFutileReqReviewActive ? ConsignmentStatus.ReattemptedPending : ConsignmentStatus.ReAttempted), pod.ConsignmentPodDate,
@@ -239,7 +239,7 @@ namespace DortaNix.Common.DataAssistance
                     }
                     else if (pod.ConsignmentPodType.Equals("Futile Pickup", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        helper.SetStatus(pod.IdConsignment ?? 0, idClient, ConsignmentStatus.FutilePickup, pod.ConsignmentPodDate,
+                        helper.SetStatus(pod.IdConsignment ?? 0, idClient, ConsignmentStatus.MobileFutilePickup, pod.ConsignmentPodDate,
                                 pod.ConsignmentPodDateIdTimeZone ?? 0, Enumerator.ReplicateStatus.Pending, apiImportTag, idImportRule, pod.ConsignmentPodAgentIdClient ?? 0, pod.IdUser ?? 0, pod.ConsignmentPodTag);
 
                         helper.SetStatus(pod.IdConsignment ?? 0, idClient, (isPickupFutileReqReviewActive ? ConsignmentStatus.ReattemptedPending : ConsignmentStatus.ReAttempted), pod.ConsignmentPodDate,
@@ -248,7 +248,7 @@ namespace DortaNix.Common.DataAssistance
                     }
                     else if (pod.ConsignmentPodType.Equals("Declined Reattempt", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        helper.SetStatus(pod.IdConsignment ?? 0, idClient, ConsignmentStatus.DeclinedReattempt, pod.ConsignmentPodDate,
+                        helper.SetStatus(pod.IdConsignment ?? 0, idClient, ConsignmentStatus.MobileDeclinedReattempt, pod.ConsignmentPodDate,
                                 pod.ConsignmentPodDateIdTimeZone ?? 0, Enumerator.ReplicateStatus.Pending, apiImportTag, idImportRule, pod.ConsignmentPodAgentIdClient ?? 0, pod.IdUser ?? 0, pod.ConsignmentPodTag);
 
                         helper.SetStatus(pod.IdConsignment ?? 0, idClient, (isPickupFutileReqReviewActive ? ConsignmentStatus.ReattemptedPending : ConsignmentStatus.ReAttempted), pod.ConsignmentPodDate,

@@ -781,7 +781,7 @@ namespace DortaNix.Common.DataAssistance
             // AUD is used when the client has no setup settings.
             Enumerator.CurrencyType chargeCurrency = Enumerator.CurrencyType.AUD;
 
-            Common.Dto.ClientSetupSettingsDto currencyDto = ClientHelper.GetClientSetupSettings(idClientWantedInfoFrom: idClient, idClient: idClient);
+            Common.Dto.ClientSetupSettingsDto currencyDto = ClientHelper.GetClientSetupSettings(idClient, idClient);
 
             if (currencyDto != null)
             {
@@ -826,7 +826,7 @@ namespace DortaNix.Common.DataAssistance
                 DortaNix.Common.ImportFramework.Consignments.ConsignmentImportDto consignmentImportDto = new Common.ImportFramework.Consignments.ConsignmentImportDto(clientHelper.GetClientDefaultTimeCultureDto(idClient));
                 consignmentImportDto.Date = clientHelper.GetClientDefaultTimeNow(idClient).Date;
 
-                consignmentImportDto.Number = $"{prepaidPrefix}{clientHelper.NextConsignmentNumber(idClient, customerIdClient)}";
+                consignmentImportDto.Number = $"{prepaidPrefix}{clientHelper.NextConsignmentNumber(idClient, customerIdClient, 0)}";
 
                 var customerContact = ClientContactHelper.GetClientContact(idClient, customerIdClient, Enumerator.ClientContactType.AccountsPayable);
 
@@ -879,21 +879,21 @@ namespace DortaNix.Common.DataAssistance
                 //Lookup Checks
                 Common.ImportFramework.Consignments.DataLookupConsignmentImport dataCheck = new Common.ImportFramework.Consignments.DataLookupConsignmentImport();
 
-                dataCheck.DataChecksConsignmentManfiest(idClient: idClient, consignment: consignmentImportDto, idCustomer: 0, formatRuleDto:null);
+                dataCheck.DataChecksConsignmentManfiest(idClient, consignmentImportDto, 0, null);
                 //Lookup Checks
 
 
                 //Validation
                 Common.ImportFramework.Consignments.ValidateConsignmentImport validationCheck = new Common.ImportFramework.Consignments.ValidateConsignmentImport();
 
-                validationCheck.ValidateConsignmentManfiest(idClient: idClient, consignment: consignmentImportDto);
+                validationCheck.ValidateConsignmentManfiest(idClient, consignmentImportDto);
                 //Validation
 
                 ConsignmentHelper ch = new ConsignmentHelper();
 
                 consignmentImportDto.ConsignmentCreatedType = Enumerator.ConsignmentCreatedType.PrepaidTopup;
 
-                var result = ch.ImportConsignment(idClient: idClient, iDuser: 0, consignmentImportDto: consignmentImportDto, overwriteExisting: false, customerIdClient: 0);
+                var result = ch.ImportConsignment(idClient, 0, consignmentImportDto, false, 0);
 
                 if (result.ResultDto.Result == "Success")
                 {
@@ -907,10 +907,10 @@ namespace DortaNix.Common.DataAssistance
                         cons.Save();
 
                         Enumerator.PriceType priceType = Enumerator.PriceType.ConsignmentManualCustomer;
-                        Price p = PriceHelper.GetSystemGeneratedPriceRow(idConsignment: cons.IdConsignment, priceType: priceType, systemEventUpdateType: 0);
+                        Price p = PriceHelper.GetSystemGeneratedPriceRow(cons.IdConsignment, priceType, 0);
 
                         //BuildRateServiceResult
-                        Common.Dto.RateServiceRequestDto request = new Common.Dto.RateServiceRequestDto(consignment: cons, priceType: priceType, idPrice: 0);
+                        Common.Dto.RateServiceRequestDto request = new Common.Dto.RateServiceRequestDto(cons, priceType, 0);
 
                         if (p != null)
                         {
@@ -952,7 +952,7 @@ namespace DortaNix.Common.DataAssistance
                         rateServiceDetailDto.RateCalcHelper = calcHelperDto;
                         rateServiceDetailDto.RateTypeOfRate = Enumerator.RateType.ServiceCustomer;
 
-                        RateCalculator.InsertServiceTax(rateServiceDetail: rateServiceDetailDto, calcHelper: calcHelperDto);
+                        RateCalculator.InsertServiceTax(rateServiceDetailDto, calcHelperDto);
                         RateCalculator.ConvertTaxToInclusive(rateServiceDetailDto);
 
                         rateServiceDetailDto.IsDefaultRateLevel = true;

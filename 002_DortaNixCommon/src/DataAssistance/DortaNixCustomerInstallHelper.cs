@@ -6,7 +6,6 @@ using EntitySpaces.Interfaces;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
 using System.Dynamic;
-using static DortaNix.Common.Consts;
 
 namespace DortaNix.Common.DataAssistance
 {
@@ -25,7 +24,7 @@ namespace DortaNix.Common.DataAssistance
             {
                 //take the first client and use it, unimportant which one as we are only remembering the server idclient in each client            
                 ClientQuery clientQuery = new ClientQuery();
-                clientQuery.Where(clientQuery.ClientUniqueDortaNixNumber.IsNotNull(), clientQuery.ClientUniqueDortaNixNumber.NotEqual(string.Empty), clientQuery.IdClient.NotEqual(Consts.Consts.SystemIdClient));
+                clientQuery.Where(clientQuery.ClientUniqueDortaNixNumber.IsNotNull(), clientQuery.ClientUniqueDortaNixNumber.NotEqual(string.Empty), clientQuery.IdClient.NotEqual(Consts.SystemIdClient));
                 ClientCollection clientCollection = new ClientCollection();
                 clientCollection.Load(clientQuery);
 
@@ -56,7 +55,7 @@ namespace DortaNix.Common.DataAssistance
                 // The header is written as "Authorization=<number>|<apikey>" in the name=value
                 // form that the webservice settings take.
                 result.HeaderFieldValues = String.Format("Authorization={0}|{1}", tvDto.ServerDortaNixNumber, tvDto.ServerApiKey);
-                result.Url = Consts.Consts.DortaNixApiUrl;
+                result.Url = Consts.DortaNixApiUrl;
             }
             catch (Exception ex)
             {
@@ -105,8 +104,8 @@ namespace DortaNix.Common.DataAssistance
 
             WebserviceServerSettingsDto tvSettings = new WebserviceServerSettingsDto();
             tvSettings.BodySuccessValue = string.Empty; //http 200 is anything returned so ignore the return body value
-            tvSettings.HeaderFieldValues = String.Format("Authorization=" + Consts.Consts.DortaNixApiSpecialKey); //no key, this is a special creak account call so has a special key
-            tvSettings.Url = Consts.Consts.DortaNixApiUrl + "/api/CreateAccount";
+            tvSettings.HeaderFieldValues = String.Format("Authorization=" + Consts.DortaNixApiSpecialKey); //no key, this is a special creak account call so has a special key
+            tvSettings.Url = Consts.DortaNixApiUrl + "/api/CreateAccount";
 
             var tvResult = Comminucations.WebserviceProxy.SendWebservice(new WebserviceDto()
             {

@@ -102,7 +102,7 @@ namespace DortaNix.Common.DataAssistance
         /// <param name="emailType"></param>
         /// <param name="idClient"></param>
         /// <returns></returns>
-        public static long GetClientEmailSmtpMap(EmailType emailType, long idClient)
+        public static long GetClientEmailSmtpMap(EmailType emailType, long idClient = 0)
         {
             string meta = string.Format("{0}_{1}", ((int)emailType), idClient);
             object obj = CacheGlobal.Instance.GetCachedItem(CacheKeys.GetClientEmailSmtpMap, meta);

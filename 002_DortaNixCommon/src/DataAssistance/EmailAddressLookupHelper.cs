@@ -23,7 +23,7 @@ namespace DortaNix.Common.DataAssistance
                 }
 
                 char[] delimeters = new char[] { ',', ' ', '|' };
-                string[] emailAddresses = emailAddressStr.Tokenize(delimeters);
+                var emailAddresses = emailAddressStr.Tokenize(delimeters);
                 foreach (string emailAddress in emailAddresses)
                 {
                     // Only tokens containing "@" are recorded; this is the sole address check.

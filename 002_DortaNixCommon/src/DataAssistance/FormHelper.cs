@@ -1,3 +1,4 @@
+using SecurityValue = DortaNix.Common.Enumerator.SecurityValue;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1886,7 +1886,7 @@ namespace DortaNix.Common.DataAssistance
                                 long idEquip = EquipmentTypeHelper.GetIdEquipmentType(idClient, "EquipmentType1Count");
                                 if (idEquip > 0)
                                 {
-                                    BusinessObjects.EquipmentConsignment equipCon = EquipmentConsignmentHelper.UpdateEquipmentConsignment(insertedEquipment, idEquip, importResult.IdConsignment, DateTime.UtcNow, Consts.SystemIdUser, equip1, "", idClient);
+                                    EquipmentConsignmentHelper.UpdateEquipmentConsignment(insertedEquipment, idEquip, importResult.IdConsignment, DateTime.UtcNow, Consts.SystemIdUser, equip1, "", idClient);
                                 }
                             }
                             if (equip2 > 0)
@@ -1894,7 +1894,7 @@ namespace DortaNix.Common.DataAssistance
                                 long idEquip = EquipmentTypeHelper.GetIdEquipmentType(idClient, "EquipmentType2Count");
                                 if (idEquip > 0)
                                 {
-                                    BusinessObjects.EquipmentConsignment equipCon = EquipmentConsignmentHelper.UpdateEquipmentConsignment(insertedEquipment, idEquip, importResult.IdConsignment, DateTime.UtcNow, Consts.SystemIdUser, equip2, "", idClient);
+                                    EquipmentConsignmentHelper.UpdateEquipmentConsignment(insertedEquipment, idEquip, importResult.IdConsignment, DateTime.UtcNow, Consts.SystemIdUser, equip2, "", idClient);
                                 }
                             }
                             if (equip3 > 0)
@@ -1902,7 +1902,7 @@ namespace DortaNix.Common.DataAssistance
                                 long idEquip = EquipmentTypeHelper.GetIdEquipmentType(idClient, "EquipmentType3Count");
                                 if (idEquip > 0)
                                 {
-                                    BusinessObjects.EquipmentConsignment equipCon = EquipmentConsignmentHelper.UpdateEquipmentConsignment(insertedEquipment, idEquip, importResult.IdConsignment, DateTime.UtcNow, Consts.SystemIdUser, equip3, "", idClient);
+                                    EquipmentConsignmentHelper.UpdateEquipmentConsignment(insertedEquipment, idEquip, importResult.IdConsignment, DateTime.UtcNow, Consts.SystemIdUser, equip3, "", idClient);
                                 }
                             }
                             if (equip4 > 0)
@@ -1910,7 +1910,7 @@ namespace DortaNix.Common.DataAssistance
                                 long idEquip = EquipmentTypeHelper.GetIdEquipmentType(idClient, "EquipmentType4Count");
                                 if (idEquip > 0)
                                 {
-                                    BusinessObjects.EquipmentConsignment equipCon = EquipmentConsignmentHelper.UpdateEquipmentConsignment(insertedEquipment, idEquip, importResult.IdConsignment, DateTime.UtcNow, Consts.SystemIdUser, equip4, "", idClient);
+                                    EquipmentConsignmentHelper.UpdateEquipmentConsignment(insertedEquipment, idEquip, importResult.IdConsignment, DateTime.UtcNow, Consts.SystemIdUser, equip4, "", idClient);
                                 }
                             }
                             if (equip5 > 0)
@@ -1918,7 +1918,7 @@ namespace DortaNix.Common.DataAssistance
                                 long idEquip = EquipmentTypeHelper.GetIdEquipmentType(idClient, "EquipmentType5Count");
                                 if (idEquip > 0)
                                 {
-                                    BusinessObjects.EquipmentConsignment equipCon = EquipmentConsignmentHelper.UpdateEquipmentConsignment(insertedEquipment, idEquip, importResult.IdConsignment, DateTime.UtcNow, Consts.SystemIdUser, equip5, "", idClient);
+                                    EquipmentConsignmentHelper.UpdateEquipmentConsignment(insertedEquipment, idEquip, importResult.IdConsignment, DateTime.UtcNow, Consts.SystemIdUser, equip5, "", idClient);
                                 }
                             }
                         }
@@ -2029,8 +2029,8 @@ namespace DortaNix.Common.DataAssistance
                             idUser: Consts.SystemIdUser,
                             idTimeZone: TimeZoneHelper.GetIdTimeZone(formatDto.GetTimeZoneInfo().Id),
                             idFileLocation: idFileLocation,
-                            uniqueConsignmentImageNumber: fileHash,
-                            addedTypeVia: ConsignmentImageAddedVia.Uploaded,
+                            uniqueKey: fileHash,
+                            imageAddedVia: ConsignmentImageAddedVia.Uploaded,
                             apiImportTag: dto.ConsignmentImageApiImportTag,
                             idImportRule: dto.ConsignmentImageIdImportRule,
                             agentIdClient: dto.AgentIdClient
@@ -2177,8 +2177,8 @@ namespace DortaNix.Common.DataAssistance
                                     idUser: Consts.SystemIdUser,
                                     idTimeZone: TimeZoneHelper.GetIdTimeZone(formatDto.GetTimeZoneInfo().Id),
                                     idFileLocation: idFileLocation,
-                                    uniqueConsignmentImageNumber: fileHash,
-                                    addedTypeVia: ConsignmentImageAddedVia.Uploaded,
+                                    uniqueKey: fileHash,
+                                    imageAddedVia: ConsignmentImageAddedVia.Uploaded,
                                     apiImportTag: dto.ConsignmentPodApiImportTag,
                                     idImportRule: dto.ConsignmentPodIdImportRule
                                 );
@@ -2213,8 +2213,8 @@ namespace DortaNix.Common.DataAssistance
                                     idUser: Consts.SystemIdUser,
                                     idTimeZone: TimeZoneHelper.GetIdTimeZone(formatDto.GetTimeZoneInfo().Id),
                                     idFileLocation: idFileLocation,
-                                    uniqueConsignmentImageNumber: fileHash,
-                                    addedTypeVia: ConsignmentImageAddedVia.Uploaded,
+                                    uniqueKey: fileHash,
+                                    imageAddedVia: ConsignmentImageAddedVia.Uploaded,
                                     apiImportTag: dto.ConsignmentPodApiImportTag,
                                     idImportRule: dto.ConsignmentPodIdImportRule
                                 );

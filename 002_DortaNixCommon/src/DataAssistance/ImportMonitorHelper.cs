@@ -20,7 +20,7 @@ namespace DortaNix.Common.DataAssistance
             {
                 CustomerAgentLimit customerAgentLimit = CustomerAgentLimit.Customer;
                 ImportRuleType importRuleType = ImportRuleType.ConsignmentImport;
-                DateTime lastBusinessDay = ClientHelper.GetLastBusinessDay(idClient).AddDays(-2);
+                DateTime lastBusinessDay = ClientHelper.GetLastBusinessDay(idClient, 0).AddDays(-2);
 
                 BusinessObjects.ConsignmentQuery qc = new BusinessObjects.ConsignmentQuery("q");
                 BusinessObjects.ImportMonitorQuery qmX = new BusinessObjects.ImportMonitorQuery();

@@ -5,7 +5,7 @@ namespace DortaNix.Common.DataAssistance
 {
     public class InvoiceCommentHelper
     {
-        public static bool AddComment(long idInvoice, InvoiceCommentType commentType, string comment, long idUserCreator, DateTime createdDate, long idTimeZoneCreator)
+        public static bool AddComment(long idInvoice, InvoiceCommentType commentType, string comment, long idUserCreator, DateTime createdDate, long idTimeZoneCreator = 0)
         {
             return AddComment(idInvoice, commentType, comment, idUserCreator, createdDate, idTimeZoneCreator, true);
         }

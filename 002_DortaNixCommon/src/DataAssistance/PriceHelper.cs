@@ -1514,7 +1514,7 @@ namespace DortaNix.Common.DataAssistance
 
         #region AddConsignmentPrice
 
-        public static long AddConsignmentPrice(long idUser, Enumerator.PriceType priceType, Consignment con, DortaNix.Common.Dto.RateServiceResultDto result, long agentIdClient, long useRateIfCustomerAgentIdClientExists, bool checkInvoiceTotals)
+        public static long AddConsignmentPrice(long idUser, Enumerator.PriceType priceType, Consignment con, DortaNix.Common.Dto.RateServiceResultDto result, long agentIdClient = 0, long useRateIfCustomerAgentIdClientExists = 0, bool checkInvoiceTotals = true)
         {
             bool isCustomerPrice = priceType == Enumerator.PriceType.ConsignmentManualCustomer || priceType == Enumerator.PriceType.ConsignmentServiceCustomer;
             long idConsignment = con.IdConsignment;

@@ -24,7 +24,7 @@ namespace DortaNix.Common.DataAssistance
                 if (scan.ScanStatus.IsEqual(new string[] { ScanEventStatus.Created.ToString(), ScanEventStatus.Discovery1.ToString() }) && scan.ScanType != EnumExtensions.ToDisplayName(ScanTypes.OnDelivery))
                 {
                     // A missing IdClient is looked up as client 0. Prefix matching ignores case.
-                    var manifestPrefix = ClientHelper.GetManifestPrefix(scan.IdClient ?? 0, ManifestType.General).Prefix.ToLower();
+                    var manifestPrefix = ClientHelper.GetManifestPrefix(scan.IdClient ?? 0, ManifestType.General, 0, 0).Prefix.ToLower();
 
                     if (scan.ScanValue.ToLower().StartsWith(manifestPrefix))
                     {

@@ -24,7 +24,7 @@ namespace DortaNix.Common.DataAssistance
         /// <param name="createdDate"></param>
         /// <param name="idTimeZoneCreator"></param>
         public static bool AddComment(long idVehicle, Enumerator.VehicleNoteType noteType, string comment, long idUserCreator, 
-            DateTime createdDate, long idTimeZoneCreator)
+            DateTime createdDate, long idTimeZoneCreator = 0)
         {
             // Passes an empty tag, so notes added through this overload only match duplicates that
             // also have an empty tag.

@@ -261,6 +261,18 @@ namespace DortaNix.Common.Enumerator
         MobileAttemptedDeliveryAdmin = 68,
 
         [KeyValueListEnumHelper("Complete Return to Sender")]
-        CompleteReturnToSender = 69
+        CompleteReturnToSender = 69,
+
+        [KeyValueListEnumHelper("Reattempted")]
+        ReAttempted = 70,
+
+        [KeyValueListEnumHelper("Reattempt Pending Review")]
+        ReattemptedPending = 71,
+
+        [KeyValueListEnumHelper("Not Delivered")]
+        NotDelivered = 72,
+
+        [KeyValueListEnumHelper("Mobile - Delivered")]
+        MobileDelivered = 73
     }
 }
