@@ -263,10 +263,10 @@ namespace DortaNix.Common.Enumerator
         [KeyValueListEnumHelper("Complete Return to Sender")]
         CompleteReturnToSender = 69,
 
-        [KeyValueListEnumHelper("Reattempted")]
+        [KeyValueListEnumHelper("Re-attempted")]
         ReAttempted = 70,
 
-        [KeyValueListEnumHelper("Reattempt Pending Review")]
+        [KeyValueListEnumHelper("Re-attempt Pending Review")]
         ReattemptedPending = 71,
 
         [KeyValueListEnumHelper("Not Delivered")]
