@@ -27,7 +27,7 @@ public static class DecimalExtensions {
 
     /// <param name="maxDecimalPlaces">How many decimals do we evaluate and trim 0's</param>
     /// <param name="minDecimalPlaces">What is the least number of decimal places we leave (0.10 = 0.1, 0.00 = 0, 0.123456 = 0.123456)</param>
-    public static string TrimZeroWithMinMax(this decimal value, int maxDecimalPlaces = 2, int minDecimalPlaces = 0) {
+    public static string TrimZeroWithMinMax(this decimal value, int maxDecimalPlaces, int minDecimalPlaces) {
         // "n" adds group separators and uses the current culture. The "." search assumes a point
         // decimal separator.
         string returnString = value.ToString("n" + maxDecimalPlaces);

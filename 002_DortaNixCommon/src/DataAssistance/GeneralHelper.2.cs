@@ -576,7 +576,7 @@ namespace DortaNix.Common.DataAssistance
                     UserSettingsHelper.SetString(securityDto.IdUser, fieldName, val);
                     if (fieldName == UserSettingsNames.ChatSoundSetting.ToString())
                     {
-                        CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetChatSound, securityDto.IdUser.ToString());
+                        CacheGlobal.Instance.RemoveCachedItem(CacheKeys.ChatSoundEnabled, securityDto.IdUser.ToString());
                     }
                     break;
 
@@ -1285,7 +1285,7 @@ namespace DortaNix.Common.DataAssistance
                             con.SetColumn(fieldName, DortaNix.Common.ImportFramework.Common.ImportTools.ConvertValue(con.GetColumnType(fieldName), val, securityDto));
                             //create the sub on devices 
                             ConsignmentOnDeviceQuery codc = new ConsignmentOnDeviceQuery();
-                            codc.Where(codc.IdConsignment.Equal(con.IdConsignment), codc.Status.Equal((int)ConsignmentOnDeviceStatus.PendingAction));
+                            codc.Where(codc.IdConsignment.Equal(con.IdConsignment), codc.Status.Equal((int)ConsignmentOnDeviceStatus.PendingActionDate));
                             ConsignmentOnDeviceCollection consOnDeviceColl = new ConsignmentOnDeviceCollection();
                             consOnDeviceColl.Load(codc);
                             bool loadSub = true;
@@ -1457,32 +1457,32 @@ namespace DortaNix.Common.DataAssistance
                         {
                             if (con.ReceiverIdSuburb.GetValueOrDefault(0) != Consts.SuburbEmptyId)
                             {
-                                ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.Consignment, ConsignmentValidationErrors.ReceivingSuburbMissing.ToString());
+                                ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.ConsignmentImport, ConsignmentValidationErrors.ReceivingSuburbMissing.ToString());
                             }
                         }
                         if (StringExtensions.IsEqual(fieldName, "SenderIdSuburb"))
                         {
                             if (con.SenderIdSuburb.GetValueOrDefault(0) != Consts.SuburbEmptyId)
                             {
-                                ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.Consignment, ConsignmentValidationErrors.SendingSuburbMissing.ToString());
+                                ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.ConsignmentImport, ConsignmentValidationErrors.SendingSuburbMissing.ToString());
                             }
                         }
                         if (StringExtensions.IsEqual(fieldName, "ConsignmentNumber") && con.ConsignmentNumber != string.Empty)
                         {
-                            ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.Consignment, ConsignmentValidationErrors.MissingConsignmentNumber.ToString());
+                            ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.ConsignmentImport, ConsignmentValidationErrors.MissingConsignmentNumber.ToString());
                         }
                         else if (StringExtensions.IsEqual(fieldName, "ConsignmentDate") && con.ConsignmentDate > DateTime.MinValue)
                         {
-                            ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.Consignment, ConsignmentValidationErrors.MissingDate.ToString());
-                            ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.Consignment, ConsignmentValidationErrors.InvalidFormattedDate.ToString());
+                            ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.ConsignmentImport, ConsignmentValidationErrors.MissingDate.ToString());
+                            ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.ConsignmentImport, ConsignmentValidationErrors.InvalidFormattedDate.ToString());
                         }
                         else if (StringExtensions.IsEqual(fieldName, "SenderName") && con.SenderName != string.Empty)
                         {
-                            ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.Consignment, ConsignmentValidationErrors.MissingSenderName.ToString());
+                            ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.ConsignmentImport, ConsignmentValidationErrors.MissingSenderName.ToString());
                         }
                         else if (StringExtensions.IsEqual(fieldName, "ReceiverName") && con.ReceiverName != string.Empty)
                         {
-                            ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.Consignment, ConsignmentValidationErrors.MissingReceiverName.ToString());
+                            ImportHelper.CheckImportRulesFixedConsignment(LcId, ImportRuleType.ConsignmentImport, ConsignmentValidationErrors.MissingReceiverName.ToString());
                         }
                     }
 
@@ -2285,7 +2285,7 @@ namespace DortaNix.Common.DataAssistance
                             CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetClientUserMobilePermissionType, string.Format("{0}_{1}", cl3.IdClient.GetValueOrDefault(0), cl3.IdUser.GetValueOrDefault(0)));
                         }
                         cl3.UserClientSettingsDto = uSet.Serialize();
-                        CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetUserClientSettings, string.Format("{0}_{1}", cl3.IdClient.GetValueOrDefault(0), cl3.IdUser.GetValueOrDefault(0)));
+                        CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetUserClientSettingsDto, string.Format("{0}_{1}", cl3.IdClient.GetValueOrDefault(0), cl3.IdUser.GetValueOrDefault(0)));
                     }
                     else
                     {
@@ -2351,12 +2351,12 @@ namespace DortaNix.Common.DataAssistance
                         ClientSettingsHelper.SetBool(securityDto.IdClient, fieldName, (val.ToLower() == "true" ? true : false));
                         if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.EnableVehicleMonitorModule.ToString()))
                         {
-                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.VehicleModuleEnabled, securityDto.IdClient.ToString());
+                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.VehicleControlModuleEnabled, securityDto.IdClient.ToString());
                             CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetUserClientMenuList, securityDto.IdUser.ToString() + "_" + securityDto.IdClient.ToString());
                         }
                         else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.EnableEquipmentControlModule.ToString()))
                         {
-                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.EquipmentModuleEnabled, securityDto.IdClient.ToString());
+                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.EquipmentControlModuleEnabled, securityDto.IdClient.ToString());
                             CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetUserClientMenuList, securityDto.IdUser.ToString() + "_" + securityDto.IdClient.ToString());
                         }
                         else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.Menu2017StyleEnabled.ToString()))
@@ -2369,11 +2369,11 @@ namespace DortaNix.Common.DataAssistance
                         }
                         else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.PickupAllocation2Stage.ToString()))
                         {
-                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.PickupAllocation2StageEnabled, securityDto.IdClient.ToString());
+                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.PickupAllocation2Stage, securityDto.IdClient.ToString());
                         }
                         else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.EnablePriceModuleModule.ToString()))
                         {
-                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.PriceModuleModuleEnabled, securityDto.IdClient.ToString());
+                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.PriceModuleEnabled, securityDto.IdClient.ToString());
                             CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetUserClientMenuList, securityDto.IdUser.ToString() + "_" + securityDto.IdClient.ToString());
                             if (val.ToLower() == "true")
                             {
@@ -2412,7 +2412,7 @@ namespace DortaNix.Common.DataAssistance
                         }
                         else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.EnableSmsFramework.ToString()))
                         {
-                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.EnableSmsFramework, securityDto.IdClient.ToString());
+                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.SmsFrameworkEnabled, securityDto.IdClient.ToString());
                         }
                         else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.EnableChatForMobile.ToString()))
                         {

@@ -232,16 +232,16 @@ namespace DortaNix.Common.DataAssistance
 
                                     idq.ReadWriteDb();
                                     idq.Where(idq.IdPrice == pp.IdPrice, idq.IdInvoice != (pp.IdInvoice ?? 0));
-                                    InvoiceDetailCollection idc = new InvoiceDetailCollection();
-                                    idc.Load(idq);
+                                    InvoiceDetailCollection idcApproved = new InvoiceDetailCollection();
+                                    idcApproved.Load(idq);
 
-                                    foreach (InvoiceDetail val in idc)
+                                    foreach (InvoiceDetail val in idcApproved)
                                     {
 
                                         val.InvoiceDetailStatus = Common.Enumerator.InvoiceDetailStatus.Deleted.ToInt();
 
                                     }
-                                    idc.Save();
+                                    idcApproved.Save();
 
                                     performCheck = true;
                                     // Skips the consignment and customer steps below for this

@@ -32,7 +32,7 @@ namespace DortaNix.Common.DataAssistance
             {
                 foreach (OrderAgentMap orderAgentMap in orderAgentMaps)
                 {
-                    orderAgentMap.OrderAgentMapStatus = (long)OrderAgentStatus.OrderOnlyForAgentRemovedFromAgent;
+                    orderAgentMap.OrderAgentMapStatus = (int)OrderAgentStatus.OrderOnlyForAgentRemovedFromAgent;
 
                     Order order = new Order();
                     // An assignment with no child order looks up key 0; if no order loads, only

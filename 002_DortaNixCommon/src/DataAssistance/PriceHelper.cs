@@ -1633,9 +1633,9 @@ namespace DortaNix.Common.DataAssistance
                 {
                     if (result.Results.Count > 0)
                     {
-                        foreach (DortaNix.Common.Dto.RateServiceDetailDto dto in result.Results)
+                        foreach (DortaNix.Common.Dto.RateServiceDetailDto detailDto in result.Results)
                         {
-                            foreach (RateServiceAdditionalServiceChargeDto dtoAS in dto.AdditionalServiceList)
+                            foreach (RateServiceAdditionalServiceChargeDto dtoAS in detailDto.AdditionalServiceList)
                             {
                                 if (dtoAS.IdConsignmentExtraCharge > 0)
                                 {

@@ -174,7 +174,7 @@ namespace DortaNix.Common.DataAssistance
             // values keep at most four decimals.
             if (val != 0)
             {
-                return val.TrimZeroWithMinMax(4);
+                return val.TrimZeroWithMinMax(maxDecimalLimit: 4);
             }
             return string.Empty;
         }

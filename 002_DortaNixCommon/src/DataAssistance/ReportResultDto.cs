@@ -592,7 +592,7 @@ public class ReportResultDto
 		{
 			if (exportType == ReportFrameworkExportType.Pdf)
 			{
-				Document document = new Document();
+				iTextSharp.text.Document document = new iTextSharp.text.Document();
 				PdfCopy pdfCopy = new PdfCopy(document, resultStream);
 				// PdfCopy must not close resultStream, because it is still read after
 				// document.Close.
@@ -604,7 +604,10 @@ public class ReportResultDto
 					// export.
 					reportStream.Position = 0L;
 					PdfReader reader = new PdfReader(reportStream);
-					pdfCopy.AddDocument(reader);
+					for (int page = 1; page <= reader.NumberOfPages; page++)
+					{
+						pdfCopy.AddPage(pdfCopy.GetImportedPage(reader, page));
+					}
 					reader.Close();
 					reportStream.Dispose();
 				}

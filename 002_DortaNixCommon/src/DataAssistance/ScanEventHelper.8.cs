@@ -297,7 +297,7 @@ namespace DortaNix.Common.DataAssistance
                     var text = string.Format("Weight updated via 'Check Weight Scan Action'-{0}", scan.ScanEventByUsername);
 
                     ConsignmentCommentHelper.AddComment(con.IdConsignment, con.IdClient ?? 0,
-                                                        Enumerator.ConsignmentCommentType.User, text, scan.IdUser ?? 0,
+                                                        Enumerator.ConsignmentCommentType.UserCreated, text, scan.IdUser ?? 0,
                                                       scan.ScanDate, scan.ScanDateIdTimeZone ?? 0);
 
                 }
@@ -306,7 +306,7 @@ namespace DortaNix.Common.DataAssistance
                     var text = string.Format("Cubic updated via 'Check Cubic Scan Action'-{0}", scan.ScanEventByUsername);
 
                     ConsignmentCommentHelper.AddComment(con.IdConsignment, con.IdClient ?? 0,
-                                                        Enumerator.ConsignmentCommentType.User, text, scan.IdUser ?? 0,
+                                                        Enumerator.ConsignmentCommentType.UserCreated, text, scan.IdUser ?? 0,
                                                       scan.ScanDate, scan.ScanDateIdTimeZone ?? 0);
                 }
 

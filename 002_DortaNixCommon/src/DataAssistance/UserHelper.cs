@@ -444,15 +444,15 @@ namespace DortaNix.Common.DataAssistance
                  iwl.UserWorkLoadLinkType == UserWorkLoadLinkType.CustomerService.ToInt());
       var iwls = new UserWorkloadLinkCollection();
       iwls.Load(iwl);
-      foreach (var x in iwls)
+      foreach (var link in iwls)
       {
         // Only links where both ends are positive are kept. For a user who hands work to several
         // people, the first link read wins.
-        if (x.IdUser.GetValueOrDefault(0) > 0 && x.GiveToIdUser.GetValueOrDefault(0) > 0)
+        if (link.IdUser.GetValueOrDefault(0) > 0 && link.GiveToIdUser.GetValueOrDefault(0) > 0)
         {
-          if (IdUserLinks.ContainsKey(x.IdUser.GetValueOrDefault(0)) == false)
+          if (IdUserLinks.ContainsKey(link.IdUser.GetValueOrDefault(0)) == false)
           {
-            IdUserLinks.Add(x.IdUser.GetValueOrDefault(0), x.GiveToIdUser.GetValueOrDefault(0));
+            IdUserLinks.Add(link.IdUser.GetValueOrDefault(0), link.GiveToIdUser.GetValueOrDefault(0));
           }
         }
       }

@@ -127,9 +127,9 @@ namespace DortaNix.Common.Dto
                                 {
                                     item = new Toll2DManifest3Dto();
 
-                                    item.cid = type.GetColumn(ConsignmentQuery.ColumnNames.ConsignmentNumber, "").ToString();
-                                    item.sub = type.GetColumn(SuburbsQuery.ColumnNames.Suburb, "").ToString();
-                                    item.pcd = type.GetColumn(SuburbsQuery.ColumnNames.Postcode, "").ToString();
+                                    item.cid = type.GetColumn(ConsignmentMetadata.ColumnNames.ConsignmentNumber, "").ToString();
+                                    item.sub = type.GetColumn(SuburbsMetadata.ColumnNames.Suburb, "").ToString();
+                                    item.pcd = type.GetColumn(SuburbsMetadata.ColumnNames.Postcode, "").ToString();
 
                                     data.man.con.Add(item);
                                     dictList.Add(type.IdConsignment.GetValueOrDefault(0), item);
@@ -139,7 +139,7 @@ namespace DortaNix.Common.Dto
 
                                 // Every joined row adds one scan code, including a repeat row for
                                 // a consignment already seen.
-                                string scanCode = type.GetColumn(ConsignmentItemQuery.ColumnNames.ConsignmentScanCode, 0L).ToString();
+                                string scanCode = type.GetColumn(ConsignmentItemMetadata.ColumnNames.ConsignmentScanCode, 0L).ToString();
                                 item.iid.Add(scanCode);
                             }
 

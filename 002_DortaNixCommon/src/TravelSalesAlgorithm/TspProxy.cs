@@ -58,7 +58,7 @@ namespace DortaNix.Common.TravelSalesAlgorithm
                 bool isPickup = consignment.IsPickupRequest.GetValueOrDefault(false);
                 long idAddressPoint = (isPickup ? consignment.SenderIdAddressPoint : consignment.ReceiverIdAddressPoint).GetValueOrDefault(0);
                 long idSuburb = (isPickup ? consignment.SenderIdSuburb : consignment.ReceiverIdSuburb).GetValueOrDefault(0);
-                LocationCoord location = idAddressPoint > 0 ? AddressPointHelper.GetAddressPointLocation(idAddressPoint, idClient) : null;
+                LocationCoord location = idAddressPoint > 0 ? DataAssistance.AddressPointHelper.GetAddressPointLocation(idAddressPoint, idClient) : null;
                 if (!HasLocation(location) && idSuburb > 0)
                 {
                     location = SuburbHelper.GetSuburbLocation(idSuburb);
