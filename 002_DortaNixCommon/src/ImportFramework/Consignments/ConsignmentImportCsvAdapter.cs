@@ -6,8 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using DortaNix.Common.DataAssistance;
-using DortaNix.Common.DataStorage.BusinessObjects;
-using DortaNix.Common.DataStorage.Enums;
+using BusinessObjects;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Comminucations;
 using DortaNix.Common.ImportFramework.Consignments.Dto;
@@ -1865,7 +1864,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
                             {
                                 writer.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
                             }
-                            writer.Configuration.IgnoreQuotes = true;
+                            ((CsvHelper.Configuration.Configuration)writer.Configuration).IgnoreQuotes = true;
 
                             var consHeader = new List<string>();
                             var consDetail = new List<string>();
