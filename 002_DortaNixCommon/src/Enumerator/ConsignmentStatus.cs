@@ -270,6 +270,9 @@ namespace DortaNix.Common.Enumerator
         ReattemptedPending = 71,
 
         [KeyValueListEnumHelper("Not Delivered")]
-        NotDelivered = 72
+        NotDelivered = 72,
+
+        [KeyValueListEnumHelper("Mobile - Delivered")]
+        MobileDelivered = 73
     }
 }
