@@ -1,15 +1,14 @@
 using System;
 using System.IO;
-using System.Reflection;
-using EntitySpaces.Interfaces;
+using System.Configuration;
 using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Backend.Tests
 {
 	/// <summary>
-	/// A database made from db/schema.sql in a temporary file, with the named connections and
-	/// provider that InitDataConnection.Startup registers, all pointing at it.
+	/// The program started as its start program does: a new database made from db/schema.sql in the file
+	/// that App.config names, InitDataConnection.Startup, and the system user made current.
 	/// </summary>
 	public class DatabaseFixture : IDisposable
 	{
@@ -17,49 +16,9 @@ namespace Backend.Tests
 
 		public DatabaseFixture()
 		{
-			DatabaseFile = Path.Combine(Path.GetTempPath(), "backend-tests-" + Guid.NewGuid().ToString("N") + ".db");
-			string connectionString = "Data Source=" + DatabaseFile;
-			using (var connection = new SqliteConnection(connectionString))
-			{
-				connection.Open();
-				using (var command = connection.CreateCommand())
-				{
-					command.CommandText = File.ReadAllText(FindSchema());
-					command.ExecuteNonQuery();
-				}
-			}
-
-			// Every connection name SessionData hands out, as the start-up adds them.
-			foreach (FieldInfo field in typeof(DataAccess.SessionData).GetFields(BindingFlags.Public | BindingFlags.Static))
-			{
-				if (field.FieldType != typeof(string))
-					continue;
-				var element = new esConnectionElement("EntitySpaces.SqlClientProvider", connectionString);
-				element.Name = (string)field.GetValue(null);
-				element.ProviderClass = "DataProvider";
-				element.SqlAccessType = esSqlAccessType.DynamicSQL;
-				element.CommandTimeout = 60;
-				element.ProviderMetadataKey = "esDefault";
-				element.DatabaseVersion = "2008";
-				esConfigSettings.ConnectionInfo.Connections.Add(element);
-			}
-			esConfigSettings.ConnectionInfo.Default = DataAccess.SessionData.SQL1;
-			esProviderFactory.Factory = new EntitySpaces.Loader.esDataProviderFactory();
-
-			// Saves write audit rows for the current user; the start-up's callbacks find none here.
-			DataAccess.SessionData.GetUserSecurityDtoCallback = () => null;
-			DataAccess.SessionData.GetIUserSecurityDtoExistsCallback = () => false;
-		}
-
-		private static string FindSchema()
-		{
-			for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-			{
-				string path = Path.Combine(dir.FullName, "db", "schema.sql");
-				if (File.Exists(path))
-					return path;
-			}
-			throw new FileNotFoundException("db/schema.sql not found above " + AppDomain.CurrentDomain.BaseDirectory);
+			DatabaseFile = new SqliteConnectionStringBuilder(ConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString).DataSource;
+			File.Delete(DatabaseFile);
+			BackEnd.Program.Start();
 		}
 
 		public void Dispose()

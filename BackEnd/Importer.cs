@@ -1,0 +1,125 @@
+// The import command of the start program: what the absent import service did with one file. It records an
+// ImportFile row, builds the adapter for the rule's type and data format, parses the file and hands what it read
+// to the matching ImportHelper.Process* method.
+using System;
+using System.IO;
+using BusinessObjects;
+using DortaNix.Common;
+using DortaNix.Common.DataAssistance;
+using DortaNix.Common.Dto;
+using DortaNix.Common.Enumerator;
+using DortaNix.Common.ImportFramework.Barcode;
+using DortaNix.Common.ImportFramework.ConsignmentExtraCharge;
+using DortaNix.Common.ImportFramework.ConsignmentImage;
+using DortaNix.Common.ImportFramework.ConsignmentPod;
+using DortaNix.Common.ImportFramework.Consignments;
+using DortaNix.Common.ImportFramework.ConsignmentStatus;
+using DortaNix.Common.ImportFramework.CustomerServiceTicket;
+using DortaNix.Common.ImportFramework.Orders;
+using DortaNix.Common.ImportFramework.Scans;
+
+namespace BackEnd
+{
+	public static class Importer
+	{
+		public static ImportResult Run(long idImportRule, string file)
+		{
+			ImportRule rule = new ImportRule();
+			if (!rule.LoadByPrimaryKey(idImportRule))
+				throw new ArgumentException("No import rule " + idImportRule);
+			long idClient = rule.IdClient.GetValueOrDefault(0);
+			ImportRuleType type = rule.ImportRuleType.ToEnum(ImportRuleType.ConsignmentImport);
+
+			ImportFile importFile = new ImportFile();
+			importFile.IdClient = idClient;
+			importFile.IdImportRule = idImportRule;
+			importFile.ImportRuleType = (int)type;
+			importFile.ImportFileDate = DateTime.UtcNow;
+			importFile.ImportFileStatus = (int)ImportFileStatus.Pending;
+			importFile.ImportFileOriginalFileName = Path.GetFileName(file);
+			importFile.Save();
+
+			bool xml = rule.ImportFileDataType == ImportDataType.XML.ToString();
+			string template = xml ? XmlTemplate(rule) : rule.ImportTemplateCsv;
+			ImportFileCsvSettingsDto settings = rule.ImportCsvAdditionalSettings.Deserialize<ImportFileCsvSettingsDto>() ?? new ImportFileCsvSettingsDto();
+			ImportRuleFormatRulesDto format = ImportHelper.GetFormatDto(rule);
+			ImportResult result;
+			switch (type)
+			{
+				case ImportRuleType.ConsignmentImport:
+					ConsignmentImportAdapterBase consignments = xml
+						? (ConsignmentImportAdapterBase)new ConsignmentImportXmlAdapter(rule, new ConsignmentImportXmlRules(template))
+						: new ConsignmentImportCsvAdapter(rule, new ConsignmentImportCsvRules(template, settings));
+					consignments.Parse(file);
+					result = ImportHelper.ProcessManifestDto(consignments.ManifestImported, rule, 0, importFile);
+					break;
+				case ImportRuleType.OrderImport:
+					OrderImportAdapterBase orders = xml
+						? (OrderImportAdapterBase)new OrderImportXmlAdapter(rule, new OrderImportXmlRules(template))
+						: new OrderImportCsvAdapter(rule, new OrderImportCsvRules(template, settings));
+					orders.Parse(file);
+					result = ImportHelper.ProcessOrderManifest(orders.ManifestImported, rule, 0, importFile);
+					break;
+				case ImportRuleType.ConsignmentStatusUpdateImport:
+					ConsignmentStatusImportAdapterBase statuses = xml
+						? (ConsignmentStatusImportAdapterBase)new ConsignmentStatusImportXmlAdapter(rule, new ConsignmentStatusImportXmlRules(template))
+						: new ConsignmentStatusImportCsvAdapter(rule, new ConsignmentStatusImportCsvRules(template, settings));
+					statuses.Parse(file);
+					result = ImportHelper.ProcessStatusUpdateImport(statuses.ConsignmentStatusImported, idClient, idImportRule, importFile, format);
+					break;
+				case ImportRuleType.ConsignmentPODImport:
+					ConsignmentPodAdapterBase pods = xml
+						? (ConsignmentPodAdapterBase)new ConsignmentPodImportXmlAdapter(rule, new ConsignmentPodImportXmlRules(template))
+						: new ConsignmentPodCsvAdapter(rule, new ConsignmentPodCsvRules(template, settings));
+					pods.Parse(file);
+					result = ImportHelper.ProcessPodImport(pods.ConsignmentPodImported, idClient, idImportRule, importFile, format);
+					break;
+				case ImportRuleType.ScanImport:
+					ScansImportAdapterBase scans = xml
+						? (ScansImportAdapterBase)new ScansImportXmlAdapter(rule, new ScansImportXmlRules(template))
+						: new ScansImportCsvAdapter(rule, new ScansImportCsvRules(template, settings));
+					scans.Parse(file);
+					result = ImportHelper.ProcessScansImport(scans.ScansImported, idClient, idImportRule, importFile, format);
+					break;
+				case ImportRuleType.BarcodeImport:
+					BarcodeImportAdapterBase barcodes = xml
+						? (BarcodeImportAdapterBase)new BarcodeImportXmlAdapter(rule, new BarcodeImportXmlRules(template))
+						: new BarcodeImportCsvAdapter(rule, new BarcodeImportCsvRules(template, settings));
+					barcodes.Parse(file);
+					result = ImportHelper.ProcessBarcodeImport(barcodes.BarcodesImported, rule, importFile);
+					break;
+				case ImportRuleType.ConsignmentExtraChargeImport:
+					ConsignmentExtraChargeImportCsvAdapter charges = new ConsignmentExtraChargeImportCsvAdapter(rule, new ConsignmentExtraChargeImportCsvRules(template, settings));
+					charges.Parse(file);
+					result = ImportHelper.ProcessExtraChargeImport(charges.ConsignmentExtraChargesImported, rule, importFile);
+					break;
+				case ImportRuleType.ConsignmentImageImport:
+					ConsignmentImageImportCsvAdapter images = new ConsignmentImageImportCsvAdapter(rule, new ConsignmentImageImportCsvRules(template, settings));
+					images.Parse(file);
+					result = ImportHelper.ProcessImageImport(images.ConsignmentImagesImported, idClient, idImportRule, importFile, format);
+					break;
+				case ImportRuleType.CustomerServiceTicketImport:
+					CustomerServiceTicketImportCsvAdapter tickets = new CustomerServiceTicketImportCsvAdapter(rule, new CustomerServiceTicketImportCsvRules(template, settings));
+					tickets.Parse(file);
+					result = ImportHelper.ProcessCustomerServiceTicketImport(tickets.CustomerServiceTicketImported, idClient, idImportRule, importFile, format);
+					break;
+				default:
+					throw new NotSupportedException("The import service took no " + type + " files");
+			}
+
+			importFile.ImportFileStatus = (int)result.Status;
+			importFile.ImportFileFirstCompletedDate = DateTime.UtcNow;
+			importFile.Save();
+			return result;
+		}
+
+		/// <summary>The XML mapping of a rule is a file, found through its XmlImportMappingRule row.</summary>
+		static string XmlTemplate(ImportRule rule)
+		{
+			XmlImportMappingRule mapping = new XmlImportMappingRule();
+			if (!mapping.LoadByPrimaryKey(rule.ImportTemplateIdXmlImportMappingRule.GetValueOrDefault(0)))
+				throw new ArgumentException("Import rule " + rule.IdImportRule + " has no XML mapping");
+			return File.ReadAllText(new FileLocationDto(UserSecurityDto.GetCurrentUser(), mapping.IdFileLocation.GetValueOrDefault(0)).FullPath);
+		}
+	}
+}

@@ -1,0 +1,1 @@
+INSERT INTO [AspNetUsers] ([Id], [UserName]) VALUES ('system', 'System');
