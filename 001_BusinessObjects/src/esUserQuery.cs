@@ -80,7 +80,7 @@ namespace BusinessObjects
 		/// </summary>
 		public esQueryItem IdUser
 		{
-			get { return new esQueryItem(this, "IdUser", esSystemType.Guid); }
+			get { return new esQueryItem(this, "IdUser", esSystemType.Int64); }
 		}
 		
 		public esQueryItem IdUserAsp
@@ -130,7 +130,7 @@ namespace BusinessObjects
 		
 		public esQueryItem UserLastIdClient
 		{
-			get { return new esQueryItem(this, "UserLastIdClient", esSystemType.Guid); }
+			get { return new esQueryItem(this, "UserLastIdClient", esSystemType.Int64); }
 		}
 		
 		public esQueryItem UserCrc
@@ -165,7 +165,7 @@ namespace BusinessObjects
 		
 		public esQueryItem UserCurrentIdZone
 		{
-			get { return new esQueryItem(this, "UserCurrentIdZone", esSystemType.Guid); }
+			get { return new esQueryItem(this, "UserCurrentIdZone", esSystemType.Int64); }
 		}
 		
 		public esQueryItem UserTimeZone
@@ -250,7 +250,7 @@ namespace BusinessObjects
 		
 		public esQueryItem UserLastKnownIdVehicle
 		{
-			get { return new esQueryItem(this, "UserLastKnownIdVehicle", esSystemType.Guid); }
+			get { return new esQueryItem(this, "UserLastKnownIdVehicle", esSystemType.Int64); }
 		}
 		
 		public esQueryItem UserForcePwdReset

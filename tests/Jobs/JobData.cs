@@ -25,7 +25,7 @@ namespace Backend.Tests.Jobs
 
 		public static User NewUser(long idClient, string firstName = "Driver")
 		{
-			var user = new User { UserFirstName = firstName, UserLastName = Guid.NewGuid().ToString("N").Substring(0, 6), UserLastIdClient = idClient };
+			var user = new User { UserFirstName = firstName, UserLastName = Guid.NewGuid().ToString("N").Substring(0, 6), UserLastIdClient = idClient, UserStatus = 2 };
 			user.Save();
 			new UserClient { IdUser = user.IdUser, IdClient = idClient, Status = 1 }.Save();
 			return user;
