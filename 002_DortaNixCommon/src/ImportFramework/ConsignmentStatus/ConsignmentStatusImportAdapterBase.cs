@@ -142,7 +142,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentStatus
 
         /// <summary>
         /// Level enum members without the attribute, or whose attribute lookup throws, fall back to
-        /// Unknown; only Unknown is handled, so other mappings store nothing.
+        /// Unknown and store nothing; the status columns map to Status.
         /// </summary>
         protected void StoreMappedValue(ConsignmentStatusLevel key, String value)
         {
@@ -161,7 +161,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentStatus
 
             switch (objectMap)
             {
-                case ConsignmentStatusImportObjectMap.Unknown:
+                case ConsignmentStatusImportObjectMap.Status:
                     {
                         // Only the first status is ever added to the list; later values set
                         // properties on CurrentStatus without adding it.
