@@ -143,7 +143,7 @@ namespace Backend.Tests
 		}
 
 		[Fact]
-		public void ConsignmentStatus_Csv()
+		public void ConsignmentStatus_CsvAndXml()
 		{
 			var adapter = new ConsignmentStatusImportCsvAdapter(Rule(), new ConsignmentStatusImportCsvRules("ConsignmentNumber,ConsignmentCurrentStatus,ConsignmentCurrentStatusDate", Csv()));
 
@@ -153,6 +153,17 @@ namespace Backend.Tests
 			Assert.Equal("CN100", dto.ConsignmentNumber);
 			Assert.Equal("Delivered", dto.ConsignmentCurrentStatus);
 			Assert.Equal("2024-03-01 10:15", dto.ConsignmentCurrentStatusDate);
+
+			// XML: a Status element starts each status; the number is its attribute, the status the text of its Code element.
+			var xml = new ConsignmentStatusImportXmlAdapter(Rule(), new ConsignmentStatusImportXmlRules("<Rules>"
+				+ "<Trigger Level=\"StatusGroup\"><NodeType>Element</NodeType><NodeValue>Status</NodeValue></Trigger>"
+				+ "<Mapping Level=\"ConsignmentNumber\"><NodeType>Element</NodeType><NodeValue>Status</NodeValue><Source>Attribute</Source><SourceAttributeName>con</SourceAttributeName></Mapping>"
+				+ "<Mapping Level=\"ConsignmentCurrentStatus\"><NodeType>Text</NodeType><NodeValue></NodeValue><Source>TextValue</Source><Level/><NodeType>Element</NodeType><NodeValue>Code</NodeValue></Mapping>"
+				+ "</Rules>"));
+
+			xml.Parse(DataFile("status.xml"));
+
+			Assert.Equal(new[] { "CN100 Delivered", "CN101 On Board" }, xml.ConsignmentStatusImported.Select(s => s.ConsignmentNumber + " " + s.ConsignmentCurrentStatus).ToArray());
 		}
 
 		[Fact]
