@@ -20,31 +20,18 @@ namespace Backend.Tests
 {
 	/// <summary>Each import kind's adapter reads a small file of its kind into its DTOs (Parse only, no lookups or saves).</summary>
 	[Collection("Database")]
-	public class ImportParseTests : IDisposable
+	public class ImportParseTests
 	{
 		private static long idClient;
-		private readonly string tzDir = Environment.GetEnvironmentVariable("TZDIR");
 
 		public ImportParseTests(DatabaseFixture database)
 		{
-			// The adapters start from the client's time zone, which the code names by its Windows id. Mono on Linux reads
-			// zones from TZDIR (default /usr/share/zoneinfo) by file name, so the zone is given there under that name.
-			string zones = Path.Combine(Path.GetTempPath(), "backend-tests-zoneinfo");
-			Directory.CreateDirectory(zones);
-			File.Copy("/usr/share/zoneinfo/Australia/Sydney", Path.Combine(zones, "AUS Eastern Standard Time"), true);
-			Environment.SetEnvironmentVariable("TZDIR", zones);
-
 			if (idClient == 0)
 			{
 				var client = new Client { ClientName = "Import Tests", ClientCulture = "en-AU", ClientTimeZone = "AUS Eastern Standard Time" };
 				client.Save();
 				idClient = client.IdClient;
 			}
-		}
-
-		public void Dispose()
-		{
-			Environment.SetEnvironmentVariable("TZDIR", tzDir);
 		}
 
 		private static string DataFile(string name)
