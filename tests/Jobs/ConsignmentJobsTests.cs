@@ -7,6 +7,7 @@ using Xunit;
 using DortaNix.Common.Dto;
 using DortaNix.Common;
 using DortaNix.Common.Dto.Mobile;
+using DortaNix.Common.TravelSalesAlgorithm;
 using static Backend.Tests.Jobs.JobData;
 
 namespace Backend.Tests.Jobs
@@ -146,6 +147,39 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job14_SetStatus_AnEventOlderThanTheLastIsRefusedButKeptInHistory()
+		{
+			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("S3")).IdConsignment;
+			var helper = new ConsignmentHelper();
+			helper.SetStatus(id, client.IdClient, ConsignmentStatus.InTransit, DateTime.UtcNow);
+
+			helper.SetStatus(id, client.IdClient, ConsignmentStatus.InDepot, DateTime.UtcNow.AddHours(-1));
+
+			Assert.Equal("InTransit", LoadConsignment(id).ConsignmentStatus);
+			Assert.Equal(1, CountRows<ConsignmentStatusChangeCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id), c.Query.ConsignmentCurrentStatus.Equal(ConsignmentStatus.InDepot.ToInt()))));
+			Assert.True(Eventually(() => Load<ConsignmentCommentCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id)))
+				.Any(m => m.ConsignmentComment.StartsWith("Failed to update status"))));
+		}
+
+		[Theory]
+		[InlineData(false, "Created")]
+		[InlineData(true, "InDepot")]
+		public void Job14_SetStatus_InDepotSilentIsStoredAsCreatedOrForPickupsInDepot(bool pickup, string stored)
+		{
+			Client client = NewClient();
+			var dto = NewBooking("S4");
+			dto.PickupRequest = pickup ? "y" : "";
+			long id = Book(client.IdClient, dto).IdConsignment;
+			var helper = new ConsignmentHelper();
+			helper.SetStatus(id, client.IdClient, ConsignmentStatus.InTransit);
+
+			Assert.True(helper.SetStatus(id, client.IdClient, ConsignmentStatus.InDepotSilient));
+
+			Assert.Equal(stored, LoadConsignment(id).ConsignmentStatus);
+		}
+
+		[Fact]
 		public void Job15_SetMobileStatus_RecordsTheEventOnce()
 		{
 			Client client = NewClient();
@@ -177,15 +211,66 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job15_PickupConsolidation_MakesOneParentJobOnTheDriversDevice()
+		public void Job16_AssignToAnotherDriver_TakesItOffTheFirstDevice()
 		{
 			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("D2")).IdConsignment;
+			User first = NewUser(client.IdClient), second = NewUser(client.IdClient);
+			long uid = UserSecurityDto.GetCurrentUser().IdUser;
+			var helper = new ConsignmentOnDeviceHelper();
+			helper.AssignConsignmentToUser(id, first.IdUser, uid, client.IdClient, AssignConsignmentToUserAction.Mobile);
+
+			helper.AssignConsignmentToUser(id, second.IdUser, uid, client.IdClient, AssignConsignmentToUserAction.Mobile);
+
+			var active = Load<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id), c.Query.Status.Equal(ConsignmentOnDeviceStatus.Active.ToInt())));
+			Assert.Equal(new[] { second.IdUser }, active.Select(d => d.IdUser.Value));
+		}
+
+		[Fact]
+		public void Job16_DriverOfAnotherClient_IsRefused()
+		{
+			Client client = NewClient(), other = NewClient();
+			long id = Book(client.IdClient, NewBooking("D3")).IdConsignment;
+			User stranger = NewUser(other.IdClient);
+
+			var result = new ConsignmentOnDeviceHelper().AssignConsignmentToUser(id, stranger.IdUser, UserSecurityDto.GetCurrentUser().IdUser, client.IdClient, AssignConsignmentToUserAction.Mobile);
+
+			Assert.Equal(AssignConsignmentToUserResult.Permissions, result.Result);
+			Assert.Equal(0, CountRows<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id))));
+		}
+
+		[Fact]
+		public void Job16_HeldAssignment_IsReleasedToTheDevice()
+		{
+			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("D4")).IdConsignment;
+			User driver = NewUser(client.IdClient);
+			long uid = UserSecurityDto.GetCurrentUser().IdUser;
+			new ConsignmentOnDeviceHelper().AssignConsignmentToUser(id, driver.IdUser, uid, client.IdClient, AssignConsignmentToUserAction.Mobile, false, ConsignmentOnDeviceStatus.PendingManual);
+			Assert.Equal(ConsignmentOnDeviceStatus.PendingManual.ToInt(), Load<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id))).Single().Status);
+
+			ConsignmentOnDeviceHelper.ReleaseStaffAssignment(client.IdClient, id, uid);
+
+			Assert.Equal(ConsignmentOnDeviceStatus.Active.ToInt(), Load<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id))).Single().Status);
+		}
+
+		/// <summary>Two pickups on a driver's device, consolidated into one parent job through job 15.</summary>
+		private static (Client client, User driver, System.Collections.Generic.List<long> children, long parent) ConsolidatedPickups(bool consolidateSetting = false)
+		{
+			Client client = NewClient();
+			if (consolidateSetting)
+				new ClientMobileSettings { IdClient = client.IdClient, ClientModuleOtherSettingsDto = "{\"ConsolidatePickups\":true}" }.Save();
 			User driver = NewUser(client.IdClient);
 			var children = new[] { "PC1", "PC2" }.Select(n => { var b = NewBooking(n, 2); b.PickupRequest = "y"; return Book(client.IdClient, b).IdConsignment; }).ToList();
 			foreach (long child in children)
 				new ConsignmentOnDeviceHelper().AssignConsignmentToUser(child, driver.IdUser, driver.IdUser, client.IdClient, AssignConsignmentToUserAction.Mobile);
+			return (client, driver, children, ConsignmentHelper.CreatePickupConsolidationConsignment(children, client.IdClient, driver.IdUser));
+		}
 
-			long parent = ConsignmentHelper.CreatePickupConsolidationConsignment(children, client.IdClient, driver.IdUser);
+		[Fact]
+		public void Job15_PickupConsolidation_MakesOneParentJobOnTheDriversDevice()
+		{
+			var (client, driver, children, parent) = ConsolidatedPickups();
 
 			Consignment con = LoadConsignment(parent);
 			Assert.Equal(ConsignmentCreatedType.PickupConsolidation.ToInt(), con.ConsignmentCreatedType);
@@ -195,6 +280,19 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(1, CountRows<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(parent), c.Query.IdUser.Equal(driver.IdUser))));
 			Assert.All(Load<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdConsignment.In(children.Cast<object>().ToArray()))),
 				d => Assert.Equal(parent, d.ConsignmentOnDeviceParentPickupIdCon));
+		}
+
+		[Theory]
+		[InlineData(true, 1)]
+		[InlineData(false, 0)]
+		public void Job15_PickupEventOnTheParent_ReachesTheChildrenOnlyForAConsolidatingClient(bool consolidateSetting, int perChild)
+		{
+			var (client, driver, children, parent) = ConsolidatedPickups(consolidateSetting);
+
+			ConsignmentHelper.SetMobileStatus(client.IdClient, parent, driver.IdUser, DateTime.UtcNow, ConsignmentStatus.MobileLocationClosed, true, "Closed", "");
+
+			Assert.All(children, child => Assert.Equal(perChild, CountRows<ConsignmentStatusChangeCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(child),
+				c.Query.ConsignmentCurrentStatus.Equal(ConsignmentStatus.MobileLocationClosed.ToInt())))));
 		}
 
 		[Theory]
@@ -239,6 +337,21 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job18_SamePodSentAgain_GivesTheSavedPod()
+		{
+			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("POD2")).IdConsignment;
+			var dto = new RequestSendPodDataDto { serverIdConsignment = id, receiverFirstName = "Bob" };
+			DateTime when = DateTime.UtcNow.AddMinutes(-5);
+			ConsignmentPod pod = ConsignmentHelper.InsertConsigmentPod(dto, client.IdClient, 0, when, 0, 0, false, when, "", 0);
+			pod.Save();
+
+			ConsignmentPod again = ConsignmentHelper.InsertConsigmentPod(dto, client.IdClient, 0, when, 0, 0, false, when, "", 0);
+
+			Assert.Equal(pod.IdConsignmentPod, again.IdConsignmentPod);
+		}
+
+		[Fact]
 		public void Job19_Barcodes_DefaultFormatAndMissingItemsAdded()
 		{
 			Client client = NewClient();
@@ -249,8 +362,32 @@ namespace Backend.Tests.Jobs
 
 			ConsignmentHelper.CheckDefaultBarcodeExists(id, client.IdClient);
 
-			Assert.Equal("12345001", ScanEventHelper.CreateBarcode("12345", 1, "2000", client.IdClient, 0, 0, 1));
 			Assert.Equal(new[] { "BC1001", "BC1002" }, Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id)))
+				.Select(i => i.ConsignmentScanCode).OrderBy(b => b));
+		}
+
+		[Theory]
+		[InlineData(null, "12345007")]
+		[InlineData("[number][receiverpostcode:4][index:2]", "12345080007")]
+		[InlineData("[number]-[index:2]", "12345-07")]
+		public void Job19_CreateBarcode_FollowsTheClientFormat(string format, string expected)
+		{
+			Client client = NewClient();
+			if (format != null)
+				ClientSettingsHelper.SetString(client.IdClient, ClientSettingsNames.ClientDefaultBarcodeFormat, format);
+
+			Assert.Equal(expected, ScanEventHelper.CreateBarcode("12345", 7, "800", client.IdClient, 0, 0, 1));
+		}
+
+		[Fact]
+		public void Job19_BookingLabelsItsItemsInTheClientFormat()
+		{
+			Client client = NewClient();
+			ClientSettingsHelper.SetString(client.IdClient, ClientSettingsNames.ClientDefaultBarcodeFormat, "[number][receiverpostcode:4][index:2]");
+
+			long id = Book(client.IdClient, NewBooking("BF1", 2)).IdConsignment;
+
+			Assert.Equal(new[] { "BF1215001", "BF1215002" }, Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id)))
 				.Select(i => i.ConsignmentScanCode).OrderBy(b => b));
 		}
 
@@ -303,6 +440,22 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job22_UpdateBooking_AddsEachNewReferenceOnce()
+		{
+			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("BK1")).IdConsignment;
+			long uid = UserSecurityDto.GetCurrentUser().IdUser;
+			DateTime at = DateTime.UtcNow.Date.AddDays(1).AddHours(9);
+
+			foreach (string reference in new[] { "AB1", "CD2", "B1" })
+				ConsignmentHelper.UpdateBooking(id, reference, at, client.IdClient, uid);
+
+			Consignment con = LoadConsignment(id);
+			Assert.Equal("AB1 CD2", con.ConsignmentBookingReference);
+			Assert.Equal(at, con.ConsignmentBookingDateTime);
+		}
+
+		[Fact]
 		public void Job23_DistanceTime_ComputedOnceThenReadFromTheCacheBothWays()
 		{
 			Client client = NewClient();
@@ -316,6 +469,40 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(1, CountRows<DistanceMatrixCollection>(c => c.Query.Where(c.Query.DistanceMatrixSrcLat.Equal(lat1), c.Query.DistanceMatrixSrcLng.Equal(lng1))));
 			Assert.Equal(first.Distance, back.Distance);
 			Assert.Equal(first.Time, back.Time);
+		}
+
+		[Fact]
+		public void Job23_RouteOptimisation_OrdersTheDriversStopsNearestFirst()
+		{
+			Client client = NewClient();
+			Suburbs depot = NewSuburb("Depotville", "2990"), far = NewSuburb("Farville", "2991"), near = NewSuburb("Nearville", "2992");
+			foreach (var (suburb, lat) in new[] { (depot, "-33.70"), (far, "-33.90"), (near, "-33.75") })
+			{
+				suburb.SuburbLat = lat;
+				suburb.SuburbLong = "151.00";
+				suburb.Save();
+			}
+			new ClientContact { IdClient = client.IdClient, ClientContactType = ClientContactType.General.ToInt(), ClientContactStatus = ClientContactStatus.Active.ToInt(),
+				ClientContactIdSuburb = depot.IdSuburb, ClientContactAddress1 = "", ClientContactAddress2 = "" }.Save();
+			User driver = NewUser(client.IdClient);
+			var ids = new[] { (far, "RF1"), (near, "RN1") }.Select(x =>
+			{
+				var dto = NewBooking(x.Item2);
+				dto.ReceiverSuburb = x.Item1.Suburb;
+				dto.ReceiverPostcode = x.Item1.Postcode;
+				long id = Book(client.IdClient, dto).IdConsignment;
+				new ConsignmentOnDeviceHelper().AssignConsignmentToUser(id, driver.IdUser, driver.IdUser, client.IdClient, AssignConsignmentToUserAction.Mobile);
+				return id;
+			}).ToList();
+
+			var route = TspProxy.GetDistancesBetweenPoints(client.IdClient, driver.IdUser, ids.Select(LoadConsignment).ToList());
+			ConsignmentHelper.UpdateUserRoute(client.IdClient, driver.IdUser, route.Points, false, true);
+
+			var onDevice = Load<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdUser.Equal(driver.IdUser))).ToDictionary(d => d.IdConsignment.Value);
+			Assert.Equal(1, onDevice[ids[1]].SortIndex);
+			Assert.Equal(2, onDevice[ids[0]].SortIndex);
+			Assert.True(onDevice[ids[1]].ConsignmentOnDeviceArrivalMins < onDevice[ids[0]].ConsignmentOnDeviceArrivalMins);
+			Assert.NotNull(onDevice[ids[0]].ConsignmentOnDeviceApproxArrivalTime);
 		}
 	}
 }
