@@ -421,6 +421,45 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(value, charge.ConsignmentExtraChargeValue);
 		}
 
+		[Theory]
+		[InlineData("Parramatta", "2150", 1)]
+		[InlineData("Sydney", "2000", 0)]
+		public void Job21_AutoExtraCharge_IsAddedWhereItsRuleMatches(string suburb, string postcode, int expected)
+		{
+			Client client = NewClient();
+			new ExtraChargeType { IdClient = client.IdClient, ExtraChargeName = "Western delivery", ExtraChargeTypeAka = "", ExtraChargeTypeEnabled = true,
+				ExtraChargeUnitsRequired = false, ExtraChargeDriverNotesRequired = false, ExtraChargePhotoRequired = false, ExtraChargeMobileDisplayType = 1,
+				ExtraChargeAutoAddLogic = "receiverpostcode == '2150'" }.Save();
+			var dto = NewBooking("AX1");
+			dto.ReceiverSuburb = suburb;
+			dto.ReceiverPostcode = postcode;
+			Consignment con = LoadConsignment(Book(client.IdClient, dto).IdConsignment);
+
+			ExtraChargeTypeHelper.AddAutoExtraCharges(con, PriceType.ConsignmentServiceCustomer, 0);
+
+			Assert.Equal(expected, CountRows<ConsignmentExtraChargeCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment),
+				c.Query.ConsignmentExtraChargeTitle.Equal("Western delivery"))));
+		}
+
+		[Fact]
+		public void Job21_DangerousGoodsOnARow_AreLookedUpFromTheClientsList()
+		{
+			Client client = NewClient();
+			var dg = new DangerousGoods { IdClient = client.IdClient, DangerousGoodsUnNumber = "UN1203", DangerousGoodsClassDivision = "3", DangerousGoodsPackingGroup = "II",
+				DangerousGoodsSubsidiaryRisk = "", DangerousGoodsDisplayValue = "UN1203 Petrol 3 II", DangerousGoodsStatus = DangerousGoodsStatus.Active.ToInt() };
+			dg.Save();
+			var dto = NewBooking("DG1");
+			dto.Rows[0].DangerousGoodsUNNumber = "1203";
+			dto.Rows[0].DangerousGoodsClass = "3";
+			dto.Rows[0].DangerousGoodsPackagingGroup = "II";
+
+			long id = Book(client.IdClient, dto).IdConsignment;
+
+			var row = Load<ConsignmentRowSummaryCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id))).Single();
+			Assert.Equal(dg.IdDangerousGoodsList, row.ConsignmentRowIdDangerousGoods);
+			Assert.Contains("UN1203 Petrol 3 II", LoadConsignment(id).ConsignmentDangerousGoodsNote);
+		}
+
 		[Fact]
 		public void Job22_Tracking_ScanHistoryPerItemAndLookupByNumber()
 		{

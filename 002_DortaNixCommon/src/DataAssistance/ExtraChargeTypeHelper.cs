@@ -2027,9 +2027,8 @@ namespace DortaNix.Common.DataAssistance
             rcList.Add(LogicRuleFields.ExtraChargeTypeRules.RedirectedPickup.ToString().ToLower(), con.ConsignmentOriginalSenderAddress != string.Empty ? "yes" : "no");
             rcList.Add(LogicRuleFields.ExtraChargeTypeRules.ConsignmentCreatedType.ToString().ToLower(), createdType.ToString());
 
-            // The postcode keys hold the suburb name, the same value as the suburb keys.
-            rcList.Add(LogicRuleFields.ExtraChargeTypeRules.ReceiverPostcode.ToString(), (suburbReceiver == null) ? "" : suburbReceiver.Suburb.ToLower());
-            rcList.Add(LogicRuleFields.ExtraChargeTypeRules.SenderPostcode.ToString(), (suburbSender == null) ? "" : suburbSender.Suburb.ToLower());
+            rcList.Add(LogicRuleFields.ExtraChargeTypeRules.ReceiverPostcode.ToString(), (suburbReceiver == null) ? "" : suburbReceiver.Postcode.ToLower());
+            rcList.Add(LogicRuleFields.ExtraChargeTypeRules.SenderPostcode.ToString(), (suburbSender == null) ? "" : suburbSender.Postcode.ToLower());
 
             rcList.Add(LogicRuleFields.ExtraChargeTypeRules.ConsignmentDateDay.ToString(), conDateDayOfWeek);
             rcList.Add(LogicRuleFields.ExtraChargeTypeRules.FirstDeliveryDateDay.ToString(), delBookingDayOfWeek);
