@@ -315,6 +315,47 @@ namespace Backend.Tests.Jobs
 				Assert.Equal(agent.IdClient, ConsignmentAgentMapHelper.GetCurrentAgentIdClientForConsignment(id, client.IdClient));
 		}
 
+		[Fact]
+		public void Job17_HandingToAnotherAgent_CancelsTheFirstAndTakesItOffDrivers()
+		{
+			Client client = NewClient(), first = NewClient("Agent"), second = NewClient("Agent");
+			long uid = UserSecurityDto.GetCurrentUser().IdUser;
+			foreach (Client agent in new[] { first, second })
+				new AgentHelper().CreateAgentLink(client.IdClient, agent.IdClient, AgentClientMapStatus.Active, uid, 0);
+			long id = Book(client.IdClient, NewBooking("AG2")).IdConsignment;
+			User driver = NewUser(client.IdClient);
+			new ConsignmentOnDeviceHelper().AssignConsignmentToUser(id, driver.IdUser, uid, client.IdClient, AssignConsignmentToUserAction.Mobile);
+
+			ConsignmentAgentMapHelper.AssignConsignmentToAgent(id, first.IdClient, uid, client.IdClient);
+			ConsignmentAgentMapHelper.AssignConsignmentToAgent(id, second.IdClient, uid, client.IdClient);
+
+			var maps = Load<ConsignmentAgentMapCollection>(c => c.Query.Where(c.Query.ParentIdConsignment.Equal(id))).ToDictionary(m => m.AgentIdClient.Value);
+			Assert.Equal(ConsignmentAgentMapStatus.Cancelled.ToInt(), maps[first.IdClient].ConsignmentAgentMapStatus);
+			Assert.NotEqual(ConsignmentAgentMapStatus.Cancelled.ToInt(), maps[second.IdClient].ConsignmentAgentMapStatus);
+			Assert.Equal(second.IdClient, ConsignmentAgentMapHelper.GetCurrentAgentIdClientForConsignment(id, client.IdClient));
+			Assert.Equal(0, CountRows<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id), c.Query.Status.Equal(ConsignmentOnDeviceStatus.Active.ToInt()))));
+		}
+
+		[Theory]
+		[InlineData("2150", true)]
+		[InlineData("2000", false)]
+		public void Job17_AutoAllocationRule_HandsANewBookingToItsAgent(string postcode, bool allocated)
+		{
+			Client client = NewClient(), agent = NewClient("Agent");
+			long uid = UserSecurityDto.GetCurrentUser().IdUser;
+			new AgentHelper().CreateAgentLink(client.IdClient, agent.IdClient, AgentClientMapStatus.Active, uid, 0);
+			new AutoAllocation { IdClient = client.IdClient, AgentIdClient = agent.IdClient, AutoAllocationPriority = 1, AutoAllocationTitle = "West",
+				AutoAllocationRule = "receiverpostcode == '2150'", AutoAllocationStatus = AutoAllocationStatus.Enabled.ToInt(),
+				AutoAllocationType = AutoAllocationType.DeliveryOnly.ToString(), DeliveryTriggerEvent = AutoAllocationDeliveryTriggerEvent.Creation.ToInt() }.Save();
+			var dto = NewBooking("AA1");
+			dto.ReceiverSuburb = postcode == "2150" ? "Parramatta" : "Sydney";
+			dto.ReceiverPostcode = postcode;
+
+			long id = Book(client.IdClient, dto).IdConsignment;
+
+			Assert.Equal(allocated ? agent.IdClient : 0, ConsignmentAgentMapHelper.GetCurrentAgentIdClientForConsignment(id, client.IdClient));
+		}
+
 		[Theory]
 		[InlineData("", "PendingMergeDoc", "MobileDelivered")]
 		[InlineData("Card Left", "NotRequiredPendingExportCheck", "NotDelivered")]
