@@ -101,6 +101,28 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Theory]
+		[InlineData(true, ClientSystemStatus.Suspended, true)]
+		[InlineData(false, ClientSystemStatus.Enabled, true)]
+		[InlineData(false, ClientSystemStatus.Suspended, false)]
+		public void Job13_BookingByDortaNixNumber_FindsTheClientByNumberOrByTheShortNameOfAnActiveClient(bool byNumber, ClientSystemStatus status, bool booked)
+		{
+			string key = "DN" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			var client = new Client { ClientName = "Numbered " + key, ClientSystemStatus = status.ToInt() };
+			if (byNumber)
+				client.ClientUniqueDortaNixNumber = key;
+			else
+				client.ClientShortName = key;
+			client.Save();
+			var dto = NewBooking("DN1");
+			dto.DortaNixNumber = key;
+
+			var result = new ConsignmentHelper().ImportConsignment(0, 0, dto, true);
+
+			Assert.Equal(booked ? 0 : ConsignmentUploadResultErrorCodes.IncorrectDortanixNumber.ToInt(), result.ResultDto.ErrorCode);
+			Assert.Equal(booked ? 1 : 0, CountRows<ConsignmentCollection>(c => c.Query.Where(c.Query.IdClient.Equal(client.IdClient))));
+		}
+
+		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
 		public void Job13_PriceCheckIsAskedOnlyWithThePriceModuleOn(bool priceModule)
@@ -446,6 +468,21 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(new DateTime(2026, 12, 14, 17, 0, 0), local);
 		}
 
+		[Fact]
+		public void Job20_ExpectedDates_ABookingTimeIsTakenAsTheExpectedDelivery()
+		{
+			Client client = NewClient();
+			Consignment con = LoadConsignment(Book(client.IdClient, NewBooking("ED2")).IdConsignment);
+			DateTime booking = DateTime.UtcNow.Date.AddDays(5).AddHours(3);
+			con.ConsignmentBookingDateTime = booking;
+
+			ConsignmentHelper.SetExpectedDates(con);
+
+			Consignment saved = LoadConsignment(con.IdConsignment);
+			Assert.Equal(booking, saved.ConsignExpectedDeliveryDate);
+			Assert.Equal("Booking Date Provided", saved.ConsignmentTransitTimeText);
+		}
+
 		[Theory]
 		[InlineData(-1, true, 0)]
 		[InlineData(25, false, 25)]
@@ -517,6 +554,26 @@ namespace Backend.Tests.Jobs
 			Assert.Contains("Sydney depot", history[0].Scan2);
 			Assert.Equal("", history[1].Scan1);
 			Assert.Equal(id, ConsignmentHelper.LookupConsignmentFromImportData("", "", "TR1", client.IdClient, "").Coll.Single().IdConsignment);
+		}
+
+		[Fact]
+		public void Job22_AssignmentHistory_ListsTheDriverThenTheAgent()
+		{
+			Client client = NewClient(), agent = NewClient("Agent");
+			long uid = UserSecurityDto.GetCurrentUser().IdUser;
+			new AgentHelper().CreateAgentLink(client.IdClient, agent.IdClient, AgentClientMapStatus.Active, uid, 0);
+			long id = Book(client.IdClient, NewBooking("AH1")).IdConsignment;
+			User driver = NewUser(client.IdClient);
+			new ConsignmentOnDeviceHelper().AssignConsignmentToUser(id, driver.IdUser, uid, client.IdClient, AssignConsignmentToUserAction.Mobile);
+			ConsignmentAgentMapHelper.AssignConsignmentToAgent(id, agent.IdClient, uid, client.IdClient);
+
+			var history = ConsignmentHelper.GetConsignmentAssignmentHistory(id, client.IdClient).Events;
+
+			Assert.Equal(2, history.Count);
+			Assert.Equal(driver.IdUser, history[0].IdUser);
+			Assert.NotEqual(ConsignmentOnDeviceStatus.Active.ToString(), history[0].StatusCurrent);
+			Assert.Equal(agent.IdClient, history[1].AgentIdClient);
+			Assert.False(history[1].CancelledEvent);
 		}
 
 		[Fact]
