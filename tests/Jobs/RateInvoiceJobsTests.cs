@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BusinessObjects;
+using DortaNix.Common;
+using DortaNix.Common.DataAssistance;
+using DortaNix.Common.Dto;
+using DortaNix.Common.Enumerator;
+using Xunit;
+
+namespace Backend.Tests.Jobs
+{
+	[Collection("Database")]
+	public class RateInvoiceJobsTests
+	{
+		private readonly long me;
+		public RateInvoiceJobsTests(DatabaseFixture database) { me = UserSecurityDto.GetCurrentUser().IdUser; }
+
+		private static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+
+		private long NewRate(long c)
+		{
+			var rate = new Rate { IdClient = c, RateTitle = "Road " + Unique(), RateStatus = RateStatus.Active.ToInt(), RateType = RateType.ServiceCustomer.ToInt(), RateCreatedDate = DateTime.UtcNow, RateCreatedIdUser = me };
+			rate.Save();
+			return rate.IdRate;
+		}
+
+		private static RateSchedule Schedule(long id)
+		{
+			var s = new RateSchedule();
+			s.LoadByPrimaryKey(id);
+			return s;
+		}
+
+		/// <summary>A booked consignment of client c for customer tenant cust.</summary>
+		private static long BookForCustomer(long c, long cust)
+		{
+			long idCon = J3Data.Book(c, "PR" + Unique());
+			var con = new Consignment();
+			con.LoadByPrimaryKey(idCon);
+			con.ConsignCustomerIdClient = cust;
+			con.Save();
+			return idCon;
+		}
+
+		private static List<Price> Prices(long idCon)
+		{
+			var q = new PriceQuery();
+			q.Where(q.PriceForeignID == idCon, q.PriceDataTable == PriceDataTable.Consignment.ToInt());
+			var coll = new PriceCollection();
+			coll.Load(q);
+			return coll.ToList();
+		}
+
+		#region Job 29: calculate a rate
+
+		[Fact]
+		public void GetCustomerAgentPrice_WithoutARateCardGivesOneDefaultResultAtZero()
+		{
+			long c = J3Data.NewClient("Rate Default");
+			var request = new RateServiceRequestDto { IdClient = c, CustomerIdClient = J3Data.NewClient("Rate Cust") };
+			request.List.Add(new RateServiceRequestRowDto { Qty = 1, Weight = 5, Description = "Carton" });
+			request.AdditionalServices.Add(new RateServiceAdditionalServiceRequestRowDto { Description = "Tail lift", LockPrice = 12.5m });
+
+			var result = RateCalculator.GetCustomerAgentPrice(request);
+
+			var only = Assert.Single(result.Results);
+			Assert.Empty(result.ErrorList);
+			Assert.True(only.IsDefaultRateSchedule);
+			Assert.Single(only.ItemRowList);
+			Assert.Equal(0m, only.TotalBase);
+			Assert.Equal("Tail lift", Assert.Single(only.AdditionalServiceList).Title);
+			Assert.Equal(12.5m, only.TotalAdditionalService);
+		}
+
+		[Fact]
+		public void GetCustomerAgentPrice_RefusesARequestWithoutClient()
+		{
+			var result = RateCalculator.GetCustomerAgentPrice(new RateServiceRequestDto());
+
+			Assert.Empty(result.Results);
+			Assert.Single(result.ErrorList);
+		}
+
+		#endregion
+
+		#region Job 31: rate cards
+
+		[Fact]
+		public void AddRateSchedule_FirstIsDefaultLaterOneClosesTheEarlierAndSameDateIsRefused()
+		{
+			long c = J3Data.NewClient("Rate Card");
+			long idRate = NewRate(c);
+
+			long first = RateHelper.AddRateSchedule(idRate, DateTime.Today, c, me);
+			long second = RateHelper.AddRateSchedule(idRate, DateTime.Today.AddDays(10), c, me);
+			long sameDate = RateHelper.AddRateSchedule(idRate, DateTime.Today, c, me);
+
+			Assert.True(first > 0 && second > first);
+			Assert.Equal(0, sameDate);
+			Assert.True(Schedule(first).RateScheduleIsDefault);
+			Assert.False(Schedule(second).RateScheduleIsDefault);
+			Assert.Equal(DateTime.Today.AddDays(9), Schedule(first).RateScheduleEndDate);
+			Assert.Equal(DateTime.Today.AddYears(25), Schedule(second).RateScheduleEndDate);
+			Assert.Equal(RateScheduleStatus.Active.ToInt(), Schedule(second).RateScheduleStatus);
+		}
+
+		[Fact]
+		public void AddServiceLevelToRate_AddsTheServiceOnceToALevelNamedAfterIt()
+		{
+			long c = J3Data.NewClient("Rate Level");
+			long idRate = NewRate(c);
+			long idSchedule = RateHelper.AddRateSchedule(idRate, DateTime.Today, c, me);
+			var service = new ConsignmentServiceType { IdClient = c, ConsignmentServiceTypeName = "Express", ConsignmentServiceTypeStatus = ConsignmentServiceTypeStatus.Active.ToInt() };
+			service.Save();
+
+			var level = RateHelper.AddServiceLevelToRate(idRate, idSchedule, 0, c, service.IdConsignmentServiceType, me);
+			var again = RateHelper.AddServiceLevelToRate(idRate, idSchedule, 0, c, service.IdConsignmentServiceType, me);
+
+			Assert.NotNull(level);
+			Assert.Null(again);
+			Assert.Equal("Express", level.RateServiceLevelTitle);
+			Assert.True(level.RateServiceLevelDefault);
+			var rows = new RateServiceLevelRowCollection();
+			var q = new RateServiceLevelRowQuery();
+			q.Where(q.IdRateServiceLevel == level.IdRateServiceLevel);
+			rows.Load(q);
+			Assert.Equal(service.IdConsignmentServiceType, Assert.Single(rows).IdConsignmentServiceType);
+		}
+
+		[Fact]
+		public void AddCustomerAgentToRate_LinksACustomerToOneRateOfAType()
+		{
+			long c = J3Data.NewClient("Rate Link");
+			long cust = J3Data.NewClient("Rate Link Cust");
+			long rate1 = NewRate(c), rate2 = NewRate(c);
+
+			var link = RateHelper.AddCustomerAgentToRate(rate1, RateType.ServiceCustomer, c, cust, CustomerAgentLimit.Customer);
+			link.Save();
+			var second = RateHelper.AddCustomerAgentToRate(rate2, RateType.ServiceCustomer, c, cust, CustomerAgentLimit.Customer);
+
+			Assert.Equal(rate1, link.IdRate);
+			Assert.Equal(RateCustomerAgentStatus.Active.ToInt(), link.RateCustomerAgentStatus);
+			Assert.Null(second);
+		}
+
+		[Fact]
+		public void GetCustomerAgentPrice_FindsTheCustomersRateSchedule()
+		{
+			long c = J3Data.NewClient("Rate Found");
+			long cust = J3Data.NewClient("Rate Found Cust");
+			long idRate = NewRate(c);
+			long idSchedule = RateHelper.AddRateSchedule(idRate, DateTime.Today.AddDays(-1), c, me);
+			RateHelper.AddCustomerAgentToRate(idRate, RateType.ServiceCustomer, c, cust, CustomerAgentLimit.Customer).Save();
+
+			var schedules = RateHelper.GetListOfPossibleRateSchedules(c, cust, DateTime.Today);
+			var none = RateHelper.GetListOfPossibleRateSchedules(c, J3Data.NewClient("Rate Other"), DateTime.Today);
+
+			Assert.Equal(idSchedule, Assert.Single(schedules).RateScheduleToRateFrom.IdRateSchedule);
+			Assert.Empty(none);
+		}
+
+		#endregion
+
+		#region Job 30: price a consignment
+
+		[Fact]
+		public void UpdateConsignmentServiceCustomer_StoresTheCustomerPriceWhenThePriceModuleIsOn()
+		{
+			long c = J3Data.NewClient("Price On");
+			long cust = J3Data.NewClient("Price On Cust");
+			long idCon = BookForCustomer(c, cust);
+
+			PriceHelper.UpdateConsignmentServiceCustomer(idCon, me);
+
+			var price = Assert.Single(Prices(idCon));
+			Assert.Equal(PriceType.ConsignmentServiceCustomer.ToInt(), price.PriceType);
+			Assert.Equal(cust, price.CustomerAgentIdClient);
+			Assert.Equal(c, price.IdClient);
+		}
+
+		[Fact]
+		public void UpdateConsignmentServiceCustomer_PricesNothingWithoutModuleOrCustomer()
+		{
+			long off = J3Data.NewClient("Price Off");
+			ClientSettingsHelper.SetBool(off, "EnablePriceModuleModule", false);
+			long offCon = BookForCustomer(off, J3Data.NewClient("Price Off Cust"));
+			long on = J3Data.NewClient("Price NoCust");
+			long noCustomerCon = J3Data.Book(on, "NC" + Unique());
+
+			PriceHelper.UpdateConsignmentServiceCustomer(offCon, me);
+			PriceHelper.UpdateConsignmentServiceCustomer(noCustomerCon, me);
+
+			Assert.False(GeneralHelper.PriceModuleModuleEnabled(off));
+			Assert.Empty(Prices(offCon));
+			Assert.Empty(Prices(noCustomerCon));
+			var con = new Consignment();
+			con.LoadByPrimaryKey(offCon);
+			Assert.False(con.ConsignmentPriceCheck);
+		}
+
+		#endregion
+
+		#region Job 32: prices on invoices
+
+		[Fact]
+		public void AddPriceToInvoice_OpensAnInvoiceAndAddsLaterPricesOfTheCustomerToIt()
+		{
+			long c = J3Data.NewClient("Invoice Co");
+			long cust = J3Data.NewClient("Invoice Cust");
+			long a = BookForCustomer(c, cust), b = BookForCustomer(c, cust);
+			PriceHelper.UpdateConsignmentServiceCustomer(a, me);
+			PriceHelper.UpdateConsignmentServiceCustomer(b, me);
+
+			long invoiceA = InvoiceHelper.AddPriceToInvoice(Prices(a)[0].IdPrice, 0, me, DateTime.Today);
+			long invoiceB = InvoiceHelper.AddPriceToInvoice(Prices(b)[0].IdPrice, 0, me, DateTime.Today);
+
+			Assert.True(invoiceA > 0);
+			Assert.Equal(invoiceA, invoiceB);
+			var invoice = new Invoice();
+			invoice.LoadByPrimaryKey(invoiceA);
+			Assert.Equal(c, invoice.IdClient);
+			Assert.False(string.IsNullOrEmpty(invoice.InvoiceNumber));
+			var q = new InvoiceDetailQuery();
+			q.Where(q.IdInvoice == invoiceA);
+			var details = new InvoiceDetailCollection();
+			details.Load(q);
+			Assert.Equal(2, details.Count);
+			Assert.Equal(invoiceA, Prices(a)[0].IdInvoice);
+		}
+
+		#endregion
+	}
+}
