@@ -435,6 +435,36 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
+		#region Job 28: reportable costs
+
+		[Fact]
+		public void UpdateReportableCostsForManifest_SpreadsTheLinkedSupplierCostOverTheRunsheet()
+		{
+			long c = J3Data.NewClient("Costs Co");
+			long a = J3Data.Book(c, "CA" + Unique()), b = J3Data.Book(c, "CB" + Unique()), link = J3Data.Book(c, "CL" + Unique());
+			var linked = LoadConsignment(link);
+			linked.ConsignmentSupplierGrandTotal = 110m;
+			linked.ConsignmentSupplierTaxTotal = 10m;
+			linked.Save();
+			var created = ManifestHelper.CreateUpdateManifest(new ManifestCreateHelper { IdClient = c, IdUser = me, IdConsigmentList = new List<long> { a, b }, ManifestType = ManifestType.Runsheet });
+			var manifest = new Manifest();
+			manifest.LoadByPrimaryKey(created.IdManifest);
+			manifest.ManifestIdConsignmentLink = link;
+			manifest.Save();
+
+			Assert.True(ManifestHelper.UpdateReportableCostsForManifest(created.IdManifest));
+
+			manifest.LoadByPrimaryKey(created.IdManifest);
+			Assert.Equal(100m, manifest.ManifestRunsheetReportableCost);
+			var q = new ConsignmentReportableCostsQuery();
+			q.Where(q.IdConsignment.In(a, b));
+			var rows = new ConsignmentReportableCostsCollection();
+			rows.Load(q);
+			Assert.Equal(100m, rows.Sum(r => r.ConsignmentReportablePreTaxTotal));
+		}
+
+		#endregion
+
 		private static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
 	}
 }
