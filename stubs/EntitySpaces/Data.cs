@@ -204,9 +204,14 @@ namespace EntitySpaces.Interfaces
 					for (int i = 0; i < reader.FieldCount; i++)
 					{
 						string name = reader.GetName(i);
-						// A name that comes twice (t1.*, t2.*) keeps its first column.
+						// A name that comes again (t1.*, t2.*) is numbered: Suburb, Suburb1, Suburb2.
 						if (table.Columns.Contains(name))
-							continue;
+						{
+							int n = 1;
+							while (table.Columns.Contains(name + n))
+								n++;
+							name += n;
+						}
 						Type type = columnType != null ? columnType(name) : null;
 						if (type == null)
 						{

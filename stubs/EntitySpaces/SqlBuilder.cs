@@ -216,8 +216,10 @@ namespace EntitySpaces.Interfaces
 				}
 			}
 
+			// No select list: every column of the query and its joins, as the project's export field
+			// mappings expect (a joined table's repeated names read as Suburb1, Suburb2, see Data.Fill).
 			if (columns.Count == 0)
-				columns.Add(query.joins != null && query.joins.Count > 0 ? Qualifier(query) + ".*" : "*");
+				columns.Add("*");
 			if (top)
 				AddResultTypes(query.QueryMeta);
 			return string.Join(", ", columns);

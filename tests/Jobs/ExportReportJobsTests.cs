@@ -28,7 +28,7 @@ namespace Backend.Tests.Jobs
 
 		private static Consignment NewConsignment(long idClient, string number)
 		{
-			var con = new Consignment { IdClient = idClient, ConsignmentNumber = number, ConsignmentDate = DateTime.UtcNow };
+			var con = new Consignment { IdClient = idClient, ConsignmentNumber = number, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow };
 			con.Save();
 			return con;
 		}
@@ -74,7 +74,7 @@ namespace Backend.Tests.Jobs
 			sender.Save();
 			var receiver = new Suburbs { Suburb = "Sydney", Postcode = "2000", State = "NSW" };
 			receiver.Save();
-			var con = new Consignment { IdClient = c, ConsignmentNumber = "S46-" + c, SenderIdSuburb = sender.IdSuburb, ReceiverIdSuburb = receiver.IdSuburb };
+			var con = new Consignment { IdClient = c, ConsignmentNumber = "S46-" + c, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow, SenderIdSuburb = sender.IdSuburb, ReceiverIdSuburb = receiver.IdSuburb };
 			con.Save();
 
 			var rows = ExportHelper.PopulateConsignmentList(new List<long> { con.IdConsignment }, new MergeDataFormatHelperDto(new TimeCultureDto(), c));
@@ -137,14 +137,14 @@ namespace Backend.Tests.Jobs
 			Consignment con = NewConsignment(c, "L47-" + c);
 			NewReportTemplate(c, ReportTemplateType.ConsignmentLabel.ToString(), NewTemplateFile(c, "label.mrt"));
 
-			ReportTemplateResultDto result = new ReportTemplateHelper().GetIdFileLocationOfReportTemplate(ReportTemplateType.ConsignmentLabel, con.IdConsignment);
+			ReportTemplateResultDto result = new ReportTemplateHelper().GetIdFileLocationOfReportTemplate(ReportTemplateType.ConsignmentLabel, con);
 			result.ReportTemplateDto.RenderReport(c, new Dictionary<string, object> { { "idConsignment", con.IdConsignment } });
 			string pdf = result.ReportTemplateDto.Export(ReportFrameworkExportType.Pdf, Path.Combine(Consts.BaseTEMPFolderPath, "label-" + c));
 
 			Assert.EndsWith(".pdf", pdf);
 			string text = File.ReadAllText(pdf);
 			Assert.StartsWith("%PDF", text);
-			Assert.Contains("idConsignment: " + con.IdConsignment, text);
+			Assert.Contains("idConsignmentArray: " + con.IdConsignment, text);
 			Assert.Contains("TRIAL", text);
 		}
 
@@ -155,9 +155,9 @@ namespace Backend.Tests.Jobs
 			Consignment con = NewConsignment(c, "R47-" + c);
 			NewReportTemplate(c, ReportTemplateType.ConsignmentLabel.ToString(), NewTemplateFile(c, "other.mrt"), "consignmentnumber eq 'NOPE'");
 
-			ReportTemplateResultDto result = new ReportTemplateHelper().GetIdFileLocationOfReportTemplate(ReportTemplateType.ConsignmentLabel, con.IdConsignment);
+			ReportTemplateResultDto result = new ReportTemplateHelper().GetIdFileLocationOfReportTemplate(ReportTemplateType.ConsignmentLabel, con);
 
-			Assert.True(result == null || result.ReportTemplateDto == null || result.ReportTemplateDto.IdReportTemplate == 0);
+			Assert.Null(result);
 		}
 
 		#endregion
@@ -204,10 +204,14 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(ReportTemplateType.FixedReportCostAccrual)]
 		[InlineData(ReportTemplateType.FixedReportDifot)]
+		[InlineData(ReportTemplateType.FixedReportMissingScans)]
+		[InlineData(ReportTemplateType.FixedReportPreLoadVolumes)]
+		[InlineData(ReportTemplateType.FixedReportConsignmentHeld)]
+		[InlineData(ReportTemplateType.FixedReportLinehaulCost)]
 		public void Job48_AgentFilterByNameReachesTheReportAsTheAgentsId(ReportTemplateType tag)
 		{
 			long c = NewClient("FixedAgents");
-			var agent = new Client { ClientName = "Agent " + c };
+			var agent = new Client { ClientName = "Agent " + c, ClientSystemStatus = (int)ClientSystemStatus.Enabled };
 			agent.Save();
 			new AgentClientMap { IdClient = c, AgentIdClient = agent.IdClient, Status = (int)AgentClientMapStatus.Active }.Save();
 			long idFile = NewTemplateFile(c, tag + ".mrt");
@@ -217,7 +221,7 @@ namespace Backend.Tests.Jobs
 
 			FileLocationDto result = ReportHelper.GenerateFixedReport(rule, new DateTime(2024, 1, 1), new DateTime(2024, 1, 31));
 
-			Assert.Contains("limitedToAgentsArray," + agent.IdClient, File.ReadAllText(result.FullPath));
+			Assert.Contains("\"limitedToAgentsArray\",\"'" + agent.IdClient + "'\"", File.ReadAllText(result.FullPath));
 		}
 
 		#endregion
@@ -231,7 +235,7 @@ namespace Backend.Tests.Jobs
 			new MergeDocuments { IdClient = c, MergeDocumentEnabled = true, MergeDocumentType = "Test49Subject", MergeDocumentText = "Hi @Model.Name" }.Save();
 			new MergeDocuments { IdClient = c, MergeDocumentEnabled = true, MergeDocumentType = "Test49TextBody", MergeDocumentText = "Your parcel @Model.Number is on its way" }.Save();
 
-			EmailDto email = MergeDocumentHelper.GetMergedEmail("Test49", new { Name = "Bo", Number = "T1" }, 0, c);
+			EmailDto email = MergeDocumentHelper.GetMergedEmail("Test49", new Dictionary<string, object> { { "Name", "Bo" }, { "Number", "T1" } }, 0, c);
 
 			Assert.Equal("Hi Bo", email.Subject);
 			Assert.Contains("Your parcel T1 is on its way", email.BodyText);
@@ -245,7 +249,7 @@ namespace Backend.Tests.Jobs
 			new MergeDocuments { MergeDocumentEnabled = true, MergeDocumentType = type + "Subject", MergeDocumentText = "Shared @Model.Name" }.Save();
 			new MergeDocuments { MergeDocumentEnabled = false, MergeDocumentType = type + "TextBody", MergeDocumentText = "disabled" }.Save();
 
-			EmailDto email = MergeDocumentHelper.GetMergedEmail(type, new { Name = "Al" }, 0, c);
+			EmailDto email = MergeDocumentHelper.GetMergedEmail(type, new Dictionary<string, object> { { "Name", "Al" } }, 0, c);
 
 			Assert.Equal("Shared Al", email.Subject);
 			Assert.True(string.IsNullOrEmpty(email.BodyText));
@@ -257,7 +261,7 @@ namespace Backend.Tests.Jobs
 			var doc = new MergeDocuments { MergeDocumentEnabled = true, MergeDocumentType = MergeDocumentTypes.PasswordResetEmailTextBody.ToString(), MergeDocumentText = "Reset for @Model.Name" };
 			doc.Save();
 
-			MergeDocumentResultDto result = MergeDocumentHelper.GetMergeData(MergeDocumentTypes.PasswordResetEmailTextBody, new { Name = "Cy" });
+			MergeDocumentResultDto result = MergeDocumentHelper.GetMergeData(MergeDocumentTypes.PasswordResetEmailTextBody, new Dictionary<string, object> { { "Name", "Cy" } });
 
 			Assert.Equal("Reset for Cy", result.Text);
 		}

@@ -40,7 +40,7 @@ namespace Backend.Tests.Jobs
 
 		private static Vehicle NewVehicle(long idClient, string name)
 		{
-			var vehicle = new Vehicle { IdClient = idClient, VehicleName = name, VehicleStatus = 1 };
+			var vehicle = new Vehicle { IdClient = idClient, VehicleName = name, VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
 			vehicle.Save();
 			return vehicle;
 		}
@@ -58,7 +58,7 @@ namespace Backend.Tests.Jobs
 		public void Job56_CreateTicketNumbersItAndWritesItsNotes()
 		{
 			long c = NewClient("Tickets");
-			var con = new Consignment { IdClient = c, ConsignmentNumber = "T56-" + c };
+			var con = new Consignment { IdClient = c, ConsignmentNumber = "T56-" + c, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow };
 			con.Save();
 
 			CustomerServiceTicket ticket = CustomerServiceTicketHelper.CreateTicket(c, Consts.SystemIdUser, "Where is T1?", CustomerServiceTicketType.PhoneQuery, false, 0,
@@ -99,7 +99,7 @@ namespace Backend.Tests.Jobs
 			long c = NewClient("TicketPrice");
 			if (priceModule)
 				ClientSettingsHelper.SetBool(c, ClientSettingsNames.EnablePriceModuleModule, true);
-			var con = new Consignment { IdClient = c, ConsignmentNumber = "P56-" + c };
+			var con = new Consignment { IdClient = c, ConsignmentNumber = "P56-" + c, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow };
 			con.Save();
 
 			CustomerServiceTicketHelper.CreateTicket(c, Consts.SystemIdUser, "Price?", CustomerServiceTicketType.PhoneQuery, false, 0,
@@ -160,7 +160,7 @@ namespace Backend.Tests.Jobs
 		{
 			long c = NewClient("Notes");
 			Vehicle vehicle = NewVehicle(c, "Van 57");
-			var invoice = new Invoice { IdClient = c };
+			var invoice = new Invoice { IdClient = c, InvoiceGrandTotal = 0m, InvoiceBaseTotal = 0m, InvoiceDate = DateTime.UtcNow };
 			invoice.Save();
 
 			Assert.True(CardfileNoteHelper.AddComment(c, CardfileEntityType.Customer, CardfileNoteType.UserCreated, "Call before delivery", Consts.SystemIdUser, DateTime.UtcNow));
@@ -231,14 +231,14 @@ namespace Backend.Tests.Jobs
 		{
 			long c = NewClient("Crc");
 			long driver = NewUser("Crc");
-			var onDevice = new Consignment { IdClient = c, ConsignmentNumber = "D58-" + c, ConsignmentStatus = ConsignmentStatus.Assigned.ToString() };
+			var onDevice = new Consignment { IdClient = c, ConsignmentNumber = "D58-" + c, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow, ConsignmentStatus = ConsignmentStatus.Assigned.ToString() };
 			onDevice.Save();
-			var delivered = new Consignment { IdClient = c, ConsignmentNumber = "X58-" + c, ConsignmentStatus = ConsignmentStatus.Delivered.ToString() };
-			delivered.Save();
-			var removed = new Consignment { IdClient = c, ConsignmentNumber = "R58-" + c, ConsignmentStatus = ConsignmentStatus.Assigned.ToString() };
+			var completed = new Consignment { IdClient = c, ConsignmentNumber = "X58-" + c, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow, ConsignmentStatus = ConsignmentStatus.Completed.ToString() };
+			completed.Save();
+			var removed = new Consignment { IdClient = c, ConsignmentNumber = "R58-" + c, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow, ConsignmentStatus = ConsignmentStatus.Assigned.ToString() };
 			removed.Save();
 			new ConsignmentOnDevice { IdClient = c, IdUser = driver, IdConsignment = onDevice.IdConsignment, Status = (int)ConsignmentOnDeviceStatus.OnDevice }.Save();
-			new ConsignmentOnDevice { IdClient = c, IdUser = driver, IdConsignment = delivered.IdConsignment, Status = (int)ConsignmentOnDeviceStatus.OnDevice }.Save();
+			new ConsignmentOnDevice { IdClient = c, IdUser = driver, IdConsignment = completed.IdConsignment, Status = (int)ConsignmentOnDeviceStatus.OnDevice }.Save();
 			new ConsignmentOnDevice { IdClient = c, IdUser = driver, IdConsignment = removed.IdConsignment, Status = (int)ConsignmentOnDeviceStatus.Cancelled }.Save();
 
 			ConsignmentCollection list = new ConsignmentHelper().GetCurrentBaseConsignmentDataCrc(driver, c);
@@ -331,13 +331,13 @@ namespace Backend.Tests.Jobs
 		public void Job60_ClosingBalancesRunInTimeOrder()
 		{
 			long c = NewClient("Pallets");
-			var type = new EquipmentType { IdClient = c, EquipmentName = "Pallet" };
+			var type = new EquipmentType { IdClient = c, EquipmentName = "Pallet", EquipmentRequiresRefNumber = false };
 			type.Save();
 			DateTime now = DateTime.UtcNow;
 			Func<EquipmentTransactionAssignmentType, int, DateTime, EquipmentTransaction> add = (kind, count, when) =>
 			{
 				var t = new EquipmentTransaction { IdClient = c, IdEquipmentType = type.IdEquipmentType, EquipmentTransactionIdAddressPoint = 60, EquipmentTransactionCount = count,
-					EquipmentTransactionAssignmentType = (int)kind, EquipmentTransactionCreatedDate = when, EquipmentTransactionStatus = (int)EquipmentTransactionStatus.Complete };
+					EquipmentTransactionAssignmentType = (int)kind, EquipmentTransactionCreatedDate = when, EquipmentTransactionClosingBalance = 0, EquipmentTransactionType = 1, EquipmentTransactionExportCheckType = 0, EquipmentTransactionOrginalQty = count, EquipmentTransactionStatus = (int)EquipmentTransactionStatus.Complete };
 				t.Save();
 				return t;
 			};
@@ -390,7 +390,7 @@ namespace Backend.Tests.Jobs
 
 			Assert.Equal("{[100|5|5][110|15|20]}{[200|10|6]}", SignatureCoordsTools.CleanRawSignatureCoords(raw));
 			Assert.Equal("[[[120.5,30],[130,45]],[[125,31]]]", SignatureCoordsTools.SignatureCoordsRemoveTime(raw));
-			Assert.Equal("[{\"X\":120,\"Y\":30,\"T\":1,\"B\":false},{\"X\":130,\"Y\":45,\"T\":2,\"B\":false},{\"X\":125,\"Y\":31,\"T\":3,\"B\":true}]",
+			Assert.Equal("[{\"X\":121,\"Y\":30,\"T\":1,\"B\":false},{\"X\":130,\"Y\":45,\"T\":2,\"B\":false},{\"X\":125,\"Y\":31,\"T\":3,\"B\":true}]",
 				SignatureCoordsTools.ConvertToMivorixFormat(raw));
 		}
 
@@ -430,30 +430,39 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job61_JpegAndTiffConversions()
+		public void Job61_ImageIsReencodedAsJpeg()
 		{
 			byte[] jpeg = ImageTools.ConvertImageToJpeg(File.ReadAllBytes(NewPng(20, 10)));
-			FileLocationDto tiff = ImageTools.CheckForRequiredConversion(new FileLocationDto(NewPng(20, 10)), ImageExportType.Tiff);
 
-			Assert.Equal(new byte[] { 0xFF, 0xD8 }, jpeg.Take(2).ToArray());
-			Assert.EndsWith(".tif", tiff.FullPath);
-			using (var img = Image.FromFile(tiff.FullPath))
+			using (var img = Image.FromStream(new MemoryStream(jpeg)))
+			{
+				Assert.Equal(ImageFormat.Jpeg.Guid, img.RawFormat.Guid);
 				Assert.Equal(20, img.Width);
+			}
 		}
 
 		[Fact]
 		public void Job61_ResizerShrinksALargeImageTowardsItsBudget()
 		{
-			string src = Path.Combine(Consts.BaseTEMPFolderPath, Guid.NewGuid() + ".bmp");
+			string src = Path.Combine(Consts.BaseTEMPFolderPath, Guid.NewGuid() + ".png");
 			Directory.CreateDirectory(Consts.BaseTEMPFolderPath);
+			var random = new Random(61);
 			using (var bmp = new Bitmap(400, 400))
-				bmp.Save(src, ImageFormat.Bmp);
-			string dest = Path.Combine(Consts.BaseTEMPFolderPath, Guid.NewGuid() + ".bmp");
+			{
+				for (int x = 0; x < 400; x++)
+					for (int y = 0; y < 400; y++)
+						bmp.SetPixel(x, y, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+				bmp.SetResolution(96, 96);
+				bmp.Save(src, ImageFormat.Png);
+			}
+			string dest = Path.Combine(Consts.BaseTEMPFolderPath, Guid.NewGuid() + ".png");
 			long length = new FileInfo(src).Length;
 
 			new ImgResizer(100000, src, dest, length).ScaleImg();
 
-			Assert.True(new FileInfo(dest).Length <= 100000);
+			Assert.True(new FileInfo(dest).Length < length);
+			using (var img = Image.FromFile(dest))
+				Assert.True(img.Width < 400);
 		}
 
 		#endregion

@@ -193,8 +193,8 @@ namespace DortaNix.Common.DataAssistance
                     parametersToRenderConsignment.Add("excludeCustomersArray", ConvertToIdClient(idClient, parameters.CustomerExcludeList));
                     parametersToRenderConsignment.Add("limitedToZoneArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
                     parametersToRenderConsignment.Add("excludeZoneArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
-                    parametersToRenderConsignment.Add("limitedToAgentsArray", ConvertToIdItemType(idClient, parameters.AgentIncludeList));
-                    parametersToRenderConsignment.Add("excludeAgentsArray", ConvertToIdItemType(idClient, parameters.AgentExcludeList));
+                    parametersToRenderConsignment.Add("limitedToAgentsArray", ConvertToIdClient(idClient, parameters.AgentIncludeList));
+                    parametersToRenderConsignment.Add("excludeAgentsArray", ConvertToIdClient(idClient, parameters.AgentExcludeList));
 
                     reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderConsignment, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
                     renderedFile = reportTemplateResult.ReportTemplateDto.Export(pdfFormat, returnDto.FullPath);
@@ -210,8 +210,8 @@ namespace DortaNix.Common.DataAssistance
                     parametersToRenderMS.Add("excludeCustomersArray", ConvertToIdClient(idClient, parameters.CustomerExcludeList));
                     parametersToRenderMS.Add("limitedToZoneArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
                     parametersToRenderMS.Add("excludeZoneArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
-                    parametersToRenderMS.Add("limitedToAgentsArray", ConvertToIdItemType(idClient, parameters.AgentIncludeList));
-                    parametersToRenderMS.Add("excludeAgentsArray", ConvertToIdItemType(idClient, parameters.AgentExcludeList));
+                    parametersToRenderMS.Add("limitedToAgentsArray", ConvertToIdClient(idClient, parameters.AgentIncludeList));
+                    parametersToRenderMS.Add("excludeAgentsArray", ConvertToIdClient(idClient, parameters.AgentExcludeList));
 
                     reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderMS, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
                     renderedFile = reportTemplateResult.ReportTemplateDto.Export(pdfFormat, returnDto.FullPath);
@@ -264,8 +264,8 @@ namespace DortaNix.Common.DataAssistance
                     parametersToRenderFixedReportCostAccrual.Add("fromDate", reportPeriod.From);
                     parametersToRenderFixedReportCostAccrual.Add("fromDate2", costFromDate2);
                     parametersToRenderFixedReportCostAccrual.Add("toDate", reportPeriod.To);
-                    parametersToRenderFixedReportCostAccrual.Add("limitedToAgentsArray", ConvertToIdItemType(idClient, parameters.AgentIncludeList));
-                    parametersToRenderFixedReportCostAccrual.Add("excludeAgentsArray", ConvertToIdItemType(idClient, parameters.AgentExcludeList));
+                    parametersToRenderFixedReportCostAccrual.Add("limitedToAgentsArray", ConvertToIdClient(idClient, parameters.AgentIncludeList));
+                    parametersToRenderFixedReportCostAccrual.Add("excludeAgentsArray", ConvertToIdClient(idClient, parameters.AgentExcludeList));
 
                     reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderFixedReportCostAccrual, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
                     renderedFile = reportTemplateResult.ReportTemplateDto.Export(pdfFormat, returnDto.FullPath);
@@ -311,8 +311,8 @@ namespace DortaNix.Common.DataAssistance
                     parametersToRenderPreLoadVolumes.Add("excludeCustomersArray", ConvertToIdClient(idClient, parameters.CustomerExcludeList));
                     parametersToRenderPreLoadVolumes.Add("limitedToZoneArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
                     parametersToRenderPreLoadVolumes.Add("excludeZoneArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
-                    parametersToRenderPreLoadVolumes.Add("limitedToAgentsArray", ConvertToIdItemType(idClient, parameters.AgentIncludeList));
-                    parametersToRenderPreLoadVolumes.Add("excludeAgentsArray", ConvertToIdItemType(idClient, parameters.AgentExcludeList));
+                    parametersToRenderPreLoadVolumes.Add("limitedToAgentsArray", ConvertToIdClient(idClient, parameters.AgentIncludeList));
+                    parametersToRenderPreLoadVolumes.Add("excludeAgentsArray", ConvertToIdClient(idClient, parameters.AgentExcludeList));
 
                     reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderPreLoadVolumes, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
                     renderedFile = reportTemplateResult.ReportTemplateDto.Export(pdfFormat, returnDto.FullPath);
@@ -355,8 +355,8 @@ namespace DortaNix.Common.DataAssistance
                     parametersToRenderAllConConsignmentNoterms.Add("excludeCustomersArray", ConvertToIdClient(idClient, parameters.CustomerExcludeList));
                     parametersToRenderAllConConsignmentNoterms.Add("limitedToZoneArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
                     parametersToRenderAllConConsignmentNoterms.Add("excludeZoneArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
-                    parametersToRenderAllConConsignmentNoterms.Add("limitedToAgentsArray", ConvertToIdItemType(idClient, parameters.AgentIncludeList));
-                    parametersToRenderAllConConsignmentNoterms.Add("excludeAgentsArray", ConvertToIdItemType(idClient, parameters.AgentExcludeList));
+                    parametersToRenderAllConConsignmentNoterms.Add("limitedToAgentsArray", ConvertToIdClient(idClient, parameters.AgentIncludeList));
+                    parametersToRenderAllConConsignmentNoterms.Add("excludeAgentsArray", ConvertToIdClient(idClient, parameters.AgentExcludeList));
 
                     reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderAllConConsignmentNoterms, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
                     renderedFile = reportTemplateResult.ReportTemplateDto.Export(pdfFormat, returnDto.FullPath);
@@ -391,8 +391,8 @@ namespace DortaNix.Common.DataAssistance
                     parametersToRenderFixedLinehaulCost.Add("excludeCustomersArray", ConvertToIdClient(idClient, parameters.CustomerExcludeList));
                     parametersToRenderFixedLinehaulCost.Add("limitedToZoneArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
                     parametersToRenderFixedLinehaulCost.Add("excludeZoneArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
-                    parametersToRenderFixedLinehaulCost.Add("limitedToAgentsArray", ConvertToIdItemType(idClient, parameters.AgentIncludeList));
-                    parametersToRenderFixedLinehaulCost.Add("excludeAgentsArray", ConvertToIdItemType(idClient, parameters.AgentExcludeList));
+                    parametersToRenderFixedLinehaulCost.Add("limitedToAgentsArray", ConvertToIdClient(idClient, parameters.AgentIncludeList));
+                    parametersToRenderFixedLinehaulCost.Add("excludeAgentsArray", ConvertToIdClient(idClient, parameters.AgentExcludeList));
 
                     reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderFixedLinehaulCost, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
                     renderedFile = reportTemplateResult.ReportTemplateDto.Export(pdfFormat, returnDto.FullPath);
@@ -699,8 +699,8 @@ namespace DortaNix.Common.DataAssistance
                     Dictionary<string, object> parametersToRenderFixedAgentDailyMinProgress = new Dictionary<string, object>();
                     parametersToRenderFixedAgentDailyMinProgress.Add("fromDate", reportPeriod.From);
                     parametersToRenderFixedAgentDailyMinProgress.Add("toDate", reportPeriod.To);
-                    parametersToRenderFixedAgentDailyMinProgress.Add("limitedToAgentsArray", ConvertToIdItemType(idClient, parameters.AgentIncludeList));
-                    parametersToRenderFixedAgentDailyMinProgress.Add("excludeAgentsArray", ConvertToIdItemType(idClient, parameters.AgentExcludeList));
+                    parametersToRenderFixedAgentDailyMinProgress.Add("limitedToAgentsArray", ConvertToIdClient(idClient, parameters.AgentIncludeList));
+                    parametersToRenderFixedAgentDailyMinProgress.Add("excludeAgentsArray", ConvertToIdClient(idClient, parameters.AgentExcludeList));
 
                     reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderFixedAgentDailyMinProgress, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
                     renderedFile = reportTemplateResult.ReportTemplateDto.Export(pdfFormat, returnDto.FullPath);
