@@ -455,6 +455,18 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job19_NextSscc_IssuesCheckDigitedSsccsOnlyFromASetUpCounter()
+		{
+			Client client = NewClient();
+			var helper = new ClientHelper();
+			Assert.Equal("", helper.NextSscc(client.IdClient, "931234"));
+			ClientSettingsHelper.SetLong(client.IdClient, ClientSettingsNames.NextSsccNumber + "_931234", 5);
+
+			Assert.Equal("00093123400000000055", helper.NextSscc(client.IdClient, "931234"));
+			Assert.Equal("00093123400000000062", helper.NextSscc(client.IdClient, "931234"));
+		}
+
+		[Fact]
 		public void Job20_ExpectedDates_WithoutRoutesFallBackToTwoBusinessDays()
 		{
 			Client client = NewClient();
