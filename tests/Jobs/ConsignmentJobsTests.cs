@@ -481,6 +481,41 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job20_TransitTime_ComesFromTheRouteTableBetweenTheSuburbsZones()
+		{
+			Client client = NewClient();
+			long uid = UserSecurityDto.GetCurrentUser().IdUser;
+			var master = new ZoneMaster { IdClient = client.IdClient, ZoneMasterName = "Transit", ZoneMasterStatus = ZoneMasterStatus.Enabled.ToString() };
+			master.Save();
+			ClientSettingsHelper.SetString(client.IdClient, ClientSettingsNames.TransitTimesZones, "Transit");
+			long from = SuburbHelper.ObtainIdSuburb("Sydney", "2000", "NSW", client.IdClient), to = SuburbHelper.ObtainIdSuburb("Parramatta", "2150", "NSW", client.IdClient);
+			var zones = new[] { ("SYD", from), ("PAR", to) }.Select(z =>
+			{
+				var zone = new Zone { IdClient = client.IdClient, IdZoneMaster = master.IdZoneMaster, ZoneTitle = z.Item1, ZoneStatus = ZoneStatus.Enabled.ToInt() };
+				zone.Save();
+				new ZoneRule { IdClient = client.IdClient, IdZone = zone.IdZone, IdSuburb = z.Item2, ZoneRuleStatus = ZoneRuleStatus.Enabled.ToInt() }.Save();
+				return zone.IdZone;
+			}).ToArray();
+			var route = new RouteTable { IdClient = client.IdClient, RouteTableStatus = RouteTableStatus.Active.ToInt(), RouteTablePriority = 1, RouteTableType = RouteTableType.FullRoute.ToInt(),
+				RouteTableDisplayType = RouteTableDisplayType.TransitTimes.ToInt(), FromIdZone = zones[0], ToIdZone = zones[1], RouteTableName = "SYD-PAR", RouteTableLimitedServiceLevel = "" };
+			route.Save();
+			new RouteTableTimes { IdRouteTable = route.IdRouteTable, RouteTableTimeStatus = RouteTableTimeStatus.Active.ToInt(), RouteTableTimeLogic = "", RouteTableTimeName = "Standard",
+				RouteTableExpectFirstScanDays = 0, RouteTableExpectDeliveryDays = 2, RouteTableExpectDeliveryDaysMin = 2, RouteTableExpectDeliveryTime = new DateTime(2000, 1, 1, 15, 0, 0),
+				RouteTableTimeConsignDateToUse = RouteTableTimeConsignDate.ConsignmentDate.ToInt(), RouteTableDisplayTransitTime = "2 days",
+				RouteTableExpectIncludePublicHol = false, RouteTableExpectIncludeSat = false, RouteTableExpectIncludeSun = false }.Save();
+			DateTime thursday = new DateTime(2026, 12, 10);
+
+			var result = ConsignmentHelper.GetExpectedTransitTimeDisplayText(client.IdClient, from, to, DateTime.UtcNow, thursday, "", "RT2", "", 0);
+
+			// Two business days on from a Thursday, at the table's 15:00 in the client's time zone.
+			var tz = new ClientHelper().GetClientTimeZone(client.IdClient);
+			Assert.Equal(new DateTime(2026, 12, 14, 15, 0, 0), TimeZoneInfo.ConvertTimeFromUtc(result.ExpectedDeliveryDateTime, tz));
+			Assert.Equal(result.ExpectedDeliveryDateTime, result.ExpectedDeliveryDateTimeMin);
+			Assert.Equal("2 days", result.TransitTimeDisplayText);
+			Assert.Null(ConsignmentHelper.GetExpectedTransitTimeDisplayText(NewClient().IdClient, from, to, DateTime.UtcNow, thursday, "", "RT2", "", 0));
+		}
+
+		[Fact]
 		public void Job20_ExpectedDates_ABookingTimeIsTakenAsTheExpectedDelivery()
 		{
 			Client client = NewClient();
