@@ -201,21 +201,25 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(stored, LoadConsignment(id).ConsignmentStatus);
 		}
 
-		[Fact]
-		public void Job15_SetMobileStatus_RecordsTheEventOnce()
+		[Theory]
+		[InlineData(ConsignmentStatus.MobileCardLeft, 0, 1)]
+		[InlineData(ConsignmentStatus.MobileCardLeft, 1, 2)]
+		[InlineData(ConsignmentStatus.PickupReceived, 1, 1)]
+		public void Job15_SetMobileStatus_RecordsEachEventOnce(ConsignmentStatus status, int minutesLater, int rows)
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("M1")).IdConsignment;
 			long idUser = UserSecurityDto.GetCurrentUser().IdUser;
 			DateTime when = DateTime.UtcNow;
 
-			ConsignmentHelper.SetMobileStatus(client.IdClient, id, idUser, when, ConsignmentStatus.MobileCardLeft, false, "Gate locked", "");
-			ConsignmentHelper.SetMobileStatus(client.IdClient, id, idUser, when, ConsignmentStatus.MobileCardLeft, false, "Gate locked", "");
+			ConsignmentHelper.SetMobileStatus(client.IdClient, id, idUser, when, status, false, "Gate locked", "");
+			ConsignmentHelper.SetMobileStatus(client.IdClient, id, idUser, when.AddMinutes(minutesLater), status, false, "Gate locked", "Card left");
 
-			var rows = Load<ConsignmentStatusChangeCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id),
-				c.Query.ConsignmentCurrentStatus.Equal(ConsignmentStatus.MobileCardLeft.ToInt())));
-			Assert.Single(rows);
-			Assert.Equal("Gate locked", rows[0].ConsignmentStatusChangeNotes);
+			var changes = Load<ConsignmentStatusChangeCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id), c.Query.ConsignmentCurrentStatus.Equal(status.ToInt())));
+			Assert.Equal(rows, changes.Count);
+			Assert.Equal("Gate locked", changes[0].ConsignmentStatusChangeNotes);
+			if (rows == 2)
+				Assert.Contains(changes, c => c.ConsignmentStatusChangeNotes == "Gate locked : Card left");
 		}
 
 		[Fact]
