@@ -11,6 +11,7 @@ namespace Backend.Tests.Jobs
 	{
 		public static Client NewClient(string name = "Job client")
 		{
+			MakeSuburbs();
 			var client = new Client { ClientName = name + " " + Guid.NewGuid().ToString("N").Substring(0, 6) };
 			client.Save();
 			return client;
@@ -58,8 +59,22 @@ namespace Backend.Tests.Jobs
 			return condition();
 		}
 
+		private static bool suburbsMade;
+
+		/// <summary>The two suburbs bookings run between, made on first use.</summary>
+		private static void MakeSuburbs()
+		{
+			if (suburbsMade)
+				return;
+			suburbsMade = true;
+			NewSuburb("Sydney", "2000");
+			NewSuburb("Parramatta", "2150");
+		}
+
+		/// <summary>A booking from Sydney 2000 to Parramatta 2150.</summary>
 		public static ConsignmentImportDto NewBooking(string number, int qty = 1)
 		{
+			MakeSuburbs();
 			var dto = new ConsignmentImportDto { Number = number, Date = DateTime.Today, SenderName = "Sender Pty", SenderSuburb = "Sydney",
 				SenderPostcode = "2000", SenderState = "NSW", ReceiverName = "Receiver Pty", ReceiverSuburb = "Parramatta", ReceiverPostcode = "2150", ReceiverState = "NSW" };
 			dto.Rows.Add(new ConsignmentRowImportDto(dto) { Qty = qty, Description = "Carton", Weight = 5 });
