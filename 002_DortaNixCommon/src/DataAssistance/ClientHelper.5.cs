@@ -697,8 +697,8 @@ namespace DortaNix.Common.DataAssistance
         }
 
         /// <summary>
-        /// An existing mapping for the pair is reused whatever its status, and its id is returned.
-        /// initialStatus applies only to a newly created mapping.
+        /// An existing mapping for the pair is reused whatever its status, set to Active when it is
+        /// not, and its id is returned. initialStatus applies only to a newly created mapping.
         /// </summary>
         public long CreateClientLink(long idClient, long customerIdClient, CustomerClientMapStatus initialStatus, long idUserCreator, long dortaNixIdClient)
         {
@@ -714,6 +714,7 @@ namespace DortaNix.Common.DataAssistance
                     if (coll[0].Status != CustomerClientMapStatus.Active.ToInt())
                     {
                         coll[0].Status = CustomerClientMapStatus.Active.ToInt();
+                        coll[0].Save();
                     }
                     idCustomerClientMap = coll[0].IdCustomerClientMap;
                 }

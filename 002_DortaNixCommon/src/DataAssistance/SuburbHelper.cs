@@ -151,6 +151,8 @@ namespace DortaNix.Common.DataAssistance
 
                         newSuburb.Save();
                         idSuburb = newSuburb.IdSuburb;
+                        // The check above cached "no match" under this text; the new row is the match now.
+                        CacheGlobal.Instance.RemoveCachedItem(CacheKeys.SuburbLookupFromString, $"{suburb}_{postcode}_{state}_{idClient}");
                     }
                 }
 

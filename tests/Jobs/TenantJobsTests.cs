@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BusinessObjects;
+using DortaNix.Common;
+using DortaNix.Common.DataAssistance;
+using DortaNix.Common.Dto;
+using DortaNix.Common.Enumerator;
+using DortaNix.Common.Tools.Maps;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace Backend.Tests.Jobs
+{
+	/// <summary>Tenant jobs: clients and links, users, access rights, document numbers, localities and address book, zones.</summary>
+	[Collection("Database")]
+	public class TenantJobsTests
+	{
+		public TenantJobsTests(DatabaseFixture database)
+		{
+		}
+
+		private static long NewClient(string name)
+		{
+			return PlatformJobsTests.NewClient(name);
+		}
+
+		private static long NewSuburb(string name, string postcode, string state, long? limitIdClient = null)
+		{
+			var suburb = new Suburbs { Suburb = name, Postcode = postcode, State = state, SuburbActive = true, LimitIdClient = limitIdClient };
+			suburb.Save();
+			return suburb.IdSuburb;
+		}
+
+		private static long NewAspUser(string userName)
+		{
+			string id = Guid.NewGuid().ToString();
+			new AspNetUsers { Id = id, UserName = userName }.Save();
+			return new UserHelper().AddUser(id, userName).IdUser;
+		}
+
+		#region 7 Clients and links
+
+		[Fact]
+		public void AddClient_SignsUpATrialClientWithItsModulesDefaultsAndFirstUser()
+		{
+			long idUser = NewAspUser("owner@acme.test");
+
+			Client client = new ClientHelper().AddClient(0, " Acme Freight ", "a@x.test", idUser, false);
+			Client second = new ClientHelper().AddClient(0, "Acme Logistics", "b@x.test", 0, false);
+
+			Assert.Equal("Acme Freight", client.ClientName);
+			Assert.Equal((int)ClientSystemStatus.Trial, client.ClientSystemStatus);
+			Assert.InRange(client.ClientDortanixTrialDateTo.Value, DateTime.UtcNow.AddMonths(2).AddMinutes(-5), DateTime.UtcNow.AddMonths(2));
+			Assert.Equal(4, client.ClientUniquePrefix.Length);
+			Assert.StartsWith("Acme", client.ClientShortName);
+			Assert.NotEqual(client.ClientShortName, second.ClientShortName);
+			Assert.True(GeneralHelper.PriceModuleModuleEnabled(client.IdClient));
+			Assert.True(GeneralHelper.SmsFrameworkEnabled(client.IdClient));
+			Assert.Equal("[number][index:3]", ClientSettingsHelper.GetString(client.IdClient, ClientSettingsNames.ClientDefaultBarcodeFormat));
+			Assert.Equal(5m, DortaNixRateHelper.GetClientDortanixRates(client.IdClient, DateTime.UtcNow.Date).DortanixSmsBalance);
+			var roles = new SecurityRoleQuery();
+			roles.Where(roles.IdClient == client.IdClient, roles.SecurityRoleName == SystemSecurityRoles.SuperAdmin.ToString());
+			Assert.Equal(1, roles.GetRecordCount());
+			var link = new UserClientQuery();
+			link.Where(link.IdClient == client.IdClient, link.IdUser == idUser, link.Status == (int)UserClientStatus.Active);
+			Assert.Equal(1, link.GetRecordCount());
+		}
+
+		[Fact]
+		public void AddClient_CardFileOnlyGetsNoTrialNorModules()
+		{
+			Client client = new ClientHelper().AddClient(0, "Card File Co", "c@x.test", 0, true);
+
+			Assert.Equal((int)ClientSystemStatus.CardFileOnly, client.ClientSystemStatus);
+			Assert.Null(client.ClientDortanixTrialDateTo);
+			Assert.False(GeneralHelper.PriceModuleModuleEnabled(client.IdClient));
+		}
+
+		[Fact]
+		public void CreateClientLink_ReusesAndReactivatesTheExistingLink()
+		{
+			long idClient = NewClient("Link Owner"), customer = NewClient("Link Customer");
+			var helper = new ClientHelper();
+
+			long idMap = helper.CreateClientLink(idClient, customer, CustomerClientMapStatus.Active, 1, 0);
+			var map = new CustomerClientMap();
+			map.LoadByPrimaryKey(idMap);
+			map.Status = (int)CustomerClientMapStatus.Cancelled;
+			map.Save();
+			long again = helper.CreateClientLink(idClient, customer, CustomerClientMapStatus.Active, 1, 0);
+
+			map.LoadByPrimaryKey(idMap);
+			Assert.Equal(idMap, again);
+			Assert.Equal((int)CustomerClientMapStatus.Active, map.Status);
+			Assert.True(helper.IsClientLinkedToCustomerIdClient(idClient, customer));
+		}
+
+		[Fact]
+		public void CreateAgentLink_LinksTheAgentOnce()
+		{
+			long idClient = NewClient("Agent Owner"), agent = NewClient("Agent Carrier");
+			var helper = new AgentHelper();
+
+			long idMap = helper.CreateAgentLink(idClient, agent, AgentClientMapStatus.Active, 1, 0);
+
+			Assert.True(idMap > 0);
+			Assert.Equal(idMap, helper.CreateAgentLink(idClient, agent, AgentClientMapStatus.Active, 1, 0));
+			Assert.True(helper.IsClientLinkedToAgentIdClient(idClient, agent));
+			Assert.False(helper.IsClientLinkedToAgentIdClient(agent, idClient));
+		}
+
+		#endregion
+
+		#region 8 Users
+
+		[Fact]
+		public void AddUser_CreatesTheUserOnceAndMapsItToAClientWithItsRole()
+		{
+			long idClient = NewClient("User Test");
+			string aspId = Guid.NewGuid().ToString();
+			new AspNetUsers { Id = aspId, UserName = "jane@user.test" }.Save();
+
+			User user = new UserHelper().AddUser(aspId, "jane@user.test");
+			User same = new UserHelper().AddUser(aspId, "jane@user.test");
+			UserClient link = UserHelper.AddUserClientMapping(new AddUserClientMappingDto { IdClient = idClient, IdUser = user.IdUser, CreatedBy = "test", DefaultSecurityGroupName = SystemSecurityRoles.SuperAdmin.ToString(), CreatedByIdUser = 1 });
+
+			Assert.Equal("jane", user.UserFirstName);
+			Assert.Equal((int)UserStatus.Pending, user.UserStatus);
+			Assert.Equal(user.IdUser, same.IdUser);
+			Assert.Null(new UserHelper().AddUser(Guid.NewGuid().ToString()));
+			Assert.Equal((int)UserClientStatus.Active, link.Status);
+			Assert.True(SecurityHelper.UserInSuperAdminGroup(idClient, link.IdUserClient));
+		}
+
+		[Fact]
+		public void AddUserCustomerClientMapping_NeedsTheCustomerLink()
+		{
+			long idClient = NewClient("Portal Owner"), customer = NewClient("Portal Customer");
+			long idUser = NewAspUser("portal@user.test");
+			var dto = new AddUserClientMappingDto { IdClient = idClient, IdUser = idUser, CustomerIdClient = customer, CreatedBy = "test", DefaultSecurityGroupName = SystemSecurityRoles.Customer.ToString(), CreatedByIdUser = 1 };
+
+			bool unlinked = UserHelper.AddUserCustomerClientMapping(dto);
+			new ClientHelper().CreateClientLink(idClient, customer, CustomerClientMapStatus.Active, 1, 0);
+			bool linked = UserHelper.AddUserCustomerClientMapping(dto);
+
+			Assert.False(unlinked);
+			Assert.True(linked);
+			var login = new CustomerClientLoginMapQuery();
+			var link = new UserClientQuery();
+			link.Select(link.IdUserClient).Where(link.IdUser == idUser, link.IdClient == idClient);
+			login.Where(login.IdUserClient.In(link));
+			Assert.Equal(1, login.GetRecordCount());
+		}
+
+		#endregion
+
+		#region 10 Document numbers
+
+		[Fact]
+		public void NextConsignmentNumber_CountsUpAndSkipsNumbersInUse()
+		{
+			long idClient = NewClient("Number Test");
+			var helper = new ClientHelper();
+			string key = ClientSettingsNames.NextConsignmentNumber + "_" + idClient;
+			ClientSettingsHelper.SetInt(idClient, key, 50000);
+			new Consignment { IdClient = idClient, ConsignmentNumber = "50001", ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow }.Save();
+
+			string first = helper.NextConsignmentNumber(idClient);
+			string second = helper.NextConsignmentNumber(idClient);
+
+			Assert.Equal("50000", first);
+			Assert.Equal("50002", second);
+			Assert.Equal(50003, ClientSettingsHelper.GetInt(idClient, key));
+		}
+
+		[Fact]
+		public void NextConsignmentNumber_UsesTheClientsPrefixAndMinimumLength()
+		{
+			long idClient = NewClient("Prefix Test");
+			var client = new Client();
+			client.LoadByPrimaryKey(idClient);
+			client.ClientSetupSettings = JsonConvert.SerializeObject(new ClientSetupSettingsDto { ConsignmentPrefix = "ab", MinimumConsignmentNoteLength = 8 });
+			client.Save();
+			CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetClientSetupSettings, idClient.ToString());
+			ClientSettingsHelper.SetInt(idClient, ClientSettingsNames.NextConsignmentNumber + "_ab", 123);
+
+			Assert.Equal("AB000123", new ClientHelper().NextConsignmentNumber(idClient));
+		}
+
+		[Fact]
+		public void NextRunsheetAndManifestNumbers_CountUpPerClient()
+		{
+			long idClient = NewClient("Runsheet Number");
+			var helper = new ClientHelper();
+
+			int runsheet = int.Parse(helper.NextRunsheetNumber(idClient));
+			string manifest = ClientHelper.NextManifestNumber(idClient, ManifestType.ConsignmentImport, 0, 0);
+			string nextManifest = ClientHelper.NextManifestNumber(idClient, ManifestType.ConsignmentImport, 0, 0);
+
+			Assert.InRange(runsheet, 10400, 20500);
+			Assert.Equal(runsheet + 1, int.Parse(helper.NextRunsheetNumber(idClient)));
+			Assert.NotEqual(manifest, nextManifest);
+		}
+
+		#endregion
+
+		#region 11 Localities and address book
+
+		[Fact]
+		public void ObtainIdSuburb_FindsTheLocalityByNamePostcodeAndState()
+		{
+			long idClient = NewClient("Suburb Test");
+			long id = NewSuburb("Lookupton", "2999", "NSW");
+
+			Assert.Equal(id, SuburbHelper.ObtainIdSuburb("Lookupton", "2999", "NSW", idClient));
+			Assert.Equal(id, SuburbHelper.ObtainIdSuburb("Lookupton", "2999", "New South Wales", idClient));
+			Assert.Equal(0, SuburbHelper.ObtainIdSuburb("Nowhereville", "9998", "NSW", idClient));
+		}
+
+		[Fact]
+		public void InsertSuburb_AddsAClientLocalityOnce()
+		{
+			long idClient = NewClient("Insert Suburb");
+
+			long id = SuburbHelper.InsertSuburb(idClient, 0, "new town", "2998", "nsw");
+
+			var suburb = new Suburbs();
+			Assert.True(suburb.LoadByPrimaryKey(id));
+			Assert.Equal(idClient, suburb.LimitIdClient);
+			Assert.Equal(id, SuburbHelper.InsertSuburb(idClient, 0, "New Town", "2998", "NSW"));
+			Assert.Equal(0, SuburbHelper.InsertSuburb(0, 0, "Other", "2997", "NSW"));
+		}
+
+		[Fact]
+		public void LookupIdAddressPoint_CreatesThePointOnceAndMatchesSimilarAddresses()
+		{
+			long idClient = NewClient("Address Test");
+			long idSuburb = NewSuburb("Pointville", "2996", "NSW");
+			var helper = new DortaNix.Common.DataAssistance.AddressPointHelper();
+			var none = new List<long>();
+
+			long id = helper.LookupIdAddressPoint("Acme", "1 Main St", "", idSuburb, idClient, true, "", "", "", "", null, none);
+			long again = helper.LookupIdAddressPoint("Acme", "1 Main St.", "", idSuburb, idClient, true, "", "", "", "", null, none);
+			long other = helper.LookupIdAddressPoint("Acme", "77 Far Away Road", "", idSuburb, idClient, false, "", "", "", "", null, none);
+
+			var point = new AddressPoint();
+			Assert.True(point.LoadByPrimaryKey(id));
+			Assert.Equal(id, again);
+			Assert.Equal(0, other);
+			Assert.Equal(0, helper.LookupIdAddressPoint("", "1 Main St", "", idSuburb, idClient, true, "", "", "", "", null, none));
+		}
+
+		#endregion
+
+		#region 12 Zones
+
+		private static long NewZone(long idClient, string master, string title)
+		{
+			var zoneMaster = new ZoneMasterQuery();
+			zoneMaster.Where(zoneMaster.IdClient == idClient, zoneMaster.ZoneMasterName == master);
+			var masters = new ZoneMasterCollection();
+			masters.Load(zoneMaster);
+			ZoneMaster m = masters.Count > 0 ? masters[0] : new ZoneMaster { IdClient = idClient, ZoneMasterName = master, ZoneMasterStatus = ZoneMasterStatus.Enabled.ToString() };
+			m.Save();
+			var zone = new Zone { IdClient = idClient, IdZoneMaster = m.IdZoneMaster, ZoneTitle = title, ZoneStatus = (int)ZoneStatus.Enabled };
+			zone.Save();
+			return zone.IdZone;
+		}
+
+		[Fact]
+		public void GetZoneSuburbInByZoneMasterName_PrefersTheSuburbRuleOverThePostcodeRange()
+		{
+			long idClient = NewClient("Zone Test");
+			long sydney = NewSuburb("Zoneton", "2000", "NSW"), other = NewSuburb("Rangeton", "2010", "NSW"), outside = NewSuburb("Farton", "3000", "VIC");
+			long syd = NewZone(idClient, "Headports", "SYD"), metro = NewZone(idClient, "Headports", "METRO");
+			new ZoneRule { IdClient = idClient, IdZone = syd, IdSuburb = sydney, ZoneRuleStatus = (int)ZoneRuleStatus.Enabled }.Save();
+			new ZoneRule { IdClient = idClient, IdZone = metro, ZonePostcodeRange = "1000-2999, 4000", ZoneRuleStatus = (int)ZoneRuleStatus.Enabled }.Save();
+
+			Assert.Equal(syd, ZoneHelper.GetZoneSuburbInByZoneMasterName(idClient, sydney, "Headports").IdZone);
+			Assert.Equal(metro, ZoneHelper.GetZoneSuburbInByZoneMasterName(idClient, other, "Headports").IdZone);
+			Assert.Null(ZoneHelper.GetZoneSuburbInByZoneMasterName(idClient, outside, "Headports"));
+			Assert.Null(ZoneHelper.GetZoneSuburbInByZoneMasterName(idClient, sydney, "Other"));
+		}
+
+		[Fact]
+		public void GetIdZoneUsinZonegPolygon_FindsTheZoneWhosePolygonHoldsThePoint()
+		{
+			long idClient = NewClient("Polygon Test");
+			long idZone = NewZone(idClient, "Areas", "CBD");
+			var path = new[] { new { lat = -33.80m, lng = 151.10m }, new { lat = -33.80m, lng = 151.30m }, new { lat = -34.00m, lng = 151.30m }, new { lat = -34.00m, lng = 151.10m } };
+			new ZonePolygon
+			{
+				IdClient = idClient, IdZone = idZone, ZonePolygonStatus = (int)ZonePolygonStatus.Enable, ZonePolygonPath = JsonConvert.SerializeObject(path),
+				ZonePolygonTopmost = -33.80m, ZonePolygonBottomMost = -34.00m, ZonePolygonLeftMost = 151.10m, ZonePolygonRightMost = 151.30m
+			}.Save();
+			var zone = new Zone();
+			zone.LoadByPrimaryKey(idZone);
+
+			Assert.Equal(idZone, ZoneHelper.GetIdZoneUsinZonegPolygon(zone.IdZoneMaster.Value, new LocationCoord(-33.90m, 151.20m)));
+			Assert.Equal(0, ZoneHelper.GetIdZoneUsinZonegPolygon(zone.IdZoneMaster.Value, new LocationCoord(-33.90m, 151.40m)));
+		}
+
+		#endregion
+	}
+}
