@@ -52,6 +52,34 @@ namespace Backend.Tests.Jobs
 			}
 		}
 
+		/// <summary>A new trial client that is not the one the system user stands for.</summary>
+		internal static long NewOwnClient(string name)
+		{
+			long idClient = NewClient(name);
+			return idClient == Consts.SystemIdClient ? NewClient(name) : idClient;
+		}
+
+		/// <summary>
+		/// Links the system user to the client in the given role and builds the current user again, as a sign-in
+		/// does; afterwards the link is cancelled and the current user built again without it.
+		/// </summary>
+		internal static void AsLinkedUser(long idClient, SystemSecurityRoles role, Action<UserSecurityDto> action)
+		{
+			UserClient link = UserHelper.AddUserClientMapping(new AddUserClientMappingDto { IdClient = idClient, IdUser = UserSecurityDto.GetCurrentUser().IdUser, CreatedBy = "test", DefaultSecurityGroupName = role.ToString(), CreatedByIdUser = 1 });
+			try
+			{
+				CacheGlobal.Instance.RemoveCachedItem(CacheKeys.UserSecurityDto, Consts.SystemUserName);
+				action(UserSecurityDto.Instance(Consts.SystemUserName, true));
+			}
+			finally
+			{
+				link.Status = (int)UserClientStatus.Cancelled;
+				link.Save();
+				CacheGlobal.Instance.RemoveCachedItem(CacheKeys.UserSecurityDto, Consts.SystemUserName);
+				UserSecurityDto.Instance(Consts.SystemUserName, true);
+			}
+		}
+
 		#region 1 Start
 
 		[Fact]
@@ -70,6 +98,25 @@ namespace Backend.Tests.Jobs
 			Assert.True(user.LoadByPrimaryKey(me.IdUser));
 			Assert.Equal("system", user.IdUserAsp);
 			Assert.Equal(Consts.SystemUserName, user.UserFirstName);
+		}
+
+		[Fact]
+		public void GetCurrentUser_CarriesTheLinkedClientsTrialStanding()
+		{
+			long idClient = NewOwnClient("Current User Test");
+			long idUser = UserSecurityDto.GetCurrentUser().IdUser;
+
+			AsLinkedUser(idClient, SystemSecurityRoles.Operations, me =>
+			{
+				Assert.Same(me, UserSecurityDto.GetCurrentUser());
+				Assert.Equal(idUser, me.IdUser);
+				Assert.Equal(idClient, me.IdClient);
+				Assert.True(me.IdUserClient > 0);
+				Assert.Equal(ClientSystemStatus.Trial, me.ClientStatus);
+				Assert.InRange(me.DaysUntilTrialExpires, 58, 62);
+				Assert.False(me.AllowSecuritySettingMode);
+			});
+			Assert.Equal(0, UserSecurityDto.GetCurrentUser().IdClient);
 		}
 
 		#endregion

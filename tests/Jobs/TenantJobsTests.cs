@@ -9,6 +9,7 @@ using DortaNix.Common.Enumerator;
 using DortaNix.Common.Tools.Maps;
 using Newtonsoft.Json;
 using Xunit;
+using SecurityValue = DortaNix.Common.Enumerator.SecurityValue;
 
 namespace Backend.Tests.Jobs
 {
@@ -151,6 +152,54 @@ namespace Backend.Tests.Jobs
 			link.Select(link.IdUserClient).Where(link.IdUser == idUser, link.IdClient == idClient);
 			login.Where(login.IdUserClient.In(link));
 			Assert.Equal(1, login.GetRecordCount());
+		}
+
+		#endregion
+
+		#region 9 Access rights
+
+		private static long RoleId(long idClient, SystemSecurityRoles role)
+		{
+			var q = new SecurityRoleQuery();
+			q.Where(q.IdClient == idClient, q.SecurityRoleName == role.ToString());
+			var roles = new SecurityRoleCollection();
+			roles.Load(q);
+			return roles[0].IdSecurityRole;
+		}
+
+		[Fact]
+		public void GetSecurityValue_FollowsTheRoleDefaultsAndTheRolesOwnSetting()
+		{
+			long idClient = PlatformJobsTests.NewOwnClient("Rights Test");
+			long idControl = SecurityHelper.GetIdSecurityControl(SecurityControlType.Control, "Portal/Finance", "invoice_edit");
+
+			PlatformJobsTests.AsLinkedUser(idClient, SystemSecurityRoles.Customer, me =>
+			{
+				SecurityValue control = SecurityHelper.GetSecurityValue(SecurityControlType.Control, "Portal/Finance", "invoice_edit", null);
+				SecurityValue menu = SecurityHelper.GetSecurityValue(SecurityControlType.MainMenu, "MenuModel", "/Portal/Finance/Invoices", null);
+				SecurityHelper.UpdateSecuritySetting($"RO_SSR_{RoleId(idClient, SystemSecurityRoles.Customer)}_{idControl}", me.IdUser);
+
+				Assert.Equal(SecurityValue.RW, control);
+				Assert.Equal(SecurityValue.None, menu);
+				Assert.Equal(SecurityValue.RO, SecurityHelper.GetSecurityValue(SecurityControlType.Control, "Portal/Finance", "invoice_edit", null));
+				Assert.False(SecurityHelper.AccessForFormControlLevelCheck("invoice_edit", "Portal/Finance"));
+				Assert.False(SecurityHelper.UserInSuperAdminGroup(idClient, me.IdUserClient));
+			});
+		}
+
+		[Fact]
+		public void SuperAdmin_HasEveryRightAndFinanceColumnsOnlyWithThePriceModule()
+		{
+			long idClient = PlatformJobsTests.NewOwnClient("Admin Test");
+
+			PlatformJobsTests.AsLinkedUser(idClient, SystemSecurityRoles.SuperAdmin, me =>
+			{
+				Assert.True(SecurityHelper.UserInSuperAdminGroup(idClient, me.IdUserClient));
+				Assert.Equal(SecurityValue.RW, SecurityHelper.GetSecurityValue(SecurityControlType.MainMenu, "MenuModel", "/Portal/Finance/Invoices", null));
+				Assert.True(SecurityHelper.ShowFinanceConsignmentColumns(idClient, me.IdUser));
+				GeneralHelper.UpdateSingleField("", "ClientSettings", ClientSettingsNames.EnablePriceModuleModule.ToString(), "false", me);
+				Assert.False(SecurityHelper.ShowFinanceConsignmentColumns(idClient, me.IdUser));
+			});
 		}
 
 		#endregion
