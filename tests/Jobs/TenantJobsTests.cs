@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using BusinessObjects;
 using DortaNix.Common;
 using DortaNix.Common.DataAssistance;
@@ -152,6 +156,132 @@ namespace Backend.Tests.Jobs
 			link.Select(link.IdUserClient).Where(link.IdUser == idUser, link.IdClient == idClient);
 			login.Where(login.IdUserClient.In(link));
 			Assert.Equal(1, login.GetRecordCount());
+		}
+
+
+		/// <summary>A one-message SMTP listener on 127.0.0.1 that keeps what it is sent; it stops after 10 seconds.</summary>
+		private sealed class SmtpListener
+		{
+			private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			private readonly Thread thread;
+			public string Message = string.Empty;
+
+			public SmtpListener()
+			{
+				listener.Start();
+				thread = new Thread(Serve) { IsBackground = true };
+				thread.Start();
+			}
+
+			public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+
+			private void Serve()
+			{
+				try
+				{
+					using (TcpClient client = listener.AcceptTcpClient())
+					{
+						client.ReceiveTimeout = 10000;
+						var reader = new StreamReader(client.GetStream());
+						var writer = new StreamWriter(client.GetStream()) { NewLine = "\r\n", AutoFlush = true };
+						writer.WriteLine("220 test");
+						bool data = false;
+						string line;
+						while ((line = reader.ReadLine()) != null)
+						{
+							if (data)
+							{
+								if (line == ".") { data = false; writer.WriteLine("250 queued"); }
+								else Message += line + "\n";
+							}
+							else if (line.StartsWith("DATA", StringComparison.OrdinalIgnoreCase)) { data = true; writer.WriteLine("354 go on"); }
+							else if (line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase)) { writer.WriteLine("221 bye"); break; }
+							else writer.WriteLine("250 ok");
+						}
+					}
+				}
+				catch (IOException) { }
+				catch (SocketException) { }
+				finally { listener.Stop(); }
+			}
+
+			public void Wait() => thread.Join(10000);
+		}
+
+		private static long NewResetTemplate(long idClient)
+		{
+			new MergeDocuments { IdClient = idClient, MergeDocumentEnabled = true, MergeDocumentType = "PasswordResetEmailSubject", MergeDocumentText = "Reset your password" }.Save();
+			new MergeDocuments { IdClient = idClient, MergeDocumentEnabled = true, MergeDocumentType = "PasswordResetEmailTextBody", MergeDocumentText = "Hello @Model.Name, your code is @Model.Code" }.Save();
+			long idUser = NewAspUser("reset" + idClient + "@user.test");
+			UserHelper.AddUserClientMapping(new AddUserClientMappingDto { IdClient = idClient, IdUser = idUser, CreatedBy = "test", CreatedByIdUser = 1 });
+			return idUser;
+		}
+
+		/// <summary>Points the system mail settings (Consts.EmailSettings) at the given server and mail domain for one call.</summary>
+		private static T WithSystemMail<T>(string server, int port, Func<T> call)
+		{
+			string oldServer = Consts.EmailSettings.SmtpServer, oldDomain = Consts.EmailSettings.SystemEmailDomain, oldUser = Consts.EmailSettings.EmailUser;
+			int oldPort = Consts.EmailSettings.SmtpPort;
+			Consts.EmailSettings.SmtpServer = server;
+			Consts.EmailSettings.SmtpPort = port;
+			Consts.EmailSettings.SystemEmailDomain = "mail.test";
+			Consts.EmailSettings.EmailUser = "noreply";
+			try
+			{
+				return call();
+			}
+			finally
+			{
+				Consts.EmailSettings.SmtpServer = oldServer;
+				Consts.EmailSettings.SmtpPort = oldPort;
+				Consts.EmailSettings.SystemEmailDomain = oldDomain;
+				Consts.EmailSettings.EmailUser = oldUser;
+			}
+		}
+
+		private static UserPasswordReset LastReset(long idUser)
+		{
+			var q = new UserPasswordResetQuery();
+			q.Where(q.IdUser == idUser);
+			var resets = new UserPasswordResetCollection();
+			resets.Load(q);
+			return resets.Count == 1 ? resets[0] : null;
+		}
+
+		[Fact]
+		public void SendOutPasswordResetEmail_MailsTheCodeItStores()
+		{
+			long idClient = NewClient("Reset Mail");
+			long idUser = NewResetTemplate(idClient);
+			var listener = new SmtpListener();
+			var smtp = new ClientEmailSmtp { IdClient = idClient, ClientEmailSmtpServer = "127.0.0.1", ClientEmailSmtpPort = listener.Port, ClientEmailSmtpReqAuth = false, ClientEmailSmtpSsl = false, ClientEmailSmtpStatus = (int)ClientEmailSmtpStatus.Enabled, ClientEmailSmtpDefaultFromAddress = "noreply@reset.test", ClientEmailSmtpDefaultFromDisplayName = "Reset" };
+			smtp.Save();
+			new ClientEmailSmtpMap { IdClient = idClient, IdClientEmailSmtp = smtp.IdClientEmailSmtp, ClientEmailSmtpMapStatus = (int)ClientEmailSmtpMapStatus.Enabled, ClientEmailSmtpMapIsDefaultAccount = true, ClientEmailSmtpFromEmailOverride = "", ClientEmailSmtpFromDisplayName = "" }.Save();
+
+			bool sent = WithSystemMail("127.0.0.1", 0, () => new UserHelper().SendOutPasswordResetEmail("jo@reset.test", idUser));
+			listener.Wait();
+
+			UserPasswordReset reset = LastReset(idUser);
+			Assert.True(sent);
+			Assert.Equal("jo@reset.test", reset.UserEmailUsed);
+			Assert.Equal(32, reset.UserPasswordCode.Length);
+			Assert.Contains("your code is " + reset.UserPasswordCode, listener.Message);
+			Assert.Contains("Reset your password", listener.Message);
+		}
+
+		[Fact]
+		public void SendOutPasswordResetEmail_StoresTheCodeAndTheFailureWhenTheSystemServerCannotSend()
+		{
+			long idClient = NewClient("Reset Fallback");
+			long idUser = NewResetTemplate(idClient);
+			var listener = new SmtpListener();
+			bool sent = WithSystemMail("127.0.0.1", listener.Port, () => new UserHelper().SendOutPasswordResetEmail("jo@fallback.test", idUser));
+
+			var email = new EmailSentQuery();
+			email.Where(email.IdClient == idClient, email.EmailSentTo == "jo@fallback.test", email.EmailSentStatus == (int)EmailSentStatus.Failed);
+			Assert.False(sent);
+			Assert.NotNull(LastReset(idUser));
+			Assert.Equal(1, email.GetRecordCount());
 		}
 
 		#endregion
