@@ -195,14 +195,11 @@ namespace DortaNix.Common
         }
 
         /// <summary>
-        /// A random number from 0 up to, not including, max (the caller passes the range, e.g. 1000000).
+        /// A random number from 0 up to and including max (the one caller asks for a start below 1000000).
         /// </summary>
         public static int GenerateRandomNumber(int max)
         {
-            lock (randomLock)
-            {
-                return random.Next(max);
-            }
+            return GenerateRandomNumber(0, max);
         }
 
         /// <summary>
