@@ -60,12 +60,22 @@ namespace Backend.Tests.Jobs
 		}
 
 		/// <summary>
-		/// Links the system user to the client in the given role and builds the current user again, as a sign-in
-		/// does; afterwards the link is cancelled and the current user built again without it.
+		/// Links the system user to the client in the given role (its links to other clients, which other tests
+		/// may have made, paused meanwhile) and builds the current user again, as a sign-in does; afterwards the
+		/// link is cancelled, the others restored and the current user built again.
 		/// </summary>
 		internal static void AsLinkedUser(long idClient, SystemSecurityRoles role, Action<UserSecurityDto> action)
 		{
-			UserClient link = UserHelper.AddUserClientMapping(new AddUserClientMappingDto { IdClient = idClient, IdUser = UserSecurityDto.GetCurrentUser().IdUser, CreatedBy = "test", DefaultSecurityGroupName = role.ToString(), CreatedByIdUser = 1 });
+			long idUser = UserSecurityDto.GetCurrentUser().IdUser;
+			var q = new UserClientQuery();
+			q.Where(q.IdUser == idUser, q.IdClient != idClient, q.Status.In((int)UserClientStatus.Active, (int)UserClientStatus.ActiveSystemButHidden));
+			var others = new UserClientCollection();
+			others.Load(q);
+			var statuses = others.ToDictionary(o => o.IdUserClient, o => o.Status);
+			foreach (UserClient other in others)
+				other.Status = (int)UserClientStatus.Pending;
+			others.Save();
+			UserClient link = UserHelper.AddUserClientMapping(new AddUserClientMappingDto { IdClient = idClient, IdUser = idUser, CreatedBy = "test", DefaultSecurityGroupName = role.ToString(), CreatedByIdUser = 1 });
 			try
 			{
 				CacheGlobal.Instance.RemoveCachedItem(CacheKeys.UserSecurityDto, Consts.SystemUserName);
@@ -73,6 +83,9 @@ namespace Backend.Tests.Jobs
 			}
 			finally
 			{
+				foreach (UserClient other in others)
+					other.Status = statuses[other.IdUserClient];
+				others.Save();
 				link.Status = (int)UserClientStatus.Cancelled;
 				link.Save();
 				CacheGlobal.Instance.RemoveCachedItem(CacheKeys.UserSecurityDto, Consts.SystemUserName);
@@ -116,7 +129,7 @@ namespace Backend.Tests.Jobs
 				Assert.InRange(me.DaysUntilTrialExpires, 58, 62);
 				Assert.False(me.AllowSecuritySettingMode);
 			});
-			Assert.Equal(0, UserSecurityDto.GetCurrentUser().IdClient);
+			Assert.NotEqual(idClient, UserSecurityDto.GetCurrentUser().IdClient);
 		}
 
 		#endregion

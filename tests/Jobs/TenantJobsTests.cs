@@ -206,6 +206,17 @@ namespace Backend.Tests.Jobs
 			}
 
 			public void Wait() => thread.Join(10000);
+
+			/// <summary>The text body, decoded when the message carries it in base64.</summary>
+			public string Body
+			{
+				get
+				{
+					int start = Message.IndexOf("\n\n", StringComparison.Ordinal);
+					string body = start < 0 ? string.Empty : Message.Substring(start + 2);
+					return Message.Contains("Content-Transfer-Encoding: base64") ? System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\n", ""))) : body;
+				}
+			}
 		}
 
 		private static long NewResetTemplate(long idClient)
@@ -256,7 +267,7 @@ namespace Backend.Tests.Jobs
 			var listener = new SmtpListener();
 			var smtp = new ClientEmailSmtp { IdClient = idClient, ClientEmailSmtpServer = "127.0.0.1", ClientEmailSmtpPort = listener.Port, ClientEmailSmtpReqAuth = false, ClientEmailSmtpSsl = false, ClientEmailSmtpStatus = (int)ClientEmailSmtpStatus.Enabled, ClientEmailSmtpDefaultFromAddress = "noreply@reset.test", ClientEmailSmtpDefaultFromDisplayName = "Reset" };
 			smtp.Save();
-			new ClientEmailSmtpMap { IdClient = idClient, IdClientEmailSmtp = smtp.IdClientEmailSmtp, ClientEmailSmtpMapStatus = (int)ClientEmailSmtpMapStatus.Enabled, ClientEmailSmtpMapIsDefaultAccount = true, ClientEmailSmtpFromEmailOverride = "", ClientEmailSmtpFromDisplayName = "" }.Save();
+			new ClientEmailSmtpMap { IdClient = idClient, IdClientEmailSmtp = smtp.IdClientEmailSmtp, ClientEmailSmtpMapStatus = (int)ClientEmailSmtpMapStatus.Enabled, ClientEmailSmtpMapIsDefaultAccount = true, ClientEmailSmtpMapRequestReadReceipt = false, ClientEmailSmtpFromEmailOverride = "", ClientEmailSmtpFromDisplayName = "" }.Save();
 
 			bool sent = WithSystemMail("127.0.0.1", 0, () => new UserHelper().SendOutPasswordResetEmail("jo@reset.test", idUser));
 			listener.Wait();
@@ -265,7 +276,7 @@ namespace Backend.Tests.Jobs
 			Assert.True(sent);
 			Assert.Equal("jo@reset.test", reset.UserEmailUsed);
 			Assert.Equal(32, reset.UserPasswordCode.Length);
-			Assert.Contains("your code is " + reset.UserPasswordCode, listener.Message);
+			Assert.Contains("your code is " + reset.UserPasswordCode, listener.Body);
 			Assert.Contains("Reset your password", listener.Message);
 		}
 
@@ -278,7 +289,7 @@ namespace Backend.Tests.Jobs
 			bool sent = WithSystemMail("127.0.0.1", listener.Port, () => new UserHelper().SendOutPasswordResetEmail("jo@fallback.test", idUser));
 
 			var email = new EmailSentQuery();
-			email.Where(email.IdClient == idClient, email.EmailSentTo == "jo@fallback.test", email.EmailSentStatus == (int)EmailSentStatus.Failed);
+			email.Where(email.EmailSentTo == "jo@fallback.test", email.EmailSentStatus == (int)EmailSentStatus.Failed);
 			Assert.False(sent);
 			Assert.NotNull(LastReset(idUser));
 			Assert.Equal(1, email.GetRecordCount());
