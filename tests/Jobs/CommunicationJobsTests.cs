@@ -1,0 +1,600 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using BusinessObjects;
+using DortaNix.Common;
+using DortaNix.Common.Comminucations;
+using DortaNix.Common.DataAssistance;
+using DortaNix.Common.Dto;
+using DortaNix.Common.Dto.PlivoSip;
+using DortaNix.Common.Enumerator;
+using Xunit;
+
+namespace Backend.Tests.Jobs
+{
+	/// <summary>Jobs 50-55: e-mail, SMS, FTP, web service calls, cloud printing and PBX calls, each against a listener on 127.0.0.1.</summary>
+	[Collection("Database")]
+	public class CommunicationJobsTests
+	{
+		public CommunicationJobsTests(DatabaseFixture database)
+		{
+		}
+
+		private static long NewClient(string name)
+		{
+			var client = new Client { ClientName = name + " " + Guid.NewGuid().ToString("N").Substring(0, 6) };
+			client.Save();
+			return client.IdClient;
+		}
+
+		private static FileLocationDto NewFile(string name, byte[] content)
+		{
+			var file = new FileLocationDto(UserSecurityDto.GetCurrentUser(), name);
+			File.WriteAllBytes(file.FullPath, content);
+			Assert.True(file.IdFileLocation > 0);
+			return file;
+		}
+
+		#region 50 E-mail
+
+		private static long NewSmtpMap(long idClient, int port)
+		{
+			var smtp = new ClientEmailSmtp { IdClient = idClient, ClientEmailSmtpServer = "127.0.0.1", ClientEmailSmtpPort = port, ClientEmailSmtpReqAuth = false, ClientEmailSmtpSsl = false,
+				ClientEmailSmtpDefaultFromAddress = "desk@courier.test", ClientEmailSmtpDefaultFromDisplayName = "Desk", ClientEmailSmtpStatus = (int)ClientEmailSmtpStatus.Enabled };
+			smtp.Save();
+			var map = new ClientEmailSmtpMap { IdClient = idClient, IdClientEmailSmtp = smtp.IdClientEmailSmtp, ClientEmailSmtpMapStatus = (int)ClientEmailSmtpMapStatus.Enabled,
+				ClientEmailSmtpFromEmailOverride = "", ClientEmailSmtpFromDisplayName = "", ClientEmailSmtpMapRequestReadReceipt = false, ClientEmailSmtpMapIsDefaultAccount = true };
+			map.Save();
+			return map.IdClientEmailSmtpMap;
+		}
+
+		private static EmailDto NewEmail(long idClient, long idMap, string subject)
+		{
+			var email = new EmailDto(idMap) { IdClient = idClient, Subject = subject, BodyText = "Your parcel is on its way" };
+			email.InsertEmailTo("receiver@example.test");
+			return email;
+		}
+
+		private static EmailSent LastEmail(long idClient)
+		{
+			var query = new EmailSentQuery();
+			query.Where(query.IdClient == idClient);
+			query.OrderBy(query.IdEmailSent.Descending);
+			var list = new EmailSentCollection();
+			list.Load(query);
+			return list.FirstOrDefault();
+		}
+
+		[Fact]
+		public void Job50_SendEmail_ThroughTheClientSmtpServer_DeliversAndMarksSuccess()
+		{
+			using (var smtp = new LocalSmtp())
+			{
+				long c = NewClient("Mail");
+				long map = NewSmtpMap(c, smtp.Port);
+
+				bool sent = new EmailProxy().SendEmail(NewEmail(c, map, "Consignment C50"));
+
+				EmailSent row = LastEmail(c);
+				Assert.True(sent);
+				Assert.Equal((int)EmailSentStatus.Success, row.EmailSentStatus);
+				Assert.Equal("receiver@example.test", row.EmailSentTo);
+				Assert.True(File.Exists(new FileLocationDto(UserSecurityDto.GetCurrentUser(), row.IdFileLocation.Value).FullPath));
+				string message = smtp.Messages.Single();
+				Assert.Contains("Subject: Consignment C50", message);
+				Assert.Contains("desk@courier.test", message);
+				Assert.Contains("Your parcel is on its way", message);
+			}
+		}
+
+		[Fact]
+		public void Job50_PlaceholderSubjectAndBodyWithoutAttachment_IsDroppedAsDone()
+		{
+			long c = NewClient("MailEmpty");
+			var email = new EmailDto(0) { IdClient = c, Subject = "", BodyText = "" };
+			email.InsertEmailTo("receiver@example.test");
+
+			string result = new EmailProxy().SendEmailTest(email);
+
+			Assert.Equal("C", result);
+			Assert.Equal((int)EmailSentStatus.FailedDoNotReattempt, LastEmail(c).EmailSentStatus);
+		}
+
+		[Fact]
+		public void Job50_RecipientRefusedForGood_GivesUpWithoutRetry()
+		{
+			using (var smtp = new LocalSmtp("550 5.1.1 Requested action not taken: mailbox unavailable"))
+			{
+				long c = NewClient("MailRefused");
+
+				string result = new EmailProxy().SendEmailTest(NewEmail(c, NewSmtpMap(c, smtp.Port), "Refused"));
+
+				Assert.Equal("C", result);
+				Assert.Equal((int)EmailSentStatus.GiveUpTrying, LastEmail(c).EmailSentStatus);
+			}
+		}
+
+		[Fact]
+		public void Job50_FailedSend_IsLoggedAndResentFromItsStoredEml()
+		{
+			long c = NewClient("MailResend");
+			int port = LocalServer.FreePort();
+			long map = NewSmtpMap(c, port);
+
+			string first = new EmailProxy().SendEmailTest(NewEmail(c, map, "Resend me"));
+
+			EmailSent failed = LastEmail(c);
+			Assert.NotEqual("C", first);
+			Assert.Equal((int)EmailSentStatus.Failed, failed.EmailSentStatus);
+			var logs = new EmailSentLogQuery();
+			logs.Where(logs.IdEmailSent == failed.IdEmailSent);
+			Assert.Equal(1, logs.GetRecordCount());
+
+			using (var smtp = new LocalSmtp())
+			{
+				ClientEmailSmtp server = failed.UpToClientEmailSmtpMapByIdClientEmailSmtpMap.UpToClientEmailSmtpByIdClientEmailSmtp;
+				server.ClientEmailSmtpPort = smtp.Port;
+				server.Save();
+
+				Assert.True(new EmailProxy().SendEmail(failed.IdEmailSent));
+
+				Assert.Equal((int)EmailSentStatus.Success, LastEmail(c).EmailSentStatus);
+				Assert.Contains("Subject: Resend me", smtp.Messages.Single());
+			}
+		}
+
+		[Fact]
+		public void Job50_WithoutClientSmtp_UsesTheSystemServerWhichAlwaysAsksForSsl()
+		{
+			using (var smtp = new LocalSmtp())
+			{
+				Consts.EmailSettings.SmtpServer = "127.0.0.1";
+				Consts.EmailSettings.SmtpPort = smtp.Port;
+				long c = NewClient("MailFallback");
+
+				string result = new EmailProxy().SendEmailTest(NewEmail(c, 0, "Fallback"));
+
+				// The sink offers no STARTTLS, so the SSL the fallback always asks for fails the send.
+				Assert.True(smtp.Connections >= 1);
+				Assert.NotEqual("C", result);
+				Assert.Empty(smtp.Messages);
+				Assert.Equal((int)EmailSentStatus.Failed, LastEmail(c).EmailSentStatus);
+			}
+		}
+
+		#endregion
+
+		#region 51 SMS
+
+		private static long NewSmsClient(decimal credit)
+		{
+			long c = NewClient("Sms");
+			ClientSettingsHelper.SetBool(c, ClientSettingsNames.EnableSmsFramework, true);
+			DortaNixRateHelper.GetClientDortanixRates(c, DateTime.UtcNow.Date);
+			if (credit != 0)
+				DortaNixRateHelper.ApplySmsCredit(c, credit);
+			return c;
+		}
+
+		private static decimal SmsBalance(long idClient)
+		{
+			var rates = new DortanixRatesQuery();
+			rates.Where(rates.IdClient == idClient);
+			var list = new DortanixRatesCollection();
+			list.Load(rates);
+			return list.Single().DortanixSmsBalance ?? 0;
+		}
+
+		[Fact]
+		public void Job51_SendSms_PostsToTheGatewayAndChargesTheCredit()
+		{
+			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:77:0.05")))
+			{
+				Consts.SmsApiUrl1 = gateway.Url + "sms.do";
+				long c = NewSmsClient(10m);
+
+				SmsSent sms = SmsProxy.SendSms(new SmsNewDataDto { IdClient = c, IdUser = Consts.SystemIdUser, PhoneNumber = "0400 000 051", Message = "hi" });
+
+				Assert.Equal((int)SmsSentStatus.PendingAck, sms.SmsSentStatus);
+				Assert.Equal("77", sms.SmsProviderId);
+				Assert.Equal(1m, sms.SmsUnitsCharged);
+				Assert.Equal(Consts.DortaNixDefaultRates.DortanixSmsRate, sms.SmsClientCharged);
+				Assert.Equal(10m - Consts.DortaNixDefaultRates.DortanixSmsRate, SmsBalance(c));
+				TakenRequest request = gateway.Requests.Single();
+				Assert.StartsWith("/sms.do?", request.PathAndQuery);
+				Assert.Contains("to=" + sms.SmsSentPhone, request.PathAndQuery);
+				Assert.EndsWith("400000051", sms.SmsSentPhone);
+			}
+		}
+
+		[Theory]
+		[InlineData("0.12", 3)]
+		[InlineData("0.30", 6)]
+		public void Job51_UnitsChargedFollowTheGatewayCost(string cost, int units)
+		{
+			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:5:" + cost)))
+			{
+				Consts.SmsApiUrl1 = gateway.Url + "sms.do";
+				long c = NewSmsClient(10m);
+
+				SmsSent sms = SmsProxy.SendSms(new SmsNewDataDto { IdClient = c, PhoneNumber = "0400000052", Message = "long message " + cost });
+
+				Assert.Equal(units, sms.SmsUnitsCharged);
+				Assert.Equal(10m - units * Consts.DortaNixDefaultRates.DortanixSmsRate, SmsBalance(c));
+			}
+		}
+
+		[Fact]
+		public void Job51_SmsModuleOff_SendsNothing()
+		{
+			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:1:0.05")))
+			{
+				Consts.SmsApiUrl1 = gateway.Url + "sms.do";
+				long c = NewClient("SmsOff");
+
+				SmsSent sms = SmsProxy.SendSms(new SmsNewDataDto { IdClient = c, PhoneNumber = "0400000053", Message = "hi" });
+
+				Assert.Null(sms);
+				Assert.Empty(gateway.Requests);
+			}
+		}
+
+		[Fact]
+		public void Job51_NoSmsCredit_StoresTheSmsUnsentWithALog()
+		{
+			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:1:0.05")))
+			{
+				Consts.SmsApiUrl1 = gateway.Url + "sms.do";
+				long c = NewSmsClient(0m);
+
+				SmsSent sms = SmsProxy.SendSms(new SmsNewDataDto { IdClient = c, PhoneNumber = "0400000054", Message = "hi" });
+
+				Assert.Equal((int)SmsSentStatus.AttemptingSend, sms.SmsSentStatus);
+				Assert.Empty(gateway.Requests);
+				var logs = new SmsSentLogQuery();
+				logs.Where(logs.IdSmsSent == sms.IdSmsSent, logs.SmsSentLogNote == "No SMS Credit");
+				Assert.Equal(1, logs.GetRecordCount());
+			}
+		}
+
+		[Fact]
+		public void Job51_SameMessageToTheSameNumberWithinADay_IsSentOnce()
+		{
+			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:1:0.05")))
+			{
+				Consts.SmsApiUrl1 = gateway.Url + "sms.do";
+				long c = NewSmsClient(10m);
+				var dto = new SmsNewDataDto { IdClient = c, PhoneNumber = "0400000055", Message = "same" };
+
+				SmsProxy.SendSms(dto);
+				SmsSent second = SmsProxy.SendSms(new SmsNewDataDto { IdClient = c, PhoneNumber = "0400000055", Message = "same" });
+
+				Assert.Null(second);
+				Assert.Single(gateway.Requests);
+			}
+		}
+
+		[Fact]
+		public void Job51_GatewayRefusal_LeavesTheSmsUnchargedForARetry()
+		{
+			using (var gateway = new LocalHttp(r => Tuple.Create(200, "ERROR:101")))
+			{
+				Consts.SmsApiUrl1 = gateway.Url + "sms.do";
+				long c = NewSmsClient(10m);
+
+				SmsSent sms = SmsProxy.SendSms(new SmsNewDataDto { IdClient = c, PhoneNumber = "0400000056", Message = "refused" });
+
+				Assert.Equal((int)SmsSentStatus.AttemptingSend, sms.SmsSentStatus);
+				Assert.Equal(10m, SmsBalance(c));
+			}
+		}
+
+		#endregion
+
+		#region 52 FTP
+
+		private static FtpDto NewFtp(long idClient, int port, string password, params FileLocationDto[] files)
+		{
+			var dto = new FtpDto { IdClient = idClient, FtpServerSettings = new FtpServerSettingsDto { Server = "ftp://127.0.0.1/", Port = port, Username = "ftpuser", Password = password, SubFolder = "in" } };
+			foreach (FileLocationDto file in files)
+				dto.FullPathFileList.Add(new FtpFileDto(file));
+			return dto;
+		}
+
+		private static FtpSent LastFtp(long idClient)
+		{
+			var query = new FtpSentQuery();
+			query.Where(query.IdClient == idClient);
+			query.OrderBy(query.IdFtpSent.Descending);
+			var list = new FtpSentCollection();
+			list.Load(query);
+			return list.First();
+		}
+
+		[Fact]
+		public void Job52_SendFtp_UploadsTheFileAndMarksItComplete()
+		{
+			using (var ftp = new LocalFtp("secret"))
+			{
+				long c = NewClient("Ftp");
+				FileLocationDto file = NewFile("manifest52.csv", Encoding.ASCII.GetBytes("con,qty\r\nC1,2\r\n"));
+
+				SendFtpResultDto result = new FtpProxy().SendFtp(NewFtp(c, ftp.Port, "secret", file));
+
+				Assert.Equal(new[] { Path.GetFileName(file.FullPath) }, result.FilesSucceeded);
+				Assert.Equal("con,qty\r\nC1,2\r\n", Encoding.ASCII.GetString(ftp.Files["/in/" + Path.GetFileName(file.FullPath)]));
+				FtpSent sent = LastFtp(c);
+				Assert.Equal((int)EmailSentStatus.Success, sent.FtpSentStatus);
+				var files = new FtpSentFileQuery();
+				files.Where(files.IdFtpSent == sent.IdFtpSent, files.FtpSentFileComplete == true);
+				Assert.Equal(1, files.GetRecordCount());
+			}
+		}
+
+		[Fact]
+		public void Job52_LoginRefused_FailsOnceAndLogs()
+		{
+			using (var ftp = new LocalFtp("secret"))
+			{
+				long c = NewClient("FtpRefused");
+				FileLocationDto file = NewFile("manifest52b.csv", Encoding.ASCII.GetBytes("x"));
+
+				SendFtpResultDto result = new FtpProxy().SendFtp(NewFtp(c, ftp.Port, "wrong", file));
+
+				Assert.Empty(result.FilesSucceeded);
+				Assert.Empty(ftp.Files);
+				FtpSent sent = LastFtp(c);
+				Assert.Equal((int)EmailSentStatus.FailedDoNotReattempt, sent.FtpSentStatus);
+				var logs = new FtpSentLogQuery();
+				logs.Where(logs.IdFtpSent == sent.IdFtpSent);
+				Assert.Equal(1, logs.GetRecordCount());
+			}
+		}
+
+		#endregion
+
+		#region 53 Web service calls
+
+		private static WebserviceSentLog LastLog(string url)
+		{
+			var query = new WebserviceSentLogQuery();
+			query.Where(query.WebserviceUrl == url);
+			query.OrderBy(query.IdWebserviceSentLog.Descending);
+			var list = new WebserviceSentLogCollection();
+			list.Load(query);
+			return list.FirstOrDefault();
+		}
+
+		[Fact]
+		public void Job53_SendWebservice_PostsBodyAndHeadersAndLogsSuccess()
+		{
+			using (var service = new LocalHttp(r => Tuple.Create(200, "OK: 3 rows")))
+			{
+				string url = service.Url + "bookings";
+				var dto = new WebserviceDto { Body = "{\"con\":\"C53\"}" };
+				dto.ServerSettings = new WebserviceServerSettingsDto { Url = url, BodySuccessValue = "OK", HeaderFieldValues = "X-Key=k1,X-Depot=Melbourne" };
+
+				WebserviceResultDto result = WebserviceProxy.SendWebservice(dto).Result;
+
+				Assert.True(result.Success);
+				Assert.Equal("OK: 3 rows", result.ResultBody);
+				TakenRequest request = service.Requests.Single();
+				Assert.Equal("POST", request.Method);
+				Assert.Equal("{\"con\":\"C53\"}", request.Body);
+				Assert.Equal("k1", request.Headers["X-Key"]);
+				Assert.Equal("Melbourne", request.Headers["X-Depot"]);
+				Assert.True(LastLog(url).WebserviceSuccess);
+			}
+		}
+
+		[Theory]
+		[InlineData(200, "REJECTED")]
+		[InlineData(500, "server down")]
+		public void Job53_UnexpectedBodyOrStatus_FailsAndLogsTheAnswer(int status, string body)
+		{
+			using (var service = new LocalHttp(r => Tuple.Create(status, body)))
+			{
+				string url = service.Url + "fail" + status;
+				var dto = new WebserviceDto { Body = "x" };
+				dto.ServerSettings = new WebserviceServerSettingsDto { Url = url, BodySuccessValue = "OK" };
+
+				WebserviceResultDto result = WebserviceProxy.SendWebservice(dto).Result;
+
+				Assert.False(result.Success);
+				Assert.Equal(body, result.ResultBody);
+				WebserviceSentLog log = LastLog(url);
+				Assert.False(log.WebserviceSuccess);
+				Assert.Equal(body, log.WebserviceResponse);
+			}
+		}
+
+		[Fact]
+		public void Job53_GetWithQueryStringBody_PutsTheBodyInTheAddress()
+		{
+			using (var service = new LocalHttp(r => Tuple.Create(200, "[]")))
+			{
+				var dto = new WebserviceDto { Body = "postcode=3000" };
+				dto.ServerSettings = new WebserviceServerSettingsDto { Url = service.Url + "suburbs", HttpMethod = WebserviceExportMethodTypes.Get, WebRequestQueryString = true };
+
+				Assert.True(WebserviceProxy.SendWebservice(dto).Result.Success);
+
+				TakenRequest request = service.Requests.Single();
+				Assert.Equal("GET", request.Method);
+				Assert.Equal("/suburbs?postcode=3000", request.PathAndQuery);
+			}
+		}
+
+		#endregion
+
+		#region 54 Cloud printing
+
+		private static byte[] Pdf(int pages)
+		{
+			using (var stream = new MemoryStream())
+			{
+				var document = new iTextSharp.text.Document();
+				iTextSharp.text.pdf.PdfWriter.GetInstance(document, stream);
+				document.Open();
+				for (int i = 1; i <= pages; i++)
+				{
+					if (i > 1) document.NewPage();
+					document.Add(new iTextSharp.text.Paragraph("Label " + i));
+				}
+				document.Close();
+				return stream.ToArray();
+			}
+		}
+
+		private static long NewPrinter(long idClient, CloudPrinterType type)
+		{
+			var printer = new CloudPrinter { IdClient = idClient, CloudPrinterType = (int)type, CloudPrinterStatus = (int)CloudPrinterStatus.Active, CloudPrinterName = "Dock 1", CloudPrinterCreatedDate = DateTime.UtcNow };
+			printer.Save();
+			return printer.IdCloudPrinter;
+		}
+
+		private static CloudPrintJobCollection Jobs(long idPrinter)
+		{
+			var query = new CloudPrintJobQuery();
+			query.Where(query.IdCloudPrinter == idPrinter);
+			var list = new CloudPrintJobCollection();
+			list.Load(query);
+			return list;
+		}
+
+		[Fact]
+		public void Job54_SendPrintJob_QueuesOneJobPerCopyForThePrintServer()
+		{
+			long printer = NewPrinter(NewClient("Print"), CloudPrinterType.DortaNixClient);
+			FileLocationDto pdf = NewFile("label54.pdf", Pdf(1));
+
+			bool queued = CloudPrinterHelper.SendPrintJob(printer, pdf, 2);
+
+			CloudPrintJobCollection jobs = Jobs(printer);
+			Assert.True(queued);
+			Assert.Equal(2, jobs.Count);
+			Assert.All(jobs, j => Assert.Equal((int)CloudPrintJobStatus.PendingDortaNixPrintServer, j.CloudPrintJobStatus));
+			Assert.All(jobs, j => Assert.Equal(pdf.IdFileLocation, j.IdFileLocation));
+		}
+
+		[Fact]
+		public void Job54_PdfOverNinePages_IsSplitIntoBatches()
+		{
+			long printer = NewPrinter(NewClient("PrintLong"), CloudPrinterType.DortaNixClient);
+			FileLocationDto pdf = NewFile("labels54.pdf", Pdf(12));
+
+			Assert.True(CloudPrinterHelper.SendPrintJob(printer, pdf));
+
+			var pages = Jobs(printer).Select(j => new iTextSharp.text.pdf.PdfReader(new FileLocationDto(UserSecurityDto.GetCurrentUser(), j.IdFileLocation.Value).FullPath).NumberOfPages).OrderBy(n => n);
+			Assert.Equal(new[] { 3, 9 }, pages);
+		}
+
+		[Fact]
+		public void Job54_NonPdfFile_IsRefused()
+		{
+			long printer = NewPrinter(NewClient("PrintTxt"), CloudPrinterType.DortaNixClient);
+
+			Assert.False(CloudPrinterHelper.SendPrintJob(printer, NewFile("label54.txt", Encoding.ASCII.GetBytes("x")), 1));
+			Assert.Empty(Jobs(printer));
+		}
+
+		#endregion
+
+		#region 55 PBX calls
+
+		private static PbxAccount NewPbxAccount(long idClient, string authId)
+		{
+			var account = new PbxAccount { IdClient = idClient, PbxAuthId = authId, PbxAuthToken = "tok", PbxAccountStatus = (int)PbxAccountStatus.Active };
+			account.Save();
+			return account;
+		}
+
+		private static PbxEndpoint NewEndpoint(PbxAccount account, string user)
+		{
+			var endpoint = new PbxEndpoint { IdPbxAccount = account.IdPbxAccount, IdClient = account.IdClient, PbxEndpointUser = user, PbxEndpointSipUrl = "sip:" + user + "@phone.test", PbxEndpointStatus = (int)PbxEndpointStatus.registered };
+			endpoint.Save();
+			return endpoint;
+		}
+
+		private static PbxEndpoint Endpoint(long id)
+		{
+			var endpoint = new PbxEndpoint();
+			endpoint.LoadByPrimaryKey(id);
+			return endpoint;
+		}
+
+		[Fact]
+		public void Job55_CreatePbxCall_RecordsTheCallInProgress()
+		{
+			PbxAccount account = NewPbxAccount(NewClient("Pbx"), "AUTH55");
+
+			PbxHelper.CreatePbxCall(new PbxPlivoXmlRequestDto { CallUUID = "u55", CallStatus = "in-progress", Direction = "inbound", From = "61390000000", To = "61390000001", CallerName = "Bob", SessionStart = "2024-05-01 10:20:30" }, account.IdPbxAccount);
+
+			PbxCall call = PbxHelper.GetCallByUuid("u55");
+			Assert.Equal(account.IdPbxAccount, call.IdPbxAccount);
+			Assert.Equal((int)PbxCallStatus.inprogress, call.PbxCallStatus);
+			Assert.Equal((int)PbxCallDirection.inbound, call.PbxCallDirection);
+			Assert.Equal("61390000000", call.PbxCallFrom);
+			Assert.Equal(new DateTime(2024, 5, 1, 10, 20, 30), call.PbxCallStart);
+			Assert.Equal(account.IdClient, PbxHelper.GetIdClientPbxAccountNumber("AUTH55"));
+		}
+
+		[Fact]
+		public void Job55_TransferThenHangup_MovesTheLegAndFreesTheHandsets()
+		{
+			PbxAccount account = NewPbxAccount(NewClient("PbxTransfer"), "AUTH55T");
+			PbxEndpoint first = NewEndpoint(account, "desk1-" + account.IdPbxAccount), second = NewEndpoint(account, "desk2-" + account.IdPbxAccount);
+			PbxHelper.CreatePbxCall(new PbxPlivoXmlRequestDto { CallUUID = "u55t", CallStatus = "ringing", Direction = "inbound", From = "1", To = "2" }, account.IdPbxAccount);
+			PbxCall call = PbxHelper.GetCallByUuid("u55t");
+
+			PbxHelper.UpdatePbxCallTransfer(call, first.IdPbxEndpoint);
+			Assert.Equal((int)PbxEndpointCallStatus.incall, Endpoint(first.IdPbxEndpoint).PbxEndpointCallStatus);
+			Assert.Equal(call.IdPbxCall, PbxHelper.GetActiveCallForEndpoint(first.IdPbxEndpoint).IdPbxCall);
+
+			PbxHelper.TransferPbxCall(call, second.IdPbxEndpoint);
+			Assert.Equal(second.PbxEndpointSipUrl, PbxHelper.GetSipTransferPbxCall(call));
+			PbxHelper.UpdatePbxCallTransfer(call, second.IdPbxEndpoint);
+			Assert.Null(PbxHelper.GetActiveCallForEndpoint(first.IdPbxEndpoint));
+			Assert.Equal(call.IdPbxCall, PbxHelper.GetActiveCallForEndpoint(second.IdPbxEndpoint).IdPbxCall);
+
+			PbxHelper.UpdatePbxCallHangup(call);
+			Assert.Equal((int)PbxCallStatus.completed, PbxHelper.GetCallByUuid("u55t").PbxCallStatus);
+			Assert.Null(PbxHelper.GetActiveCallForEndpoint(second.IdPbxEndpoint));
+			Assert.Equal((int)PbxEndpointCallStatus.available, Endpoint(first.IdPbxEndpoint).PbxEndpointCallStatus);
+			Assert.Equal((int)PbxEndpointCallStatus.available, Endpoint(second.IdPbxEndpoint).PbxEndpointCallStatus);
+		}
+
+		[Fact]
+		public void Job55_SyncUpEndpoints_ReadsTheProviderListIntoEndpoints()
+		{
+			const string list = "{\"api_id\":\"a\",\"objects\":[{\"username\":\"anna55\",\"alias\":\"Anna\",\"endpoint_id\":\"e1\",\"sip_uri\":\"sip:anna55@phone.test\",\"sip_registered\":\"true\"}," +
+				"{\"username\":\"ben55\",\"alias\":\"Ben\",\"endpoint_id\":\"e2\",\"sip_uri\":\"sip:ben55@phone.test\",\"sip_registered\":\"false\"}]}";
+			using (var plivo = new LocalHttp(r => Tuple.Create(200, list)))
+			{
+				Consts.PlivoUrl = plivo.Url + "v1/";
+				long c = NewClient("PbxSync");
+				PbxAccount account = NewPbxAccount(c, "AUTH55S");
+				NewEndpoint(account, "anna55");
+
+				PbxHelper.SyncUpEndpoints(c);
+				PbxHelper.SyncUpEndpoints(c);
+
+				var query = new PbxEndpointQuery();
+				query.Where(query.IdPbxAccount == account.IdPbxAccount);
+				query.OrderBy(query.PbxEndpointUser.Ascending);
+				var endpoints = new PbxEndpointCollection();
+				endpoints.Load(query);
+				Assert.Equal(new[] { "anna55", "ben55" }, endpoints.Select(e => e.PbxEndpointUser));
+				Assert.Equal("e1", endpoints[0].PbxEndpointId);
+				Assert.Equal((int)PbxEndpointStatus.registered, endpoints[0].PbxEndpointStatus);
+				Assert.Equal((int)PbxEndpointStatus.unregistered, endpoints[1].PbxEndpointStatus);
+				Assert.Equal(c, endpoints[1].IdClient);
+				TakenRequest request = plivo.Requests.First();
+				Assert.Equal("/v1/Account/AUTH55S/Endpoint/", request.PathAndQuery);
+				Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("AUTH55S:tok")), request.Headers["Authorization"]);
+			}
+		}
+
+		#endregion
+	}
+}
