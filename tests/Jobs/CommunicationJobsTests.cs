@@ -19,6 +19,9 @@ namespace Backend.Tests.Jobs
 	{
 		public CommunicationJobsTests(DatabaseFixture database)
 		{
+			// The system sender the code builds from its settings: user "noreply" at the system domain.
+			Consts.EmailSettings.EmailUser = "noreply";
+			Consts.EmailSettings.SystemEmailDomain = "courier.test";
 		}
 
 		private static long NewClient(string name)
@@ -41,10 +44,10 @@ namespace Backend.Tests.Jobs
 		private static long NewSmtpMap(long idClient, int port)
 		{
 			var smtp = new ClientEmailSmtp { IdClient = idClient, ClientEmailSmtpServer = "127.0.0.1", ClientEmailSmtpPort = port, ClientEmailSmtpReqAuth = false, ClientEmailSmtpSsl = false,
-				ClientEmailSmtpDefaultFromAddress = "desk@courier.test", ClientEmailSmtpDefaultFromDisplayName = "Desk", ClientEmailSmtpStatus = (int)ClientEmailSmtpStatus.Enabled };
+				ClientEmailSmtpDefaultFromAddress = "desk@courier.test", ClientEmailSmtpDefaultFromDisplayName = "Desk", ClientEmailSmtpStatus = (int)ClientEmailSmtpStatus.Enabled, ClientEmailSmtpCreatedDate = DateTime.UtcNow };
 			smtp.Save();
 			var map = new ClientEmailSmtpMap { IdClient = idClient, IdClientEmailSmtp = smtp.IdClientEmailSmtp, ClientEmailSmtpMapStatus = (int)ClientEmailSmtpMapStatus.Enabled,
-				ClientEmailSmtpFromEmailOverride = "", ClientEmailSmtpFromDisplayName = "", ClientEmailSmtpMapRequestReadReceipt = false, ClientEmailSmtpMapIsDefaultAccount = true };
+				ClientEmailSmtpFromEmailOverride = "", ClientEmailSmtpFromDisplayName = "", ClientEmailSmtpMapRequestReadReceipt = false, ClientEmailSmtpMapIsDefaultAccount = true, ClientEmailSmtpMapCreatedDate = DateTime.UtcNow };
 			map.Save();
 			return map.IdClientEmailSmtpMap;
 		}
@@ -74,7 +77,7 @@ namespace Backend.Tests.Jobs
 				long c = NewClient("Mail");
 				long map = NewSmtpMap(c, smtp.Port);
 
-				bool sent = new EmailProxy().SendEmail(NewEmail(c, map, "Consignment C50"));
+				string sentText = new EmailProxy().SendEmailTest(NewEmail(c, map, "Consignment C50")); bool sent = sentText == "C"; Assert.Equal("C", sentText);
 
 				EmailSent row = LastEmail(c);
 				Assert.True(sent);
@@ -84,7 +87,8 @@ namespace Backend.Tests.Jobs
 				string message = smtp.Messages.Single();
 				Assert.Contains("Subject: Consignment C50", message);
 				Assert.Contains("desk@courier.test", message);
-				Assert.Contains("Your parcel is on its way", message);
+				string body = message.Substring(message.IndexOf("\n\n") + 2).Replace("\n", "");
+				Assert.StartsWith("Your parcel is on its way", Encoding.UTF8.GetString(Convert.FromBase64String(body)));
 			}
 		}
 
@@ -102,9 +106,9 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job50_RecipientRefusedForGood_GivesUpWithoutRetry()
+		public void Job50_SenderRefusedForGood_GivesUpWithoutRetry()
 		{
-			using (var smtp = new LocalSmtp("550 5.1.1 Requested action not taken: mailbox unavailable"))
+			using (var smtp = new LocalSmtp("553 5.7.1 Relay access denied"))
 			{
 				long c = NewClient("MailRefused");
 
@@ -556,6 +560,8 @@ namespace Backend.Tests.Jobs
 			PbxHelper.UpdatePbxCallTransfer(call, second.IdPbxEndpoint);
 			Assert.Null(PbxHelper.GetActiveCallForEndpoint(first.IdPbxEndpoint));
 			Assert.Equal(call.IdPbxCall, PbxHelper.GetActiveCallForEndpoint(second.IdPbxEndpoint).IdPbxCall);
+			Assert.Equal((int)PbxEndpointCallStatus.available, Endpoint(first.IdPbxEndpoint).PbxEndpointCallStatus);
+			Assert.Equal((int)PbxEndpointCallStatus.incall, Endpoint(second.IdPbxEndpoint).PbxEndpointCallStatus);
 
 			PbxHelper.UpdatePbxCallHangup(call);
 			Assert.Equal((int)PbxCallStatus.completed, PbxHelper.GetCallByUuid("u55t").PbxCallStatus);

@@ -64,8 +64,8 @@ namespace Backend.Tests.Jobs
 		public int Port { get; }
 		public int Connections;
 
-		/// <param name="rcptReply">the reply to RCPT TO, e.g. "550 mailbox unavailable" to refuse</param>
-		public LocalSmtp(string rcptReply = "250 OK")
+		/// <param name="mailFromReply">the reply to MAIL FROM, e.g. "553 5.7.1 Relay access denied" to refuse the sender</param>
+		public LocalSmtp(string mailFromReply = "250 OK")
 		{
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -91,7 +91,7 @@ namespace Backend.Tests.Jobs
 							{
 								string verb = line.Length >= 4 ? line.Substring(0, 4).ToUpperInvariant() : line.ToUpperInvariant();
 								if (verb == "EHLO" || verb == "HELO") writer.WriteLine("250 localhost");
-								else if (verb == "RCPT") writer.WriteLine(rcptReply);
+								else if (verb == "MAIL") writer.WriteLine(mailFromReply);
 								else if (verb == "DATA")
 								{
 									writer.WriteLine("354 go on");

@@ -222,7 +222,6 @@ namespace DortaNix.Common.Comminucations
 
                         if (smtp.ClientEmailSmtpReqAuth)
                         {
-                            client.UseDefaultCredentials = true;
 
                             // Requires authentication.
                             client.Credentials = new NetworkCredential(smtp.ClientEmailSmtpUsername, smtp.ClientEmailSmtpPassword);
@@ -271,7 +270,6 @@ namespace DortaNix.Common.Comminucations
                 if (client == null)
                 {
                     client = new SmtpClient(Consts.EmailSettings.SmtpServer, Consts.EmailSettings.SmtpPort);
-                    client.UseDefaultCredentials = true;
                     client.EnableSsl = true; // SSL is on by default
                     client.Credentials = new NetworkCredential(Consts.EmailSettings.SmtpServerUserNameGlobal, Consts.EmailSettings.SmtpServerPasswordGlobal);
                 }

@@ -230,7 +230,7 @@ namespace DortaNix.Common.DataAssistance
 
         /// <summary>
         /// Confirms a pending transfer. If TransferFrom/TransferTo rows exist, the old leg is
-        /// closed and the new leg becomes Active. Otherwise the call goes directly to the target
+        /// closed and its handset freed, and the new leg becomes Active with its handset in call. Otherwise the call goes directly to the target
         /// handset.
         /// </summary>
         public static void UpdatePbxCallTransfer(PbxCall call, long idPbxEndpointTo)
@@ -245,16 +245,21 @@ namespace DortaNix.Common.DataAssistance
             {
                 foreach (var item in coll)
                 {
+                    PbxEndpoint end = new PbxEndpoint();
+                    bool endLoaded = end.LoadByPrimaryKey(item.IdPbxEndpoint.GetValueOrDefault(0));
                     if (item.PbxCallToEndpointStatus == (int)PbxCallToEndpointStatus.TransferFrom)
                     {
                         item.PbxCallToEndpointStatus = (int)PbxCallToEndpointStatus.Completed;
+                        end.PbxEndpointCallStatus = (int)PbxEndpointCallStatus.available;
                     }
                     else if (item.PbxCallToEndpointStatus == (int)PbxCallToEndpointStatus.TransferTo)
                     {
                         item.PbxCallToEndpointStatus = (int)PbxCallToEndpointStatus.Active;
+                        end.PbxEndpointCallStatus = (int)PbxEndpointCallStatus.incall;
                     }
 
                     item.Save();
+                    if (endLoaded) end.Save();
                 }
             }
             else
