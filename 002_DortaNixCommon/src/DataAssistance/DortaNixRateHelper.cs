@@ -46,10 +46,10 @@ namespace DortaNix.Common.DataAssistance
         {
             var rateQuery = new DortanixRatesQuery();
             rateQuery.Where(rateQuery.IdClient.Equal(idClient), rateQuery.DortanixRatesStatus.Equal((int)DortanixRatesStatus.Active));
-            // The rows come newest start date first, and the loop overwrites currentRate on every
-            // card that has already started. So it ends on the oldest started card, not the
-            // newest. With cards starting on 1 March, 1 January and 1 June and today being 15 May,
-            // the June card is skipped and the January card is credited.
+            // The rows come newest start date first, so the first card that has already started
+            // is the one in force, the same card GetClientDortanixRates reads the balance from.
+            // With cards starting on 1 March, 1 January and 1 June and today being 15 May, the
+            // June card is skipped and the March card is credited.
             rateQuery.OrderBy(rateQuery.DortanixRateStartDate.Descending);
             var rates = new DortanixRatesCollection();
             rates.Load(rateQuery);
@@ -59,6 +59,7 @@ namespace DortaNix.Common.DataAssistance
                 if (rate.DortanixRateStartDate > DateTime.Today)
                     continue;
                 currentRate = rate;
+                break;
             }
             
             // A null balance counts as 0, so a first top-up of 50 leaves a balance of 50.
