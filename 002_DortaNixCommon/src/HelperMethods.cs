@@ -195,13 +195,11 @@ namespace DortaNix.Common
         }
 
         /// <summary>
-        /// A random number with the given count of digits.
+        /// A random number from 0 up to and including max (the one caller asks for a start below 1000000).
         /// </summary>
-        public static int GenerateRandomNumber(int digits)
+        public static int GenerateRandomNumber(int max)
         {
-            var min = (int)Math.Pow(10, digits - 1);
-            var max = (int)Math.Min(int.MaxValue, Math.Pow(10, digits) - 1);
-            return GenerateRandomNumber(min, max);
+            return GenerateRandomNumber(0, max);
         }
 
         /// <summary>
