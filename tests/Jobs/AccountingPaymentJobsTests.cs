@@ -74,7 +74,7 @@ namespace Backend.Tests.Jobs
 				Assert.Equal("4-1000 - Freight income", codes.Single().AccountCodeTitle);
 				TakenRequest request = myob.Requests.Single();
 				Assert.StartsWith("/accountright/accountright/" + CompanyId + "/GeneralLedger/Account/", request.PathAndQuery);
-				Assert.Equal(Convert.ToBase64String(Encoding.UTF8.GetBytes("administrator:")), request.Headers["x-myobapi-cftoken"]);
+				Assert.Equal(Convert.ToBase64String(Encoding.UTF8.GetBytes("Administrator:")), request.Headers["x-myobapi-cftoken"]);
 			}
 		}
 
@@ -444,7 +444,7 @@ namespace Backend.Tests.Jobs
 			{
 				Consts.NABSettings.MerchantUrl = nab.Url + "xmlapi/payment";
 				long c = NewTenant("TenantSms", ClientSystemStatus.Trial);
-				DortaNixRateHelper.GetClientDortanixRates(c, DateTime.UtcNow.Date);
+				decimal before = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.UtcNow.Date).DortanixSmsBalance.GetValueOrDefault();
 				DortanixInvoice invoice = NewDortanixInvoice(c, 33m);
 				invoice.DortanixInvoiceComment = "Manual " + Consts.InvoiceCommentSmsEndsWith;
 				invoice.DortanixInvoiceApplySmsCreditWhenPaid = true;
@@ -453,7 +453,7 @@ namespace Backend.Tests.Jobs
 				DortanixInvoiceHelper.ProcessInvoicePayment(invoice, Consts.SystemIdUser);
 				DortanixInvoiceHelper.ProcessInvoicePayment(invoice, Consts.SystemIdUser);
 
-				Assert.Equal(33m, Rates(c).DortanixSmsBalance);
+				Assert.Equal(before + 33m, Rates(c).DortanixSmsBalance);
 				Assert.False(invoice.DortanixInvoiceApplySmsCreditWhenPaid);
 			}
 		}
