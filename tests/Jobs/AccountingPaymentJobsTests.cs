@@ -135,6 +135,115 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
+		#region 33 Accounting transfer (Xero)
+
+		private const string XeroContact = "c0ffee00-0000-0000-0000-0000000000e0";
+
+		/// <summary>A Xero package holding an access token for its own id, as the sign-in flow leaves it in the token store.</summary>
+		private static AccountPackage NewXero(long idClient, bool withToken = true)
+		{
+			var package = new AccountPackage { IdClient = idClient, AccountPackageType = (int)AccountPackageType.Xero, AccountPackageLocation = "", AccountPackageCompanyId = "", AccountPackageUserName = "",
+				AccountPackagePassword = "", AccountPackageToken = "", AccountPackageRefreshToken = "", AccountPackageIncomeAccountId = "200", AccountPackageExpenseAccountId = "400", AccountPackageTaxId = "OUTPUT",
+				AccountPackageStatus = (int)AccountPackageStatus.Active, AccountPackageCreatedDate = DateTime.UtcNow, AccountPackageCreatedIdUser = Consts.SystemIdUser };
+			package.Save();
+			if (withToken)
+				new DortaNix.Common.Accounting.Xeroo.Dto.MemoryAccessTokenStore().Add(new Xero.Api.Infrastructure.OAuth.Token { UserId = package.IdAccountPackage.ToString() });
+			return package;
+		}
+
+		private static FileLocationDto NewPdf(string name)
+		{
+			var file = new FileLocationDto(UserSecurityDto.GetCurrentUser(), name);
+			System.IO.File.WriteAllBytes(file.FullPath, Encoding.ASCII.GetBytes("%PDF-1.4"));
+			return file;
+		}
+
+		[Fact]
+		public void Job33_Xero_TransferIncomeInvoice_PostsTaxExclusiveLinesAndFindsItAgain()
+		{
+			long c = NewClient("XeroSale");
+			AccountPackage package = NewXero(c);
+			Invoice invoice = NewInvoice(c, "XINV33", 110m);
+
+			InvoiceInsertResultDto result = AccountingProxy.TransferIncomeInvoice(package, invoice, XeroContact, new List<InvoiceLineItemDto>());
+			InvoiceInsertResultDto again = AccountingProxy.TransferIncomeInvoice(package, invoice, XeroContact, new List<InvoiceLineItemDto>());
+			UploadInvoicePdfResultDto upload = AccountingProxy.UploadInvoicePdf(package, NewPdf("XINV33.pdf"), result.AccountPackageInvoiceId, 110m);
+
+			Assert.True(result.Success, result.ErrorMsg);
+			Assert.True(again.AlreadyExisted);
+			Assert.Equal(result.AccountPackageInvoiceId, again.AccountPackageInvoiceId);
+			Assert.Empty(upload.ErrorMsg);
+			Xero.Api.Core.Model.Invoice sent = DortaNix.Common.Accounting.Xeroo.XeroApiHelper.CoreApi(package.IdAccountPackage).Invoices.Find().Single();
+			Assert.Equal(Xero.Api.Core.Model.Types.InvoiceType.AccRec, sent.Type);
+			Assert.Equal(110m, sent.Total);
+			Assert.Equal(100m, sent.SubTotal);
+			Assert.Equal(100m, sent.LineItems.Single().LineAmount);
+			Assert.Equal(10m, sent.LineItems.Single().TaxAmount);
+			Assert.Equal("200", sent.LineItems.Single().AccountCode);
+		}
+
+		[Fact]
+		public void Job33_Xero_TransferExpenseInvoice_PostsABillOnTheGivenLines()
+		{
+			long c = NewClient("XeroBill");
+			AccountPackage package = NewXero(c);
+			var lines = new List<InvoiceLineItemDto> { new InvoiceLineItemDto { Description = "Linehaul", GrandTotal = 66m, TaxTotal = 6m }, new InvoiceLineItemDto { Description = "Fuel", AccountCode = "410", GrandTotal = 44m, TaxTotal = 4m } };
+
+			InvoiceInsertResultDto result = AccountingProxy.TransferExpenseInvoice(package, NewInvoice(c, "XBILL33", 110m), XeroContact, lines);
+
+			Assert.True(result.Success, result.ErrorMsg);
+			Xero.Api.Core.Model.Invoice sent = DortaNix.Common.Accounting.Xeroo.XeroApiHelper.CoreApi(package.IdAccountPackage).Invoices.Find().Single();
+			Assert.Equal(Xero.Api.Core.Model.Types.InvoiceType.AccPay, sent.Type);
+			Assert.Equal(result.AccountPackageInvoiceId, sent.Id.ToString());
+			Assert.Equal(new decimal?[] { 60m, 40m }, sent.LineItems.Select(l => l.LineAmount));
+			Assert.Equal(new[] { "400", "410" }, sent.LineItems.Select(l => l.AccountCode));
+		}
+
+		[Fact]
+		public void Job33_Xero_NegativeIncomeInvoice_GoesAsACreditNoteWithItsPdf()
+		{
+			long c = NewClient("XeroCredit");
+			AccountPackage package = NewXero(c);
+
+			InvoiceInsertResultDto result = AccountingProxy.TransferIncomeInvoice(package, NewInvoice(c, "XCN33", -55m), XeroContact, new List<InvoiceLineItemDto>());
+
+			var api = DortaNix.Common.Accounting.Xeroo.XeroApiHelper.CoreApi(package.IdAccountPackage);
+			Xero.Api.Core.Model.CreditNote note = api.CreditNotes.Find().Single();
+			Assert.Empty(api.Invoices.Find());
+			Assert.True(result.Success, result.ErrorMsg);
+			Assert.Equal(55m, note.Total);
+			Assert.Equal(50m, note.LineItems.Single().LineAmount);
+			Assert.Equal(5m, note.LineItems.Single().TaxAmount);
+			Assert.Equal(note.Id.ToString(), result.AccountPackageInvoiceId);
+			Assert.Empty(AccountingProxy.UploadInvoicePdf(package, NewPdf("XCN33.pdf"), note.Id.ToString(), -55m).ErrorMsg);
+			Assert.Contains("No Invoices document", AccountingProxy.UploadInvoicePdf(package, NewPdf("XCN33b.pdf"), note.Id.ToString(), 55m).ErrorMsg);
+		}
+
+		[Fact]
+		public void Job33_Xero_WithoutAnAccessToken_NothingIsPosted()
+		{
+			long c = NewClient("XeroNoToken");
+			AccountPackage package = NewXero(c, withToken: false);
+
+			InvoiceInsertResultDto result = AccountingProxy.TransferIncomeInvoice(package, NewInvoice(c, "XNT33", 110m), XeroContact, new List<InvoiceLineItemDto>());
+
+			Assert.False(result.Success);
+			Assert.Contains("No access token", result.ErrorMsg);
+		}
+
+		[Fact]
+		public void Job33_Xero_PaymentHistoryIsNotOffered()
+		{
+			long c = NewClient("XeroHistory");
+
+			InvoicePaymentHistoryResultDto result = AccountingProxy.InvoicePaymentHistory(NewXero(c), NewInvoice(c, "XPH33", 110m), XeroContact);
+
+			Assert.False(result.Success);
+			Assert.Contains("NotSupportedException", result.ErrorMsg);
+		}
+
+		#endregion
+
 		#region 34 Prepaid credit
 
 		[Fact]

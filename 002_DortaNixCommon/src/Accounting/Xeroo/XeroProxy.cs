@@ -80,9 +80,9 @@ namespace DortaNix.Common.Accounting.Xeroo
                 n.Status = InvoiceStatus.Draft;
             }
 
-            // Line amounts are exclusive of tax. Xero checks that the rounded totals agree with
-            // the sum of the lines plus tax, so rounding each line to 2 places can make them
-            // differ by a cent.
+            // Line amounts are exclusive of tax: a line's GrandTotal includes its tax, so the tax
+            // is taken off. Xero checks that the rounded totals agree with the sum of the lines
+            // plus tax, so rounding each line to 2 places can make them differ by a cent.
             n.Total = decimal.Round(0 - dtoData.TotalAmount, 2);
             n.LineAmountTypes = LineAmountType.Exclusive;
             n.LineItems = new List<LineItem>();
@@ -91,7 +91,7 @@ namespace DortaNix.Common.Accounting.Xeroo
                 var sourcedObject = new LineItem
                 {
                     Description = sst.Description,
-                    LineAmount = decimal.Round(0 - sst.GrandTotal, 2),
+                    LineAmount = decimal.Round(0 - (sst.GrandTotal - sst.TaxTotal), 2),
                     AccountCode = sst.AccountCode,
                     TaxAmount = decimal.Round(0 - sst.TaxTotal, 2)
                 };
@@ -144,7 +144,7 @@ namespace DortaNix.Common.Accounting.Xeroo
                     var sourcedObject = new LineItem
                     {
                         Description = sst.Description,
-                        LineAmount = decimal.Round(sst.GrandTotal, 2),
+                        LineAmount = decimal.Round(sst.GrandTotal - sst.TaxTotal, 2),
                         AccountCode = sst.AccountCode,
                         TaxAmount = decimal.Round(sst.TaxTotal, 2)
                     };
@@ -199,7 +199,7 @@ namespace DortaNix.Common.Accounting.Xeroo
                 var sourcedObject = new LineItem
                 {
                     Description = sst.Description,
-                    LineAmount = decimal.Round(sst.GrandTotal, 2),
+                    LineAmount = decimal.Round(sst.GrandTotal - sst.TaxTotal, 2),
                     AccountCode = sst.AccountCode,
                     TaxAmount = decimal.Round(sst.TaxTotal, 2)
                 };
@@ -260,8 +260,9 @@ namespace DortaNix.Common.Accounting.Xeroo
             foreach (var z in matches)
             {
                 // Contact is dereferenced directly, so a match returned without a contact would
-                // throw NullReferenceException.
-                dto.InvoiceList.Add(new DoesSaleExistRowDto() { CustomerNumber = z.Contact.Id.ToString(), GrandTotal = z.Total.GetValueOrDefault(), InvoiceNumber = z.Number, AccountPackageId = z.Id.ToString() });
+                // throw NullReferenceException. The total is negated back to the sale's sign, as
+                // InsertCreditNote sent it positive.
+                dto.InvoiceList.Add(new DoesSaleExistRowDto() { CustomerNumber = z.Contact.Id.ToString(), GrandTotal = 0 - z.Total.GetValueOrDefault(), InvoiceNumber = z.Number, AccountPackageId = z.Id.ToString() });
             }
             return dto;
         }
