@@ -304,6 +304,31 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(0m, CustomerCreditBalanceHelper.GetIdCustomerCreditBalance(c, customer, 0, true).CustomerCreditBalance);
 		}
 
+		[Fact]
+		public void Job34_CardTopUpApproved_PaysTheInvoiceAndCreditsTheBalance()
+		{
+			long c = NewClient("TopupApproved"), customer = NewClient("TopupPaid", prepaid: true);
+			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetConQuoteCreatedMerchant_Customer, JsonConvert.SerializeObject(new ClientMerchantConfigDto { MerchantApiType = MerchantApi.Braintree, MerchantId = "m", MerchantPublicKey = "p", MerchantPrivateKey = "k" }));
+			var card = new ClientCard { IdClient = c, CustomerIdClient = customer, ClientCardStatus = (int)ClientCardStatus.ActivePrimary, ClientCardMerchantApiLimited = (int)MerchantApi.Braintree, ClientCardMerchantApiToken = "tok", ClientCardMerchantApiOverrideCustomer = "", ClientExpireDate = DateTime.Today.AddYears(2), ClientCardCreatedDate = DateTime.UtcNow };
+			card.Save();
+
+			ProcessCreditCardTopupResultDto result;
+			Braintree.BraintreeStandIn.SetApproving(true);
+			try { result = CustomerCreditBalanceHelper.ProcessCreditCardTopup(c, customer, card.IdClientCard, 25m, Consts.SystemIdUser); }
+			finally { Braintree.BraintreeStandIn.SetApproving(false); }
+
+			Assert.True(result.Successful, result.ResultStr);
+			var invoice = new Invoice();
+			invoice.LoadByPrimaryKey(result.IdInvoice);
+			Assert.Equal((int)InvoicePaymentStatus.PaidPendingExportCheck, invoice.InvoicePaymentStatus);
+			Assert.Equal(invoice.InvoiceGrandTotal, invoice.InvoicePaymentAmount);
+			Assert.True(invoice.InvoiceGrandTotal >= 25m);
+			var txns = new ClientCardTxnQuery();
+			txns.Where(txns.IdInvoice == result.IdInvoice, txns.ClientCardTxnStatus == (int)ClientCardTxnStatus.Success, txns.ClientCardTxnAmount == invoice.InvoiceGrandTotal);
+			Assert.Equal(1, txns.GetRecordCount());
+			Assert.Equal(invoice.InvoiceGrandTotal, CustomerCreditBalanceHelper.GetIdCustomerCreditBalance(c, customer, 0, true).CustomerCreditBalance);
+		}
+
 		#endregion
 
 		#region 35 Card payment
@@ -565,6 +590,132 @@ namespace Backend.Tests.Jobs
 				Assert.Equal(before + 33m, Rates(c).DortanixSmsBalance);
 				Assert.False(invoice.DortanixInvoiceApplySmsCreditWhenPaid);
 			}
+		}
+
+		/// <summary>The system's DortaNix-accounts mail account (the default map of client 0), pointed once per run at a sink on 127.0.0.1: the map id is cached by the code.</summary>
+		private static LocalSmtp accountsMail;
+
+		private static LocalSmtp AccountsMail()
+		{
+			if (accountsMail != null)
+				return accountsMail;
+			accountsMail = new LocalSmtp();
+			var smtp = new ClientEmailSmtp { IdClient = 0, ClientEmailSmtpServer = "127.0.0.1", ClientEmailSmtpPort = accountsMail.Port, ClientEmailSmtpReqAuth = false, ClientEmailSmtpSsl = false,
+				ClientEmailSmtpDefaultFromAddress = "accounts@courier.test", ClientEmailSmtpDefaultFromDisplayName = "Accounts", ClientEmailSmtpStatus = (int)ClientEmailSmtpStatus.Enabled, ClientEmailSmtpCreatedDate = DateTime.UtcNow };
+			smtp.Save();
+			new ClientEmailSmtpMap { IdClient = 0, IdClientEmailSmtp = smtp.IdClientEmailSmtp, ClientEmailSmtpMapStatus = (int)ClientEmailSmtpMapStatus.Enabled, ClientEmailSmtpFromEmailOverride = "", ClientEmailSmtpFromDisplayName = "",
+				ClientEmailSmtpMapRequestReadReceipt = false, ClientEmailSmtpMapIsDefaultAccount = true, ClientEmailSmtpMapCreatedDate = DateTime.UtcNow }.Save();
+			return accountsMail;
+		}
+
+		/// <summary>Runs the call with the system Welcome and Accounts senders set as full addresses, as a deployment sets them (the bare defaults are no address).</summary>
+		private static void WithSystemSenders(Action call)
+		{
+			string info = Consts.EmailSettings.EmailInfoUser, accounts = Consts.EmailSettings.EmailAccountsUser;
+			Consts.EmailSettings.EmailInfoUser = "info@courier.test";
+			Consts.EmailSettings.EmailAccountsUser = "accounts@courier.test";
+			try { call(); }
+			finally
+			{
+				Consts.EmailSettings.EmailInfoUser = info;
+				Consts.EmailSettings.EmailAccountsUser = accounts;
+			}
+		}
+
+		private static void NewSharedTemplate(string type, string subject, string body)
+		{
+			new MergeDocuments { MergeDocumentEnabled = true, MergeDocumentType = type + "Subject", MergeDocumentText = subject }.Save();
+			new MergeDocuments { MergeDocumentEnabled = true, MergeDocumentType = type + "TextBody", MergeDocumentText = body }.Save();
+		}
+
+		/// <summary>The e-mail of the accounts contact that signing up gave the tenant.</summary>
+		private static string AccountsEmail(long idClient)
+		{
+			return ClientContactHelper.GetClientContact(idClient, idClient, ClientContactType.AccountsPayable).ClientContactEmail;
+		}
+
+		/// <summary>The mail the sink took for the address given (its text with the To header).</summary>
+		private static string MailTo(LocalSmtp smtp, string address)
+		{
+			string found = null;
+			JobData.Eventually(() => (found = smtp.Messages.FirstOrDefault(m => m.Contains(address))) != null);
+			return found;
+		}
+
+		[Fact]
+		public void Job36_CreateSmsInvoice_RendersMailsAndTriesToChargeIt()
+		{
+			LocalSmtp smtp = AccountsMail();
+			long c = NewTenant("TenantSmsInvoice", ClientSystemStatus.Trial);
+			var template = new FileLocationDto(UserSecurityDto.GetCurrentUser(), "dninvoice.mrt", true, c);
+			System.IO.File.WriteAllText(template.FullPath, "<StiSerializer type=\"Net\" application=\"StiReport\"><ReportName>DortanixInvoice</ReportName></StiSerializer>");
+			new ReportTemplate { IdFileLocation = template.IdFileLocation, ReportTemplateType = ReportTemplateType.DortanixInvoice.ToString(), LimitIdClient = c, ReportTemplateRuleLogic = "", ReportTemplatePriority = 1,
+				ReportTemplateStatus = (int)ReportTemplateStatus.Active, ReportTemplateCloudPrintSettingsDto = string.Empty }.Save();
+			NewSharedTemplate("DortanixInvoiceEmail", "DortaNix invoice @Model.InvoiceNumber", "Hello @Model.Name");
+			decimal smsBefore = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.UtcNow.Date).DortanixSmsBalance.GetValueOrDefault();
+
+			CreateSmsResultDto result = null;
+			WithSystemSenders(() => result = DortanixInvoiceHelper.CreateSmsInvoice(c, Consts.SystemIdUser, 22m, CreateSmsInvoice.Manual, "10.0.0.9"));
+			CreateSmsResultDto second = DortanixInvoiceHelper.CreateSmsInvoice(c, Consts.SystemIdUser, 22m, CreateSmsInvoice.Manual, "10.0.0.9");
+
+			Assert.True(result.SuccessInvoiceCreation);
+			Assert.Equal("No active credit card found on file", result.ErrorMsg);
+			var query = new DortanixInvoiceQuery();
+			query.Where(query.IdClient == c);
+			var invoices = new DortanixInvoiceCollection();
+			invoices.Load(query);
+			DortanixInvoice invoice = invoices.Single();
+			Assert.True(invoice.DortanixInvoiceApplySmsCreditWhenPaid);
+			Assert.Equal(22m, invoice.DortanixInvoiceGrandTotal);
+			Assert.Equal((int)DortanixInvoiceStatus.Sent, invoice.DortanixInvoiceStatus);
+			Assert.True(invoice.DortanixInvoiceIdFileLocation > 0);
+			Assert.Equal(smsBefore, Rates(c).DortanixSmsBalance.GetValueOrDefault());
+			Assert.StartsWith("You already have a SMS invoice (" + invoice.DortanixInvoiceNumber + ")", second.ErrorMsg);
+			string mail = MailTo(smtp, AccountsEmail(c));
+			Assert.True(mail != null, smtp.Messages.Count + " mails, to " + AccountsEmail(c));
+			Assert.Contains("DortaNix invoice " + invoice.DortanixInvoiceNumber, mail);
+			Assert.Contains("DortanixInvoice_" + invoice.DortanixInvoiceNumber + ".pdf", mail);
+		}
+
+		[Theory]
+		[InlineData(DortanixAccountCommsType.TrialPeriodExpireWarning)]
+		[InlineData(DortanixAccountCommsType.SuspendedWarning1)]
+		public void Job36_SendAccountComms_MailsTheNoticeAndLogsIt(DortanixAccountCommsType type)
+		{
+			LocalSmtp smtp = AccountsMail();
+			long c = NewTenant("Notice" + (int)type, ClientSystemStatus.Trial);
+			NewSharedTemplate(type.ToString(), type + " for @Model.ClientName", "Dear @Model.Name");
+
+			WithSystemSenders(() => DortanixAccountCommsHelper.SendAccountComms(c, type));
+
+			Assert.NotEqual(DateTime.MinValue, DortanixAccountCommsHelper.GetLastAccountComms(c, type));
+			string mail = MailTo(smtp, AccountsEmail(c));
+			Assert.True(mail != null, smtp.Messages.Count + " mails, to " + AccountsEmail(c));
+			Assert.Contains(type + " for Notice" + (int)type, mail);
+		}
+
+		[Fact]
+		public void Job36_SendAccountComms_WithoutAnAccountsContact_SendsAndLogsNothing()
+		{
+			long c = NewClient("TenantNoContact");
+
+			DortanixAccountCommsHelper.SendAccountComms(c, DortanixAccountCommsType.TrialPeriodExpired);
+
+			Assert.Equal(DateTime.MinValue, DortanixAccountCommsHelper.GetLastAccountComms(c, DortanixAccountCommsType.TrialPeriodExpired));
+		}
+
+		[Fact]
+		public void Job36_LaterSuspensionWarning_CountsOnlyAfterTheFirstWarning()
+		{
+			AccountsMail();
+			long c = NewTenant("TenantWarnings", ClientSystemStatus.Suspended);
+
+			DortanixAccountCommsHelper.SendAccountComms(c, DortanixAccountCommsType.SuspendedWarning2);
+			System.Threading.Thread.Sleep(20);
+			DortanixAccountCommsHelper.SendAccountComms(c, DortanixAccountCommsType.SuspendedWarning1);
+
+			Assert.NotEqual(DateTime.MinValue, DortanixAccountCommsHelper.GetLastAccountComms(c, DortanixAccountCommsType.SuspendedWarning1));
+			Assert.Equal(DateTime.MinValue, DortanixAccountCommsHelper.GetLastAccountComms(c, DortanixAccountCommsType.SuspendedWarning2));
 		}
 
 		#endregion
