@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using BusinessObjects;
+using DortaNix.Common.Dto;
+using DortaNix.Common.Enumerator;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace Backend.Tests.Jobs
+{
+	/// <summary>Jobs 37-45: whole imports, from an ImportRule row set up as a user sets one up, through the start program's import command.</summary>
+	[Collection("Database")]
+	public class ImportJobsTests
+	{
+		private static long idClient;
+
+		public ImportJobsTests(DatabaseFixture database)
+		{
+			if (idClient == 0)
+			{
+				var client = new Client { ClientName = "Import Jobs " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientCulture = "en-AU", ClientTimeZone = "AUS Eastern Standard Time" };
+				client.Save();
+				idClient = client.IdClient;
+				foreach (var s in new[] { new[] { "Sydney", "2000" }, new[] { "Parramatta", "2150" } })
+					new Suburbs { Suburb = s[0], Postcode = s[1], State = "NSW", SuburbActive = true }.Save();
+			}
+		}
+
+		private static string DataFile(string name)
+		{
+			// Parse may rewrite the file in place: each run imports a copy.
+			string copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + Path.GetExtension(name));
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Imports", name), copy);
+			return copy;
+		}
+
+		private static ImportRule CsvRule(ImportRuleType type, string columns, ImportFileCsvSettingsDto settings = null)
+		{
+			var rule = new ImportRule
+			{
+				IdClient = idClient, ImportRuleName = type + " test", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(),
+				ImportFileDataType = ImportDataType.CSV.ToString(), ImportTemplateCsv = columns,
+				ImportCsvAdditionalSettings = JsonConvert.SerializeObject(settings ?? new ImportFileCsvSettingsDto()),
+			};
+			rule.Save();
+			return rule;
+		}
+
+		/// <summary>An XML rule: the mapping file (triggers open groups on elements, each mapping takes the text of an element) kept in the file store and named by an XmlImportMappingRule.</summary>
+		private static ImportRule XmlRule(ImportRuleType type, string[][] triggers, string[][] mappings)
+		{
+			var xml = new StringBuilder("<Rules>");
+			foreach (var t in triggers)
+				xml.Append($"<Trigger Level=\"{t[0]}\"><NodeType>Element</NodeType><NodeValue>{t[1]}</NodeValue></Trigger>");
+			foreach (var m in mappings)
+				xml.Append($"<Mapping Level=\"{m[0]}\"><NodeType>Text</NodeType><NodeValue></NodeValue><Source>TextValue</Source><Level/><NodeType>Element</NodeType><NodeValue>{m[1]}</NodeValue></Mapping>");
+			xml.Append("</Rules>");
+			var file = new FileLocationDto(UserSecurityDto.GetCurrentUser(), type + "-mapping.xml");
+			File.WriteAllText(file.FullPath, xml.ToString());
+			var mapping = new XmlImportMappingRule { IdFileLocation = file.IdFileLocation, XmlImportMappingRuleName = type + " mapping", XmlImportRuleType = type.ToString(), XmlImportMappingRuleCreated = DateTime.UtcNow };
+			mapping.Save();
+			var rule = new ImportRule
+			{
+				IdClient = idClient, ImportRuleName = type + " xml test", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(),
+				ImportFileDataType = ImportDataType.XML.ToString(), ImportTemplateIdXmlImportMappingRule = mapping.IdXmlImportMappingRule,
+			};
+			rule.Save();
+			return rule;
+		}
+
+		private static ImportFile LoadImportFile(long idImportRule)
+		{
+			var files = new ImportFileCollection();
+			files.Query.Where(files.Query.IdImportRule.Equal(idImportRule));
+			files.Query.Load();
+			return files.Single();
+		}
+
+		private static Consignment LoadConsignment(string number)
+		{
+			var cons = new ConsignmentCollection();
+			cons.Query.Where(cons.Query.IdClient.Equal(idClient), cons.Query.ConsignmentNumber.Equal(number));
+			cons.Query.Load();
+			return cons.SingleOrDefault();
+		}
+
+		private const string ManifestColumns = "ConsignmentNumber,ConsignmentDate,SenderName,SenderSuburb,SenderPostcode,SenderState,ReceiverName,ReceiverSuburb,ReceiverPostcode,ReceiverState,ItemRowQty1,ItemRowDescription1,ItemRowWeight1";
+
+		[Fact]
+		public void Job37_ConsignmentCsv_MakesConsignmentAndManifest()
+		{
+			var rule = CsvRule(ImportRuleType.ConsignmentImport, ManifestColumns);
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("manifest.csv"));
+
+			Assert.Equal(ImportFileStatus.Complete, result.Status);
+			var cons = new ConsignmentCollection();
+			cons.Query.Where(cons.Query.IdClient.Equal(idClient), cons.Query.ConsignmentNumber.Equal("IMP100"));
+			cons.Query.Load();
+			var con = Assert.Single(cons);
+			Assert.True(result.IdManifest > 0);
+			var links = new ManifestConsignmentCollection();
+			links.Query.Where(links.Query.IdManifest.Equal(result.IdManifest), links.Query.IdConsignment.Equal(con.IdConsignment));
+			links.Query.Load();
+			Assert.Single(links);
+			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
+		}
+	
+		[Fact]
+		public void Job37_ConsignmentXml_MakesConsignment()
+		{
+			var rule = XmlRule(ImportRuleType.ConsignmentImport,
+				new[] { new[] { "ConsignmentGroup", "Consignment" }, new[] { "ConsignmentRowGroup", "Item" } },
+				new[] { new[] { "ConsignmentNumber", "Number" }, new[] { "ConsignmentDate", "Date" }, new[] { "SenderName", "Sender" }, new[] { "SenderSuburb", "SenderTown" },
+					new[] { "SenderPostcode", "SenderPC" }, new[] { "SenderState", "SenderState" }, new[] { "ReceiverName", "Receiver" }, new[] { "ReceiverSuburb", "ReceiverTown" },
+					new[] { "ReceiverPostcode", "ReceiverPC" }, new[] { "ReceiverState", "ReceiverState" }, new[] { "ItemRowQty", "Qty" }, new[] { "ItemRowDescription", "Description" },
+					new[] { "ItemRowWeight", "Weight" } });
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("manifest.xml"));
+
+			Assert.Equal(ImportFileStatus.Complete, result.Status);
+			var con = LoadConsignment("IMP200");
+			Assert.NotNull(con);
+			Assert.Equal("Receiver Pty", con.ReceiverName);
+			Assert.Equal(3, con.ConsignmentTotalQty);
+			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
+		}
+	}
+}
