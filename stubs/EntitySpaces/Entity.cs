@@ -288,6 +288,16 @@ namespace EntitySpaces.Core
 			return esDb.ConvertTo(GetColumn(columnName), type);
 		}
 
+		/// <summary>
+		/// A new row's auto-increment key reads 0 until its insert gives it a value: the generated key properties are
+		/// not nullable, and their child collections test the key before loading (e.g. Order.Save totals its lines).
+		/// </summary>
+		private long? UnsavedKey(string columnName)
+		{
+			esColumnMetadata column = rowState == esDataRowState.Added ? FindColumn(columnName) : null;
+			return column != null && column.IsInPrimaryKey && column.IsAutoIncrement ? 0L : (long?)null;
+		}
+
 		protected bool? GetSystemBoolean(string columnName) { return (bool?)Value(columnName, typeof(bool)); }
 		protected bool SetSystemBoolean(string columnName, bool? data) { return SetValue(columnName, data); }
 		protected byte[] GetSystemByteArray(string columnName) { return Value(columnName, typeof(byte[])) as byte[]; }
@@ -300,7 +310,7 @@ namespace EntitySpaces.Core
 		protected bool SetSystemGuid(string columnName, Guid? data) { return SetValue(columnName, data); }
 		protected int? GetSystemInt32(string columnName) { return (int?)Value(columnName, typeof(int)); }
 		protected bool SetSystemInt32(string columnName, int? data) { return SetValue(columnName, data); }
-		protected long? GetSystemInt64(string columnName) { return (long?)Value(columnName, typeof(long)); }
+		protected long? GetSystemInt64(string columnName) { return (long?)Value(columnName, typeof(long)) ?? UnsavedKey(columnName); }
 		protected bool SetSystemInt64(string columnName, long? data) { return SetValue(columnName, data); }
 		protected string GetSystemString(string columnName) { return (string)Value(columnName, typeof(string)); }
 		protected bool SetSystemString(string columnName, string data) { return SetValue(columnName, data); }

@@ -20,6 +20,7 @@ namespace Backend.Tests.Jobs
 		{
 			if (idClient == 0)
 			{
+				System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener("/tmp/j5trace.log")); System.Diagnostics.Trace.AutoFlush = true; // DEBUG
 				var client = new Client { ClientName = "Import Jobs " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientCulture = "en-AU", ClientTimeZone = "AUS Eastern Standard Time" };
 				client.Save();
 				idClient = client.IdClient;
@@ -78,6 +79,11 @@ namespace Backend.Tests.Jobs
 			return files.Single();
 		}
 
+		private static void AssertComplete(ImportResult result)
+		{
+			Assert.True(result.Status == ImportFileStatus.Complete, result.Status + ": " + result.Notes);
+		}
+
 		private static Consignment LoadConsignment(string number)
 		{
 			var cons = new ConsignmentCollection();
@@ -95,7 +101,7 @@ namespace Backend.Tests.Jobs
 
 			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("manifest.csv"));
 
-			Assert.Equal(ImportFileStatus.Complete, result.Status);
+			AssertComplete(result);
 			var cons = new ConsignmentCollection();
 			cons.Query.Where(cons.Query.IdClient.Equal(idClient), cons.Query.ConsignmentNumber.Equal("IMP100"));
 			cons.Query.Load();
@@ -120,11 +126,33 @@ namespace Backend.Tests.Jobs
 
 			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("manifest.xml"));
 
-			Assert.Equal(ImportFileStatus.Complete, result.Status);
+			AssertComplete(result);
 			var con = LoadConsignment("IMP200");
 			Assert.NotNull(con);
 			Assert.Equal("Receiver Pty", con.ReceiverName);
 			Assert.Equal(3, con.ConsignmentTotalQty);
+			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
+		}
+	
+		[Fact]
+		public void Job38_OrderCsv_MakesOrderAndDetail()
+		{
+			var rule = CsvRule(ImportRuleType.OrderImport, "OrderNumber,LocationName,LocationSuburb,LocationPostcode,LocationState,ItemRowQty1,StockServiceCode1");
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("orders.csv"));
+
+			AssertComplete(result);
+			var orders = new OrderCollection();
+			orders.Query.Where(orders.Query.IdClient.Equal(idClient), orders.Query.OrderNumber.Equal("ORD100"));
+			orders.Query.Load();
+			var order = Assert.Single(orders);
+			Assert.Equal("Warehouse A", order.LocationName);
+			var details = new OrderDetailCollection();
+			details.Query.Where(details.Query.IdOrder.Equal(order.IdOrder), details.Query.QuantityOrdered.Equal(4));
+			details.Query.Load();
+			Assert.Single(details);
+			Assert.Equal(OrderStatus.Created.ToString(), order.OrderStatus);
+			Assert.Equal(rule.IdImportRule, order.OrderIdImportRule);
 			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
 		}
 	}
