@@ -92,6 +92,19 @@ namespace Backend.Tests.Jobs
 			return cons.SingleOrDefault();
 		}
 
+		private static long idConsignmentRule;
+
+		/// <summary>A consignment booked through the consignment import (job 37), from a one-line file of its own.</summary>
+		private static Consignment NewConsignment(string number)
+		{
+			if (idConsignmentRule == 0)
+				idConsignmentRule = CsvRule(ImportRuleType.ConsignmentImport, ManifestColumns).IdImportRule;
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "header\n" + number + ",2024-03-01,Sender Pty,Sydney,2000,NSW,Receiver Pty,Parramatta,2150,NSW,1,Carton,5\n");
+			AssertComplete(BackEnd.Importer.Run(idConsignmentRule, file));
+			return LoadConsignment(number);
+		}
+
 		private const string ManifestColumns = "ConsignmentNumber,ConsignmentDate,SenderName,SenderSuburb,SenderPostcode,SenderState,ReceiverName,ReceiverSuburb,ReceiverPostcode,ReceiverState,ItemRowQty1,ItemRowDescription1,ItemRowWeight1";
 
 		[Fact]
@@ -154,6 +167,27 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(OrderStatus.Created.ToString(), order.OrderStatus);
 			Assert.Equal(rule.IdImportRule, order.OrderIdImportRule);
 			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
+		}
+	
+		[Fact]
+		public void Job39_StatusCsv_SetsStatus_UnknownNumberFails()
+		{
+			var con = NewConsignment("IMP300");
+			var rule = CsvRule(ImportRuleType.ConsignmentStatusUpdateImport, "ConsignmentNumber,ConsignmentCurrentStatus,ConsignmentCurrentStatusDate");
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("status.csv"));
+
+			Assert.Equal(ImportFileStatus.Failed, result.Status);
+			Assert.StartsWith("2:", result.Notes);
+			Assert.Equal(ConsignmentStatus.Delivered.ToString(), LoadConsignment("IMP300").ConsignmentStatus);
+			var changes = new ConsignmentStatusChangeCollection();
+			changes.Query.Where(changes.Query.IdConsignment.Equal(con.IdConsignment), changes.Query.ConsignmentCurrentStatus.Equal((int)ConsignmentStatus.Delivered));
+			changes.Query.Load();
+			// The file's times are the client's local time (Sydney, UTC+11 in March): stored as UTC.
+			Assert.Equal(new DateTime(2024, 2, 29, 23, 15, 0), Assert.Single(changes).ConsignmentStatusChangeDate);
+			var importFile = LoadImportFile(rule.IdImportRule);
+			Assert.Equal(1, importFile.SuccessCount);
+			Assert.Equal(1, importFile.FailedCount);
 		}
 	}
 }
