@@ -37,9 +37,17 @@ namespace BackEnd
 			importFile.ImportFileDate = DateTime.UtcNow;
 			importFile.ImportFileStatus = (int)ImportFileStatus.Pending;
 			importFile.ImportFileOriginalFileName = Path.GetFileName(file);
+			// The file is kept in the file store, as the service kept each file it took.
+			FileLocationDto stored = new FileLocationDto(UserSecurityDto.GetCurrentUser(), Path.GetFileName(file), true, idClient);
+			File.Copy(file, stored.FullPath);
+			importFile.IdFileLocation = stored.IdFileLocation;
 			importFile.Save();
+			file = stored.FullPath;
 
 			bool xml = rule.ImportFileDataType == ImportDataType.XML.ToString();
+			// Image rules take the image itself, named after its consignment number.
+			bool image = rule.ImportFileDataType == ImportDataType.ImageOnly.ToString() || rule.ImportFileDataType == ImportDataType.ImageOnlyManualProcess.ToString();
+			string number = Path.GetFileNameWithoutExtension(importFile.ImportFileOriginalFileName);
 			string template = xml ? XmlTemplate(rule) : rule.ImportTemplateCsv;
 			ImportFileCsvSettingsDto settings = rule.ImportCsvAdditionalSettings.Deserialize<ImportFileCsvSettingsDto>() ?? new ImportFileCsvSettingsDto();
 			ImportRuleFormatRulesDto format = ImportHelper.GetFormatDto(rule);
@@ -66,6 +74,12 @@ namespace BackEnd
 						: new ConsignmentStatusImportCsvAdapter(rule, new ConsignmentStatusImportCsvRules(template, settings));
 					statuses.Parse(file);
 					result = ImportHelper.ProcessStatusUpdateImport(statuses.ConsignmentStatusImported, idClient, idImportRule, importFile, format);
+					break;
+				case ImportRuleType.ConsignmentPODImport when image:
+					result = ImportHelper.ProcessPodImport(stored, rule, importFile, number);
+					break;
+				case ImportRuleType.ConsignmentImageImport when image:
+					result = ImportHelper.ProcessImageImport(stored, rule, importFile, number);
 					break;
 				case ImportRuleType.ConsignmentPODImport:
 					ConsignmentPodAdapterBase pods = xml

@@ -23,15 +23,21 @@ namespace DortaNix.Common
         #region conversions
 
         /// <summary>
-        /// The enum member named by the text (case ignored). Throws when no member matches.
+        /// The enum member named by the text (case ignored), or else the one whose display name it is (callers hand
+        /// back ToDisplayName() values, e.g. "Paper POD"). Throws when no member matches.
         /// </summary>
         public static T ToEnum<T>(this string value)
         {
-            return (T)Enum.Parse(typeof(T), value.Trim(), true);
+            string text = value.Trim();
+            if (!Enum.GetNames(typeof(T)).Any(name => name.Equals(text, StringComparison.OrdinalIgnoreCase)))
+                foreach (Enum member in Enum.GetValues(typeof(T)))
+                    if (member.ToDisplayName().Equals(text, StringComparison.OrdinalIgnoreCase))
+                        return (T)(object)member;
+            return (T)Enum.Parse(typeof(T), text, true);
         }
 
         /// <summary>
-        /// The enum member named by the text (case ignored), or defaultValue when none matches.
+        /// The enum member named by the text (case ignored) or by its display name, or defaultValue when none matches.
         /// </summary>
         public static T ToEnum<T>(this string value, T defaultValue)
         {
@@ -39,7 +45,7 @@ namespace DortaNix.Common
             {
                 if (value != null && value.Trim() != string.Empty)
                 {
-                    return (T)Enum.Parse(typeof(T), value.Trim(), true);
+                    return value.ToEnum<T>();
                 }
             }
             catch

@@ -71,6 +71,29 @@ namespace Backend.Tests.Jobs
 			return rule;
 		}
 
+		private static ImportRule ImageRule(ImportRuleType type, ImportDataType dataType = ImportDataType.ImageOnly)
+		{
+			var rule = new ImportRule { IdClient = idClient, ImportRuleName = type + " image test", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(), ImportFileDataType = dataType.ToString() };
+			rule.Save();
+			return rule;
+		}
+
+		/// <summary>The test image under the name the import reads its consignment number from.</summary>
+		private static string ImageNamed(string number)
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), number + ".png");
+			Directory.CreateDirectory(Path.GetDirectoryName(file));
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Imports", "pod.png"), file);
+			return file;
+		}
+
+		private static T Load<T>(Func<T, object> where) where T : EntitySpaces.Core.esEntityCollectionBase, new()
+		{
+			var coll = new T();
+			((EntitySpaces.Interfaces.esDynamicQuery)where(coll)).Load();
+			return coll;
+		}
+
 		private static ImportFile LoadImportFile(long idImportRule)
 		{
 			var files = new ImportFileCollection();
@@ -188,6 +211,37 @@ namespace Backend.Tests.Jobs
 			var importFile = LoadImportFile(rule.IdImportRule);
 			Assert.Equal(1, importFile.SuccessCount);
 			Assert.Equal(1, importFile.FailedCount);
+		}
+	
+		[Fact]
+		public void Job40_PodCsv_RecordsPodAndDelivers()
+		{
+			var con = NewConsignment("IMP400");
+			var rule = CsvRule(ImportRuleType.ConsignmentPODImport, "ConsignmentNumber,ReceivedBy,ReceivedTime,PodType");
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("pod.csv"));
+
+			AssertComplete(result);
+			var pod = Assert.Single(Load<ConsignmentPodCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.Equal("J Smith", pod.ConsignmentPodReceivedByFirst);
+			// A delivery POD (not a pickup) sets MobileDelivered.
+			Assert.Equal(ConsignmentStatus.MobileDelivered.ToString(), LoadConsignment("IMP400").ConsignmentStatus);
+		}
+
+		[Fact]
+		public void Job40_PodImageNamedByNumber_StoresImageAndPod()
+		{
+			var con = NewConsignment("IMP410");
+			var rule = ImageRule(ImportRuleType.ConsignmentPODImport);
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, ImageNamed("IMP410"));
+
+			AssertComplete(result);
+			var pod = Assert.Single(Load<ConsignmentPodCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.True(pod.ConsignmentPodMergedImageIdFileLocation > 0);
+			Assert.Single(Load<ConsignmentImageCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			// A delivery POD (not a pickup) sets MobileDelivered.
+			Assert.Equal(ConsignmentStatus.MobileDelivered.ToString(), LoadConsignment("IMP410").ConsignmentStatus);
 		}
 	}
 }
