@@ -94,10 +94,12 @@ namespace Backend.Tests.Jobs
 			return coll;
 		}
 
-		private static ImportFile LoadImportFile(long idImportRule)
+		private static ImportFile LoadImportFile(long idImportRule, string originalName = null)
 		{
 			var files = new ImportFileCollection();
 			files.Query.Where(files.Query.IdImportRule.Equal(idImportRule));
+			if (originalName != null)
+				files.Query.Where(files.Query.ImportFileOriginalFileName.Equal(originalName));
 			files.Query.Load();
 			return files.Single();
 		}
@@ -242,6 +244,52 @@ namespace Backend.Tests.Jobs
 			Assert.Single(Load<ConsignmentImageCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
 			// A delivery POD (not a pickup) sets MobileDelivered.
 			Assert.Equal(ConsignmentStatus.MobileDelivered.ToString(), LoadConsignment("IMP410").ConsignmentStatus);
+		}
+	
+		[Fact]
+		public void Job40_PhotoNamedByNumber_StoredOnce_UnknownNumberQueuedForHand()
+		{
+			var con = NewConsignment("IMP430");
+			var rule = ImageRule(ImportRuleType.ConsignmentImageImport);
+
+			AssertComplete(BackEnd.Importer.Run(rule.IdImportRule, ImageNamed("IMP430")));
+			AssertComplete(BackEnd.Importer.Run(rule.IdImportRule, ImageNamed("IMP430")));
+			var unknown = BackEnd.Importer.Run(rule.IdImportRule, ImageNamed("IMP439"));
+
+			// The same picture twice is one image of the consignment (matched by the file's checksum).
+			var image = Assert.Single(Load<ConsignmentImageCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.Equal(ConsignmentImageType.ConsignmentPhoto.ToDisplayName(), image.ConsignmentImageType);
+			Assert.Equal(ImportFileStatus.Failed, unknown.Status);
+			var rows = Load<ImageProcessBatchRowCollection>(c => c.Query.Where(c.Query.IdFileLocation.Equal(LoadImportFile(rule.IdImportRule, "IMP439.png").IdFileLocation)));
+			Assert.Single(rows);
+		}
+
+		[Fact]
+		public void Job40_PhotoCsv_TakesImageUploadedUnderItsRule()
+		{
+			var con = NewConsignment("IMP420");
+			var rule = CsvRule(ImportRuleType.ConsignmentImageImport, "ConsignmentNumber,ImageType,FileName");
+			// The scanners' upload service kept the picture as a file of the rule, under its own name.
+			var picture = new FileLocationDto(UserSecurityDto.GetCurrentUser(), "imp420.png", true, idClient);
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Imports", "pod.png"), picture.FullPath);
+			var upload = new ImportFile { IdClient = idClient, IdImportRule = rule.IdImportRule, ImportRuleType = (int)ImportRuleType.ConsignmentImageImport, ImportFileDate = DateTime.UtcNow, ImportFileStatus = (int)ImportFileStatus.Complete,
+				ImportFileOriginalFileName = "imp420.png", IdFileLocation = picture.IdFileLocation };
+			upload.Save();
+			// The lookup must go by the rule: an upload whose id happens to be the rule's is made again.
+			if (upload.IdImportFile == rule.IdImportRule)
+			{
+				upload.ImportFileOriginalFileName = "other.png";
+				upload.Save();
+				new ImportFile { IdClient = idClient, IdImportRule = rule.IdImportRule, ImportRuleType = (int)ImportRuleType.ConsignmentImageImport, ImportFileDate = DateTime.UtcNow, ImportFileStatus = (int)ImportFileStatus.Complete,
+					ImportFileOriginalFileName = "imp420.png", IdFileLocation = picture.IdFileLocation }.Save();
+			}
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("image.csv"));
+
+			AssertComplete(result);
+			var image = Assert.Single(Load<ConsignmentImageCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.Equal(picture.IdFileLocation, image.IdFileLocation);
+			Assert.Equal(ConsignmentImageType.DamagePhoto.ToDisplayName(), image.ConsignmentImageType);
 		}
 	}
 }

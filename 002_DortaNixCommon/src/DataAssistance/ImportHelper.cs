@@ -2416,7 +2416,7 @@ namespace DortaNix.Common.DataAssistance
             // file returns null.
             q.Where(
                 q.IdClient.Equal(idClient),
-                q.IdImportFile.Equal(idImportRule),
+                q.IdImportRule.Equal(idImportRule),
                 q.ImportFileOriginalFileName.Equal(orginalFileName),
                 q.ImportFileDate.GreaterThan(DateTime.UtcNow.AddDays(-7))
             );
