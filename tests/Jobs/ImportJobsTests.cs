@@ -94,6 +94,14 @@ namespace Backend.Tests.Jobs
 			return coll;
 		}
 
+		/// <summary>True once the condition holds, checked for up to 5 s (rows that the code writes on threads of their own).</summary>
+		private static bool Eventually(Func<bool> condition)
+		{
+			for (int i = 0; i < 50 && !condition(); i++)
+				System.Threading.Thread.Sleep(100);
+			return condition();
+		}
+
 		private static ImportFile LoadImportFile(long idImportRule, string originalName = null)
 		{
 			var files = new ImportFileCollection();
@@ -119,13 +127,13 @@ namespace Backend.Tests.Jobs
 
 		private static long idConsignmentRule;
 
-		/// <summary>A consignment booked through the consignment import (job 37), from a one-line file of its own.</summary>
+		/// <summary>A consignment of today booked through the consignment import (job 37), from a one-line file of its own.</summary>
 		private static Consignment NewConsignment(string number)
 		{
 			if (idConsignmentRule == 0)
 				idConsignmentRule = CsvRule(ImportRuleType.ConsignmentImport, ManifestColumns).IdImportRule;
 			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
-			File.WriteAllText(file, "header\n" + number + ",2024-03-01,Sender Pty,Sydney,2000,NSW,Receiver Pty,Parramatta,2150,NSW,1,Carton,5\n");
+			File.WriteAllText(file, "header\n" + number + "," + DateTime.Today.ToString("yyyy-MM-dd") + ",Sender Pty,Sydney,2000,NSW,Receiver Pty,Parramatta,2150,NSW,1,Carton,5\n");
 			AssertComplete(BackEnd.Importer.Run(idConsignmentRule, file));
 			return LoadConsignment(number);
 		}
@@ -290,6 +298,26 @@ namespace Backend.Tests.Jobs
 			var image = Assert.Single(Load<ConsignmentImageCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
 			Assert.Equal(picture.IdFileLocation, image.IdFileLocation);
 			Assert.Equal(ConsignmentImageType.DamagePhoto.ToDisplayName(), image.ConsignmentImageType);
+		}
+	
+		[Fact]
+		public void Job41_ScanCsv_MakesScanEventLinkedToConsignment()
+		{
+			var con = NewConsignment("IMP500");
+			var items = Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment)));
+			var rule = CsvRule(ImportRuleType.ScanImport, "BarcodeValue,ScanType,ScanTime,ScanLocation");
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("scans.csv"));
+
+			AssertComplete(result);
+			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
+			// The discovery thread finds the consignment the barcode belongs to, then saves the scan.
+			Func<ScanEventCollection> scans = () => Load<ScanEventCollection>(c => c.Query.Where(c.Query.IdClient.Equal(idClient), c.Query.ScanValue.Equal("IMP500001")));
+			Assert.True(Eventually(() => scans().Count > 0), "no scan saved");
+			var scan = Assert.Single(scans());
+			Assert.Equal(con.IdConsignment, scan.IdConsignment);
+			Assert.Equal(ScanTypes.DepotIn.ToDisplayName(), scan.ScanType);
+			Assert.Equal(new DateTime(2024, 2, 29, 22, 0, 0), scan.ScanDate);
 		}
 	}
 }
