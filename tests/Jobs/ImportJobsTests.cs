@@ -319,5 +319,23 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(ScanTypes.DepotIn.ToDisplayName(), scan.ScanType);
 			Assert.Equal(new DateTime(2024, 2, 29, 22, 0, 0), scan.ScanDate);
 		}
+	
+		[Fact]
+		public void Job42_BarcodeCsv_ReplacesItemBarcode_UnknownNumberCountsFailed()
+		{
+			var con = NewConsignment("IMP600");
+			var rule = CsvRule(ImportRuleType.BarcodeImport, "ConsignmentNumber,Barcode");
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("barcodes.csv"));
+
+			AssertComplete(result);
+			var item = Assert.Single(Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.Equal("BC6001", item.ConsignmentScanCode);
+			Assert.Equal("IMP600001", item.ConsignmentAlternateScanCode);
+			Assert.True(item.ConsignmentBarcodeSetViaImport);
+			var importFile = LoadImportFile(rule.IdImportRule);
+			Assert.Equal(1, importFile.SuccessCount);
+			Assert.Equal(1, importFile.FailedCount);
+		}
 	}
 }
