@@ -337,5 +337,24 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(1, importFile.SuccessCount);
 			Assert.Equal(1, importFile.FailedCount);
 		}
+	
+		[Fact]
+		public void Job43_TicketCsv_OpensTicketOnConsignment_RowWithoutIssueFails()
+		{
+			var con = NewConsignment("IMP700");
+			var rule = CsvRule(ImportRuleType.CustomerServiceTicketImport, "Subject,NoteComment,RelatedNumber,ContactEmail");
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("tickets.csv"));
+
+			Assert.Equal(ImportFileStatus.Failed, result.Status);
+			Assert.StartsWith("2:", result.Notes);
+			var ticket = Assert.Single(Load<CustomerServiceTicketCollection>(c => c.Query.Where(c.Query.IdClient.Equal(idClient), c.Query.CustomerServiceTicketFK.Equal(con.IdConsignment))));
+			Assert.Equal((int)CustomerServiceTicketTable.Consignment, ticket.CustomerServiceTicketTable);
+			Assert.Equal((int)CustomerServiceTicketType.ImportedQuery, ticket.CustomerServiceTicketType);
+			Assert.Equal("jane@example.com", ticket.CustomerServiceTicketContactEmail);
+			var importFile = LoadImportFile(rule.IdImportRule);
+			Assert.Equal(1, importFile.SuccessCount);
+			Assert.Equal(1, importFile.FailedCount);
+		}
 	}
 }
