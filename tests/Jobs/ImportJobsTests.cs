@@ -5,6 +5,8 @@ using System.Text;
 using BusinessObjects;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
+using DortaNix.Common.ImportFramework.Zone;
+using DortaNix.Common.ImportFramework.Zone.Dto;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -21,11 +23,14 @@ namespace Backend.Tests.Jobs
 			if (idClient == 0)
 			{
 				System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener("/tmp/j5trace.log")); System.Diagnostics.Trace.AutoFlush = true; // DEBUG
-				var client = new Client { ClientName = "Import Jobs " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientCulture = "en-AU", ClientTimeZone = "AUS Eastern Standard Time" };
+				// A client of its own, in a country of its own whose suburbs it looks up.
+				var country = new Country { CountryName = "Import Jobs Land" };
+				country.Save();
+				var client = new Client { ClientName = "Import Jobs " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientCulture = "en-AU", ClientTimeZone = "AUS Eastern Standard Time", IdCountry = country.IdCountry };
 				client.Save();
 				idClient = client.IdClient;
 				foreach (var s in new[] { new[] { "Sydney", "2000" }, new[] { "Parramatta", "2150" } })
-					new Suburbs { Suburb = s[0], Postcode = s[1], State = "NSW", SuburbActive = true }.Save();
+					new Suburbs { Suburb = s[0], Postcode = s[1], State = "NSW", SuburbActive = true, IdCountry = country.IdCountry }.Save();
 			}
 		}
 
@@ -355,6 +360,37 @@ namespace Backend.Tests.Jobs
 			var importFile = LoadImportFile(rule.IdImportRule);
 			Assert.Equal(1, importFile.SuccessCount);
 			Assert.Equal(1, importFile.FailedCount);
+		}
+	
+		[Fact]
+		public void Job44_ExtraChargeCsv_CountsMatchedConsignmentsOnly()
+		{
+			NewConsignment("IMP800");
+			var rule = CsvRule(ImportRuleType.ConsignmentExtraChargeImport, "ConsignmentNumber,ExtraChargeName,ExtraChargeValue");
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("extra-charges.csv"));
+
+			// Only counted: the unknown number is noted, the file still completes.
+			AssertComplete(result);
+			Assert.StartsWith("2:", result.Notes);
+			var importFile = LoadImportFile(rule.IdImportRule);
+			Assert.Equal(1, importFile.SuccessCount);
+			Assert.Equal(1, importFile.FailedCount);
+		}
+
+		[Fact]
+		public void Job44_ZoneCsv_FindsSuburb_UnknownSuburbIsFlagged()
+		{
+			var adapter = new ZoneImportCsvAdatper(new ZoneImportCsvRules("ZoneTitle,Suburb,Postcode,State", new ImportFileCsvSettingsDto()), idClient);
+			adapter.Parse(DataFile("zones.csv"));
+
+			new DataLookupZoneImport(null).DataChecksData(adapter.ZoneImported, idClient);
+			new ValidateZoneImport().ValidateData(adapter.ZoneImported);
+
+			var metro = adapter.ZoneImported.Single(z => z.ZoneTitle == "Metro West");
+			Assert.True(metro.IdSuburb > 0);
+			Assert.Empty(metro.ValidationErrors);
+			Assert.Equal(ZoneValidationError.SuburbMissing, Assert.Single(adapter.ZoneImported.Single(z => z.ZoneTitle == "Far Away").ValidationErrors));
 		}
 	}
 }
