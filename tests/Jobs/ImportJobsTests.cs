@@ -5,6 +5,8 @@ using System.Text;
 using BusinessObjects;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
+using DortaNix.Common.ImportFramework.AddressPoint;
+using DortaNix.Common.ImportFramework.AddressPoint.Dto;
 using DortaNix.Common.ImportFramework.Zone;
 using DortaNix.Common.ImportFramework.Zone.Dto;
 using Newtonsoft.Json;
@@ -391,6 +393,23 @@ namespace Backend.Tests.Jobs
 			Assert.True(metro.IdSuburb > 0);
 			Assert.Empty(metro.ValidationErrors);
 			Assert.Equal(ZoneValidationError.SuburbMissing, Assert.Single(adapter.ZoneImported.Single(z => z.ZoneTitle == "Far Away").ValidationErrors));
+		}
+	
+		[Fact]
+		public void Job44_AddressPointCsv_FindsSuburb_UnknownSuburbIsFlagged()
+		{
+			// For address points CsvIgnoreFirstRow=false is the file with a header row.
+			var adapter = new AddressPointImportCsvAdapter(new AddressPointImportCsvRules("LocationName,Address1,Suburb,Postcode,State,ContactPhone", new ImportFileCsvSettingsDto { CsvIgnoreFirstRow = false }), idClient);
+			adapter.Parse(DataFile("address-points.csv"));
+
+			new DataLookupAddressPointImport(null).DataChecksData(adapter.AddressPointImported, idClient);
+			new ValidateAddressPointImport().ValidateData(adapter.AddressPointImported);
+
+			Assert.Equal(2, adapter.AddressPointImported.Count);
+			var acme = adapter.AddressPointImported[0];
+			Assert.True(acme.IdSuburb > 0);
+			Assert.Empty(acme.ValidationErrors);
+			Assert.Equal(AddressPointValidationError.SuburbMissing, Assert.Single(adapter.AddressPointImported[1].ValidationErrors));
 		}
 	}
 }
