@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using BusinessObjects;
 using DortaNix.Common.Dto;
+using DortaNix.Common.Dto.Dravario;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.ImportFramework.AddressPoint;
 using DortaNix.Common.ImportFramework.AddressPoint.Dto;
@@ -24,7 +25,6 @@ namespace Backend.Tests.Jobs
 		{
 			if (idClient == 0)
 			{
-				System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener("/tmp/j5trace.log")); System.Diagnostics.Trace.AutoFlush = true; // DEBUG
 				// A client of its own, in a country of its own whose suburbs it looks up.
 				var country = new Country { CountryName = "Import Jobs Land" };
 				country.Save();
@@ -48,7 +48,7 @@ namespace Backend.Tests.Jobs
 		{
 			var rule = new ImportRule
 			{
-				IdClient = idClient, ImportRuleName = type + " test", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(),
+				IdClient = idClient, ImportRuleCreatedDate = DateTime.UtcNow, ImportRuleName = type + " test", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(),
 				ImportFileDataType = ImportDataType.CSV.ToString(), ImportTemplateCsv = columns,
 				ImportCsvAdditionalSettings = JsonConvert.SerializeObject(settings ?? new ImportFileCsvSettingsDto()),
 			};
@@ -71,7 +71,7 @@ namespace Backend.Tests.Jobs
 			mapping.Save();
 			var rule = new ImportRule
 			{
-				IdClient = idClient, ImportRuleName = type + " xml test", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(),
+				IdClient = idClient, ImportRuleCreatedDate = DateTime.UtcNow, ImportRuleName = type + " xml test", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(),
 				ImportFileDataType = ImportDataType.XML.ToString(), ImportTemplateIdXmlImportMappingRule = mapping.IdXmlImportMappingRule,
 			};
 			rule.Save();
@@ -80,7 +80,7 @@ namespace Backend.Tests.Jobs
 
 		private static ImportRule ImageRule(ImportRuleType type, ImportDataType dataType = ImportDataType.ImageOnly)
 		{
-			var rule = new ImportRule { IdClient = idClient, ImportRuleName = type + " image test", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(), ImportFileDataType = dataType.ToString() };
+			var rule = new ImportRule { IdClient = idClient, ImportRuleCreatedDate = DateTime.UtcNow, ImportRuleName = type + " image test", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(), ImportFileDataType = dataType.ToString() };
 			rule.Save();
 			return rule;
 		}
@@ -410,6 +410,44 @@ namespace Backend.Tests.Jobs
 			Assert.True(acme.IdSuburb > 0);
 			Assert.Empty(acme.ValidationErrors);
 			Assert.Equal(AddressPointValidationError.SuburbMissing, Assert.Single(adapter.AddressPointImported[1].ValidationErrors));
+		}
+	
+		[Fact]
+		public void Job45_CarrierCallbacks_RefuseAWrongAccessKey()
+		{
+			var con = NewConsignment("IMP950");
+			string ausPost = JsonConvert.SerializeObject(new AusPostTrackingRequestDto { Consignment = "IMP950", EventType = "DELIVERED", EventDateTime = "2024-03-01 10:15" });
+			string dravario = JsonConvert.SerializeObject(new DravarioBookingRequestDto { AgentID = "AGENT1" });
+
+			var ausPostResult = (AusPostTrackingResponseDto)BackEnd.Program.Run("ImportHelper.ImportAusPostTracking", ausPost, "wrong-key");
+			var dravarioResult = (DravarioBookingResponseDto)BackEnd.Program.Run("ImportHelper.ImportDravarioExpressBooking", dravario, "wrong-key");
+
+			Assert.Equal("401", ausPostResult.Code);
+			Assert.Equal("401", dravarioResult.Code);
+			Assert.Equal(con.ConsignmentStatus, LoadConsignment("IMP950").ConsignmentStatus);
+		}
+
+		[Fact]
+		public void Job45_OnDemand2DBarcode_ImportsTheConsignmentItCarries_Once()
+		{
+			// A 2D barcode rule: the scanned text is a one-line CSV of the consignment, for barcodes its logic accepts.
+			var rule = CsvRule(ImportRuleType.ConsignmentImport, ManifestColumns + ",Barcode1", new ImportFileCsvSettingsDto { CsvIgnoreFirstRow = false });
+			rule.ImportFramework = ImportFramework.Barcode2DScan.ToString();
+			rule.ImportRuleLogic = "Barcode2DValue startswith 'IMP9'";
+			rule.Save();
+			string barcode = "IMP900," + DateTime.Today.ToString("yyyy-MM-dd") + ",Sender Pty,Sydney,2000,NSW,Receiver Pty,Parramatta,2150,NSW,1,Carton,5,IMP900X1";
+
+			var first = (string)BackEnd.Program.Run("ImportHelper.CheckImportOnDemand2DBarcode", idClient.ToString(), barcode);
+			var again = (string)BackEnd.Program.Run("ImportHelper.CheckImportOnDemand2DBarcode", idClient.ToString(), barcode);
+			var other = (string)BackEnd.Program.Run("ImportHelper.CheckImportOnDemand2DBarcode", idClient.ToString(), barcode.Replace("IMP900", "IMQ900"));
+
+			Assert.Equal("IMP900X1", first);
+			Assert.Equal("IMP900X1", again);
+			Assert.Equal(string.Empty, other);
+			var con = LoadConsignment("IMP900");
+			Assert.NotNull(con);
+			Assert.Equal("IMP900X1", Assert.Single(Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment)))).ConsignmentScanCode);
+			Assert.Null(LoadConsignment("IMQ900"));
 		}
 	}
 }
