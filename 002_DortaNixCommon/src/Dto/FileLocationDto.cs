@@ -121,7 +121,7 @@ namespace DortaNix.Common.Dto
             {
                 // FileName is still empty here, so FullPath is the hour folder itself; errors are
                 // ignored.
-                if (!Directory.Exists(FullPath)) Directory.CreateDirectory(FullPath.Replace('\\', Path.DirectorySeparatorChar));
+                if (!Directory.Exists(FullPath)) Directory.CreateDirectory(FullPath);
             }
             catch
             {
