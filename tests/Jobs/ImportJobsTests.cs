@@ -78,9 +78,9 @@ namespace Backend.Tests.Jobs
 			return rule;
 		}
 
-		private static ImportRule ImageRule(ImportRuleType type, ImportDataType dataType = ImportDataType.ImageOnly)
+		private static ImportRule ImageRule(ImportRuleType type)
 		{
-			var rule = new ImportRule { IdClient = idClient, ImportRuleCreatedDate = DateTime.UtcNow, ImportRuleName = type + " image test", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(), ImportFileDataType = dataType.ToString() };
+			var rule = new ImportRule { IdClient = idClient, ImportRuleCreatedDate = DateTime.UtcNow, ImportRuleName = type + " image test", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(), ImportFileDataType = ImportDataType.ImageOnly.ToString() };
 			rule.Save();
 			return rule;
 		}
