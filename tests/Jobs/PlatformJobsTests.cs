@@ -126,7 +126,11 @@ namespace Backend.Tests.Jobs
 				Assert.Equal(idClient, me.IdClient);
 				Assert.True(me.IdUserClient > 0);
 				Assert.Equal(ClientSystemStatus.Trial, me.ClientStatus);
-				Assert.InRange(me.DaysUntilTrialExpires, 58, 62);
+				Client client = new Client();
+				client.LoadByPrimaryKey(idClient);
+				DateTime trialTo = client.ClientDortanixTrialDateTo.Value;
+				Assert.InRange(trialTo, DateTime.Today.AddMonths(2).AddDays(-1), DateTime.Today.AddMonths(2).AddDays(1));
+				Assert.Equal(Convert.ToInt32(trialTo.Subtract(DateTime.Today).TotalDays), me.DaysUntilTrialExpires);
 				Assert.False(me.AllowSecuritySettingMode);
 			});
 			Assert.NotEqual(idClient, UserSecurityDto.GetCurrentUser().IdClient);
