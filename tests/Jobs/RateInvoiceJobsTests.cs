@@ -74,6 +74,58 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void GetCustomerAgentPrice_ChargesTheCardsBasicPlusItsRatePerKilo()
+		{
+			long c = J3Data.NewClient("Rate Priced");
+			long cust = J3Data.NewClient("Rate Priced Cust");
+			string u = Unique();
+			var from = J3Data.Suburb("Fromton" + u, "2100", "NSW");
+			var to = J3Data.Suburb("Toton" + u, "2200", "NSW");
+			var master = new ZoneMaster { IdClient = c, ZoneMasterName = "Depots", ZoneMasterStatus = ZoneMasterStatus.Enabled.ToString() };
+			master.Save();
+			var fromZone = new Zone { IdClient = c, IdZoneMaster = master.IdZoneMaster, ZoneTitle = "FROM", ZoneStatus = (int)ZoneStatus.Enabled };
+			fromZone.Save();
+			var toZone = new Zone { IdClient = c, IdZoneMaster = master.IdZoneMaster, ZoneTitle = "TO", ZoneStatus = (int)ZoneStatus.Enabled };
+			toZone.Save();
+			new ZoneRule { IdClient = c, IdZone = fromZone.IdZone, IdSuburb = from.IdSuburb, ZoneRuleStatus = (int)ZoneRuleStatus.Enabled }.Save();
+			new ZoneRule { IdClient = c, IdZone = toZone.IdZone, IdSuburb = to.IdSuburb, ZoneRuleStatus = (int)ZoneRuleStatus.Enabled }.Save();
+			var item = new ItemType { ItemTypeName = "Pallet" + u, ItemTypeLimitIdClient = c, ItemTypeStatus = (int)ItemTypeStatus.Enabled };
+			item.Save();
+			var service = new ConsignmentServiceType { IdClient = c, ConsignmentServiceTypeName = "Road", ConsignmentServiceTypeStatus = ConsignmentServiceTypeStatus.Active.ToInt() };
+			service.Save();
+
+			var rate = new Rate { IdClient = c, IdZoneMaster = master.IdZoneMaster, RateTitle = "Road " + u, RateStatus = RateStatus.Active.ToInt(), RateType = RateType.ServiceCustomer.ToInt(), RateCreatedDate = DateTime.UtcNow, RateCreatedIdUser = me };
+			rate.Save();
+			long idSchedule = RateHelper.AddRateSchedule(rate.IdRate, DateTime.Today.AddDays(-1), c, me);
+			RateHelper.AddCustomerAgentToRate(rate.IdRate, RateType.ServiceCustomer, c, cust, CustomerAgentLimit.Customer).Save();
+			var level = RateHelper.AddServiceLevelToRate(rate.IdRate, idSchedule, 0, c, service.IdConsignmentServiceType, me);
+			var type = RateHelper.AddServiceTypeToRate(rate.IdRate, idSchedule, level.IdRateServiceLevel, 0, c, item.IdItemType, me);
+			RateHelper.RateServiceAddSourceZoneRoute(rate.IdRate, idSchedule, level.IdRateServiceLevel, type.IdRateServiceType, c, fromZone.IdZone, me, true);
+			var rq = new RateServiceRouteQuery();
+			rq.Where(rq.IdRateServiceType == type.IdRateServiceType, rq.FromIdZone == fromZone.IdZone, rq.ToIdZone == toZone.IdZone);
+			var route = new RateServiceRoute();
+			Assert.True(route.Load(rq));
+			foreach (var (priceType, value) in new[] { (RateServicePriceType.FlatRate, 10m), (RateServicePriceType.WeightRate, 2m) })
+			{
+				long idPrice = RateHelper.AddPriceInfoToRate(rate.IdRate, type.IdRateServiceType, route.IdRateServiceRoute, c, priceType, me);
+				var pq = new RateServicePriceRowQuery();
+				pq.Where(pq.IdRateServicePrice == idPrice);
+				var row = new RateServicePriceRow();
+				Assert.True(row.Load(pq));
+				row.RateServicePriceRowRate = value;
+				row.Save();
+			}
+
+			var request = new RateServiceRequestDto { IdClient = c, CustomerIdClient = cust, Date = DateTime.Today, SenderIdSuburb = from.IdSuburb, ReceiverIdSuburb = to.IdSuburb };
+			request.List.Add(new RateServiceRequestRowDto { Qty = 2, Weight = 15, Description = item.ItemTypeName });
+			var result = RateCalculator.GetCustomerAgentPrice(request);
+
+			Assert.Empty(result.ErrorList);
+			var priced = Assert.Single(result.Results);
+			Assert.Equal(10m + 2m * 15, priced.TotalBase);
+		}
+
+		[Fact]
 		public void GetCustomerAgentPrice_RefusesARequestWithoutClient()
 		{
 			var result = RateCalculator.GetCustomerAgentPrice(new RateServiceRequestDto());
