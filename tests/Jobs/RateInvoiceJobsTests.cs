@@ -73,8 +73,10 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(12.5m, only.TotalAdditionalService);
 		}
 
-		[Fact]
-		public void GetCustomerAgentPrice_ChargesTheCardsBasicPlusItsRatePerKilo()
+		[Theory]
+		[InlineData(RateServicePriceType.WeightRate, 2, 10 + 2 * 15)]
+		[InlineData(RateServicePriceType.QtyRate, 3, 10 + 3 * 2)]
+		public void GetCustomerAgentPrice_ChargesTheCardsBasicPlusItsRatePerKiloOrItem(RateServicePriceType perUnit, int unitRate, int expected)
 		{
 			long c = J3Data.NewClient("Rate Priced");
 			long cust = J3Data.NewClient("Rate Priced Cust");
@@ -105,7 +107,7 @@ namespace Backend.Tests.Jobs
 			rq.Where(rq.IdRateServiceType == type.IdRateServiceType, rq.FromIdZone == fromZone.IdZone, rq.ToIdZone == toZone.IdZone);
 			var route = new RateServiceRoute();
 			Assert.True(route.Load(rq));
-			foreach (var (priceType, value) in new[] { (RateServicePriceType.FlatRate, 10m), (RateServicePriceType.WeightRate, 2m) })
+			foreach (var (priceType, value) in new[] { (RateServicePriceType.FlatRate, 10m), (perUnit, (decimal)unitRate) })
 			{
 				long idPrice = RateHelper.AddPriceInfoToRate(rate.IdRate, type.IdRateServiceType, route.IdRateServiceRoute, c, priceType, me);
 				var pq = new RateServicePriceRowQuery();
@@ -122,7 +124,7 @@ namespace Backend.Tests.Jobs
 
 			Assert.Empty(result.ErrorList);
 			var priced = Assert.Single(result.Results);
-			Assert.Equal(10m + 2m * 15, priced.TotalBase);
+			Assert.Equal(expected, priced.TotalBase);
 		}
 
 		[Fact]
