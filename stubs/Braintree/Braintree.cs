@@ -24,26 +24,17 @@ namespace Braintree
 
 	public class Environment
 	{
-		public static readonly Environment PRODUCTION = new Environment("production");
-		public static readonly Environment SANDBOX = new Environment("sandbox");
+		public static readonly Environment PRODUCTION = new Environment();
+		public static readonly Environment SANDBOX = new Environment();
 
-		private readonly string name;
-
-		private Environment(string name)
+		private Environment()
 		{
-			this.name = name;
-		}
-
-		public override string ToString()
-		{
-			return name;
 		}
 	}
 
 	public enum ProcessorResponseType
 	{
 		APPROVED,
-		SOFT_DECLINED,
 		HARD_DECLINED
 	}
 
