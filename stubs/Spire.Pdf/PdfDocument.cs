@@ -49,7 +49,6 @@ namespace Spire.Pdf.Graphics
 {
     public enum PdfImageType
     {
-        Bitmap,
-        Metafile
+        Bitmap
     }
 }
