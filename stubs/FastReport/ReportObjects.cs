@@ -10,7 +10,6 @@ namespace FastReport
 	[System.Flags]
 	public enum BorderLines
 	{
-		None = 0,
 		Left = 1,
 		Right = 2,
 		Top = 4,
@@ -26,9 +25,7 @@ namespace FastReport
 
 	public enum VertAlign
 	{
-		Top,
-		Center,
-		Bottom
+		Center
 	}
 
 	public class Border
