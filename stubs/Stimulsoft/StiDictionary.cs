@@ -47,7 +47,6 @@ namespace Stimulsoft.Report.Dictionary
 		public string Value
 		{
 			get { return ValueObject?.ToString(); }
-			set { ValueObject = value; }
 		}
 	}
 

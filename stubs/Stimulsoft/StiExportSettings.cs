@@ -4,7 +4,6 @@ namespace Stimulsoft.Report.Export
 {
 	public enum StiPdfImageCompressionMethod
 	{
-		Jpeg,
 		Flate
 	}
 
