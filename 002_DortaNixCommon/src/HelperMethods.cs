@@ -332,41 +332,11 @@ namespace DortaNix.Common
         #region checksums and crypto
 
         /// <summary>
-        /// CRC-32 of the text's UTF-8 bytes, as decimal text (as DataAccess.Helpers.CalcCrc32).
+        /// CRC-32 of the text's UTF-8 bytes, as decimal text.
         /// </summary>
         public static string CalcCrc32(string value)
         {
-            return Crc32(Encoding.UTF8.GetBytes(value)).ToString();
-        }
-
-        private static uint[] crcTable;
-
-        private static uint Crc32(byte[] data)
-        {
-            if (crcTable == null)
-            {
-                var table = new uint[256];
-                for (uint i = 0; i < 256; i++)
-                {
-                    var c = i;
-                    for (var k = 0; k < 8; k++)
-                    {
-                        c = (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1;
-                    }
-
-                    table[i] = c;
-                }
-
-                crcTable = table;
-            }
-
-            var crc = 0xFFFFFFFF;
-            foreach (var b in data)
-            {
-                crc = crcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
-            }
-
-            return crc ^ 0xFFFFFFFF;
+            return DataAccess.Helpers.CalcCrc32(value);
         }
 
         /// <summary>
