@@ -24,10 +24,18 @@ namespace BackEnd
 				Console.Error.WriteLine("usage: BackEnd <Class>.<Method> [argument ...]\n       BackEnd import <idImportRule> <file>");
 				return 2;
 			}
-			Start();
-			object result = args[0] == "import" ? Importer.Run(long.Parse(args[1]), args[2]) : Run(args[0], args.Skip(1).ToArray());
-			Console.WriteLine(JsonConvert.SerializeObject(result, Formatting.Indented, new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore }));
-			return 0;
+			try
+			{
+				Start();
+				object result = args[0] == "import" ? Importer.Run(long.Parse(args[1]), args[2]) : Run(args[0], args.Skip(1).ToArray());
+				Console.WriteLine(JsonConvert.SerializeObject(result, Formatting.Indented, new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore }));
+				return 0;
+			}
+			catch (Exception e)
+			{
+				Console.Error.WriteLine("error: " + e);
+				return 1;
+			}
 		}
 
 		/// <summary>Makes the database when its file is missing, then starts the business layer as a console program.</summary>

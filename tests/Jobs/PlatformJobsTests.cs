@@ -199,7 +199,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void LogApiTransaction_WritesOneApiTransactionRow()
 		{
-			long id = ApiHelper.LogApiTransaction("127.0.0.1", 1, true, "Test", "note");
+			long id = (long)BackEnd.Program.Run("ApiHelper.LogApiTransaction", "\"127.0.0.1\"", "1", "true", "\"Test\"", "\"\"");
 
 			var row = new ApiTransaction();
 			Assert.True(row.LoadByPrimaryKey(id));
