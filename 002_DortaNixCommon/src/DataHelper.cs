@@ -1,12 +1,12 @@
 namespace DortaNix.Common
 {
     /// <summary>
-    /// Stand-in values for missing data: INT_NULL is an id no row has, so a lookup with it finds
-    /// nothing.
+    /// Stand-in values for missing data: INT_NULL is 0, an id no row has (a lookup with it finds
+    /// nothing) and the start of the running counts and totals that ManifestHelper adds up.
     /// </summary>
     public static class DataHelper
     {
-        public const int INT_NULL = int.MinValue;
+        public const int INT_NULL = 0;
         public const decimal DECIMAL_ZERO = 0M;
     }
 }

@@ -5,6 +5,7 @@ using BusinessObjects;
 using DortaNix.Common;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
+using DortaNix.Common.Dto.Mobile;
 using DortaNix.Common.Enumerator;
 using Xunit;
 using static Backend.Tests.Jobs.JobData;
@@ -69,6 +70,40 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(1, CountRows<AgentClientLoginMapCollection>(c => c.Query.Where(c.Query.IdUserClient.In(link))));
 		}
 
+		[Fact]
+		public void Job7_MergeContactDetails_FillsBlanksAndAddsMissingContactTypes()
+		{
+			Client source = NewClient("Source"), target = NewClient("Target");
+			new ClientContact { IdClient = source.IdClient, ClientContactType = (int)ClientContactType.General, ClientContactStatus = ClientContactStatus.Active.ToInt(), ClientContactCreated = DateTime.UtcNow,
+				ClientContactPhone = "0299990000", ClientContactEmail = "src@x.test" }.Save();
+			new ClientContact { IdClient = source.IdClient, ClientContactType = (int)ClientContactType.AccountsPayable, ClientContactStatus = ClientContactStatus.Active.ToInt(), ClientContactCreated = DateTime.UtcNow,
+				ClientContactEmail = "ap@x.test" }.Save();
+			new ClientContact { IdClient = target.IdClient, ClientContactType = (int)ClientContactType.General, ClientContactStatus = ClientContactStatus.Active.ToInt(), ClientContactCreated = DateTime.UtcNow,
+				ClientContactPhone = "", ClientContactEmail = "own@x.test" }.Save();
+
+			DortanixLinkHelper.MergeContactDetails(0, source.IdClient, target.IdClient);
+
+			var contacts = Load<ClientContactCollection>(c => c.Query.Where(c.Query.IdClient.Equal(target.IdClient))).ToDictionary(c => c.ClientContactType);
+			Assert.Equal(2, contacts.Count);
+			Assert.Equal("0299990000", contacts[(int)ClientContactType.General].ClientContactPhone);
+			Assert.Equal("own@x.test", contacts[(int)ClientContactType.General].ClientContactEmail);
+			Assert.Equal("ap@x.test", contacts[(int)ClientContactType.AccountsPayable].ClientContactEmail);
+		}
+
+		[Fact]
+		public void Job10_NextInvoiceAndEquipmentNumbers_CountUpAndSkipInvoiceNumbersInUse()
+		{
+			Client client = NewClient();
+			ClientSettingsHelper.SetInt(client.IdClient, ClientSettingsNames.NextEquipmentTransactionNumber, 500);
+			ClientSettingsHelper.SetInt(client.IdClient, string.Format("{0}_{1}", ClientSettingsNames.InvoiceNumber, CustomerAgentLimit.Customer.ToInt()), 700);
+			new Invoice { IdClient = client.IdClient, InvoiceNumber = "700", InvoiceCreatedDate = DateTime.UtcNow, InvoiceDate = DateTime.UtcNow, InvoiceStatus = 1, InvoiceLevyTotal = 0,
+				InvoiceTaxTotal = 0, InvoiceBaseTotal = 0, InvoiceGrandTotal = 0, InvoiceAdditionalServiceTotal = 0, InvoiceDateSetRuleSetType = 0, InvoiceCloseRuleSetType = 0, InvoiceRuleDateCloseType = 0, InvoiceType = 1 }.Save();
+			var helper = new ClientHelper();
+
+			Assert.Equal(new[] { "500", "501" }, new[] { ClientHelper.NextEquipmentTransactionNumber(client.IdClient), ClientHelper.NextEquipmentTransactionNumber(client.IdClient) });
+			Assert.Equal(new[] { "701", "702" }, new[] { helper.NextInvoiceNumber(client.IdClient, CustomerAgentLimit.Customer), helper.NextInvoiceNumber(client.IdClient, CustomerAgentLimit.Customer) });
+		}
+
 		#endregion
 
 		#region 13-18 Consignments
@@ -121,6 +156,103 @@ namespace Backend.Tests.Jobs
 
 			Assert.Equal(ConsignmentStatus.Created.ToString(), LoadConsignment(id).ConsignmentStatus);
 			Assert.Equal(0, CountRows<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id), c.Query.Status.Equal(ConsignmentOnDeviceStatus.Active.ToInt()))));
+		}
+
+		[Fact]
+		public void Job13_BookingForALinkedCustomer_PutsItOnTheCustomersManifestAndHandsItToTheCustomer()
+		{
+			Client client = NewClient(), customer = new Client { ClientName = "Customer " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientSystemStatus = (int)ClientSystemStatus.Enabled };
+			customer.Save();
+			new ClientHelper().CreateClientLink(client.IdClient, customer.IdClient, CustomerClientMapStatus.Active, Me, 0);
+			var booking = NewBooking("CU1");
+			booking.CustomerName = customer.ClientName;
+
+			ImportResultDto result = Book(client.IdClient, booking);
+
+			Assert.Equal(customer.IdClient, LoadConsignment(result.IdConsignment).ConsignCustomerIdClient);
+			Assert.True(result.IdManifestCustomer > 0);
+			var manifest = new Manifest();
+			manifest.LoadByPrimaryKey(result.IdManifestCustomer);
+			Assert.Equal(ManifestType.Customer.ToInt(), manifest.ManifestType);
+			Assert.Equal(1, CountRows<ManifestConsignmentCollection>(c => c.Query.Where(c.Query.IdManifest.Equal(manifest.IdManifest), c.Query.IdConsignment.Equal(result.IdConsignment))));
+			Assert.Equal(1, CountRows<ConsignmentAgentMapCollection>(c => c.Query.Where(c.Query.ChildIdConsignment.Equal(result.IdConsignment), c.Query.CustomerIdClient.Equal(customer.IdClient))));
+		}
+
+		[Fact]
+		public void Job16_CompletePickupsStaffAssignmentMulti_EndsThePickupRequestOfAConsolidatingClient()
+		{
+			Client client = NewClient();
+			new ClientMobileSettings { IdClient = client.IdClient, ClientModuleOtherSettingsDto = "{\"ConsolidatePickups\":true}" }.Save();
+			var booking = NewBooking("PU1");
+			booking.PickupRequest = "y";
+			long id = Book(client.IdClient, booking).IdConsignment;
+			Assert.True(LoadConsignment(id).IsPickupRequest);
+
+			ConsignmentOnDeviceHelper.CompletePickupsStaffAssignmentMulti(client.IdClient, id.ToString(), Me);
+
+			Consignment con = LoadConsignment(id);
+			Assert.False(con.IsPickupRequest);
+			Assert.Equal((int)ConsignmentServiceStatus.PendingAutoAssignment, con.ConsignmentServiceStatus);
+		}
+
+		[Fact]
+		public void Job18_InsertConsigmentImage_BuildsTheDevicePhotoOnceAFile()
+		{
+			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("IMG1")).IdConsignment;
+			var file = new FileLocation { FileLocationName = "pod.jpg", IdClient = client.IdClient, FileLocationCreatedDate = DateTime.UtcNow };
+			file.Save();
+			var dto = new RequestSendPodDataDto { serverIdConsignment = id };
+
+			ConsignmentImage image = ConsignmentHelper.InsertConsigmentImage(dto, client.IdClient, 0, DateTime.UtcNow, 0, 0, false, file.IdFileLocation, "dev-1");
+			image.Save();
+			ConsignmentImage again = ConsignmentHelper.InsertConsigmentImage(dto, client.IdClient, 0, DateTime.UtcNow, 0, 0, false, file.IdFileLocation, "dev-1");
+
+			Assert.Equal(image.IdConsignmentImage, again.IdConsignmentImage);
+			Assert.Equal(ConsignmentImageType.Pod.ToDisplayName(), image.ConsignmentImageType);
+			Assert.Equal(ConsignmentImageStatus.PendingExportCheck.ToString(), image.ConsignmentImageStatus);
+			Assert.Equal(1, CountRows<ConsignmentImageCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id))));
+		}
+
+		[Fact]
+		public void Job23_UpdateTaxiParentCounts_SumsTheOpenChildrensRowsOntoTheParent()
+		{
+			Client client = NewClient();
+			long parent = Book(client.IdClient, NewBooking("TX0", 1)).IdConsignment;
+			var children = new[] { ("TX1", 2), ("TX2", 3), ("TX3", 4) }.Select(b => Book(client.IdClient, NewBooking(b.Item1, b.Item2)).IdConsignment).ToList();
+			foreach (long child in children)
+			{
+				Consignment con = LoadConsignment(child);
+				con.ConsignmentParentIdConsignment = parent;
+				if (child == children[2])
+					con.ConsignmentStatus = ConsignmentStatus.Cancelled.ToString();
+				con.Save();
+			}
+
+			ConsignmentHelper.UpdateTaxiParentCounts(client.IdClient, parent);
+
+			var rows = Load<ConsignmentRowSummaryCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(parent), c.Query.ConsignmentRowSummaryStatus.Equal(ConsignmentItemStatus.Active.ToInt())));
+			Assert.Equal(5, rows.Sum(r => r.Quantity));
+			Assert.Equal(1, rows.Count);
+		}
+
+		[Fact]
+		public void Job26_UpdateManifestTotals_AddsUpTheRowsOfItsConsignments()
+		{
+			Client client = NewClient();
+			long a = Book(client.IdClient, NewBooking("MT1", 2)).IdConsignment, b = Book(client.IdClient, NewBooking("MT2", 3)).IdConsignment;
+			long idManifest = ManifestHelper.CreateUpdateManifest(new ManifestCreateHelper { IdClient = client.IdClient, IdUser = Me, IdConsigmentList = new List<long> { a, b },
+				ManifestType = ManifestType.ConsignmentImport }).IdManifest;
+			var manifest = new Manifest();
+			manifest.LoadByPrimaryKey(idManifest);
+
+			ManifestHelper.UpdateManifestTotals(manifest);
+
+			var rows = Load<ConsignmentRowSummaryCollection>(c => c.Query.Where(c.Query.IdConsignment.In(a, b)));
+			Assert.Equal(5, manifest.ManifestTotalQty);
+			Assert.Equal(2, manifest.ManifestTotalConCount);
+			Assert.Equal(rows.Sum(r => r.WeightDecimal ?? r.Weight), manifest.ManifestTotalWeight);
+			Assert.Equal(5, manifest.ManifestTotalNonPalletSkids);
 		}
 
 		#endregion
