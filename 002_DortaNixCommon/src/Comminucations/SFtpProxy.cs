@@ -100,6 +100,9 @@ namespace DortaNix.Common.Comminucations
                             {
                                 try
                                 {
+                                    // An SFTP rename refuses an existing target (FTP servers commonly
+                                    // replace it), so an earlier archived copy of that name goes first.
+                                    if (conn.Exists(subFolder2 + file)) conn.DeleteFile(subFolder2 + file);
                                     conn.RenameFile(file, subFolder2 + file);
                                 }
                                 catch (Exception e)
