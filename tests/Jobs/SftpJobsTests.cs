@@ -36,9 +36,7 @@ namespace Backend.Tests.Jobs
 				"PasswordAuthentication yes\nKbdInteractiveAuthentication no\nPubkeyAuthentication no\nAllowUsers " + User + "\nLoginGraceTime 20\n" +
 				"Subsystem sftp internal-sftp\nForceCommand internal-sftp\n");
 			// timeout bounds the server's life should the run die; on Dispose it hands its TERM on to sshd.
-			sshd = Process.Start(new ProcessStartInfo("timeout", "120 /usr/sbin/sshd -D -e -f " + Folder + "/sshd_config") { UseShellExecute = false, RedirectStandardError = true });
-			sshd.ErrorDataReceived += (s, e) => { if (e.Data != null) Console.Error.WriteLine("sshd: " + e.Data); };
-			sshd.BeginErrorReadLine();
+			sshd = Process.Start(new ProcessStartInfo("timeout", "120 /usr/sbin/sshd -D -e -f " + Folder + "/sshd_config") { UseShellExecute = false });
 			for (int i = 0; i < 50; i++)
 			{
 				try { using (new TcpClient("127.0.0.1", Port)) return; }
