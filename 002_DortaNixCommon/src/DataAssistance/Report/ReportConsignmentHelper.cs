@@ -110,6 +110,7 @@ namespace DortaNix.Common.DataAssistance.Report
 
             ClientQuery customerQuery = new ClientQuery("customer");
 
+            qryConsignmentMain.SelectAll();
             this.InsertQueryJoins(qryConsignmentMain, qryUserPickup, qrySuburbSender, qrySuburbReceiver, qryZoneSender, qryZoneReceiver, qryConsignmentSub1, customerQuery);
 
             result.Query = qryConsignmentMain;
