@@ -41,6 +41,10 @@ namespace BackEnd
 		/// <summary>Makes the database when its file is missing, then starts the business layer as a console program.</summary>
 		public static void Start()
 		{
+			// Magick.NET's native library carries its own GLib, which aborts when the system's GLib (libgdiplus, System.Drawing)
+			// was loaded first in the process; loaded first, it serves libgdiplus too, which then reads the system's fontconfig files.
+			ImageMagick.MagickNET.SetFontConfigDirectory("/etc/fonts");
+			ImageMagick.MagickNET.Initialize();
 			CreateDatabase(ConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString);
 			InitDataConnection.Startup(ApplicationStartup.ConsoleApp);
 			UserSecurityDto.Instance(Consts.SystemUserName, true);
