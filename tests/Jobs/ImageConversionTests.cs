@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Job 61: ImageTools.CheckForRequiredConversion's Magick.NET conversions (black and white, CCITT Group 4, LZW TIFF).</summary>
+	/// <summary>Job 61: ImageTools.CheckForRequiredConversion's Magick.NET conversions (black and white, CCITT Group 4, LZW TIFF, PDF page to image).</summary>
 	[Collection("Database")]
 	public class ImageConversionTests
 	{
@@ -90,6 +90,23 @@ namespace Backend.Tests.Jobs
 				Assert.Equal(60u, image.Width);
 				using (IPixelCollection<byte> pixels = image.GetPixels())
 					Assert.Equal(100, pixels.GetPixel(50, 5).ToColor().R);
+			}
+		}
+
+		/// <summary>Magick.NET reads PDF through Ghostscript (the Debian package ghostscript, which .ci/run installs).</summary>
+		[Fact]
+		public void Tiff_FromAPdf_RendersThePageAt300Dpi()
+		{
+			FileLocationDto pdf = Convert(NewGreyPng(), ImageExportType.Pdf);
+
+			FileLocationDto result = Convert(pdf.FullPath, ImageExportType.Tiff);
+
+			Assert.Equal(".tif", Path.GetExtension(result.FullPath));
+			using (var image = new MagickImage(result.FullPath))
+			{
+				// The 60x40 point page at 300 DPI.
+				Assert.Equal(250u, image.Width);
+				Assert.Equal(167u, image.Height);
 			}
 		}
 
