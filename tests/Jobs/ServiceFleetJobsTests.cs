@@ -286,7 +286,8 @@ namespace Backend.Tests.Jobs
 		{
 			long c = NewClient("Daily");
 			long driver = NewUser("Daily");
-			DateTime start = DateTime.UtcNow.AddMinutes(-30);
+			// Midday in the client's zone, so that login and logout fall on the same local day at any hour of the run.
+			DateTime start = DateTime.UtcNow.Date.AddHours(1);
 
 			UserDailySummaryHelper.InsertActivity(c, driver, UserLastActivityType.Login, start);
 			var query = new UserDailySummaryQuery();
