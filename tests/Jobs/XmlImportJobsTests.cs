@@ -1,0 +1,219 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using BusinessObjects;
+using DortaNix.Common.Dto;
+using DortaNix.Common.Dto.DortaNixToCustomerRequests;
+using DortaNix.Common.Enumerator;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace Backend.Tests.Jobs
+{
+	/// <summary>Jobs 38-42 through the XML adapters the import command picks for an XML rule, and job 45's on-demand web service import.</summary>
+	[Collection("Database")]
+	public class XmlImportJobsTests
+	{
+		private static long idClient;
+
+		public XmlImportJobsTests(DatabaseFixture database)
+		{
+			if (idClient == 0)
+			{
+				var country = new Country { CountryName = "Xml Import Land" };
+				country.Save();
+				var client = new Client { ClientName = "Xml Import " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientCulture = "en-AU", ClientTimeZone = "AUS Eastern Standard Time", IdCountry = country.IdCountry };
+				client.Save();
+				idClient = client.IdClient;
+				foreach (var s in new[] { new[] { "Sydney", "2000" }, new[] { "Parramatta", "2150" } })
+					new Suburbs { Suburb = s[0], Postcode = s[1], State = "NSW", SuburbActive = true, IdCountry = country.IdCountry }.Save();
+			}
+		}
+
+		private static string DataFile(string name)
+		{
+			string copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + Path.GetExtension(name));
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "XmlImport", name), copy);
+			return copy;
+		}
+
+		/// <summary>A mapping that takes the text of an element, or (with an attribute name) an attribute of it.</summary>
+		private static string[] Text(string level, string element) => new[] { level, element, null };
+		private static string[] Attribute(string level, string element, string attribute) => new[] { level, element, attribute };
+
+		/// <summary>An XML rule as a user sets one up: the mapping file (triggers open groups on elements; text mappings take the Text node that follows
+		/// an element, attribute mappings read an element's attribute) kept in the file store and named by an XmlImportMappingRule row.</summary>
+		private static ImportRule XmlRule(ImportRuleType type, string[][] triggers, params string[][] mappings)
+		{
+			var xml = new StringBuilder("<Rules>");
+			foreach (var t in triggers)
+				xml.Append($"<Trigger Level=\"{t[0]}\"><NodeType>Element</NodeType><NodeValue>{t[1]}</NodeValue></Trigger>");
+			foreach (var m in mappings)
+				xml.Append(m[2] == null
+					? $"<Mapping Level=\"{m[0]}\"><NodeType>Text</NodeType><NodeValue></NodeValue><Source>TextValue</Source><Level/><NodeType>Element</NodeType><NodeValue>{m[1]}</NodeValue></Mapping>"
+					: $"<Mapping Level=\"{m[0]}\"><NodeType>Element</NodeType><NodeValue>{m[1]}</NodeValue><Source>Attribute</Source><SourceAttributeName>{m[2]}</SourceAttributeName></Mapping>");
+			xml.Append("</Rules>");
+			var file = new FileLocationDto(UserSecurityDto.GetCurrentUser(), type + "-xml-mapping.xml");
+			File.WriteAllText(file.FullPath, xml.ToString());
+			var mapping = new XmlImportMappingRule { IdFileLocation = file.IdFileLocation, XmlImportMappingRuleName = type + " mapping", XmlImportRuleType = type.ToString(), XmlImportMappingRuleCreated = DateTime.UtcNow };
+			mapping.Save();
+			var rule = new ImportRule
+			{
+				IdClient = idClient, ImportRuleCreatedDate = DateTime.UtcNow, ImportRuleName = type + " xml", ImportRuleType = type.ToString(), ImportRuleStatus = ImportRuleStatus.Enabled.ToString(),
+				ImportFileDataType = ImportDataType.XML.ToString(), ImportTemplateIdXmlImportMappingRule = mapping.IdXmlImportMappingRule,
+			};
+			rule.Save();
+			return rule;
+		}
+
+		private static Consignment LoadConsignment(string number)
+		{
+			var cons = JobData.Load<ConsignmentCollection>(c => c.Query.Where(c.Query.IdClient.Equal(idClient), c.Query.ConsignmentNumber.Equal(number)));
+			return cons.SingleOrDefault();
+		}
+
+		/// <summary>A consignment booked as the library's callers book one (job 13).</summary>
+		private static Consignment NewConsignment(string number)
+		{
+			JobData.Book(idClient, JobData.NewBooking(number));
+			return LoadConsignment(number);
+		}
+
+		private static ImportFile LoadImportFile(long idImportRule)
+		{
+			return JobData.Load<ImportFileCollection>(c => c.Query.Where(c.Query.IdImportRule.Equal(idImportRule))).Single();
+		}
+
+		private static void AssertComplete(ImportResult result)
+		{
+			Assert.True(result.Status == ImportFileStatus.Complete, result.Status + ": " + result.Notes);
+		}
+
+		[Fact]
+		public void Job38_OrderXml_MakesOrderAndDetail()
+		{
+			var rule = XmlRule(ImportRuleType.OrderImport, new[] { new[] { "OrderGroup", "Order" }, new[] { "OrderDetailGroup", "Line" } },
+				Text("OrderNumber", "Number"), Text("LocationName", "Location"), Text("LocationSuburb", "Suburb"), Text("LocationPostcode", "Postcode"),
+				Text("LocationState", "State"), Text("ItemRowQty", "Qty"), Text("StockServiceCode", "Stock"));
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("orders.xml"));
+
+			AssertComplete(result);
+			var order = Assert.Single(JobData.Load<OrderCollection>(c => c.Query.Where(c.Query.IdClient.Equal(idClient), c.Query.OrderNumber.Equal("ORDX100"))));
+			Assert.Equal("Warehouse X", order.LocationName);
+			Assert.Equal(rule.IdImportRule, order.OrderIdImportRule);
+			Assert.Single(JobData.Load<OrderDetailCollection>(c => c.Query.Where(c.Query.IdOrder.Equal(order.IdOrder), c.Query.QuantityOrdered.Equal(4))));
+			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
+		}
+
+		[Fact]
+		public void Job39_StatusXml_NumberFromAttribute_SetsStatus_UnknownNumberFails()
+		{
+			var con = NewConsignment("IMPX300");
+			var rule = XmlRule(ImportRuleType.ConsignmentStatusUpdateImport, new[] { new[] { "StatusGroup", "Status" } },
+				Attribute("ConsignmentNumber", "Status", "con"), Text("ConsignmentCurrentStatus", "Code"), Text("ConsignmentCurrentStatusDate", "Time"));
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("status.xml"));
+
+			Assert.Equal(ImportFileStatus.Failed, result.Status);
+			Assert.StartsWith("2:", result.Notes);
+			Assert.Equal(ConsignmentStatus.Delivered.ToString(), LoadConsignment("IMPX300").ConsignmentStatus);
+			var change = Assert.Single(JobData.Load<ConsignmentStatusChangeCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment), c.Query.ConsignmentCurrentStatus.Equal((int)ConsignmentStatus.Delivered))));
+			Assert.Equal(new DateTime(2024, 2, 29, 23, 15, 0), change.ConsignmentStatusChangeDate);
+			var importFile = LoadImportFile(rule.IdImportRule);
+			Assert.Equal(1, importFile.SuccessCount);
+			Assert.Equal(1, importFile.FailedCount);
+		}
+
+		[Fact]
+		public void Job40_PodXml_RecordsPodAndDelivers()
+		{
+			var con = NewConsignment("IMPX400");
+			var rule = XmlRule(ImportRuleType.ConsignmentPODImport, new[] { new[] { "PodGroup", "Pod" } },
+				Text("ConsignmentNumber", "Number"), Text("ReceivedBy", "SignedBy"), Text("ReceivedTime", "Signed"), Text("PodType", "Type"));
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("pod.xml"));
+
+			AssertComplete(result);
+			var pod = Assert.Single(JobData.Load<ConsignmentPodCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.Equal("J Smith", pod.ConsignmentPodReceivedByFirst);
+			Assert.Equal(ConsignmentStatus.MobileDelivered.ToString(), LoadConsignment("IMPX400").ConsignmentStatus);
+			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
+		}
+
+		[Fact]
+		public void Job41_ScanXml_EachScanOfBarcodesOnly_MakesScanEventLinkedToConsignment()
+		{
+			JobData.Book(idClient, JobData.NewBooking("IMPX500", 2));
+			var con = LoadConsignment("IMPX500");
+			// Barcode and scan type are all a scan needs (ValidateScanImport): the file names no consignment number.
+			var rule = XmlRule(ImportRuleType.ScanImport, new[] { new[] { "ScanGroup", "Scan" } },
+				Text("BarcodeValue", "Barcode"), Text("ScanType", "Event"), Text("ScanTime", "Time"), Text("ScanLocation", "Depot"));
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("scans.xml"));
+
+			AssertComplete(result);
+			Assert.Equal(2, LoadImportFile(rule.IdImportRule).SuccessCount);
+			Func<ScanEventCollection> scans = () => JobData.Load<ScanEventCollection>(c => c.Query.Where(c.Query.IdClient.Equal(idClient), c.Query.ScanValue.Like("IMPX5000%")));
+			Assert.True(JobData.Eventually(() => scans().Count == 2), "scans saved: " + scans().Count);
+			var first = scans().Single(s => s.ScanValue == "IMPX500001");
+			Assert.Equal(con.IdConsignment, first.IdConsignment);
+			Assert.Equal(ScanTypes.DepotIn.ToDisplayName(), first.ScanType);
+			Assert.Equal(new DateTime(2024, 2, 29, 22, 0, 0), first.ScanDate);
+			Assert.Equal(con.IdConsignment, scans().Single(s => s.ScanValue == "IMPX500002").IdConsignment);
+		}
+
+		[Fact]
+		public void Job42_BarcodeXml_ReplacesItemBarcode_UnknownNumberCountsFailed()
+		{
+			var con = NewConsignment("IMPX600");
+			var rule = XmlRule(ImportRuleType.BarcodeImport, new[] { new[] { "ConsignmentGroup", "Consignment" }, new[] { "ConsignmentRowGroup", "Item" } },
+				Text("ConsignmentNumber", "Number"), Text("Barcode", "Barcode"));
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("barcodes.xml"));
+
+			AssertComplete(result);
+			var item = Assert.Single(JobData.Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.Equal("BCX6001", item.ConsignmentScanCode);
+			Assert.True(item.ConsignmentBarcodeSetViaImport);
+			var importFile = LoadImportFile(rule.IdImportRule);
+			Assert.Equal(1, importFile.SuccessCount);
+			Assert.Equal(1, importFile.FailedCount);
+		}
+
+		[Fact]
+		public void Job45_OnDemandWebservice_ImportsTheConsignmentTheServiceReturns_UnknownBarcodeImportsNothing()
+		{
+			// The service answers a known barcode with the consignment in the API envelope, any other with a 404 envelope.
+			string booking = JsonConvert.SerializeObject(new ApiResponseDto(JobData.NewBooking("IMPX900")));
+			string unknown = JsonConvert.SerializeObject(new ApiResponseDto(404, "Not found"));
+			using (var server = new LocalHttp(r => Tuple.Create(200, r.Body.Contains("IMPX900001") ? booking : unknown)))
+			{
+				var settings = new WebserviceServerSettingsDto { Url = server.Url + "lookup", HttpMethod = WebserviceExportMethodTypes.Post, BodySuccessValue = "{\"barcode\":\"@Model.BarcodeValue\"}" };
+				var rule = new ImportRule
+				{
+					IdClient = idClient, ImportRuleCreatedDate = DateTime.UtcNow, ImportRuleName = "on demand", ImportRuleType = ImportRuleType.ConsignmentImport.ToString(),
+					ImportRuleStatus = ImportRuleStatus.Enabled.ToString(), ImportFramework = ImportFramework.WebserviceOnDemand.ToString(), ImportWebserviceSettingsDto = JsonConvert.SerializeObject(settings),
+				};
+				rule.Save();
+
+				bool imported = (bool)BackEnd.Program.Run("ImportHelper.CheckImportOnDemandWebservices", idClient.ToString(), "IMPX900001");
+				bool other = (bool)BackEnd.Program.Run("ImportHelper.CheckImportOnDemandWebservices", idClient.ToString(), "IMPX999001");
+
+				Assert.True(imported);
+				Assert.False(other);
+				var taken = server.Requests.ToArray();
+				Assert.Equal(2, taken.Length);
+				Assert.Equal("POST", taken[0].Method);
+				Assert.Equal("/lookup", taken[0].PathAndQuery);
+				Assert.Equal("{\"barcode\":\"IMPX900001\"}", taken[0].Body);
+				var con = LoadConsignment("IMPX900");
+				Assert.NotNull(con);
+				Assert.Equal(rule.IdImportRule, con.ConsignmentIdImportRule);
+				Assert.Equal((int)ConsignmentCreatedType.OnDemandWebService, con.ConsignmentCreatedType);
+				Assert.Null(LoadConsignment("IMPX999"));
+			}
+		}
+	}
+}
