@@ -102,23 +102,23 @@ namespace BackEnd
 					barcodes.Parse(file);
 					result = ImportHelper.ProcessBarcodeImport(barcodes.BarcodesImported, rule, importFile);
 					break;
-				case ImportRuleType.ConsignmentExtraChargeImport:
+				case ImportRuleType.ConsignmentExtraChargeImport when !xml:
 					ConsignmentExtraChargeImportCsvAdapter charges = new ConsignmentExtraChargeImportCsvAdapter(rule, new ConsignmentExtraChargeImportCsvRules(template, settings));
 					charges.Parse(file);
 					result = ImportHelper.ProcessExtraChargeImport(charges.ConsignmentExtraChargesImported, rule, importFile);
 					break;
-				case ImportRuleType.ConsignmentImageImport:
+				case ImportRuleType.ConsignmentImageImport when !xml:
 					ConsignmentImageImportCsvAdapter images = new ConsignmentImageImportCsvAdapter(rule, new ConsignmentImageImportCsvRules(template, settings));
 					images.Parse(file);
 					result = ImportHelper.ProcessImageImport(images.ConsignmentImagesImported, idClient, idImportRule, importFile, format);
 					break;
-				case ImportRuleType.CustomerServiceTicketImport:
+				case ImportRuleType.CustomerServiceTicketImport when !xml:
 					CustomerServiceTicketImportCsvAdapter tickets = new CustomerServiceTicketImportCsvAdapter(rule, new CustomerServiceTicketImportCsvRules(template, settings));
 					tickets.Parse(file);
 					result = ImportHelper.ProcessCustomerServiceTicketImport(tickets.CustomerServiceTicketImported, idClient, idImportRule, importFile, format);
 					break;
 				default:
-					throw new NotSupportedException("The import service took no " + type + " files");
+					throw new NotSupportedException("The import service took no " + rule.ImportFileDataType + " " + type + " files");
 			}
 
 			importFile.ImportFileStatus = (int)result.Status;

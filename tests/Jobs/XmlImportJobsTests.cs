@@ -182,6 +182,19 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(1, importFile.FailedCount);
 		}
 
+		[Theory]
+		[InlineData(ImportRuleType.ConsignmentExtraChargeImport)]
+		[InlineData(ImportRuleType.ConsignmentImageImport)]
+		[InlineData(ImportRuleType.CustomerServiceTicketImport)]
+		public void XmlRuleOfATypeWithoutXmlAdapter_IsRefused_NotReadAsCsv(ImportRuleType type)
+		{
+			var rule = XmlRule(type, new[] { new[] { "DataGroup", "Row" } }, Text("ConsignmentNumber", "Number"));
+
+			var error = Assert.Throws<NotSupportedException>(() => BackEnd.Importer.Run(rule.IdImportRule, DataFile("barcodes.xml")));
+
+			Assert.Contains("XML " + type, error.Message);
+		}
+
 		[Fact]
 		public void Job45_OnDemandWebservice_ImportsTheConsignmentTheServiceReturns_UnknownBarcodeImportsNothing()
 		{
