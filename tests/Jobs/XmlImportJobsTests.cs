@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using BusinessObjects;
 using DortaNix.Common.Dto;
+using DortaNix.Common.Dto.Dravario;
 using DortaNix.Common.Dto.DortaNixToCustomerRequests;
 using DortaNix.Common.Enumerator;
 using Newtonsoft.Json;
@@ -65,6 +66,13 @@ namespace Backend.Tests.Jobs
 			};
 			rule.Save();
 			return rule;
+		}
+
+		private static Client LoadClient(long id)
+		{
+			var client = new Client();
+			client.LoadByPrimaryKey(id);
+			return client;
 		}
 
 		private static Consignment LoadConsignment(string number)
@@ -226,6 +234,42 @@ namespace Backend.Tests.Jobs
 				Assert.Equal(rule.IdImportRule, con.ConsignmentIdImportRule);
 				Assert.Equal((int)ConsignmentCreatedType.OnDemandWebService, con.ConsignmentCreatedType);
 				Assert.Null(LoadConsignment("IMPX999"));
+			}
+		}
+
+		[Fact]
+		public void Job45_OnDemandWebservice_DravarioAnswer_ItemKeepsTheScannedPrefix()
+		{
+			// A DRAVARIO rule (its address names dravario.com, here on the loopback server): the "J" of a JJD label is taken off for the query and put back on the item.
+			var piece = new DravarioBpiPieceDto { PieceDetail = new DravarioBpiPieceDetailDto { PieceID = "JD0009501", Weight = new DravarioBpiValueDto { Value = "5" },
+				Length = new DravarioBpiValueDto { Value = "30" }, Width = new DravarioBpiValueDto { Value = "20" }, Height = new DravarioBpiValueDto { Value = "10" } } };
+			Func<string, string, DravarioBpiPartyDto> party = (suburb, postcode) => new DravarioBpiPartyDto { Contact = new DravarioBpiContactDto { CompanyName = suburb + " Pty" },
+				Address = new DravarioBpiAddressDto { AddressLine1 = "1 Main St", City = suburb, PostalCode = postcode, Province = "NSW" } };
+			var shipment = new DravarioBpiShipmentDto { ShipmentID = "IMPX950", Shipper = party("Sydney", "2000"), Receiver = party("Parramatta", "2150"), Pieces = new DravarioBpiPiecesDto() };
+			shipment.Pieces.Piece.Add(piece);
+			var answer = new DravarioBpiShipmentResponseDto { BPIShipmentQueryResponse = new DravarioBpiShipmentQueryResponseDto { ShipmentInfo = new DravarioBpiShipmentInfoDto() } };
+			answer.BPIShipmentQueryResponse.ShipmentInfo.Shipment.Add(shipment);
+			// A client of its own, so that no other test's on-demand rule is tried first.
+			var client = new Client { ClientName = "Xml Import Dravario " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientCulture = "en-AU", ClientTimeZone = "AUS Eastern Standard Time", IdCountry = LoadClient(idClient).IdCountry };
+			client.Save();
+			using (var server = new LocalHttp(r => Tuple.Create(200, JsonConvert.SerializeObject(answer))))
+			{
+				var settings = new WebserviceServerSettingsDto { Url = server.Url + "api.dravario.com/shipments", BodySuccessValue = "{\"barcode\":\"@Model.BarcodeValue\"}" };
+				new ImportRule
+				{
+					IdClient = client.IdClient, ImportRuleCreatedDate = DateTime.UtcNow, ImportRuleName = "dravario on demand", ImportRuleType = ImportRuleType.ConsignmentImport.ToString(),
+					ImportRuleStatus = ImportRuleStatus.Enabled.ToString(), ImportFramework = ImportFramework.WebserviceOnDemand.ToString(), ImportWebserviceSettingsDto = JsonConvert.SerializeObject(settings),
+				}.Save();
+
+				bool imported = (bool)BackEnd.Program.Run("ImportHelper.CheckImportOnDemandWebservices", client.IdClient.ToString(), "jjd0009501");
+
+				Assert.True(imported);
+				Assert.Contains("{\"barcode\":\"JD0009501\"}", server.Requests.Select(r => r.Body));
+				var con = JobData.Load<ConsignmentCollection>(c => c.Query.Where(c.Query.IdClient.Equal(client.IdClient), c.Query.ConsignmentNumber.Equal("IMPX950"))).SingleOrDefault();
+				Assert.NotNull(con);
+				var item = Assert.Single(JobData.Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+				Assert.Equal("JJD0009501", item.ConsignmentScanCode);
+				Assert.Equal("JD0009501", item.ConsignmentAlternateScanCode);
 			}
 		}
 	}
