@@ -110,7 +110,7 @@ namespace DortaNix.Common.DataAssistance
         /// point is missing or has a zero lat or lng. If either end still has no usable coordinate,
         /// Valid stays false.
         /// </summary>
-        private static DistanceMatrixDto GetDistanceTime(long idClient, long srcIdAddressPoint, long dstIdAddressPoint, long srcIdSuburb, long dstIdSuburb)
+        public static DistanceMatrixDto GetDistanceTime(long idClient, long srcIdAddressPoint, long dstIdAddressPoint, long srcIdSuburb, long dstIdSuburb)
         {
 
             DistanceMatrixDto result = new DistanceMatrixDto();
