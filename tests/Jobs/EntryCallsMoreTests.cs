@@ -58,6 +58,22 @@ namespace Backend.Tests.Jobs
 			Assert.StartsWith("Complete DEL ", Summary(id));
 		}
 
+		[Fact]
+		public void Job14_UpdateConsignmentStatusSummary_EndsAPickupRequestOnItsCompletedPickupPod()
+		{
+			Client client = NewClient();
+			var booking = NewBooking("SS3");
+			booking.PickupRequest = "y";
+			long id = Book(client.IdClient, booking).IdConsignment;
+			new ConsignmentPod { IdConsignment = id, IdClient = client.IdClient, ConsignmentPodDate = DateTime.UtcNow, ConsignmentPodType = "Signed on Paper",
+				ConsignmentPodStatus = ConsignmentPodStatus.PendingExportCheck.ToString(), ConsignmentPodPickupRelated = true }.Save();
+
+			Assert.StartsWith("Signed on Paper PU ", Summary(id));
+			Consignment con = LoadConsignment(id);
+			Assert.False(con.IsPickupRequest);
+			Assert.Equal((int)ConsignmentServiceStatus.PendingAutoAssignment, con.ConsignmentServiceStatus);
+		}
+
 		private static string Summary(long id)
 		{
 			ConsignmentHelper.UpdateConsignmentStatusSummary(id);
