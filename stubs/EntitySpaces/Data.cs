@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace EntitySpaces.Interfaces
@@ -174,7 +175,7 @@ namespace EntitySpaces.Interfaces
 		private static SqliteCommand Command(SqliteConnection cn, esConnectionElement element, string sql, IList<KeyValuePair<string, object>> parameters)
 		{
 			SqliteCommand cmd = cn.CreateCommand();
-			cmd.CommandText = sql;
+			cmd.CommandText = Dialect(sql);
 			cmd.CommandTimeout = element.CommandTimeout;
 			if (parameters != null)
 			{
@@ -277,6 +278,28 @@ namespace EntitySpaces.Interfaces
 				{
 					return Convert.ToInt64(cmd.ExecuteScalar(), CultureInfo.InvariantCulture);
 				}
+			});
+		}
+
+		private static readonly Regex NoLockHint = new Regex(@"\s+with\s*\(\s*nolock\s*\)", RegexOptions.IgnoreCase);
+		private static readonly Regex DateLiteral = new Regex(@"'(\d{1,2} [A-Za-z]{3} \d{4}(?: \d{1,2}:\d{2}:\d{2})?)'");
+		private static readonly string[] DateLiteralForms = { "d MMM yyyy", "d MMM yyyy H:mm:ss" };
+
+		/// <summary>
+		/// T-SQL that the project writes itself (raw queries, "&lt;...&gt;" fragments, manual joins) as SQLite runs it:
+		/// table hints "with (NOLOCK)" go, and a quoted date as SQL Server reads it ('05 Mar 2024', '05 Mar 2024 13:45:00')
+		/// becomes the date text this stand-in stores, so it compares with date columns as a date.
+		/// </summary>
+		internal static string Dialect(string sql)
+		{
+			if (sql == null || sql.IndexOf('\'') < 0 && sql.IndexOf("nolock", StringComparison.OrdinalIgnoreCase) < 0)
+				return sql;
+			sql = NoLockHint.Replace(sql, "");
+			return DateLiteral.Replace(sql, m =>
+			{
+				DateTime date;
+				return DateTime.TryParseExact(m.Groups[1].Value, DateLiteralForms, CultureInfo.InvariantCulture, DateTimeStyles.None, out date)
+					? "'" + date.ToString(DateTimeFormat, CultureInfo.InvariantCulture) + "'" : m.Value;
 			});
 		}
 
