@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BusinessObjects;
+using DortaNix.Common;
+using DortaNix.Common.DataAssistance;
+using DortaNix.Common.Dto;
+using DortaNix.Common.Enumerator;
+using Xunit;
+
+namespace Backend.Tests.Jobs
+{
+	/// <summary>Levies, tax, minimum charges, agent prices and rate card upkeep (jobs 29-31), on a rate card built as RateInvoiceJobsTests builds it.</summary>
+	[Collection("Database")]
+	public class RateRulesTests
+	{
+		private readonly long me;
+		public RateRulesTests(DatabaseFixture database) { me = UserSecurityDto.GetCurrentUser().IdUser; }
+
+		private static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+
+		private sealed class Card
+		{
+			public long C, Cust, IdRate, IdSchedule;
+			public Suburbs From, To;
+			public string Item;
+		}
+
+		/// <summary>A rate of the given type from zone FROM to zone TO for one item type, linked to a new customer (or agent), with the given price rows.</summary>
+		private Card NewCard(RateType rateType, params (RateServicePriceType type, decimal value)[] prices)
+		{
+			var card = new Card { C = J3Data.NewClient("Rules"), Cust = J3Data.NewClient("Rules Cust") };
+			string u = Unique();
+			card.From = J3Data.Suburb("Fromton" + u, "2100", "NSW");
+			card.To = J3Data.Suburb("Toton" + u, "2200", "NSW");
+			card.Item = "Pallet" + u;
+			card.IdRate = NewRate(card.C, rateType, u);
+			card.IdSchedule = RateHelper.AddRateSchedule(card.IdRate, DateTime.Today.AddDays(-1), card.C, me);
+			var limit = RateHelper.GetRateCardCustomerAgent(rateType);
+			RateHelper.AddCustomerAgentToRate(card.IdRate, rateType, card.C, card.Cust, limit).Save();
+			Fill(card.C, card.IdRate, card.IdSchedule, card.From, card.To, card.Item, prices);
+			return card;
+		}
+
+		private long NewRate(long c, RateType rateType, string u)
+		{
+			var master = new ZoneMaster { IdClient = c, ZoneMasterName = "Depots", ZoneMasterStatus = ZoneMasterStatus.Enabled.ToString() };
+			master.Save();
+			var rate = new Rate { IdClient = c, IdZoneMaster = master.IdZoneMaster, RateTitle = "Road " + u, RateStatus = RateStatus.Active.ToInt(), RateType = rateType.ToInt(), RateCreatedDate = DateTime.UtcNow, RateCreatedIdUser = me };
+			rate.Save();
+			return rate.IdRate;
+		}
+
+		/// <summary>Zones FROM/TO of the rate's zone master round the two suburbs, one service level and type for the item, and the price rows.</summary>
+		private void Fill(long c, long idRate, long idSchedule, Suburbs from, Suburbs to, string itemName, (RateServicePriceType type, decimal value)[] prices)
+		{
+			var rate = new Rate();
+			rate.LoadByPrimaryKey(idRate);
+			var fromZone = new Zone { IdClient = c, IdZoneMaster = rate.IdZoneMaster, ZoneTitle = "FROM", ZoneStatus = (int)ZoneStatus.Enabled };
+			fromZone.Save();
+			var toZone = new Zone { IdClient = c, IdZoneMaster = rate.IdZoneMaster, ZoneTitle = "TO", ZoneStatus = (int)ZoneStatus.Enabled };
+			toZone.Save();
+			new ZoneRule { IdClient = c, IdZone = fromZone.IdZone, IdSuburb = from.IdSuburb, ZoneRuleStatus = (int)ZoneRuleStatus.Enabled }.Save();
+			new ZoneRule { IdClient = c, IdZone = toZone.IdZone, IdSuburb = to.IdSuburb, ZoneRuleStatus = (int)ZoneRuleStatus.Enabled }.Save();
+			var item = new ItemType { ItemTypeName = itemName, ItemTypeLimitIdClient = c, ItemTypeStatus = (int)ItemTypeStatus.Enabled };
+			item.Save();
+			var service = new ConsignmentServiceType { IdClient = c, ConsignmentServiceTypeName = "Road", ConsignmentServiceTypeStatus = ConsignmentServiceTypeStatus.Active.ToInt() };
+			service.Save();
+			var level = RateHelper.AddServiceLevelToRate(idRate, idSchedule, 0, c, service.IdConsignmentServiceType, me);
+			var type = RateHelper.AddServiceTypeToRate(idRate, idSchedule, level.IdRateServiceLevel, 0, c, item.IdItemType, me);
+			RateHelper.RateServiceAddSourceZoneRoute(idRate, idSchedule, level.IdRateServiceLevel, type.IdRateServiceType, c, fromZone.IdZone, me, true);
+			var rq = new RateServiceRouteQuery();
+			rq.Where(rq.IdRateServiceType == type.IdRateServiceType, rq.FromIdZone == fromZone.IdZone, rq.ToIdZone == toZone.IdZone);
+			var route = new RateServiceRoute();
+			Assert.True(route.Load(rq));
+			foreach (var (priceType, value) in prices)
+			{
+				long idPrice = RateHelper.AddPriceInfoToRate(idRate, type.IdRateServiceType, route.IdRateServiceRoute, c, priceType, me);
+				var pq = new RateServicePriceRowQuery();
+				pq.Where(pq.IdRateServicePrice == idPrice);
+				var row = new RateServicePriceRow();
+				Assert.True(row.Load(pq));
+				row.RateServicePriceRowRate = value;
+				row.Save();
+			}
+		}
+
+		/// <summary>Flat 10 plus 2 a kilo: 2 items of 15 kg price at 40.</summary>
+		private static readonly (RateServicePriceType, decimal)[] Forty = { (RateServicePriceType.FlatRate, 10m), (RateServicePriceType.WeightRate, 2m) };
+
+		private static RateServiceDetailDto Price(Card card, long customer = 0, long agent = 0)
+		{
+			var request = new RateServiceRequestDto { IdClient = card.C, Date = DateTime.Today, SenderIdSuburb = card.From.IdSuburb, ReceiverIdSuburb = card.To.IdSuburb };
+			if (agent > 0)
+				request.AgentIdClient = agent;
+			else
+				request.CustomerIdClient = customer > 0 ? customer : card.Cust;
+			request.List.Add(new RateServiceRequestRowDto { Qty = 2, Weight = 15, Description = card.Item });
+			var result = RateCalculator.GetCustomerAgentPrice(request);
+			Assert.Empty(result.ErrorList);
+			return Assert.Single(result.Results);
+		}
+
+		/// <summary>A levy of the client with one levy rate from yesterday, set up through the levy calls.</summary>
+		private RateLevy NewLevy(long c, RateType rateType, decimal rate, RateLevyRateType rateKind, bool isDefault = false, long linkTo = 0, string filter = "")
+		{
+			var levy = new RateLevy { IdClient = c, RateLevyName = "Fuel " + Unique(), RateLevyLogicFilter = filter, RateLevyType = RateLevyType.FuelLevy.ToInt(), RateType = rateType.ToInt(),
+				RateLevyStatus = RateLevyStatus.Active.ToInt(), RateLevyIsDefault = isDefault, RateLevyCreatedDate = DateTime.UtcNow, RateLevyCreatedByIdUser = me };
+			levy.Save();
+			Assert.True(RateHelper.AddRateLevyRate(levy.IdRateLevy, DateTime.Today.AddDays(-1), c, me));
+			var row = LevyRates(levy.IdRateLevy).Single();
+			row.RateLevyRate = rate;
+			row.RateLevyRateType = rateKind.ToInt();
+			row.Save();
+			if (linkTo > 0)
+				RateHelper.AddCustomerAgentToRateLevy(levy.IdRateLevy, rateType, c, linkTo, RateHelper.GetRateCardCustomerAgent(rateType), me).Save();
+			return levy;
+		}
+
+		private static List<RateLevyRate> LevyRates(long idRateLevy)
+		{
+			var q = new RateLevyRateQuery();
+			q.Where(q.IdRateLevy == idRateLevy, q.RateLevyRateStatus != RateLevyRateStatus.Deleted.ToInt());
+			q.OrderBy(q.RateLevyRateStartDate.Ascending);
+			var coll = new RateLevyRateCollection();
+			coll.Load(q);
+			return coll.ToList();
+		}
+
+		private void NewTax(long c, decimal rate, string filter = "")
+		{
+			new RateTax { IdClient = c, RateTaxTitle = "GST", RateTaxValue = rate, RateTaxStartDate = DateTime.Today.AddDays(-1), RateTaxEndDate = DateTime.Today.AddYears(1),
+				RateTaxLogicFilter = filter, RateTaxStatus = RateTaxStatus.Active.ToInt(), RateTaxCreatedDate = DateTime.UtcNow, RateTaxCreatedByIdUser = me }.Save();
+		}
+
+		#region Levies
+
+		[Theory]
+		[InlineData(RateLevyRateType.Percent, 0.1, 4)]
+		[InlineData(RateLevyRateType.Flat, 7, 7)]
+		public void Levy_LinkedToTheCustomer_IsAPercentOfTheBaseOrAFlatAmount(RateLevyRateType kind, double rate, int expected)
+		{
+			var card = NewCard(RateType.ServiceCustomer, Forty);
+			NewLevy(card.C, RateType.ServiceCustomer, (decimal)rate, kind, linkTo: card.Cust);
+
+			var priced = Price(card);
+
+			Assert.Equal(40m, priced.TotalBase);
+			Assert.Single(priced.RateLevyList);
+			Assert.Equal(expected, priced.TotalLevy);
+			Assert.Equal(40m + expected, priced.GrandTotal);
+		}
+
+		[Fact]
+		public void Levy_TheCustomersOwnLevyWinsAndOthersGetTheClientDefault()
+		{
+			var card = NewCard(RateType.ServiceCustomer, Forty);
+			long other = J3Data.NewClient("Rules Other");
+			RateHelper.AddCustomerAgentToRate(card.IdRate, RateType.ServiceCustomer, card.C, other, CustomerAgentLimit.Customer).Save();
+			NewLevy(card.C, RateType.ServiceCustomer, 0.1m, RateLevyRateType.Percent, linkTo: card.Cust);
+			NewLevy(card.C, RateType.ServiceCustomer, 0.05m, RateLevyRateType.Percent, isDefault: true);
+
+			Assert.Equal(4m, Price(card).TotalLevy);
+			Assert.Equal(2m, Price(card, other).TotalLevy);
+		}
+
+		[Theory]
+		[InlineData("totalweight > 10", 4)]
+		[InlineData("totalweight > 100", 0)]
+		public void Levy_IsChargedOnlyWhereItsFilterMatches(string filter, int expected)
+		{
+			var card = NewCard(RateType.ServiceCustomer, Forty);
+			NewLevy(card.C, RateType.ServiceCustomer, 0.1m, RateLevyRateType.Percent, linkTo: card.Cust, filter: filter);
+
+			Assert.Equal(expected, Price(card).TotalLevy);
+		}
+
+		[Fact]
+		public void AddRateLevyRate_SplitsThePeriodsAroundTheNewStartAndSkipsASameDayStart()
+		{
+			long c = J3Data.NewClient("Levy Dates");
+			var levy = new RateLevy { IdClient = c, RateLevyName = "Fuel", RateLevyLogicFilter = "", RateLevyType = RateLevyType.FuelLevy.ToInt(), RateType = RateType.ServiceCustomer.ToInt(), RateLevyStatus = RateLevyStatus.Active.ToInt() };
+			levy.Save();
+			DateTime jan = DateTime.Today.AddDays(-60), feb = DateTime.Today.AddDays(-30), mar = DateTime.Today;
+
+			RateHelper.AddRateLevyRate(levy.IdRateLevy, jan, c, me);
+			RateHelper.AddRateLevyRate(levy.IdRateLevy, mar, c, me);
+			RateHelper.AddRateLevyRate(levy.IdRateLevy, feb, c, me);
+			RateHelper.AddRateLevyRate(levy.IdRateLevy, feb, c, me);
+
+			var rates = LevyRates(levy.IdRateLevy);
+			Assert.Equal(new[] { jan, feb, mar }, rates.Select(r => r.RateLevyRateStartDate));
+			Assert.Equal(new[] { feb.AddDays(-1), mar.AddDays(-1), DateTime.Today.AddYears(25) }, rates.Select(r => r.RateLevyRateEndDate));
+		}
+
+		[Fact]
+		public void DeleteRateLevyRate_ClosesTheGapItLeaves()
+		{
+			long c = J3Data.NewClient("Levy Delete");
+			var levy = new RateLevy { IdClient = c, RateLevyName = "Fuel", RateLevyLogicFilter = "", RateLevyType = RateLevyType.FuelLevy.ToInt(), RateType = RateType.ServiceCustomer.ToInt(), RateLevyStatus = RateLevyStatus.Active.ToInt() };
+			levy.Save();
+			DateTime jan = DateTime.Today.AddDays(-60), feb = DateTime.Today.AddDays(-30), mar = DateTime.Today;
+			foreach (var d in new[] { jan, feb, mar })
+				RateHelper.AddRateLevyRate(levy.IdRateLevy, d, c, me);
+
+			Assert.True(RateHelper.DeleteRateLevyRate(levy.IdRateLevy, LevyRates(levy.IdRateLevy)[1].IdRateLevyRate));
+
+			var rates = LevyRates(levy.IdRateLevy);
+			Assert.Equal(new[] { jan, mar }, rates.Select(r => r.RateLevyRateStartDate));
+			Assert.Equal(mar.AddDays(-1), rates[0].RateLevyRateEndDate);
+		}
+
+		#endregion
+
+		#region Tax
+
+		[Fact]
+		public void Tax_IsChargedOnBasePlusLevy()
+		{
+			var card = NewCard(RateType.ServiceCustomer, Forty);
+			NewLevy(card.C, RateType.ServiceCustomer, 0.1m, RateLevyRateType.Percent, linkTo: card.Cust);
+			NewTax(card.C, 0.1m);
+
+			var priced = Price(card);
+
+			Assert.Equal("GST", Assert.Single(priced.TaxList).Title);
+			Assert.Equal(4.4m, priced.TotalTax);
+			Assert.Equal(48.4m, priced.GrandTotal);
+		}
+
+		[Fact]
+		public void ConvertTaxToInclusive_TakesTheTaxOutOfTheRates()
+		{
+			var card = NewCard(RateType.ServiceCustomer, (RateServicePriceType.FlatRate, 44m));
+			NewTax(card.C, 0.1m);
+			var priced = Price(card);
+
+			RateCalculator.ConvertTaxToInclusive(priced);
+
+			Assert.Equal(40m, priced.TotalBase);
+			Assert.Equal(4m, priced.TotalTax);
+			Assert.Equal(44m, priced.GrandTotal);
+		}
+
+		#endregion
+
+		#region Minimum charge
+
+		[Theory]
+		[InlineData(100, 100)]
+		[InlineData(25, 40)]
+		public void MinCharge_RaisesABaseBelowItAndLeavesOneAbove(int minimum, int expected)
+		{
+			var card = NewCard(RateType.ServiceCustomer, (RateServicePriceType.FlatRate, 10m), (RateServicePriceType.WeightRate, 2m), (RateServicePriceType.MinCharge, minimum));
+
+			Assert.Equal(expected, Price(card).TotalBase);
+		}
+
+		#endregion
+
+		#region Agent prices
+
+		[Fact]
+		public void GetCustomerAgentPrice_PricesAnAgentOnItsSupplierRate()
+		{
+			var card = NewCard(RateType.ServiceSupplier, Forty);
+			NewLevy(card.C, RateType.ServiceSupplier, 5m, RateLevyRateType.Flat, linkTo: card.Cust);
+
+			var priced = Price(card, agent: card.Cust);
+
+			Assert.Equal(RateType.ServiceSupplier, priced.RateTypeOfRate);
+			Assert.Equal(40m, priced.TotalBase);
+			Assert.Equal(5m, priced.TotalLevy);
+		}
+
+		#endregion
+	}
+}
