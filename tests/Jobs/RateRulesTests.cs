@@ -29,11 +29,14 @@ namespace Backend.Tests.Jobs
 		/// <summary>A rate of the given type from zone FROM to zone TO for one item type, linked to a new customer (or agent), with the given price rows.</summary>
 		private Card NewCard(RateType rateType, params (RateServicePriceType type, decimal value)[] prices)
 		{
-			var card = new Card { C = J3Data.NewClient("Rules"), Cust = J3Data.NewClient("Rules Cust") };
 			string u = Unique();
-			card.From = J3Data.Suburb("Fromton" + u, "2100", "NSW");
-			card.To = J3Data.Suburb("Toton" + u, "2200", "NSW");
-			card.Item = "Pallet" + u;
+			return NewCard(J3Data.NewClient("Rules"), rateType, J3Data.Suburb("Fromton" + u, "2100", "NSW"), J3Data.Suburb("Toton" + u, "2200", "NSW"), "Pallet" + u, prices);
+		}
+
+		private Card NewCard(long c, RateType rateType, Suburbs from, Suburbs to, string item, params (RateServicePriceType type, decimal value)[] prices)
+		{
+			string u = Unique();
+			var card = new Card { C = c, Cust = J3Data.NewClient("Rules Cust"), From = from, To = to, Item = item };
 			card.IdRate = NewRate(card.C, rateType, u);
 			card.IdSchedule = RateHelper.AddRateSchedule(card.IdRate, DateTime.Today.AddDays(-1), card.C, me);
 			var limit = RateHelper.GetRateCardCustomerAgent(rateType);
@@ -62,8 +65,12 @@ namespace Backend.Tests.Jobs
 			toZone.Save();
 			new ZoneRule { IdClient = c, IdZone = fromZone.IdZone, IdSuburb = from.IdSuburb, ZoneRuleStatus = (int)ZoneRuleStatus.Enabled }.Save();
 			new ZoneRule { IdClient = c, IdZone = toZone.IdZone, IdSuburb = to.IdSuburb, ZoneRuleStatus = (int)ZoneRuleStatus.Enabled }.Save();
-			var item = new ItemType { ItemTypeName = itemName, ItemTypeLimitIdClient = c, ItemTypeStatus = (int)ItemTypeStatus.Enabled };
-			item.Save();
+			var item = ItemTypeHelper.GetItemName(c, itemName);
+			if (item == null || item.ItemTypeName != itemName)
+			{
+				item = new ItemType { ItemTypeName = itemName, ItemTypeLimitIdClient = c, ItemTypeStatus = (int)ItemTypeStatus.Enabled };
+				item.Save();
+			}
 			var service = new ConsignmentServiceType { IdClient = c, ConsignmentServiceTypeName = "Road", ConsignmentServiceTypeStatus = ConsignmentServiceTypeStatus.Active.ToInt() };
 			service.Save();
 			var level = RateHelper.AddServiceLevelToRate(idRate, idSchedule, 0, c, service.IdConsignmentServiceType, me);
@@ -271,6 +278,67 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(RateType.ServiceSupplier, priced.RateTypeOfRate);
 			Assert.Equal(40m, priced.TotalBase);
 			Assert.Equal(5m, priced.TotalLevy);
+		}
+
+		/// <summary>Two supplier rates of a new client, one per linked agent, and a booking on their run made through the booking job.</summary>
+		private (Card a, Card b, long idCon) TwoAgents()
+		{
+			long c = J3Data.NewClient("Rules Agents");
+			string u = Unique();
+			var from = J3Data.Suburb("Fromton" + u, "2100", "NSW");
+			var to = J3Data.Suburb("Toton" + u, "2200", "NSW");
+			var a = NewCard(c, RateType.ServiceSupplier, from, to, "Crate" + u, (RateServicePriceType.FlatRate, 20m));
+			var b = NewCard(c, RateType.ServiceSupplier, from, to, "Crate" + u, (RateServicePriceType.FlatRate, 30m));
+			foreach (var agent in new[] { a.Cust, b.Cust })
+				new AgentHelper().CreateAgentLink(c, agent, AgentClientMapStatus.Active, me, 0);
+			var booking = JobData.NewBooking("AG" + u);
+			booking.SenderSuburb = from.Suburb;
+			booking.SenderPostcode = from.Postcode;
+			booking.ReceiverSuburb = to.Suburb;
+			booking.ReceiverPostcode = to.Postcode;
+			booking.Rows[0].Description = a.Item;
+			return (a, b, JobData.Book(c, booking).IdConsignment);
+		}
+
+		private static List<Price> LivePrices(long idCon)
+		{
+			var q = new PriceQuery();
+			q.Where(q.PriceForeignID == idCon, q.PriceDataTable == PriceDataTable.Consignment.ToInt(), q.PriceStatus != PriceStatus.Deleted.ToInt());
+			var coll = new PriceCollection();
+			coll.Load(q);
+			return coll.ToList();
+		}
+
+		[Fact]
+		public void UpdateConsignmentServiceAllAgents_OneAgentForBothLegsGetsOnePickupDeliveryPrice()
+		{
+			var (a, _, idCon) = TwoAgents();
+			Assert.True(ConsignmentAgentMapHelper.AssignConsignmentToAgent(idCon, a.Cust, me, a.C));
+
+			PriceHelper.UpdateConsignmentServiceAllAgents(idCon, a.C, me);
+
+			var price = Assert.Single(LivePrices(idCon));
+			Assert.Equal(PriceType.ConsignmentServicePickupDelivery.ToInt(), price.PriceType);
+			Assert.Equal(a.Cust, price.CustomerAgentIdClient);
+			Assert.Equal(20m, price.PriceBaseTotal);
+		}
+
+		[Fact]
+		public void UpdateConsignmentServiceAllAgents_PricesThePickupAndTheDeliveryAgentEachOnItsOwnRate()
+		{
+			var (a, b, idCon) = TwoAgents();
+			var con = JobData.LoadConsignment(idCon);
+			Assert.True(ConsignmentAgentMapHelper.AssignConsignmentToAgent(con, a.Cust, me, a.C, ConsignmentAgentMapStatus.ReplicateCheck, true));
+			Assert.True(ConsignmentAgentMapHelper.AssignConsignmentToAgent(idCon, b.Cust, me, a.C));
+
+			PriceHelper.UpdateConsignmentServiceAllAgents(idCon, a.C, me);
+
+			var prices = LivePrices(idCon).ToDictionary(p => p.PriceType);
+			Assert.Equal(2, prices.Count);
+			Assert.Equal(a.Cust, prices[PriceType.ConsignmentServicePickup.ToInt()].CustomerAgentIdClient);
+			Assert.Equal(20m, prices[PriceType.ConsignmentServicePickup.ToInt()].PriceBaseTotal);
+			Assert.Equal(b.Cust, prices[PriceType.ConsignmentServiceDelivery.ToInt()].CustomerAgentIdClient);
+			Assert.Equal(30m, prices[PriceType.ConsignmentServiceDelivery.ToInt()].PriceBaseTotal);
 		}
 
 		#endregion
