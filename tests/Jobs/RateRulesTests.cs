@@ -342,5 +342,127 @@ namespace Backend.Tests.Jobs
 		}
 
 		#endregion
+
+		#region Manual price: levies and taxes
+
+		[Theory]
+		[InlineData(PriceType.ConsignmentServiceCustomer, 6, 72.6)]
+		[InlineData(PriceType.ConsignmentServicePickupDelivery, 5, 71.5)]
+		public void LookForLevyAndTaxes_AddsTheSidesLevyAndTheTaxToAManualBase(PriceType priceType, int levy, double grand)
+		{
+			long c = J3Data.NewClient("Rules Manual"), cust = J3Data.NewClient("Rules Manual Cust"), agent = J3Data.NewClient("Rules Manual Agent");
+			var con = JobData.LoadConsignment(J3Data.Book(c, "MP" + Unique()));
+			con.ConsignCustomerIdClient = cust;
+			con.Save();
+			NewLevy(c, RateType.ServiceCustomer, 0.1m, RateLevyRateType.Percent, linkTo: cust);
+			NewLevy(c, RateType.ServiceSupplier, 5m, RateLevyRateType.Flat, linkTo: agent);
+			NewTax(c, 0.1m);
+			var price = new Price { PriceType = priceType.ToInt() };
+
+			var result = PriceHelper.LookForLevyAndTaxes(con, price, agent, priceType, 50m, new Dictionary<string, decimal> { ["Tail lift"] = 10m });
+
+			Assert.Equal(50m, result.TotalBase);
+			Assert.Equal(10m, result.TotalAdditionalService);
+			Assert.Equal(levy, result.TotalLevy);
+			Assert.Equal((decimal)grand, result.GrandTotal);
+		}
+
+		#endregion
+
+		#region Rate card upkeep
+
+		private static List<RateSchedule> Schedules(long idRate)
+		{
+			var q = new RateScheduleQuery();
+			q.Where(q.IdRate == idRate, q.RateScheduleStatus != RateScheduleStatus.Deleted.ToInt());
+			q.OrderBy(q.RateScheduleStartDate.Ascending);
+			var coll = new RateScheduleCollection();
+			coll.Load(q);
+			return coll.ToList();
+		}
+
+		private long SameZonesRate(Card card, RateType rateType = RateType.ServiceCustomer)
+		{
+			var src = new Rate();
+			src.LoadByPrimaryKey(card.IdRate);
+			var rate = new Rate { IdClient = card.C, IdZoneMaster = src.IdZoneMaster, RateTitle = "Copy " + Unique(), RateStatus = RateStatus.Active.ToInt(), RateType = rateType.ToInt(), RateCreatedDate = DateTime.UtcNow, RateCreatedIdUser = me };
+			rate.Save();
+			return rate.IdRate;
+		}
+
+		[Fact]
+		public void CopyRateSchedule_CopiesTheCardToAnotherRateWithThePriceChange()
+		{
+			var card = NewCard(RateType.ServiceCustomer, Forty);
+			long idRate = SameZonesRate(card);
+			long other = J3Data.NewClient("Rules Copy Cust");
+			RateHelper.AddCustomerAgentToRate(idRate, RateType.ServiceCustomer, card.C, other, CustomerAgentLimit.Customer).Save();
+
+			long idSchedule = RateHelper.CopyRateSchedule(new RateScheduleCopyDto { IdRateScheduleSrc = card.IdSchedule, IdRateDst = idRate, RateScheduleStartDate = DateTime.Today.AddDays(-1), PercentIncreaseDecrease = 0.1m, CreatedIdUser = me });
+
+			Assert.True(idSchedule > 0);
+			Assert.Equal(idRate, Assert.Single(Schedules(idRate)).IdRate);
+			Assert.Equal(44m, Price(card, other).TotalBase);
+			Assert.Equal(40m, Price(card).TotalBase);
+		}
+
+		[Fact]
+		public void RateShadowAdd_PricesTheShadowRatesCustomerOnTheShadowedCardWithItsMargin()
+		{
+			var card = NewCard(RateType.ServiceCustomer, Forty);
+			long idRate = SameZonesRate(card);
+			long other = J3Data.NewClient("Rules Shadow Cust");
+			RateHelper.AddCustomerAgentToRate(idRate, RateType.ServiceCustomer, card.C, other, CustomerAgentLimit.Customer).Save();
+
+			long idShadow = RateHelper.RateShadowAdd(idRate, card.IdRate, card.C, me);
+			var shadow = new RateSchedule();
+			shadow.LoadByPrimaryKey(idShadow);
+			shadow.RateScheduleShadowDefaultMargin = 0.25m;
+			shadow.Save();
+
+			Assert.Equal(idShadow, RateHelper.RateShadowAdd(idRate, card.IdRate, card.C, me));
+			Assert.Equal(card.IdRate, shadow.RateScheduleShadowIdRate);
+			Assert.Equal(50m, Price(card, other).TotalBase);
+		}
+
+		[Fact]
+		public void DeleteRateSchedule_ClosesTheGapItLeaves()
+		{
+			long c = J3Data.NewClient("Rules Sched Delete");
+			long idRate = NewRate(c, RateType.ServiceCustomer, Unique());
+			DateTime jan = DateTime.Today.AddDays(-60), feb = DateTime.Today.AddDays(-30), mar = DateTime.Today;
+			foreach (var d in new[] { jan, feb, mar })
+				RateHelper.AddRateSchedule(idRate, d, c, me);
+
+			Assert.True(RateHelper.DeleteRateSchedule(idRate, Schedules(idRate)[1].IdRateSchedule));
+
+			var left = Schedules(idRate);
+			Assert.Equal(new[] { jan, mar }, left.Select(r => r.RateScheduleStartDate));
+			Assert.Equal(mar.AddDays(-1), left[0].RateScheduleEndDate);
+		}
+
+		[Fact]
+		public void CheckRateScheduleRateDates_AnEditedEndMovesTheNextStartAndTheLastStaysOpen()
+		{
+			long c = J3Data.NewClient("Rules Sched Dates");
+			long idRate = NewRate(c, RateType.ServiceCustomer, Unique());
+			DateTime jan = DateTime.Today.AddDays(-60), feb = DateTime.Today.AddDays(-30);
+			RateHelper.AddRateSchedule(idRate, jan, c, me);
+			RateHelper.AddRateSchedule(idRate, feb, c, me);
+			var schedules = Schedules(idRate);
+			schedules[0].RateScheduleEndDate = feb.AddDays(4);
+			schedules[0].Save();
+			schedules[1].RateScheduleEndDate = DateTime.Today.AddDays(10);
+			schedules[1].Save();
+
+			RateHelper.CheckRateScheduleRateDates(idRate, schedules[0].IdRateSchedule);
+
+			schedules = Schedules(idRate);
+			Assert.Equal(feb.AddDays(4), schedules[0].RateScheduleEndDate);
+			Assert.Equal(feb.AddDays(5), schedules[1].RateScheduleStartDate);
+			Assert.Equal(DateTime.Today.AddYears(20), schedules[1].RateScheduleEndDate);
+		}
+
+		#endregion
 	}
 }
