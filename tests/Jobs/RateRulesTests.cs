@@ -183,6 +183,18 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Levy_AddsTheRateOfTheLevyItIsBuiltOn()
+		{
+			var card = NewCard(RateType.ServiceCustomer, Forty);
+			var baseLevy = NewLevy(card.C, RateType.ServiceCustomer, 0.02m, RateLevyRateType.Percent);
+			var levy = NewLevy(card.C, RateType.ServiceCustomer, 0.05m, RateLevyRateType.Percent, linkTo: card.Cust);
+			levy.AddToBaseIdRateLevey = baseLevy.IdRateLevy;
+			levy.Save();
+
+			Assert.Equal(2.8m, Price(card).TotalLevy);
+		}
+
+		[Fact]
 		public void AddRateLevyRate_SplitsThePeriodsAroundTheNewStartAndSkipsASameDayStart()
 		{
 			long c = J3Data.NewClient("Levy Dates");
@@ -291,13 +303,19 @@ namespace Backend.Tests.Jobs
 			var b = NewCard(c, RateType.ServiceSupplier, from, to, "Crate" + u, (RateServicePriceType.FlatRate, 30m));
 			foreach (var agent in new[] { a.Cust, b.Cust })
 				new AgentHelper().CreateAgentLink(c, agent, AgentClientMapStatus.Active, me, 0);
-			var booking = JobData.NewBooking("AG" + u);
-			booking.SenderSuburb = from.Suburb;
-			booking.SenderPostcode = from.Postcode;
-			booking.ReceiverSuburb = to.Suburb;
-			booking.ReceiverPostcode = to.Postcode;
-			booking.Rows[0].Description = a.Item;
-			return (a, b, JobData.Book(c, booking).IdConsignment);
+			return (a, b, Book(a));
+		}
+
+		/// <summary>A booking of one item of 5 kg on the card's run, made through the booking job after the card.</summary>
+		private static long Book(Card card)
+		{
+			var booking = JobData.NewBooking("RR" + Unique());
+			booking.SenderSuburb = card.From.Suburb;
+			booking.SenderPostcode = card.From.Postcode;
+			booking.ReceiverSuburb = card.To.Suburb;
+			booking.ReceiverPostcode = card.To.Postcode;
+			booking.Rows[0].Description = card.Item;
+			return JobData.Book(card.C, booking).IdConsignment;
 		}
 
 		private static List<Price> LivePrices(long idCon)
@@ -339,6 +357,66 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(20m, prices[PriceType.ConsignmentServicePickup.ToInt()].PriceBaseTotal);
 			Assert.Equal(b.Cust, prices[PriceType.ConsignmentServiceDelivery.ToInt()].CustomerAgentIdClient);
 			Assert.Equal(30m, prices[PriceType.ConsignmentServiceDelivery.ToInt()].PriceBaseTotal);
+		}
+
+		#endregion
+
+		#region Stored prices: levies and taxes
+
+		private static List<PriceDetail> Details(long idPrice)
+		{
+			var q = new PriceDetailQuery();
+			q.Where(q.IdPrice == idPrice, q.PriceDetailStatus == PriceDetailStatus.Active.ToInt());
+			var coll = new PriceDetailCollection();
+			coll.Load(q);
+			return coll.ToList();
+		}
+
+		[Fact]
+		public void UpdateConsignmentServiceCustomer_StoresTheLevyAndTaxOfTheCustomersRate()
+		{
+			var card = NewCard(RateType.ServiceCustomer, Forty);
+			NewLevy(card.C, RateType.ServiceCustomer, 0.1m, RateLevyRateType.Percent, linkTo: card.Cust);
+			NewTax(card.C, 0.1m);
+			long idCon = Book(card);
+			var con = JobData.LoadConsignment(idCon);
+			con.ConsignCustomerIdClient = card.Cust;
+			con.Save();
+
+			PriceHelper.UpdateConsignmentServiceCustomer(idCon, me);
+
+			var price = Assert.Single(LivePrices(idCon));
+			Assert.Equal(new[] { 20m, 2m, 2.2m, 24.2m }, new[] { price.PriceBaseTotal, price.PriceLevyTotal, price.PriceTaxTotal, price.PriceGrandTotal });
+			var details = Details(price.IdPrice).GroupBy(d => d.PriceDetailType).ToDictionary(g => g.Key, g => g.Sum(d => d.PriceDetailValue));
+			Assert.Equal(2m, details[PriceDetailType.Levy.ToInt()]);
+			Assert.Equal(2.2m, details[PriceDetailType.Tax.ToInt()]);
+			Assert.Equal(24.2m, JobData.LoadConsignment(idCon).ConsignmentCustomerGrandTotal);
+		}
+
+		[Fact]
+		public void UpdateManualPrices_RecalculatesLevyTaxAndTotalsFromTheEditedBase()
+		{
+			var card = NewCard(RateType.ServiceCustomer, Forty);
+			NewLevy(card.C, RateType.ServiceCustomer, 0.1m, RateLevyRateType.Percent, linkTo: card.Cust);
+			NewTax(card.C, 0.1m);
+			long idCon = Book(card);
+			var con = JobData.LoadConsignment(idCon);
+			con.ConsignCustomerIdClient = card.Cust;
+			con.Save();
+			PriceHelper.UpdateConsignmentServiceCustomer(idCon, me);
+			var price = Assert.Single(LivePrices(idCon));
+			var q = new PriceDetailQuery();
+			q.Where(q.IdPrice == price.IdPrice, q.PriceDetailStatus == PriceDetailStatus.Active.ToInt());
+			var details = new PriceDetailCollection();
+			details.Load(q);
+			foreach (var d in details.Where(d => d.PriceDetailType == PriceDetailType.Base.ToInt()))
+				d.PriceDetailValue = 25m;
+			PriceHelper.UpdateManualPrices(JobData.LoadConsignment(idCon), price, details, me);
+
+			price = Assert.Single(LivePrices(idCon));
+			decimal newBase = 25m * details.Count(d => d.PriceDetailType == PriceDetailType.Base.ToInt());
+			Assert.Equal(new[] { newBase, newBase * 0.1m, newBase * 0.11m, newBase * 1.21m }, new[] { price.PriceBaseTotal, price.PriceLevyTotal, price.PriceTaxTotal, price.PriceGrandTotal });
+			Assert.Equal(newBase * 1.21m, JobData.LoadConsignment(idCon).ConsignmentCustomerGrandTotal);
 		}
 
 		#endregion
