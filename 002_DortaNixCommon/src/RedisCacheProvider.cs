@@ -12,7 +12,7 @@ namespace DortaNix.Common
     public class RedisCacheProvider : ICacheProvider
     {
         static ICacheProvider memoryCache = new CacheGlobal();
-        private static Dictionary<int, string> IpList = new Dictionary<int, string> { { 1, "10.10.0.41" }, { 2, "10.10.0.42" } };
+        private static Dictionary<int, string> IpList = new Dictionary<int, string> { { 1, ConfigurationManager.AppSettings["Redis_Server1"] ?? "10.10.0.41" }, { 2, ConfigurationManager.AppSettings["Redis_Server2"] ?? "10.10.0.42" } };
 
         private static string CurrentIp
         {
@@ -206,7 +206,7 @@ namespace DortaNix.Common
             }
             catch (Exception ex)
             {
-                if (ex.ToString().Contains("No connection is available") && CurrentServerAllowUpdateOfException == true)
+                if (ex is RedisConnectionException && CurrentServerAllowUpdateOfException == true)
                 {
                     memoryCache.AddToCache(CacheKeys.RedisCacheProviderServer, DateTime.UtcNow, 10, "CurrentServerAllowUpdateOfException");
                     memoryCache.AddToCache(CacheKeys.RedisCacheProviderServer, -1, 30, "CurrentServer");
@@ -268,7 +268,7 @@ namespace DortaNix.Common
             }
             catch (Exception ex)
             {
-                if (ex.ToString().Contains("No connection is available") && CurrentServerAllowUpdateOfException == true)
+                if (ex is RedisConnectionException && CurrentServerAllowUpdateOfException == true)
                 {
                     memoryCache.AddToCache(CacheKeys.RedisCacheProviderServer, DateTime.UtcNow, 10, "CurrentServerAllowUpdateOfException");
                     memoryCache.AddToCache(CacheKeys.RedisCacheProviderServer, -1, 30, "CurrentServer");
