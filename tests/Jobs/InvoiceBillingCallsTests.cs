@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BusinessObjects;
+using DortaNix.Common;
+using DortaNix.Common.DataAssistance;
+using DortaNix.Common.Dto;
+using DortaNix.Common.Enumerator;
+using Xunit;
+
+namespace Backend.Tests.Jobs
+{
+	/// <summary>Entry calls of jobs 32-36 that no other test runs: invoice maintenance, prepaid links and tenant billing.</summary>
+	[Collection("Database")]
+	public class InvoiceBillingCallsTests
+	{
+		private readonly long me;
+		public InvoiceBillingCallsTests(DatabaseFixture database) { me = UserSecurityDto.GetCurrentUser().IdUser; }
+
+		private static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+
+		/// <summary>A booked consignment of client c for customer cust, priced by the pricing job.</summary>
+		private long PricedConsignment(long c, long cust)
+		{
+			long idCon = J3Data.Book(c, "IB" + Unique());
+			var con = new Consignment();
+			con.LoadByPrimaryKey(idCon);
+			con.ConsignCustomerIdClient = cust;
+			con.Save();
+			PriceHelper.UpdateConsignmentServiceCustomer(idCon, me);
+			return idCon;
+		}
+
+		private static Price CustomerPrice(long idCon)
+		{
+			var q = new PriceQuery();
+			q.Where(q.PriceForeignID == idCon, q.PriceDataTable == PriceDataTable.Consignment.ToInt(), q.PriceType == PriceType.ConsignmentServiceCustomer.ToInt());
+			var price = new Price();
+			Assert.True(price.Load(q));
+			return price;
+		}
+
+		private static Price Reload(long idPrice)
+		{
+			var price = new Price();
+			price.LoadByPrimaryKey(idPrice);
+			return price;
+		}
+
+		private static Invoice LoadInvoice(long idInvoice)
+		{
+			var invoice = new Invoice();
+			invoice.LoadByPrimaryKey(idInvoice);
+			return invoice;
+		}
+
+		private static List<InvoiceDetail> ActiveDetails(long idInvoice)
+		{
+			var q = new InvoiceDetailQuery();
+			q.Where(q.IdInvoice == idInvoice, q.InvoiceDetailStatus == InvoiceDetailStatus.Active.ToInt());
+			var coll = new InvoiceDetailCollection();
+			coll.Load(q);
+			return coll.ToList();
+		}
+
+		#region Job 32: maintain invoices
+
+		[Fact]
+		public void RemovePriceFromInvoice_TakesThePriceOffAndLeavesTheOther()
+		{
+			long c = J3Data.NewClient("Remove Co"), cust = J3Data.NewClient("Remove Cust");
+			long a = PricedConsignment(c, cust), b = PricedConsignment(c, cust);
+			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(a).IdPrice, 0, me, DateTime.Today);
+			InvoiceHelper.AddPriceToInvoice(CustomerPrice(b).IdPrice, 0, me, DateTime.Today);
+
+			Assert.True(InvoiceHelper.RemovePriceFromInvoice(CustomerPrice(a).IdPrice, me));
+
+			Price removed = CustomerPrice(a);
+			Assert.Null(removed.IdInvoice);
+			Assert.Equal(PriceStatus.PendingInvoice.ToInt(), removed.PriceStatus);
+			Assert.Equal(CustomerPrice(b).IdPrice, Assert.Single(ActiveDetails(idInvoice)).IdPrice);
+		}
+
+		[Fact]
+		public void RemovePriceFromInvoice_AnApprovedInvoiceKeepsItsPrice()
+		{
+			long c = J3Data.NewClient("Locked Co"), cust = J3Data.NewClient("Locked Cust");
+			long a = PricedConsignment(c, cust);
+			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(a).IdPrice, 0, me, DateTime.Today);
+			Invoice invoice = LoadInvoice(idInvoice);
+			invoice.InvoiceStatus = InvoiceStatus.ApprovedLocked.ToInt();
+			invoice.Save();
+
+			Assert.False(InvoiceHelper.RemovePriceFromInvoice(CustomerPrice(a).IdPrice, me));
+
+			Assert.Equal(idInvoice, CustomerPrice(a).IdInvoice);
+			Assert.Single(ActiveDetails(idInvoice));
+		}
+
+		[Fact]
+		public void RemoveFromCustomerInvoices_TakesTheConsignmentsCustomerPriceOff()
+		{
+			long c = J3Data.NewClient("Uninvoice Co"), cust = J3Data.NewClient("Uninvoice Cust");
+			long a = PricedConsignment(c, cust);
+			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(a).IdPrice, 0, me, DateTime.Today);
+
+			Assert.True(PriceHelper.RemoveFromCustomerInvoices(a, c, me));
+
+			Assert.Null(CustomerPrice(a).IdInvoice);
+			Assert.Empty(ActiveDetails(idInvoice));
+		}
+
+		[Fact]
+		public void PerformFullInvoicePriceCheck_ReleasesAPricePointingAtTheInvoiceWithoutALine()
+		{
+			long c = J3Data.NewClient("Check Co"), cust = J3Data.NewClient("Check Cust");
+			long a = PricedConsignment(c, cust), b = PricedConsignment(c, cust);
+			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(a).IdPrice, 0, me, DateTime.Today);
+			Price stray = CustomerPrice(b);
+			stray.IdInvoice = idInvoice;
+			stray.PriceStatus = PriceStatus.Invoiced.ToInt();
+			stray.Save();
+
+			InvoiceHelper.PerformFullInvoicePriceCheck(idInvoice, me);
+
+			stray = Reload(stray.IdPrice);
+			Assert.Null(stray.IdInvoice);
+			Assert.True(stray.PriceInvoiceCheckRequired);
+			Assert.Equal(PriceStatus.PendingInvoice.ToInt(), stray.PriceStatus);
+			Assert.Equal(idInvoice, CustomerPrice(a).IdInvoice);
+		}
+
+		[Fact]
+		public void ValidateCheckManualInvoiceAdd_ReportsUnknownNumbersOnTheInvoiceAndRefusesAnotherClient()
+		{
+			long c = J3Data.NewClient("Manual Co"), cust = J3Data.NewClient("Manual Cust");
+			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(PricedConsignment(c, cust)).IdPrice, 0, me, DateTime.Today);
+			string missing = "NOPE" + Unique();
+			var dto = new InvoiceManualAddInputDto { IdClient = c, IdInvoice = idInvoice, IdUser = me };
+			dto.DataRows.Add(new Dictionary<InvoiceImportMappingFields, string> { { InvoiceImportMappingFields.ConsignmentNumber, missing }, { InvoiceImportMappingFields.BasePrice, "12.50" } });
+			var other = new InvoiceManualAddInputDto { IdClient = J3Data.NewClient("Manual Other"), IdInvoice = idInvoice, IdUser = me };
+			other.DataRows.AddRange(dto.DataRows);
+
+			InvoiceManualAddResultSummaryDto result = InvoiceHelper.ValidateCheckManualInvoiceAdd(dto);
+			InvoiceManualAddResultSummaryDto refused = InvoiceHelper.ValidateCheckManualInvoiceAdd(other);
+
+			InvoiceManualAddResultDto row = Assert.Single(result.DataRows);
+			Assert.Equal(InvoiceManualAddResult.DoesNotExist, row.Result);
+			Assert.Equal(12.5m, row.RequestedBaseTotal);
+			Assert.True(JobData.Eventually(() => JobData.CountRows<InvoiceCommentCollection>(x => x.Query.Where(x.Query.IdInvoice == idInvoice, x.Query.InvoiceComment == missing + " attempted import, but does not exist")) == 1));
+			Assert.Equal("Permissions issue", refused.ErrorMsg);
+			Assert.Empty(refused.DataRows);
+		}
+
+		#endregion
+
+		#region Job 34: prepaid links
+
+		[Fact]
+		public void RemovePrepaidLinks_GivesTheConsignmentsUsageBackToTheBalance()
+		{
+			long c = J3Data.NewClient("Prepaid Co");
+			var customer = new Client { ClientName = "Prepaid Cust " + Unique(), CustomerIsPrePaid = true };
+			customer.Save();
+			long cust = customer.IdClient;
+			Assert.True(CustomerCreditBalanceHelper.AddCustomerCreditTransaction(c, 0, cust, me, "top-up", 50m));
+			long idCon = J3Data.Book(c, "PP" + Unique());
+			var price = new Price { IdClient = c, CustomerAgentIdClient = cust, CustomerAgentLimit = CustomerAgentLimit.Customer.ToInt(), PriceType = PriceType.ConsignmentServiceCustomer.ToInt(),
+				PriceDataTable = PriceDataTable.Consignment.ToInt(), PriceForeignID = idCon, PriceStatus = PriceStatus.PendingInvoice.ToInt(), PriceGrandTotal = 30m, PriceCreatedDate = DateTime.UtcNow };
+			price.Save();
+
+			Assert.True(CustomerCreditBalanceHelper.AddCustomerCreditTransaction(price.IdPrice));
+			decimal afterUse = CustomerCreditBalanceHelper.GetIdCustomerCreditBalance(c, cust, 0, true).CustomerCreditBalance;
+			Assert.True(CustomerCreditBalanceHelper.RemovePrepaidLinks(c, idCon, price.IdPrice));
+
+			Assert.Equal(20m, afterUse);
+			Assert.Equal(50m, CustomerCreditBalanceHelper.GetIdCustomerCreditBalance(c, cust, 0, true).CustomerCreditBalance);
+		}
+
+		#endregion
+
+		#region Job 36: tenant billing
+
+		private static DortanixInvoice NewDortanixInvoice(long idClient, decimal total)
+		{
+			var invoice = new DortanixInvoice { IdClient = idClient, DortanixInvoiceNumber = "DNB-" + Unique(), DortanixInvoiceDate = DateTime.Today, DortanixInvoiceStatus = (int)DortanixInvoiceStatus.Sent,
+				DortanixInvoiceGrandTotal = total, DortanixPaidTotal = 0m, DortanixInvoiceComment = "Weekly usage", DortanixInvoiceCurrency = (int)CurrencyType.AUD };
+			invoice.Save();
+			return invoice;
+		}
+
+		[Fact]
+		public void CreateStatement_RendersTheTenantsStatementAndKeepsItOnTheInvoice()
+		{
+			long c = J3Data.NewClient("Statement");
+			var template = new FileLocationDto(UserSecurityDto.GetCurrentUser(), "dnstatement.mrt", true, c);
+			System.IO.File.WriteAllText(template.FullPath, "<StiSerializer type=\"Net\" application=\"StiReport\"><ReportName>DortanixStatement</ReportName></StiSerializer>");
+			new ReportTemplate { IdFileLocation = template.IdFileLocation, ReportTemplateType = ReportTemplateType.DortanixStatement.ToString(), LimitIdClient = c, ReportTemplateRuleLogic = "", ReportTemplatePriority = 1,
+				ReportTemplateStatus = (int)ReportTemplateStatus.Active, ReportTemplateCloudPrintSettingsDto = string.Empty }.Save();
+			DortanixInvoice invoice = NewDortanixInvoice(c, 10m);
+
+			DortanixInvoiceHelper.CreateStatement(invoice);
+
+			var saved = new DortanixInvoice();
+			saved.LoadByPrimaryKey(invoice.IdDortanixInvoice);
+			Assert.True(saved.DortanixStatementIdFileLocation > 0);
+			Assert.True(System.IO.File.Exists(new FileLocationDto(UserSecurityDto.GetCurrentUser(), saved.DortanixStatementIdFileLocation.Value).FullPath));
+		}
+
+		[Theory]
+		[InlineData(40, DortanixInvoiceStatus.Completed)]
+		[InlineData(15, DortanixInvoiceStatus.PartPaid)]
+		public void ProcessPayBearPayment_BooksTheCryptoPaymentOnTheInvoice(int paid, DortanixInvoiceStatus status)
+		{
+			long c = J3Data.NewClient("Crypto");
+			DortanixInvoice invoice = NewDortanixInvoice(c, 40m);
+			var crypto = new CryptoInvoice { IdClient = c, InvoiceId = invoice.IdDortanixInvoice, CryptoInvoiceNumber = "PB" + Unique(), CryptoFiatAmount = paid, CryptoCreatedDate = DateTime.UtcNow,
+				InvoiceType = (int)CryptoInvoiceType.Dortanix, CryptoCode = "BTC", CryptoAmount = 0.001m, CryptoExchangeRate = paid / 0.001m };
+			crypto.Save();
+
+			Assert.True(DortanixInvoiceHelper.ProcessPayBearPayment(new PayBearCallbackDto { invoice = crypto.CryptoInvoiceNumber, confirmations = 3 }));
+
+			var saved = new DortanixInvoice();
+			saved.LoadByPrimaryKey(invoice.IdDortanixInvoice);
+			Assert.Equal(paid, saved.DortanixPaidTotal);
+			Assert.Equal((int)status, saved.DortanixInvoiceStatus);
+			crypto.LoadByPrimaryKey(crypto.IdCryptoInvoice);
+			Assert.Equal(paid, crypto.CryptoPaidAmount);
+			Assert.Equal(3, crypto.CryptoConfirmationCount);
+		}
+
+		[Fact]
+		public void SendCardComms_LogsTheNoticeForTheCard()
+		{
+			Client client = new ClientHelper().AddClient(0, "Card " + Unique(), "card" + Unique() + "@x.test", 0, false);
+			var card = new DortanixCard { IdClient = client.IdClient, DortanixCardStatus = (int)MelnodexCardStatus.Active, DortanixCardNumber = DataAccess.Helpers.EncryptString("4444333322221111"),
+				DortanixExpireDate = DateTime.Today.AddDays(20), DortanixCardType = (int)CreditCardType.Visa, DortanixCardCreatedDate = DateTime.UtcNow };
+			card.Save();
+
+			DortanixAccountCommsHelper.SendCardComms(card.IdDortanixCard, DortanixCardCommsType.CardExpiring);
+
+			var q = new DortanixCardCommunicationQuery();
+			q.Where(q.IdDortanixCard == card.IdDortanixCard, q.DortanixCardCommsType == DortanixCardCommsType.CardExpiring.ToInt());
+			Assert.Equal(1, q.GetRecordCount());
+		}
+
+		#endregion
+	}
+}
