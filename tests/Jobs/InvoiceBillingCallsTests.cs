@@ -244,6 +244,78 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(1, q.GetRecordCount());
 		}
 
+		[Fact]
+		public void SendCardTxnComms_LogsTheNoticeForTheChargedCard()
+		{
+			Client client = new ClientHelper().AddClient(0, "CardTxn " + Unique(), "txn" + Unique() + "@x.test", 0, false);
+			var card = new DortanixCard { IdClient = client.IdClient, DortanixCardStatus = (int)MelnodexCardStatus.Active, DortanixCardNumber = DataAccess.Helpers.EncryptString("4444333322221111"),
+				DortanixExpireDate = DateTime.Today.AddYears(1), DortanixCardType = (int)CreditCardType.Visa, DortanixCardCreatedDate = DateTime.UtcNow };
+			card.Save();
+			DortanixInvoice invoice = NewDortanixInvoice(client.IdClient, 12m);
+			var txn = new DortanixMerchantTxn { IdClient = client.IdClient, IdDortanixCard = card.IdDortanixCard, IdDortanixInvoice = invoice.IdDortanixInvoice, DortanixMerchantAmount = 12m,
+				MelnodexMerchantCurrency = (int)CurrencyType.AUD, DortanixMerchantStatus = (int)MelnodexMerchantTxnStatus.Failed, DortanixMerchantResultNote = "Insufficient Funds", DortanixMerchantResultTxnId = "T-1", DortanixMerchantTxnCreatedDate = DateTime.UtcNow };
+			txn.Save();
+
+			Assert.True(DortanixAccountCommsHelper.SendCardTxnComms(txn.IdDortanixMerchantTxn, DortanixCardCommsType.CardFailedCharged));
+
+			var q = new DortanixCardCommunicationQuery();
+			q.Where(q.IdDortanixCard == card.IdDortanixCard, q.DortanixCardCommsType == DortanixCardCommsType.CardFailedCharged.ToInt());
+			Assert.Equal(1, q.GetRecordCount());
+		}
+
+		[Fact]
+		public void SendAccountInvoiceComms_LogsTheNoticeAgainstTheInvoice()
+		{
+			Client client = new ClientHelper().AddClient(0, "Overdue " + Unique(), "due" + Unique() + "@x.test", 0, false);
+			DortanixInvoice invoice = NewDortanixInvoice(client.IdClient, 25m);
+
+			DortanixAccountCommsHelper.SendAccountInvoiceComms(invoice.IdDortanixInvoice, DortanixAccountCommsType.CardAboutToBeCharged);
+
+			var q = new DortanixAccountCommsQuery();
+			q.Where(q.IdClient == client.IdClient, q.MiscId == invoice.IdDortanixInvoice, q.DortanixAccountCommsType == DortanixAccountCommsType.CardAboutToBeCharged.ToInt());
+			Assert.Equal(1, q.GetRecordCount());
+		}
+
+		[Fact]
+		public void CreateDortaNixInvoiceDetail_ChargesTheDaysCountOnTheWeeksInvoiceOnce()
+		{
+			long c = J3Data.NewClient("Usage");
+			DortanixRates rates = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.Today);
+			decimal rate = rates.DortanixPerRate.GetValueOrDefault(Consts.DortaNixDefaultRates.DortanixPerRate)
+				+ (GeneralHelper.PriceModuleModuleEnabled(c) ? rates.DortanixPricingPerUnitRate.GetValueOrDefault(Consts.DortaNixDefaultRates.DortanixPricingPerUnitRate) : 0m);
+
+			DortanixInvoiceDetail line = DortaNixRateHelper.CreateDortaNixInvoiceDetail(c, DateTime.Today, 40);
+			line.Save();
+			DortanixInvoiceDetail again = DortaNixRateHelper.CreateDortaNixInvoiceDetail(c, DateTime.Today, 40);
+
+			var invoice = new DortanixInvoice();
+			Assert.True(invoice.LoadByPrimaryKey(line.IdDortanixInvoice.Value));
+			Assert.Equal(c, invoice.IdClient);
+			Assert.Equal((int)DortanixInvoiceTypes.Auto, invoice.DortanixInvoiceType);
+			Assert.Equal((int)DortanixInvoiceStatus.Active, invoice.DortanixInvoiceStatus);
+			Assert.True(invoice.DortanixInvoiceDate >= DateTime.Today);
+			Assert.Equal(40 * rate, line.DortanixInvoiceDetailTotal);
+			Assert.Equal(line.IdDortanixInvoiceDetail, again.IdDortanixInvoiceDetail);
+		}
+
+		[Fact]
+		public void CreateDortaNixInvoiceDetailModule_ChargesTheModuleRateAndKeepsOneLinePerModule()
+		{
+			long c = J3Data.NewClient("Module");
+			DortanixInvoice invoice = NewDortanixInvoice(c, 0m);
+			decimal rate = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.Today).DortanixEquipmentPerDeviceRate.GetValueOrDefault(Consts.DortaNixDefaultRates.DortanixEquipmentModuleRate);
+
+			DortanixInvoiceDetail line = DortaNixRateHelper.CreateDortaNixInvoiceDetailModule(c, DateTime.Today, 10, ModuleChargable.EquipmentControlModule, invoice);
+			line.Save();
+			invoice = new DortanixInvoice();
+			invoice.LoadByPrimaryKey(line.IdDortanixInvoice.Value);
+			DortanixInvoiceDetail again = DortaNixRateHelper.CreateDortaNixInvoiceDetailModule(c, DateTime.Today, 12, ModuleChargable.EquipmentControlModule, invoice);
+
+			Assert.Equal(10 * rate, line.DortanixInvoiceDetailTotal);
+			Assert.Equal(line.IdDortanixInvoiceDetail, again.IdDortanixInvoiceDetail);
+			Assert.Equal(12 * rate, again.DortanixInvoiceDetailTotal);
+		}
+
 		#endregion
 	}
 }
