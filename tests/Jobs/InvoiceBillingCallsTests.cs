@@ -152,6 +152,31 @@ namespace Backend.Tests.Jobs
 			Assert.Empty(refused.DataRows);
 		}
 
+		[Fact]
+		public void AddInvoicePrice_PutsTheLevyWithEachTaxOnTheInvoice()
+		{
+			long c = JobData.NewClient("Levy Co").IdClient, cust = JobData.NewClient("Levy Cust").IdClient;
+			foreach (var (title, rate) in new[] { ("GST", 0.1m), ("Stamp", 0.05m) })
+				new RateTax { IdClient = c, RateTaxTitle = title, RateTaxValue = rate, RateTaxStartDate = DateTime.Today.AddDays(-1), RateTaxEndDate = DateTime.Today.AddYears(1),
+					RateTaxLogicFilter = "", RateTaxStatus = RateTaxStatus.Active.ToInt(), RateTaxCreatedDate = DateTime.UtcNow, RateTaxCreatedByIdUser = me }.Save();
+			var invoice = new Invoice { IdClient = c, CustomerAgentIdClient = cust, CustomerAgentLimit = CustomerAgentLimit.Customer.ToInt(), InvoiceType = InvoiceType.CustomerInvoiceServiceType.ToInt(),
+				InvoiceStatus = InvoiceStatus.Open.ToInt(), InvoiceNumber = "LV" + Unique(), InvoiceDate = DateTime.Today, InvoiceCreatedDate = DateTime.UtcNow,
+				InvoiceLevyTotal = 0m, InvoiceTaxTotal = 0m, InvoiceBaseTotal = 0m, InvoiceGrandTotal = 0m, InvoiceAdditionalServiceTotal = 0m, InvoiceDateSetRuleSetType = 1, InvoiceCloseRuleSetType = 1, InvoiceRuleDateCloseType = 1 };
+			invoice.Save();
+
+			Assert.True(PriceHelper.AddInvoicePrice(c, me, invoice.IdInvoice, PriceType.InvoiceLevy, "Fuel", 100m));
+
+			var q = new PriceQuery();
+			q.Where(q.IdInvoice == invoice.IdInvoice, q.PriceDataTable == PriceDataTable.Invoice.ToInt());
+			var levy = new Price();
+			Assert.True(levy.Load(q));
+			Assert.Equal(100m, levy.PriceLevyTotal);
+			Assert.Equal(15m, levy.PriceTaxTotal);
+			Assert.Equal(115m, levy.PriceGrandTotal);
+			Assert.Equal(levy.IdPrice, Assert.Single(ActiveDetails(invoice.IdInvoice)).IdPrice);
+			Assert.Equal(115m, LoadInvoice(invoice.IdInvoice).InvoiceGrandTotal);
+		}
+
 		#endregion
 
 		#region Job 34: prepaid links

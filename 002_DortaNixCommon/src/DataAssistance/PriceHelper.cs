@@ -295,16 +295,16 @@ namespace DortaNix.Common.DataAssistance
             decimal totalTaxValue = 0;
             foreach (RateServiceTaxDto t in finalResult.TaxList)
             {
-                // totalTaxValue adds up across the tax rates, and each tax row stores the running
-                // total rather than its own share. With a levy of 100 and rates of 0.1 and 0.05,
-                // the rows hold 10 and 15, and the tax total is 15.
+                // totalTaxValue adds up across the tax rates, and each tax row stores its own
+                // share. With a levy of 100 and rates of 0.1 and 0.05, the rows hold 10 and 5,
+                // and the tax total is 15.
                 totalTaxValue += value * t.Rate;
 
                 PriceDetail pnewTax = pdColl.AddNew();
                 pnewTax.PriceDetailType = Enumerator.PriceDetailType.Tax.ToInt();
                 pnewTax.PriceDetailDescriptionTitle = t.Title;
                 pnewTax.PriceDetailTitle = t.Title;
-                pnewTax.PriceDetailValue = totalTaxValue;
+                pnewTax.PriceDetailValue = value * t.Rate;
                 pnewTax.PriceDetailDescriptionQtyDecimal = qty;
                 pnewTax.PriceDetailStatus = Enumerator.PriceDetailStatus.Active.ToInt();
             }
