@@ -177,6 +177,27 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(115m, LoadInvoice(invoice.IdInvoice).InvoiceGrandTotal);
 		}
 
+		[Fact]
+		public void BreakUpInvoiceForExport_MakesARowPerConsignmentAndLevyThatAddUpToTheInvoice()
+		{
+			long c = J3Data.NewClient("Export Co"), cust = J3Data.NewClient("Export Cust");
+			long a = PricedConsignment(c, cust);
+			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(a).IdPrice, 0, me, DateTime.Today);
+			Assert.True(PriceHelper.AddInvoicePrice(c, me, idInvoice, PriceType.InvoiceManual, "Fuel", 10m));
+			var package = new AccountPackage { IdClient = c, AccountPackageType = (int)AccountPackageType.Myob, AccountPackageIncomeAccountId = "INC-1", AccountPackageExpenseAccountId = "EXP-1",
+				AccountPackageOverrideItemRowsDescription = "@ConsignmentNumber from @Sender" };
+			Invoice invoice = LoadInvoice(idInvoice);
+
+			InvoiceExportItemDto result = InvoiceHelper.BreakUpInvoiceForExport(invoice, package);
+
+			Assert.Equal(2, result.Rows.Count);
+			Assert.Contains(result.Rows, r => r.Description == JobData.LoadConsignment(a).ConsignmentNumber + " from Sender Pty");
+			Assert.Contains(result.Rows, r => r.Description == "Fuel");
+			Assert.All(result.Rows, r => Assert.Equal("INC-1", r.AccountCodeId));
+			Assert.Equal(invoice.InvoiceGrandTotal, result.Rows.Sum(r => r.GrandTotal));
+			Assert.True(invoice.InvoiceGrandTotal >= 10m);
+		}
+
 		#endregion
 
 		#region Job 34: prepaid links
