@@ -178,6 +178,24 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void PerformFullInvoicePriceCheck_DropsALevyTheRateCardNoLongerGivesFromTheTotals()
+		{
+			long c = J3Data.NewClient("Levy Drop"), cust = J3Data.NewClient("Levy Drop Cust");
+			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(PricedConsignment(c, cust)).IdPrice, 0, me, DateTime.Today);
+			decimal before = LoadInvoice(idInvoice).InvoiceGrandTotal;
+
+			PriceHelper.AddInvoicePrice(c, me, idInvoice, PriceType.InvoiceLevy, "Old minimum", 30m);
+
+			var q = new PriceQuery();
+			q.Where(q.IdInvoice == idInvoice, q.PriceDataTable == PriceDataTable.Invoice.ToInt());
+			var levy = new Price();
+			Assert.True(levy.Load(q));
+			Assert.Equal(PriceStatus.Deleted.ToInt(), levy.PriceStatus);
+			Assert.DoesNotContain(ActiveDetails(idInvoice), d => d.IdPrice == levy.IdPrice);
+			Assert.Equal(before, LoadInvoice(idInvoice).InvoiceGrandTotal);
+		}
+
+		[Fact]
 		public void BreakUpInvoiceForExport_MakesARowPerConsignmentAndLevyThatAddUpToTheInvoice()
 		{
 			long c = J3Data.NewClient("Export Co"), cust = J3Data.NewClient("Export Cust");

@@ -279,6 +279,10 @@ namespace DortaNix.Common.DataAssistance
                     shouldAddPrice = true;
                 }
             }
+            // A levy added back rebuilds the invoice through AddInvoicePrice; without one, the
+            // deleted levies' lines and totals are rebuilt here.
+            if (!shouldAddPrice && pColl.Count > 0)
+                PerformFullInvoicePriceCheck(idInvoice, false, idUser);
             return shouldAddPrice;
         }
     }
