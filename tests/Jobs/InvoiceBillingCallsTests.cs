@@ -241,6 +241,66 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(50m, CustomerCreditBalanceHelper.GetIdCustomerCreditBalance(c, cust, 0, true).CustomerCreditBalance);
 		}
 
+		[Fact]
+		public void GetPrepaidPayoutValue_LeavesTheBonusCreditOut()
+		{
+			long c = J3Data.NewClient("Payout");
+			var customer = new Client { ClientName = "Payout Cust " + Unique(), CustomerIsPrePaid = true };
+			customer.Save();
+			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetTopupLimited_Customer, Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new MerchantTopupLimitDto { ID = 1, Title = "Gold", CreditValue = 100m, BonusValue = 10m } }));
+			CustomerCreditBalanceHelper.AddCustomerCreditTransaction(c, 0, customer.IdClient, me, "gold", 100m);
+			CustomerCreditBalance balance = CustomerCreditBalanceHelper.GetIdCustomerCreditBalance(c, customer.IdClient, 0, true);
+
+			decimal payout = CustomerCreditBalanceHelper.GetPrepaidPayoutValue(c, balance.IdCustomerCreditBalance, balance.CustomerCreditBalance);
+
+			Assert.Equal(110m, balance.CustomerCreditBalance);
+			Assert.Equal(100m, payout);
+		}
+
+		#endregion
+
+		#region Job 35: Braintree cards
+
+		private static long NewBraintreeMerchant(string name)
+		{
+			long c = J3Data.NewClient(name);
+			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetConQuoteCreatedMerchant_Customer, Newtonsoft.Json.JsonConvert.SerializeObject(new ClientMerchantConfigDto { MerchantApiType = MerchantApi.Braintree, MerchantId = "m", MerchantPublicKey = "p", MerchantPrivateKey = "k", MerchantTestAccount = true }));
+			return c;
+		}
+
+		[Fact]
+		public void LinkNonceToBraintreeCustomer_DeclinedByTheGateway_StoresNoCard()
+		{
+			long c = NewBraintreeMerchant("Nonce Declined"), cust = J3Data.NewClient("Nonce Declined Cust");
+
+			Assert.Equal(0, DortaNix.Common.Comminucations.BraintreeTv.BraintreeHelper.LinkNonceToBraintreeCustomer(c, cust, "nonce-1"));
+
+			Assert.Equal(0, DortaNix.Common.Comminucations.BraintreeTv.BraintreeHelper.GetDefaultIdClientCard(c, cust));
+		}
+
+		[Fact]
+		public void LinkNonceToBraintreeCustomer_MakesTheNewCardThePrimaryOne()
+		{
+			long c = NewBraintreeMerchant("Nonce"), cust = J3Data.NewClient("Nonce Cust");
+			long first, second;
+			Braintree.BraintreeStandIn.SetApproving(true);
+			try
+			{
+				first = DortaNix.Common.Comminucations.BraintreeTv.BraintreeHelper.LinkNonceToBraintreeCustomer(c, cust, "nonce-1");
+				second = DortaNix.Common.Comminucations.BraintreeTv.BraintreeHelper.LinkNonceToBraintreeCustomer(c, cust, "nonce-2");
+			}
+			finally { Braintree.BraintreeStandIn.SetApproving(false); }
+
+			Assert.True(first > 0 && second > first);
+			Assert.NotEqual(string.Empty, ClientSettingsHelper.GetStringOrDefault(cust, ClientSettingsNames.BraintreeCustomerId, string.Empty));
+			var card = new ClientCard();
+			card.LoadByPrimaryKey(first);
+			Assert.Equal(ClientCardStatus.Active.ToInt(), card.ClientCardStatus);
+			card.LoadByPrimaryKey(second);
+			Assert.Equal(ClientCardStatus.ActivePrimary.ToInt(), card.ClientCardStatus);
+			Assert.Equal(second, DortaNix.Common.Comminucations.BraintreeTv.BraintreeHelper.GetDefaultIdClientCard(c, cust));
+		}
+
 		#endregion
 
 		#region Job 36: tenant billing
