@@ -221,7 +221,7 @@ namespace Backend.Tests.Jobs
 		#region Job 34: prepaid links
 
 		[Fact]
-		public void RemovePrepaidLinks_GivesTheConsignmentsUsageBackToTheBalance()
+		public void RemovePrepaidLinks_GivesTheUsageThatWentOverTheLimitBackToTheBalance()
 		{
 			long c = J3Data.NewClient("Prepaid Co");
 			var customer = new Client { ClientName = "Prepaid Cust " + Unique(), CustomerIsPrePaid = true };
@@ -230,15 +230,18 @@ namespace Backend.Tests.Jobs
 			Assert.True(CustomerCreditBalanceHelper.AddCustomerCreditTransaction(c, 0, cust, me, "top-up", 50m));
 			long idCon = J3Data.Book(c, "PP" + Unique());
 			var price = new Price { IdClient = c, CustomerAgentIdClient = cust, CustomerAgentLimit = CustomerAgentLimit.Customer.ToInt(), PriceType = PriceType.ConsignmentServiceCustomer.ToInt(),
-				PriceDataTable = PriceDataTable.Consignment.ToInt(), PriceForeignID = idCon, PriceStatus = PriceStatus.PendingInvoice.ToInt(), PriceGrandTotal = 30m, PriceCreatedDate = DateTime.UtcNow };
+				PriceDataTable = PriceDataTable.Consignment.ToInt(), PriceForeignID = idCon, PriceStatus = PriceStatus.PendingInvoice.ToInt(), PriceGrandTotal = 70m, PriceCreatedDate = DateTime.UtcNow };
 			price.Save();
 
 			Assert.True(CustomerCreditBalanceHelper.AddCustomerCreditTransaction(price.IdPrice));
 			decimal afterUse = CustomerCreditBalanceHelper.GetIdCustomerCreditBalance(c, cust, 0, true).CustomerCreditBalance;
+			bool overLimit = CustomerCreditBalanceHelper.PrePaidCustomerIsOverLimit(c, cust);
 			Assert.True(CustomerCreditBalanceHelper.RemovePrepaidLinks(c, idCon, price.IdPrice));
 
-			Assert.Equal(20m, afterUse);
+			Assert.Equal(-20m, afterUse);
+			Assert.True(overLimit);
 			Assert.Equal(50m, CustomerCreditBalanceHelper.GetIdCustomerCreditBalance(c, cust, 0, true).CustomerCreditBalance);
+			Assert.False(CustomerCreditBalanceHelper.PrePaidCustomerIsOverLimit(c, cust));
 		}
 
 		[Fact]
