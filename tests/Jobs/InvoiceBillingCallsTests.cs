@@ -196,7 +196,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void BreakUpInvoiceForExport_MakesARowPerConsignmentAndLevyThatAddUpToTheInvoice()
+		public void BreakUpInvoiceForExport_MakesARowPerConsignmentAndManualChargeThatAddUpToTheInvoice()
 		{
 			long c = J3Data.NewClient("Export Co"), cust = J3Data.NewClient("Export Cust");
 			long a = PricedConsignment(c, cust);
