@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Net.Sockets;
 using System.Threading;
 using Alachisoft.NCache.Web.Caching;
 using DortaNix.Common;
@@ -21,30 +20,14 @@ namespace Backend.Tests.Jobs
 
 		public LocalRedis()
 		{
-			if (Listening())
+			if (LocalServer.Listening(6379))
 				throw new InvalidOperationException("Something already listens on 127.0.0.1:6379: the Redis cache tests start their own redis-server there; stop the other one.");
-			// timeout bounds the server's life should the run die; on Dispose it hands its TERM on to redis-server.
-			redis = Process.Start(new ProcessStartInfo("timeout", "120 redis-server --bind 127.0.0.1 --port 6379 --requirepass REDIS_PASSWORD --save \"\" --appendonly no --loglevel warning") { UseShellExecute = false });
-			for (int i = 0; i < 50 && !Listening(); i++)
-				Thread.Sleep(100);
-			if (!Listening())
-			{
-				Dispose();
-				throw new TimeoutException("redis-server did not listen on 6379");
-			}
-		}
-
-		private static bool Listening()
-		{
-			try { using (new TcpClient("127.0.0.1", 6379)) return true; }
-			catch (SocketException) { return false; }
+			redis = LocalServer.StartProgram("redis-server --bind 127.0.0.1 --port 6379 --requirepass REDIS_PASSWORD --save \"\" --appendonly no --loglevel warning", 6379);
 		}
 
 		public void Dispose()
 		{
-			if (!redis.HasExited)
-				Process.Start("kill", redis.Id.ToString()).WaitForExit(5000);
-			redis.WaitForExit(5000);
+			LocalServer.StopProgram(redis);
 		}
 	}
 

@@ -21,9 +21,7 @@ namespace Backend.Tests.Jobs
 
 		private static long NewClient(string name)
 		{
-			var client = new Client { ClientName = name + " " + Guid.NewGuid().ToString("N").Substring(0, 6) };
-			client.Save();
-			return client.IdClient;
+			return JobData.NewClient(name).IdClient;
 		}
 
 		private static Consignment NewConsignment(long idClient, string number)

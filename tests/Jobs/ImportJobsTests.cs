@@ -101,14 +101,6 @@ namespace Backend.Tests.Jobs
 			return coll;
 		}
 
-		/// <summary>True once the condition holds, checked for up to 5 s (rows that the code writes on threads of their own).</summary>
-		private static bool Eventually(Func<bool> condition)
-		{
-			for (int i = 0; i < 50 && !condition(); i++)
-				System.Threading.Thread.Sleep(100);
-			return condition();
-		}
-
 		private static ImportFile LoadImportFile(long idImportRule, string originalName = null)
 		{
 			var files = new ImportFileCollection();
@@ -320,7 +312,7 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
 			// The discovery thread finds the consignment the barcode belongs to, then saves the scan.
 			Func<ScanEventCollection> scans = () => Load<ScanEventCollection>(c => c.Query.Where(c.Query.IdClient.Equal(idClient), c.Query.ScanValue.Equal("IMP500001")));
-			Assert.True(Eventually(() => scans().Count > 0), "no scan saved");
+			Assert.True(JobData.Eventually(() => scans().Count > 0), "no scan saved");
 			var scan = Assert.Single(scans());
 			Assert.Equal(con.IdConsignment, scan.IdConsignment);
 			Assert.Equal(ScanTypes.DepotIn.ToDisplayName(), scan.ScanType);

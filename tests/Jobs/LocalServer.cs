@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -211,6 +212,37 @@ namespace Backend.Tests.Jobs
 			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
 			return port;
+		}
+
+		public static bool Listening(int port)
+		{
+			try { using (new TcpClient("127.0.0.1", port)) return true; }
+			catch (SocketException) { return false; }
+		}
+
+		/// <summary>
+		/// Starts a server program under "timeout 120", which bounds its life should the run die, and waits up to 5 s
+		/// until it answers on 127.0.0.1:port.
+		/// </summary>
+		public static Process StartProgram(string commandLine, int port)
+		{
+			Process server = Process.Start(new ProcessStartInfo("timeout", "120 " + commandLine) { UseShellExecute = false });
+			for (int i = 0; i < 50 && !Listening(port); i++)
+				Thread.Sleep(100);
+			if (!Listening(port))
+			{
+				StopProgram(server);
+				throw new TimeoutException(commandLine + " did not listen on " + port);
+			}
+			return server;
+		}
+
+		/// <summary>Stops a program StartProgram started: timeout hands its TERM on to the server.</summary>
+		public static void StopProgram(Process server)
+		{
+			if (!server.HasExited)
+				Process.Start("kill", server.Id.ToString()).WaitForExit(5000);
+			server.WaitForExit(5000);
 		}
 	}
 }

@@ -28,14 +28,6 @@ namespace Backend.Tests.Jobs
 			return new ClientHelper().AddClient(0, name, name.Replace(" ", "") + "@x.test", 0, false).IdClient;
 		}
 
-		/// <summary>Waits for rows that a job writes on a thread of its own.</summary>
-		internal static void WaitFor(Func<bool> done)
-		{
-			var watch = Stopwatch.StartNew();
-			while (!done() && watch.ElapsedMilliseconds < 5000)
-				Thread.Sleep(50);
-		}
-
 		/// <summary>Runs an action as the current user working in the given client, as a signed-in user would.</summary>
 		internal static void AsClient(long idClient, Action<UserSecurityDto> action)
 		{
@@ -230,7 +222,7 @@ namespace Backend.Tests.Jobs
 
 			var q = new HistoryUserQuery();
 			q.Where(q.HistoryUserIdPk == idPk, q.IdUser == UserSecurityDto.GetCurrentUser().IdUser, q.HistoryUserActivity == (int)HistoryUserActivity.Consignment);
-			WaitFor(() => q.GetRecordCount() > 0);
+			JobData.Eventually(() => q.GetRecordCount() > 0);
 			Assert.Equal(1, q.GetRecordCount());
 		}
 
@@ -284,7 +276,7 @@ namespace Backend.Tests.Jobs
 			changes.Where(changes.DataChangeHistoryPK == vehicle.IdVehicleInfo, changes.DataChangeHistoryNewValue == "Van B");
 			var statuses = new StatusChangesQuery();
 			statuses.Where(statuses.StatusChangePK == vehicle.IdVehicleInfo, statuses.StatusChangeTable == "Vehicle", statuses.StatusChangeFieldName == "VehicleStatus");
-			WaitFor(() => changes.GetRecordCount() > 0 && statuses.GetRecordCount() > 0);
+			JobData.Eventually(() => changes.GetRecordCount() > 0 && statuses.GetRecordCount() > 0);
 			List<DataChangeListDto> listed = DataChangeHistoryHelper.PopulateChanges(idClient, "Vehicle", vehicle.IdVehicleInfo, new ClientHelper().GetClientDefaultTimeCultureDto(idClient));
 
 			Assert.Equal(1, changes.GetRecordCount());
@@ -349,7 +341,7 @@ namespace Backend.Tests.Jobs
 			loaded.LoadByPrimaryKey(vehicle.IdVehicleInfo);
 			var change = new DataChangeQuery();
 			change.Where(change.DataChangeHistoryPK == vehicle.IdVehicleInfo, change.DataChangeHistoryOldValue == "Van 0", change.DataChangeHistoryNewValue == "Van 1");
-			WaitFor(() => change.GetRecordCount() > 0);
+			JobData.Eventually(() => change.GetRecordCount() > 0);
 			Assert.Equal("Van 1", loaded.VehicleName);
 			Assert.Equal(1, change.GetRecordCount());
 			Assert.Equal("Invalid permissions", refused);

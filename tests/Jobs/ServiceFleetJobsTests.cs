@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using BusinessObjects;
 using DortaNix.Common;
 using DortaNix.Common.DataAssistance;
@@ -26,9 +25,7 @@ namespace Backend.Tests.Jobs
 
 		private static long NewClient(string name)
 		{
-			var client = new Client { ClientName = name + " " + Guid.NewGuid().ToString("N").Substring(0, 6) };
-			client.Save();
-			return client.IdClient;
+			return JobData.NewClient(name).IdClient;
 		}
 
 		private static long NewUser(string firstName)
@@ -43,13 +40,6 @@ namespace Backend.Tests.Jobs
 			var vehicle = new Vehicle { IdClient = idClient, VehicleName = name, VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
 			vehicle.Save();
 			return vehicle;
-		}
-
-		/// <summary>Rows some jobs write on threads of their own: waits up to 5 s for the condition.</summary>
-		private static void WaitFor(Func<bool> condition)
-		{
-			for (int i = 0; i < 50 && !condition(); i++)
-				Thread.Sleep(100);
 		}
 
 		#region 56 Customer-service tickets
@@ -69,7 +59,7 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(ticket.IdCustomerServiceTicket, CustomerServiceTicketHelper.GetIdCustomerServiceTicket(c, " " + ticket.CustomerServiceTicketNumber + " "));
 			var notes = new CustomerServiceTicketNotesQuery();
 			notes.Where(notes.IdCustomerServiceTicket == ticket.IdCustomerServiceTicket);
-			WaitFor(() => notes.GetRecordCount() >= 2);
+			JobData.Eventually(() => notes.GetRecordCount() >= 2);
 			Assert.Equal(2, notes.GetRecordCount());
 		}
 
@@ -277,7 +267,7 @@ namespace Backend.Tests.Jobs
 			Assert.Equal("12345", loaded.VehicleCurrentOdometer);
 			var notes = new VehicleNotesQuery();
 			notes.Where(notes.IdVehicle == vehicle.IdVehicleInfo);
-			WaitFor(() => notes.GetRecordCount() > 0);
+			JobData.Eventually(() => notes.GetRecordCount() > 0);
 			Assert.Equal(1, notes.GetRecordCount());
 		}
 
@@ -292,9 +282,9 @@ namespace Backend.Tests.Jobs
 			UserDailySummaryHelper.InsertActivity(c, driver, UserLastActivityType.Login, start);
 			var query = new UserDailySummaryQuery();
 			query.Where(query.IdUser == driver, query.IdClient == c);
-			WaitFor(() => query.GetRecordCount() > 0);
+			JobData.Eventually(() => query.GetRecordCount() > 0);
 			UserDailySummaryHelper.InsertActivity(c, driver, UserLastActivityType.Logout, start.AddMinutes(20));
-			WaitFor(() => { var s = new UserDailySummaryCollection(); s.Load(query); return s.Count > 0 && s[0].UserLastActivityType == (int)UserLastActivityType.Logout; });
+			JobData.Eventually(() => { var s = new UserDailySummaryCollection(); s.Load(query); return s.Count > 0 && s[0].UserLastActivityType == (int)UserLastActivityType.Logout; });
 
 			var summaries = new UserDailySummaryCollection();
 			summaries.Load(query);

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
 using System.Text;
 using BusinessObjects;
 using DortaNix.Common.Comminucations;
@@ -35,15 +34,15 @@ namespace Backend.Tests.Jobs
 			File.WriteAllText(Folder + "/sshd_config", "ListenAddress 127.0.0.1\nPort " + Port + "\nHostKey " + Folder + "/host_key\nPidFile none\nUsePAM no\n" +
 				"PasswordAuthentication yes\nKbdInteractiveAuthentication no\nPubkeyAuthentication no\nAllowUsers " + User + "\nLoginGraceTime 20\n" +
 				"Subsystem sftp internal-sftp\nForceCommand internal-sftp\n");
-			// timeout bounds the server's life should the run die; on Dispose it hands its TERM on to sshd.
-			sshd = Process.Start(new ProcessStartInfo("timeout", "120 /usr/sbin/sshd -D -e -f " + Folder + "/sshd_config") { UseShellExecute = false });
-			for (int i = 0; i < 50; i++)
+			try
 			{
-				try { using (new TcpClient("127.0.0.1", Port)) return; }
-				catch (SocketException) { System.Threading.Thread.Sleep(100); }
+				sshd = LocalServer.StartProgram("/usr/sbin/sshd -D -e -f " + Folder + "/sshd_config", Port);
 			}
-			Dispose();
-			throw new TimeoutException("sshd did not listen on " + Port);
+			catch (TimeoutException)
+			{
+				Directory.Delete(Folder, true);
+				throw;
+			}
 		}
 
 		/// <summary>Makes a folder under the server's temp folder, writable by the SFTP user or not.</summary>
@@ -69,9 +68,7 @@ namespace Backend.Tests.Jobs
 
 		public void Dispose()
 		{
-			if (!sshd.HasExited)
-				Run("kill", sshd.Id.ToString(), null);
-			sshd.WaitForExit(5000);
+			LocalServer.StopProgram(sshd);
 			Directory.Delete(Folder, true);
 		}
 	}

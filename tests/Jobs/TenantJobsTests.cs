@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using BusinessObjects;
 using DortaNix.Common;
 using DortaNix.Common.DataAssistance;
@@ -159,64 +155,12 @@ namespace Backend.Tests.Jobs
 		}
 
 
-		/// <summary>A one-message SMTP listener on 127.0.0.1 that keeps what it is sent; it stops after 10 seconds.</summary>
-		private sealed class SmtpListener
+		/// <summary>The text body of a mail message, decoded when the message carries it in base64.</summary>
+		private static string BodyOf(string message)
 		{
-			private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			private readonly Thread thread;
-			public string Message = string.Empty;
-
-			public SmtpListener()
-			{
-				listener.Start();
-				thread = new Thread(Serve) { IsBackground = true };
-				thread.Start();
-			}
-
-			public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
-
-			private void Serve()
-			{
-				try
-				{
-					using (TcpClient client = listener.AcceptTcpClient())
-					{
-						client.ReceiveTimeout = 10000;
-						var reader = new StreamReader(client.GetStream());
-						var writer = new StreamWriter(client.GetStream()) { NewLine = "\r\n", AutoFlush = true };
-						writer.WriteLine("220 test");
-						bool data = false;
-						string line;
-						while ((line = reader.ReadLine()) != null)
-						{
-							if (data)
-							{
-								if (line == ".") { data = false; writer.WriteLine("250 queued"); }
-								else Message += line + "\n";
-							}
-							else if (line.StartsWith("DATA", StringComparison.OrdinalIgnoreCase)) { data = true; writer.WriteLine("354 go on"); }
-							else if (line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase)) { writer.WriteLine("221 bye"); break; }
-							else writer.WriteLine("250 ok");
-						}
-					}
-				}
-				catch (IOException) { }
-				catch (SocketException) { }
-				finally { listener.Stop(); }
-			}
-
-			public void Wait() => thread.Join(10000);
-
-			/// <summary>The text body, decoded when the message carries it in base64.</summary>
-			public string Body
-			{
-				get
-				{
-					int start = Message.IndexOf("\n\n", StringComparison.Ordinal);
-					string body = start < 0 ? string.Empty : Message.Substring(start + 2);
-					return Message.Contains("Content-Transfer-Encoding: base64") ? System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\n", ""))) : body;
-				}
-			}
+			int start = message.IndexOf("\n\n", StringComparison.Ordinal);
+			string body = start < 0 ? string.Empty : message.Substring(start + 2);
+			return message.Contains("Content-Transfer-Encoding: base64") ? System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\n", ""))) : body;
 		}
 
 		private static long NewResetTemplate(long idClient)
@@ -264,20 +208,22 @@ namespace Backend.Tests.Jobs
 		{
 			long idClient = NewClient("Reset Mail");
 			long idUser = NewResetTemplate(idClient);
-			var listener = new SmtpListener();
+			using var listener = new LocalSmtp();
 			var smtp = new ClientEmailSmtp { IdClient = idClient, ClientEmailSmtpServer = "127.0.0.1", ClientEmailSmtpPort = listener.Port, ClientEmailSmtpReqAuth = false, ClientEmailSmtpSsl = false, ClientEmailSmtpStatus = (int)ClientEmailSmtpStatus.Enabled, ClientEmailSmtpDefaultFromAddress = "noreply@reset.test", ClientEmailSmtpDefaultFromDisplayName = "Reset" };
 			smtp.Save();
 			new ClientEmailSmtpMap { IdClient = idClient, IdClientEmailSmtp = smtp.IdClientEmailSmtp, ClientEmailSmtpMapStatus = (int)ClientEmailSmtpMapStatus.Enabled, ClientEmailSmtpMapIsDefaultAccount = true, ClientEmailSmtpMapRequestReadReceipt = false, ClientEmailSmtpFromEmailOverride = "", ClientEmailSmtpFromDisplayName = "" }.Save();
 
 			bool sent = WithSystemMail("127.0.0.1", 0, () => new UserHelper().SendOutPasswordResetEmail("jo@reset.test", idUser));
-			listener.Wait();
+			string message;
+			Assert.True(JobData.Eventually(() => listener.Messages.Count > 0));
+			listener.Messages.TryPeek(out message);
 
 			UserPasswordReset reset = LastReset(idUser);
 			Assert.True(sent);
 			Assert.Equal("jo@reset.test", reset.UserEmailUsed);
 			Assert.Equal(32, reset.UserPasswordCode.Length);
-			Assert.Contains("your code is " + reset.UserPasswordCode, listener.Body);
-			Assert.Contains("Reset your password", listener.Message);
+			Assert.Contains("your code is " + reset.UserPasswordCode, BodyOf(message));
+			Assert.Contains("Reset your password", message);
 		}
 
 		[Fact]
@@ -285,7 +231,7 @@ namespace Backend.Tests.Jobs
 		{
 			long idClient = NewClient("Reset Fallback");
 			long idUser = NewResetTemplate(idClient);
-			var listener = new SmtpListener();
+			using var listener = new LocalSmtp();
 			bool sent = WithSystemMail("127.0.0.1", listener.Port, () => new UserHelper().SendOutPasswordResetEmail("jo@fallback.test", idUser));
 
 			var email = new EmailSentQuery();
