@@ -1,12 +1,14 @@
 // The import command of the start program: what the absent import service did with one file. It records an
 // ImportFile row, builds the adapter for the rule's type and data format, parses the file and hands what it read
-// to the matching ImportHelper.Process* method.
+// to the matching ImportHelper.Process* method. The book and pod commands do the caller's part of a booking and of a
+// POD from a driver's device.
 using System;
 using System.IO;
 using BusinessObjects;
 using DortaNix.Common;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
+using DortaNix.Common.Dto.Mobile;
 using DortaNix.Common.Enumerator;
 using DortaNix.Common.ImportFramework.Barcode;
 using DortaNix.Common.ImportFramework.ConsignmentExtraCharge;
@@ -125,6 +127,27 @@ namespace BackEnd
 			importFile.ImportFileFirstCompletedDate = DateTime.UtcNow;
 			importFile.Save();
 			return result;
+		}
+
+		/// <summary>The book command: one consignment booked as the web and API callers book it (CopyConsignment's chain): data
+		/// checks, validation, then ImportConsignment.</summary>
+		public static ImportResultDto Book(long idClient, ConsignmentImportDto dto)
+		{
+			new DataLookupConsignmentImport().DataChecksConsignmentManfiest(idClient, dto, 0, null);
+			new ValidateConsignmentImport().ValidateConsignmentManfiest(idClient, dto);
+			return new ConsignmentHelper().ImportConsignment(idClient, 0, dto, false, 0);
+		}
+
+		/// <summary>The pod command: a POD from the driver's device, saved as the POD import saves one: the row InsertConsigmentPod
+		/// builds, checked before its first save and saved, then the consignment's status and summary moved on.</summary>
+		public static ConsignmentPod Pod(long idClient, long idUser, RequestSendPodDataDto dto)
+		{
+			ConsignmentPod pod = ConsignmentHelper.InsertConsigmentPod(dto, idClient, idUser, dto.consignmentPodDate.GetValue(), 0, DeviceHelper.GetCurrentIdDevice(idUser, idClient), dto.gpsIsEnabled, dto.consignmentPodArrivalTime.GetValue(), "", 0);
+			ConsignmentPodHelper.CheckConsignmentPodPreFirstSave(pod);
+			pod.Save();
+			ConsignmentPodHelper.UpdateStatusAfterPodSaved(pod, idClient, idUser, "", 0);
+			ConsignmentHelper.UpdateConsignmentStatusSummary(dto.serverIdConsignment);
+			return pod;
 		}
 
 		/// <summary>The XML mapping of a rule is a file, found through its XmlImportMappingRule row.</summary>
