@@ -64,7 +64,8 @@ namespace BackEnd
 			}
 		}
 
-		/// <summary>Calls the public method "Class.Method" of the business layer with each argument JSON converted to its parameter's type.</summary>
+		/// <summary>Calls the public method "Class.Method" of the business layer with each argument JSON converted to its parameter's type;
+		/// overloads with object parameters, which take any JSON, are tried last.</summary>
 		public static object Run(string job, params string[] arguments)
 		{
 			int dot = job.LastIndexOf('.');
@@ -72,7 +73,7 @@ namespace BackEnd
 			Type[] types = typeof(InitDataConnection).Assembly.GetExportedTypes().Where(t => t.FullName == typeName || t.Name == typeName).ToArray();
 			if (types.Length != 1)
 				throw new ArgumentException(types.Length == 0 ? "No class " + typeName : typeName + " is ambiguous: give its full name");
-			foreach (MethodInfo method in types[0].GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance).Where(m => m.Name == methodName))
+			foreach (MethodInfo method in types[0].GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance).Where(m => m.Name == methodName).OrderBy(m => m.GetParameters().Count(p => p.ParameterType == typeof(object))))
 			{
 				ParameterInfo[] parameters = method.GetParameters();
 				if (arguments.Length > parameters.Length || parameters.Skip(arguments.Length).Any(p => !p.IsOptional))

@@ -21,8 +21,8 @@ namespace DortaNix.Common.DataAssistance
     public class ReportTemplateHelper
     {       
         /// <summary>
-        /// Picks a fixed template by file location. First it looks for a template with that
-        /// IdFileLocation that is limited to this client. If none is found, or
+        /// Picks a fixed template by file location. First it looks for a template of the type with
+        /// that IdFileLocation that is limited to this client. If none is found, or
         /// idReportTemplateIdFileLocation is 0 or less, it falls back to the highest-priority
         /// shared template of the type. Returns null when neither exists.
         /// </summary>
@@ -35,7 +35,7 @@ namespace DortaNix.Common.DataAssistance
 
                 ReportTemplateQuery reportTemplateQuery = new ReportTemplateQuery();
                 reportTemplateQuery.Where(reportTemplateQuery.IdFileLocation.Equal(idReportTemplateIdFileLocation),
-                    reportTemplateQuery.LimitIdClient.Equal(idClient));
+                    reportTemplateQuery.LimitIdClient.Equal(idClient), reportTemplateQuery.ReportTemplateType.Equal(reportTemplate.ToString()));
 
                 ReportTemplateCollection reportTemplateCollection = new ReportTemplateCollection();
 
@@ -495,6 +495,15 @@ namespace DortaNix.Common.DataAssistance
                         if (con.LoadByPrimaryKey(id))
                         {
                             exportReportTemplate = GetIdFileLocationOfConsignment(con);
+                        }
+                        break;
+                    }
+                case ReportTemplateType.ConsignmentLabel:
+                    {
+                        Consignment con = new Consignment();
+                        if (con.LoadByPrimaryKey(id))
+                        {
+                            exportReportTemplate = GetIdFileLocationOfConsignmentLabel(con);
                         }
                         break;
                     }
