@@ -749,8 +749,8 @@ namespace DortaNix.Common.DataAssistance
                     Dictionary<string, object> parametersToRenderFormForceAndAnytimeByVehicle = new Dictionary<string, object>();
                     parametersToRenderFormForceAndAnytimeByVehicle.Add("fromDate", reportPeriod.From);
                     parametersToRenderFormForceAndAnytimeByVehicle.Add("toDate", reportPeriod.To);
-                    parametersToRenderFormForceAndAnytimeByVehicle.Add("limitedToFormTitleArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
-                    parametersToRenderFormForceAndAnytimeByVehicle.Add("excludeFormTitleArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
+                    parametersToRenderFormForceAndAnytimeByVehicle.Add("limitedToFormTitleArray", ConvertToIdZone(idClient, parameters.FormIncludeList));
+                    parametersToRenderFormForceAndAnytimeByVehicle.Add("excludeFormTitleArray", ConvertToIdZone(idClient, parameters.FormExcludeList));
                     parametersToRenderFormForceAndAnytimeByVehicle.Add("limitedToDriversArray", ConvertToIdZone(idClient, parameters.UserIncludeList));
                     parametersToRenderFormForceAndAnytimeByVehicle.Add("excludeDriversArray", ConvertToIdZone(idClient, parameters.UserExcludeList));
 

@@ -21,7 +21,7 @@ namespace DortaNix.Common.DataAssistance
 		/// all later days, and hands everything to UpdateReportConsignmentSummaryData to refresh
 		/// the cached summary rows.
 		/// </summary>
-		private static void PopulateScanEventDateData(long idClient, DateTime date,
+		public static void PopulateScanEventDateData(long idClient, DateTime date,
 			ReportConsignmentSummaryDataCollection collCache, ReportConsignmentSummaryDataRowCollection collCacheRows, Dictionary<string, ReportConsignmentSummaryData> cachedLookup, Dictionary<long, Dictionary<string, ReportConsignmentSummaryDataRow>> cachedRowLookup,
 			List<ReportSummaryConsignmentDataHelperDto> fullList)
 		{

@@ -35,6 +35,10 @@ namespace DortaNix.Common.DataAssistance
                 // that month span is short.
                 endDate = startDate.AddMonths(1);
             }
+            else if (period == ReportSummaryPeriodType.Yearly)
+            {
+                endDate = startDate.AddYears(1);
+            }
             // Existing summaries keyed by date ticks, data type, period type and summary key, so a
             // recalculation can reuse a row rather than insert a new one.
             Dictionary<string, ReportConsignmentSummaryData> existingRowsExact = new Dictionary<string, ReportConsignmentSummaryData>();

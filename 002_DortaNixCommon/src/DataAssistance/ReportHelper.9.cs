@@ -30,9 +30,9 @@ namespace DortaNix.Common.DataAssistance
                         queryItemType.ItemTypeStatus.Equal(ItemTypeStatus.Enabled.ToInt()),
                         queryItemType.ItemTypeLabelPrintCount.GreaterThan(1));
                     isMultiPrints = queryItemType.GetRecordCount() > 0;
-                    // The client-level flag is cached for 5000 ms, so a change to an item type's
+                    // The client-level flag is cached for five seconds, so a change to an item type's
                     // print count may not be seen for up to five seconds.
-                    CacheGlobal.Instance.AddToCache(CacheKeys.ClientLookForLabelMultiPrints, isMultiPrints, 5000, key);    //Cache for 5 seconds, to reduce the database quering times
+                    CacheGlobal.Instance.AddToCache(CacheKeys.ClientLookForLabelMultiPrints, isMultiPrints, 5, key);    //Cache for 5 seconds, to reduce the database quering times
                 }
                 if (!isMultiPrints || idConsignmentList.Count <= 0 || !File.Exists(pdfLabelReport))
                     return;

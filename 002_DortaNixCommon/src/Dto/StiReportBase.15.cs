@@ -378,9 +378,8 @@ namespace DortaNix.Common.Dto
                             // as a pickup quantity. Everything else counts as a delivery quantity.
                             if (summary.Description.ToLower().Contains("pick"))
                             {
-                                // qty takes in both stored columns before Var3 is overwritten, so
-                                // Var4 reflects the pickup and delivery quantities together. Var3
-                                // itself keeps only this summary's quantity.
+                                // qty takes in both stored columns, so Var4 reflects the pickup
+                                // and delivery quantities together. Var3 keeps the pickup total.
                                 if (itemRow.TempTableVar3 != string.Empty)
                                 {
                                     qty = qty + itemRow.TempTableVar3.ToDecimal(0M);
@@ -389,7 +388,7 @@ namespace DortaNix.Common.Dto
                                 {
                                     qty = qty + itemRow.TempTableVar2.ToDecimal(0M);
                                 }
-                                itemRow.TempTableVar3 = DecimalExtensions.TrimZeroWithMinMax(summary.QuantityDecimal ?? summary.Quantity,2,0);
+                                itemRow.TempTableVar3 = DecimalExtensions.TrimZeroWithMinMax(itemRow.TempTableVar3.ToDecimal(0M) + (summary.QuantityDecimal ?? summary.Quantity),2,0);
 
                             }
                             else
@@ -404,7 +403,7 @@ namespace DortaNix.Common.Dto
                                 {
                                     qty = qty + itemRow.TempTableVar2.ToDecimal(0M);
                                 }
-                                itemRow.TempTableVar2 = DecimalExtensions.TrimZeroWithMinMax(summary.QuantityDecimal ?? summary.Quantity, 2, 0);
+                                itemRow.TempTableVar2 = DecimalExtensions.TrimZeroWithMinMax(itemRow.TempTableVar2.ToDecimal(0M) + (summary.QuantityDecimal ?? summary.Quantity), 2, 0);
 
                             }
                             // The amount is qty times the per-piece rate. qty is this summary's

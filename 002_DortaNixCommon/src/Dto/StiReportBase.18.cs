@@ -272,7 +272,7 @@ namespace DortaNix.Common.Dto
                             break;
                         case "4311":
                             if (c.ConsignmentSenderContact == string.Empty) continue;
-                            _gs1Barcode += string.Format("(4311){0}", c.ConsignmentSenderContact);
+                            _gs1Barcode += string.Format("(4311){0}", Gs1Text2DField(c.ConsignmentSenderContact, 35));
                             break;
                         case "609":
                             _gs1Barcode += string.Format("(609){0}", c.ConsignmentSenderPhone);
@@ -360,9 +360,7 @@ namespace DortaNix.Common.Dto
                             _gs1Barcode += string.Format("(643){0}", Gs1NumberField(((c.ConsignmentTotalQtyDecimal ?? (c.ConsignmentTotalQty ?? 0))).ToString().ToDecimal(), 2));
                             break;
                         case "3102":
-                            // The length of 1 means no zero padding, so the per-unit weight is
-                            // written with as many digits as it needs.
-                            _gs1Barcode += string.Format("(3102){0}", Gs1NumberField(singleWeight, 0, 2, 1));
+                            _gs1Barcode += string.Format("(3102){0}", Gs1NumberField(singleWeight, 0, 2, 6));
                             break;
                         case "3113":
                             // Dimensions are scaled to 3 decimals and padded to 6 digits. For

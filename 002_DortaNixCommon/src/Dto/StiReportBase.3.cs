@@ -228,7 +228,12 @@ namespace DortaNix.Common.Dto
                         q.ConsignmentBookingDateTime,
                         q.ConsignmentRedeliveryDate,
                         q.ConsignmentNextActionDate,
-                        q.ConsignCustomerIdClient);
+                        q.ConsignCustomerIdClient,
+                        q.ConsignExpectedDeliveryDateMin,
+                        q.ConsignExpectedDeliveryDate,
+                        q.HeadportToIdZone,
+                        q.ConsignmentTotalQtyDecimal,
+                        q.ExpectedAssignmentIdUser);
             ConsignmentCollection cc = new ConsignmentCollection();
             cc.Load(q);
             TimeCultureDto defaultTimeCulture = new ClientHelper().GetClientDefaultTimeCultureDto(IdClient);

@@ -502,9 +502,7 @@ namespace DortaNix.Common.Dto
 
 
                 var idClient = idCustomer;
-                // The detail rows label this value as the customer code, but it is read from the
-                // purchase order number.
-                var clientCustomerCode = invoiceClient.ClientPurchaseOrderNumber;
+                var clientCustomerCode = invoiceClient.ClientCustomerCode;
                 var clientName = invoiceClient.ClientName;
 
                 var vehicleType = string.Empty;

@@ -97,7 +97,7 @@ namespace DortaNix.Common.Dto
             {
                 var t = ((int)value2).ToEnum<RateLevyRateType>();
 
-                if (t != RateLevyRateType.Percent)
+                if (t == RateLevyRateType.Percent)
                 {
                     return result.ToPercentage(2);
                 }
@@ -485,9 +485,7 @@ namespace DortaNix.Common.Dto
             
             long idCon = (long)id;
             
-            // The first argument of GetConEquipmentCounts is a delivery proof id, so this id is
-            // read as a ConsignmentPod id and not as a consignment id.
-            var c = GetConEquipmentCounts(idCon, 0, 0);
+            var c = GetConEquipmentCounts(0, idCon, 0);
             string equipmentListString = string.Empty;
             foreach (var item in c.Keys)
             {
