@@ -191,9 +191,7 @@ namespace DortaNix.Common.DataAssistance
                                 timeLineTimeZonesRefs.Add(timeZone_index, zoneTimeZone);
                             }
 
-                            // This assigns to the EventLocationTimeCulture of this field's own
-                            // helper. It does not change the shared input helper.
-                            formatHelper.EventLocationTimeCulture.UserTimeZone = timeLineTimeZonesRefs[timeZone_index];
+                            formatHelper.EventLocationTimeCulture = new TimeCultureDto { UserTimeZone = timeLineTimeZonesRefs[timeZone_index], Culture = formatHelper.TimeCulture.Culture };
 
                         }
 

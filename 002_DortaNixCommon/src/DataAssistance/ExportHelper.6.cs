@@ -309,9 +309,9 @@ namespace DortaNix.Common.DataAssistance
                         if (invoices.Count > 0)
                         {
                             var resultList = new List<Dto.ExportKeyValuesRowDto>();
-                            // Invoices are mapped with the consignment field set and stored under
-                            // the Consignments key, the same as the consignment branch.
-                            var fieldMapping = GetFieldMappingsGeneric(typeof(ConsigmentExportFields));
+                            // Invoices are stored under the Consignments key, the same as the
+                            // consignment branch.
+                            var fieldMapping = GetFieldMappingsGeneric(typeof(InvoiceExportFields));
 
                             PopulateData(invoices, resultList, fieldMapping, formatHelper);
 

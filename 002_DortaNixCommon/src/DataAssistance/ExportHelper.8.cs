@@ -228,9 +228,8 @@ namespace DortaNix.Common.DataAssistance
             }
           }
         }
-        // The result of converting child rows is thrown away here.
         foreach (var key in currentRow.ChildObject.Keys)
-          ConvertToAnonymous(currentRow.ChildObject[key]);
+          ReplaceMappedValues(currentRow.ChildObject[key], mappedValues, exportRuleDate, consignmentStatusExport);
       }
     }
 
@@ -508,8 +507,7 @@ namespace DortaNix.Common.DataAssistance
 
 
     /// <summary>
-    /// Gets the attempt for an export row, creating one if none exists; the lookup ignores the rule
-    /// id, so the first row for any rule is returned.
+    /// Gets the attempt for an export row and rule, creating one if none exists.
     /// </summary>
     public static ExportAttemptDto GetCurrentExportState(ExportDataTypes exportDataType, long idExport, long idExportRule)
     {
@@ -520,7 +518,7 @@ namespace DortaNix.Common.DataAssistance
       {
         ExportAttemptsQuery q = new ExportAttemptsQuery();
         q.Where(q.IdExportId == idExport,
-          q.ExportDataType == exportDataType.ToInt());
+          q.ExportDataType == exportDataType.ToInt(), q.IdExportRule == idExportRule);
 
         ExportAttemptsCollection col = new ExportAttemptsCollection();
         col.Load(q);

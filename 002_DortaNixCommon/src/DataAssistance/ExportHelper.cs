@@ -295,11 +295,10 @@ namespace DortaNix.Common.DataAssistance
 
                             // This is the heaviest weight per unit, not per row. For example, a
                             // row with Weight 100 and Quantity 4 gives 25. The Quantity check
-                            // skips rows with zero units, which avoids dividing by zero. The cast
-                            // applies to the result of the division.
-                            if (csBo.Quantity > 0 && ((decimal)(csBo.Weight / csBo.Quantity) > largestWeight))
+                            // skips rows with zero units, which avoids dividing by zero.
+                            if (csBo.Quantity > 0 && ((decimal)csBo.Weight / csBo.Quantity > largestWeight))
                             {
-                                largestWeight = (decimal)(csBo.Weight / csBo.Quantity);
+                                largestWeight = (decimal)csBo.Weight / csBo.Quantity;
                             }
 
                             totalCubic += csBo.Cubic ?? decimal.Zero;

@@ -200,7 +200,7 @@ namespace DortaNix.Common.DataAssistance
             // These are all the agent-template rules belonging to the client that owns the master.
             var q2 = new ExportRuleQuery("q2");
             q2.Where(q2.IdClient.In(q1),
-                q2.ExportRuleStatus.NotEqual(ExportRuleStatus.Cancel.ToInt()),
+                q2.ExportRuleStatus.NotEqual(ExportRuleStatus.Cancel.ToString()),
                 q2.ExportRuleIsTemplateForAgent.Equal(true));
 
             var coll = new ExportRuleCollection();
@@ -449,7 +449,7 @@ namespace DortaNix.Common.DataAssistance
                 q1a.Select(q1a.IdClient);
 
                 var q1b = new ExportRuleQuery("q2");
-                q1b.Where(q1b.IdClient.In(q1a), q1b.ExportRuleStatus.NotEqual(ExportRuleStatus.Cancel.ToInt()));
+                q1b.Where(q1b.IdClient.In(q1a), q1b.ExportRuleStatus.NotEqual(ExportRuleStatus.Cancel.ToString()));
                 q1b.Select(q1b.IdExportRule);
 
                 q3.Where(q3.IdClient.Equal(centralRule.IdClient.GetValueOrDefault(0)),
@@ -710,7 +710,7 @@ namespace DortaNix.Common.DataAssistance
 
             var q2 = new ImportRuleQuery("q2");
             q2.Where(q2.IdClient.In(q1),
-                q2.ImportRuleStatus.NotEqual(ImportRuleStatus.Cancel.ToInt()),
+                q2.ImportRuleStatus.NotEqual(ImportRuleStatus.Cancel.ToString()),
                 q2.ImportRuleIsTemplateForCustomer.Equal(true));
 
             var coll = new ImportRuleCollection();
@@ -931,7 +931,7 @@ namespace DortaNix.Common.DataAssistance
                 q1a.Select(q1a.IdClient);
 
                 var q1b = new ImportRuleQuery("q2");
-                q1b.Where(q1b.IdClient.In(q1a), q1b.ImportRuleStatus.NotEqual(ImportRuleStatus.Cancel.ToInt()));
+                q1b.Where(q1b.IdClient.In(q1a), q1b.ImportRuleStatus.NotEqual(ImportRuleStatus.Cancel.ToString()));
                 q1b.Select(q1b.IdImportRule);
 
                 q3.Where(q3.IdClient.Equal(centralRule.IdClient.GetValueOrDefault(0)),

@@ -776,13 +776,10 @@ namespace DortaNix.Common.DataAssistance
 
 
 
-        /// <summary>
-        /// Returns 0 when the suburb has no coordinates, even if its country is set.
-        /// </summary>
         public static long GetIdCountry(long idSuburb)
         {
             Suburbs _suburb = GetSuburb(idSuburb);
-            if (_suburb != null && _suburb.SuburbLat != string.Empty && _suburb.SuburbLong != string.Empty)
+            if (_suburb != null)
             {
                 return _suburb.IdCountry.GetValueOrDefault(0);
             }
