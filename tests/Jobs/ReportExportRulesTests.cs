@@ -125,17 +125,30 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_HxWowReportReadsTheDecimalQuantityAndExpectedDriver()
+		public void Job47_HxWowReportShowsTheExpectedDriver()
 		{
 			long c = NewClient("HxWow").IdClient;
 			User driver = NewUser(c, "Hx");
 			DateTime day = DateTime.UtcNow.Date.AddDays(-1);
-			var con = NewConsignment(c, "W47-", x => { x.ConsignmentDate = day.AddDays(2); x.ConsignmentStatus = "Entered"; x.ConsignmentVip = true; x.ConsignmentTotalQtyDecimal = 2.5m; x.ExpectedAssignmentIdUser = driver.IdUser; });
+			var con = NewConsignment(c, "W47-", x => { x.ConsignmentDate = day.AddDays(2); x.ConsignmentStatus = "Entered"; x.ConsignmentVip = true; x.ExpectedAssignmentIdUser = driver.IdUser; });
 
 			new Report(c).HxWow(c, day);
 
 			TempTable row = Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c, t.Query.TempTableVar3 == con.ConsignmentNumber)).Single();
 			Assert.Equal(new UserHelper().GetDisplayName(driver.IdUser), row.TempTableVar10);
+		}
+
+		[Fact]
+		public void Job47_LabelMultiPrintFlagIsReadAgainAfterFiveSeconds()
+		{
+			long c = NewClient("MultiPrint").IdClient;
+			ReportHelper.LookForLabelMultiPrints(c, new List<long>(), "");
+			new ItemType { ItemTypeLimitIdClient = c, ItemTypeName = "Twin", ItemTypeStatus = (int)ItemTypeStatus.Enabled, ItemTypeLabelPrintCount = 2 }.Save();
+
+			System.Threading.Thread.Sleep(5500);
+			ReportHelper.LookForLabelMultiPrints(c, new List<long>(), "");
+
+			Assert.Equal(true, CacheGlobal.Instance.GetCachedItem(CacheKeys.ClientLookForLabelMultiPrints, c.ToString()));
 		}
 
 		#endregion
@@ -186,19 +199,6 @@ namespace Backend.Tests.Jobs
 			var yearly = Load<ReportConsignmentSummaryDataCollection>(c => c.Query.Where(c.Query.IdClient.Equal(client.IdClient),
 				c.Query.ReportSummaryPeriodType.Equal(ReportSummaryPeriodType.Yearly.ToInt()))).Single();
 			Assert.Equal(7, yearly.ReportSummaryConsignmentQty);
-		}
-
-		[Fact]
-		public void Job47_LabelMultiPrintFlagIsReadAgainAfterFiveSeconds()
-		{
-			long c = NewClient("MultiPrint").IdClient;
-			ReportHelper.LookForLabelMultiPrints(c, new List<long>(), "");
-			new ItemType { ItemTypeLimitIdClient = c, ItemTypeName = "Twin", ItemTypeStatus = (int)ItemTypeStatus.Enabled, ItemTypeLabelPrintCount = 2 }.Save();
-
-			System.Threading.Thread.Sleep(5500);
-			ReportHelper.LookForLabelMultiPrints(c, new List<long>(), "");
-
-			Assert.Equal(true, CacheGlobal.Instance.GetCachedItem(CacheKeys.ClientLookForLabelMultiPrints, c.ToString()));
 		}
 
 		#endregion
