@@ -164,7 +164,7 @@ namespace DortaNix.Common.DataAssistance
                                 ImportHelper.InsertValidationRow(rtn.IdConsignment, idImportFile, ImportRuleType.OrderImport, idClient, validationItem.ToString(), "Location suburb not found: " + suburbNotFound);
                                 break;
                             case OrderValidationErrors.NoLineItems:
-                                ImportHelper.InsertValidationRow(rtn.IdConsignment, idImportFile, ImportRuleType.ConsignmentImport, idClient, validationItem.ToString(), "No line items found");
+                                ImportHelper.InsertValidationRow(rtn.IdConsignment, idImportFile, ImportRuleType.OrderImport, idClient, validationItem.ToString(), "No line items found");
                                 break;
                         }
                     }

@@ -27,6 +27,19 @@ namespace DortaNix.Common.ImportFramework.Orders
 
 	    public void DataChecksOrderManfiest(long idClient, OrderImportDto dto, long idImportRule, ImportRuleFormatRulesDto formatDto)
 	    {
+            CheckCustomerName(idClient, dto, idImportRule);
+            // Each item row is linked to the client's stock item of its code.
+            foreach (var row in dto.Rows.Where(r => r.IsValidRow && r.IdStockServiceItem <= 0 && !string.IsNullOrEmpty(r.StockServiceCode)))
+            {
+                StockServiceItemQuery stockQuery = new StockServiceItemQuery();
+                stockQuery.Where(stockQuery.IdClient.Equal(idClient), stockQuery.StockServiceCode.Equal(row.StockServiceCode.Trim()));
+                StockServiceItemCollection stockItems = new StockServiceItemCollection();
+                stockItems.Load(stockQuery);
+                if (stockItems.Count > 0)
+                {
+                    row.IdStockServiceItem = stockItems[0].IdStockServiceItem;
+                }
+            }
 	    }
 
         /// <summary>

@@ -56,9 +56,9 @@ namespace DortaNix.Common.ImportFramework.Orders
 		public string ItemRowReference { get; set; }
 
 		/// <summary>
-		/// Every row counts as valid, so empty item columns are not filtered out by this check.
+		/// A row with no quantity, code, comments or reference is an empty item slot and is not valid.
 		/// </summary>
 		[JsonIgnore]
-		public bool IsValidRow { get { return true; } }
+		public bool IsValidRow { get { return Qty != 0 || !string.IsNullOrEmpty(StockServiceCode) || !string.IsNullOrEmpty(ItemRowComments) || !string.IsNullOrEmpty(ItemRowReference); } }
 	}
 }
