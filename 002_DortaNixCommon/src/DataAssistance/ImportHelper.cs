@@ -625,7 +625,7 @@ namespace DortaNix.Common.DataAssistance
             {
                 new ConsignmentHelper().SetStatus(idConsignment, idClient, consignmentStatusOverride, eventDateTime);
             }
-            if ((scanTypeOverride != DortaNix.Common.Enumerator.ScanTypes.Reserved25 && dto.Article == null) || dto.Article == string.Empty)
+            if (scanTypeOverride != DortaNix.Common.Enumerator.ScanTypes.Reserved25 && dto.Article != null && dto.Article != string.Empty)
             {
                 // Create a scan event for this
                 List<ScansImportDto> scanDtoList = new List<ScansImportDto>();
@@ -1658,7 +1658,7 @@ namespace DortaNix.Common.DataAssistance
 
                     // For these rules, a consignment whose agent code is not in the rule's list is
                     // skipped at import. An empty agent code is always kept.
-                    if (importRule.IdImportRule == 42 || importRule.IdImportRule == 43 || importRule.IdImportRule == 9449 || importRule.IdImportRule == 26724 || importRule.IdImportRule == 28224 || importRule.IdImportRule == 34799 || importRule.IdImportRule == 43149)
+                    if (importRule.IdImportRule == 42 || importRule.IdImportRule == 43 || importRule.IdImportRule == 9449 || importRule.IdImportRule == 26724 || importRule.IdImportRule == 28224 || importRule.IdImportRule == 34799 || importRule.IdImportRule == 43149 || importRule.IdImportRule == 46374)
                     {
                         con.AutoAssignAgentEmployee = con.AutoAssignAgentEmployee.Trim().ToUpper();
                         if (con.AutoAssignAgentEmployee != string.Empty)

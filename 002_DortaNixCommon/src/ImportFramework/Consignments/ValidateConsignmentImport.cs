@@ -275,7 +275,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
 
                     if (dto.DateStringArrived.Contains("T") && dto.DateStringArrived.Contains(":"))
                     {
-                        Console.Write(DateTime.Parse(dto.DateStringArrived).ToString());
+                        DateTime.Parse(dto.DateStringArrived);
                     }
                     else if (dto.Culture == null && dto.DateStringArrived.Contains("-"))
                     {
@@ -482,7 +482,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
                     {
                         //need the barcode to be part of the row.
                         //add the submit barcodes to the rows until its rows match the Qty
-                        while (consignmentRow.Qty > 0 && consignmentRow.Qty < consignmentRow.Items.Count && removedItems.Count > 0)
+                        while (consignmentRow.Qty > 0 && consignmentRow.Items.Count < consignmentRow.Qty && removedItems.Count > 0)
                         {
                             consignmentRow.Items.Add(removedItems[0]);
                             removedItems.RemoveAt(0);
