@@ -66,8 +66,7 @@ namespace Backend.Tests
 		[Fact]
 		public void AddressPoint_TabDelimitedWithHeader()
 		{
-			// For address points CsvIgnoreFirstRow means "no header row", so false reads the first line as a header.
-			var adapter = new AddressPointImportCsvAdapter(new AddressPointImportCsvRules("LocationName,Address1,Suburb,Postcode,State,ContactPhone", Csv("\\t", false)), idClient);
+			var adapter = new AddressPointImportCsvAdapter(new AddressPointImportCsvRules("LocationName,Address1,Suburb,Postcode,State,ContactPhone", Csv("\\t")), idClient);
 
 			adapter.Parse(DataFile("address-point.txt"));
 

@@ -390,8 +390,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job44_AddressPointCsv_FindsSuburb_UnknownSuburbIsFlagged()
 		{
-			// For address points CsvIgnoreFirstRow=false is the file with a header row.
-			var adapter = new AddressPointImportCsvAdapter(new AddressPointImportCsvRules("LocationName,Address1,Suburb,Postcode,State,ContactPhone", new ImportFileCsvSettingsDto { CsvIgnoreFirstRow = false }), idClient);
+			var adapter = new AddressPointImportCsvAdapter(new AddressPointImportCsvRules("LocationName,Address1,Suburb,Postcode,State,ContactPhone", new ImportFileCsvSettingsDto { CsvIgnoreFirstRow = true }), idClient);
 			adapter.Parse(DataFile("address-points.csv"));
 
 			new DataLookupAddressPointImport(null).DataChecksData(adapter.AddressPointImported, idClient);

@@ -30,9 +30,8 @@ public class AddressPointImportCsvAdapter : AddressPointImportAdapterBase
 
         using (var csv = new CsvReader(DataReader))
         {
-            // The flag is inverted here compared with the other CSV adapters: CsvIgnoreFirstRow
-            // set means there is no header row.
-            csv.Configuration.HasHeaderRecord = !Rules.Settings.CsvIgnoreFirstRow;
+            // As in the other CSV adapters, CsvIgnoreFirstRow set means the first line is a header row.
+            csv.Configuration.HasHeaderRecord = Rules.Settings.CsvIgnoreFirstRow;
             // Any delimiter containing "t", such as the text "\t", is treated as a tab.
             if (Rules.Settings.CsvDelimiter.Contains("t"))
             {

@@ -104,15 +104,12 @@ namespace DortaNix.Common.ImportFramework.AddressPoint
                     {
                         dto.IdSuburb = ht[key].IdSuburb;
                     }
-                    // A two-part match overwrites any three-part match set just above.
-                    if (ht2.ContainsKey(key2))
+                    else if (ht2.ContainsKey(key2))
                     {
                         dto.IdSuburb = ht2[key2].IdSuburb;
                     }
                     else
                     {
-                        // When the two-part key misses, FindSuburb sets the id even if the
-                        // three-part key matched.
                         dto.IdSuburb = FindSuburb(dto, idClient);
                     }
                 }

@@ -264,8 +264,12 @@ namespace DortaNix.Common.ImportFramework.Zone
 
     private long FindSuburb(ZoneImportDto row, long idClient)
     {
-      long result = 0;
-      return result;
+      string key = row.Suburb + "_" + row.Postcode + "_" + row.State;
+      if (!shortTermLookup.ContainsKey(key))
+      {
+        shortTermLookup.Add(key, SuburbHelper.ObtainIdSuburb(row.Suburb, row.Postcode, row.State, idClient));
+      }
+      return shortTermLookup[key];
     }
 
     /// <summary>
