@@ -1,13 +1,16 @@
 // The import command of the start program: what the absent import service did with one file. It records an
 // ImportFile row, builds the adapter for the rule's type and data format, parses the file and hands what it read
-// to the matching ImportHelper.Process* method.
+// to the matching ImportHelper.Process* method. The zone and address-point commands run what their absent caller,
+// the portal, ran before it saved the rows: parse with the rule's CSV template and settings, suburb lookup, validation.
 using System;
 using System.IO;
+using System.Linq;
 using BusinessObjects;
 using DortaNix.Common;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
+using DortaNix.Common.ImportFramework.AddressPoint;
 using DortaNix.Common.ImportFramework.Barcode;
 using DortaNix.Common.ImportFramework.ConsignmentExtraCharge;
 using DortaNix.Common.ImportFramework.ConsignmentImage;
@@ -17,11 +20,42 @@ using DortaNix.Common.ImportFramework.ConsignmentStatus;
 using DortaNix.Common.ImportFramework.CustomerServiceTicket;
 using DortaNix.Common.ImportFramework.Orders;
 using DortaNix.Common.ImportFramework.Scans;
+using DortaNix.Common.ImportFramework.Zone;
 
 namespace BackEnd
 {
 	public static class Importer
 	{
+		/// <summary>Runs "import", "import-zones" or "import-address-points" on one file with the given rule.</summary>
+		public static object Run(string command, long idImportRule, string file)
+		{
+			if (command == "import")
+				return Run(idImportRule, file);
+			ImportRule rule = new ImportRule();
+			if (!rule.LoadByPrimaryKey(idImportRule))
+				throw new ArgumentException("No import rule " + idImportRule);
+			long idClient = rule.IdClient.GetValueOrDefault(0);
+			ImportFileCsvSettingsDto settings = rule.ImportCsvAdditionalSettings.Deserialize<ImportFileCsvSettingsDto>() ?? new ImportFileCsvSettingsDto();
+			ImportRuleFormatRulesDto format = ImportHelper.GetFormatDto(rule);
+			switch (command)
+			{
+				case "import-zones":
+					ZoneImportCsvAdatper zones = new ZoneImportCsvAdatper(new ZoneImportCsvRules(rule.ImportTemplateCsv, settings), idClient);
+					zones.Parse(file);
+					new DataLookupZoneImport(format).DataChecksData(zones.ZoneImported, idClient);
+					new ValidateZoneImport().ValidateData(zones.ZoneImported);
+					return zones.ZoneImported.Select(z => new { Row = z, z.IdSuburb, z.PostcodeRangeForDB, ValidationErrors = z.ValidationErrors.Select(e => e.ToString()) }).ToList();
+				case "import-address-points":
+					AddressPointImportCsvAdapter points = new AddressPointImportCsvAdapter(new AddressPointImportCsvRules(rule.ImportTemplateCsv, settings), idClient);
+					points.Parse(file);
+					new DataLookupAddressPointImport(format).DataChecksData(points.AddressPointImported, idClient);
+					new ValidateAddressPointImport().ValidateData(points.AddressPointImported);
+					return points.AddressPointImported.Select(p => new { Row = p, p.IdSuburb, ValidationErrors = p.ValidationErrors.Select(e => e.ToString()) }).ToList();
+				default:
+					throw new ArgumentException("No command " + command);
+			}
+		}
+
 		public static ImportResult Run(long idImportRule, string file)
 		{
 			ImportRule rule = new ImportRule();

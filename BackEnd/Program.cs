@@ -19,15 +19,15 @@ namespace BackEnd
 	{
 		public static int Main(string[] args)
 		{
-			if (args.Length == 0 || (args[0] == "import" && args.Length != 3))
+			if (args.Length == 0 || (args[0].StartsWith("import") && args.Length != 3))
 			{
-				Console.Error.WriteLine("usage: BackEnd <Class>.<Method> [argument ...]\n       BackEnd import <idImportRule> <file>");
+				Console.Error.WriteLine("usage: BackEnd <Class>.<Method> [argument ...]\n       BackEnd import <idImportRule> <file>\n       BackEnd import-zones <idImportRule> <file>\n       BackEnd import-address-points <idImportRule> <file>");
 				return 2;
 			}
 			try
 			{
 				Start();
-				object result = args[0] == "import" ? Importer.Run(long.Parse(args[1]), args[2]) : Run(args[0], args.Skip(1).ToArray());
+				object result = args[0].StartsWith("import") ? Importer.Run(args[0], long.Parse(args[1]), args[2]) : Run(args[0], args.Skip(1).ToArray());
 				Console.WriteLine(JsonConvert.SerializeObject(result, Formatting.Indented, new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore }));
 				return 0;
 			}
