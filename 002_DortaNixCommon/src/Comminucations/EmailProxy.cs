@@ -222,7 +222,6 @@ namespace DortaNix.Common.Comminucations
 
                         if (smtp.ClientEmailSmtpReqAuth)
                         {
-
                             // Requires authentication.
                             client.Credentials = new NetworkCredential(smtp.ClientEmailSmtpUsername, smtp.ClientEmailSmtpPassword);
                         }
