@@ -25,15 +25,16 @@ namespace DortaNix.Common
         /// Used as the upper bound for SQL decimal values in the same way as LargestSqlInt.
         /// </summary>
         public static decimal LargestSqlDec = 214748000000.00M;
-        public static string PlivoUrl = "https://api.plivo.com/v1/";
+        public static string PlivoUrl = ConfigurationManager.AppSettings["PlivoUrl"] ?? "https://api.plivo.com/v1/";
 
         // Amazon Connection Info
-        public static string AwsAmazonBucketName = "";
+        public static string AwsAmazonBucketName = ConfigurationManager.AppSettings["AwsAmazonBucketName"] ?? "";
         public static string AwsAmazonBucketNameSQL = "";
         public static string AwsAmazonBucketNameSQLBAK = "";
         public static string AwsAmazonBucketNameReports = "";
-        public static string AwsAmazonAccessKeyId = "";
-        public static string AwsAmazonSecretAccessKey = "";
+        public static string AwsAmazonAccessKeyId = ConfigurationManager.AppSettings["AwsAmazonAccessKeyId"] ?? "";
+        public static string AwsAmazonSecretAccessKey = ConfigurationManager.AppSettings["AwsAmazonSecretAccessKey"] ?? "";
+        public static string AwsAmazonServiceUrl = ConfigurationManager.AppSettings["AwsAmazonServiceUrl"] ?? "https://s3.ap-southeast-1.amazonaws.com";
 
         // Wasabi Connection Info
         public static string WasabiAccessKeyId = "";
@@ -163,7 +164,7 @@ namespace DortaNix.Common
 
         ///////////////////////////////////////////////////
         /// SMS Api Constsants
-        public static string SmsApiUrl1 = "https://api.smsapi.com/sms.do";
+        public static string SmsApiUrl1 = ConfigurationManager.AppSettings["SmsApiUrl1"] ?? "https://api.smsapi.com/sms.do";
         public static string SmsApiUrl2 = "https://api2.smsapi.com/sms.do";
         public static string SmsApiUsername = "";
         public static string SmsPwd = "";
@@ -249,7 +250,7 @@ namespace DortaNix.Common
         public static string DortaNixWidgetSpecialKey = "YOUR_WIDGET_SPECIAL_KEY";
         // settings
         public static string DortaNixMobileUrl => "mobile.logistics.example";
-        public static string DortaNixApiUrl => "https://www.logistics.example";
+        public static string DortaNixApiUrl => ConfigurationManager.AppSettings["DortaNixApiUrl"] ?? "https://www.logistics.example";
         public static string DortaNixUrl => "https://portal.logistics.example";
         public static string DortaNixPublicUrl => "https://www.logistics.example";
 
@@ -622,16 +623,16 @@ namespace DortaNix.Common
             public static string MerchantID = "";
             public static string MechantPwd = "";
 
-            public static string MerchantUrl = "";
-            public static string MerchantTestUrl = "";
+            public static string MerchantUrl = ConfigurationManager.AppSettings["SecurePay_MerchantUrl"] ?? "";
+            public static string MerchantTestUrl = ConfigurationManager.AppSettings["SecurePay_MerchantTestUrl"] ?? "";
         }
         public class NABSettings
         {
             public static string MerchantID = "";
             public static string MechantPwd = "";
 
-            public static string MerchantUrl = "";
-            public static string MerchantTestUrl = "";
+            public static string MerchantUrl = ConfigurationManager.AppSettings["NAB_MerchantUrl"] ?? "";
+            public static string MerchantTestUrl = ConfigurationManager.AppSettings["NAB_MerchantTestUrl"] ?? "";
         }
 
         public class CyptoDortanixPaymentsSettings
@@ -644,8 +645,8 @@ namespace DortaNix.Common
 
         public class WestpacSettings
         {
-            public static string MerchantUrl = "";
-            public static string MerchantTestUrl = "";
+            public static string MerchantUrl = ConfigurationManager.AppSettings["Westpac_MerchantUrl"] ?? "";
+            public static string MerchantTestUrl = ConfigurationManager.AppSettings["Westpac_MerchantTestUrl"] ?? "";
         }
 
         public class ZohoSettings
@@ -666,7 +667,7 @@ namespace DortaNix.Common
                 "";
             public static string Googleclient_email = "YOUR_SERVICE_ACCOUNT_EMAIL";
             public static string Googleclient_id = "YOUR_CLIENT_ID";
-            public static string GoogleMessageSendUri = string.Empty;
+            public static string GoogleMessageSendUri = ConfigurationManager.AppSettings["GoogleMessageSendUri"] ?? string.Empty;
         }
         public class FtpServer
         {
@@ -680,7 +681,7 @@ namespace DortaNix.Common
             public static string Pop3Server = "";
             public static string SmtpServer = "";
 
-            public static string EmailUser = "";
+            public static string EmailUser = ConfigurationManager.AppSettings["EmailUser"] ?? "";
             public static string EmailPwd = "";
 
             public static int SmtpPort = 0;
@@ -690,7 +691,7 @@ namespace DortaNix.Common
             public static string EmailSupportPwd = "";
             public static List<string> EmailSupportAddressList = new List<string> { "support@logistics.example" };
 
-            public static string SystemEmailDomain = "";
+            public static string SystemEmailDomain = ConfigurationManager.AppSettings["SystemEmailDomain"] ?? "";
             public static string EmailAddressForTicketAlerts = "support@logistics.example";
 
             public static string EmailInfoUser = "info";

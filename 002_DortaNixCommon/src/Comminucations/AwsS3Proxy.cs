@@ -7,8 +7,8 @@ using Amazon.S3.Model;
 namespace DortaNix.Common.Comminucations
 {
     /// <summary>
-    /// Uploads files to S3 in the ap-southeast-1 region, using the credentials and bucket name from
-    /// Consts.
+    /// Uploads files to S3 at the service address (ap-southeast-1 unless set), using the credentials
+    /// and bucket name from Consts.
     /// </summary>
     public class AwsS3Proxy
     {
@@ -32,7 +32,7 @@ namespace DortaNix.Common.Comminucations
 
 
 
-            using (var client = new AmazonS3Client(amazonKey, amazonSecret, RegionEndpoint.APSoutheast1))
+            using (var client = new AmazonS3Client(amazonKey, amazonSecret, new AmazonS3Config { ServiceURL = Consts.AwsAmazonServiceUrl }))
             {
 
                 // S3 errors are written to the console and not rethrown. Other exceptions still
