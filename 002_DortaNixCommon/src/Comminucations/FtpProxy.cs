@@ -274,11 +274,10 @@ namespace DortaNix.Common.Comminucations
                                             {
                                             }
 
-                                            // A remote file that already exists and is smaller
+                                            // A remote file that already exists and is not smaller
                                             // than the local file is marked complete without
-                                            // uploading; a remote file of equal or larger size is
-                                            // uploaded again.
-                                            if (ftpFileSize < fileSize && ftpFileSize > 0)
+                                            // uploading; a smaller remote file is uploaded again.
+                                            if (ftpFileSize >= fileSize && ftpFileSize > 0)
                                             {
                                                 ftpSentFile.FtpSentFileComplete = true;
                                                 ftpSentFile.Save();

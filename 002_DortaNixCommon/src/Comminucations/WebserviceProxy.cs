@@ -252,7 +252,6 @@ namespace DortaNix.Common.Comminucations
                             responseHeaderValueRequired.Add(responseHeaderValue, recordValue);
                         }
 
-                        bool tokenRetryFailed = false;
                         // 200, 201 and 202 all count as success. Any other status code goes to the
                         // failure handling below.
                         if (response.StatusCode != HttpStatusCode.OK && response.StatusCode != HttpStatusCode.Created && response.StatusCode != HttpStatusCode.Accepted)
@@ -310,15 +309,10 @@ namespace DortaNix.Common.Comminucations
                                                 }
                                             }
                                         }
-
-                                        tokenRetryFailed = true;
                                     }
                                 }
                             }
 
-                            // When tokenRetryFailed is set, this block neither logs nor returns.
-                            // Processing carries on below with the failed response.
-                            if (!tokenRetryFailed)
                             {
                                 string body = string.Empty;
                                 try { body = await response.Content.ReadAsStringAsync(); } catch { }

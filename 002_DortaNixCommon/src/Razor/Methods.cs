@@ -372,9 +372,7 @@ namespace Razor
             }
 
             var returnValue = options[options.Length - 1].ToString().Trim();
-            // Only the option is trimmed before comparing. Input with leading or trailing spaces
-            // therefore never matches.
-            var inputTrim = input.ToString().ToLower();
+            var inputTrim = input.ToString().Trim().ToLower();
 
             foreach (var val in options)
             {
@@ -580,7 +578,7 @@ namespace Razor
                 var qty = p.PriceDetailDescriptionQty.GetValueOrDefault(1);
                 // Minimum-charge wording is removed from the title. Lines whose title becomes
                 // empty are left out of both the count and the list.
-                var desc = p.PriceDetailTitle.Replace("Minimum Charge", "").Replace("Minimum Charge Balance", "").Trim();
+                var desc = p.PriceDetailTitle.Replace("Minimum Charge Balance", "").Replace("Minimum Charge", "").Trim();
                 if (desc == string.Empty)
                     continue;
 
