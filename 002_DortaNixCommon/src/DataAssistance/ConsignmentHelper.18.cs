@@ -282,25 +282,23 @@ namespace DortaNix.Common.DataAssistance
             , DateTime statusChangeDate, long idTimeZone, Enumerator.ReplicateStatus repStatus, string apiImportTag
             , long idImportRule)
         {
-            // Replicate status Pending and an empty import tag are always passed on, whatever
-            // repStatus and apiImportTag hold. Agent client and override user both become 0.
-            return this.SetStatus(idConsignment, idClient, newStatus, statusChangeDate, idTimeZone, Enumerator.ReplicateStatus.Pending, string.Empty, idImportRule, 0, 0);
+            // Agent client and override user both become 0.
+            return this.SetStatus(idConsignment, idClient, newStatus, statusChangeDate, idTimeZone, repStatus, apiImportTag, idImportRule, 0, 0);
         }
 
         public bool SetStatus(long idConsignment, long idClient, Enumerator.ConsignmentStatus newStatus
             , DateTime statusChangeDate, long idTimeZone, Enumerator.ReplicateStatus repStatus, string apiImportTag
             , long idImportRule, long overrideIdUser)
         {
-            return this.SetStatus(idConsignment, idClient, newStatus, statusChangeDate, idTimeZone, Enumerator.ReplicateStatus.Pending, string.Empty, idImportRule, 0, overrideIdUser);
+            return this.SetStatus(idConsignment, idClient, newStatus, statusChangeDate, idTimeZone, repStatus, apiImportTag, idImportRule, 0, overrideIdUser);
         }
 
         public bool SetStatus(long idConsignment, long idClient, Enumerator.ConsignmentStatus newStatus
             , DateTime statusChangeDate, long idTimeZone, Enumerator.ReplicateStatus repStatus, string apiImportTag
             , long idImportRule, long agentIdClient, long overrideIdUser)
         {
-            // Replicate status Pending, an empty import tag and an empty final string are always
-            // passed on, whatever repStatus and apiImportTag hold.
-            return this.SetStatus(idConsignment, idClient, newStatus, statusChangeDate, idTimeZone, Enumerator.ReplicateStatus.Pending, string.Empty, idImportRule, agentIdClient, overrideIdUser, string.Empty);
+            // An empty status tag is passed on.
+            return this.SetStatus(idConsignment, idClient, newStatus, statusChangeDate, idTimeZone, repStatus, apiImportTag, idImportRule, agentIdClient, overrideIdUser, string.Empty);
         }
     }
 }

@@ -277,7 +277,7 @@ namespace DortaNix.Common.DataAssistance
 
                             if (newStatus == ConsignmentStatus.InTransit)
                             {
-                                if (oldStatus == ConsignmentStatus.Assigned || newStatus == ConsignmentStatus.OnDelivery || newStatus == ConsignmentStatus.PendingOnDelivery)
+                                if (oldStatus == ConsignmentStatus.Assigned || oldStatus == ConsignmentStatus.OnDelivery || oldStatus == ConsignmentStatus.PendingOnDelivery)
                                 {
                                     //ADDITIONAL CHECK FOR CONSIGNMENT ON DEVICE
                                     ConsignmentOnDeviceQuery codq = new ConsignmentOnDeviceQuery();

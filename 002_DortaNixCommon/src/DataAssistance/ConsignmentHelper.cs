@@ -78,8 +78,8 @@ namespace DortaNix.Common.DataAssistance
 
         /// <summary>
         /// Copies a proof of delivery from the combined parent to each of its hidden child jobs.
-        /// Only pod types in podTypeIgoreList, currently just RejectedReassign, reach the copy
-        /// loop. An empty pod type or a missing consignment id returns at once.
+        /// Pod types in podTypeIgoreList, currently just RejectedReassign, are not copied. An
+        /// empty pod type or a missing consignment id returns at once.
         /// </summary>
         public static void CopyPodPickupConsolidated(long idClient, ConsignmentPod pod)
         {
@@ -90,9 +90,9 @@ namespace DortaNix.Common.DataAssistance
             podTypeIgoreList.Add(PodTypes.RejectedReassign);
 
             PodTypes podType = pod.ConsignmentPodType.ToEnum<PodTypes>();
-            // The list check comes first, so the cached client lookup is skipped for most pod
+            // The list check comes first, so the cached client lookup is skipped for ignored pod
             // types.
-            if (podTypeIgoreList.Contains(podType) && PossiblePickupConsolidationClient(idClient))
+            if (!podTypeIgoreList.Contains(podType) && PossiblePickupConsolidationClient(idClient))
             {
                 List<long> mobileConsolidatedList = GetListOfMobileHiddenConsildationJobsForParent(idClient, pod.IdConsignment.GetValueOrDefault(0));
                 foreach (long idconReceived in mobileConsolidatedList)

@@ -289,11 +289,10 @@ namespace DortaNix.Common.DataAssistance
                                 q2.ConsignmentStatusChangeStatus != (int)ConsignmentStatusChangeStatus.Cancelled);
 
                             // If an earlier, not cancelled Delivered or Completed change exists,
-                            // Delivered is set again instead of On Delivery or Completed. The
-                            // added comment text says otherwise, so go by the code.
+                            // Completed is set instead of On Delivery.
                             if (q2.GetRecordCount() > 0)
                             {
-                                status = ConsignmentStatus.Delivered;
+                                status = ConsignmentStatus.Completed;
                                 ConsignmentCommentHelper.AddComment(pod.IdConsignment ?? 0, idClient,
                                         Enumerator.ConsignmentCommentType.DriverAndStockPilePod, "Previous Delivered status exists, move directly to completed status",
                                         iduser,
