@@ -441,9 +441,9 @@ public static class objectExtensions
 					var destvalue = dest.GetValue(objectA, null);
 
 					// A null destination takes the source value whatever its type. Non-primitive,
-					// non-string values that already exist are merged recursively instead of being
-					// replaced.
-					if ((type.IsPrimitive || type.Equals(typeof(string)) || destvalue == null))
+					// non-string, non-decimal values that already exist are merged recursively
+					// instead of being replaced.
+					if ((type.IsPrimitive || type.Equals(typeof(string)) || type.Equals(typeof(decimal)) || destvalue == null))
 					{
 						// With PreserverDestinationValues set, only null destinations are filled.
 						// Zero and empty string count as existing values.
@@ -600,8 +600,8 @@ public static class objectExtensions
 				var type = srcvalue.GetType();
 				var destvalue = dest.GetValue(objectA, null);
 
-				// Decimal is treated like a primitive here, unlike in Merge, so decimals are
-				// assigned rather than merged recursively.
+				// Decimal is treated like a primitive here, so decimals are assigned rather than
+				// merged recursively.
 				if ((type.IsPrimitive || type.Equals(typeof(string)) || type.Equals(typeof(decimal)) || destvalue == null))
 				{
 					if (options.PreserverDestinationValues && destvalue != null)

@@ -480,7 +480,7 @@ namespace DortaNix.Common.DataAssistance
                 rsrdReq.AgentIdClient = idAgent;
                 rsrdReq.IdClient = con.IdClient.GetValueOrDefault(0);
                 rsrdReq.Date = con.ConsignmentDate;
-                rsrdReq.HasDangerousGoods = (con.ConsignmentDangerousGoodsNote == string.Empty ? 0 : 0) != 0;
+                rsrdReq.HasDangerousGoods = (con.ConsignmentDangerousGoodsNote == string.Empty ? 0 : 1) != 0;
                 foreach (var conItem in newConItemRows)
                 {
                     if (conItem.Description is null or "") continue;

@@ -783,7 +783,7 @@ namespace DortaNix.Common.DataAssistance
                                 if (consignmentNumber != string.Empty)
                                 {
                                     consignmentToSave.ConsignmentNumber = consignmentNumber.ToUpper().Trim();
-                                    getNextNumber = true;
+                                    getNextNumber = false;
                                 }
                             }
                         }
@@ -974,11 +974,6 @@ namespace DortaNix.Common.DataAssistance
                                         }
                                     }
                                 }
-
-                                // The driver found above is cleared, so the later assignment
-                                // always uses ForcedOnCreation for this path. Only the driver name
-                                // placed in AutoAssignAgentEmployee carries forward.
-                                firstDriversToNotify = null;
                             }
                         }
                     }
@@ -1094,9 +1089,7 @@ namespace DortaNix.Common.DataAssistance
                             importResultDto.IdConsignmentRowLookup.Add(row.ConsignmentRowLinkKey, summaryAdded.IdConsignmentRowSummary);
                         }
 
-                        // Row summaries are joined with the literal characters "/n", not a
-                        // newline.
-                        newOrderSummary = newOrderSummary + (newOrderSummary == string.Empty ? "" : "/n") + row.ConsignmentRowOrderSummary;
+                        newOrderSummary = newOrderSummary + (newOrderSummary == string.Empty ? "" : "\n") + row.ConsignmentRowOrderSummary;
                     }
 
                     if (newOrderSummary != string.Empty)
@@ -1250,10 +1243,7 @@ namespace DortaNix.Common.DataAssistance
                                     }
                                     else
                                     {
-                                        // The waiting row is always written with the DelayBooking
-                                        // type, whichever branch set the delay. The comment text,
-                                        // however, follows tempDelayedAutoAllocationWaitingType.
-                                        AutoAllocationWaitingHelper.InsertAutoAllocationWaiting(consignmentToSave.IdConsignment, idClient, agentEmployee.IdUser, DortaNix.Common.Enumerator.AutoAllocationWaitingType.DriverUserImportedDelayBooking, true, tempDelayedAllocationDateTimeUTC,
+                                        AutoAllocationWaitingHelper.InsertAutoAllocationWaiting(consignmentToSave.IdConsignment, idClient, agentEmployee.IdUser, tempDelayedAutoAllocationWaitingType, true, tempDelayedAllocationDateTimeUTC,
                                             DortaNix.Common.Dto.UserSecurityDto.GetCurrentUser().IdUser);
 
                                         ConsignmentCommentHelper.AddComment(consignmentToSave.IdConsignment, idClient, DortaNix.Common.Enumerator.ConsignmentCommentType.System, "Delay assignment due to Pickup " + (tempDelayedAutoAllocationWaitingType == DortaNix.Common.Enumerator.AutoAllocationWaitingType.DriverUserImportedDelayBooking ? "booking" : "expected delivery ") + " date imported", Consts.SystemIdUser, DateTime.UtcNow, 0, DortaNix.Common.Enumerator.ConsignmentSystemCommentTags.AutoAssignment.ToString());

@@ -281,11 +281,7 @@ namespace DortaNix.Common.DataAssistance
                                     {
                                         if (consignmentItem.ConsignmentItemStatus.GetValueOrDefault((int)ConsignmentItemStatus.Active) != (int)ConsignmentItemStatus.Deleted)
                                         {
-                                            // This rebuild defaults a missing total quantity to 0,
-                                            // whereas creation above defaults it to 1, so codes
-                                            // built here can differ from the ones they replace for
-                                            // consignments without a total.
-                                            string conCode = ScanEventHelper.CreateBarcode(conNumber, totRowsNum, receiverSuburbPostcode, cc.IdClient.GetValueOrDefault(0), cc.ConsignCustomerIdClient.GetValueOrDefault(0), idClientForPrefix, cc.ConsignmentTotalQty.GetValueOrDefault(0));
+                                            string conCode = ScanEventHelper.CreateBarcode(conNumber, totRowsNum, receiverSuburbPostcode, cc.IdClient.GetValueOrDefault(0), cc.ConsignCustomerIdClient.GetValueOrDefault(0), idClientForPrefix, cc.ConsignmentTotalQty.GetValueOrDefault(1));
                                             consignmentItem.ConsignmentScanCode = conCode;
                                             totRowsNum++;
                                         }
