@@ -403,10 +403,7 @@ namespace DortaNix.Common.DataAssistance
                             if (StringExtensions.IsEqual(con.ConsignmentStatus,
                                 ConsignmentStatus.OnDelivery.ToString(), ConsignmentStatus.PendingOnDelivery.ToString()))
                             {
-                                // The shipment's own pickup-request flag decides which estimate is
-                                // written, not the point's IsPickup. For a shipment with both
-                                // stops, the last point in the list decides the value.
-                                if (con.IsPickupRequest.GetValueOrDefault(false))
+                                if (tspPoint.IsPickup)
                                 {
                                     con.ConsignLatestPickupEta = baseTime.AddMinutes(tspPoint.ApproxArrivalTimeFromStart);
                                 }
@@ -430,7 +427,7 @@ namespace DortaNix.Common.DataAssistance
                             if (StringExtensions.IsEqual(con.ConsignmentStatus,
                                 ConsignmentStatus.OnDelivery.ToString(), ConsignmentStatus.PendingOnDelivery.ToString()))
                             {
-                                if (con.IsPickupRequest.GetValueOrDefault(false))
+                                if (tspPoint.IsPickup)
                                 {
                                     con.ConsignLatestPickupEta = null;
                                 }

@@ -57,7 +57,7 @@ namespace DortaNix.Common.DataAssistance
                     // The decimal quantity takes priority and the whole quantity is used only when
                     // it is null.
                     summaryRow.Qty += consignmentRow.QuantityDecimal ?? consignmentRow.Quantity;
-                    summaryRow.Weight += (decimal)consignmentRow.Weight;
+                    summaryRow.Weight += consignmentRow.WeightDecimal ?? consignmentRow.Weight;
                     // Cube per row is L*W*H*CubicQty, with missing values taken as 0. For example,
                     // 1.2*1.0*0.5*4 adds 2.4. A row missing any of the four adds nothing.
                     summaryRow.Cubic += (consignmentRow.Length ?? 0) * (consignmentRow.Width ?? 0) * (consignmentRow.Height ?? 0) * (consignmentRow.CubicQty ?? 0);

@@ -354,12 +354,11 @@ namespace DortaNix.Common.DataAssistance
                 var cNumber = DoesConsignmentAlreadyExist(idClient, importDto.Number, importDto.CustomerName,
                     importDto.Date, importDto.CustomerIdClient, string.Empty);
                 var currentLetter = 'A';
+                var prefixedNumber = importDto.Number;
                 while (cNumber > 0)
                 {
-                    // The retry suffix is appended to the raw manifest number, not the
-                    // "RNXX"-prefixed one, so a clash on "RNXX123" next tries "123A", "123B" and
-                    // so on without the prefix.
-                    importDto.Number = manifest.ManifestNumber + currentLetter;
+                    // A clash on "RNXX123" next tries "RNXX123A", "RNXX123B" and so on.
+                    importDto.Number = prefixedNumber + currentLetter;
                     currentLetter++;
 
                     cNumber = DoesConsignmentAlreadyExist(idClient, importDto.Number, importDto.CustomerName,

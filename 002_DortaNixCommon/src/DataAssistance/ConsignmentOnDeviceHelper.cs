@@ -562,7 +562,7 @@ public class ConsignmentOnDeviceHelper
                 {
                     if (!locationInfo.DescriptionSummary.Contains(desc))
                     {
-                        locationInfo.DescriptionSummary = desc;
+                        locationInfo.DescriptionSummary = $"{locationInfo.DescriptionSummary}{(locationInfo.DescriptionSummary == string.Empty ? "" : "|")}{desc}";
                     }
                 }
 

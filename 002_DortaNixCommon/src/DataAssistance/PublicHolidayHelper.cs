@@ -64,10 +64,14 @@ namespace DortaNix.Common.DataAssistance {
 			var ret = false;
             foreach (var x in publicHolidays) {
                 var limitTokens = x.CountryStateLimit.Tokenize();
-                // With a known country, any qualifying row makes the day a holiday, and rows are
-                // never able to cancel one another.
+                // With a known country, any qualifying row makes the day a holiday, unless a client
+                // row with the disable override status cancels it.
                 if (idCountry > 0) {
                     if (x.IdClient.GetValueOrDefault(0) == idClient) {
+                        if (x.PublicHolidayStatus == (int)PublicHolidayStatus.DisableOverrideSystem) {
+                            ret = false;
+                            break;
+                        }
                         // special event for a client - ignore location, override all
                         if (x.IdCountry == null) {
                             ret = true;

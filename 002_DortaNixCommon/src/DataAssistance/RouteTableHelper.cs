@@ -392,9 +392,7 @@ namespace DortaNix.Common.DataAssistance
             if (isReverseRoute)
             {
                 expectDeliveryDays = time.RouteTableExpectDeliveryDaysReturn.GetValueOrDefault(time.RouteTableExpectDeliveryDays);
-                // Here the reverse minimum falls back to the forward minimum that was already
-                // worked out, not to the reverse exact count.
-                expectDeliveryDaysMin = time.RouteTableExpectDeliveryDaysReturnMin.GetValueOrDefault(expectDeliveryDaysMin);
+                expectDeliveryDaysMin = time.RouteTableExpectDeliveryDaysReturnMin.GetValueOrDefault(expectDeliveryDays);
             }
 
             //Common to all - extract additional delivery days from client ops settings !!!!
