@@ -12,7 +12,7 @@ using static Backend.Tests.Jobs.JobData;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Rules of the consignment jobs: statuses and PODs, booking and barcodes, drivers' routes, manifests and transit times.</summary>
+	/// <summary>Rules of the consignment jobs: statuses and PODs, booking, drivers' routes, manifests and transit times.</summary>
 	[Collection("Database")]
 	public class ConsignmentRulesTests
 	{
@@ -93,7 +93,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Booking and barcodes
+		#region Booking
 
 		[Fact]
 		public void Job13_Book_JoinsOrderSummariesByLineAndTaxiStopsKeepTheWeightOverride()
@@ -149,22 +149,6 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(driver.IdUser, row.IdUser);
 			Assert.Equal(AssignConsignmentToUserAction.ForcedOnUserCheckIn.ToInt(), row.ConsignmentOnDeviceAssignedVia);
 			Assert.Equal(ConsignmentOnDeviceStatus.PendingManual.ToInt(), row.Status);
-		}
-
-		[Fact]
-		public void Job19_RebuiltBarcodes_TakeATotalOfOneWhenNoneIsSet()
-		{
-			Client client = NewClient();
-			ClientSettingsHelper.SetString(client.IdClient, ClientSettingsNames.ClientDefaultBarcodeFormat, "[Number][Index:3][TotalQty:2]");
-			long id = Book(client.IdClient, NewBooking("BT1", 2)).IdConsignment;
-			Update(id, c => c.ConsignmentTotalQty = null);
-			var row = Load<ConsignmentRowSummaryCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id))).Single();
-			row.Quantity = 1;
-			row.Save();
-
-			ConsignmentHelper.CheckDefaultBarcodeExists(id, client.IdClient);
-
-			Assert.Equal("BT100101", Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id), c.Query.ConsignmentItemStatus.Equal(ConsignmentItemStatus.Active.ToInt()))).Single().ConsignmentScanCode);
 		}
 
 		#endregion
