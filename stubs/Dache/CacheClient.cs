@@ -1,5 +1,5 @@
 // Stand-in for the Dache cache client (Dache.Client.CacheClient): the cache hosts are replaced by
-// an in-process store with absolute and sliding expiry. Only the members the project calls are here.
+// an in-process store with absolute expiry. Only the members the project calls are here.
 using System;
 using System.Collections.Concurrent;
 
@@ -11,13 +11,10 @@ namespace Dache.Client
 		{
 			public object Value;
 			public DateTimeOffset? AbsoluteExpiration;
-			public TimeSpan? SlidingExpiration;
-			public DateTimeOffset LastAccess;
 
 			public bool Expired(DateTimeOffset now)
 			{
-				return (AbsoluteExpiration.HasValue && AbsoluteExpiration.Value <= now)
-					|| (SlidingExpiration.HasValue && LastAccess + SlidingExpiration.Value <= now);
+				return AbsoluteExpiration.HasValue && AbsoluteExpiration.Value <= now;
 			}
 		}
 
@@ -25,8 +22,8 @@ namespace Dache.Client
 		private static readonly ConcurrentDictionary<string, Entry> store = new ConcurrentDictionary<string, Entry>();
 
 		/// <summary>
-		/// Adds or replaces the value under key. With neither expiry given the item stays until removed.
-		/// tagName, notifyRemoved and isInterned only matter to a real cache host and are not kept.
+		/// Adds or replaces the value under key. With no absolute expiry given the item stays until removed.
+		/// tagName, slidingExpiration (no caller passes one), notifyRemoved and isInterned are not kept.
 		/// </summary>
 		public void AddOrUpdate(string key, object value, string tagName, DateTimeOffset? absoluteExpiration, TimeSpan? slidingExpiration, bool notifyRemoved, bool isInterned)
 		{
@@ -35,9 +32,7 @@ namespace Dache.Client
 			store[key] = new Entry
 			{
 				Value = value,
-				AbsoluteExpiration = absoluteExpiration,
-				SlidingExpiration = slidingExpiration,
-				LastAccess = DateTimeOffset.Now
+				AbsoluteExpiration = absoluteExpiration
 			};
 		}
 
@@ -55,7 +50,6 @@ namespace Dache.Client
 				return false;
 			}
 			if (!(entry.Value is T)) return false;
-			entry.LastAccess = now;
 			value = (T)entry.Value;
 			return true;
 		}
