@@ -784,7 +784,7 @@ namespace DortaNix.Common
         /// </summary>
         public static string RazorParse(this string template, string cacheKey, object model)
         {
-            return global::Razor.RazorTemplateRenderer.Render(template, cacheKey, model);
+            return global::RazorEngine.RazorTemplateRenderer.Render(template, cacheKey, model);
         }
 
         #endregion

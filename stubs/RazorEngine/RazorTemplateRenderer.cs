@@ -1,3 +1,6 @@
+// Stands in for RazorEngine (Engine.Razor.RunCompile), which the project names (using RazorEngine) and no package
+// registry here serves. Like RazorEngine it turns the template into C# with System.Web.Razor, compiles it against the
+// assemblies loaded in the process and runs it with the model; only what the project's RazorParse calls is here.
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Concurrent;
@@ -9,7 +12,7 @@ using System.Text;
 using System.Web.Razor;
 using Microsoft.CSharp;
 
-namespace Razor
+namespace RazorEngine
 {
     /// <summary>
     /// Renders text templates written in Razor syntax (@Model.Name, @if, @foreach, @Methods.X(...))
@@ -28,7 +31,7 @@ namespace Razor
                 return template;
             }
 
-            var key = (cacheKey ?? string.Empty) + "|" + template.Length + "|" + DortaNix.Common.HelperMethods.CalcCrc32(template);
+            var key = (cacheKey ?? string.Empty) + "|" + template;
             var type = compiled.GetOrAdd(key, k => Compile(template));
 
             var instance = (RazorTemplateBase)Activator.CreateInstance(type);
@@ -83,8 +86,11 @@ namespace Razor
             parameters.ReferencedAssemblies.Add("System.dll");
             parameters.ReferencedAssemblies.Add("System.Core.dll");
             parameters.ReferencedAssemblies.Add("Microsoft.CSharp.dll");
-            parameters.ReferencedAssemblies.Add(typeof(RazorTemplateBase).Assembly.Location);
-            parameters.ReferencedAssemblies.Add(typeof(BusinessObjects.Consignment).Assembly.Location);
+            // Templates call the project's own classes (Razor.Methods, DortaNix.Common), so every loaded assembly is referenced.
+            foreach (var location in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic && a.Location != string.Empty).GroupBy(a => a.GetName().Name).Select(g => g.First().Location))
+            {
+                parameters.ReferencedAssemblies.Add(location);
+            }
 
             using (var provider = new CSharpCodeProvider())
             {
