@@ -622,12 +622,6 @@ namespace Backend.Tests.Jobs
 			}
 		}
 
-		private static void NewSharedTemplate(string type, string subject, string body)
-		{
-			new MergeDocuments { MergeDocumentEnabled = true, MergeDocumentType = type + "Subject", MergeDocumentText = subject }.Save();
-			new MergeDocuments { MergeDocumentEnabled = true, MergeDocumentType = type + "TextBody", MergeDocumentText = body }.Save();
-		}
-
 		/// <summary>The e-mail of the accounts contact that signing up gave the tenant.</summary>
 		private static string AccountsEmail(long idClient)
 		{
@@ -647,11 +641,6 @@ namespace Backend.Tests.Jobs
 		{
 			LocalSmtp smtp = AccountsMail();
 			long c = NewTenant("TenantSmsInvoice", ClientSystemStatus.Trial);
-			var template = new FileLocationDto(UserSecurityDto.GetCurrentUser(), "dninvoice.mrt", true, c);
-			System.IO.File.WriteAllText(template.FullPath, "<StiSerializer type=\"Net\" application=\"StiReport\"><ReportName>DortanixInvoice</ReportName></StiSerializer>");
-			new ReportTemplate { IdFileLocation = template.IdFileLocation, ReportTemplateType = ReportTemplateType.DortanixInvoice.ToString(), LimitIdClient = c, ReportTemplateRuleLogic = "", ReportTemplatePriority = 1,
-				ReportTemplateStatus = (int)ReportTemplateStatus.Active, ReportTemplateCloudPrintSettingsDto = string.Empty }.Save();
-			NewSharedTemplate("DortanixInvoiceEmail", "DortaNix invoice @Model.InvoiceNumber", "Hello @Model.Name");
 			decimal smsBefore = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.UtcNow.Date).DortanixSmsBalance.GetValueOrDefault();
 
 			CreateSmsResultDto result = null;
@@ -684,14 +673,13 @@ namespace Backend.Tests.Jobs
 		{
 			LocalSmtp smtp = AccountsMail();
 			long c = NewTenant("Notice" + (int)type, ClientSystemStatus.Trial);
-			NewSharedTemplate(type.ToString(), type + " for @Model.ClientName", "Dear @Model.Name");
 
 			WithSystemSenders(() => DortanixAccountCommsHelper.SendAccountComms(c, type));
 
 			Assert.NotEqual(DateTime.MinValue, DortanixAccountCommsHelper.GetLastAccountComms(c, type));
 			string mail = MailTo(smtp, AccountsEmail(c));
 			Assert.True(mail != null, smtp.Messages.Count + " mails, to " + AccountsEmail(c));
-			Assert.Contains(type + " for Notice" + (int)type, mail);
+			Assert.Contains(" - Notice" + (int)type, mail);
 		}
 
 		[Fact]

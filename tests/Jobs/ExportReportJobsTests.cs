@@ -256,12 +256,9 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job49_MergeDataRendersTheDocumentOfTheType()
 		{
-			var doc = new MergeDocuments { MergeDocumentEnabled = true, MergeDocumentType = MergeDocumentTypes.PasswordResetEmailTextBody.ToString(), MergeDocumentText = "Reset for @Model.Name" };
-			doc.Save();
+			MergeDocumentResultDto result = MergeDocumentHelper.GetMergeData(MergeDocumentTypes.PasswordResetEmailTextBody, new Dictionary<string, object> { { "Name", "Cy" }, { "Username", "cy" }, { "Code", "42" } });
 
-			MergeDocumentResultDto result = MergeDocumentHelper.GetMergeData(MergeDocumentTypes.PasswordResetEmailTextBody, new Dictionary<string, object> { { "Name", "Cy" } });
-
-			Assert.Equal("Reset for Cy", result.Text);
+			Assert.Equal("Hello Cy, the code to reset the password of cy is 42", result.Text);
 		}
 
 		#endregion

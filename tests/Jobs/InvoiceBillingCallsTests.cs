@@ -320,10 +320,6 @@ namespace Backend.Tests.Jobs
 		public void CreateStatement_RendersTheTenantsStatementAndKeepsItOnTheInvoice()
 		{
 			long c = J3Data.NewClient("Statement");
-			var template = new FileLocationDto(UserSecurityDto.GetCurrentUser(), "dnstatement.mrt", true, c);
-			System.IO.File.WriteAllText(template.FullPath, "<StiSerializer type=\"Net\" application=\"StiReport\"><ReportName>DortanixStatement</ReportName></StiSerializer>");
-			new ReportTemplate { IdFileLocation = template.IdFileLocation, ReportTemplateType = ReportTemplateType.DortanixStatement.ToString(), LimitIdClient = c, ReportTemplateRuleLogic = "", ReportTemplatePriority = 1,
-				ReportTemplateStatus = (int)ReportTemplateStatus.Active, ReportTemplateCloudPrintSettingsDto = string.Empty }.Save();
 			DortanixInvoice invoice = NewDortanixInvoice(c, 10m);
 
 			DortanixInvoiceHelper.CreateStatement(invoice);

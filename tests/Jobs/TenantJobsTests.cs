@@ -163,10 +163,9 @@ namespace Backend.Tests.Jobs
 			return message.Contains("Content-Transfer-Encoding: base64") ? System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\n", ""))) : body;
 		}
 
-		private static long NewResetTemplate(long idClient)
+		/// <summary>A user of the client, whose reset mail merges the shared PasswordResetEmail templates of db/seed.sql.</summary>
+		private static long NewResetUser(long idClient)
 		{
-			new MergeDocuments { IdClient = idClient, MergeDocumentEnabled = true, MergeDocumentType = "PasswordResetEmailSubject", MergeDocumentText = "Reset your password" }.Save();
-			new MergeDocuments { IdClient = idClient, MergeDocumentEnabled = true, MergeDocumentType = "PasswordResetEmailTextBody", MergeDocumentText = "Hello @Model.Name, your code is @Model.Code" }.Save();
 			long idUser = NewAspUser("reset" + idClient + "@user.test");
 			UserHelper.AddUserClientMapping(new AddUserClientMappingDto { IdClient = idClient, IdUser = idUser, CreatedBy = "test", CreatedByIdUser = 1 });
 			return idUser;
@@ -207,7 +206,7 @@ namespace Backend.Tests.Jobs
 		public void SendOutPasswordResetEmail_MailsTheCodeItStores()
 		{
 			long idClient = NewClient("Reset Mail");
-			long idUser = NewResetTemplate(idClient);
+			long idUser = NewResetUser(idClient);
 			using var listener = new LocalSmtp();
 			var smtp = new ClientEmailSmtp { IdClient = idClient, ClientEmailSmtpServer = "127.0.0.1", ClientEmailSmtpPort = listener.Port, ClientEmailSmtpReqAuth = false, ClientEmailSmtpSsl = false, ClientEmailSmtpStatus = (int)ClientEmailSmtpStatus.Enabled, ClientEmailSmtpDefaultFromAddress = "noreply@reset.test", ClientEmailSmtpDefaultFromDisplayName = "Reset" };
 			smtp.Save();
@@ -222,15 +221,15 @@ namespace Backend.Tests.Jobs
 			Assert.True(sent);
 			Assert.Equal("jo@reset.test", reset.UserEmailUsed);
 			Assert.Equal(32, reset.UserPasswordCode.Length);
-			Assert.Contains("your code is " + reset.UserPasswordCode, BodyOf(message));
-			Assert.Contains("Reset your password", message);
+			Assert.Contains(" is " + reset.UserPasswordCode, BodyOf(message));
+			Assert.Contains("Password reset", message);
 		}
 
 		[Fact]
 		public void SendOutPasswordResetEmail_StoresTheCodeAndTheFailureWhenTheSystemServerCannotSend()
 		{
 			long idClient = NewClient("Reset Fallback");
-			long idUser = NewResetTemplate(idClient);
+			long idUser = NewResetUser(idClient);
 			using var listener = new LocalSmtp();
 			bool sent = WithSystemMail("127.0.0.1", listener.Port, () => new UserHelper().SendOutPasswordResetEmail("jo@fallback.test", idUser));
 
