@@ -151,13 +151,13 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job41_ScanXml_EachScanOfBarcodesOnly_MakesScanEventLinkedToConsignment()
+		public void Job41_ScanXml_EachScan_MakesScanEventLinkedToConsignment()
 		{
 			JobData.Book(idClient, JobData.NewBooking("IMPX500", 2));
 			var con = LoadConsignment("IMPX500");
-			// Barcode and scan type are all a scan needs (ValidateScanImport): the file names no consignment number.
+			// Each scan names its consignment (a scan carries a consignment number or unique id): the next Scan element starts a new scan.
 			var rule = XmlRule(ImportRuleType.ScanImport, new[] { new[] { "ScanGroup", "Scan" } },
-				Text("BarcodeValue", "Barcode"), Text("ScanType", "Event"), Text("ScanTime", "Time"), Text("ScanLocation", "Depot"));
+				Text("ConsignmentNumber", "Number"), Text("BarcodeValue", "Barcode"), Text("ScanType", "Event"), Text("ScanTime", "Time"), Text("ScanLocation", "Depot"));
 
 			var result = BackEnd.Importer.Run(rule.IdImportRule, DataFile("scans.xml"));
 

@@ -76,9 +76,9 @@ namespace DortaNix.Common.ImportFramework.Scans
                 if (DataGroup == DortaNix.Common.ImportFramework.Scans.Dto.ScanLevel.ScanGroup)
                 {
                     // A new scan starts only when the current one already holds a consignment
-                    // number, unique id or barcode, so repeated triggers without data reuse the
-                    // same object.
-                    if (CurrentScan.ConsignmentNumber != string.Empty || CurrentScan.UniqueId != string.Empty || CurrentScan.BarcodeValue != string.Empty)
+                    // number or unique id, so repeated triggers without data reuse the same
+                    // object.
+                    if (CurrentScan.ConsignmentNumber != string.Empty || CurrentScan.UniqueId != string.Empty)
                     {
                         //Have found new consignment
                         CurrentScan = new DortaNix.Common.ImportFramework.Scans.Dto.ScansImportDto(Culture);
