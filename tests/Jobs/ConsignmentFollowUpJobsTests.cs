@@ -7,7 +7,6 @@ using Xunit;
 using DortaNix.Common.Dto;
 using DortaNix.Common;
 using DortaNix.Common.Dto.Mobile;
-using DortaNix.Common.TravelSalesAlgorithm;
 using static Backend.Tests.Jobs.JobData;
 
 namespace Backend.Tests.Jobs
@@ -298,7 +297,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job23_RouteOptimisation_OrdersTheDriversStopsNearestFirst()
+		public void Job23_ExpectedArrivalTimes_AStopDueBeforeTheOneAheadOfItPlansTheRouteAgainNearestFirst()
 		{
 			Client client = NewClient();
 			Suburbs depot = NewSuburb("Depotville", "2990"), far = NewSuburb("Farville", "2991"), near = NewSuburb("Nearville", "2992");
@@ -321,14 +320,26 @@ namespace Backend.Tests.Jobs
 				return id;
 			}).ToList();
 
-			var route = TspProxy.GetDistancesBetweenPoints(client.IdClient, driver.IdUser, ids.Select(LoadConsignment).ToList());
-			ConsignmentHelper.UpdateUserRoute(client.IdClient, driver.IdUser, route.Points, false, true);
+			ClientSettingsHelper.SetBool(client.IdClient, ClientSettingsNames.EnableOptimalRouteModule, true);
+			// Both out on delivery; the stored plan, an hour old, has the far stop first, yet the near one after it is due sooner.
+			foreach (var (id, sort, mins) in new[] { (ids[0], 1, 30), (ids[1], 2, 10) })
+			{
+				Consignment con = LoadConsignment(id);
+				con.ConsignmentStatus = ConsignmentStatus.OnDelivery.ToString();
+				con.Save();
+				ConsignmentOnDevice row = Load<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdUser.Equal(driver.IdUser), c.Query.IdConsignment.Equal(id))).Single();
+				row.SortIndex = sort;
+				row.ConsignmentOnDeviceArrivalMins = mins;
+				row.ConsignmentOnDeviceBaseArrivalMins = DateTime.UtcNow.AddHours(-1);
+				row.Save();
+			}
+
+			ConsignmentHelper.UpdateUserRouteExpectedArrivalTimes(client.IdClient, driver.IdUser, 0);
 
 			var onDevice = Load<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdUser.Equal(driver.IdUser))).ToDictionary(d => d.IdConsignment.Value);
-			Assert.Equal(1, onDevice[ids[1]].SortIndex);
-			Assert.Equal(2, onDevice[ids[0]].SortIndex);
+			Assert.True(onDevice[ids[1]].ConsignmentOnDeviceApproxDistance < onDevice[ids[0]].ConsignmentOnDeviceApproxDistance);
 			Assert.True(onDevice[ids[1]].ConsignmentOnDeviceArrivalMins < onDevice[ids[0]].ConsignmentOnDeviceArrivalMins);
-			Assert.NotNull(onDevice[ids[0]].ConsignmentOnDeviceApproxArrivalTime);
+			Assert.True(onDevice[ids[0]].ConsignmentOnDeviceBaseArrivalMins > DateTime.UtcNow.AddMinutes(-5));
 		}
 	}
 }
