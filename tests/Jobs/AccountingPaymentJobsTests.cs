@@ -24,11 +24,12 @@ namespace Backend.Tests.Jobs
 		{
 		}
 
-		private static long NewClient(string name, ClientSystemStatus status = ClientSystemStatus.Trial, bool prepaid = false)
+		private static long NewPrepaidCustomer(string name)
 		{
-			var client = new Client { ClientName = name + " " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientSystemStatus = (int)status, CustomerIsPrePaid = prepaid };
-			client.Save();
-			return client.IdClient;
+			Client customer = JobData.NewClient(name, true);
+			customer.CustomerIsPrePaid = true;
+			customer.Save();
+			return customer.IdClient;
 		}
 
 		private static string GatewayXml(string root, bool approved)
@@ -66,7 +67,7 @@ namespace Backend.Tests.Jobs
 			const string accounts = "{\"Items\":[{\"UID\":\"" + AccountUid + "\",\"DisplayID\":\"4-1000\",\"Name\":\"Freight income\"}]}";
 			using (var myob = new LocalHttp(r => Tuple.Create(200, accounts)))
 			{
-				AccountPackage package = NewMyob(NewClient("Myob"), myob.Url);
+				AccountPackage package = NewMyob(JobData.NewClient("Myob").IdClient, myob.Url);
 
 				List<AccountCodeDto> codes = AccountingProxy.GetAllAccountCodes(package);
 
@@ -83,7 +84,7 @@ namespace Backend.Tests.Jobs
 		{
 			using (var myob = new LocalHttp(r => Tuple.Create(403, "")))
 			{
-				AccountPackage package = NewMyob(NewClient("MyobForbidden"), myob.Url);
+				AccountPackage package = NewMyob(JobData.NewClient("MyobForbidden").IdClient, myob.Url);
 
 				Assert.True(AccountingProxy.GetAllAccountCodes(package).Single().FailedPermissions);
 			}
@@ -100,7 +101,7 @@ namespace Backend.Tests.Jobs
 				return Tuple.Create(200, posted ? "{\"Items\":[{\"UID\":\"" + saleUid + "\",\"Number\":\"INV33\",\"TotalAmount\":110.02,\"Customer\":{\"UID\":\"" + CustomerUid + "\"}}]}" : "{\"Items\":[]}");
 			}))
 			{
-				long c = NewClient("MyobSale");
+				long c = JobData.NewClient("MyobSale").IdClient;
 				AccountPackage package = NewMyob(c, myob.Url);
 
 				InvoiceInsertResultDto result = AccountingProxy.TransferIncomeInvoice(package, NewInvoice(c, "INV33", 110m), CustomerUid, new List<InvoiceLineItemDto>());
@@ -124,7 +125,7 @@ namespace Backend.Tests.Jobs
 		{
 			using (var myob = new LocalHttp(r => Tuple.Create(200, "{\"Items\":[{\"UID\":\"" + CustomerUid + "\",\"Number\":\"INV33B\",\"TotalAmount\":50,\"Customer\":{\"UID\":\"" + CustomerUid + "\"}}]}")))
 			{
-				long c = NewClient("MyobTwice");
+				long c = JobData.NewClient("MyobTwice").IdClient;
 
 				InvoiceInsertResultDto result = AccountingProxy.TransferIncomeInvoice(NewMyob(c, myob.Url), NewInvoice(c, "INV33B", 50m), CustomerUid, new List<InvoiceLineItemDto>());
 
@@ -161,7 +162,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job33_Xero_TransferIncomeInvoice_PostsTaxExclusiveLinesAndFindsItAgain()
 		{
-			long c = NewClient("XeroSale");
+			long c = JobData.NewClient("XeroSale").IdClient;
 			AccountPackage package = NewXero(c);
 			Invoice invoice = NewInvoice(c, "XINV33", 110m);
 
@@ -185,7 +186,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job33_Xero_TransferExpenseInvoice_PostsABillOnTheGivenLines()
 		{
-			long c = NewClient("XeroBill");
+			long c = JobData.NewClient("XeroBill").IdClient;
 			AccountPackage package = NewXero(c);
 			var lines = new List<InvoiceLineItemDto> { new InvoiceLineItemDto { Description = "Linehaul", GrandTotal = 66m, TaxTotal = 6m }, new InvoiceLineItemDto { Description = "Fuel", AccountCode = "410", GrandTotal = 44m, TaxTotal = 4m } };
 
@@ -202,7 +203,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job33_Xero_NegativeIncomeInvoice_GoesAsACreditNoteWithItsPdf()
 		{
-			long c = NewClient("XeroCredit");
+			long c = JobData.NewClient("XeroCredit").IdClient;
 			AccountPackage package = NewXero(c);
 
 			InvoiceInsertResultDto result = AccountingProxy.TransferIncomeInvoice(package, NewInvoice(c, "XCN33", -55m), XeroContact, new List<InvoiceLineItemDto>());
@@ -222,7 +223,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job33_Xero_WithoutAnAccessToken_NothingIsPosted()
 		{
-			long c = NewClient("XeroNoToken");
+			long c = JobData.NewClient("XeroNoToken").IdClient;
 			AccountPackage package = NewXero(c, withToken: false);
 
 			InvoiceInsertResultDto result = AccountingProxy.TransferIncomeInvoice(package, NewInvoice(c, "XNT33", 110m), XeroContact, new List<InvoiceLineItemDto>());
@@ -234,7 +235,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job33_Xero_PaymentHistoryIsNotOffered()
 		{
-			long c = NewClient("XeroHistory");
+			long c = JobData.NewClient("XeroHistory").IdClient;
 
 			InvoicePaymentHistoryResultDto result = AccountingProxy.InvoicePaymentHistory(NewXero(c), NewInvoice(c, "XPH33", 110m), XeroContact);
 
@@ -249,7 +250,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job34_TopUp_RaisesTheBalanceThatPricesAreCheckedAgainst()
 		{
-			long c = NewClient("Prepaid"), customer = NewClient("PrepaidCustomer", prepaid: true);
+			long c = JobData.NewClient("Prepaid").IdClient, customer = NewPrepaidCustomer("PrepaidCustomer");
 
 			Assert.True(CustomerCreditBalanceHelper.AddCustomerCreditTransaction(c, 0, customer, Consts.SystemIdUser, "test", 50m));
 
@@ -263,7 +264,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job34_NotAPrepaidCustomer_IsNeverAllowedAPrepaidPrice()
 		{
-			long c = NewClient("PrepaidNo"), customer = NewClient("AccountCustomer");
+			long c = JobData.NewClient("PrepaidNo").IdClient, customer = JobData.NewClient("AccountCustomer").IdClient;
 			CustomerCreditBalanceHelper.AddCustomerCreditTransaction(c, 0, customer, Consts.SystemIdUser, "test", 50m);
 
 			Assert.False(CustomerCreditBalanceHelper.PrePaidCustomerAllowPrice(c, customer, 0, 1m));
@@ -272,7 +273,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job34_TopUpOfAConfiguredValue_EarnsItsBonus()
 		{
-			long c = NewClient("PrepaidBonus"), customer = NewClient("BonusCustomer", prepaid: true);
+			long c = JobData.NewClient("PrepaidBonus").IdClient, customer = NewPrepaidCustomer("BonusCustomer");
 			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetTopupLimited_Customer, JsonConvert.SerializeObject(new[] { new MerchantTopupLimitDto { ID = 1, Title = "Gold", CreditValue = 100m, BonusValue = 10m } }));
 
 			CustomerCreditBalanceHelper.AddCustomerCreditTransaction(c, 0, customer, Consts.SystemIdUser, "gold", 100m);
@@ -284,7 +285,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job34_CardTopUpDeclinedByTheGateway_AddsNoCredit()
 		{
-			long c = NewClient("TopupDeclined"), customer = NewClient("TopupCustomer", prepaid: true);
+			long c = JobData.NewClient("TopupDeclined").IdClient, customer = NewPrepaidCustomer("TopupCustomer");
 			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetConQuoteCreatedMerchant_Customer, JsonConvert.SerializeObject(new ClientMerchantConfigDto { MerchantApiType = MerchantApi.Braintree, MerchantId = "m", MerchantPublicKey = "p", MerchantPrivateKey = "k" }));
 			var card = new ClientCard { IdClient = c, CustomerIdClient = customer, ClientCardStatus = (int)ClientCardStatus.ActivePrimary, ClientCardMerchantApiLimited = (int)MerchantApi.Braintree, ClientCardMerchantApiToken = "tok", ClientCardMerchantApiOverrideCustomer = "", ClientExpireDate = DateTime.Today.AddYears(2), ClientCardCreatedDate = DateTime.UtcNow };
 			card.Save();
@@ -307,7 +308,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job34_CardTopUpApproved_PaysTheInvoiceAndCreditsTheBalance()
 		{
-			long c = NewClient("TopupApproved"), customer = NewClient("TopupPaid", prepaid: true);
+			long c = JobData.NewClient("TopupApproved").IdClient, customer = NewPrepaidCustomer("TopupPaid");
 			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetConQuoteCreatedMerchant_Customer, JsonConvert.SerializeObject(new ClientMerchantConfigDto { MerchantApiType = MerchantApi.Braintree, MerchantId = "m", MerchantPublicKey = "p", MerchantPrivateKey = "k" }));
 			var card = new ClientCard { IdClient = c, CustomerIdClient = customer, ClientCardStatus = (int)ClientCardStatus.ActivePrimary, ClientCardMerchantApiLimited = (int)MerchantApi.Braintree, ClientCardMerchantApiToken = "tok", ClientCardMerchantApiOverrideCustomer = "", ClientExpireDate = DateTime.Today.AddYears(2), ClientCardCreatedDate = DateTime.UtcNow };
 			card.Save();
@@ -335,7 +336,7 @@ namespace Backend.Tests.Jobs
 
 		private static long NewMerchantClient(MerchantApi type, string account = "ABC0001", string password = "pw")
 		{
-			long c = NewClient("Merchant" + type);
+			long c = JobData.NewClient("Merchant" + type).IdClient;
 			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetConQuoteCreatedMerchant_Customer, JsonConvert.SerializeObject(new ClientMerchantConfigDto { MerchantApiType = type, MerchantAccountNumber = account, MerchantAccountPwd = password, MerchantTestAccount = true }));
 			return c;
 		}
@@ -408,7 +409,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job35_Braintree_DeclinesUnlessTheGatewayApproves()
 		{
-			long c = NewClient("Braintree");
+			long c = JobData.NewClient("Braintree").IdClient;
 			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetConQuoteCreatedMerchant_Customer, JsonConvert.SerializeObject(new ClientMerchantConfigDto { MerchantApiType = MerchantApi.Braintree, MerchantId = "m", MerchantPublicKey = "p", MerchantPrivateKey = "k" }));
 			var card = new ClientCard { IdClient = c, ClientCardStatus = (int)ClientCardStatus.ActivePrimary, ClientCardMerchantApiLimited = (int)MerchantApi.Braintree, ClientCardMerchantApiToken = "tok", ClientCardMerchantApiOverrideCustomer = "", ClientExpireDate = DateTime.Today.AddYears(2), ClientCardCreatedDate = DateTime.UtcNow };
 			card.Save();
@@ -434,7 +435,7 @@ namespace Backend.Tests.Jobs
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, GatewayXml("NABTransactMessage", true))))
 			{
 				Consts.NABSettings.MerchantTestUrl = gateway.Url;
-				long unlinked = NewClient("NoMerchant");
+				long unlinked = JobData.NewClient("NoMerchant").IdClient;
 
 				Assert.False(CreditCardProxy.IsClientMerchantLinked(unlinked));
 				Assert.Null(CreditCardProxy.SendPaymentRequest(unlinked, NewPayment()));
@@ -461,7 +462,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job36_GetClientDortanixRates_MakesTheDefaultRateCardOnce()
 		{
-			long c = NewClient("Rates");
+			long c = JobData.NewClient("Rates").IdClient;
 
 			DortanixRates first = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.UtcNow.Date);
 			DortanixRates second = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.UtcNow.Date);
@@ -476,7 +477,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job36_ApplySmsCredit_CreditsTheRateCardInForceToday()
 		{
-			long c = NewClient("SmsCredit");
+			long c = JobData.NewClient("SmsCredit").IdClient;
 			DortanixRates old = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.UtcNow.Date);
 			var current = new DortanixRates { IdClient = c, DortanixRateStartDate = DateTime.Today.AddDays(-7), DortanixRatesStatus = (int)DortanixRatesStatus.Active, DortanixSmsRate = 0.1m };
 			current.Save();
@@ -492,7 +493,7 @@ namespace Backend.Tests.Jobs
 		/// <summary>A tenant signed up as the sign-up job makes one (a trial), then set to the status given.</summary>
 		private static long NewTenant(string name, ClientSystemStatus status)
 		{
-			Client client = new ClientHelper().AddClient(0, name + " " + Guid.NewGuid().ToString("N").Substring(0, 6), name + "@x.test", 0, false);
+			Client client = JobData.NewClient(name, true);
 			if (client.ClientSystemStatus != (int)status)
 			{
 				client.ClientSystemStatus = (int)status;
@@ -685,7 +686,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job36_SendAccountComms_WithoutAnAccountsContact_SendsAndLogsNothing()
 		{
-			long c = NewClient("TenantNoContact");
+			long c = JobData.NewClient("TenantNoContact").IdClient;
 
 			DortanixAccountCommsHelper.SendAccountComms(c, DortanixAccountCommsType.TrialPeriodExpired);
 

@@ -24,11 +24,6 @@ namespace Backend.Tests.Jobs
 			Consts.EmailSettings.SystemEmailDomain = "courier.test";
 		}
 
-		private static long NewClient(string name)
-		{
-			return JobData.NewClient(name).IdClient;
-		}
-
 		private static FileLocationDto NewFile(string name, byte[] content)
 		{
 			var file = new FileLocationDto(UserSecurityDto.GetCurrentUser(), name);
@@ -72,7 +67,7 @@ namespace Backend.Tests.Jobs
 		{
 			using (var smtp = new LocalSmtp())
 			{
-				long c = NewClient("Mail");
+				long c = JobData.NewClient("Mail").IdClient;
 				long map = NewSmtpMap(c, smtp.Port);
 
 				string sentText = new EmailProxy().SendEmailTest(NewEmail(c, map, "Consignment C50")); bool sent = sentText == "C"; Assert.Equal("C", sentText);
@@ -93,7 +88,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job50_PlaceholderSubjectAndBodyWithoutAttachment_IsDroppedAsDone()
 		{
-			long c = NewClient("MailEmpty");
+			long c = JobData.NewClient("MailEmpty").IdClient;
 			var email = new EmailDto(0) { IdClient = c, Subject = "", BodyText = "" };
 			email.InsertEmailTo("receiver@example.test");
 
@@ -108,7 +103,7 @@ namespace Backend.Tests.Jobs
 		{
 			using (var smtp = new LocalSmtp("553 5.7.1 Relay access denied"))
 			{
-				long c = NewClient("MailRefused");
+				long c = JobData.NewClient("MailRefused").IdClient;
 
 				string result = new EmailProxy().SendEmailTest(NewEmail(c, NewSmtpMap(c, smtp.Port), "Refused"));
 
@@ -120,7 +115,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job50_FailedSend_IsLoggedAndResentFromItsStoredEml()
 		{
-			long c = NewClient("MailResend");
+			long c = JobData.NewClient("MailResend").IdClient;
 			int port = LocalServer.FreePort();
 			long map = NewSmtpMap(c, port);
 
@@ -153,7 +148,7 @@ namespace Backend.Tests.Jobs
 			{
 				Consts.EmailSettings.SmtpServer = "127.0.0.1";
 				Consts.EmailSettings.SmtpPort = smtp.Port;
-				long c = NewClient("MailFallback");
+				long c = JobData.NewClient("MailFallback").IdClient;
 
 				string result = new EmailProxy().SendEmailTest(NewEmail(c, 0, "Fallback"));
 
@@ -171,7 +166,7 @@ namespace Backend.Tests.Jobs
 
 		private static long NewSmsClient(decimal credit)
 		{
-			long c = NewClient("Sms");
+			long c = JobData.NewClient("Sms").IdClient;
 			ClientSettingsHelper.SetBool(c, ClientSettingsNames.EnableSmsFramework, true);
 			DortaNixRateHelper.GetClientDortanixRates(c, DateTime.UtcNow.Date);
 			if (credit != 0)
@@ -233,7 +228,7 @@ namespace Backend.Tests.Jobs
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:1:0.05")))
 			{
 				Consts.SmsApiUrl1 = gateway.Url + "sms.do";
-				long c = NewClient("SmsOff");
+				long c = JobData.NewClient("SmsOff").IdClient;
 
 				SmsSent sms = SmsProxy.SendSms(new SmsNewDataDto { IdClient = c, PhoneNumber = "0400000053", Message = "hi" });
 
@@ -319,7 +314,7 @@ namespace Backend.Tests.Jobs
 		{
 			using (var ftp = new LocalFtp("secret"))
 			{
-				long c = NewClient("Ftp");
+				long c = JobData.NewClient("Ftp").IdClient;
 				FileLocationDto file = NewFile("manifest52.csv", Encoding.ASCII.GetBytes("con,qty\r\nC1,2\r\n"));
 
 				SendFtpResultDto result = new FtpProxy().SendFtp(NewFtp(c, ftp.Port, "secret", file));
@@ -339,7 +334,7 @@ namespace Backend.Tests.Jobs
 		{
 			using (var ftp = new LocalFtp("secret"))
 			{
-				long c = NewClient("FtpRefused");
+				long c = JobData.NewClient("FtpRefused").IdClient;
 				FileLocationDto file = NewFile("manifest52b.csv", Encoding.ASCII.GetBytes("x"));
 
 				SendFtpResultDto result = new FtpProxy().SendFtp(NewFtp(c, ftp.Port, "wrong", file));
@@ -467,7 +462,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job54_SendPrintJob_QueuesOneJobPerCopyForThePrintServer()
 		{
-			long printer = NewPrinter(NewClient("Print"), CloudPrinterType.DortaNixClient);
+			long printer = NewPrinter(JobData.NewClient("Print").IdClient, CloudPrinterType.DortaNixClient);
 			FileLocationDto pdf = NewFile("label54.pdf", Pdf(1));
 
 			bool queued = CloudPrinterHelper.SendPrintJob(printer, pdf, 2);
@@ -482,7 +477,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job54_PdfOverNinePages_IsSplitIntoBatches()
 		{
-			long printer = NewPrinter(NewClient("PrintLong"), CloudPrinterType.DortaNixClient);
+			long printer = NewPrinter(JobData.NewClient("PrintLong").IdClient, CloudPrinterType.DortaNixClient);
 			FileLocationDto pdf = NewFile("labels54.pdf", Pdf(12));
 
 			Assert.True(CloudPrinterHelper.SendPrintJob(printer, pdf));
@@ -494,7 +489,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job54_NonPdfFile_IsRefused()
 		{
-			long printer = NewPrinter(NewClient("PrintTxt"), CloudPrinterType.DortaNixClient);
+			long printer = NewPrinter(JobData.NewClient("PrintTxt").IdClient, CloudPrinterType.DortaNixClient);
 
 			Assert.False(CloudPrinterHelper.SendPrintJob(printer, NewFile("label54.txt", Encoding.ASCII.GetBytes("x")), 1));
 			Assert.Empty(Jobs(printer));
@@ -528,7 +523,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job55_CreatePbxCall_RecordsTheCallInProgress()
 		{
-			PbxAccount account = NewPbxAccount(NewClient("Pbx"), "AUTH55");
+			PbxAccount account = NewPbxAccount(JobData.NewClient("Pbx").IdClient, "AUTH55");
 
 			PbxHelper.CreatePbxCall(new PbxPlivoXmlRequestDto { CallUUID = "u55", CallStatus = "in-progress", Direction = "inbound", From = "61390000000", To = "61390000001", CallerName = "Bob", SessionStart = "2024-05-01 10:20:30" }, account.IdPbxAccount);
 
@@ -544,7 +539,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job55_TransferThenHangup_MovesTheLegAndFreesTheHandsets()
 		{
-			PbxAccount account = NewPbxAccount(NewClient("PbxTransfer"), "AUTH55T");
+			PbxAccount account = NewPbxAccount(JobData.NewClient("PbxTransfer").IdClient, "AUTH55T");
 			PbxEndpoint first = NewEndpoint(account, "desk1-" + account.IdPbxAccount), second = NewEndpoint(account, "desk2-" + account.IdPbxAccount);
 			PbxHelper.CreatePbxCall(new PbxPlivoXmlRequestDto { CallUUID = "u55t", CallStatus = "ringing", Direction = "inbound", From = "1", To = "2" }, account.IdPbxAccount);
 			PbxCall call = PbxHelper.GetCallByUuid("u55t");
@@ -576,7 +571,7 @@ namespace Backend.Tests.Jobs
 			using (var plivo = new LocalHttp(r => Tuple.Create(200, list)))
 			{
 				Consts.PlivoUrl = plivo.Url + "v1/";
-				long c = NewClient("PbxSync");
+				long c = JobData.NewClient("PbxSync").IdClient;
 				PbxAccount account = NewPbxAccount(c, "AUTH55S");
 				NewEndpoint(account, "anna55");
 

@@ -19,11 +19,6 @@ namespace Backend.Tests.Jobs
 		{
 		}
 
-		private static long NewClient(string name)
-		{
-			return JobData.NewClient(name).IdClient;
-		}
-
 		private static Consignment NewConsignment(long idClient, string number)
 		{
 			var con = new Consignment { IdClient = idClient, ConsignmentNumber = number, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow };
@@ -55,7 +50,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job46_ConsignmentListMergesToCsv()
 		{
-			long c = NewClient("Edi");
+			long c = JobData.NewClient("Edi").IdClient;
 			Consignment con = NewConsignment(c, "T46-" + c);
 
 			List<ExportKeyValuesRowDto> rows = ExportHelper.PopulateConsignmentList(new List<long> { con.IdConsignment }, new MergeDataFormatHelperDto(new TimeCultureDto(), c));
@@ -67,7 +62,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job46_SenderAndReceiverSuburbsComeFromTheirOwnJoins()
 		{
-			long c = NewClient("EdiSub");
+			long c = JobData.NewClient("EdiSub").IdClient;
 			var sender = new Suburbs { Suburb = "Carlton", Postcode = "3053", State = "VIC" };
 			sender.Save();
 			var receiver = new Suburbs { Suburb = "Sydney", Postcode = "2000", State = "NSW" };
@@ -105,7 +100,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job46_ExportCheckRequestFillsThreeReasonSlotsAndIsSaved()
 		{
-			long c = NewClient("EdiFlag");
+			long c = JobData.NewClient("EdiFlag").IdClient;
 			Consignment con = NewConsignment(c, "F46-" + c);
 
 			ConsignmentHelper.ConsignmentExportCheckReq(con, ConsignmentExportCheckReqReason.ConsignmentCreated, "rule1");
@@ -131,7 +126,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job47_LabelTemplateRendersToATrialMarkedPdf()
 		{
-			long c = NewClient("Label");
+			long c = JobData.NewClient("Label").IdClient;
 			Consignment con = NewConsignment(c, "L47-" + c);
 			NewReportTemplate(c, ReportTemplateType.ConsignmentLabel.ToString(), NewTemplateFile(c, "label.mrt"));
 
@@ -149,7 +144,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job47_TemplateWhoseRuleDoesNotMatchIsNotChosen()
 		{
-			long c = NewClient("LabelRule");
+			long c = JobData.NewClient("LabelRule").IdClient;
 			Consignment con = NewConsignment(c, "R47-" + c);
 			NewReportTemplate(c, ReportTemplateType.ConsignmentLabel.ToString(), NewTemplateFile(c, "other.mrt"), "consignmentnumber eq 'NOPE'");
 
@@ -177,7 +172,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job48_FixedReportWritesThePdf()
 		{
-			long c = NewClient("Fixed");
+			long c = JobData.NewClient("Fixed").IdClient;
 			long idFile = NewTemplateFile(c, "salesbyweek.mrt");
 			NewReportTemplate(c, ReportTemplateType.FixedReportSalesByWeek.ToString(), idFile);
 			var rule = NewFixedReportRule(c, ReportTemplateType.FixedReportSalesByWeek, ReportExportFileType.PdfFile,
@@ -193,7 +188,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job48_FixedReportWithoutTemplateIsNull()
 		{
-			long c = NewClient("FixedNone");
+			long c = JobData.NewClient("FixedNone").IdClient;
 			var rule = NewFixedReportRule(c, ReportTemplateType.FixedReportSalesByWeek, ReportExportFileType.PdfFile, new ReportExportParametersDto { ReportTemplateIdFileLocation = 999999 });
 
 			Assert.Null(ReportHelper.GenerateFixedReport(rule));
@@ -208,7 +203,7 @@ namespace Backend.Tests.Jobs
 		[InlineData(ReportTemplateType.FixedReportLinehaulCost)]
 		public void Job48_AgentFilterByNameReachesTheReportAsTheAgentsId(ReportTemplateType tag)
 		{
-			long c = NewClient("FixedAgents");
+			long c = JobData.NewClient("FixedAgents").IdClient;
 			var agent = new Client { ClientName = "Agent " + c, ClientSystemStatus = (int)ClientSystemStatus.Enabled };
 			agent.Save();
 			new AgentClientMap { IdClient = c, AgentIdClient = agent.IdClient, Status = (int)AgentClientMapStatus.Active }.Save();
@@ -229,7 +224,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job49_MergedEmailRendersTheClientsTemplates()
 		{
-			long c = NewClient("Merge");
+			long c = JobData.NewClient("Merge").IdClient;
 			new MergeDocuments { IdClient = c, MergeDocumentEnabled = true, MergeDocumentType = "Test49Subject", MergeDocumentText = "Hi @Model.Name" }.Save();
 			new MergeDocuments { IdClient = c, MergeDocumentEnabled = true, MergeDocumentType = "Test49TextBody", MergeDocumentText = "Your parcel @Model.Number is on its way" }.Save();
 
@@ -242,7 +237,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job49_ClientWithoutTemplatesFallsBackToTheSharedOnes()
 		{
-			long c = NewClient("MergeShared");
+			long c = JobData.NewClient("MergeShared").IdClient;
 			string type = "Shared49" + c;
 			new MergeDocuments { MergeDocumentEnabled = true, MergeDocumentType = type + "Subject", MergeDocumentText = "Shared @Model.Name" }.Save();
 			new MergeDocuments { MergeDocumentEnabled = false, MergeDocumentType = type + "TextBody", MergeDocumentText = "disabled" }.Save();

@@ -68,7 +68,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void RemovePriceFromInvoice_TakesThePriceOffAndLeavesTheOther()
 		{
-			long c = J3Data.NewClient("Remove Co"), cust = J3Data.NewClient("Remove Cust");
+			long c = JobData.NewClient("Remove Co", true).IdClient, cust = JobData.NewClient("Remove Cust", true).IdClient;
 			long a = PricedConsignment(c, cust), b = PricedConsignment(c, cust);
 			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(a).IdPrice, 0, me, DateTime.Today);
 			InvoiceHelper.AddPriceToInvoice(CustomerPrice(b).IdPrice, 0, me, DateTime.Today);
@@ -84,7 +84,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void RemovePriceFromInvoice_AnApprovedInvoiceKeepsItsPrice()
 		{
-			long c = J3Data.NewClient("Locked Co"), cust = J3Data.NewClient("Locked Cust");
+			long c = JobData.NewClient("Locked Co", true).IdClient, cust = JobData.NewClient("Locked Cust", true).IdClient;
 			long a = PricedConsignment(c, cust);
 			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(a).IdPrice, 0, me, DateTime.Today);
 			Invoice invoice = LoadInvoice(idInvoice);
@@ -100,7 +100,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void RemoveFromCustomerInvoices_TakesTheConsignmentsCustomerPriceOff()
 		{
-			long c = J3Data.NewClient("Uninvoice Co"), cust = J3Data.NewClient("Uninvoice Cust");
+			long c = JobData.NewClient("Uninvoice Co", true).IdClient, cust = JobData.NewClient("Uninvoice Cust", true).IdClient;
 			long a = PricedConsignment(c, cust);
 			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(a).IdPrice, 0, me, DateTime.Today);
 
@@ -113,7 +113,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void PerformFullInvoicePriceCheck_ReleasesAPricePointingAtTheInvoiceWithoutALine()
 		{
-			long c = J3Data.NewClient("Check Co"), cust = J3Data.NewClient("Check Cust");
+			long c = JobData.NewClient("Check Co", true).IdClient, cust = JobData.NewClient("Check Cust", true).IdClient;
 			long a = PricedConsignment(c, cust), b = PricedConsignment(c, cust);
 			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(a).IdPrice, 0, me, DateTime.Today);
 			Price stray = CustomerPrice(b);
@@ -133,12 +133,12 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void ValidateCheckManualInvoiceAdd_ReportsUnknownNumbersOnTheInvoiceAndRefusesAnotherClient()
 		{
-			long c = J3Data.NewClient("Manual Co"), cust = J3Data.NewClient("Manual Cust");
+			long c = JobData.NewClient("Manual Co", true).IdClient, cust = JobData.NewClient("Manual Cust", true).IdClient;
 			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(PricedConsignment(c, cust)).IdPrice, 0, me, DateTime.Today);
 			string missing = "NOPE" + Unique();
 			var dto = new InvoiceManualAddInputDto { IdClient = c, IdInvoice = idInvoice, IdUser = me };
 			dto.DataRows.Add(new Dictionary<InvoiceImportMappingFields, string> { { InvoiceImportMappingFields.ConsignmentNumber, missing }, { InvoiceImportMappingFields.BasePrice, "12.50" } });
-			var other = new InvoiceManualAddInputDto { IdClient = J3Data.NewClient("Manual Other"), IdInvoice = idInvoice, IdUser = me };
+			var other = new InvoiceManualAddInputDto { IdClient = JobData.NewClient("Manual Other", true).IdClient, IdInvoice = idInvoice, IdUser = me };
 			other.DataRows.AddRange(dto.DataRows);
 
 			InvoiceManualAddResultSummaryDto result = InvoiceHelper.ValidateCheckManualInvoiceAdd(dto);
@@ -180,7 +180,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void PerformFullInvoicePriceCheck_DropsALevyTheRateCardNoLongerGivesFromTheTotals()
 		{
-			long c = J3Data.NewClient("Levy Drop"), cust = J3Data.NewClient("Levy Drop Cust");
+			long c = JobData.NewClient("Levy Drop", true).IdClient, cust = JobData.NewClient("Levy Drop Cust", true).IdClient;
 			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(PricedConsignment(c, cust)).IdPrice, 0, me, DateTime.Today);
 			decimal before = LoadInvoice(idInvoice).InvoiceGrandTotal;
 
@@ -198,7 +198,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void BreakUpInvoiceForExport_MakesARowPerConsignmentAndManualChargeThatAddUpToTheInvoice()
 		{
-			long c = J3Data.NewClient("Export Co"), cust = J3Data.NewClient("Export Cust");
+			long c = JobData.NewClient("Export Co", true).IdClient, cust = JobData.NewClient("Export Cust", true).IdClient;
 			long a = PricedConsignment(c, cust);
 			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(a).IdPrice, 0, me, DateTime.Today);
 			Assert.True(PriceHelper.AddInvoicePrice(c, me, idInvoice, PriceType.InvoiceManual, "Fuel", 10m));
@@ -223,7 +223,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void RemovePrepaidLinks_GivesTheUsageThatWentOverTheLimitBackToTheBalance()
 		{
-			long c = J3Data.NewClient("Prepaid Co");
+			long c = JobData.NewClient("Prepaid Co", true).IdClient;
 			var customer = new Client { ClientName = "Prepaid Cust " + Unique(), CustomerIsPrePaid = true };
 			customer.Save();
 			long cust = customer.IdClient;
@@ -247,7 +247,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void GetPrepaidPayoutValue_LeavesTheBonusCreditOut()
 		{
-			long c = J3Data.NewClient("Payout");
+			long c = JobData.NewClient("Payout", true).IdClient;
 			var customer = new Client { ClientName = "Payout Cust " + Unique(), CustomerIsPrePaid = true };
 			customer.Save();
 			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetTopupLimited_Customer, Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new MerchantTopupLimitDto { ID = 1, Title = "Gold", CreditValue = 100m, BonusValue = 10m } }));
@@ -266,7 +266,7 @@ namespace Backend.Tests.Jobs
 
 		private static long NewBraintreeMerchant(string name)
 		{
-			long c = J3Data.NewClient(name);
+			long c = JobData.NewClient(name, true).IdClient;
 			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetConQuoteCreatedMerchant_Customer, Newtonsoft.Json.JsonConvert.SerializeObject(new ClientMerchantConfigDto { MerchantApiType = MerchantApi.Braintree, MerchantId = "m", MerchantPublicKey = "p", MerchantPrivateKey = "k", MerchantTestAccount = true }));
 			return c;
 		}
@@ -274,7 +274,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void LinkNonceToBraintreeCustomer_DeclinedByTheGateway_StoresNoCard()
 		{
-			long c = NewBraintreeMerchant("Nonce Declined"), cust = J3Data.NewClient("Nonce Declined Cust");
+			long c = NewBraintreeMerchant("Nonce Declined"), cust = JobData.NewClient("Nonce Declined Cust", true).IdClient;
 
 			Assert.Equal(0, DortaNix.Common.Comminucations.BraintreeTv.BraintreeHelper.LinkNonceToBraintreeCustomer(c, cust, "nonce-1"));
 
@@ -284,7 +284,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void LinkNonceToBraintreeCustomer_MakesTheNewCardThePrimaryOne()
 		{
-			long c = NewBraintreeMerchant("Nonce"), cust = J3Data.NewClient("Nonce Cust");
+			long c = NewBraintreeMerchant("Nonce"), cust = JobData.NewClient("Nonce Cust", true).IdClient;
 			long first, second;
 			Braintree.BraintreeStandIn.SetApproving(true);
 			try
@@ -319,7 +319,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void CreateStatement_RendersTheTenantsStatementAndKeepsItOnTheInvoice()
 		{
-			long c = J3Data.NewClient("Statement");
+			long c = JobData.NewClient("Statement", true).IdClient;
 			DortanixInvoice invoice = NewDortanixInvoice(c, 10m);
 
 			DortanixInvoiceHelper.CreateStatement(invoice);
@@ -335,7 +335,7 @@ namespace Backend.Tests.Jobs
 		[InlineData(15, DortanixInvoiceStatus.PartPaid)]
 		public void ProcessPayBearPayment_BooksTheCryptoPaymentOnTheInvoice(int paid, DortanixInvoiceStatus status)
 		{
-			long c = J3Data.NewClient("Crypto");
+			long c = JobData.NewClient("Crypto", true).IdClient;
 			DortanixInvoice invoice = NewDortanixInvoice(c, 40m);
 			var crypto = new CryptoInvoice { IdClient = c, InvoiceId = invoice.IdDortanixInvoice, CryptoInvoiceNumber = "PB" + Unique(), CryptoFiatAmount = paid, CryptoCreatedDate = DateTime.UtcNow,
 				InvoiceType = (int)CryptoInvoiceType.Dortanix, CryptoCode = "BTC", CryptoAmount = 0.001m, CryptoExchangeRate = paid / 0.001m };
@@ -402,7 +402,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void CreateDortaNixInvoiceDetail_ChargesTheDaysCountOnTheWeeksInvoiceOnce()
 		{
-			long c = J3Data.NewClient("Usage");
+			long c = JobData.NewClient("Usage", true).IdClient;
 			DortanixRates rates = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.Today);
 			decimal rate = rates.DortanixPerRate.GetValueOrDefault(Consts.DortaNixDefaultRates.DortanixPerRate)
 				+ (GeneralHelper.PriceModuleModuleEnabled(c) ? rates.DortanixPricingPerUnitRate.GetValueOrDefault(Consts.DortaNixDefaultRates.DortanixPricingPerUnitRate) : 0m);
@@ -424,7 +424,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void CreateDortaNixInvoiceDetailModule_ChargesTheModuleRateAndKeepsOneLinePerModule()
 		{
-			long c = J3Data.NewClient("Module");
+			long c = JobData.NewClient("Module", true).IdClient;
 			DortanixInvoice invoice = NewDortanixInvoice(c, 0m);
 			decimal rate = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.Today).DortanixEquipmentPerDeviceRate.GetValueOrDefault(Consts.DortaNixDefaultRates.DortanixEquipmentModuleRate);
 

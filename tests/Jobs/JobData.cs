@@ -9,8 +9,12 @@ namespace Backend.Tests.Jobs
 	/// <summary>Rows the consignment jobs start from: a client of its own, two suburbs and a booking made through the booking job.</summary>
 	public static class JobData
 	{
-		public static Client NewClient(string name = "Job client")
+		/// <summary>A client of its own: a bare Client row, or with signUp one signed up as the program signs up a tenant
+		/// (ClientHelper.AddClient: its settings, security roles, trial, DortaNix rates and accounts contact).</summary>
+		public static Client NewClient(string name = "Job client", bool signUp = false)
 		{
+			if (signUp)
+				return new ClientHelper().AddClient(0, name + " " + Guid.NewGuid().ToString("N").Substring(0, 6), name.Replace(" ", "") + "@x.test", 0, false);
 			MakeSuburbs();
 			var client = new Client { ClientName = name + " " + Guid.NewGuid().ToString("N").Substring(0, 6) };
 			client.Save();

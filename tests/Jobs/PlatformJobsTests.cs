@@ -23,11 +23,6 @@ namespace Backend.Tests.Jobs
 		{
 		}
 
-		internal static long NewClient(string name)
-		{
-			return new ClientHelper().AddClient(0, name, name.Replace(" ", "") + "@x.test", 0, false).IdClient;
-		}
-
 		/// <summary>Runs an action as the current user working in the given client, as a signed-in user would.</summary>
 		internal static void AsClient(long idClient, Action<UserSecurityDto> action)
 		{
@@ -47,8 +42,8 @@ namespace Backend.Tests.Jobs
 		/// <summary>A new trial client that is not the one the system user stands for.</summary>
 		internal static long NewOwnClient(string name)
 		{
-			long idClient = NewClient(name);
-			return idClient == Consts.SystemIdClient ? NewClient(name) : idClient;
+			long idClient = JobData.NewClient(name, true).IdClient;
+			return idClient == Consts.SystemIdClient ? JobData.NewClient(name, true).IdClient : idClient;
 		}
 
 		/// <summary>
@@ -245,7 +240,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void ExportSystemMonitor_RaisesTheAlertByTheWaitingAttempts()
 		{
-			long idClient = NewClient("Monitor Test");
+			long idClient = JobData.NewClient("Monitor Test", true).IdClient;
 			var rule = new ExportRule { IdClient = idClient, ExportRuleName = "Status out", ExportRuleStatus = ExportRuleStatus.Enabled.ToString(), ExportRuleType = ExportRuleType.ConsignmentStatusUpdates.ToString() };
 			rule.Save();
 
@@ -265,7 +260,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Save_WritesDataChangeAndStatusChangeRowsThatPopulateChangesLists()
 		{
-			long idClient = NewClient("Audit Test");
+			long idClient = JobData.NewClient("Audit Test", true).IdClient;
 			var vehicle = new Vehicle { IdClient = idClient, VehicleName = "Van A", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
 			vehicle.Save();
 			vehicle.VehicleName = "Van B";
@@ -291,7 +286,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Settings_StoreTypedValuesPerScope()
 		{
-			long idClient = NewClient("Settings Test");
+			long idClient = JobData.NewClient("Settings Test", true).IdClient;
 			long idUser = UserSecurityDto.GetCurrentUser().IdUser;
 
 			ClientSettingsHelper.SetInt(idClient, "SettingsTestCount", 7);
@@ -329,7 +324,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void UpdateSingleField_SavesTheFieldOfTheUsersOwnRecordOnly()
 		{
-			long idClient = NewClient("Field Test");
+			long idClient = JobData.NewClient("Field Test", true).IdClient;
 			var vehicle = new Vehicle { IdClient = idClient, VehicleName = "Van 0", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
 			vehicle.Save();
 

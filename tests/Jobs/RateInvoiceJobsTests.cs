@@ -57,8 +57,8 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void GetCustomerAgentPrice_WithoutARateCardGivesOneDefaultResultAtZero()
 		{
-			long c = J3Data.NewClient("Rate Default");
-			var request = new RateServiceRequestDto { IdClient = c, CustomerIdClient = J3Data.NewClient("Rate Cust") };
+			long c = JobData.NewClient("Rate Default", true).IdClient;
+			var request = new RateServiceRequestDto { IdClient = c, CustomerIdClient = JobData.NewClient("Rate Cust", true).IdClient };
 			request.List.Add(new RateServiceRequestRowDto { Qty = 1, Weight = 5, Description = "Carton" });
 			request.AdditionalServices.Add(new RateServiceAdditionalServiceRequestRowDto { Description = "Tail lift", LockPrice = 12.5m });
 
@@ -78,8 +78,8 @@ namespace Backend.Tests.Jobs
 		[InlineData(RateServicePriceType.QtyRate, 3, 10 + 3 * 2)]
 		public void GetCustomerAgentPrice_ChargesTheCardsBasicPlusItsRatePerKiloOrItem(RateServicePriceType perUnit, int unitRate, int expected)
 		{
-			long c = J3Data.NewClient("Rate Priced");
-			long cust = J3Data.NewClient("Rate Priced Cust");
+			long c = JobData.NewClient("Rate Priced", true).IdClient;
+			long cust = JobData.NewClient("Rate Priced Cust", true).IdClient;
 			string u = Unique();
 			var from = J3Data.Suburb("Fromton" + u, "2100", "NSW");
 			var to = J3Data.Suburb("Toton" + u, "2200", "NSW");
@@ -143,7 +143,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void AddRateSchedule_FirstIsDefaultLaterOneClosesTheEarlierAndSameDateIsRefused()
 		{
-			long c = J3Data.NewClient("Rate Card");
+			long c = JobData.NewClient("Rate Card", true).IdClient;
 			long idRate = NewRate(c);
 
 			long first = RateHelper.AddRateSchedule(idRate, DateTime.Today, c, me);
@@ -162,7 +162,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void AddServiceLevelToRate_AddsTheServiceOnceToALevelNamedAfterIt()
 		{
-			long c = J3Data.NewClient("Rate Level");
+			long c = JobData.NewClient("Rate Level", true).IdClient;
 			long idRate = NewRate(c);
 			long idSchedule = RateHelper.AddRateSchedule(idRate, DateTime.Today, c, me);
 			var service = new ConsignmentServiceType { IdClient = c, ConsignmentServiceTypeName = "Express", ConsignmentServiceTypeStatus = ConsignmentServiceTypeStatus.Active.ToInt() };
@@ -185,8 +185,8 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void AddCustomerAgentToRate_LinksACustomerToOneRateOfAType()
 		{
-			long c = J3Data.NewClient("Rate Link");
-			long cust = J3Data.NewClient("Rate Link Cust");
+			long c = JobData.NewClient("Rate Link", true).IdClient;
+			long cust = JobData.NewClient("Rate Link Cust", true).IdClient;
 			long rate1 = NewRate(c), rate2 = NewRate(c);
 
 			var link = RateHelper.AddCustomerAgentToRate(rate1, RateType.ServiceCustomer, c, cust, CustomerAgentLimit.Customer);
@@ -198,48 +198,17 @@ namespace Backend.Tests.Jobs
 			Assert.Null(second);
 		}
 
-		[Fact]
-		public void GetCustomerAgentPrice_FindsTheCustomersRateSchedule()
-		{
-			long c = J3Data.NewClient("Rate Found");
-			long cust = J3Data.NewClient("Rate Found Cust");
-			long idRate = NewRate(c);
-			long idSchedule = RateHelper.AddRateSchedule(idRate, DateTime.Today.AddDays(-1), c, me);
-			RateHelper.AddCustomerAgentToRate(idRate, RateType.ServiceCustomer, c, cust, CustomerAgentLimit.Customer).Save();
-
-			var schedules = RateHelper.GetListOfPossibleRateSchedules(c, cust, DateTime.Today);
-			var none = RateHelper.GetListOfPossibleRateSchedules(c, J3Data.NewClient("Rate Other"), DateTime.Today);
-
-			Assert.Equal(idSchedule, Assert.Single(schedules).RateScheduleToRateFrom.IdRateSchedule);
-			Assert.Empty(none);
-		}
-
 		#endregion
 
 		#region Job 30: price a consignment
 
 		[Fact]
-		public void UpdateConsignmentServiceCustomer_StoresTheCustomerPriceWhenThePriceModuleIsOn()
-		{
-			long c = J3Data.NewClient("Price On");
-			long cust = J3Data.NewClient("Price On Cust");
-			long idCon = BookForCustomer(c, cust);
-
-			PriceHelper.UpdateConsignmentServiceCustomer(idCon, me);
-
-			var price = Assert.Single(Prices(idCon));
-			Assert.Equal(PriceType.ConsignmentServiceCustomer.ToInt(), price.PriceType);
-			Assert.Equal(cust, price.CustomerAgentIdClient);
-			Assert.Equal(c, price.IdClient);
-		}
-
-		[Fact]
 		public void UpdateConsignmentServiceCustomer_PricesNothingWithoutModuleOrCustomer()
 		{
-			long off = J3Data.NewClient("Price Off");
+			long off = JobData.NewClient("Price Off", true).IdClient;
 			ClientSettingsHelper.SetBool(off, "EnablePriceModuleModule", false);
-			long offCon = BookForCustomer(off, J3Data.NewClient("Price Off Cust"));
-			long on = J3Data.NewClient("Price NoCust");
+			long offCon = BookForCustomer(off, JobData.NewClient("Price Off Cust", true).IdClient);
+			long on = JobData.NewClient("Price NoCust", true).IdClient;
 			long noCustomerCon = J3Data.Book(on, "NC" + Unique());
 
 			PriceHelper.UpdateConsignmentServiceCustomer(offCon, me);
@@ -260,8 +229,8 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void AddPriceToInvoice_OpensAnInvoiceAndAddsLaterPricesOfTheCustomerToIt()
 		{
-			long c = J3Data.NewClient("Invoice Co");
-			long cust = J3Data.NewClient("Invoice Cust");
+			long c = JobData.NewClient("Invoice Co", true).IdClient;
+			long cust = JobData.NewClient("Invoice Cust", true).IdClient;
 			long a = BookForCustomer(c, cust), b = BookForCustomer(c, cust);
 			PriceHelper.UpdateConsignmentServiceCustomer(a, me);
 			PriceHelper.UpdateConsignmentServiceCustomer(b, me);

@@ -30,13 +30,13 @@ namespace Backend.Tests.Jobs
 		private Card NewCard(RateType rateType, params (RateServicePriceType type, decimal value)[] prices)
 		{
 			string u = Unique();
-			return NewCard(J3Data.NewClient("Rules"), rateType, J3Data.Suburb("Fromton" + u, "2100", "NSW"), J3Data.Suburb("Toton" + u, "2200", "NSW"), "Pallet" + u, prices);
+			return NewCard(JobData.NewClient("Rules", true).IdClient, rateType, J3Data.Suburb("Fromton" + u, "2100", "NSW"), J3Data.Suburb("Toton" + u, "2200", "NSW"), "Pallet" + u, prices);
 		}
 
 		private Card NewCard(long c, RateType rateType, Suburbs from, Suburbs to, string item, params (RateServicePriceType type, decimal value)[] prices)
 		{
 			string u = Unique();
-			var card = new Card { C = c, Cust = J3Data.NewClient("Rules Cust"), From = from, To = to, Item = item };
+			var card = new Card { C = c, Cust = JobData.NewClient("Rules Cust", true).IdClient, From = from, To = to, Item = item };
 			card.IdRate = NewRate(card.C, rateType, u);
 			card.IdSchedule = RateHelper.AddRateSchedule(card.IdRate, DateTime.Today.AddDays(-1), card.C, me);
 			var limit = RateHelper.GetRateCardCustomerAgent(rateType);
@@ -162,7 +162,7 @@ namespace Backend.Tests.Jobs
 		public void Levy_TheCustomersOwnLevyWinsAndOthersGetTheClientDefault()
 		{
 			var card = NewCard(RateType.ServiceCustomer, Forty);
-			long other = J3Data.NewClient("Rules Other");
+			long other = JobData.NewClient("Rules Other", true).IdClient;
 			RateHelper.AddCustomerAgentToRate(card.IdRate, RateType.ServiceCustomer, card.C, other, CustomerAgentLimit.Customer).Save();
 			NewLevy(card.C, RateType.ServiceCustomer, 0.1m, RateLevyRateType.Percent, linkTo: card.Cust);
 			NewLevy(card.C, RateType.ServiceCustomer, 0.05m, RateLevyRateType.Percent, isDefault: true);
@@ -197,7 +197,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void AddRateLevyRate_SplitsThePeriodsAroundTheNewStartAndSkipsASameDayStart()
 		{
-			long c = J3Data.NewClient("Levy Dates");
+			long c = JobData.NewClient("Levy Dates", true).IdClient;
 			var levy = new RateLevy { IdClient = c, RateLevyName = "Fuel", RateLevyLogicFilter = "", RateLevyType = RateLevyType.FuelLevy.ToInt(), RateType = RateType.ServiceCustomer.ToInt(), RateLevyStatus = RateLevyStatus.Active.ToInt() };
 			levy.Save();
 			DateTime jan = DateTime.Today.AddDays(-60), feb = DateTime.Today.AddDays(-30), mar = DateTime.Today;
@@ -215,7 +215,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void DeleteRateLevyRate_ClosesTheGapItLeaves()
 		{
-			long c = J3Data.NewClient("Levy Delete");
+			long c = JobData.NewClient("Levy Delete", true).IdClient;
 			var levy = new RateLevy { IdClient = c, RateLevyName = "Fuel", RateLevyLogicFilter = "", RateLevyType = RateLevyType.FuelLevy.ToInt(), RateType = RateType.ServiceCustomer.ToInt(), RateLevyStatus = RateLevyStatus.Active.ToInt() };
 			levy.Save();
 			DateTime jan = DateTime.Today.AddDays(-60), feb = DateTime.Today.AddDays(-30), mar = DateTime.Today;
@@ -295,7 +295,7 @@ namespace Backend.Tests.Jobs
 		/// <summary>Two supplier rates of a new client, one per linked agent, and a booking on their run made through the booking job.</summary>
 		private (Card a, Card b, long idCon) TwoAgents()
 		{
-			long c = J3Data.NewClient("Rules Agents");
+			long c = JobData.NewClient("Rules Agents", true).IdClient;
 			string u = Unique();
 			var from = J3Data.Suburb("Fromton" + u, "2100", "NSW");
 			var to = J3Data.Suburb("Toton" + u, "2200", "NSW");
@@ -428,7 +428,7 @@ namespace Backend.Tests.Jobs
 		[InlineData(PriceType.ConsignmentServicePickupDelivery, 5, 71.5)]
 		public void LookForLevyAndTaxes_AddsTheSidesLevyAndTheTaxToAManualBase(PriceType priceType, int levy, double grand)
 		{
-			long c = J3Data.NewClient("Rules Manual"), cust = J3Data.NewClient("Rules Manual Cust"), agent = J3Data.NewClient("Rules Manual Agent");
+			long c = JobData.NewClient("Rules Manual", true).IdClient, cust = JobData.NewClient("Rules Manual Cust", true).IdClient, agent = JobData.NewClient("Rules Manual Agent", true).IdClient;
 			var con = JobData.LoadConsignment(J3Data.Book(c, "MP" + Unique()));
 			con.ConsignCustomerIdClient = cust;
 			con.Save();
@@ -473,7 +473,7 @@ namespace Backend.Tests.Jobs
 		{
 			var card = NewCard(RateType.ServiceCustomer, Forty);
 			long idRate = SameZonesRate(card);
-			long other = J3Data.NewClient("Rules Copy Cust");
+			long other = JobData.NewClient("Rules Copy Cust", true).IdClient;
 			RateHelper.AddCustomerAgentToRate(idRate, RateType.ServiceCustomer, card.C, other, CustomerAgentLimit.Customer).Save();
 
 			long idSchedule = RateHelper.CopyRateSchedule(new RateScheduleCopyDto { IdRateScheduleSrc = card.IdSchedule, IdRateDst = idRate, RateScheduleStartDate = DateTime.Today.AddDays(-1), PercentIncreaseDecrease = 0.1m, CreatedIdUser = me });
@@ -489,7 +489,7 @@ namespace Backend.Tests.Jobs
 		{
 			var card = NewCard(RateType.ServiceCustomer, Forty);
 			long idRate = SameZonesRate(card);
-			long other = J3Data.NewClient("Rules Shadow Cust");
+			long other = JobData.NewClient("Rules Shadow Cust", true).IdClient;
 			RateHelper.AddCustomerAgentToRate(idRate, RateType.ServiceCustomer, card.C, other, CustomerAgentLimit.Customer).Save();
 
 			long idShadow = RateHelper.RateShadowAdd(idRate, card.IdRate, card.C, me);
@@ -506,7 +506,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void DeleteRateSchedule_ClosesTheGapItLeaves()
 		{
-			long c = J3Data.NewClient("Rules Sched Delete");
+			long c = JobData.NewClient("Rules Sched Delete", true).IdClient;
 			long idRate = NewRate(c, RateType.ServiceCustomer, Unique());
 			DateTime jan = DateTime.Today.AddDays(-60), feb = DateTime.Today.AddDays(-30), mar = DateTime.Today;
 			foreach (var d in new[] { jan, feb, mar })
@@ -522,7 +522,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void CheckRateScheduleRateDates_AnEditedEndMovesTheNextStartAndTheLastStaysOpen()
 		{
-			long c = J3Data.NewClient("Rules Sched Dates");
+			long c = JobData.NewClient("Rules Sched Dates", true).IdClient;
 			long idRate = NewRate(c, RateType.ServiceCustomer, Unique());
 			DateTime jan = DateTime.Today.AddDays(-60), feb = DateTime.Today.AddDays(-30);
 			RateHelper.AddRateSchedule(idRate, jan, c, me);

@@ -17,12 +17,6 @@ namespace Backend.Tests.Jobs
 	/// <summary>Data the scan, manifest, rate and invoice jobs start from, made the way the program makes it.</summary>
 	internal static class J3Data
 	{
-		public static long NewClient(string name)
-		{
-			var me = UserSecurityDto.GetCurrentUser();
-			return new ClientHelper().AddClient(0, name + " " + Guid.NewGuid().ToString("N").Substring(0, 6), "j3@x.test", me.IdUser, false).IdClient;
-		}
-
 		public static Suburbs Suburb(string name, string postcode, string state)
 		{
 			var q = new SuburbsQuery();
@@ -238,7 +232,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Scans_AreRecordedAndMatchedToTheConsignmentItem()
 		{
-			long c = J3Data.NewClient("Scan Co");
+			long c = JobData.NewClient("Scan Co", true).IdClient;
 			long idCon = J3Data.Book(c, "SC" + Unique(), 2);
 			var items = J3Data.Items(idCon);
 
@@ -264,7 +258,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void CreateScanEvents_DropsBlankAndFailedReadsAndRepeatsWithinAndAcrossUploads()
 		{
-			long c = J3Data.NewClient("Scan Dup");
+			long c = JobData.NewClient("Scan Dup", true).IdClient;
 			var when = DateTime.UtcNow.AddMinutes(-3);
 
 			var first = ScanEventHelper.CreateScanEvents(new List<Scan3Dto> { Scan("DUP1", when: when), Scan("DUP1", when: when), Scan(" "), Scan("read_fail"), Scan("DUP1", "Held Over", when) }, c, me, 0, ScanEventStatus.FailedDiscovery, 0, 0);
@@ -279,7 +273,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void CreateScanEvents_ReadsQrCodesKnownConsignmentsAndClampsFutureDates()
 		{
-			long c = J3Data.NewClient("Scan QR");
+			long c = JobData.NewClient("Scan QR", true).IdClient;
 
 			var coll = ScanEventHelper.CreateScanEvents(new List<Scan3Dto>
 			{
@@ -299,14 +293,14 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void MapScan_ReadsOtherLabelsThroughTheClientsBarcodeRuleAndKeepsTheirCodes()
 		{
-			long c = J3Data.NewClient("Scan Rule");
+			long c = JobData.NewClient("Scan Rule", true).IdClient;
 			string number = "SN" + Unique();
 			long idCon = J3Data.Book(c, number, 2);
 			new ScanMappingRule { ScanMappingRule = "[Ignore:2][Number][Index:3]", LimitIdClient = c, ScanMappingRuleEnabled = true, LimitCustomerName = "", LimitSenderName = "" }.Save();
 
 			var byRule = new ScanEventHelper().MapScanToExistingIdConsignment(c, "XX" + number + "002");
 			var unknown = new ScanEventHelper().MapScanToExistingIdConsignment(c, "XXNOPE" + Unique() + "001");
-			var otherClient = new ScanEventHelper().MapScanToExistingIdConsignment(J3Data.NewClient("Other"), "XX" + number + "002");
+			var otherClient = new ScanEventHelper().MapScanToExistingIdConsignment(JobData.NewClient("Other", true).IdClient, "XX" + number + "002");
 
 			Assert.Equal(idCon, byRule.IdConsignment);
 			Assert.Equal(number, byRule.ConsignmentNumber);
@@ -319,7 +313,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void MapScan_MatchesAStoredCodeWithoutItsLeadingZeroAndSkipsCancelled()
 		{
-			long c = J3Data.NewClient("Scan Zero");
+			long c = JobData.NewClient("Scan Zero", true).IdClient;
 			long idCon = J3Data.Book(c, "Z" + Unique(), 1);
 			var item = J3Data.Items(idCon)[0];
 			string code = item.ConsignmentScanCode;
@@ -341,7 +335,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Discovery_LeavesUnknownScansCreated()
 		{
-			long c = J3Data.NewClient("Scan Unknown");
+			long c = JobData.NewClient("Scan Unknown", true).IdClient;
 			var coll = ScanEventHelper.CreateScanEvents(new List<Scan3Dto> { Scan("UNKNOWN" + Unique()) }, c, me, 0, ScanEventStatus.FailedDiscovery, 0, 0);
 			coll.Save();
 
@@ -370,7 +364,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void CreateUpdateManifest_PutsConsignmentsOnANewManifest()
 		{
-			long c = J3Data.NewClient("Manifest Co");
+			long c = JobData.NewClient("Manifest Co", true).IdClient;
 			long a = J3Data.Book(c, "MA" + Unique()), b = J3Data.Book(c, "MB" + Unique());
 
 			var result = ManifestHelper.CreateUpdateManifest(new ManifestCreateHelper { IdClient = c, IdUser = me, IdConsigmentList = new List<long> { a, b, a }, ManifestType = ManifestType.ConsignmentImport });
@@ -389,7 +383,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void CreateUpdateManifest_AddsToTheOpenManifestAndRefusesChildConsignments()
 		{
-			long c = J3Data.NewClient("Manifest Open");
+			long c = JobData.NewClient("Manifest Open", true).IdClient;
 			long a = J3Data.Book(c, "MO" + Unique()), b = J3Data.Book(c, "MP" + Unique()), child = J3Data.Book(c, "MC" + Unique());
 			var child1 = LoadConsignment(child);
 			child1.ConsignmentParentIdConsignment = a;
@@ -412,7 +406,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void GenerateRunsheet_MakesARunsheetWithARowPerConsignmentAndTakesThePendingMemo()
 		{
-			long c = J3Data.NewClient("Runsheet Co");
+			long c = JobData.NewClient("Runsheet Co", true).IdClient;
 			long a = J3Data.Book(c, "RA" + Unique()), b = J3Data.Book(c, "RB" + Unique());
 			string memoKey = ClientSettingsNames.RunsheetMemoPending.ToString() + me + "True";
 			ClientSettingsHelper.SetString(c, memoKey, "Gate code 1234");
@@ -440,7 +434,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void UpdateReportableCostsForManifest_SpreadsTheLinkedSupplierCostOverTheRunsheet()
 		{
-			long c = J3Data.NewClient("Costs Co");
+			long c = JobData.NewClient("Costs Co", true).IdClient;
 			long a = J3Data.Book(c, "CA" + Unique()), b = J3Data.Book(c, "CB" + Unique()), link = J3Data.Book(c, "CL" + Unique());
 			var linked = LoadConsignment(link);
 			linked.ConsignmentSupplierGrandTotal = 110m;

@@ -23,11 +23,6 @@ namespace Backend.Tests.Jobs
 		{
 		}
 
-		private static long NewClient(string name)
-		{
-			return JobData.NewClient(name).IdClient;
-		}
-
 		private static long NewUser(string firstName)
 		{
 			var user = new User { UserFirstName = firstName, UserLastName = "Driver" };
@@ -47,7 +42,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job56_CreateTicketNumbersItAndWritesItsNotes()
 		{
-			long c = NewClient("Tickets");
+			long c = JobData.NewClient("Tickets").IdClient;
 			var con = new Consignment { IdClient = c, ConsignmentNumber = "T56-" + c, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow };
 			con.Save();
 
@@ -66,7 +61,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job56_SystemUserGetsTheSameTicketWithin12HoursOtherUsersANewOne()
 		{
-			long c = NewClient("TicketDup");
+			long c = JobData.NewClient("TicketDup").IdClient;
 			long user = NewUser("Desk");
 			Func<long, CustomerServiceTicket> create = idUser => CustomerServiceTicketHelper.CreateTicket(c, idUser, "Damaged", CustomerServiceTicketType.WebQuery, false, 0,
 				CustomerServiceTicketPriority.Low, CustomerServiceTicketTable.Consignment, 0, 0, 0, "", "", "", "", "");
@@ -86,7 +81,7 @@ namespace Backend.Tests.Jobs
 		[InlineData(true)]
 		public void Job56_LinkedConsignmentIsFlaggedForPriceCheckOnlyWithThePriceModule(bool priceModule)
 		{
-			long c = NewClient("TicketPrice");
+			long c = JobData.NewClient("TicketPrice").IdClient;
 			if (priceModule)
 				ClientSettingsHelper.SetBool(c, ClientSettingsNames.EnablePriceModuleModule, true);
 			var con = new Consignment { IdClient = c, ConsignmentNumber = "P56-" + c, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow };
@@ -107,7 +102,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job57_AlertIsInsertedOnceAnHourPerRecordAndCleared()
 		{
-			long c = NewClient("Alerts");
+			long c = JobData.NewClient("Alerts").IdClient;
 
 			AlertHelper.InsertAlert(c, AlertType.AuthToLeaveAdded, 57, 0, "check");
 			AlertHelper.InsertAlert(c, AlertType.AuthToLeaveAdded, 57, 0, "check again");
@@ -132,7 +127,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job57_DocumentIsAddedAndListed()
 		{
-			long c = NewClient("Docs");
+			long c = JobData.NewClient("Docs").IdClient;
 			var file = new FileLocationDto(UserSecurityDto.GetCurrentUser(), "pod.txt", true, c);
 			File.WriteAllText(file.FullPath, "pod");
 			long idFile = file.IdFileLocation;
@@ -148,7 +143,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job57_NotesAreSavedOnceEach()
 		{
-			long c = NewClient("Notes");
+			long c = JobData.NewClient("Notes").IdClient;
 			Vehicle vehicle = NewVehicle(c, "Van 57");
 			var invoice = new Invoice { IdClient = c, InvoiceGrandTotal = 0m, InvoiceBaseTotal = 0m, InvoiceDate = DateTime.UtcNow };
 			invoice.Save();
@@ -172,7 +167,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job57_FileIsLinkedToACardfile()
 		{
-			long c = NewClient("CardFile");
+			long c = JobData.NewClient("CardFile").IdClient;
 
 			long id = CardfileNoteHelper.AddFileToCardfile(c, CardfileEntityType.Customer, c, Consts.SystemIdUser, 77, "Contract", "signed");
 
@@ -189,7 +184,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job58_DeviceIsRegisteredOnceAndUpdated()
 		{
-			long c = NewClient("Devices");
+			long c = JobData.NewClient("Devices").IdClient;
 			long driver = NewUser("Dev");
 
 			Device first = new DeviceHelper().GetSetDevice(new DeviceDto("SN58-" + c, "Zebra", "TC52", 10, true), c, driver);
@@ -207,7 +202,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job58_SharedSerialGetsOneDevicePerUserAndEmptySerialNone()
 		{
-			long c = NewClient("DevShared");
+			long c = JobData.NewClient("DevShared").IdClient;
 
 			Device a = new DeviceHelper().GetSetDevice(new DeviceDto("unknown", "Acme", "A", 1, true), c, NewUser("A"));
 			Device b = new DeviceHelper().GetSetDevice(new DeviceDto("unknown", "Acme", "B", 1, true), c, NewUser("B"));
@@ -219,7 +214,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job58_BaseConsignmentDataHoldsTheDriversConsignmentsOnDevice()
 		{
-			long c = NewClient("Crc");
+			long c = JobData.NewClient("Crc").IdClient;
 			long driver = NewUser("Crc");
 			var onDevice = new Consignment { IdClient = c, ConsignmentNumber = "D58-" + c, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow, ConsignmentStatus = ConsignmentStatus.Assigned.ToString() };
 			onDevice.Save();
@@ -239,7 +234,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job58_VehicleCrcListHoldsTheClientsActiveVehicles()
 		{
-			long c = NewClient("VehCrc");
+			long c = JobData.NewClient("VehCrc").IdClient;
 			Vehicle vehicle = NewVehicle(c, "Van 58");
 
 			VehicleCollection list = VehicleHelper.GetCurrentVehicleDataCrc(c);
@@ -254,7 +249,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job59_OdometerReadingIsTakenAndALowerOneRefused()
 		{
-			long c = NewClient("Odo");
+			long c = JobData.NewClient("Odo").IdClient;
 			Vehicle vehicle = NewVehicle(c, "Van 59");
 			DateTime now = DateTime.UtcNow;
 
@@ -274,7 +269,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job59_ActivityWritesTheDriversDailySummary()
 		{
-			long c = NewClient("Daily");
+			long c = JobData.NewClient("Daily").IdClient;
 			long driver = NewUser("Daily");
 			// Midday in the client's zone, so that login and logout fall on the same local day at any hour of the run.
 			DateTime start = DateTime.UtcNow.Date.AddHours(1);
@@ -296,7 +291,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job59_VehicleFormsNeedTheVehicleModule()
 		{
-			long c = NewClient("Forms");
+			long c = JobData.NewClient("Forms").IdClient;
 			long driver = NewUser("Forms");
 			Vehicle vehicle = NewVehicle(c, "Van F");
 			var form = new Form { IdClient = c, FormStatus = (int)FormStatus.Active, FormMedium = (int)FormMedium.MobileApp, FormBasedOnType = (int)FormBasedOnType.Vehicle,
@@ -321,7 +316,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job60_ClosingBalancesRunInTimeOrder()
 		{
-			long c = NewClient("Pallets");
+			long c = JobData.NewClient("Pallets").IdClient;
 			var type = new EquipmentType { IdClient = c, EquipmentName = "Pallet", EquipmentRequiresRefNumber = false };
 			type.Save();
 			DateTime now = DateTime.UtcNow;
@@ -348,7 +343,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job60_VehicleWarehouseIsCreatedAndCancelled()
 		{
-			long c = NewClient("Warehouse");
+			long c = JobData.NewClient("Warehouse").IdClient;
 			Vehicle vehicle = NewVehicle(c, "Truck W");
 
 			WarehouseHelper.UpdateWarehouseVehicle(c, vehicle.IdVehicleInfo, Consts.SystemIdUser, true);

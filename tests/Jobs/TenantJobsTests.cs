@@ -21,11 +21,6 @@ namespace Backend.Tests.Jobs
 		{
 		}
 
-		private static long NewClient(string name)
-		{
-			return PlatformJobsTests.NewClient(name);
-		}
-
 		private static long NewSuburb(string name, string postcode, string state, long? limitIdClient = null)
 		{
 			var suburb = new Suburbs { Suburb = name, Postcode = postcode, State = state, SuburbActive = true, LimitIdClient = limitIdClient };
@@ -81,7 +76,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void CreateClientLink_ReusesAndReactivatesTheExistingLink()
 		{
-			long idClient = NewClient("Link Owner"), customer = NewClient("Link Customer");
+			long idClient = JobData.NewClient("Link Owner", true).IdClient, customer = JobData.NewClient("Link Customer", true).IdClient;
 			var helper = new ClientHelper();
 
 			long idMap = helper.CreateClientLink(idClient, customer, CustomerClientMapStatus.Active, 1, 0);
@@ -100,7 +95,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void CreateAgentLink_LinksTheAgentOnce()
 		{
-			long idClient = NewClient("Agent Owner"), agent = NewClient("Agent Carrier");
+			long idClient = JobData.NewClient("Agent Owner", true).IdClient, agent = JobData.NewClient("Agent Carrier", true).IdClient;
 			var helper = new AgentHelper();
 
 			long idMap = helper.CreateAgentLink(idClient, agent, AgentClientMapStatus.Active, 1, 0);
@@ -118,7 +113,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void AddUser_CreatesTheUserOnceAndMapsItToAClientWithItsRole()
 		{
-			long idClient = NewClient("User Test");
+			long idClient = JobData.NewClient("User Test", true).IdClient;
 			string aspId = Guid.NewGuid().ToString();
 			new AspNetUsers { Id = aspId, UserName = "jane@user.test" }.Save();
 
@@ -137,7 +132,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void AddUserCustomerClientMapping_NeedsTheCustomerLink()
 		{
-			long idClient = NewClient("Portal Owner"), customer = NewClient("Portal Customer");
+			long idClient = JobData.NewClient("Portal Owner", true).IdClient, customer = JobData.NewClient("Portal Customer", true).IdClient;
 			long idUser = NewAspUser("portal@user.test");
 			var dto = new AddUserClientMappingDto { IdClient = idClient, IdUser = idUser, CustomerIdClient = customer, CreatedBy = "test", DefaultSecurityGroupName = SystemSecurityRoles.Customer.ToString(), CreatedByIdUser = 1 };
 
@@ -205,7 +200,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void SendOutPasswordResetEmail_MailsTheCodeItStores()
 		{
-			long idClient = NewClient("Reset Mail");
+			long idClient = JobData.NewClient("Reset Mail", true).IdClient;
 			long idUser = NewResetUser(idClient);
 			using var listener = new LocalSmtp();
 			var smtp = new ClientEmailSmtp { IdClient = idClient, ClientEmailSmtpServer = "127.0.0.1", ClientEmailSmtpPort = listener.Port, ClientEmailSmtpReqAuth = false, ClientEmailSmtpSsl = false, ClientEmailSmtpStatus = (int)ClientEmailSmtpStatus.Enabled, ClientEmailSmtpDefaultFromAddress = "noreply@reset.test", ClientEmailSmtpDefaultFromDisplayName = "Reset" };
@@ -228,7 +223,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void SendOutPasswordResetEmail_StoresTheCodeAndTheFailureWhenTheSystemServerCannotSend()
 		{
-			long idClient = NewClient("Reset Fallback");
+			long idClient = JobData.NewClient("Reset Fallback", true).IdClient;
 			long idUser = NewResetUser(idClient);
 			using var listener = new LocalSmtp();
 			bool sent = WithSystemMail("127.0.0.1", listener.Port, () => new UserHelper().SendOutPasswordResetEmail("jo@fallback.test", idUser));
@@ -295,7 +290,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void NextConsignmentNumber_CountsUpAndSkipsNumbersInUse()
 		{
-			long idClient = NewClient("Number Test");
+			long idClient = JobData.NewClient("Number Test", true).IdClient;
 			var helper = new ClientHelper();
 			string key = ClientSettingsNames.NextConsignmentNumber + "_" + idClient;
 			ClientSettingsHelper.SetInt(idClient, key, 50000);
@@ -312,7 +307,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void NextConsignmentNumber_UsesTheClientsPrefixAndMinimumLength()
 		{
-			long idClient = NewClient("Prefix Test");
+			long idClient = JobData.NewClient("Prefix Test", true).IdClient;
 			var client = new Client();
 			client.LoadByPrimaryKey(idClient);
 			client.ClientSetupSettings = JsonConvert.SerializeObject(new ClientSetupSettingsDto { ConsignmentPrefix = "ab", MinimumConsignmentNoteLength = 8 });
@@ -326,7 +321,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void NextRunsheetAndManifestNumbers_CountUpPerClient()
 		{
-			long idClient = NewClient("Runsheet Number");
+			long idClient = JobData.NewClient("Runsheet Number", true).IdClient;
 			var helper = new ClientHelper();
 
 			int runsheet = int.Parse(helper.NextRunsheetNumber(idClient));
@@ -345,7 +340,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void ObtainIdSuburb_FindsTheLocalityByNamePostcodeAndState()
 		{
-			long idClient = NewClient("Suburb Test");
+			long idClient = JobData.NewClient("Suburb Test", true).IdClient;
 			long id = NewSuburb("Lookupton", "2999", "NSW");
 
 			Assert.Equal(id, SuburbHelper.ObtainIdSuburb("Lookupton", "2999", "NSW", idClient));
@@ -356,7 +351,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void InsertSuburb_AddsAClientLocalityOnce()
 		{
-			long idClient = NewClient("Insert Suburb");
+			long idClient = JobData.NewClient("Insert Suburb", true).IdClient;
 
 			long id = SuburbHelper.InsertSuburb(idClient, 0, "new town", "2998", "nsw");
 
@@ -370,7 +365,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void LookupIdAddressPoint_CreatesThePointOnceAndMatchesSimilarAddresses()
 		{
-			long idClient = NewClient("Address Test");
+			long idClient = JobData.NewClient("Address Test", true).IdClient;
 			long idSuburb = NewSuburb("Pointville", "2996", "NSW");
 			var helper = new DortaNix.Common.DataAssistance.AddressPointHelper();
 			var none = new List<long>();
@@ -406,7 +401,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void GetZoneSuburbInByZoneMasterName_PrefersTheSuburbRuleOverThePostcodeRange()
 		{
-			long idClient = NewClient("Zone Test");
+			long idClient = JobData.NewClient("Zone Test", true).IdClient;
 			long sydney = NewSuburb("Zoneton", "2000", "NSW"), other = NewSuburb("Rangeton", "2010", "NSW"), outside = NewSuburb("Farton", "3000", "VIC");
 			long syd = NewZone(idClient, "Headports", "SYD"), metro = NewZone(idClient, "Headports", "METRO");
 			new ZoneRule { IdClient = idClient, IdZone = syd, IdSuburb = sydney, ZoneRuleStatus = (int)ZoneRuleStatus.Enabled }.Save();
@@ -421,7 +416,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void GetIdZoneUsinZonegPolygon_FindsTheZoneWhosePolygonHoldsThePoint()
 		{
-			long idClient = NewClient("Polygon Test");
+			long idClient = JobData.NewClient("Polygon Test", true).IdClient;
 			long idZone = NewZone(idClient, "Areas", "CBD");
 			var path = new[] { new { lat = -33.80m, lng = 151.10m }, new { lat = -33.80m, lng = 151.30m }, new { lat = -34.00m, lng = 151.30m }, new { lat = -34.00m, lng = 151.10m } };
 			new ZonePolygon
