@@ -2860,6 +2860,7 @@ namespace DortaNix.Common.DataAssistance
             priceCQ.Where(
                 priceCQ.PriceForeignID.In(podIdCQ),
                 priceCQ.PriceDataTable == PriceDataTable.Consignment.ToInt(),
+                priceCQ.PriceStatus != PriceStatus.Deleted.ToInt(),
                 priceCQ.CustomerAgentLimit == CustomerAgentLimit.Agent.ToInt(),
                 priceCQ.CustomerAgentIdClient == agentIdClient,
                 priceCQ.Or(

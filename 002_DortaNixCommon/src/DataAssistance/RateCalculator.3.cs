@@ -515,9 +515,9 @@ namespace DortaNix.Common.DataAssistance
                                 {
                                     maxRateCubicPerItem = item.RateCubicConversion.GetValueOrDefault(0);
                                 }
-                                // Minimum weight per item comes from the last price row read. It
-                                // is not a maximum or minimum across rows.
-                                minRateMinQtyPerItem = item.RateServicePriceMinWeightQtyPerItem.GetValueOrDefault(0);
+                                // Minimum weight per item is the largest across the price rows.
+                                if (item.RateServicePriceMinWeightQtyPerItem.GetValueOrDefault(0) > minRateMinQtyPerItem)
+                                    minRateMinQtyPerItem = item.RateServicePriceMinWeightQtyPerItem.GetValueOrDefault(0);
 
                                 if (!svcTypeCubicDefaults.ContainsKey(item.IdRateServiceType.GetValueOrDefault(0)))
                                 {

@@ -361,9 +361,9 @@ namespace DortaNix.Common.DataAssistance
             decimal taxTotal = 0;
             foreach (var t in dto.TaxList)
             {
-                // Only the last tax in TaxList sets taxTotal; earlier rates are replaced, not
-                // summed. With no taxes it stays 0 and no row is changed.
-                taxTotal = t.Rate;
+                // Every tax rate is summed, as the levy conversion sums its levies. With no taxes
+                // it stays 0 and no row is changed.
+                taxTotal += t.Rate;
             }
 
             if (taxTotal > 0)
@@ -397,7 +397,7 @@ namespace DortaNix.Common.DataAssistance
             decimal taxTotal = 0;
             foreach (RateServiceLevyRowDto l in dto.RateLevyList)
             {
-                // Unlike the tax conversion, every levy rate is summed. Levies of 0.05 and 0.10
+                // As in the tax conversion, every levy rate is summed. Levies of 0.05 and 0.10
                 // give 0.15, so a price of 115 becomes 100.
                 taxTotal += l.Rate;
 

@@ -115,9 +115,9 @@ namespace DortaNix.Common.DataAssistance
 
                 if (input.HasDangerousGoods)
                 {
-                    // The list is replaced on every item line, so only the last line with a
-                    // positive Qty ends up in the request when dangerous goods are set.
-                    requestItem.dangerous_goods = new List<StartrackGetPrice6Dto>();
+                    // The list is made on the first item line; every line with a positive Qty
+                    // adds its entry when dangerous goods are set.
+                    requestItem.dangerous_goods = requestItem.dangerous_goods ?? new List<StartrackGetPrice6Dto>();
                     requestItem.dangerous_goods.Add(new StartrackGetPrice6Dto
                     {
                         un_number = "1057",

@@ -715,6 +715,7 @@ namespace DortaNix.Common.DataAssistance
                 // Saving the schedule produces IdRateSchedule for a new schedule, and every later
                 // assignment depends on it.
                 rateScheduleDestination.Save();
+                destinationRate.Save();
 
                 foreach (RateServicePriceRowOverride rsPriceRow in rspriceRowOverrideCollectionNew)
                 {

@@ -51,11 +51,10 @@ namespace DortaNix.Common.DataAssistance
             if (query.GetRecordCount() <= 0)
             {
                 // Fallback query with the same date, status and type filters, but restricted to
-                // the client's default levies and not to customer or agent links. This select does
-                // not read AddToBaseIdRateLevey, so that column is not loaded in this path.
+                // the client's default levies and not to customer or agent links.
                 query = new RateLevyQuery("q1");
                 query2 = new RateLevyRateQuery("q3");
-                query.Select(query.IdRateLevy, query.RateLevyName, query.RateLevyLogicFilter, query2.RateLevyRate, query2.RateLevyRateType, query.RateLevyType);
+                query.Select(query.IdRateLevy, query.RateLevyName, query.RateLevyLogicFilter, query2.RateLevyRate, query2.RateLevyRateType, query.RateLevyType, query.AddToBaseIdRateLevey);
                 query.LeftJoin(query2).On(query.IdRateLevy == query2.IdRateLevy);
                 query.Where(query2.RateLevyRateStartDate <= date.Date, query2.RateLevyRateEndDate >= date.Date, query2.RateLevyRateStatus == RateLevyRateStatus.Active.ToInt());
                 query.Where(query.IdClient == idClient, query.RateType == rateType.ToInt(), query.RateLevyStatus == RateLevyStatus.Active.ToInt(), query.RateLevyIsDefault == true);

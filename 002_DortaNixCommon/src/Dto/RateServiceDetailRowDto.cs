@@ -188,10 +188,9 @@ public class RateServiceDetailRowDto
     }
 
     /// <summary>
-    /// Divides the rate by the margin or markup factor so that adding the margin back on read
-    /// returns the given rate. Example: rate 110 with 10% markup stores 100; with 20% margin, 100
-    /// stores 125. A rate of exactly 1 (100%) in margin mode falls back to the markup divisor to
-    /// avoid dividing by zero.
+    /// Takes the margin or markup off the rate so that adding it back on read returns the given
+    /// rate. Example: rate 110 with 10% markup stores 100; with 20% margin, 125 stores 100. A rate
+    /// of exactly 1 (100%) in margin mode falls back to the markup divisor, as the read does.
     /// </summary>
     internal void SpecialAddRate(decimal rate)
     {
@@ -203,7 +202,7 @@ public class RateServiceDetailRowDto
 
         if (Parent.MarginCalc && Parent.MarkupMarginRate != decimal.One)
         {
-            rate /= (decimal.One - Parent.MarkupMarginRate);
+            rate *= (decimal.One - Parent.MarkupMarginRate);
         }
         else
         {
