@@ -105,8 +105,8 @@ namespace DortaNix.Common.DataAssistance
                 {
                     List<string> excludeCustomerGroupDataFilterTagsList = ec.ExtraChargeExcludeCustomerDataFilterTags.ToLower().TokeniseCsvString();
 
-                    // A type excluded by customer tag does not continue. It still goes into listEc
-                    // and uiList here, and only the price-module rebuild below leaves it out.
+                    // A type excluded by customer tag is left out of listEc and uiList, as one
+                    // excluded by service level is.
                     foreach (string dftag in excludeCustomerGroupDataFilterTagsList)
                     {
                         string dftagPrepared = dftag;
@@ -128,6 +128,10 @@ namespace DortaNix.Common.DataAssistance
                                 excludeFromInvFltr.Add(ec.IdExtraChargeTypes);
                             }
                         }
+                    }
+                    if (excludeFromInvFltr.Contains(ec.IdExtraChargeTypes))
+                    {
+                        continue;
                     }
                 }
 

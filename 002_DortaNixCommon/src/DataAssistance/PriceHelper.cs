@@ -1076,8 +1076,8 @@ namespace DortaNix.Common.DataAssistance
         /// Runs the checks in order: exceptions, customer manifests, sub consignments, missing
         /// customer or agent, non-urgent web service rates, the module switch, and the finance
         /// start date. Each check that fails writes a comment, clears the price check flag and
-        /// returns null. Otherwise the price is calculated and saved. It returns a Price only when
-        /// an existing one was locked.
+        /// returns null. Otherwise the price is calculated and saved. It returns the existing price
+        /// when that one was locked, else the price it saved (null when none was saved).
         /// </summary>
         private static Price UpdateConsignmentPrice(long idConsignment, long idUser, Enumerator.PriceType priceType, long agentIdClient, bool checkInvoiceTotals)
         {
@@ -1336,8 +1336,8 @@ namespace DortaNix.Common.DataAssistance
                 }
             }
 
-            AddConsignmentPrice(idUser, priceType, con, result, agentIdClient, driverAgentClient, checkInvoiceTotals);
-            return null;
+            Price saved = new Price();
+            return saved.LoadByPrimaryKey(AddConsignmentPrice(idUser, priceType, con, result, agentIdClient, driverAgentClient, checkInvoiceTotals)) ? saved : null;
         }
 
         private static void UpdateConsignmentPointToPointHourlyValues(Consignment con, ConsignmentRowSummary itemRow)
