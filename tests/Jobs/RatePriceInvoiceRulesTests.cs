@@ -236,5 +236,196 @@ namespace Backend.Tests.Jobs
 		}
 
 		#endregion
+
+		#region Prices (job 30)
+
+		[Fact]
+		public void UpdateConsignmentServiceAllAgents_TwoLiveAgentsOnTheDelivery_FlagThePriceForReview()
+		{
+			long c = J3Data.NewClient("Rules16 Agents");
+			long idCon = J3Data.Book(c, "AG" + Unique());
+			long[] agents = { J3Data.NewClient("Rules16 Agent A"), J3Data.NewClient("Rules16 Agent B") };
+			for (int i = 0; i < agents.Length; i++)
+			{
+				new AgentHelper().CreateAgentLink(c, agents[i], AgentClientMapStatus.Active, me, 0);
+				new ConsignmentAgentMap { IdClientParent = c, ParentIdConsignment = idCon, AgentIdClient = agents[i], ConsignmentAgentMapPickupReq = false,
+					ConsignmentAgentMapStatus = ConsignmentAgentMapStatus.ReplicateCheck.ToInt(), ConsignmentAgentMapCreated = DateTime.UtcNow.AddMinutes(i - 10) }.Save();
+			}
+
+			PriceHelper.UpdateConsignmentServiceAllAgents(idCon, c, me);
+
+			var price = JobData.Load<PriceCollection>(q => q.Query.Where(q.Query.PriceForeignID == idCon, q.Query.PriceDataTable == PriceDataTable.Consignment.ToInt(), q.Query.PriceStatus != PriceStatus.Deleted.ToInt())).Single();
+			Assert.Equal(agents[1], price.CustomerAgentIdClient);
+			Assert.Contains("Review of agents required", price.PriceReviewRequiredSystemComment);
+		}
+
+		[Fact]
+		public void GetExtraChargesBasedOnRateExists_LeavesOutATypeTheCustomersTagExcludes()
+		{
+			long c = J3Data.NewClient("Rules16 Charges");
+			ClientSettingsHelper.SetBool(c, "EnablePriceModuleModule", false);
+			var customer = new Client { ClientName = "Gold " + Unique(), ClientAdhocDataFilterTag = "-gold-" };
+			customer.Save();
+			foreach (var (name, excludeTags) in new[] { ("Tail lift", "gold"), ("Hand unload", "") })
+				new ExtraChargeType { IdClient = c, ExtraChargeName = name, ExtraChargeTypeEnabled = true, ExtraChargeUnitsRequired = false, ExtraChargeDriverNotesRequired = false, ExtraChargeExcludeServiceLevels = "", ExtraChargeExcludeCustomerDataFilterTags = excludeTags }.Save();
+
+			var offered = ExtraChargeTypeHelper.GetExtraChargesBasedOnRateExists(c, customer.IdClient, "");
+
+			Assert.Equal(new[] { "Hand unload" }, offered.Values);
+		}
+
+		#endregion
+
+		#region Invoices (jobs 32, 33)
+
+		/// <summary>A booked consignment of client c for customer cust, priced by the pricing job; returns its customer price.</summary>
+		private Price PricedConsignment(long c, long cust)
+		{
+			long idCon = J3Data.Book(c, "IV" + Unique());
+			var con = JobData.LoadConsignment(idCon);
+			con.ConsignCustomerIdClient = cust;
+			con.Save();
+			PriceHelper.UpdateConsignmentServiceCustomer(idCon, me);
+			return JobData.Load<PriceCollection>(q => q.Query.Where(q.Query.PriceForeignID == idCon, q.Query.PriceType == PriceType.ConsignmentServiceCustomer.ToInt())).Single();
+		}
+
+		private static Invoice LoadInvoice(long idInvoice)
+		{
+			var invoice = new Invoice();
+			Assert.True(invoice.LoadByPrimaryKey(idInvoice));
+			return invoice;
+		}
+
+		[Fact]
+		public void ValidateCheckManualInvoiceAdd_KeepsPendingExportPricesNamesTheInvoiceMovedFromAndMatchesTheNewestConsignment()
+		{
+			long c = J3Data.NewClient("Rules16 Import"), cust = J3Data.NewClient("Rules16 Import Cust");
+			Price pending = PricedConsignment(c, cust), moved = PricedConsignment(c, cust);
+			Invoice pendingExport = LoadInvoice(InvoiceHelper.AddPriceToInvoice(pending.IdPrice, 0, me, DateTime.Today));
+			pendingExport.InvoiceStatus = InvoiceStatus.ApprovedPendingExport.ToInt();
+			pendingExport.Save();
+			Invoice closed = LoadInvoice(InvoiceHelper.AddPriceToInvoice(moved.IdPrice, 0, me, DateTime.Today));
+			closed.InvoiceStatus = InvoiceStatus.Closed.ToInt();
+			closed.Save();
+			Invoice target = LoadInvoice(InvoiceHelper.AddPriceToInvoice(PricedConsignment(c, cust).IdPrice, 0, me, DateTime.Today));
+			string repeated = "RP" + Unique();
+			var sameNumber = new[] { -5, 0 }.Select(days =>
+			{
+				var con = JobData.LoadConsignment(J3Data.Book(c, "RX" + Unique()));
+				con.ConsignmentNumber = repeated;
+				con.ConsignmentDate = DateTime.Today.AddDays(days);
+				con.ConsignCustomerIdClient = cust;
+				con.Save();
+				return con.IdConsignment;
+			}).ToArray();
+			var dto = new InvoiceManualAddInputDto { IdClient = c, IdInvoice = target.IdInvoice, IdUser = me };
+			foreach (long idCon in new[] { pending.PriceForeignID.Value, moved.PriceForeignID.Value, sameNumber[1] })
+				dto.DataRows.Add(new Dictionary<InvoiceImportMappingFields, string> { [InvoiceImportMappingFields.ConsignmentNumber] = JobData.LoadConsignment(idCon).ConsignmentNumber, [InvoiceImportMappingFields.BasePrice] = "10" });
+
+			var rows = InvoiceHelper.ValidateCheckManualInvoiceAdd(dto).DataRows;
+
+			Assert.Equal(InvoiceManualAddResult.AlreadyInvoiced, rows[0].Result);
+			Assert.Equal(InvoiceManualAddResult.RemovedFromInvoice, rows[1].Result);
+			Assert.Equal(1, JobData.CountRows<InvoiceCommentCollection>(q => q.Query.Where(q.Query.IdInvoice == target.IdInvoice, q.Query.InvoiceComment.Like("%removed from invoice " + closed.InvoiceNumber + " and added%"))));
+			Assert.Equal(sameNumber[1], rows[2].IdConsignment);
+		}
+
+		[Fact]
+		public void RemovePriceFromInvoice_TheLastInvoicedPriceClearsTheConsignmentsInvoiceNumber()
+		{
+			long c = J3Data.NewClient("Rules16 Remove"), cust = J3Data.NewClient("Rules16 Remove Cust");
+			Price price = PricedConsignment(c, cust);
+			InvoiceHelper.AddPriceToInvoice(price.IdPrice, 0, me, DateTime.Today);
+			Assert.NotEqual("", JobData.LoadConsignment(price.PriceForeignID.Value).ConsignmentCustomerAutoPriceInvoice);
+
+			Assert.True(InvoiceHelper.RemovePriceFromInvoice(price.IdPrice, me));
+
+			Assert.Equal("", JobData.LoadConsignment(price.PriceForeignID.Value).ConsignmentCustomerAutoPriceInvoice);
+		}
+
+		[Fact]
+		public void BreakUpInvoiceForExport_AFilteredLevyRowTakesOnlyTheLevysTax()
+		{
+			long c = J3Data.NewClient("Rules16 Export"), cust = J3Data.NewClient("Rules16 Export Cust");
+			var price = new Price { IdClient = c, CustomerAgentIdClient = cust, CustomerAgentLimit = CustomerAgentLimit.Customer.ToInt(), PriceType = PriceType.ConsignmentManualCustomer.ToInt(), PriceDataTable = PriceDataTable.Consignment.ToInt(),
+				PriceForeignID = J3Data.Book(c, "EX" + Unique()), PriceStatus = PriceStatus.PendingInvoice.ToInt(), PriceBaseTotal = 20m, PriceLevyTotal = 2m, PriceTaxTotal = 2.2m, PriceAdditionalServiceTotal = 0m, PriceGrandTotal = 24.2m, PriceCreatedDate = DateTime.UtcNow };
+			price.Save();
+			Invoice invoice = LoadInvoice(InvoiceHelper.AddPriceToInvoice(price.IdPrice, 0, me, DateTime.Today));
+			var rule = new ExportRule { IdClient = c, ExportRuleName = "Accounts" };
+			rule.Save();
+			foreach (var (filter, code, type) in new[] { ("", "INC", InvoiceExportExtraFieldsPriceType.GrandTotal), ("consignmentcharges = yes", "LEV", InvoiceExportExtraFieldsPriceType.Levies) })
+				new InvoiceExportExtraFields { IdClient = c, IdExportRule = rule.IdExportRule, InvoiceExportExtraFieldsName = code, InvoiceExportExtraFieldsLogicFilter = filter, InvoiceExportExtraFieldsStatus = InvoiceExportExtraFieldsStatus.Active.ToInt(),
+					InvoiceExportExtraFieldsDto = JsonConvert.SerializeObject(new InvoiceExportExtraFieldsDto { AccountPackageAccountCodeId = code, FieldPriceType = type }) }.Save();
+
+			var rows = InvoiceHelper.BreakUpInvoiceForExport(invoice, rule.IdExportRule).Rows.ToDictionary(r => r.AccountCodeId);
+
+			Assert.Equal(new[] { 2.2m, 0.2m }, new[] { rows["LEV"].GrandTotal, rows["LEV"].TaxTotal });
+			Assert.Equal(new[] { 22m, 2m }, new[] { rows["INC"].GrandTotal, rows["INC"].TaxTotal });
+		}
+
+		[Fact]
+		public void GetInvoiceDisplayInfo_ShowsTheInvoicesDueDate()
+		{
+			var invoice = new Invoice { IdClient = J3Data.NewClient("Rules16 Due"), InvoiceNumber = "D" + Unique(), InvoiceDate = new DateTime(2024, 3, 1), InvoiceDueDate = new DateTime(2024, 3, 31), InvoiceBaseTotal = 10m, InvoiceGrandTotal = 10m, InvoiceStatus = InvoiceStatus.Open.ToInt() };
+			invoice.Save();
+
+			var shown = (InvoiceDisplayInfoDto)BackEnd.Program.Run("InvoiceHelper.GetInvoiceDisplayInfo", invoice.IdInvoice.ToString());
+
+			Assert.Equal(new DateTime(2024, 3, 31), shown.InvoiceDueDate);
+		}
+
+		[Fact]
+		public void GetCurrentActiveInvoice_AskedAgainForAPrice_FindsTheInvoiceOfItsGroup()
+		{
+			long c = J3Data.NewClient("Rules16 Group"), cust = J3Data.NewClient("Rules16 Group Cust");
+			new InvoiceGroupRule { IdClient = c, CustomerAgentLimit = CustomerAgentLimit.Customer.ToInt(), InvoiceGroupRuleTitle = "By reference", InvoiceGroupRuleLogicFilter = "SenderReference = SenderReferenceGroup",
+				InvoiceGroupRuleStatus = InvoiceGroupRuleStatus.Active.ToInt(), InvoiceGroupRulePriority = 1, InvoiceProcessType = 1, InvoiceGroupRuleDateCreatedType = 1, InvoiceGroupRuleDateCloseType = 1, InvoiceGroupRuleInvoiceDueDateType = 1 }.Save();
+			var prices = Enumerable.Range(0, 2).Select(i =>
+			{
+				var con = JobData.LoadConsignment(J3Data.Book(c, "GR" + Unique()));
+				con.SenderReference = "PO7";
+				con.Save();
+				var price = new Price { IdClient = c, CustomerAgentIdClient = cust, CustomerAgentLimit = CustomerAgentLimit.Customer.ToInt(), PriceType = PriceType.ConsignmentManualCustomer.ToInt(), PriceDataTable = PriceDataTable.Consignment.ToInt(),
+					PriceForeignID = con.IdConsignment, PriceStatus = PriceStatus.PendingInvoice.ToInt(), PriceBaseTotal = 10m, PriceLevyTotal = 0m, PriceTaxTotal = 0m, PriceAdditionalServiceTotal = 0m, PriceGrandTotal = 10m, PriceCreatedDate = DateTime.UtcNow };
+				price.Save();
+				return price;
+			}).ToArray();
+			long idInvoice = InvoiceHelper.AddPriceToInvoice(prices[0].IdPrice, 0, me, DateTime.Today);
+			Assert.Equal("PO7", LoadInvoice(idInvoice).InvoiceGroupStr);
+
+			long first = InvoiceHelper.GetCurrentActiveInvoice(prices[1], DateTime.Today, InvoiceType.CustomerInvoiceServiceType);
+			long again = InvoiceHelper.GetCurrentActiveInvoice(prices[1], DateTime.Today, InvoiceType.CustomerInvoiceServiceType);
+
+			Assert.Equal(new[] { idInvoice, idInvoice }, new[] { first, again });
+		}
+
+		#endregion
+
+		#region Tenant's account (job 36)
+
+		[Fact]
+		public void SendAccountInvoiceComms_ChargesInTheInvoicesOwnCurrency()
+		{
+			Client client = new ClientHelper().AddClient(0, "Rules16 Overdue " + Unique(), "due" + Unique() + "@x.test", 0, false);
+			foreach (var part in new[] { ("Subject", "Overdue @Model.InvoiceNumber"), ("TextBody", "Balance @Model.ChargeCurrency @Model.InvoiceBalance") })
+				new MergeDocuments { MergeDocumentEnabled = true, MergeDocumentType = DortanixAccountCommsType.SuspendWithin48hrs + part.Item1, MergeDocumentText = part.Item2 }.Save();
+			var invoices = new[] { CurrencyType.NZD, CurrencyType.AUD }.Select(currency =>
+			{
+				var invoice = new DortanixInvoice { IdClient = client.IdClient, DortanixInvoiceNumber = "DN" + Unique(), DortanixInvoiceDate = DateTime.Today.AddDays(-30), DortanixDueDate = DateTime.Today.AddDays(-10),
+					DortanixInvoiceStatus = (int)DortanixInvoiceStatus.Sent, DortanixInvoiceGrandTotal = 20m, DortanixPaidTotal = 0m, DortanixInvoiceComment = "Usage", DortanixInvoiceCurrency = (int)currency };
+				invoice.Save();
+				return invoice;
+			}).ToArray();
+
+			string sender = Consts.EmailSettings.EmailAccountsUser;
+			Consts.EmailSettings.EmailAccountsUser = "accounts@courier.test";
+			try { DortanixAccountCommsHelper.SendAccountInvoiceComms(invoices[0].IdDortanixInvoice, DortanixAccountCommsType.SuspendWithin48hrs); }
+			finally { Consts.EmailSettings.EmailAccountsUser = sender; }
+
+			var mail = JobData.Load<EmailSentCollection>(q => q.Query.Where(q.Query.EmailSentSubject.Like("Overdue " + invoices[0].DortanixInvoiceNumber + "%"))).Single();
+			Assert.Equal("Balance NZD 40.00", mail.EmailSentBody);
+		}
+
+		#endregion
 	}
 }

@@ -275,7 +275,7 @@ namespace DortaNix.Common.DataAssistance
                             invoiceQuery.DortanixDueDate < DateTime.Today);                
                 DortanixInvoiceCollection invoiceCollection = new DortanixInvoiceCollection();
                 invoiceCollection.Load(invoiceQuery);
-                var currency = CurrencyType.AUD;
+                var currency = ((CurrencyType)(invoice.DortanixInvoiceCurrency.GetValueOrDefault(CurrencyType.AUD.ToInt())));
 
                 foreach (var item in invoiceCollection)
                 {
@@ -289,10 +289,6 @@ namespace DortaNix.Common.DataAssistance
                             invoiceNumbers += (invoiceNumbers == string.Empty ? "" : ", ") + item.DortanixInvoiceNumber;
                             totalBalance += itemBalance;
                         }
-                        // The currency is taken from the last other overdue invoice loaded,
-                        // whether or not it still owes money. If there is none, it stays AUD even
-                        // when this invoice uses another currency.
-                        currency = ((CurrencyType)(item.DortanixInvoiceCurrency.GetValueOrDefault(CurrencyType.AUD.ToInt())));
                     }
                 }
 

@@ -169,6 +169,12 @@ namespace DortaNix.Common.DataAssistance
 
                             decimal grandTotal = GetRelativeGrandTotal(row2.PriceBaseTotal, row2.PriceAdditionalServiceTotal, row2.PriceLevyTotal, row2.PriceTaxTotal, row2.PriceGrandTotal, dto.FieldPriceType);
                             decimal taxTotal = GetRelativeGrandTotal(row2.PriceBaseTotal, row2.PriceAdditionalServiceTotal, row2.PriceLevyTotal, row2.PriceTaxTotal, row2.PriceGrandTotal, InvoiceExportExtraFieldsPriceType.Tax);
+                            // A component moves only its own share of the tax: its tax-inclusive
+                            // amount less the component itself.
+                            if (dto.FieldPriceType == InvoiceExportExtraFieldsPriceType.AdditionalServices || dto.FieldPriceType == InvoiceExportExtraFieldsPriceType.BaseTotal || dto.FieldPriceType == InvoiceExportExtraFieldsPriceType.Levies)
+                            {
+                                taxTotal = grandTotal - GetRelativeGrandTotal(row2.PriceBaseTotal, row2.PriceAdditionalServiceTotal, row2.PriceLevyTotal, 0, 0, dto.FieldPriceType);
+                            }
 
                             resultLine.GrandTotal += grandTotal;
                             // Amounts move the same way as in the unfiltered branch, but use this
@@ -350,9 +356,9 @@ namespace DortaNix.Common.DataAssistance
                     idConToCustomerIdClient.Add(row.IdConsignment, row.ConsignCustomerIdClient.GetValueOrDefault(0));
                 }
 
-                // Rows are newest first, so when a number repeats, the oldest matching
+                // Rows are newest first, so when a number repeats, the newest matching
                 // consignment's id is the one kept.
-                if (conLookup.ContainsKey(row.ConsignmentNumber))
+                if (conLookup.ContainsKey(row.ConsignmentNumber) && conLookup[row.ConsignmentNumber].IdConsignment == 0)
                 {
                     conLookup[row.ConsignmentNumber].IdConsignment = row.IdConsignment;
                 }

@@ -289,7 +289,7 @@ namespace DortaNix.Common.DataAssistance
                         InvoiceQuery invoiceQuery = new InvoiceQuery();
                         invoiceQuery.Where(invoiceQuery.IdInvoice.Equal(price.IdInvoice.GetValueOrDefault(0)),
                             invoiceQuery.Or(invoiceQuery.InvoiceStatus.Equal(InvoiceStatus.ApprovedLocked.ToInt()),
-                                invoiceQuery.InvoiceStatus.Equal(InvoiceStatus.ApprovedLocked.ToInt())));
+                                invoiceQuery.InvoiceStatus.Equal(InvoiceStatus.ApprovedPendingExport.ToInt())));
 
                         invoiceQuery.Select(invoiceQuery.InvoiceNumber);
                         // The other invoice is locked, so the price stays where it is and only a
@@ -322,11 +322,10 @@ namespace DortaNix.Common.DataAssistance
                                 comment, dto.IdUser, DateTime.UtcNow);
 
                             var qInvoice = string.Empty;
-                            var collInvoice = new InvoiceCollection();
-                            collInvoice.Load(invoiceQuery);
-                            if (collInvoice.Count > 0)
+                            var oldInvoice = new Invoice();
+                            if (oldInvoice.LoadByPrimaryKey(price.IdInvoice.GetValueOrDefault(0)))
                             {
-                                qInvoice = ((Invoice) collInvoice[0]).InvoiceNumber;
+                                qInvoice = oldInvoice.InvoiceNumber;
                             }
 
                             comment = string.Format(

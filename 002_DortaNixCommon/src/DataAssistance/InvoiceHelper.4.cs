@@ -363,7 +363,8 @@ namespace DortaNix.Common.DataAssistance
             consignment.ConsignmentDeliveryAutoPriceInvoice = string.Empty;
             consignment.ConsignmentCustomerManualPriceInvoice = string.Empty;
             consignment.ConsignmentSupplierManualPriceInvoice = string.Empty;
-            var hasChanges = false;
+            // With no invoiced price left, the cleared fields are saved as they stand.
+            var hasChanges = priceCollection.Count == 0;
             foreach (var price in priceCollection)
             {
                 // Reads the invoice number from the left join. It falls back to an empty string
@@ -426,7 +427,7 @@ namespace DortaNix.Common.DataAssistance
                 }
             }
 
-            // The consignment is saved only when some price set a field to a new value.
+            // The consignment is saved when some price set a field to a new value or none is left.
             if (hasChanges)
             {
                 consignment.Save();

@@ -184,6 +184,7 @@ namespace DortaNix.Common.DataAssistance
                     idInvoiceGroupRule = igrDto.IdInvoiceGroupRule;
                     invoiceGroupStr = igrDto.InvoiceProcessGroupByValue;
                     price.IdInvoiceGroupRule = idInvoiceGroupRule;
+                    price.InvoiceGroupStr = invoiceGroupStr;
                     // A rule found here is saved on the price so later calls reuse it without
                     // evaluating the rules again.
                     price.Save();
@@ -438,7 +439,7 @@ namespace DortaNix.Common.DataAssistance
         {
             InvoiceDisplayInfoDto invoiceDisplayInfoDto = new InvoiceDisplayInfoDto();
             InvoiceQuery invoiceQuery = new InvoiceQuery();
-            invoiceQuery.Select(invoiceQuery.IdInvoice, invoiceQuery.InvoiceNumber, invoiceQuery.InvoiceDate, invoiceQuery.InvoiceGrandTotal, invoiceQuery.InvoiceStatus);
+            invoiceQuery.Select(invoiceQuery.IdInvoice, invoiceQuery.InvoiceNumber, invoiceQuery.InvoiceDate, invoiceQuery.InvoiceGrandTotal, invoiceQuery.InvoiceStatus, invoiceQuery.InvoiceDueDate);
             invoiceQuery.Where(invoiceQuery.IdInvoice.Equal(idInvoice));
             InvoiceCollection invoiceColl = new InvoiceCollection();
             invoiceColl.Load(invoiceQuery);
