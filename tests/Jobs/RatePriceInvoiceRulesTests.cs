@@ -401,6 +401,96 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
+		#region Transfer to accounting from the start (job 33)
+
+		private const string Lines = "[{\"Description\":\"Linehaul\",\"GrandTotal\":110,\"TaxTotal\":10},{\"Description\":\"Fuel levy\",\"GrandTotal\":55,\"TaxTotal\":5}]";
+
+		/// <summary>Runs the transfer as the program's start does, with the package and invoice rows given as JSON.</summary>
+		private static InvoiceInsertResultDto TransferFromTheStart(AccountPackage package, string number, string customer)
+		{
+			var invoice = new Invoice { IdClient = package.IdClient, InvoiceNumber = number, InvoiceDate = new DateTime(2024, 3, 1), InvoiceDueDate = new DateTime(2024, 3, 15), InvoiceBaseTotal = 150m, InvoiceTaxTotal = 15m,
+				InvoiceGrandTotal = 165m, InvoiceCreatedDate = DateTime.UtcNow };
+			invoice.Save();
+			string packageRow = JsonConvert.SerializeObject(new { package.IdAccountPackage, package.IdClient, package.AccountPackageType, package.AccountPackageLocation, package.AccountPackageCompanyId, package.AccountPackageUserName,
+				package.AccountPackagePassword, package.AccountPackageToken, package.AccountPackageRefreshToken, package.AccountPackageIncomeAccountId, package.AccountPackageTaxId });
+			string invoiceRow = JsonConvert.SerializeObject(new { invoice.IdInvoice, invoice.IdClient, invoice.InvoiceNumber, invoice.InvoiceDate, invoice.InvoiceDueDate, invoice.InvoiceBaseTotal, invoice.InvoiceTaxTotal, invoice.InvoiceGrandTotal });
+			return (InvoiceInsertResultDto)BackEnd.Program.Run("AccountingProxy.TransferIncomeInvoice", packageRow, invoiceRow, customer, Lines);
+		}
+
+		private static AccountPackage NewPackage(AccountPackageType type, string location, string companyId, string income, string tax)
+		{
+			var package = new AccountPackage { IdClient = J3Data.NewClient("Rules16 " + type), AccountPackageType = (int)type, AccountPackageStatus = (int)AccountPackageStatus.Active, AccountPackageLocation = location, AccountPackageCompanyId = companyId,
+				AccountPackageUserName = type == AccountPackageType.Myob ? "Administrator" : "", AccountPackagePassword = "", AccountPackageToken = "", AccountPackageRefreshToken = "", AccountPackageIncomeAccountId = income, AccountPackageTaxId = tax,
+				AccountPackageCreatedDate = DateTime.UtcNow, AccountPackageCreatedIdUser = Consts.SystemIdUser };
+			package.Save();
+			return package;
+		}
+
+		[Fact]
+		public void TransferIncomeInvoice_FromTheStart_PostsBothLinesToXero()
+		{
+			AccountPackage package = NewPackage(AccountPackageType.Xero, "", "", "200", "OUTPUT");
+			new DortaNix.Common.Accounting.Xeroo.Dto.MemoryAccessTokenStore().Add(new Xero.Api.Infrastructure.OAuth.Token { UserId = package.IdAccountPackage.ToString() });
+
+			InvoiceInsertResultDto result = TransferFromTheStart(package, "X16-" + Unique().Substring(0, 4), "c0ffee00-0000-0000-0000-000000000016");
+
+			Assert.True(result.Success, result.ErrorMsg);
+			var sent = DortaNix.Common.Accounting.Xeroo.XeroApiHelper.CoreApi(package.IdAccountPackage).Invoices.Find().Single();
+			Assert.Equal(result.AccountPackageInvoiceId, sent.Id.ToString());
+			Assert.Equal(new decimal?[] { 100m, 50m }, sent.LineItems.Select(l => l.LineAmount));
+			Assert.Equal(165m, sent.Total);
+		}
+
+		[Fact]
+		public void TransferIncomeInvoice_FromTheStart_PostsBothLinesToMyob()
+		{
+			string companyFile = Guid.NewGuid().ToString(), customer = Guid.NewGuid().ToString(), income = Guid.NewGuid().ToString(), gst = Guid.NewGuid().ToString();
+			var sales = new List<JObject>();
+			using (var myob = new LocalHttp(r => MyobAccountRight(r, companyFile, sales)))
+			{
+				AccountPackage package = NewPackage(AccountPackageType.Myob, myob.Url, companyFile, income, gst);
+
+				InvoiceInsertResultDto result = TransferFromTheStart(package, "M" + Unique().Substring(0, 6), customer);
+
+				Assert.True(result.Success, result.ErrorMsg);
+				JObject sale = sales.Single();
+				Assert.Equal((string)sale["UID"], result.AccountPackageInvoiceId);
+				Assert.Equal(new[] { 110m, 55m }, sale["Lines"].Select(l => (decimal)l["Total"]));
+				Assert.All(sale["Lines"], l => Assert.Equal(income, (string)l["Account"]["UID"]));
+			}
+		}
+
+		/// <summary>
+		/// Answers as MYOB AccountRight's API does for the calls the transfer makes, at {location}/accountright/{company file}/:
+		/// GET Sale/Invoice/Miscellaneous/?$filter=... lists the sales that match ({"Items":[...],"Count":n}); POST Sale/Invoice/Miscellaneous
+		/// keeps a tax-inclusive sale that names a customer and an account and tax code on every line, totals it from its lines and answers 201.
+		/// </summary>
+		private static Tuple<int, string> MyobAccountRight(TakenRequest r, string companyFile, List<JObject> sales)
+		{
+			string path = Uri.UnescapeDataString(r.PathAndQuery), sale = "/accountright/" + companyFile + "/sale/invoice/miscellaneous";
+			if (!path.ToLower().StartsWith(sale) || string.IsNullOrEmpty(r.Headers["x-myobapi-cftoken"]))
+				return Tuple.Create(path.ToLower().StartsWith(sale) ? 401 : 404, "");
+			lock (sales)
+			{
+				if (r.Method == "POST")
+				{
+					var posted = JObject.Parse(r.Body);
+					var lines = (JArray)posted["Lines"];
+					if (posted["Customer"]?["UID"] == null || lines == null || lines.Count == 0 || lines.Any(l => l["Account"]?["UID"] == null || l["TaxCode"]?["UID"] == null))
+						return Tuple.Create(400, "{\"Errors\":[{\"Name\":\"ValidationError\",\"Message\":\"Customer, Account and TaxCode are required\"}]}");
+					posted["UID"] = Guid.NewGuid().ToString();
+					posted["TotalAmount"] = lines.Sum(l => (decimal)l["Total"]);
+					sales.Add(posted);
+					return Tuple.Create(201, "");
+				}
+				var filter = System.Text.RegularExpressions.Regex.Matches(path, @"(Number|UID|Customer/UID) eq (?:guid)?'([^']*)'").Cast<System.Text.RegularExpressions.Match>().ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
+				var items = sales.Where(s => filter.All(f => string.Equals((string)s.SelectToken(f.Key.Replace('/', '.')), f.Value, StringComparison.OrdinalIgnoreCase))).ToList();
+				return Tuple.Create(200, new JObject { ["Items"] = new JArray(items), ["NextPageLink"] = null, ["Count"] = items.Count }.ToString());
+			}
+		}
+
+		#endregion
+
 		#region Tenant's account (job 36)
 
 		[Fact]
