@@ -897,8 +897,9 @@ namespace DortaNix.Common.DataAssistance
             bool diffDel = false;
             foreach (ConsignmentAssignmentHistoryEvent ev in agentHx.Events)
             {
-                // Events with no agent still take the pickup or delivery slot, which blocks a
-                // later real agent from filling that slot.
+                // Events with no agent (a company driver) still take the pickup or delivery slot,
+                // so that leg is not charged to an agent; a cancelled one gives way to a later live
+                // agent below.
                 if (ev.AgentIdClient <= 0)
                 {
                     if (ev.IsPickup && pickupAgentHx == null)
