@@ -1703,7 +1703,7 @@ namespace DortaNix.Common.DataAssistance
                                 }
                                 else if (fieldName == "AdvancedTicket")
                                 {
-                                    CacheGlobal.Instance.RemoveCachedItem(CacheKeys.EnableAdvancedTicketSearch, securityDto.IdClient.ToString());
+                                    CacheGlobal.Instance.RemoveCachedItem(CacheKeys.AdvancedTickets, securityDto.IdClient.ToString());
                                 }
                             }
                             else if (StringExtensions.IsEqual(fieldName, "TermsConditionsAckUrl"))
@@ -2361,11 +2361,11 @@ namespace DortaNix.Common.DataAssistance
                         }
                         else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.Menu2017StyleEnabled.ToString()))
                         {
-                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetMenu2017Display, securityDto.IdClient.ToString());
+                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.Menu2017StyleEnabled, securityDto.IdClient.ToString());
                         }
                         else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.PickupAllocationToIncludeDeliveries.ToString()))
                         {
-                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.PickupAllocateToDelsEnabled, securityDto.IdClient.ToString());
+                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.PickupAllocationToIncludeDeliveries, securityDto.IdClient.ToString());
                         }
                         else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.PickupAllocation2Stage.ToString()))
                         {
@@ -2399,7 +2399,7 @@ namespace DortaNix.Common.DataAssistance
                         }
                         else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.EnableChat.ToString()))
                         {
-                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.SystemWideChatEnabled, securityDto.IdClient.ToString());
+                            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.EnableChat, securityDto.IdClient.ToString());
                             CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetUserClientMenuList, securityDto.IdUser.ToString() + "_" + securityDto.IdClient.ToString());
                         }
                         else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.EnableChatCustomer.ToString()))
@@ -2432,7 +2432,7 @@ namespace DortaNix.Common.DataAssistance
                         {
                             ClientSettingsHelper.SetDateTime(securityDto.IdClient, ClientSettingsNames.PickupCloseOffTime, dtPA.ConvertTimeToUtc(tz));
                         }
-                        CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetClientTodayPickupCloseOffTime, securityDto.IdClient.ToString());
+                        CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetGlobalPickupCloseOffTime, securityDto.IdClient.ToString());
                     }
                     else if (StringExtensions.IsEqual(fieldName, ClientSettingsNames.MetricReportSizes.ToString()))
                     {

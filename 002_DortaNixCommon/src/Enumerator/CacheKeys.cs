@@ -377,27 +377,22 @@ namespace DortaNix.Common.Enumerator
         GetDefaultWarehouseBinType,
         GetIdWarehouseOfZone,
         GetDefaultWarehouseBinTypeByZone,
+        /// <summary>
+        /// Append new keys after this one so existing implicit values stay unchanged.
+        /// </summary>
         GetWarehouseZoneBinList,
         GetUserClientMenuList,
         GetClientPreTaxPriceStartDate,
         GetClientPreTaxPriceStartDateClientOnly,
         GetClientVehicles,
         ReportManagerBlockDefinitionAllowed,
-        GetClientTodayPickupCloseOffTime,
-        SystemWideChatEnabled,
-        PickupAllocateToDelsEnabled,
-        GetMenu2017Display,
         GetClientUserMobilePermissionType,
         GetDriverMobileVersionsNumbersLastLogin,
         GetClientLimitedToDisplayedStaff,
         GetClientVip,
         GetClientCustomerPrePaidStatus,
         GetNextFinanceFortnightlyClose,
-        EnableAdvancedTicketSearch,
         GetPerPaidBalanceHtmlDiv,
-        /// <summary>
-        /// Append new keys after this one so existing implicit values stay unchanged.
-        /// </summary>
         GetChatSubscribers
     }
 	#endregion
