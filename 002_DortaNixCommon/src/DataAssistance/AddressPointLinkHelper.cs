@@ -207,11 +207,10 @@ namespace DortaNix.Common.DataAssistance
                             receiverNames += (receiverNames == string.Empty ? "" : ",") + name;
                         }
 
-                        // This entity is loaded and given the new names, but Save is never called,
-                        // so nothing is written to the database.
                         var addressPoint = new AddressPoint();
                         addressPoint.LoadByPrimaryKey(idAddressPoint);
                         addressPoint.AddressPointPreviousReceiverNames = receiverNames;
+                        addressPoint.Save();
                     }
                 }
             }
@@ -670,10 +669,7 @@ namespace DortaNix.Common.DataAssistance
                             if (longestParentDate > addressLink.AddressParentSetDate.GetValueOrDefault(DateTime.UtcNow))
                             {
                                 longestParentId = addressLink.ParentIdAddressPoint.GetValueOrDefault(0);
-                                // The stored date falls back to MinValue, not now, so an undated
-                                // winner still reaches the branch below and a later dated link
-                                // cannot replace it.
-                                longestParentDate = addressLink.AddressParentSetDate.GetValueOrDefault(DateTime.MinValue);
+                                longestParentDate = addressLink.AddressParentSetDate.GetValueOrDefault(DateTime.UtcNow);
                             }
                         }
                     }

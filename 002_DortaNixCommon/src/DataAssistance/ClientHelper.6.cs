@@ -557,7 +557,7 @@ namespace DortaNix.Common.DataAssistance
             }
 
             Client client = GetClient(idClient);
-            if (client == null || client.ClientCulture == string.Empty)
+            if (client == null || client.ClientTimeZone == string.Empty)
             {
                 // The fallback zone is not cached, so a stored value is read on the next call.
                 return TimeZoneInfo.FindSystemTimeZoneById("AUS Eastern Standard Time");

@@ -80,12 +80,10 @@ namespace DortaNix.Common.DataAssistance
                     var dto = result.CountryDefaultValues.Deserialize<CountryDefaultSettingDto>();
                     if (dto != null)
                     {
-                        // When IdCountryToUse is set, the row reloaded below is still the one for
-                        // idCountry, not the one IdCountryToUse names.
                         if (dto.IdCountryToUse > 0)
                         {
                             result = new Country();
-                            if (result.LoadByPrimaryKey(idCountry))
+                            if (result.LoadByPrimaryKey(dto.IdCountryToUse))
                             {
                                 dto = result.CountryDefaultValues.Deserialize<CountryDefaultSettingDto>();
                                 if (dto != null)

@@ -89,7 +89,7 @@ namespace DortaNix.Common.DataAssistance
 
 		public static List<DataChangeListDto> PopulateDataChangeInfo(long idClient, BusinessObjects.DataChangeCollection coll, TimeCultureDto timeCulture, bool limitTables)
 		{
-			return PopulateDataChangeInfo(idClient, coll, timeCulture, true, string.Empty);
+			return PopulateDataChangeInfo(idClient, coll, timeCulture, limitTables, string.Empty);
 		}
 
 		public static List<DataChangeListDto> PopulateDataChangeInfo(long idClient, BusinessObjects.DataChangeCollection coll, TimeCultureDto timeCulture, bool limitTables, string prefixFieldNames)

@@ -56,14 +56,13 @@ namespace DortaNix.Common.DataAssistance
                 string cacheKey = $"{idClient}_{customerIdCli}";
                 object item =
                     CacheGlobal.Instance.GetCachedItem(CacheKeys.WebHeaderLogoIdFileLocation, cacheKey);
-                // A cached 0 records that this customer has no logo. The method then returns the
-                // default without checking the remaining customers, while a miss falls through to
-                // the next customer.
+                // A cached 0 records that this customer has no logo; the loop goes on to the next
+                // customer, as it does after the database lookup.
                 if (item != null && item is long)
                 {
                     long tempLong = (long)item;
                     if (tempLong > 0) return tempLong;
-                    return defaultIdFileLocation;
+                    continue;
                 }
 
                 ClientQuery q = new ClientQuery();
