@@ -138,15 +138,15 @@ namespace DortaNix.Common.DataAssistance
                                         flaggedAnswerQ.FormQuestionSystemFlagged.Equal(true)
                                     );
 
-                flaggedAnswerQ.OrderBy(flaggedAnswerQ.IdFormCompletedAnswer.Ascending);
+                flaggedAnswerQ.OrderBy(flaggedAnswerQ.IdFormCompletedAnswer.Descending);
 
                 FormCompletedAnswerCollection flagged = new FormCompletedAnswerCollection();
                 flagged.Load(flaggedAnswerQ);
 
 
 
-                // Keeps only the earliest flagged answer per question id, because the answers are
-                // ordered by answer id ascending. Answers with a null question id all share key 0,
+                // Keeps only the latest flagged answer per question id, because the answers are
+                // ordered by answer id descending. Answers with a null question id all share key 0,
                 // so only one of those is kept.
                 HashSet<long> skipQuestionIds = new HashSet<long>();
                 StringBuilder sbQtnList = new StringBuilder();
@@ -488,7 +488,7 @@ namespace DortaNix.Common.DataAssistance
 
 
                     // Only forms with an event type other than Anytime get a forceToComplete or
-                    // lastCompleted entry. Anytime forms contribute only the odometer hint below.
+                    // lastCompleted entry.
                     if (formEventType != FormEventType.Anytime)
                     {
                         string logic = f.FormRequiredLogic;
@@ -679,11 +679,8 @@ namespace DortaNix.Common.DataAssistance
                             formDataString += string.Format("{0}_{1}_{2}_{3}", isFocre.idForm, isFocre.idFormQuestion, isFocre.formUserInfoType, isFocre.value);
                         }
                     }
+                }
 
-
-                    // Adds the odometer hint to every form in the loop, so with N forms the same
-                    // cached hint entries are appended N times to both the list and the CRC
-                    // string.
                     if (idVehicle > 0)
                     {
 
@@ -758,7 +755,7 @@ namespace DortaNix.Common.DataAssistance
                                 {
                                     FormDataUserInfoDto item2 = new FormDataUserInfoDto
                                     {
-                                        idForm = col3[0].IdFormQuestion.GetValueOrDefault(0),
+                                        idFormQuestion = col3[0].IdFormQuestion.GetValueOrDefault(0),
                                         formUserInfoType = FormUserInfoType.answerHint.ToString(),
                                         value = col3[0].FormQuestionAnswer
 
@@ -786,7 +783,6 @@ namespace DortaNix.Common.DataAssistance
                             }
                         }
                     }
-                }
 
 
                 returnItem.formList = returnList;

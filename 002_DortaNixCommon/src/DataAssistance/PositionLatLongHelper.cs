@@ -234,9 +234,7 @@ namespace DortaNix.Common.DataAssistance
                         if ( currentDto.InitialStationaryTimeCheck == DateTime.MaxValue )
                             currentDto.InitialStationaryTimeCheck = plObj.PositionDateTime;
 
-                        // TimeSpan.Minutes is the minutes component (0-59), not total minutes, so
-                        // a gap of 1 hour 2 minutes reads as 2 here.
-                        if ( plObj.PositionDateTime.Subtract( currentDto.InitialStationaryTimeCheck ).Minutes > minDuration
+                        if ( plObj.PositionDateTime.Subtract( currentDto.InitialStationaryTimeCheck ).TotalMinutes > minDuration
                             && !currentDto.Activity.Contains( "Delivery" ) && !currentDto.Activity.Contains( "Pickup" ) )
                         {
                             activityChanged = true;

@@ -112,10 +112,6 @@ namespace DortaNix.Common.DataAssistance
                             {
                                 lookupCubicNew.Add(scan.ScanValue, scan.ScanLocation);
                             }
-
-                            // The last write wins. Since scans run newest first, the stored
-                            // location is that of the oldest measuring scan for this value.
-                            lookupCubicNew[scan.ScanValue] = scan.ScanLocation;
                         }
 
                         if (weight > 0)
@@ -124,8 +120,6 @@ namespace DortaNix.Common.DataAssistance
                             {
                                 lookupWeightNew.Add(scan.ScanValue, scan.ScanLocation);
                             }
-
-                            lookupWeightNew[scan.ScanValue] = scan.ScanLocation;
                         }
                     }
                 }

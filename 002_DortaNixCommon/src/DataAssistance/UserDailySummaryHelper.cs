@@ -85,7 +85,7 @@ namespace DortaNix.Common.DataAssistance
                         item.UserDailySummaryReportDate = userDate;
                         item.UserDailySummaryCreatedDate = DateTime.UtcNow;
                         item.UserStartTime = this.ActivityDateTime;
-                        item.UserStartTimeType = GetUserStartEndTimeType(ActivityType).ToInt();
+                        item.UserStartTimeType = ActivityType.ToInt();
                         item.UserDailySummaryStatus = UserDailySummaryStatus.Active.ToInt();
                     }
 
@@ -234,8 +234,6 @@ namespace DortaNix.Common.DataAssistance
             if (col.Count > 0)
             {
                 outcome.Value = col[0].UserStartTime.GetValueOrDefault(DateTime.UtcNow);
-                // Start types are stored as UserStartEndTimeType values but read back as
-                // UserLastActivityType. The cast relies on both enums sharing numeric values.
                 outcome.ActivityType = col[0].UserStartTimeType.GetValueOrDefault(UserLastActivityType.Login.ToInt()).ToEnum<UserLastActivityType>();
                 if (idClient == Consts.MideRioIdClient)
                 {

@@ -1056,9 +1056,7 @@ namespace DortaNix.Common.DataAssistance
                 );
 
 
-            // Only the first three vehicle slots on a manifest are checked here, while other
-            // methods read up to IdVehicle5.
-            m.Where(m.Or(m.IdVehicle.Equal(veh.IdVehicleInfo), m.IdVehicle2.Equal(veh.IdVehicleInfo), m.IdVehicle3.Equal(veh.IdVehicleInfo)));
+            m.Where(m.Or(m.IdVehicle.Equal(veh.IdVehicleInfo), m.IdVehicle2.Equal(veh.IdVehicleInfo), m.IdVehicle3.Equal(veh.IdVehicleInfo), m.IdVehicle4.Equal(veh.IdVehicleInfo), m.IdVehicle5.Equal(veh.IdVehicleInfo)));
 
             var col = new ManifestCollection();
             col.Load(m);
