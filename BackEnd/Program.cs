@@ -72,7 +72,9 @@ namespace BackEnd
 			Type[] types = typeof(InitDataConnection).Assembly.GetExportedTypes().Where(t => t.FullName == typeName || t.Name == typeName).ToArray();
 			if (types.Length != 1)
 				throw new ArgumentException(types.Length == 0 ? "No class " + typeName : typeName + " is ambiguous: give its full name");
-			foreach (MethodInfo method in types[0].GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance).Where(m => m.Name == methodName))
+			// Overloads that take fewer bare arguments as text come first: "2" is the id 2 where an overload takes a number there
+			foreach (MethodInfo method in types[0].GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance).Where(m => m.Name == methodName)
+				.OrderBy(m => m.GetParameters().Take(arguments.Length).Where((p, i) => p.ParameterType == typeof(string) && !arguments[i].StartsWith("\"")).Count()))
 			{
 				ParameterInfo[] parameters = method.GetParameters();
 				if (arguments.Length > parameters.Length || parameters.Skip(arguments.Length).Any(p => !p.IsOptional))
@@ -110,6 +112,9 @@ namespace BackEnd
 		{
 			if (type == typeof(string) && !argument.StartsWith("\""))
 				return argument;
+			// Json.NET rounds a number with a fraction into a whole-number type (-33.86 becomes -34); such an argument belongs to another overload
+			if (argument.Contains('.') && new[] { typeof(int), typeof(long), typeof(short), typeof(byte) }.Contains(Nullable.GetUnderlyingType(type) ?? type))
+				throw new JsonSerializationException(argument + " is not a whole number");
 			return JsonConvert.DeserializeObject(argument, type);
 		}
 	}

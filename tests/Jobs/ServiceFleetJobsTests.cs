@@ -227,8 +227,8 @@ namespace Backend.Tests.Jobs
 			completed.Save();
 			var removed = new Consignment { IdClient = c, ConsignmentNumber = "R58-" + c, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow, ConsignmentStatus = ConsignmentStatus.Assigned.ToString() };
 			removed.Save();
-			new ConsignmentOnDevice { IdClient = c, IdUser = driver, IdConsignment = onDevice.IdConsignment, Status = (int)ConsignmentOnDeviceStatus.OnDevice }.Save();
-			new ConsignmentOnDevice { IdClient = c, IdUser = driver, IdConsignment = completed.IdConsignment, Status = (int)ConsignmentOnDeviceStatus.OnDevice }.Save();
+			new ConsignmentOnDevice { IdClient = c, IdUser = driver, IdConsignment = onDevice.IdConsignment, Status = (int)ConsignmentOnDeviceStatus.Active }.Save();
+			new ConsignmentOnDevice { IdClient = c, IdUser = driver, IdConsignment = completed.IdConsignment, Status = (int)ConsignmentOnDeviceStatus.Active }.Save();
 			new ConsignmentOnDevice { IdClient = c, IdUser = driver, IdConsignment = removed.IdConsignment, Status = (int)ConsignmentOnDeviceStatus.Cancelled }.Save();
 
 			ConsignmentCollection list = new ConsignmentHelper().GetCurrentBaseConsignmentDataCrc(driver, c);

@@ -108,11 +108,11 @@ namespace DortaNix.Common.DataAssistance
             
             ConsignmentOnDeviceQuery qod = new ConsignmentOnDeviceQuery("q");
             // LoadAndActionDate also accepts device rows in Stage. Every other type accepts only
-            // OnDevice rows.
+            // Active rows, the status an assignment gives the driver's row.
             if (dataType == Enumerator.GetCurrentBaseConsignmentDataCrcType.LoadAndActionDate)
-                qod.Where(qod.IdUser == idUser, qod.IdClient == idClient, qod.Or(qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.OnDevice), qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.Stage)));
+                qod.Where(qod.IdUser == idUser, qod.IdClient == idClient, qod.Or(qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.Active), qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.Stage)));
             else
-                qod.Where(qod.IdUser == idUser, qod.IdClient == idClient, qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.OnDevice));
+                qod.Where(qod.IdUser == idUser, qod.IdClient == idClient, qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.Active));
             qod.Select(qod.IdConsignment);
 
             ConsignmentQuery qc = new ConsignmentQuery("q2");

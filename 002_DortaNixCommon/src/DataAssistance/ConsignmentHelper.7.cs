@@ -434,7 +434,9 @@ namespace DortaNix.Common.DataAssistance
             }
             // Collections are copied into lists so the overload below can take entries from any
             // source.
-            return GetConsignmentAssignmentHistory(idClient,_driverListDynamic, _agentListDynamic);
+            var _history = GetConsignmentAssignmentHistory(idClient,_driverListDynamic, _agentListDynamic);
+            _history.IdConsignment = idConsignment;
+            return _history;
         }
 
         /// <summary>
