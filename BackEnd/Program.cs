@@ -163,6 +163,9 @@ namespace BackEnd
 			}
 			if (type == typeof(string) && !argument.StartsWith("\""))
 				return argument;
+			// Json.NET rounds a number with a fraction into a whole-number type (-33.86 becomes -34); such an argument belongs to another overload
+			if (argument.Contains('.') && new[] { typeof(int), typeof(long), typeof(short), typeof(byte) }.Contains(Nullable.GetUnderlyingType(type) ?? type))
+				throw new JsonSerializationException(argument + " is not a whole number");
 			try
 			{
 				return JsonConvert.DeserializeObject(argument, type, Json);

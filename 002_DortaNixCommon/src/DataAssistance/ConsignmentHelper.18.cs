@@ -31,12 +31,12 @@ namespace DortaNix.Common.DataAssistance
                 }
                 var dto = new ConsignmentOnDeviceCountDto();
                 ConsignmentOnDeviceQuery qod = new ConsignmentOnDeviceQuery("q");
-                // Outstanding pickups are device rows still OnDevice that require a pickup. The
+                // Outstanding pickups are device rows still Active that require a pickup. The
                 // blocks below change one condition each. Staging pickups are Completed rows that
-                // require a pickup. Outstanding deliveries are OnDevice rows whose pickup flag is
+                // require a pickup. Outstanding deliveries are Active rows whose pickup flag is
                 // null or false. Staging deliveries are Completed rows whose pickup flag is null
                 // or false.
-                qod.Where(qod.IdClient == idClient, qod.IdUser == idUser, qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.OnDevice), qod.ConsignmentOnDevicePickupReq == true);
+                qod.Where(qod.IdClient == idClient, qod.IdUser == idUser, qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.Active), qod.ConsignmentOnDevicePickupReq == true);
                 // The raw select limits each subquery to 100 consignment ids, so no count can
                 // exceed 100.
                 qod.Select("<Top 100 q.IdConsignment>");
@@ -58,7 +58,7 @@ namespace DortaNix.Common.DataAssistance
                 dto.StagingPickupCnt = qc.GetRecordCount();
 
                 qod = new ConsignmentOnDeviceQuery("q");
-                qod.Where(qod.IdClient == idClient, qod.IdUser == idUser, qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.OnDevice), qod.Or(qod.ConsignmentOnDevicePickupReq.IsNull(), qod.ConsignmentOnDevicePickupReq == false));
+                qod.Where(qod.IdClient == idClient, qod.IdUser == idUser, qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.Active), qod.Or(qod.ConsignmentOnDevicePickupReq.IsNull(), qod.ConsignmentOnDevicePickupReq == false));
                 qod.Select("<Top 100 q.IdConsignment>");
                 qod.es.WithNoLock = false;
                 qc = new ConsignmentQuery("q2");
@@ -108,11 +108,11 @@ namespace DortaNix.Common.DataAssistance
             
             ConsignmentOnDeviceQuery qod = new ConsignmentOnDeviceQuery("q");
             // LoadAndActionDate also accepts device rows in Stage. Every other type accepts only
-            // OnDevice rows.
+            // Active rows, the status an assignment gives the driver's row.
             if (dataType == Enumerator.GetCurrentBaseConsignmentDataCrcType.LoadAndActionDate)
-                qod.Where(qod.IdUser == idUser, qod.IdClient == idClient, qod.Or(qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.OnDevice), qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.Stage)));
+                qod.Where(qod.IdUser == idUser, qod.IdClient == idClient, qod.Or(qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.Active), qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.Stage)));
             else
-                qod.Where(qod.IdUser == idUser, qod.IdClient == idClient, qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.OnDevice));
+                qod.Where(qod.IdUser == idUser, qod.IdClient == idClient, qod.Status == (int)(Enumerator.ConsignmentOnDeviceStatus.Active));
             qod.Select(qod.IdConsignment);
 
             ConsignmentQuery qc = new ConsignmentQuery("q2");

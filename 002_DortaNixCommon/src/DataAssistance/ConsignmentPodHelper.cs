@@ -417,7 +417,7 @@ namespace DortaNix.Common.DataAssistance
                 ConsignmentOnDeviceQuery q = new ConsignmentOnDeviceQuery();
                 q.Where(q.IdConsignment == pod.IdConsignment,
                     q.IdClient == idClient,
-                    q.Status == (int)ConsignmentOnDeviceStatus.OnDevice,
+                    q.Status == (int)ConsignmentOnDeviceStatus.Active,
                     q.DateCreated > DateTime.UtcNow.AddDays(-7),
                     q.IdUser.IsNotNull(),
                     q.IdUser != iduser);
