@@ -61,7 +61,6 @@ namespace Backend.Tests.Jobs
 		{
 			long c = JobData.NewClient("ResetStart").IdClient;
 			long idUser = JobData.NewUser(c, "Jo").IdUser;
-			new MergeDocuments { IdClient = c, MergeDocumentEnabled = true, MergeDocumentType = "PasswordResetEmailTextBody", MergeDocumentText = "Your code is @Model.Code" }.Save();
 			using (var sink = new LocalSmtp())
 			{
 				var smtp = new ClientEmailSmtp { IdClient = c, ClientEmailSmtpServer = "127.0.0.1", ClientEmailSmtpPort = sink.Port, ClientEmailSmtpReqAuth = false, ClientEmailSmtpSsl = false, ClientEmailSmtpStatus = (int)ClientEmailSmtpStatus.Enabled, ClientEmailSmtpDefaultFromAddress = "desk@reset.test", ClientEmailSmtpDefaultFromDisplayName = "Desk" };

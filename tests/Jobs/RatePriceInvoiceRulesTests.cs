@@ -36,7 +36,7 @@ namespace Backend.Tests.Jobs
 		private Card NewCard(RateType rateType, params (RateServicePriceType type, decimal value)[] prices)
 		{
 			string u = Unique();
-			var card = new Card { C = J3Data.NewClient("Rules16"), Cust = J3Data.NewClient("Rules16 Cust"), From = J3Data.Suburb("From" + u, "2100", "NSW"), To = J3Data.Suburb("To" + u, "2200", "NSW"), Item = "Pallet" + u };
+			var card = new Card { C = JobData.NewClient("Rules16", true).IdClient, Cust = JobData.NewClient("Rules16 Cust", true).IdClient, From = J3Data.Suburb("From" + u, "2100", "NSW"), To = J3Data.Suburb("To" + u, "2200", "NSW"), Item = "Pallet" + u };
 			var master = new ZoneMaster { IdClient = card.C, ZoneMasterName = "Depots", ZoneMasterStatus = ZoneMasterStatus.Enabled.ToString() };
 			master.Save();
 			card.IdRate = NewRate(card.C, rateType, master.IdZoneMaster);
@@ -114,7 +114,7 @@ namespace Backend.Tests.Jobs
 		public void CopyRateSchedule_OntoARateWithoutZoneMaster_GivesItTheSourcesZonesAndPrices()
 		{
 			var card = NewCard(RateType.ServiceCustomer, Forty);
-			long other = J3Data.NewClient("Rules16 Copy");
+			long other = JobData.NewClient("Rules16 Copy", true).IdClient;
 			long idRate = NewRate(card.C, RateType.ServiceCustomer, null);
 			RateHelper.AddCustomerAgentToRate(idRate, RateType.ServiceCustomer, card.C, other, CustomerAgentLimit.Customer).Save();
 
@@ -127,7 +127,7 @@ namespace Backend.Tests.Jobs
 		public void MinCharge_OnAMarginShadow_ComesOutAtTheMinimumWithItsMargin()
 		{
 			var card = NewCard(RateType.ServiceCustomer, (RateServicePriceType.FlatRate, 10m), (RateServicePriceType.WeightRate, 2m), (RateServicePriceType.MinCharge, 100m));
-			long other = J3Data.NewClient("Rules16 Margin");
+			long other = JobData.NewClient("Rules16 Margin", true).IdClient;
 			RateSchedule shadow = Shadow(card, other);
 			shadow.RateScheduleShadowDefaultMargin = 0.2m;
 			shadow.RateScheduleMarginCalculation = true;
@@ -217,7 +217,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void ProcessCreditCardTopup_TakesEveryTaxOutOfTheTopUp()
 		{
-			long c = J3Data.NewClient("Rules16 Topup");
+			long c = JobData.NewClient("Rules16 Topup", true).IdClient;
 			var customer = new Client { ClientName = "Topup " + Unique(), CustomerIsPrePaid = true };
 			customer.Save();
 			foreach (var rate in new[] { 0.10m, 0.05m })
@@ -242,9 +242,9 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void UpdateConsignmentServiceAllAgents_TwoLiveAgentsOnTheDelivery_FlagThePriceForReview()
 		{
-			long c = J3Data.NewClient("Rules16 Agents");
+			long c = JobData.NewClient("Rules16 Agents", true).IdClient;
 			long idCon = J3Data.Book(c, "AG" + Unique());
-			long[] agents = { J3Data.NewClient("Rules16 Agent A"), J3Data.NewClient("Rules16 Agent B") };
+			long[] agents = { JobData.NewClient("Rules16 Agent A", true).IdClient, JobData.NewClient("Rules16 Agent B", true).IdClient };
 			for (int i = 0; i < agents.Length; i++)
 			{
 				new AgentHelper().CreateAgentLink(c, agents[i], AgentClientMapStatus.Active, me, 0);
@@ -262,7 +262,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void GetExtraChargesBasedOnRateExists_LeavesOutATypeTheCustomersTagExcludes()
 		{
-			long c = J3Data.NewClient("Rules16 Charges");
+			long c = JobData.NewClient("Rules16 Charges", true).IdClient;
 			ClientSettingsHelper.SetBool(c, "EnablePriceModuleModule", false);
 			var customer = new Client { ClientName = "Gold " + Unique(), ClientAdhocDataFilterTag = "-gold-" };
 			customer.Save();
@@ -299,7 +299,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void ValidateCheckManualInvoiceAdd_KeepsPendingExportPricesNamesTheInvoiceMovedFromAndMatchesTheNewestConsignment()
 		{
-			long c = J3Data.NewClient("Rules16 Import"), cust = J3Data.NewClient("Rules16 Import Cust");
+			long c = JobData.NewClient("Rules16 Import", true).IdClient, cust = JobData.NewClient("Rules16 Import Cust", true).IdClient;
 			Price pending = PricedConsignment(c, cust), moved = PricedConsignment(c, cust);
 			Invoice pendingExport = LoadInvoice(InvoiceHelper.AddPriceToInvoice(pending.IdPrice, 0, me, DateTime.Today));
 			pendingExport.InvoiceStatus = InvoiceStatus.ApprovedPendingExport.ToInt();
@@ -333,7 +333,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void RemovePriceFromInvoice_TheLastInvoicedPriceClearsTheConsignmentsInvoiceNumber()
 		{
-			long c = J3Data.NewClient("Rules16 Remove"), cust = J3Data.NewClient("Rules16 Remove Cust");
+			long c = JobData.NewClient("Rules16 Remove", true).IdClient, cust = JobData.NewClient("Rules16 Remove Cust", true).IdClient;
 			Price price = PricedConsignment(c, cust);
 			InvoiceHelper.AddPriceToInvoice(price.IdPrice, 0, me, DateTime.Today);
 			Assert.NotEqual("", JobData.LoadConsignment(price.PriceForeignID.Value).ConsignmentCustomerAutoPriceInvoice);
@@ -346,7 +346,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void BreakUpInvoiceForExport_AFilteredLevyRowTakesOnlyTheLevysTax()
 		{
-			long c = J3Data.NewClient("Rules16 Export"), cust = J3Data.NewClient("Rules16 Export Cust");
+			long c = JobData.NewClient("Rules16 Export", true).IdClient, cust = JobData.NewClient("Rules16 Export Cust", true).IdClient;
 			var price = new Price { IdClient = c, CustomerAgentIdClient = cust, CustomerAgentLimit = CustomerAgentLimit.Customer.ToInt(), PriceType = PriceType.ConsignmentManualCustomer.ToInt(), PriceDataTable = PriceDataTable.Consignment.ToInt(),
 				PriceForeignID = J3Data.Book(c, "EX" + Unique()), PriceStatus = PriceStatus.PendingInvoice.ToInt(), PriceBaseTotal = 20m, PriceLevyTotal = 2m, PriceTaxTotal = 2.2m, PriceAdditionalServiceTotal = 0m, PriceGrandTotal = 24.2m, PriceCreatedDate = DateTime.UtcNow };
 			price.Save();
@@ -366,7 +366,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void GetInvoiceDisplayInfo_ShowsTheInvoicesDueDate()
 		{
-			var invoice = new Invoice { IdClient = J3Data.NewClient("Rules16 Due"), InvoiceNumber = "D" + Unique(), InvoiceDate = new DateTime(2024, 3, 1), InvoiceDueDate = new DateTime(2024, 3, 31), InvoiceBaseTotal = 10m, InvoiceGrandTotal = 10m, InvoiceStatus = InvoiceStatus.Open.ToInt() };
+			var invoice = new Invoice { IdClient = JobData.NewClient("Rules16 Due", true).IdClient, InvoiceNumber = "D" + Unique(), InvoiceDate = new DateTime(2024, 3, 1), InvoiceDueDate = new DateTime(2024, 3, 31), InvoiceBaseTotal = 10m, InvoiceGrandTotal = 10m, InvoiceStatus = InvoiceStatus.Open.ToInt() };
 			invoice.Save();
 
 			var shown = (InvoiceDisplayInfoDto)BackEnd.Program.Run("InvoiceHelper.GetInvoiceDisplayInfo", invoice.IdInvoice.ToString());
@@ -377,7 +377,7 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void GetCurrentActiveInvoice_AskedAgainForAPrice_FindsTheInvoiceOfItsGroup()
 		{
-			long c = J3Data.NewClient("Rules16 Group"), cust = J3Data.NewClient("Rules16 Group Cust");
+			long c = JobData.NewClient("Rules16 Group", true).IdClient, cust = JobData.NewClient("Rules16 Group Cust", true).IdClient;
 			new InvoiceGroupRule { IdClient = c, CustomerAgentLimit = CustomerAgentLimit.Customer.ToInt(), InvoiceGroupRuleTitle = "By reference", InvoiceGroupRuleLogicFilter = "SenderReference = SenderReferenceGroup",
 				InvoiceGroupRuleStatus = InvoiceGroupRuleStatus.Active.ToInt(), InvoiceGroupRulePriority = 1, InvoiceProcessType = 1, InvoiceGroupRuleDateCreatedType = 1, InvoiceGroupRuleDateCloseType = 1, InvoiceGroupRuleInvoiceDueDateType = 1 }.Save();
 			var prices = Enumerable.Range(0, 2).Select(i =>
@@ -419,7 +419,7 @@ namespace Backend.Tests.Jobs
 
 		private static AccountPackage NewPackage(AccountPackageType type, string location, string companyId, string income, string tax)
 		{
-			var package = new AccountPackage { IdClient = J3Data.NewClient("Rules16 " + type), AccountPackageType = (int)type, AccountPackageStatus = (int)AccountPackageStatus.Active, AccountPackageLocation = location, AccountPackageCompanyId = companyId,
+			var package = new AccountPackage { IdClient = JobData.NewClient("Rules16 " + type, true).IdClient, AccountPackageType = (int)type, AccountPackageStatus = (int)AccountPackageStatus.Active, AccountPackageLocation = location, AccountPackageCompanyId = companyId,
 				AccountPackageUserName = type == AccountPackageType.Myob ? "Administrator" : "", AccountPackagePassword = "", AccountPackageToken = "", AccountPackageRefreshToken = "", AccountPackageIncomeAccountId = income, AccountPackageTaxId = tax,
 				AccountPackageCreatedDate = DateTime.UtcNow, AccountPackageCreatedIdUser = Consts.SystemIdUser };
 			package.Save();
