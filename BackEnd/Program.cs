@@ -52,6 +52,9 @@ namespace BackEnd
 			// was loaded first in the process; loaded first, it serves libgdiplus too, which then reads the system's fontconfig files.
 			ImageMagick.MagickNET.SetFontConfigDirectory("/etc/fonts");
 			ImageMagick.MagickNET.Initialize();
+			// Mono's HttpUtility looks up its encoder in the web configuration, which starts System.Web's configuration system in
+			// place of the program's own: App.config's connection strings and settings would be gone for the rest of the run.
+			System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
 			CreateDatabase(ConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString);
 			InitDataConnection.Startup(ApplicationStartup.ConsoleApp);
 			UserSecurityDto.Instance(Consts.SystemUserName, true);

@@ -52,6 +52,15 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void AJobThatEncodesHtmlLeavesTheProgramsSettingsInForce()
+		{
+			Assert.Equal("&lt;b&gt;", Program.Run("StringExtensions.EscapeHtmlChar", "<b>"));
+
+			Assert.NotNull(System.Configuration.ConfigurationManager.ConnectionStrings["DefaultConnection"]);
+			Assert.Equal("filesystem", System.Configuration.ConfigurationManager.AppSettings["BaseFolderPath"]);
+		}
+
+		[Fact]
 		public void AnEntityPrintsAsItsColumnsWithoutItsChildRows()
 		{
 			JToken client = Print("ClientHelper.AddClient", "0", "Printed", "p@x.test", "0", "false");
