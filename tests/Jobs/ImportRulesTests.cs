@@ -3,6 +3,7 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using BusinessObjects;
+using DortaNix.Common;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
@@ -73,6 +74,25 @@ namespace Backend.Tests.Jobs
 			Assert.All(orders, o => Assert.Equal(customer.IdClient, o.CustomerIdClient));
 			var details = JobData.Load<OrderDetailCollection>(c => c.Query.Where(c.Query.IdOrder.In(orders.Select(o => (object)o.IdOrder).ToArray())));
 			Assert.Equal(new[] { stock[0] + "x4", stock[1] + "x2", stock[2] + "x1" }, details.Select(d => d.IdStockServiceItem + "x" + d.QuantityOrdered).OrderBy(s => s));
+		}
+
+		[Fact]
+		public void Job38_OrderCsv_LocationSuburbLookedUp_UnknownSuburbAndNoLinesFlagged()
+		{
+			var rule = CsvRule("OrderNumber,LocationName,LocationSuburb,LocationPostcode,LocationState,ItemRowQty1,ItemRowComments1");
+			rule.ImportRuleType = ImportRuleType.OrderImport.ToString();
+			rule.Save();
+
+			BackEnd.Importer.Run(rule.IdImportRule, CsvFile("Order,Location,Suburb,Postcode,State,Qty,Comments", "RUL-ORD21,Depot,Sydney,2000,NSW,1,Box", "RUL-ORD22,Temple,Atlantis,9999,NSW,1,Box", "RUL-ORD23,Depot,Sydney,2000,NSW,0,"));
+
+			var orders = JobData.Load<OrderCollection>(c => c.Query.Where(c.Query.IdClient.Equal(idClient), c.Query.OrderNumber.In("RUL-ORD21", "RUL-ORD22", "RUL-ORD23"))).ToDictionary(o => o.OrderNumber);
+			var sydney = Assert.Single(JobData.Load<SuburbsCollection>(c => c.Query.Where(c.Query.IdSuburb.Equal(orders["RUL-ORD21"].LocationIdSuburb))));
+			Assert.Equal("Sydney 2000", sydney.Suburb + " " + sydney.Postcode);
+			Assert.True(orders["RUL-ORD21"].IdAddressPoint > 0);
+			Assert.Equal(Consts.SuburbEmptyId, orders["RUL-ORD22"].LocationIdSuburb);
+			var rows = JobData.Load<ImportConsignmentValidationCollection>(c => c.Query.Where(c.Query.ImportRuleType.Equal((int)ImportRuleType.OrderImport), c.Query.IdFk.In(orders.Values.Select(o => (object)o.IdOrder).ToArray())));
+			Assert.Equal(new[] { "RUL-ORD22 ReceivingSuburbMissing Location suburb not found: Atlantis NSW, 9999", "RUL-ORD23 NoLineItems No line items found" },
+				rows.Select(r => orders.Values.Single(o => o.IdOrder == r.IdFk).OrderNumber + " " + r.ImportValidationBroken + " " + r.ImportValidationSystemNotes).OrderBy(s => s));
 		}
 
 		[Fact]

@@ -28,6 +28,7 @@ namespace DortaNix.Common.ImportFramework.Orders
 	    public void DataChecksOrderManfiest(long idClient, OrderImportDto dto, long idImportRule, ImportRuleFormatRulesDto formatDto)
 	    {
             CheckCustomerName(idClient, dto, idImportRule);
+            dto.LocationIdSuburb = SuburbHelper.ObtainIdSuburb(dto.LocationSuburb, dto.LocationPostcode, dto.LocationState, idClient);
             // Each item row is linked to the client's stock item of its code.
             foreach (var row in dto.Rows.Where(r => r.IsValidRow && r.IdStockServiceItem <= 0 && !string.IsNullOrEmpty(r.StockServiceCode)))
             {

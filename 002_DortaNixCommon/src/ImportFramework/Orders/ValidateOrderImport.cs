@@ -19,11 +19,20 @@ namespace DortaNix.Common.ImportFramework.Orders
         }
 
         /// <summary>
-        /// Only trims the order number; a null number throws here.
+        /// Trims the order number (a null number throws here) and flags a location suburb that was
+        /// given but not found, and an order with no valid item rows.
         /// </summary>
         public void ValidateOrderManifest(OrderImportDto dto)
         {
             dto.Number = dto.Number.Trim();
+            if (dto.LocationIdSuburb <= 0 && !string.IsNullOrEmpty(dto.LocationSuburb))
+            {
+                dto.ValidationErrors.Add(OrderValidationErrors.ReceivingSuburbMissing);
+            }
+            if (!dto.Rows.Exists(r => r.IsValidRow))
+            {
+                dto.ValidationErrors.Add(OrderValidationErrors.NoLineItems);
+            }
         }
 
         #endregion
