@@ -151,6 +151,47 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(ConsignmentOnDeviceStatus.PendingManual.ToInt(), row.Status);
 		}
 
+		[Fact]
+		public void Job21_BookingFromTheStartForTheSystemClient_TakesTheDangerousGoodsOfTheSharedList()
+		{
+			long idClient = NewClient().IdClient;
+			if (idClient == Consts.SystemIdClient)
+				idClient = NewClient().IdClient;
+			new DangerousGoods { DangerousGoodsUnNumber = "UN1203", DangerousGoodsClassDivision = "3", DangerousGoodsPackingGroup = "II", DangerousGoodsSubsidiaryRisk = "",
+				DangerousGoodsDisplayValue = "UN1203 PETROL", DangerousGoodsStatus = DangerousGoodsStatus.Active.ToInt() }.Save();
+			var system = new User();
+			system.LoadByPrimaryKey(Consts.SystemIdUser);
+			long? before = system.UserLastIdClient;
+			system.UserLastIdClient = idClient;
+			system.Save();
+			string output;
+			try
+			{
+				output = OutsideServerSettingsTests.FromTheStart("", "book", idClient, "{\"Number\":\"DG1\",\"SenderName\":\"S\",\"SenderSuburb\":\"Sydney\",\"SenderPostcode\":\"2000\",\"SenderState\":\"NSW\","
+					+ "\"ReceiverName\":\"R\",\"ReceiverSuburb\":\"Parramatta\",\"ReceiverPostcode\":\"2150\",\"ReceiverState\":\"NSW\",\"Rows\":[{\"Qty\":1,\"DangerousGoodsUNNumber\":\"1203\",\"DangerousGoodsClass\":\"3\",\"DangerousGoodsPackagingGroup\":\"II\"}]}");
+			}
+			finally
+			{
+				system.UserLastIdClient = before;
+				system.Save();
+			}
+
+			Assert.Equal("UN1203 PETROL", LoadConsignment((long)Newtonsoft.Json.Linq.JToken.Parse(output)["IdConsignment"]).ConsignmentDangerousGoodsNote);
+		}
+
+		[Fact]
+		public void Job60_NewEquipmentRow_KeepsItsReferences()
+		{
+			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("EQR1")).IdConsignment;
+			var cage = new EquipmentType { IdClient = client.IdClient, EquipmentName = "Cage", EquipmentTypeStatus = 1, EquipmentRequiresRefNumber = true };
+			cage.Save();
+
+			EquipmentConsignmentHelper.UpdateEquipmentConsignment(new Dictionary<long, EquipmentConsignment>(), cage.IdEquipmentType, id, DateTime.UtcNow, Consts.SystemIdUser, 1, "CG-77", client.IdClient);
+
+			Assert.Equal("CG-77", EquipmentConsignmentHelper.GetConsignmentEquipment(id).Values.Single().EquipmentConsignmentReferences);
+		}
+
 		#endregion
 
 		#region Drivers, routes, manifests and transit

@@ -36,7 +36,7 @@ namespace Backend.Tests.Jobs
 		/// BackEnd.exe.config is the tests' App.config plus the given settings, in the tests' folder (so on the tests'
 		/// database); returns what it prints.
 		/// </summary>
-		private static string FromTheStart(string settings, string job, params object[] arguments)
+		internal static string FromTheStart(string settings, string job, params object[] arguments)
 		{
 			string bin = AppDomain.CurrentDomain.BaseDirectory, folder = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);

@@ -75,9 +75,7 @@ namespace DortaNix.Common.DataAssistance
             var dangerousGoodsQuery = new DangerousGoodsQuery();
             dangerousGoodsQuery.ForceDataBaseGroup(ClientHelper.GetClientAssignedDatabaseGroup(idClient).ToInt());
 
-            // Client 2 matches only rows with a null IdClient. Other methods use
-            // Consts.SystemIdClient for the same rule, so the two must stay in step.
-            if (idClient == 2)
+            if (idClient == Consts.SystemIdClient)
             {
                 dangerousGoodsQuery.Where(dangerousGoodsQuery.IdClient.IsNull(),
                                           dangerousGoodsQuery.DangerousGoodsUnNumber.Equal(unNumber),
@@ -113,7 +111,7 @@ namespace DortaNix.Common.DataAssistance
                 dangerousGoodsQuery = new DangerousGoodsQuery();
                 dangerousGoodsQuery.ForceDataBaseGroup(ClientHelper.GetClientAssignedDatabaseGroup(idClient).ToInt());
 
-                if (idClient == 2)
+                if (idClient == Consts.SystemIdClient)
                 {
                     dangerousGoodsQuery.Where(dangerousGoodsQuery.IdClient.IsNull(),
                                               dangerousGoodsQuery.DangerousGoodsUnNumber.Equal(unNumber),

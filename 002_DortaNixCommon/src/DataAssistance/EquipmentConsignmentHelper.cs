@@ -114,6 +114,7 @@ namespace DortaNix.Common.DataAssistance
                 }
                 equipmentConsignment.EquipmentIdConsignment = idConsignment;
                 equipmentConsignment.EquipmentConsignmentCount = cnt;
+                equipmentConsignment.EquipmentConsignmentReferences = references;
                 equipmentConsignment.Save();
             }
         }
