@@ -202,6 +202,25 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(7, yearly.ReportSummaryConsignmentQty);
 		}
 
+		[Fact]
+		public void Job48_DailySummariesOfBookedAndScannedConsignmentsRollUpOnceIntoTheWeekFromTheStart()
+		{
+			long c = NewClient("Daily").IdClient;
+			long[] ids = { Book(c, NewBooking("D48A-" + c)).IdConsignment, Book(c, NewBooking("D48B-" + c)).IdConsignment };
+			string scans = Newtonsoft.Json.JsonConvert.SerializeObject(Load<ConsignmentItemCollection>(q => q.Query.Where(q.Query.IdConsignment.In(ids)))
+				.Select(i => new { ScanValue = i.ConsignmentScanCode, ScanType = "Depot In" }));
+			string day = Newtonsoft.Json.JsonConvert.SerializeObject(DateTime.Today);
+
+			BackEnd.Program.Run("ScanEventHelper.CreateScanEvents", scans, c.ToString(), UserSecurityDto.GetCurrentUser().IdUser.ToString(), "0", "FailedDiscovery", "0", "0",
+				"then", "@1.Save", "then", "ScanEventLiveDiscoveryThread.Run", "@1",
+				"then", "ReportHelper.PopulateDateData", c.ToString(), day, "then", "ReportHelper.PopulateDateData", c.ToString(), day,
+				"then", "ReportHelper.RollUpPeriods", c.ToString(), day, "Weekly");
+
+			var weekly = Load<ReportConsignmentSummaryDataCollection>(q => q.Query.Where(q.Query.IdClient == c, q.Query.ReportSummaryPeriodType == (int)ReportSummaryPeriodType.Weekly));
+			Assert.Equal(2, weekly.Single(r => r.ReportSummaryDataType == (int)ReportSummaryDataType.ConsignmentQtyPriceValues_ConsignmentDate).ReportSummaryMiscValueCount);
+			Assert.Equal(2, weekly.Single(r => r.ReportSummaryDataType == (int)ReportSummaryDataType.ConsignmentAnyFirstScan_ConsignmentDate).ReportSummaryMiscValueCount);
+		}
+
 		#endregion
 
 		#region 17, 46 EDI export data

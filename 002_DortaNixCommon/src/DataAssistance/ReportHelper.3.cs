@@ -472,6 +472,66 @@ namespace DortaNix.Common.DataAssistance
 					collCacheRows, cachedLookup, cachedRowLookup, fullList);
 		}
 
+		/// <summary>
+		/// Writes one client's daily summaries for a client-local day. The client's summaries of
+		/// the day and their link rows are loaded first, so a second run updates them rather than
+		/// adding duplicates; then both consignment date modes and the day's scans are summarised,
+		/// the summaries saved, and their link rows synced and saved.
+		/// </summary>
+		public static void PopulateDateData(long idClient, DateTime date)
+		{
+			ReportConsignmentSummaryDataCollection collCache = new ReportConsignmentSummaryDataCollection();
+			ReportConsignmentSummaryDataRowCollection collCacheRows = new ReportConsignmentSummaryDataRowCollection();
+			Dictionary<string, ReportConsignmentSummaryData> cachedLookup = new Dictionary<string, ReportConsignmentSummaryData>();
+			Dictionary<long, Dictionary<string, ReportConsignmentSummaryDataRow>> cachedRowLookup = new Dictionary<long, Dictionary<string, ReportConsignmentSummaryDataRow>>();
+			List<ReportSummaryConsignmentDataHelperDto> fullList = new List<ReportSummaryConsignmentDataHelperDto>();
+			try
+			{
+				GeneralHelper.ObtainGlobalLock(GlobalLocks.PopulateScanEventDateDataQuery, idClient.ToString());
+				ReportConsignmentSummaryDataQuery q = new ReportConsignmentSummaryDataQuery("qCache");
+				q.es.WithNoLock = false;
+				q.Where(q.IdClient == idClient, q.ReportSummaryDate == date.Date, q.ReportSummaryPeriodType == (int)ReportSummaryPeriodType.Daily);
+				collCache.Load(q);
+				foreach (ReportConsignmentSummaryData row in collCache)
+				{
+					// The key GetReportConsignmentSummaryRow looks a summary up by.
+					string key = string.Format("{0}_{1}_{2}_{3}", row.ReportSummaryDate.Date.Ticks, row.ReportSummaryDataType, row.ReportSummaryPeriodType, row.ReportSummaryKey);
+					if (!cachedLookup.ContainsKey(key))
+						cachedLookup.Add(key, row);
+				}
+
+				q.Select(q.IdReportSummaryData);
+				ReportConsignmentSummaryDataRowQuery q2 = new ReportConsignmentSummaryDataRowQuery("q2");
+				q2.es.WithNoLock = false;
+				q2.Where(q2.IdReportConsignmentSummaryData.In(q));
+				collCacheRows.Load(q2);
+				foreach (ReportConsignmentSummaryDataRow row in collCacheRows)
+				{
+					// Link rows are looked up per summary by "IdFk_DataMiscColumn", as
+					// SetReportConsignmentSummaryIdFk keys them.
+					if (!cachedRowLookup.ContainsKey(row.IdReportConsignmentSummaryData))
+						cachedRowLookup.Add(row.IdReportConsignmentSummaryData, new Dictionary<string, ReportConsignmentSummaryDataRow>());
+					string key = string.Format("{0}_{1}", row.IdFk, row.DataMiscColumn);
+					if (!cachedRowLookup[row.IdReportConsignmentSummaryData].ContainsKey(key))
+						cachedRowLookup[row.IdReportConsignmentSummaryData].Add(key, row);
+				}
+
+				foreach (PopulateConsignmentDateDataType dateType in Enum.GetValues(typeof(PopulateConsignmentDateDataType)))
+					PopulateConsignmentDateData(idClient, date, collCache, collCacheRows, cachedLookup, cachedRowLookup, fullList, dateType);
+				PopulateScanEventDateData(idClient, date, collCache, collCacheRows, cachedLookup, cachedRowLookup, fullList);
+
+				// Saved first, so new summaries have their ids before their link rows are made.
+				collCache.Save();
+				foreach (ReportSummaryConsignmentDataHelperDto item in fullList)
+					SetReportConsignmentSummaryIdFk(idClient, item.IdConsignmentList, ((ReportConsignmentSummaryData)item.TagRef).IdReportSummaryData, cachedRowLookup, collCacheRows, item.ReportMiscColumnValue);
+				collCacheRows.Save();
+			}
+			finally
+			{
+				GeneralHelper.ReleaseLock(GlobalLocks.PopulateScanEventDateDataQuery, idClient.ToString());
+			}
+		}
+
 
 
 	}
