@@ -221,6 +221,21 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(2, weekly.Single(r => r.ReportSummaryDataType == (int)ReportSummaryDataType.ConsignmentAnyFirstScan_ConsignmentDate).ReportSummaryMiscValueCount);
 		}
 
+		[Fact]
+		public void Job48_SalesByWeekForLastWeekEndsOnLastWeeksSundayFromTheStart()
+		{
+			long c = NewClient("LastWeek").IdClient;
+			long file = NewTemplate(c, ReportTemplateType.FixedReportSalesByWeek);
+			var parameters = new ReportExportParametersDto { ReportTemplateIdFileLocation = file, DateRange = ((int)ReportFixedTemplateDataRange.LastWeek).ToString() };
+			DateTime sunday = DateTime.UtcNow.ConvertTimeFromUtc(new ClientHelper().GetClientTimeZone(c)).Date.AddDays(-1);
+			while (sunday.DayOfWeek != DayOfWeek.Sunday)
+				sunday = sunday.AddDays(-1);
+
+			var result = (FileLocationDto)BackEnd.Program.Run("ReportHelper.GenerateFixedReport", FixedReportRule(c, ReportTemplateType.FixedReportSalesByWeek, ReportExportFileType.CsvFile, parameters));
+
+			Assert.Contains("\"toDate\",\"" + sunday.ToString("yyyy-MM-dd") + " 00:00:00\"", File.ReadAllText(result.FullPath));
+		}
+
 		#endregion
 
 		#region 17, 46 EDI export data

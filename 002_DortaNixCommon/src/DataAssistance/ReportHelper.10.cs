@@ -77,7 +77,7 @@ namespace DortaNix.Common.DataAssistance
 
         /// <summary>
         /// The period of a saved report range in the client's local dates. From is the first day,
-        /// To the day after the last (the end is exclusive). Weeks run Monday to Sunday.
+        /// To the last day (the end is inclusive). Weeks run Monday to Sunday.
         /// </summary>
         public static DateRangeDto GetDateRange(ReportFixedTemplateDataRange range, long idClient)
         {
@@ -141,7 +141,8 @@ namespace DortaNix.Common.DataAssistance
                     to = today.AddDays(1);
                     break;
             }
-            return new DateRangeDto { From = from, To = to };
+            // to is the day after the last here, so the range handed back ends a day earlier.
+            return new DateRangeDto { From = from, To = to.AddDays(-1) };
         }
 
         /// <summary>
