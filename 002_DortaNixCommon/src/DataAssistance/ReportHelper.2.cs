@@ -405,7 +405,7 @@ namespace DortaNix.Common.DataAssistance
 
                     // The business-day count for the period is worked out per client, using that
                     // client's public holidays, and passed to the template as "bizDayCount".
-                    int bizDaysFglvbz = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To, idClient);
+                    int bizDaysFglvbz = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To.AddDays(1), idClient);
 
                     Dictionary<string, object> parametersToRenderFglvbz = new Dictionary<string, object>();
                     parametersToRenderFglvbz.Add("fromDate", reportPeriod.From);
@@ -426,7 +426,7 @@ namespace DortaNix.Common.DataAssistance
                     if (!fromDateOverride.HasValue || !toDateOverride.HasValue)
                         reportPeriod = GetDateRange(parameters.DateRange.ToEnum<ReportFixedTemplateDataRange>(), idClient);
 
-                    int bizDaysFglvbs = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To, idClient);
+                    int bizDaysFglvbs = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To.AddDays(1), idClient);
 
                     Dictionary<string, object> parametersToRenderFglvbs = new Dictionary<string, object>();
                     parametersToRenderFglvbs.Add("fromDate", reportPeriod.From);
@@ -446,7 +446,7 @@ namespace DortaNix.Common.DataAssistance
                     if (!fromDateOverride.HasValue || !toDateOverride.HasValue)
                         reportPeriod = GetDateRange(parameters.DateRange.ToEnum<ReportFixedTemplateDataRange>(), idClient);
 
-                    int bizDaysFglvbd = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To, idClient);
+                    int bizDaysFglvbd = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To.AddDays(1), idClient);
 
                     Dictionary<string, object> parametersToRenderFglvbd = new Dictionary<string, object>();
                     parametersToRenderFglvbd.Add("fromDate", reportPeriod.From);
@@ -553,11 +553,10 @@ namespace DortaNix.Common.DataAssistance
                             ConsignmentPodQuery conPodQuery = new ConsignmentPodQuery("q");
                             ConsignmentQuery conQuery = new ConsignmentQuery("q2");
                             conPodQuery.InnerJoin(conQuery).On(conPodQuery.IdConsignment == conQuery.IdConsignment);
-                            // Half-open window: from is inclusive and to is exclusive, both in
-                            // UTC. This matches the converted dates passed to the template, so the
-                            // check and the rendered data cover the same span.
+                            // From the start of the first day to the end of the last day, both in
+                            // UTC, the days of the converted dates passed to the template.
                             conPodQuery.Where(conPodQuery.ConsignmentPodDate.GreaterThanOrEqual(fromDateUtc)
-                                            & conPodQuery.ConsignmentPodDate.LessThan(toDateUtc)
+                                            & conPodQuery.ConsignmentPodDate.LessThan(toDateUtc.AddDays(1))
                                             & conPodQuery.ConsignmentPodDriver.Equal(driver)
                                             & conQuery.IdClient.Equal(idClient)
                                             );
