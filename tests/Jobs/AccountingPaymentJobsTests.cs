@@ -609,20 +609,6 @@ namespace Backend.Tests.Jobs
 			return accountsMail;
 		}
 
-		/// <summary>Runs the call with the system Welcome and Accounts senders set as full addresses, as a deployment sets them (the bare defaults are no address).</summary>
-		private static void WithSystemSenders(Action call)
-		{
-			string info = Consts.EmailSettings.EmailInfoUser, accounts = Consts.EmailSettings.EmailAccountsUser;
-			Consts.EmailSettings.EmailInfoUser = "info@courier.test";
-			Consts.EmailSettings.EmailAccountsUser = "accounts@courier.test";
-			try { call(); }
-			finally
-			{
-				Consts.EmailSettings.EmailInfoUser = info;
-				Consts.EmailSettings.EmailAccountsUser = accounts;
-			}
-		}
-
 		/// <summary>The e-mail of the accounts contact that signing up gave the tenant.</summary>
 		private static string AccountsEmail(long idClient)
 		{
@@ -644,8 +630,7 @@ namespace Backend.Tests.Jobs
 			long c = NewTenant("TenantSmsInvoice", ClientSystemStatus.Trial);
 			decimal smsBefore = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.UtcNow.Date).DortanixSmsBalance.GetValueOrDefault();
 
-			CreateSmsResultDto result = null;
-			WithSystemSenders(() => result = DortanixInvoiceHelper.CreateSmsInvoice(c, Consts.SystemIdUser, 22m, CreateSmsInvoice.Manual, "10.0.0.9"));
+			CreateSmsResultDto result = DortanixInvoiceHelper.CreateSmsInvoice(c, Consts.SystemIdUser, 22m, CreateSmsInvoice.Manual, "10.0.0.9");
 			CreateSmsResultDto second = DortanixInvoiceHelper.CreateSmsInvoice(c, Consts.SystemIdUser, 22m, CreateSmsInvoice.Manual, "10.0.0.9");
 
 			Assert.True(result.SuccessInvoiceCreation);
@@ -675,7 +660,7 @@ namespace Backend.Tests.Jobs
 			LocalSmtp smtp = AccountsMail();
 			long c = NewTenant("Notice" + (int)type, ClientSystemStatus.Trial);
 
-			WithSystemSenders(() => DortanixAccountCommsHelper.SendAccountComms(c, type));
+			DortanixAccountCommsHelper.SendAccountComms(c, type);
 
 			Assert.NotEqual(DateTime.MinValue, DortanixAccountCommsHelper.GetLastAccountComms(c, type));
 			string mail = MailTo(smtp, AccountsEmail(c));

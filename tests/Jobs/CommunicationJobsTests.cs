@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -9,6 +10,7 @@ using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Dto.PlivoSip;
 using DortaNix.Common.Enumerator;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Backend.Tests.Jobs
@@ -157,6 +159,40 @@ namespace Backend.Tests.Jobs
 				Assert.NotEqual("C", result);
 				Assert.Empty(smtp.Messages);
 				Assert.Equal((int)EmailSentStatus.Failed, LastEmail(c).EmailSentStatus);
+			}
+		}
+
+		/// <summary>
+		/// Runs "mono BackEnd.exe arguments" as a user does, with the start's own settings (BackEnd.exe.config), on a fresh
+		/// database in a new working folder, which it returns.
+		/// </summary>
+		private static string FromTheStartOnAFreshDatabase(params string[] arguments)
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			string line = string.Join(" ", new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackEnd.exe") }.Concat(arguments).Select(a => "\"" + a.Replace("\"", "\\\"") + "\""));
+			using (Process program = Process.Start(new ProcessStartInfo("timeout", "120 mono " + line) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = folder }))
+				program.StandardOutput.ReadToEnd();
+			return folder;
+		}
+
+		[Fact]
+		public void Job36_WelcomeEmailFromTheStart_IsSavedFromInfoAtTheSystemDomain()
+		{
+			string folder = FromTheStartOnAFreshDatabase("ClientHelper.AddClient", "0", "Welcome", "welcome@x.test", "0", "false", "then", "DortanixAccountCommsHelper.SendAccountComms", "@1.IdClient", "WelcomeEmail");
+			try
+			{
+				using (var db = new SqliteConnection("Data Source=" + Path.Combine(folder, "backend.db")))
+				{
+					db.Open();
+					Assert.Equal(1L, new SqliteCommand("SELECT COUNT(*) FROM EmailSent", db).ExecuteScalar());
+				}
+				// The start's SystemEmailDomain is localhost.
+				Assert.Contains("From: DortaNix Welcome <info@localhost>", File.ReadAllText(Directory.GetFiles(folder, "*.eml", SearchOption.AllDirectories).Single()));
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
 			}
 		}
 
@@ -419,6 +455,21 @@ namespace Backend.Tests.Jobs
 				TakenRequest request = service.Requests.Single();
 				Assert.Equal("GET", request.Method);
 				Assert.Equal("/suburbs?postcode=3000", request.PathAndQuery);
+			}
+		}
+
+		[Fact]
+		public void Job53_HubbedSignInWithASuccessValue_StoresTheTokenAndResends()
+		{
+			using (var service = new LocalHttp(r => r.PathAndQuery == "/v1/auth/token" ? Tuple.Create(200, "{\"responseMessage\":\"Bearer tok53\"}")
+				: r.Headers["Authorization"] == "Bearer tok53" ? Tuple.Create(200, "OK: booked") : Tuple.Create(401, "denied")))
+			{
+				string rule = "{\"Url\":\"" + service.Url + "parcels\",\"BodySuccessValue\":\"OK\",\"TokenAuthtication\":\"Hubbed\",\"TokenUser\":\"key" + Guid.NewGuid().ToString("N") + "\"}";
+
+				var result = (WebserviceResultDto)BackEnd.Program.Run("WebserviceProxy.SendWebservice", "{\"Body\":\"x\",\"ServerSettings\":" + rule + "}");
+
+				Assert.True(result.Success);
+				Assert.Equal(new[] { "/parcels", "/v1/auth/token", "/parcels" }, service.Requests.Select(r => r.PathAndQuery));
 			}
 		}
 

@@ -507,10 +507,7 @@ namespace Backend.Tests.Jobs
 				return invoice;
 			}).ToArray();
 
-			string sender = Consts.EmailSettings.EmailAccountsUser;
-			Consts.EmailSettings.EmailAccountsUser = "accounts@courier.test";
-			try { DortanixAccountCommsHelper.SendAccountInvoiceComms(invoices[0].IdDortanixInvoice, DortanixAccountCommsType.SuspendWithin48hrs); }
-			finally { Consts.EmailSettings.EmailAccountsUser = sender; }
+			DortanixAccountCommsHelper.SendAccountInvoiceComms(invoices[0].IdDortanixInvoice, DortanixAccountCommsType.SuspendWithin48hrs);
 
 			var mail = JobData.Load<EmailSentCollection>(q => q.Query.Where(q.Query.EmailSentSubject.Like("Overdue " + invoices[0].DortanixInvoiceNumber + "%"))).Single();
 			Assert.Equal("Balance NZD 40.00", mail.EmailSentBody);

@@ -372,27 +372,28 @@ namespace DortaNix.Common.Comminucations
             // SERVER NAME MUST HAVE FROM IS OF HERE !!! 
             // or exception thrown
 
-            if (dto.EmailFrom.EmailAddress.Contains("@") == false)
+            EmailAddressDto emailFrom = dto.EmailFrom;
+            if (emailFrom.EmailAddress.Contains("@") == false)
             {
                 // A bare user name gets the system domain appended, since MailAddress throws on an
                 // address without a domain.
-                dto.EmailFrom.EmailAddress = dto.EmailFrom.EmailAddress + "@" + Consts.EmailSettings.SystemEmailDomain;
+                emailFrom.EmailAddress = emailFrom.EmailAddress + "@" + Consts.EmailSettings.SystemEmailDomain;
             }
 
             // lookup
-            MailAddress fromTo = new MailAddress(dto.EmailFrom.EmailAddress, dto.EmailFrom.DisplayName);
+            MailAddress fromTo = new MailAddress(emailFrom.EmailAddress, emailFrom.DisplayName);
 
             if (dto.EmailSystemSmtpAccount == EmailSystemSmtpAccounts.Tickets)
             {
-                fromTo = new MailAddress(Consts.EmailSettings.EmailSupportUser, "DortaNix Support");
+                fromTo = new MailAddress(Consts.EmailSettings.EmailSupportUser + "@" + Consts.EmailSettings.SystemEmailDomain, "DortaNix Support");
             }
             else if (dto.EmailSystemSmtpAccount == EmailSystemSmtpAccounts.Welcome)
             {
-                fromTo = new MailAddress(Consts.EmailSettings.EmailInfoUser, "DortaNix Welcome");
+                fromTo = new MailAddress(Consts.EmailSettings.EmailInfoUser + "@" + Consts.EmailSettings.SystemEmailDomain, "DortaNix Welcome");
             }
             else if (dto.EmailSystemSmtpAccount == EmailSystemSmtpAccounts.Accounts)
             {
-                fromTo = new MailAddress(Consts.EmailSettings.EmailAccountsUser, "DortaNix Accounts");
+                fromTo = new MailAddress(Consts.EmailSettings.EmailAccountsUser + "@" + Consts.EmailSettings.SystemEmailDomain, "DortaNix Accounts");
             }
 
            

@@ -603,12 +603,13 @@ namespace DortaNix.Common.Comminucations
                             CallCount = dto.CallCount
                         };
                         // The token call starts from a copy of the caller's server settings, so
-                        // values such as the timeout carry over. Headers, method and URL are
-                        // overwritten just below.
+                        // values such as the timeout carry over. Headers, success value, method and
+                        // URL are overwritten just below.
                         objectExtensions.Merge(tokenDto.ServerSettings, dto.ServerSettings, new MergeOptionsDto());
                         // Hubbed gets its token by sending the TokenUser value as an APIKEY
                         // header, with no body.
                         tokenDto.ServerSettings.HeaderFieldValues = string.Format("APIKEY={0}", dto.ServerSettings.TokenUser);
+                        tokenDto.ServerSettings.BodySuccessValue = string.Empty;
                         tokenDto.ServerSettings.HttpMethod = WebserviceExportMethodTypes.Post;
                         tokenDto.ServerSettings.Url = url + "/v1/auth/token";
 
@@ -639,6 +640,7 @@ namespace DortaNix.Common.Comminucations
                         // Headers are cleared so that the expired bearer token is not sent to the
                         // token endpoint.
                         tokenDto.ServerSettings.HeaderFieldValues = string.Empty;
+                        tokenDto.ServerSettings.BodySuccessValue = string.Empty;
                         tokenDto.Body = "grant_type=password&username=" + userName + "&password=" + tokenPassword + "&client_secret=YOUR_AIRROAD_CLIENT_SECRET&Client_id=YOUR_AIRROAD_CLIENT_ID&scope=openid+profile+connoteservice";
                         tokenDto.ContentType = "application/x-www-form-urlencoded";
                         tokenDto.ServerSettings.HttpMethod = WebserviceExportMethodTypes.Post;
@@ -664,6 +666,7 @@ namespace DortaNix.Common.Comminucations
                         tokenDto.CallCount = dto.CallCount;
                         objectExtensions.Merge(tokenDto.ServerSettings, dto.ServerSettings, new MergeOptionsDto());
                         tokenDto.ServerSettings.HeaderFieldValues = string.Empty;
+                        tokenDto.ServerSettings.BodySuccessValue = string.Empty;
                         tokenDto.Body = "grant_type=client_credentials";
                         tokenDto.ContentType = "application/x-www-form-urlencoded";
                         tokenDto.ServerSettings.HttpMethod = WebserviceExportMethodTypes.Post;
@@ -717,6 +720,7 @@ namespace DortaNix.Common.Comminucations
                         tokenDto.CallCount = dto.CallCount;
                         objectExtensions.Merge(tokenDto.ServerSettings, dto.ServerSettings, new MergeOptionsDto());
                         tokenDto.ServerSettings.HeaderFieldValues = string.Empty;
+                        tokenDto.ServerSettings.BodySuccessValue = string.Empty;
 
                         // Check if we are trying to find a refresh URL or a new token
                         string refreshToken = ClientSettingsHelper.GetStringOrDefault(Consts.SystemIdClient, webserviceTokenAuth.ToString() + "TokenzohoRefreshCom" + clientId, string.Empty);
@@ -777,6 +781,7 @@ namespace DortaNix.Common.Comminucations
                         tokenDto.CallCount = dto.CallCount;
                         objectExtensions.Merge(tokenDto.ServerSettings, dto.ServerSettings, new MergeOptionsDto());
                         tokenDto.ServerSettings.HeaderFieldValues = string.Empty;
+                        tokenDto.ServerSettings.BodySuccessValue = string.Empty;
                         tokenDto.Body = "{\"instance\":\"" + (liveTest ? "UAT" : "LIVE") + "\",\"key\":\"" + userName + "\",\"secret\":\"" + tokenPassword + "\"}";
                         tokenDto.ContentType = "application/json";
                         tokenDto.ServerSettings.HttpMethod = WebserviceExportMethodTypes.Post;
@@ -802,6 +807,7 @@ namespace DortaNix.Common.Comminucations
                         tokenDto.CallCount = dto.CallCount;
                         objectExtensions.Merge(tokenDto.ServerSettings, dto.ServerSettings, new MergeOptionsDto());
                         tokenDto.ServerSettings.HeaderFieldValues = string.Empty;
+                        tokenDto.ServerSettings.BodySuccessValue = string.Empty;
 
                         // Check if we are trying to find a refresh URL or a new token
                         string refreshToken = ClientSettingsHelper.GetStringOrDefault(Consts.SystemIdClient, webserviceTokenAuth.ToString() + "TokenRefresh" + dto.ServerSettings.TokenUser , string.Empty);
