@@ -679,12 +679,12 @@ namespace DortaNix.Common
         public class EmailSettings
         {
             public static string Pop3Server = "";
-            public static string SmtpServer = "";
+            public static string SmtpServer = ConfigurationManager.AppSettings["SmtpServer"] ?? "";
 
             public static string EmailUser = ConfigurationManager.AppSettings["EmailUser"] ?? "";
             public static string EmailPwd = "";
 
-            public static int SmtpPort = 0;
+            public static int SmtpPort = (ConfigurationManager.AppSettings["SmtpPort"] ?? "").ToInt(0);
             public static int Pop3Port = 0;
 
             public static string EmailSupportUser = "support";
