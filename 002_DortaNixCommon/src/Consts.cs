@@ -684,7 +684,7 @@ namespace DortaNix.Common
             public static string EmailUser = ConfigurationManager.AppSettings["EmailUser"] ?? "";
             public static string EmailPwd = "";
 
-            public static int SmtpPort = (ConfigurationManager.AppSettings["SmtpPort"] ?? "").ToInt(0);
+            public static int SmtpPort = ConfigurationManager.AppSettings["SmtpPort"].ToInt(0);
             public static int Pop3Port = 0;
 
             public static string EmailSupportUser = "support";
