@@ -59,10 +59,10 @@ namespace BusinessObjects
 			// Get the current list of columns for this instance
 			List<string> GetCurrentListOfColumns = base.GetCurrentListOfColumns();
 			
-			// Set the name and value of each column into the new instance, skipping id columns
+			// Set the name and value of each column into the new instance, skipping the key column
 			foreach (string newID in GetCurrentListOfColumns)
 			{
-				if (newID.ToLower().StartsWith("id")) { continue; }
+				if (newID.ToLower() == "idaccountpackage") { continue; }
 				object aslA = GetColumn(newID);
 				((EntitySpaces.Core.esEntity)(object)newi).SetColumn(newID, aslA);
 			}
@@ -74,10 +74,10 @@ namespace BusinessObjects
 			// Get the current list of columns for this instance
 			List<string> GetCurrentListOfColumns = base.GetCurrentListOfColumns();
 			
-			// Set the name and value of each column into the given entity, skipping id columns
+			// Set the name and value of each column into the given entity, skipping the key column
 			foreach (string newID in GetCurrentListOfColumns)
 			{
-				if (newID.ToLower().StartsWith("id")) { continue; }
+				if (newID.ToLower() == "idaccountpackage") { continue; }
 				object aslA = GetColumn(newID);
 				entity.SetColumn(newID, aslA);
 			}
@@ -108,19 +108,20 @@ namespace BusinessObjects
 				foreach (int databaseGroup in databaseGroups)
 				{
 					// A modified row updates the matching row in the other group when it loads by
-					// key, and is inserted there as a new row when it does not. Group 0 is never
-					// given an inserted copy.
+					// key, and is inserted there as a new row when it does not. Group 0 gets no
+					// copy at all when it lacks the row.
 					if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Modified)
 					{
 						AccountPackage othertable = new AccountPackage();
 						othertable.ForceDataBaseGroup(databaseGroup);
 						// check if this row doesn't exist, if not then we need to save it to the new group
-						if ((!othertable.LoadByPrimaryKey(this.IdAccountPackage)) && databaseGroup != 0)
+						if (!othertable.LoadByPrimaryKey(this.IdAccountPackage))
 						{
+							if (databaseGroup == 0) continue;
 							// make copy of row,save into new DB->Group, if it LoadsbyPrimaryKey is load it because of ID auto increment it reload the old copy
 							// need to copy before save !
 							othertable = this.Clone<AccountPackage>();
-							// Clone skips columns starting with "id", so the key is set again by
+							// Clone skips the key column, so the key is set again by
 							// hand; turning off auto increment makes the insert keep this key
 							// instead of generating one.
 							othertable.IdAccountPackage = this.IdAccountPackage;	// auto increment has reset
