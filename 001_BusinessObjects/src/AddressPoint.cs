@@ -139,6 +139,18 @@ namespace BusinessObjects
 			            toAdd.lookForOtherTablesToSave = false;
                         listForOtherDatabases.Add(toAdd);
                     }
+                    else if (this.RowState == esDataRowState.Deleted)
+                    {
+                        // For a deleted row, the copy in each group that holds it is deleted too.
+                        AddressPoint toRemove = new AddressPoint();
+                        toRemove.ForceDataBaseGroup(i);
+                        if (toRemove.LoadByPrimaryKey(IdAddressPoint))
+                        {
+                            toRemove.lookForOtherTablesToSave = false;
+                            toRemove.MarkAsDeleted();
+                            listForOtherDatabases.Add(toRemove);
+                        }
+                    }
                 }
             }
             else
@@ -847,8 +859,7 @@ namespace BusinessObjects
 			obj.AcceptChanges();
 			obj.MarkAsDeleted();
 			// This goes through the overridden Save, so the delete is also sent to the other
-			// groups. A Deleted row builds no copies, though, so in practice only base.Save does
-			// any work.
+			// groups that hold the row.
 			obj.Save(); 
 		}
 
