@@ -39,16 +39,16 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Copies every current column except those whose name starts with "id", so keys and
-		/// foreign keys such as IdAddressPoint are not carried over.
+		/// Copies every current column except the primary key, so foreign keys such as
+		/// IdAddressPoint are carried over.
 		/// </summary>
 		public override T Clone<T>()
 		{
 			T entity = new T();
 			foreach (string col in base.GetCurrentListOfColumns())
 			{
-				if (col.ToLower().StartsWith("id"))
-					continue; // Never clone Id's
+				if (string.Equals(col, AddressPointContactHistoryMetadata.ColumnNames.IdAddressPointContactHistory, StringComparison.OrdinalIgnoreCase))
+					continue; // Never clone the primary key
 				var val = this.GetColumn(col);
 				entity.SetColumn(col, val);
 			}
@@ -62,8 +62,8 @@ namespace BusinessObjects
 		{
 			foreach (string col in base.GetCurrentListOfColumns())
 			{
-				if (col.ToLower().StartsWith("id"))
-					continue; // Never clone Id's
+				if (string.Equals(col, AddressPointContactHistoryMetadata.ColumnNames.IdAddressPointContactHistory, StringComparison.OrdinalIgnoreCase))
+					continue; // Never clone the primary key
 				var val = this.GetColumn(col);
 				entity.SetColumn(col, val);
 			}
@@ -97,8 +97,7 @@ namespace BusinessObjects
 							// there under the same key.
 							if (!otherEntity.LoadByPrimaryKey(this.IdAddressPointContactHistory))
 							{
-								// Group 0 gets no insert; its unloaded entity still takes the
-								// column values below and is saved.
+								// Group 0 gets no insert; nothing is queued or saved for it.
 								if (databaseGroup != 0)
 								{
 									otherEntity = this.Clone<AddressPointContactHistory>();
@@ -108,6 +107,10 @@ namespace BusinessObjects
 									otherEntity.Meta.Columns.FindByColumnName("IdAddressPointContactHistory").IsAutoIncrement = false;
 									otherEntity.ForceDataBaseGroup(databaseGroup);
 									otherEntity.RowState = esDataRowState.Added;
+								}
+								else
+								{
+									continue;
 								}
 							}
 							otherEntity.lookForOtherTablesToSave = false;
