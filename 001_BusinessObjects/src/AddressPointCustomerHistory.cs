@@ -108,8 +108,7 @@ namespace BusinessObjects
 						// the row.
 						if (!exist_record_in_other_group.LoadByPrimaryKey(IdAddressPointCustomerHistory))
 						{
-							// Group 0 gets no new insert; the unloaded empty entity is still
-							// queued and saved.
+							// Group 0 gets no new insert; nothing is queued or saved for it.
 							if (group != 0)
 							{
 								// The key is copied across and auto-increment turned off so the
@@ -119,6 +118,10 @@ namespace BusinessObjects
 								exist_record_in_other_group.Meta.Columns.FindByColumnName("IdAddressPointCustomerHistory").IsAutoIncrement = false;
 								exist_record_in_other_group.ForceDataBaseGroup(group);
 								exist_record_in_other_group.RowState = esDataRowState.Added;
+							}
+							else
+							{
+								continue;
 							}
 						}
 
