@@ -93,8 +93,11 @@ namespace BusinessObjects
 						// The other group's copy is found by this row's key.
 						if (!exist_record_in_other_group.LoadByPrimaryKey(IdAddressPointHelper))
 						{
-							// Group 0 gets no new insert; the empty entity is still queued and
-							// saved.
+							// Group 0 gets no new insert and nothing is queued for it.
+							if (group == 0)
+							{
+								continue;
+							}
 							if (group != 0)
 							{
 								exist_record_in_other_group = this.Clone<AddressPointHelper>();
