@@ -112,8 +112,7 @@ namespace BusinessObjects
 						otherDbEntity.ForceDataBaseGroup(dbNum);
 
 						// If the row is missing in the other group it is recreated there as a new
-						// row with the same key, except for group 0, where the loaded-empty entity
-						// is kept as is.
+						// row with the same key, except for group 0, which gets no copy at all.
 						if (!otherDbEntity.LoadByPrimaryKey(this.IdAddressPointLink))
 						{
 							if (dbNum != 0)
@@ -127,6 +126,10 @@ namespace BusinessObjects
 								otherDbEntity.ForceDataBaseGroup(dbNum);
 
 								otherDbEntity.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
+							}
+							else
+							{
+								continue;
 							}
 						}
 
@@ -192,6 +195,8 @@ namespace BusinessObjects
 					entity.IdAddressPointLink = this.IdAddressPointLink;
 					entity.Meta.Columns.FindByColumnName("IdAddressPointLink").IsAutoIncrement = false;
 				}
+				entity.IdAddressPoint = this.IdAddressPoint;
+				entity.IdClient = this.IdClient;
 				entity.Save();
 			}
 		}
