@@ -53,6 +53,7 @@ namespace BusinessObjects
 				}
 
 				// On this path the collection logs no timing of its own; each item logs its own.
+				base.Save();
 				return;
             }
 
