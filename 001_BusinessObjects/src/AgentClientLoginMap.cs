@@ -107,7 +107,7 @@ namespace BusinessObjects
 						otherDbEntity.ForceDataBaseGroup(dbNum);
 
 						// A missing row in another group is recreated there with the same key,
-						// except for group 0.
+						// except for group 0, which gets no copy at all.
 						if (!otherDbEntity.LoadByPrimaryKey(this.IdAgentClientLoginMap))
 						{
 							if (dbNum != 0)
@@ -122,18 +122,26 @@ namespace BusinessObjects
 
 								otherDbEntity.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
 							}
+							else
+							{
+								continue;
+							}
 						}
 
 						otherDbEntity.lookForOtherTablesToSave = false;
-						// Copies non-id columns only, so IdAgentClientMap and IdUserClient are not
-						// carried into rows that were cloned fresh.
+						// Copies non-id columns only, so IdAgentClientMap and IdUserClient are
+						// carried across separately.
 						this.Clone(otherDbEntity);
+						otherDbEntity.IdAgentClientMap = this.IdAgentClientMap;
+						otherDbEntity.IdUserClient = this.IdUserClient;
 
 						additionalSaveGroups.Add(otherDbEntity);
 					}
 					else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Added)
 					{
 						AgentClientLoginMap otherDbEntity = this.Clone<AgentClientLoginMap>();
+						otherDbEntity.IdAgentClientMap = this.IdAgentClientMap;
+						otherDbEntity.IdUserClient = this.IdUserClient;
 						otherDbEntity.ForceDataBaseGroup(dbNum);
 						otherDbEntity.lookForOtherTablesToSave = false;
 
