@@ -121,8 +121,8 @@ namespace BusinessObjects
                         // if does not exist then clone it
                         if (found == false)
                         {
-                            // For group 0 a missing row is not recreated. The empty new entity is
-                            // still overwritten and queued below.
+                            // For group 0 a missing row is not recreated, and nothing is queued
+                            // for that group.
                             if (extraDatabaseGroup != 0)
                             {
                                 // The key is copied and auto-increment is turned off on the copy.
@@ -133,6 +133,10 @@ namespace BusinessObjects
                                 entityToBeMoved.Meta.Columns.FindByColumnName("IdAlert").IsAutoIncrement = false; 
                                 entityToBeMoved.ForceDataBaseGroup(extraDatabaseGroup);
                                 entityToBeMoved.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
+                            }
+                            else
+                            {
+                                continue;
                             }
                         }
 
