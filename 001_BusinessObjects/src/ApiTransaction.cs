@@ -35,8 +35,8 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Builds a new T with every column except those whose lowercased name starts with "id".
-        /// That drops IdApiTransaction and also IdClient.
+        /// Builds a new T with every column except IdApiTransaction (compared case-insensitively).
+        /// IdClient is copied.
         /// </summary>
         public override T Clone<T>()
         {
@@ -46,7 +46,7 @@ namespace BusinessObjects
 
             foreach (var columnName in columns)
             {
-                if (columnName.ToLower().StartsWith("id"))
+                if (columnName.ToLower() == "idapitransaction")
                 {
                     continue;
                 }
@@ -66,7 +66,7 @@ namespace BusinessObjects
 
             foreach (var columnName in columns)
             {
-                if (columnName.ToLower().StartsWith("id"))
+                if (columnName.ToLower() == "idapitransaction")
                 {
                     continue;
                 }
@@ -107,8 +107,8 @@ namespace BusinessObjects
                         // if does not exist then clone it
                         if (found == false)
                         {
-                            // For group 0 a missing row is not recreated. The empty entity is
-                            // still overwritten and queued.
+                            // For group 0 a missing row is not recreated, and nothing is queued
+                            // for that group.
                             if (extraDatabaseGroup != 0)
                             {
                                 // The copy keeps the same IdApiTransaction, with auto-increment
@@ -118,6 +118,10 @@ namespace BusinessObjects
                                 entityToBeMoved.Meta.Columns.FindByColumnName("IdApiTransaction").IsAutoIncrement = false; 
                                 entityToBeMoved.ForceDataBaseGroup(extraDatabaseGroup);
                                 entityToBeMoved.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
+                            }
+                            else
+                            {
+                                continue;
                             }
                         }
 
