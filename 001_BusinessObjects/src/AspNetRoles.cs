@@ -120,10 +120,14 @@ namespace BusinessObjects
 
 						AspNetRoles groupCopy = new AspNetRoles();
 						groupCopy.ForceDataBaseGroup(groupNum);
-						// Group 0 never gets an add fallback: if the key is missing there, the
-						// empty entity is still queued with current values.
-						if (!groupCopy.LoadByPrimaryKey(Id) && groupNum != 0)
+						// Group 0 never gets an add fallback: if the key is missing there,
+						// nothing is queued for it.
+						if (!groupCopy.LoadByPrimaryKey(Id))
 						{
+							if (groupNum == 0)
+							{
+								continue;
+							}
 						// Need to ADD .. will only add where needed
 										groupCopy = Clone<AspNetRoles>();
 													// Clone<T> drops the key, so it is set again by
@@ -148,6 +152,16 @@ namespace BusinessObjects
 						// so it is filled in below.
 						AspNetRoles groupCopy = this.Clone<AspNetRoles>();
 						groupCopy.ForceDataBaseGroup(groupNum);
+						groupCopy.lookForOtherTablesToSave = false;
+						lookaheadList.Add(groupCopy);
+					}
+					else if (this.RowState == esDataRowState.Deleted)
+					{
+						AspNetRoles groupCopy = new AspNetRoles();
+						groupCopy.ForceDataBaseGroup(groupNum);
+						groupCopy.Id = Id;
+						groupCopy.AcceptChanges();
+						groupCopy.MarkAsDeleted();
 						groupCopy.lookForOtherTablesToSave = false;
 						lookaheadList.Add(groupCopy);
 					}
