@@ -137,6 +137,16 @@ namespace BusinessObjects
 						groupCopy.lookForOtherTablesToSave = false;
 						lookaheadList.Add(groupCopy);
 					}
+					else if (this.RowState == esDataRowState.Deleted)
+					{
+						AspNetUserClaims groupCopy = new AspNetUserClaims();
+						groupCopy.Id = Id;
+						groupCopy.AcceptChanges();
+						groupCopy.MarkAsDeleted();
+						groupCopy.ForceDataBaseGroup(groupNum);
+						groupCopy.lookForOtherTablesToSave = false;
+						lookaheadList.Add(groupCopy);
+					}
 				}
 			}
 			else
