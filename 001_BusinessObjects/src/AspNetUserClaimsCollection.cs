@@ -55,6 +55,8 @@ namespace BusinessObjects
 
 				entity.Save();
 			}
+			// Rows marked as deleted are not enumerated above; write them through the collection.
+			base.Save();
 			return;
 		}
 
