@@ -51,8 +51,8 @@ namespace BusinessObjects
         
         
         /// <summary>
-        /// Pages are loaded without a forced group; Load then copies the query's group, zero unless
-        /// set on it, over this collection's group.
+        /// Pages are built without a forced group; Load gives the query this collection's group
+        /// when one is forced, then copies the query's group over this collection's group.
         /// </summary>
         public virtual Boolean LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
         {
@@ -215,6 +215,12 @@ namespace BusinessObjects
             // The passed query replaces any earlier one, so Query and LastQuery now describe this
             // load.
             this.query = query;
+    		// A query without a group first takes the collection's group, so it reads from that
+    		// group's database.
+    		if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+    		{
+    			this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
+    		}
     		// The collection takes on the query's group, so a later GetRecordCount counts on the
     		// same group.
     		this.forceDatabaseGroup = this.query.forceDatabaseGroup;
