@@ -107,10 +107,11 @@ namespace BusinessObjects
                         minEntity.ForceDataBaseGroup(otherGroup);
 
                         // If the row is missing in a nonzero group, it is inserted there under the
-                        // same id. When otherGroup is 0 and the load fails, the empty loaded
-                        // entity is used as it stands.
-                        if (!minEntity.LoadByPrimaryKey(this.IdAutoAllocation) && otherGroup != 0)
+                        // same id. When otherGroup is 0 and the load fails, nothing is queued for
+                        // that group.
+                        if (!minEntity.LoadByPrimaryKey(this.IdAutoAllocation))
                         {
+                            if (otherGroup == 0) continue;
                             minEntity = this.Clone<AutoAllocation>();
                             minEntity.IdAutoAllocation = this.IdAutoAllocation;
                             // Auto-increment is turned off so the insert keeps this row's id
@@ -123,6 +124,8 @@ namespace BusinessObjects
                         // Puts the current non-id values onto the copy, whether it was loaded or
                         // newly built, so it matches what this row is about to save.
                         this.Clone(minEntity);
+                        minEntity.IdClient = this.IdClient;
+                        minEntity.IdUser = this.IdUser;
                         dataEventRefs.Add(minEntity);
 
                     }
@@ -131,6 +134,8 @@ namespace BusinessObjects
                         // For a new row the id is not known yet. It is assigned to the copy after
                         // base.Save below.
                         AutoAllocation minEntity = this.Clone<AutoAllocation>();
+                        minEntity.IdClient = this.IdClient;
+                        minEntity.IdUser = this.IdUser;
                         minEntity.ForceDataBaseGroup(otherGroup);
                         minEntity.lookForOtherTablesToSave = false;
                         dataEventRefs.Add(minEntity);
