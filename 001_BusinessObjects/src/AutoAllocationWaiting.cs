@@ -113,8 +113,8 @@ namespace BusinessObjects
 						// updated in place.
 						if (!cloneColumns.LoadByPrimaryKey(this.IdAutoAllocationWaiting))
 						{
-							// A missing row in group zero is not inserted; the empty entity is
-							// still queued, with only non-"id" columns set.
+							// A missing row in group zero is not inserted and nothing is queued
+							// for that group.
 							if (number != 0)
 							{
 								cloneColumns = this.Clone<AutoAllocationWaiting>();
@@ -127,6 +127,8 @@ namespace BusinessObjects
 								cloneColumns.ForceDataBaseGroup(number);
 								cloneColumns.RowState = esDataRowState.Added;
 							}
+							else
+								continue;
 						}
 						cloneColumns.lookForOtherTablesToSave = false;
 						// Overwrites the loaded or cloned copy with this row's current non-"id"
