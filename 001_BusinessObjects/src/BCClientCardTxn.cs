@@ -195,8 +195,8 @@ namespace BusinessObjects
 		/// <param name="idClientCard">Verify value for this parameter is of type Int64.</param>
 		public virtual bool LoadByIdClientCard(System.Int64 idClientCard)
 		{
-			// The connection's access type decides the path: dynamic SQL builds a WHERE query, and
-			// anything else calls a stored procedure with one named parameter.
+			// Both paths build a WHERE query: no stored procedure loads by this column, so the
+			// stored-procedure path uses the dynamic query too.
 			if (es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByIdClientCardDynamic(idClientCard);
 			else
@@ -218,15 +218,14 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Loads the collection using the stored procedure
+		/// Stored-procedure path; no procedure loads by this column, so it uses the dynamic query
 		/// </summary>
 		/// <param name="idClientCard">Verify value for this parameter is of type Int64.</param>
 		private bool LoadByIdClientCardStoredProcedure(System.Int64 idClientCard)
         {
             esParameters parms = new esParameters();
-            // The parameter name must match the stored procedure's parameter name exactly.
             parms.Add("IdClientCard",idClientCard);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return this.LoadByIdClientCardDynamic(idClientCard);
         }
 		
 
@@ -306,8 +305,8 @@ namespace BusinessObjects
 		/// <param name="clientCardCommsSent">Verify value for this parameter is of type Boolean.</param>
 		public virtual bool LoadByClientCardCommsSent(System.Boolean clientCardCommsSent)
 		{
-			// The connection's access type decides the path: dynamic SQL builds a WHERE query, and
-			// anything else calls a stored procedure with one named parameter.
+			// Both paths build a WHERE query: no stored procedure loads by this column, so the
+			// stored-procedure path uses the dynamic query too.
 			if (es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByClientCardCommsSentDynamic(clientCardCommsSent);
 			else
@@ -329,7 +328,7 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Loads the collection using the stored procedure
+		/// Stored-procedure path; no procedure loads by this column, so it uses the dynamic query
 		/// </summary>
 		/// <param name="clientCardCommsSent">Verify value for this parameter is of type Boolean.</param>
 		private bool LoadByClientCardCommsSentStoredProcedure(System.Boolean clientCardCommsSent)
@@ -337,7 +336,7 @@ namespace BusinessObjects
             esParameters parms = new esParameters();
             parms.Add("ClientCardCommsSent",clientCardCommsSent);
 			
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return this.LoadByClientCardCommsSentDynamic(clientCardCommsSent);
         }
 		
 
