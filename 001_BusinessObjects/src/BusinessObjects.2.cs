@@ -136,15 +136,15 @@ namespace BusinessObjects
 
 		public virtual bool LoadByIdClientGiveToIdUserUserWorkLoadLinkStatus(Int64 idClient, Int64 giveToIdUser, Int32 userWorkLoadLinkStatus)
 		{
-			// The access type of the collection's connection decides the path. DynamicSQL builds a
-			// WHERE clause, and any other access type calls a stored procedure.
+			// Every access type builds a WHERE clause, because no stored procedure for this
+			// filter is mapped.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 			{
 				return this.LoadByIdClientGiveToIdUserUserWorkLoadLinkStatusDynamic(idClient, giveToIdUser, userWorkLoadLinkStatus);
 			}
 			else
 			{
-				return this.LoadByIdClientGiveToIdUserUserWorkLoadLinkStatusStoredProcedure(idClient, giveToIdUser, userWorkLoadLinkStatus);
+				return this.LoadByIdClientGiveToIdUserUserWorkLoadLinkStatusDynamic(idClient, giveToIdUser, userWorkLoadLinkStatus);
 			}
 		}
 		
@@ -580,9 +580,7 @@ namespace BusinessObjects
 				meta.spUpdate = "proc_UserWorkloadLinkUpdate";		
 				meta.spDelete = "proc_UserWorkloadLinkDelete";
 				meta.spLoadAll = "proc_UserWorkloadLinkLoadAll";
-				// The stored-procedure load path of
-				// LoadByIdClientGiveToIdUserUserWorkLoadLinkStatus runs this procedure with the
-				// three filter parameters.
+				// The load procedure for a single row by primary key.
 				meta.spLoadByPrimaryKey = "proc_UserWorkloadLinkLoadByPrimaryKey";
 		
 				this.m_providerMetadataMaps["esDefault"] = meta;
