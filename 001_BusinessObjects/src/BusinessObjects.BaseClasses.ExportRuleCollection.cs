@@ -294,8 +294,10 @@ namespace BusinessObjects
 			// refer to it afterwards.
 			this.query = query;
 
-			// The collection takes on the query's forced group, replacing any group set earlier on
-			// the collection itself. A query with no forced group resets it to zero.
+			// A query with no forced group first takes the collection's group, so it reads from
+			// that group's database. The collection then takes on the query's forced group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
 			InitQuery(this.query);
