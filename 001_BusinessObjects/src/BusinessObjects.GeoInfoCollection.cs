@@ -55,8 +55,8 @@ namespace BusinessObjects
 		/// <returns>True on success, false otherwise.</returns>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem )
 		{
-			// Paging queries are not group-forced, so they use the constructor's read-only
-			// connection for group 0.
+			// Paging queries are not group-forced here; Load gives them the collection's group when
+			// one is forced, otherwise they keep the constructor's read-only connection.
 			GeoInfoQuery query = new GeoInfoQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -150,6 +150,7 @@ namespace BusinessObjects
 			DateTime t1= DateTime.UtcNow;
 			
 			GeoInfoQuery query = new GeoInfoQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.GeoInfoMaxMindId == geoInfoMaxMindId);
 			int returnCount = (int)query.ExecuteScalar();
@@ -243,6 +244,10 @@ namespace BusinessObjects
 		{
 			DateTime t1 = DateTime.UtcNow;
 			this.query = query;
+			// A query without a group first takes the collection's group, so it reads from that
+			// group's database.
+			if (this.forceDatabaseGroup > 0 && query.forceDatabaseGroup == 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// The group is taken from the query before InitQuery, so it can be pushed down to the
 			// loaded children afterwards.
 			this.forceDatabaseGroup = query.forceDatabaseGroup;
