@@ -100,13 +100,15 @@ namespace BusinessObjects
 			foreach (int groupNumber in DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("Suburbs", this.forceDatabaseGroup))
 			{
 				// A modified row updates the matching row in the other group. If that row is
-				// missing, a new one is inserted under the same key, except in group 0.
+				// missing, a new one is inserted under the same key, except in group 0, which
+				// then gets no copy.
 				if (this.RowState == esDataRowState.Modified)
 				{
 					var otherRow = new Suburbs();
 					otherRow.ForceDataBaseGroup(groupNumber);
-					if (!otherRow.LoadByPrimaryKey(this.IdSuburb) && groupNumber != 0)
+					if (!otherRow.LoadByPrimaryKey(this.IdSuburb))
 					{
+						if (groupNumber == 0) continue;
 						// Insert path for a row missing in the other group: keep this key and turn
 						// off auto-increment so the insert does not generate a different id.
 						otherRow = this.Clone<Suburbs>();
@@ -116,8 +118,8 @@ namespace BusinessObjects
 						otherRow.RowState = esDataRowState.Added;
 					}
 					otherRow.lookForOtherTablesToSave = false;
-					// Copies current values over the loaded row, so only the non-id columns are
-					// updated in the other group.
+					// Copies current values over the loaded row, so the non-id columns are
+					// updated in the other group; the country key is copied after base.Save.
 					this.Clone(otherRow);
 					otherRowsToSave.Add(otherRow);
 				}
@@ -129,6 +131,17 @@ namespace BusinessObjects
 					otherRow.ForceDataBaseGroup(groupNumber);
 					otherRow.lookForOtherTablesToSave = false;
 					otherRowsToSave.Add(otherRow);
+				}
+				else if (this.RowState == esDataRowState.Deleted)
+				{
+					var otherRow = new Suburbs();
+					otherRow.ForceDataBaseGroup(groupNumber);
+					if (otherRow.LoadByPrimaryKey(this.IdSuburb))
+					{
+						otherRow.lookForOtherTablesToSave = false;
+						otherRow.MarkAsDeleted();
+						otherRowsToSave.Add(otherRow);
+					}
 				}
 			}
 
@@ -157,6 +170,9 @@ namespace BusinessObjects
 					otherRow.IdSuburb = this.IdSuburb;
 					otherRow.Meta.Columns.FindByColumnName("IdSuburb").IsAutoIncrement = false;
 				}
+				// Taken after base.Save, which may have applied the key of a country saved first;
+				// a deleted copy is deleted by its key alone.
+				otherRow.IdCountry = this.IdCountry;
 				otherRow.Save();
 			}
 		}
