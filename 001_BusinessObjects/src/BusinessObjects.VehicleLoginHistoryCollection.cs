@@ -524,8 +524,12 @@ namespace BusinessObjects
 			
 			this.query = query;
 			
-			// Copies the query's forced group to the collection, so a query made without
-			// ForceDataBaseGroup resets it to zero.
+			// Copies the query's forced group to the collection; a query made without
+			// ForceDataBaseGroup takes the collection's forced group instead.
+			if (this.query.forceDatabaseGroup == 0 && forceDatabaseGroup > 0)
+			{
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
+			}
 			forceDatabaseGroup = this.query.forceDatabaseGroup;
 
 			// Hooks up the load callback and gives the query this collection's connection only if
