@@ -141,6 +141,7 @@ namespace BusinessObjects
 			DateTime startTime = System.DateTime.UtcNow;
 			
 			KeyValuePairQuery tmp = new KeyValuePairQuery();
+			if (this.forceDatabaseGroup > 0) tmp.ForceDataBaseGroup(this.forceDatabaseGroup);
 			tmp.es.CountAll = true;
 
 			tmp.Where(tmp.IdClient == idClient, tmp.KeyValuePairType == keyValuePairType);
