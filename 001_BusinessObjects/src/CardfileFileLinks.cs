@@ -43,15 +43,15 @@ namespace BusinessObjects {
 		}
 
 		/// <summary>
-		/// Copies every column except those whose name starts with "id" in any case, so the copy
-		/// keeps no key or id columns of its own. Callers set the key themselves where needed.
+		/// Copies every column except the key column, so the copy keeps no key of its own.
+		/// Callers set the key themselves where needed.
 		/// </summary>
 		public override T Clone<T>()
 		{
 			var objNew = new T();
 
 			foreach (string columnName in this.GetCurrentListOfColumns())
-				if (!columnName.ToLower().StartsWith("id"))
+				if (!string.Equals(columnName, "IdCardfileFileLinks", StringComparison.OrdinalIgnoreCase))
 				{
 					object obj = GetColumn(columnName);
 					objNew.SetColumn(columnName, obj);
@@ -60,13 +60,13 @@ namespace BusinessObjects {
 		}
 
 		/// <summary>
-		/// Overwrites the target's non-id columns with this entity's values; the target's key and
-		/// id columns stay as they were.
+		/// Overwrites the target's non-key columns with this entity's values; the target's key
+		/// column stays as it was.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (string columnName in this.GetCurrentListOfColumns())
-				if (!columnName.ToLower().StartsWith("id"))
+				if (!string.Equals(columnName, "IdCardfileFileLinks", StringComparison.OrdinalIgnoreCase))
 				{
 					object obj = GetColumn(columnName);
 					entity.SetColumn(columnName, obj);
@@ -100,10 +100,10 @@ namespace BusinessObjects {
 						CardfileFileLinks cc = new CardfileFileLinks();
 						cc.ForceDataBaseGroup(saveDBGroup);
 						// If the row is missing in the other group it is inserted there with the
-						// same key, except in group 0, where the existing load result is updated
-						// as is.
-						if (!cc.LoadByPrimaryKey(this.IdCardfileFileLinks) && saveDBGroup != 0)
+						// same key, except in group 0, which then gets no copy.
+						if (!cc.LoadByPrimaryKey(this.IdCardfileFileLinks))
 						{
+							if (saveDBGroup == 0) continue;
 							// It's not already there so we will add it.
 							// We do not do this when saveDBGroup = 0 or database group itself (forceDatabaseGroup) because the table will always be there
 							cc = this.Clone<CardfileFileLinks>();
@@ -115,7 +115,7 @@ namespace BusinessObjects {
 							cc.RowState = esDataRowState.Added;
 						}
 						cc.lookForOtherTablesToSave = false;
-						// Brings the loaded row up to date with this row's non-id values so the
+						// Brings the loaded row up to date with this row's non-key values so the
 						// other group receives the same data.
 						this.Clone(cc);
 						otherCardfileFileLinks.Add(cc);
