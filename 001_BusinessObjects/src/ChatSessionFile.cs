@@ -110,10 +110,10 @@ namespace BusinessObjects
 						ChatSessionFile newEntity = new ChatSessionFile();
 						newEntity.ForceDataBaseGroup(i);					
 						// If the row is missing in group i, an insert with the same key is
-						// prepared. Group 0 is excluded, so when the load fails there, the empty
-						// entity is still queued and saved.
-						if(!newEntity.LoadByPrimaryKey(IdChatSessionFile) && i != 0)
+						// prepared. Group 0 gets no insert, and nothing is queued for it.
+						if(!newEntity.LoadByPrimaryKey(IdChatSessionFile))
 						{
+							if (i == 0) continue;
 							newEntity = Clone<ChatSessionFile>();
 							newEntity.IdChatSessionFile = IdChatSessionFile;
 							// With auto-increment off, the key value set above is written to the
@@ -178,6 +178,8 @@ namespace BusinessObjects
 					newEntity.Meta.Columns.FindByColumnName("IdChatSessionFile").IsAutoIncrement = false;  //needed to have correct query to update
 				}
 				
+				newEntity.IdChatSession = IdChatSession;
+				newEntity.IdFileLocation = IdFileLocation;
 				newEntity.Save();
 			}
 			//end
