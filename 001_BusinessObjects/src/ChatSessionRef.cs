@@ -101,10 +101,10 @@ namespace BusinessObjects
 						ChatSessionRef newEntity = new ChatSessionRef();
 						newEntity.ForceDataBaseGroup(i);					
 						// A missing row is prepared as an insert with the same key, except in
-						// group 0. There the queued empty entity is saved even though the load
-						// failed.
-						if(!newEntity.LoadByPrimaryKey(IdChatSessionRef) && i != 0)
+						// group 0, where nothing is queued.
+						if(!newEntity.LoadByPrimaryKey(IdChatSessionRef))
 						{
+							if (i == 0) continue;
 							newEntity = Clone<ChatSessionRef>();
 							newEntity.IdChatSessionRef = IdChatSessionRef;
 							// With auto-increment off, the explicit key value is written instead
