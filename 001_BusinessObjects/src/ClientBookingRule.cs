@@ -90,17 +90,19 @@ namespace BusinessObjects
 				{
 					// For an update, the row is loaded by the same key in the other group, and the
 					// current non-id values are copied onto it. If the row is missing there and
-					// the group is not 0, it is inserted instead.
+					// the group is not 0, it is inserted instead; group 0 then gets no copy.
 					if (this.RowState == esDataRowState.Modified)
 					{
 						var workObject = new ClientBookingRule();
 						workObject.ForceDataBaseGroup(databaseNum);
-						if (!workObject.LoadByPrimaryKey(this.IdClientBookingRule) && databaseNum != 0)
+						if (!workObject.LoadByPrimaryKey(this.IdClientBookingRule))
 						{
+							if (databaseNum == 0) continue;
 							workObject = this.Clone<ClientBookingRule>();
 							// The key is set by hand and auto-increment is turned off, so the
 							// inserted copy keeps the same IdClientBookingRule as this row.
 							workObject.IdClientBookingRule = this.IdClientBookingRule;
+							workObject.IdClient = this.IdClient;
 							workObject.Meta.Columns.FindByColumnName("IdClientBookingRule").IsAutoIncrement = false;
 							workObject.ForceDataBaseGroup(databaseNum);
 							workObject.RowState = esDataRowState.Added;
@@ -117,6 +119,7 @@ namespace BusinessObjects
 						if (this.RowState == esDataRowState.Added)
 						{
 							var workObject = this.Clone<ClientBookingRule>();
+							workObject.IdClient = this.IdClient;
 							workObject.ForceDataBaseGroup(databaseNum);
 							workObject.lookForOtherTablesToSave = false;
 							lookAheadToOtherTables.Add(workObject);
