@@ -50,9 +50,9 @@ namespace BusinessObjects
 			{
 				var lowerCaseColumn = column.ToLower();
 
-				if (lowerCaseColumn.StartsWith("id"))
+				if (lowerCaseColumn == "idclientcard")
 				{
-					// Skip cloning Id columns
+					// Skip cloning the key column
 					continue;
 				}
 
@@ -69,9 +69,9 @@ namespace BusinessObjects
 			{
 				var lowerCaseColumn = column.ToLower();
 
-				if (lowerCaseColumn.StartsWith("id"))
+				if (lowerCaseColumn == "idclientcard")
 				{
-					// Skip cloning Id columns
+					// Skip cloning the key column
 					continue;
 				}
 
@@ -113,10 +113,11 @@ namespace BusinessObjects
 						ClientCard original = new ClientCard();
 						original.ForceDataBaseGroup(databaseGroupNumber);
 						// If the target group has no such row, the card is inserted there under
-						// the same key instead. This path never runs for group 0. For group 0 a
-						// failed load still goes on with an empty entity.
-						if (!original.LoadByPrimaryKey(this.IdClientCard) && databaseGroupNumber != 0)
+						// the same key instead. This path never runs for group 0, which then gets
+						// no copy at all.
+						if (!original.LoadByPrimaryKey(this.IdClientCard))
 						{
+							if (databaseGroupNumber == 0) continue;
 							original = (ClientCard)this.Clone<ClientCard>();
 							original.IdClientCard = this.IdClientCard;
 							// Auto-increment is turned off so that the explicit IdClientCard is
@@ -129,14 +130,14 @@ namespace BusinessObjects
 						// This prevents the copy from starting its own round of copies to other
 						// groups when it is saved.
 						original.lookForOtherTablesToSave = false;
-						// Copies every non-Id column from this card onto the target row, which
+						// Copies every column except IdClientCard from this card onto the target row, which
 						// brings the target in line with the current values.
 						this.Clone(original);
 						commonSaveToOtherGroupNumbers.Add(original);
 					}
 					else if (this.RowState == esDataRowState.Added)
 					{
-						// For a new row the clone carries no Id columns, so its key stays unset
+						// For a new row the clone carries no IdClientCard, so its key stays unset
 						// until this row has been saved.
 						ClientCard copyClientCard = (ClientCard)this.Clone<ClientCard>();
 						copyClientCard.ForceDataBaseGroup(databaseGroupNumber);
