@@ -215,7 +215,7 @@ namespace BusinessObjects
 			{
 				// SQL Server datetime cannot hold values before SqlDateTime.MinValue (1753-01-01),
 				// so earlier values such as DateTime.MinValue are clamped to it before storing.
-				if (value < System.Data.SqlTypes.SqlDateTime.MinValue)
+				if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value)
 					value = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
 				if(base.SetSystemDateTime(ClientCardAccountCommsMetadata.ColumnNames.ClientCardAccountCommsDate, value))
 					OnPropertyChanged("ClientCardAccountCommsDate");
@@ -569,8 +569,7 @@ namespace BusinessObjects
 			
 		public virtual bool LoadByClientCardAccountMiscId(System.Int64 clientCardAccountMiscId)
 		{
-			// The access type of the collection's connection decides between a dynamic query and
-			// the stored procedure.
+			// No stored procedure loads by misc id, so both access types run the dynamic query.
 			if (es.Connection.SqlAccessType == EntitySpaces.Interfaces.esSqlAccessType.DynamicSQL)
 				return LoadByClientCardAccountMiscIdDynamic(clientCardAccountMiscId);
 			else
@@ -588,7 +587,7 @@ namespace BusinessObjects
 		{
 			esParameters esParams = new esParameters();
 			esParams.Add("ClientCardAccountMiscId", clientCardAccountMiscId);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, esParams);
+			return LoadByClientCardAccountMiscIdDynamic(clientCardAccountMiscId);
 		}
 		
 		public virtual bool LoadPageByIdClientCard(System.Int64 idClientCard, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
@@ -650,7 +649,7 @@ namespace BusinessObjects
 		{
 			esParameters esParams = new esParameters();
 			esParams.Add("IdClientCard", idClientCard);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, esParams);
+			return LoadByIdClientCardDynamic(idClientCard);
 		}
 		
 		#region Dynamic Query Get Methods

@@ -713,7 +713,7 @@ namespace BusinessObjects
 					// Dates earlier than the SQL minimum cannot be stored in the column, so they
 					// are raised to that minimum. Setting default(DateTime) therefore stores the
 					// minimum and reads back as default(DateTime).
-					if ((System.DateTime)value < System.Data.SqlTypes.SqlDateTime.MinValue)
+					if ((System.DateTime)value < System.Data.SqlTypes.SqlDateTime.MinValue.Value)
 					{
 						value = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
 					}
@@ -815,7 +815,7 @@ namespace BusinessObjects
 				if (value != null)
 				{
 					// Values below the SQL minimum are raised to it so the column can hold them.
-					if ((System.DateTime)value < System.Data.SqlTypes.SqlDateTime.MinValue)
+					if ((System.DateTime)value < System.Data.SqlTypes.SqlDateTime.MinValue.Value)
 					{
 						value = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
 					}

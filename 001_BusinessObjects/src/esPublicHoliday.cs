@@ -296,7 +296,7 @@ namespace BusinessObjects
             {
                 // SQL Server datetime cannot hold dates before 1753-01-01, so earlier values,
                 // including DateTime.MinValue, are raised to that floor.
-                if (value < SqlDateTime.MinValue)
+                if (value < SqlDateTime.MinValue.Value)
                 {
                     value = SqlDateTime.MinValue.Value;
                 }
@@ -335,7 +335,7 @@ namespace BusinessObjects
 
             set
             {
-                if (value < SqlDateTime.MinValue)
+                if (value < SqlDateTime.MinValue.Value)
                 {
                     value = SqlDateTime.MinValue.Value;
                 }
