@@ -54,14 +54,13 @@ namespace BusinessObjects
 		/// <returns>The cloned entity.</returns>
 		public override T Clone<T>()
 		{
-			// Any column whose name starts with "id", in any case, is skipped. That covers the
-			// primary key and IdClientCard, so the copy gets a fresh key and does not carry the
-			// parent link.
+			// Only the primary key column is skipped, so the copy gets a fresh key but keeps
+			// IdClientCard and the other columns.
 			T entity = Activator.CreateInstance<T>();
 			List<string> cols = GetCurrentListOfColumns();
 			foreach (var col in cols)
 			{
-				if (!col.ToLower().StartsWith("id"))//always exlude ids
+				if (!string.Equals(col, "IdClientCardAccountComms", StringComparison.OrdinalIgnoreCase))//always exclude the key
 				{
 					object colValue = GetColumn(col);
 					entity.SetColumn(col, colValue);
@@ -75,12 +74,12 @@ namespace BusinessObjects
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
-			// Overwrites the target's non-id columns with this entity's current values. The target
+			// Overwrites the target's non-key columns with this entity's current values. The target
 			// keeps its own key and row state.
 			List<string> cols = GetCurrentListOfColumns();
 			foreach (var col in cols)
 			{
-				if (!col.ToLower().StartsWith("id"))//always exlude ids
+				if (!string.Equals(col, "IdClientCardAccountComms", StringComparison.OrdinalIgnoreCase))//always exclude the key
 				{
 					object colValue = GetColumn(col);
 					entity.SetColumn(col, colValue);
@@ -110,9 +109,10 @@ namespace BusinessObjects
 						otherObj.ForceDataBaseGroup(num);
 						// If the row is missing in a non-zero group, it is inserted there under
 						// the same key. Auto-increment is switched off so that the key is written
-						// explicitly and not generated.
-						if (!otherObj.LoadByPrimaryKey(this.IdClientCardAccountComms) && num != 0)
+						// explicitly and not generated. A missing row gets no copy in group 0.
+						if (!otherObj.LoadByPrimaryKey(this.IdClientCardAccountComms))
 						{
+                            if (num == 0) continue;
                             otherObj = Clone<ClientCardAccountComms>();
                             otherObj.IdClientCardAccountComms = this.IdClientCardAccountComms;
                             otherObj.Meta.Columns.FindByColumnName("IdClientCardAccountComms").IsAutoIncrement = false;
@@ -120,8 +120,8 @@ namespace BusinessObjects
 							otherObj.RowState = esDataRowState.Added;                            
 						}
 						otherObj.lookForOtherTablesToSave = false;
-                        // Copies the current values onto the loaded or newly built row. Only the
-                        // non-id columns are copied, so the key set above is kept.
+                        // Copies the current values onto the loaded or newly built row. Every
+                        // column except the key is copied, so the key set above is kept.
                         Clone(otherObj);
 						otherObjs.Add(otherObj);
 					}
