@@ -104,9 +104,10 @@ namespace BusinessObjects
 						otherObj.ForceDataBaseGroup(num);
 						// If the row is missing in a non-zero group, it is inserted there under
 						// the same key, with auto-increment switched off so that the key is
-						// written explicitly.
-						if (!otherObj.LoadByPrimaryKey(this.IdClientCardComms) && num != 0)
+						// written explicitly. A missing row gets no copy in group 0.
+						if (!otherObj.LoadByPrimaryKey(this.IdClientCardComms))
 						{
+                            if (num == 0) continue;
                             otherObj = Clone<ClientCardComms>();
                             otherObj.IdClientCardComms = this.IdClientCardComms;
                             otherObj.Meta.Columns.FindByColumnName("IdClientCardComms").IsAutoIncrement = false;
@@ -115,11 +116,13 @@ namespace BusinessObjects
 						}
 						otherObj.lookForOtherTablesToSave = false;
                         Clone(otherObj);
+                        otherObj.IdClientCard = this.IdClientCard;
 						otherObjs.Add(otherObj);
 					}
 					else if(this.RowState == esDataRowState.Added)
 					{
                         var otherObj = Clone<ClientCardComms>();
+                        otherObj.IdClientCard = this.IdClientCard;
                         otherObj.ForceDataBaseGroup(num);
 						otherObj.lookForOtherTablesToSave = false;
 						otherObjs.Add(otherObj);
