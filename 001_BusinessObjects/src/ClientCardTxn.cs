@@ -100,14 +100,15 @@ namespace BusinessObjects
 				{
 					// For an update, try to load the existing copy in the other group. If that
 					// copy is missing and the group is not 0, it is rebuilt as an insert that
-					// keeps this record's key.
+					// keeps this record's key; in group 0 it gets no copy at all.
 					if (this.RowState == esDataRowState.Modified)
 					{
 						ClientCardTxn otherClientCardTxnToDelete = new ClientCardTxn();
 						otherClientCardTxnToDelete.ForceDataBaseGroup(id);
 				
-						if (!otherClientCardTxnToDelete.LoadByPrimaryKey(this.IdClientCardTxn) && id != 0) 
+						if (!otherClientCardTxnToDelete.LoadByPrimaryKey(this.IdClientCardTxn))
 						{
+							if (id == 0) continue;
 							otherClientCardTxnToDelete = this.Clone<ClientCardTxn>();
 							// Clone<T> skips columns starting with "id", so the primary key has to
 							// be put back by hand.
@@ -181,6 +182,12 @@ namespace BusinessObjects
 					ircObjToSave.IdClientCardTxn = this.IdClientCardTxn;
 					ircObjToSave.Meta.Columns.FindByColumnName("IdClientCardTxn").IsAutoIncrement = false;
 				}
+
+				// Clone skips the foreign keys, so they are copied here, after base.Save has
+				// applied any key taken from a parent card saved first.
+				ircObjToSave.IdClientCard = this.IdClientCard;
+				ircObjToSave.IdInvoice = this.IdInvoice;
+				ircObjToSave.IdClient = this.IdClient;
 
 				// The copies have the mirroring flag cleared, so each one saves through the short
 				// path above. Copies are saved only after the primary save completes.
