@@ -147,6 +147,7 @@ namespace BusinessObjects
 					else if (this.RowState == esDataRowState.Added)
 					{
 						var temp = this.Clone<ClientConDescLookup>();
+						temp.IdClient = this.IdClient;
 						temp.ForceDataBaseGroup(i);
 						temp.lookForOtherTablesToSave = false;
 						additionObjects.Add(temp);
