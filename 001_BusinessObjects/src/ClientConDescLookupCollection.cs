@@ -48,6 +48,8 @@ namespace BusinessObjects
                     client.ForceDataBaseGroup(forceDatabaseGroup);
                     client.Save();
                 }
+                // Rows marked deleted are not enumerated above; the base save persists them.
+                base.Save();
                 return;
             }
 
