@@ -129,8 +129,8 @@ namespace BusinessObjects
 
 		public virtual bool LoadByIdClientConDescLookup(long idClientConDescLookup)
 		{
-			// Which load path runs depends on the connection's access type: dynamic SQL builds a
-			// filtered query, otherwise a stored procedure is called.
+			// Both access types end in the same filtered query, because no stored procedure loads
+			// by the parent id.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByIdClientConDescLookupDynamic(idClientConDescLookup);
 			else
@@ -148,9 +148,9 @@ namespace BusinessObjects
 		{
 			esParameters parms = new esParameters();
 			parms.Add("IdClientConDescLookup",idClientConDescLookup);
-			// The stored procedure used is the primary-key loader, given the parent id under the
-			// parameter name IdClientConDescLookup.
-			return this.Load(esQueryType.StoredProcedure,this.es.spLoadByPrimaryKey, parms);
+			// No stored procedure loads by the parent id, so the filtered dynamic query is used
+			// to load all rows with IdClientConDescLookup.
+			return this.LoadByIdClientConDescLookupDynamic(idClientConDescLookup);
 		}
 		
 		[BrowsableAttribute( false )]
