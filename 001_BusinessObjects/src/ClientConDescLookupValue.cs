@@ -98,9 +98,10 @@ namespace BusinessObjects
 						var existsCopy = new ClientConDescLookupValue();
 						existsCopy.ForceDataBaseGroup(saveToDBInt);
 						// A group numbered 0 never gets a fresh insert here; if the row is missing
-						// there, the unloaded entity is still queued and saved as is.
-						if (!existsCopy.LoadByPrimaryKey(this.IdClientConDescLookupValue) && saveToDBInt != 0)
+						// there, nothing is queued for that group.
+						if (!existsCopy.LoadByPrimaryKey(this.IdClientConDescLookupValue))
 						{
+							if (saveToDBInt == 0) continue;
 							// Clone skips every column whose name starts with "id", so the key is
 							// set by hand and auto-increment is switched off so the insert keeps
 							// the same key in the other group.
@@ -165,6 +166,9 @@ namespace BusinessObjects
 					copy.IdClientConDescLookupValue = this.IdClientConDescLookupValue;
 					copy.Meta.Columns.FindByColumnName(ClientConDescLookupValueMetadata.ColumnNames.IdClientConDescLookupValue).IsAutoIncrement = false;
 				}
+				// Clone skips the parent key, so it is copied here, after this row's save has
+				// applied any pre-save parent key.
+				copy.IdClientConDescLookup = this.IdClientConDescLookup;
 				copy.Save();
 			}
 		}
