@@ -94,10 +94,14 @@ namespace BusinessObjects
 
 						// A row missing from a non-zero destination group is rebuilt as an insert
 						// carrying the same id, with auto-increment switched off so the database
-						// keeps that id instead of generating one. In group 0 a missing row stays
-						// as the empty loaded entity and is only filled by the copy below.
-						if (!t.LoadByPrimaryKey(this.IdClientContact) && destGroupNumber != 0)
+						// keeps that id instead of generating one. In group 0 a missing row is
+						// not rebuilt, and nothing is queued for that group.
+						if (!t.LoadByPrimaryKey(this.IdClientContact))
 						{
+							if (destGroupNumber == 0)
+							{
+								continue;
+							}
 							t = this.Clone<BusinessObjects.ClientContact>();
 							t.IdClientContact = this.IdClientContact;
 							t.Meta.Columns.FindByColumnName("IdClientContact").IsAutoIncrement = false;
