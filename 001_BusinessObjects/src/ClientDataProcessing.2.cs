@@ -192,8 +192,12 @@ namespace BusinessObjects
         {
 			var dtStart = DateTime.UtcNow;
 			this.query = query;
-			// The collection adopts the query's group, replacing any group set earlier on the
-			// collection.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+			{
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
+			}
+			// The collection adopts the query's group; a query without a group first takes the
+			// collection's positive group.
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
             var b = this.Query.Load();
