@@ -44,6 +44,7 @@ namespace BusinessObjects
                     entity.ForceDataBaseGroup(this.forceDatabaseGroup);
                     entity.Save();
                 }
+                base.Save();
                 return;
             }
 
