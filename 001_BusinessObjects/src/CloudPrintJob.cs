@@ -116,8 +116,12 @@ namespace BusinessObjects
 						// If the row is missing in another group, a new row is made there with the
 						// same key. Group 0 never gets a new row this way; it is only updated when
 						// the row already exists.
-						if (!otherTable.LoadByPrimaryKey(this.IdCloudPrintJob) && dbNumber != 0)
+						if (!otherTable.LoadByPrimaryKey(this.IdCloudPrintJob))
 						{
+							if (dbNumber == 0)
+							{
+								continue;
+							}
 							otherTable = this.Clone <CloudPrintJob >();
 							
 							otherTable.IdCloudPrintJob = this.IdCloudPrintJob;
