@@ -165,7 +165,7 @@ namespace BusinessObjects
             {
                 ConsignmentRowSummaryQuery consignmentRowSummaryQuery = new ConsignmentRowSummaryQuery();
                 consignmentRowSummaryQuery.ReadWriteDb();
-                consignmentRowSummaryQuery.Where(consignmentRowSummaryQuery.IdConsignment.Equal(consignment.IdConsignment), consignmentRowSummaryQuery.ConsignmentRowSummaryStatus.Equal(1));
+                consignmentRowSummaryQuery.Where(consignmentRowSummaryQuery.IdConsignment.Equal(consignment.IdConsignment), (consignmentRowSummaryQuery.ConsignmentRowSummaryStatus.Equal(1) | consignmentRowSummaryQuery.ConsignmentRowSummaryStatus.IsNull()));
                 ConsignmentRowSummaryCollection consignmentRowSummaryCollection = new ConsignmentRowSummaryCollection();
                 consignmentRowSummaryCollection.Load(consignmentRowSummaryQuery);
                 foreach (ConsignmentRowSummary consignmentRowSummary in consignmentRowSummaryCollection)
@@ -526,6 +526,10 @@ public override void Save()
                         newRecord.Meta.Columns.FindByColumnName("IdConsignment").IsAutoIncrement = false;
                         newRecord.ForceDataBaseGroup(grp);
                         newRecord.RowState = esDataRowState.Added; // esDataRowState
+                    }
+                    else
+                    {
+                        continue;
                     }
                 }
                 newRecord.lookForOtherTablesToSave = false;

@@ -485,6 +485,7 @@ namespace DortaNix.Common.DataAssistance
             qConRowCollection.ForceDataBaseGroup(ClientHelper.GetClientAssignedDatabaseGroup(idClient).ToInt());
             qConRowCollection.Where(
                                         qConRowCollection.IdConsignment.Equal(idConsignment),
+                                        qConRowCollection.ConsignmentRowSummaryStatus.IsNull() |
                                         qConRowCollection.ConsignmentRowSummaryStatus
                                             .NotEqual(
                                                  (int)ConsignmentItemStatus.Deleted));
