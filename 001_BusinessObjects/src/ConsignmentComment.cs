@@ -99,9 +99,10 @@ namespace BusinessObjects {
                         // For an update, the copy is loaded from the other group by the same key.
                         // If no row is found there and the group is not 0, a new row is inserted
                         // instead. It keeps the same key, with auto-increment turned off so the
-                        // key value is written. If the group is 0 and the load fails, the empty
-                        // clone is still used.
-                        if (!clone.LoadByPrimaryKey(this.IdConsignmentComment) && databaseGroupNumber!=0) { // we wer'ent able to load the new one so make it the same as the old one.
+                        // key value is written. If the group is 0 and the load fails, nothing is
+                        // queued for it.
+                        if (!clone.LoadByPrimaryKey(this.IdConsignmentComment)) { // we wer'ent able to load the new one so make it the same as the old one.
+                            if (databaseGroupNumber == 0) continue;
                             clone = this.Clone<ConsignmentComment>();
                             clone.IdConsignmentComment = this.IdConsignmentComment;
                             clone.Meta.Columns.FindByColumnName("IdConsignmentComment").IsAutoIncrement = false;
@@ -113,6 +114,8 @@ namespace BusinessObjects {
                         // The loaded row's non-id columns are overwritten with this entity's
                         // values, so the copy matches this one.
                         this.Clone(clone);
+                        clone.IdConsignment = this.IdConsignment;
+                        clone.IdClient = this.IdClient;
 
                         cloneObjs.Add(clone);
                     } else if (this.RowState == esDataRowState.Added) {
@@ -121,6 +124,8 @@ namespace BusinessObjects {
                         // For an insert, the copy still has no key. It gets the key after this row
                         // is saved and the database has generated it.
                         clone.ForceDataBaseGroup(databaseGroupNumber);
+                        clone.IdConsignment = this.IdConsignment;
+                        clone.IdClient = this.IdClient;
 
                         clone.lookForOtherTablesToSave = false;
                         cloneObjs.Add(clone);
