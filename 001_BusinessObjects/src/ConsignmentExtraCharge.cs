@@ -109,9 +109,10 @@ namespace BusinessObjects
                         clonedCopy.ForceDataBaseGroup(id);
                         // No copy exists in that group, so one is inserted under the same key.
                         // Group 0 is never given a new copy this way. A failed load for group 0
-                        // still leaves an empty entity, which is filled and saved below.
-                        if (clonedCopy.LoadByPrimaryKey(this.IdConsignmentExtraCharge) == false && id!=0)
+                        // is skipped, and nothing is saved there.
+                        if (clonedCopy.LoadByPrimaryKey(this.IdConsignmentExtraCharge) == false)
                         {
+                            if (id == 0) continue;
                             clonedCopy = Clone<ConsignmentExtraCharge>();
                             clonedCopy.IdConsignmentExtraCharge = this.IdConsignmentExtraCharge;
                             // The key is set by hand here, so the column must not be treated as
