@@ -97,17 +97,22 @@ namespace BusinessObjects
 						entityDb.ForceDataBaseGroup(groupNumber);
 						if (!entityDb.LoadByPrimaryKey(this.IdConsignmentFlag))
 						{
-							// A row missing from group 0 is not recreated; the empty entity is
-							// still filled and queued.
+							// A row missing from group 0 is not recreated; nothing is queued for
+							// that group.
 							if (groupNumber != 0)
 							{
 								entityDb = this.Clone<ConsignmentFlag>();
 								entityDb.IdConsignmentFlag = this.IdConsignmentFlag;
+								entityDb.IdConsignment = this.IdConsignment;
 								// Auto-increment is turned off so the copy keeps this row's key
 								// instead of getting a new one.
 								entityDb.Meta.Columns.FindByColumnName("IdConsignmentFlag").IsAutoIncrement = false;
 								entityDb.ForceDataBaseGroup(groupNumber);
 								entityDb.RowState = esDataRowState.Added;  
+							}
+							else
+							{
+								continue;
 							}
 						}
 	
@@ -122,6 +127,7 @@ namespace BusinessObjects
 						// For an insert the copy has no key yet; it is set after this row is saved
 						// and its key is known.
 						ConsignmentFlag entityDb = this.Clone<ConsignmentFlag>();
+						entityDb.IdConsignment = this.IdConsignment;
 						entityDb.ForceDataBaseGroup(groupNumber);
 						entityDb.lookForOtherTablesToSave = false;
 						updateEntities.Add(entityDb);
