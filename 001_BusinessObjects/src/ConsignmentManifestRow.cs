@@ -334,8 +334,9 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// The argument order differs from the call sites. The caller's column name fills both
-		/// FieldName and DisplayFieldName, and its empty strings fill the remaining text fields.
+		/// The argument order differs from the call sites. The caller's column name fills
+		/// FieldName and the empty string after it fills DisplayFieldName, so the change list
+		/// shows the column name; its other empty strings fill the remaining text fields.
 		/// </summary>
 		void AddChangeLog(string orginalValue, string currentValue, string columnName, string overrideColumnName, string dataType, string dataTypeExtraInfo, string enumName, string lookupRefFormula, string lookupForeignKeyFormula, string extraInfo, List<LoggingBase> changeLogsList, bool hiddenDataChange)
 		{
