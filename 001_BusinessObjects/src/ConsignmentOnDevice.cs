@@ -113,10 +113,11 @@ namespace BusinessObjects
 						oldConsignmentOnDevice.ForceDataBaseGroup(dataGroupName);
 						// If the row is missing in a non-zero group, an Added copy with the same
 						// key is built instead. Auto-increment is switched off so the existing key
-						// is inserted as given rather than generated. For group 0 a failed load
-						// keeps the empty loaded entity.
-						if (oldConsignmentOnDevice.LoadByPrimaryKey(this.IdConsignmentOnDevice) == false && dataGroupName != 0)
+						// is inserted as given rather than generated. Group 0 gets no copy
+						// when the load fails.
+						if (oldConsignmentOnDevice.LoadByPrimaryKey(this.IdConsignmentOnDevice) == false)
 						{
+							if (dataGroupName == 0) continue;
 
 							oldConsignmentOnDevice = this.Clone<ConsignmentOnDevice>();
 							oldConsignmentOnDevice.IdConsignmentOnDevice = this.IdConsignmentOnDevice;
@@ -126,7 +127,8 @@ namespace BusinessObjects
 						}
 						oldConsignmentOnDevice.lookForOtherTablesToSave = false;
 						// Current values overwrite what was loaded, except the Id-prefixed
-						// columns, which keep the loaded or assigned values.
+						// columns. The key keeps its loaded or assigned value, and the foreign
+						// keys are set after this row is saved.
 						this.Clone(oldConsignmentOnDevice);
 						newRecords.Add(oldConsignmentOnDevice);
 					}
@@ -173,6 +175,9 @@ namespace BusinessObjects
 					consignmentOnDevice.Meta.Columns.FindByColumnName("IdConsignmentOnDevice").IsAutoIncrement = false;
 				}
 
+				consignmentOnDevice.IdConsignment = this.IdConsignment;
+				consignmentOnDevice.IdClient = this.IdClient;
+				consignmentOnDevice.IdUser = this.IdUser;
 				consignmentOnDevice.Save();
 			}
 		}
