@@ -73,11 +73,11 @@ namespace BusinessObjects
 						ConsignmentPod tempRow = new ConsignmentPod();
 						tempRow.ForceDataBaseGroup(item);
 
-						// Group 0 is never re-created when the load finds nothing. The row still
-						// goes onto the save list, carrying this row's values over an empty
-						// entity.
-						if (!tempRow.LoadByPrimaryKey(IdConsignmentPod) && item != 0)
+						// Group 0 is never re-created when the load finds nothing. Nothing is
+						// saved to that group in that case.
+						if (!tempRow.LoadByPrimaryKey(IdConsignmentPod))
 						{
+							if (item == 0) continue;
 							tempRow = Clone<ConsignmentPod>();
 							// Clone skips every column whose name starts with "id", so the key has
 							// to be copied explicitly. Auto-increment is turned off so the insert
