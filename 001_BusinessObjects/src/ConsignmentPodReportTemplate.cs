@@ -113,8 +113,8 @@ namespace BusinessObjects
 
                         {
 
-                            // Group 0 gets no created row when the key is missing; the empty temp
-                            // is still filled and saved below.
+                            // Group 0 gets no created row when the key is missing; nothing is
+                            // saved to that group.
                             if (item != 0)
 
                             {
@@ -125,11 +125,23 @@ namespace BusinessObjects
 
                                 temp.IdConsignmentPodReportTemplate = this.IdConsignmentPodReportTemplate;
 
+                                temp.IdClient = this.IdClient;
+
+                                temp.IdReportTemplate = this.IdReportTemplate;
+
                                 temp.Meta.Columns.FindByColumnName("IdConsignmentPodReportTemplate").IsAutoIncrement = false;
 
                                 temp.ForceDataBaseGroup(item);
 
                                 temp.RowState = esDataRowState.Added;
+
+                            }
+
+                            else
+
+                            {
+
+                                continue;
 
                             }
 
@@ -152,6 +164,10 @@ namespace BusinessObjects
                     {
 
                         ConsignmentPodReportTemplate temp = this.Clone<ConsignmentPodReportTemplate>();
+
+                        temp.IdClient = this.IdClient;
+
+                        temp.IdReportTemplate = this.IdReportTemplate;
 
                         
 
