@@ -124,6 +124,10 @@ namespace BusinessObjects
                                 temp.RowState = esDataRowState.Added;
 
                             }
+                            else
+                            {
+                                continue;
+                            }
 
                         }
 
