@@ -66,7 +66,7 @@ namespace BusinessObjects
 		{
 			foreach (string colName in this.GetCurrentListOfColumns())
 			{
-				if (colName.ToLower().StartsWith("id"))
+				if (colName.ToLower() == "idconsignmentreportablecosts")
 					continue;
 				
 				object value = this.GetColumn(colName);
@@ -102,9 +102,11 @@ namespace BusinessObjects
 						entityToCheck.ForceDataBaseGroup(savetoGroup);
 						
 						// If the row is missing in the target group it is cloned and inserted
-						// there with the same key. A missing row in group 0 is left as an empty
-						// entity instead.
-						if (!entityToCheck.LoadByPrimaryKey(this.IdConsignmentReportableCosts) && savetoGroup!=0)
+						// there with the same key. A missing row in group 0 is skipped instead.
+						bool found = entityToCheck.LoadByPrimaryKey(this.IdConsignmentReportableCosts);
+						if (!found && savetoGroup == 0)
+							continue;
+						if (!found)
 						{
 							entityToCheck = this.Clone<ConsignmentReportableCosts>();
 							entityToCheck.IdConsignmentReportableCosts = this.IdConsignmentReportableCosts;
@@ -117,8 +119,8 @@ namespace BusinessObjects
 						}
 						entityToCheck.lookForOtherTablesToSave = false;
 						
-						// Copies the current values onto the found or new row. Columns whose names
-						// start with "id" are left untouched.
+						// Copies the current values onto the found or new row. The primary key
+						// column is left untouched.
 						this.Clone(entityToCheck);
 
 						entityListForOtherTablesChanged.Add(entityToCheck);
@@ -126,6 +128,8 @@ namespace BusinessObjects
 					else if (this.RowState == esDataRowState.Added)
 					{
 						ConsignmentReportableCosts entityToCheck = this.Clone<ConsignmentReportableCosts>();
+						entityToCheck.IdConsignment = this.IdConsignment;
+						entityToCheck.IdClient = this.IdClient;
 						entityToCheck.ForceDataBaseGroup(savetoGroup);
 
 						entityToCheck.lookForOtherTablesToSave = false;
