@@ -161,9 +161,12 @@ namespace BusinessObjects
                 base.QuantityDecimal = value;
                 // The value goes through double before Math.Floor. Values outside the Int32 range
                 // make Convert.ToInt32 throw.
-                var val = Convert.ToInt32(Math.Floor((double)value));
+                if (value.HasValue)
+                {
+                    var val = Convert.ToInt32(Math.Floor((double)value.Value));
 
-                base.Quantity = val;
+                    base.Quantity = val;
+                }
             }
         }
 
@@ -206,9 +209,12 @@ namespace BusinessObjects
             set
             {
                 base.WeightDecimal = value;
-                var val = Convert.ToInt32(Math.Floor((double)value));
+                if (value.HasValue)
+                {
+                    var val = Convert.ToInt32(Math.Floor((double)value.Value));
 
-                base.Weight = val;
+                    base.Weight = val;
+                }
             }
         }
 
@@ -331,6 +337,21 @@ namespace BusinessObjects
                         datasetToSaveToDb.lookForOtherTablesToSave = false;
 
                         otherDataSourcesToSaveTo.Add(datasetToSaveToDb);
+                    }
+                    else if (this.RowState == esDataRowState.Deleted)
+                    {
+                        // For a deleted row, the copy is loaded by the same key from the target
+                        // group and marked as deleted there when it exists.
+                        var datasetToSaveToDb = new ConsignmentRowSummary();
+                        datasetToSaveToDb.ForceDataBaseGroup(databaseGroup);
+
+                        if (datasetToSaveToDb.LoadByPrimaryKey(this.IdConsignmentRowSummary))
+                        {
+                            datasetToSaveToDb.lookForOtherTablesToSave = false;
+                            datasetToSaveToDb.MarkAsDeleted();
+
+                            otherDataSourcesToSaveTo.Add(datasetToSaveToDb);
+                        }
                     }
                 }
             }
