@@ -29,8 +29,8 @@ namespace BusinessObjects
 
         /// <summary>
         /// SaveNoChecks works as a one-shot guard: it is set before the base save, so any re-entry
-        /// into this overload returns at once instead of recalculating again. It is never reset
-        /// here, so a second call on the same collection also returns without saving.
+        /// into this overload returns at once instead of recalculating again. It is reset once the
+        /// base save ends, so a later call on the same collection saves again.
         /// </summary>
         public override void Save(esSqlAccessType sqlAccessType, bool continueUpdateOnError)
         {
@@ -67,7 +67,14 @@ namespace BusinessObjects
             // Set before base.Save so that a save path which reaches this overload again returns
             // early rather than repeating the checksum work.
             SaveNoChecks = true;
-            base.Save(sqlAccessType, continueUpdateOnError);
+            try
+            {
+                base.Save(sqlAccessType, continueUpdateOnError);
+            }
+            finally
+            {
+                SaveNoChecks = false;
+            }
             if (hasLoggedChanges)
             {
                 return;

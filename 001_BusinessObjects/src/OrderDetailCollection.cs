@@ -29,8 +29,8 @@ namespace BusinessObjects
 		internal bool SaveNoChecks { get; set; }
 
         /// <summary>
-        /// Runs at most once per collection: SaveNoChecks is set before the base save, so a later
-        /// call returns without saving anything.
+        /// SaveNoChecks is set during the base save, so a call reached again from it returns
+        /// without saving anything; a later call on the same collection saves again.
         /// </summary>
         public override void Save(esSqlAccessType sqlAccessType, bool continueUpdateOnError)
         {
@@ -62,7 +62,14 @@ namespace BusinessObjects
             // Set before the base save so that a save reached again through this override returns
             // at once instead of recalculating.
             this.SaveNoChecks = true;
-            base.Save(sqlAccessType, continueUpdateOnError);
+            try
+            {
+                base.Save(sqlAccessType, continueUpdateOnError);
+            }
+            finally
+            {
+                this.SaveNoChecks = false;
+            }
 
             if (fMadeCrcChange)
                 return;
