@@ -107,9 +107,14 @@ namespace BusinessObjects
                     {
                         ConsignmentStatusAkaList updateOverTable = new ConsignmentStatusAkaList();
                         updateOverTable.ForceDataBaseGroup(dbGroup);
-                        // Group 0 is never given an inserted copy here; a failed load there still
-                        // gets the columns copied and is saved in its unloaded state.
-                        if (!updateOverTable.LoadByPrimaryKey(this.IdConsignmentStatusAkaList) && dbGroup != 0)
+                        // Group 0 is never given an inserted copy here; a failed load there is
+                        // skipped and nothing is saved to that group.
+                        bool loadedOverTable = updateOverTable.LoadByPrimaryKey(this.IdConsignmentStatusAkaList);
+                        if (!loadedOverTable && dbGroup == 0)
+                        {
+                            continue;
+                        }
+                        if (!loadedOverTable)
                         {
                             updateOverTable = this.Clone<ConsignmentStatusAkaList>();
                             updateOverTable.IdConsignmentStatusAkaList = this.IdConsignmentStatusAkaList;
