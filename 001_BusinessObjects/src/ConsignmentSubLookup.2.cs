@@ -215,9 +215,8 @@ namespace BusinessObjects
 
         public virtual bool LoadByIdClientConsignmentPossibleNumber(Int64 idClient, String consignmentPossibleNumber)
         {
-            // The connection's SqlAccessType picks the path. DynamicSQL builds a WHERE clause, and
-            // any other value calls the stored procedure named in the metadata with named
-            // parameters.
+            // The connection's SqlAccessType picks the path. Both build a WHERE clause, because
+            // the primary-key procedure named in the metadata cannot filter by these columns.
             if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
                 return this.LoadByIdClientConsignmentPossibleNumberDynamic(idClient, consignmentPossibleNumber);
             else
@@ -245,12 +244,12 @@ namespace BusinessObjects
         private bool LoadByIdClientConsignmentPossibleNumberStoredProcedure(Int64 idClient, String consignmentPossibleNumber)
         {
             esParameters parms = new esParameters();
-           	// These parameter names are bound by name in the stored procedure and must match its
-           	// parameters exactly.
+           	// These parameter names match the column names. The primary-key procedure takes
+           	// neither, so the rows are loaded through a dynamic query.
            	parms.Add("IdClient", idClient);
            	parms.Add("ConsignmentPossibleNumber", consignmentPossibleNumber);
 			
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return this.LoadByIdClientConsignmentPossibleNumberDynamic(idClient, consignmentPossibleNumber);
         }
 
      #endregion
@@ -355,10 +354,11 @@ namespace BusinessObjects
         private bool LoadByIdConsignmentStoredProcedure(Int64 idConsignment)
         {
             esParameters parms = new esParameters();
-           	// This parameter name must match the stored procedure's parameter.
+           	// This parameter name matches the column name. The primary-key procedure does not
+           	// take it, so the rows are loaded through a dynamic query.
            	parms.Add("IdConsignment", idConsignment);
 			
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return this.LoadByIdConsignmentDynamic(idConsignment);
         }
 
      #endregion
