@@ -112,12 +112,14 @@ namespace BusinessObjects
 						
 
 						// Group 0 is never given a recreated row. If the load fails there, the
-						// empty model still gets the non-id columns copied in and is saved as it
-						// stands.
-						if (!tempModel.LoadByPrimaryKey(this.IdConsignmentSubLookup) && group != 0)
+						// row is skipped for that group.
+						if (!tempModel.LoadByPrimaryKey(this.IdConsignmentSubLookup))
 						{
+							if (group == 0) { continue; }
 							tempModel = this.Clone<ConsignmentSubLookup>();
 							tempModel.IdConsignmentSubLookup = this.IdConsignmentSubLookup;
+							tempModel.IdConsignment = this.IdConsignment;
+							tempModel.IdClient = this.IdClient;
 							// Switched off so the insert sends the key value instead of letting
 							// that group's database generate a new one, which keeps the id the
 							// same across groups.
@@ -138,9 +140,22 @@ namespace BusinessObjects
 						// A new row's key is not known yet at this point. It is filled in after
 						// base.Save() assigns it, further down.
 						ConsignmentSubLookup tempModel = this.Clone<ConsignmentSubLookup>();
+						tempModel.IdConsignment = this.IdConsignment;
+						tempModel.IdClient = this.IdClient;
 						tempModel.ForceDataBaseGroup(group);
 						tempModel.lookForOtherTablesToSave = false;
 						tempEntityList.Add(tempModel);
+					}
+					else if (this.RowState == esDataRowState.Deleted)
+					{
+						ConsignmentSubLookup tempModel = new ConsignmentSubLookup();
+						tempModel.ForceDataBaseGroup(group);
+						if (tempModel.LoadByPrimaryKey(this.IdConsignmentSubLookup))
+						{
+							tempModel.MarkAsDeleted();
+							tempModel.lookForOtherTablesToSave = false;
+							tempEntityList.Add(tempModel);
+						}
 					}
 				}
 			}
