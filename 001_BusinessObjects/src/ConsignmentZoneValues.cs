@@ -112,7 +112,12 @@ namespace BusinessObjects
 
 						// Group 0 is never given a recreated row. In any other group, a missing
 						// row is recreated as an insert that keeps the same key.
-						if (!tempModel.LoadByPrimaryKey(this.IdConsignmentZoneValues) && group != 0)
+						bool found = tempModel.LoadByPrimaryKey(this.IdConsignmentZoneValues);
+						if (!found && group == 0)
+						{
+							continue;
+						}
+						if (!found)
 						{
 							tempModel = this.Clone<ConsignmentZoneValues>();
 							tempModel.IdConsignmentZoneValues = this.IdConsignmentZoneValues;
