@@ -756,10 +756,10 @@ namespace BusinessObjects
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// These paging queries get no database group and no connection name of their own.
-			// InitQuery inside Load gives them the collection's connection. Load also copies the
-			// query's group, which is 0 here, into forceDatabaseGroup.
+			// These paging queries take the collection's database group when one is forced. Load
+			// copies the query's group back into forceDatabaseGroup.
 			CountryQuery query = new CountryQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;	
 			
@@ -773,6 +773,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			CountryQuery query = new CountryQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;	
 			
