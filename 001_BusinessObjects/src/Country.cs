@@ -86,8 +86,9 @@ namespace BusinessObjects
 						// If the row is missing in another group, it is built from a clone with
 						// the key set explicitly and auto-increment turned off, so both groups
 						// share the same IdCountry. Group 0 is never added this way.
-						if (!newEntity1.LoadByPrimaryKey(this.IdCountry) && (DataBaseNumber != 0)) //it never loaded so we need to add the row
+						if (!newEntity1.LoadByPrimaryKey(this.IdCountry)) //it never loaded so we need to add the row
 						{
+							if (DataBaseNumber == 0) continue;
 							newEntity1 = this.Clone<Country>();
 							newEntity1.IdCountry = this.IdCountry;
 							newEntity1.Meta.Columns.FindByColumnName("IdCountry").IsAutoIncrement = false;
