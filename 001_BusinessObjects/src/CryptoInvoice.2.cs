@@ -167,8 +167,9 @@ namespace BusinessObjects
             DateTime dtDone1 = System.DateTime.UtcNow;
 			CryptoInvoiceQuery query = new CryptoInvoiceQuery();
 
-			// Unlike GetRecordCount, this count does not forward forceDatabaseGroup, so it runs on
-			// the query's default read-only connection.
+			// Like the loads, this count runs in the collection's forced database group, when one
+			// is forced.
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.CryptoInvoiceNumber.Equal(cryptoInvoiceNumber));
 
@@ -262,6 +263,10 @@ namespace BusinessObjects
             DateTime dtDone1 = System.DateTime.UtcNow;
 
 			this.query = query;
+			// A query without a group first takes the collection's group, so it reads from that
+			// group's database.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// Adopts the database group of the supplied query, so a group forced on the query
 			// rather than on the collection still applies to the loaded rows.
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
