@@ -125,18 +125,22 @@ namespace BusinessObjects
                         // Check for row on other database if no row then push this one
                         if (!entity.LoadByPrimaryKey(IdCryptoInvoice))
                         {
-                            // If the row is missing in group 0, the empty unloaded entity is kept
-                            // and still queued. Any other group instead gets an insert carrying
-                            // this row's key.
+                            // If the row is missing in group 0, nothing is queued for that group.
+                            // Any other group instead gets an insert carrying this row's key.
                             if (groupId != 0) 
                             {
                                 entity = Clone<CryptoInvoice>();
                                 entity.IdCryptoInvoice = this.IdCryptoInvoice;
+                                entity.IdClient = this.IdClient;
                                 // Auto-increment is turned off so the insert writes the given key
                                 // and both groups share one id.
                                 entity.Meta.Columns.FindByColumnName("IdCryptoInvoice").IsAutoIncrement = false;
                                 entity.ForceDataBaseGroup(groupId);
                                 entity.RowState = esDataRowState.Added;
+                            }
+                            else
+                            {
+                                continue;
                             }
                         }
 
@@ -152,8 +156,23 @@ namespace BusinessObjects
                     {
                         // Clone the current entity and set to modded
                         CryptoInvoice entity = Clone<CryptoInvoice>();
+                        entity.IdClient = this.IdClient;
 
                         entity.ForceDataBaseGroup(groupId);
+
+                        entity.lookForOtherTablesToSave = false;
+
+                        crossDatabaseList.Add(entity);
+                    }
+                    else if (this.RowState == esDataRowState.Deleted)
+                    {
+                        // Delete the same key in the other group without loading it
+                        CryptoInvoice entity = new CryptoInvoice();
+
+                        entity.ForceDataBaseGroup(groupId);
+                        entity.IdCryptoInvoice = Convert.ToInt64(this.GetOriginalColumnValue("IdCryptoInvoice"));
+                        entity.AcceptChanges();
+                        entity.MarkAsDeleted();
 
                         entity.lookForOtherTablesToSave = false;
 
