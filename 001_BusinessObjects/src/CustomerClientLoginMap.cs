@@ -74,8 +74,8 @@ namespace BusinessObjects
 
         /// <summary>
         /// Copies the non-"id" columns onto an existing entity. For this table, that copies neither
-        /// link column, so a mirrored update does not carry IdCustomerClientMap or IdUserClient
-        /// changes.
+        /// link column, so Save sets IdCustomerClientMap and IdUserClient on mirrored copies
+        /// itself.
         /// </summary>
         public void Clone(esEntity entity)
         {
@@ -117,7 +117,7 @@ namespace BusinessObjects
                         // Check for row on other database if no row then push this one
                         if (!entity.LoadByPrimaryKey(IdCustomerClientLoginMap))
                         {
-                            // When the row is missing, group 0 keeps the empty unloaded entity.
+                            // When the row is missing, group 0 gets no copy at all.
                             // Other groups get an insert carrying this row's key.
                             if (groupId != 0) 
                             {
@@ -127,7 +127,18 @@ namespace BusinessObjects
                                 entity.Meta.Columns.FindByColumnName("IdCustomerClientLoginMap").IsAutoIncrement = false;
                                 entity.ForceDataBaseGroup(groupId);
                                 entity.RowState = esDataRowState.Added;
+                                entity.IdCustomerClientMap = this.IdCustomerClientMap;
+                                entity.IdUserClient = this.IdUserClient;
                             }
+                            else
+                            {
+                                continue;
+                            }
+                        }
+                        else
+                        {
+                            entity.IdCustomerClientMap = this.IdCustomerClientMap;
+                            entity.IdUserClient = this.IdUserClient;
                         }
 
                         entity.lookForOtherTablesToSave = false;
@@ -140,12 +151,27 @@ namespace BusinessObjects
                     {
                         // Clone the current entity and set to modded
                         CustomerClientLoginMap entity = Clone<CustomerClientLoginMap>();
+                        entity.IdCustomerClientMap = this.IdCustomerClientMap;
+                        entity.IdUserClient = this.IdUserClient;
 
                         entity.ForceDataBaseGroup(groupId);
 
                         entity.lookForOtherTablesToSave = false;
 
                         crossDatabaseList.Add(entity);
+                    }
+                    else if (this.RowState == esDataRowState.Deleted)
+                    {
+                        CustomerClientLoginMap entity = new CustomerClientLoginMap();
+
+                        entity.ForceDataBaseGroup(groupId);
+
+                        if (entity.LoadByPrimaryKey(Convert.ToInt64(this.GetOriginalColumnValue("IdCustomerClientLoginMap"))))
+                        {
+                            entity.MarkAsDeleted();
+                            entity.lookForOtherTablesToSave = false;
+                            crossDatabaseList.Add(entity);
+                        }
                     }
                 }
             }
