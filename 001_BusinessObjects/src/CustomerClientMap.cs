@@ -43,9 +43,8 @@ namespace BusinessObjects
 		}
 
         /// <summary>
-        /// Copies every column whose name does not start with "id" (case-insensitive), so the
-        /// primary key is left unset. Any other column whose name starts with "id" is skipped too,
-        /// for example IdClient.
+        /// Copies every column except IdCustomerClientMap (case-insensitive), so the primary key
+        /// is left unset.
         /// </summary>
         public override T Clone<T>()
         {
@@ -53,7 +52,7 @@ namespace BusinessObjects
 
             foreach (string column in base.GetCurrentListOfColumns())
             {
-                if (!column.ToLower().StartsWith("id"))
+                if (!column.Equals(CustomerClientMapMetadata.ColumnNames.IdCustomerClientMap, StringComparison.OrdinalIgnoreCase))
                 {
                     object value = this.GetColumn(column);
                     entityToClone.SetColumn(column, value);
@@ -64,14 +63,14 @@ namespace BusinessObjects
 
 
         /// <summary>
-        /// Copies the same non-"id" columns onto an existing entity, keeping that entity's key and
+        /// Copies the same non-key columns onto an existing entity, keeping that entity's key and
         /// row state.
         /// </summary>
         public void Clone(esEntity entity)
         {
             foreach (string column in base.GetCurrentListOfColumns())
             {
-                if (!column.ToLower().StartsWith("id"))
+                if (!column.Equals(CustomerClientMapMetadata.ColumnNames.IdCustomerClientMap, StringComparison.OrdinalIgnoreCase))
                 {
                     object value = this.GetColumn(column);
                     entity.SetColumn(column, value);
@@ -111,11 +110,14 @@ namespace BusinessObjects
                         CustomerClientMap c = new CustomerClientMap();
                         c.ForceDataBaseGroup(number);
 
-                        // When the load fails and the group number is 0, c stays as the empty,
-                        // unloaded entity that was just created, and columns are copied onto it
-                        // below.
-                        if (!c.LoadByPrimaryKey(IdCustomerClientMap) && number != 0)
+                        // When the load fails and the group number is 0, no copy is made for
+                        // that group.
+                        if (!c.LoadByPrimaryKey(IdCustomerClientMap))
                         {
+                            if (number == 0)
+                            {
+                                continue;
+                            }
                             c = this.Clone<CustomerClientMap>();
                             c.IdCustomerClientMap = IdCustomerClientMap;
                             // Auto-increment is turned off so the insert writes the given key and
@@ -129,7 +131,7 @@ namespace BusinessObjects
                         c.lookForOtherTablesToSave = false;
 
                         // Copies current values over whatever row was loaded or cloned, so the
-                        // other group gets this row's state apart from the "id" columns.
+                        // other group gets this row's state apart from the primary key.
                         Clone(c);
 
                         mapsToSave.Add(c);
