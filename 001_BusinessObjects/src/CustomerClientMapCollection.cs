@@ -60,6 +60,9 @@ namespace BusinessObjects
                     row.ForceDataBaseGroup(this.forceDatabaseGroup);
                     row.Save();
                 }
+
+                // Rows marked as deleted are not enumerated above; the base save commits them.
+                base.Save();
             }
             else
             {
