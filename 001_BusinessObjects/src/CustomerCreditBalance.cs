@@ -98,9 +98,13 @@ namespace BusinessObjects
                         c.ForceDataBaseGroup(number);
 
                         // A missing row in a group other than 0 is inserted as a clone with the
-                        // same key. For group 0, the empty entity is kept as it is.
-                        if (!c.LoadByPrimaryKey(IdCustomerCreditBalance) && number != 0)
+                        // same key. Group 0 gets no copy then.
+                        if (!c.LoadByPrimaryKey(IdCustomerCreditBalance))
                         {
+                            if (number == 0)
+                            {
+                                continue;
+                            }
                             c = this.Clone<CustomerCreditBalance>();
                             c.IdCustomerCreditBalance = IdCustomerCreditBalance;
                             // Turning off auto-increment makes the insert keep the copied key.
@@ -124,6 +128,17 @@ namespace BusinessObjects
                         c.ForceDataBaseGroup(number);
                         c.lookForOtherTablesToSave = false;
                         mapsToSave.Add(c);
+                    }
+                    else if (this.RowState == esDataRowState.Deleted)
+                    {
+                        CustomerCreditBalance c = new CustomerCreditBalance();
+                        c.ForceDataBaseGroup(number);
+                        if (c.LoadByPrimaryKey(IdCustomerCreditBalance))
+                        {
+                            c.lookForOtherTablesToSave = false;
+                            c.MarkAsDeleted();
+                            mapsToSave.Add(c);
+                        }
                     }
                 }
             }
