@@ -88,8 +88,8 @@ namespace BusinessObjects
 
 		/// <summary>
 		/// Saves to the main database group, then saves copies to every other group that shares
-		/// this table. The copies are built before base.Save, while RowState still shows Added or
-		/// Modified.
+		/// this table. The copies are built before base.Save, while RowState still shows Added,
+		/// Modified or Deleted.
 		/// </summary>
 		public override void Save()
 		{
@@ -140,6 +140,18 @@ namespace BusinessObjects
                         CustomerCreditTransaction cControl = this.Clone<CustomerCreditTransaction>();
 			            cControl.ForceDataBaseGroup(dataBaseGroupNumber);
                         cControl.lookForOtherTablesToSave = false;
+
+			            lsOtherGroupToSaveTo.Add(cControl);
+			        }
+			        else if (this.RowState == esDataRowState.Deleted)
+			        {
+			            // For a delete, each other group gets a key-only copy marked as deleted.
+			            CustomerCreditTransaction cControl = new CustomerCreditTransaction();
+			            cControl.ForceDataBaseGroup(dataBaseGroupNumber);
+			            cControl.IdCustomerCreditTransaction = this.IdCustomerCreditTransaction;
+			            cControl.AcceptChanges();
+			            cControl.MarkAsDeleted();
+			            cControl.lookForOtherTablesToSave = false;
 
 			            lsOtherGroupToSaveTo.Add(cControl);
 			        }
