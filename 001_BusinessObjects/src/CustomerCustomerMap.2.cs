@@ -711,6 +711,8 @@ namespace BusinessObjects
             DateTime queryStart = DateTime.UtcNow;
 
             this.query = query;
+			if (this.forceDatabaseGroup > 0 && query.forceDatabaseGroup == 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// The group is copied from the query so the loop below can pass it on to every loaded
 			// entity.
 			this.forceDatabaseGroup = query.forceDatabaseGroup;
