@@ -127,6 +127,17 @@ namespace BusinessObjects
 
 			            lsOtherGroupToSaveTo.Add(cControl);
 			        }
+                    else if (this.RowState == esDataRowState.Deleted)
+			        {
+                        CustomerCustomerMap cControl = new CustomerCustomerMap();
+			            cControl.ForceDataBaseGroup(dataBaseGroupNumber);
+			            cControl.IdCustomerCustomerMap = this.IdCustomerCustomerMap;
+			            cControl.AcceptChanges();
+			            cControl.MarkAsDeleted();
+                        cControl.lookForOtherTablesToSave = false;
+
+			            lsOtherGroupToSaveTo.Add(cControl);
+			        }
 			    }
 			}
 			else
