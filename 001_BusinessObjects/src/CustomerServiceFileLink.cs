@@ -60,13 +60,13 @@ namespace BusinessObjects
         /// <typeparam name="T">The type of esEntity instance.</typeparam>
         public override T Clone<T>()
         {
-            // Skips every column whose name starts with "id", which here also drops
-            // IdCustomerServiceTicket, IdFileLocation and IdClient from the clone.
+            // Skips only the primary key column, so IdCustomerServiceTicket, IdFileLocation and
+            // IdClient are kept in the clone.
             T entity = new T();
             List<string> columnList = base.GetCurrentListOfColumns();
             foreach (var item in columnList)
             {
-                if (!item.ToLower().StartsWith("id"))
+                if (!string.Equals(item, CustomerServiceFileLinkMetadata.ColumnNames.IdCustomerServiceFileLink, StringComparison.OrdinalIgnoreCase))
                 {
                     var value = this.GetColumn(item);
                     entity.SetColumn(item, value);
@@ -81,12 +81,12 @@ namespace BusinessObjects
         /// <param name="entity">The object.</param>
         public void Clone(esEntity entity)
         {
-            // Copies the non-"id" columns into an existing entity; ticket, file location and
-            // client ids are not copied.
+            // Copies every column except the primary key into an existing entity; ticket, file
+            // location and client ids are copied.
             List<string> columnList = base.GetCurrentListOfColumns();
             foreach (var item in columnList)
             {
-                if (!item.ToLower().StartsWith("id"))
+                if (!string.Equals(item, CustomerServiceFileLinkMetadata.ColumnNames.IdCustomerServiceFileLink, StringComparison.OrdinalIgnoreCase))
                 {
                     var value = this.GetColumn(item);
                     entity.SetColumn(item, value);
@@ -117,9 +117,10 @@ namespace BusinessObjects
                         CustomerServiceFileLink commonEntityData = new CustomerServiceFileLink();
                         commonEntityData.ForceDataBaseGroup(databaseGroup);
                         // A row missing from a group other than 0 is sent as an insert that keeps
-                        // this row's key.
-                        if (commonEntityData.LoadByPrimaryKey(this.IdCustomerServiceFileLink) == false && databaseGroup != 0)
+                        // this row's key; group 0 then gets no copy at all.
+                        if (commonEntityData.LoadByPrimaryKey(this.IdCustomerServiceFileLink) == false)
                         {
+                            if (databaseGroup == 0) continue;
                             //copy the data to new instance
                             commonEntityData = this.Clone<CustomerServiceFileLink>();
                             commonEntityData.IdCustomerServiceFileLink = this.IdCustomerServiceFileLink;
