@@ -80,7 +80,7 @@ namespace BusinessObjects
 
             foreach (string currentColumnValue in GetCurrentListOfColumns())
             {
-                if (!currentColumnValue.ToLower().StartsWith("id"))//never clone the id column
+                if (!string.Equals(currentColumnValue, CustomerServiceTicketMetadata.ColumnNames.IdCustomerServiceTicket, StringComparison.OrdinalIgnoreCase))//never clone the id column
                 {
                     object columnValue = GetColumn(currentColumnValue);
                     newClone.SetColumn(currentColumnValue, columnValue);
@@ -94,7 +94,7 @@ namespace BusinessObjects
         {
             foreach (string currentColumnValue in GetCurrentListOfColumns())
             {
-                if (!currentColumnValue.ToLower().StartsWith("id"))//never clone the id column
+                if (!string.Equals(currentColumnValue, CustomerServiceTicketMetadata.ColumnNames.IdCustomerServiceTicket, StringComparison.OrdinalIgnoreCase))//never clone the id column
                 {
                     object columnValue = GetColumn(currentColumnValue);
                     entity.SetColumn(currentColumnValue, columnValue);
@@ -120,8 +120,9 @@ namespace BusinessObjects
                         CustomerServiceTicket tmpcustomerserviceticket = new CustomerServiceTicket();
                         tmpcustomerserviceticket.ForceDataBaseGroup(lookup);
 
-                        if (!tmpcustomerserviceticket.LoadByPrimaryKey(IdCustomerServiceTicket) && lookup != 0)
+                        if (!tmpcustomerserviceticket.LoadByPrimaryKey(IdCustomerServiceTicket))
                         {
+                            if (lookup == 0) continue;
                             tmpcustomerserviceticket = Clone<CustomerServiceTicket>();
                             tmpcustomerserviceticket.IdCustomerServiceTicket = this.IdCustomerServiceTicket;
                             tmpcustomerserviceticket.Meta.Columns.FindByColumnName("IdCustomerServiceTicket").IsAutoIncrement = false;
