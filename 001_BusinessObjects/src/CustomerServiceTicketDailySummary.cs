@@ -91,16 +91,19 @@ namespace BusinessObjects
                 foreach (int toDatabase in SessionData.IfCommonSavetoOtherGroupNumbers("CustomerServiceTicketDailySummary", forceDatabaseGroup))
                 {
 					
-					// For an edit, the copy takes this row's non-id values. It updates the row
+					// For an edit, the copy takes this row's values other than its own id. It updates the row
 					// already in that group, or else is inserted there with the same id.
 					if (this.RowState == esDataRowState.Modified)
                     {
                         CustomerServiceTicketDailySummary savingToOtherDatabase = new CustomerServiceTicketDailySummary();
                         savingToOtherDatabase.ForceDataBaseGroup(toDatabase);   
 						
-						// Group 0 never gets an insert when its row is missing. The freshly built
-						// entity is kept and only has the values copied onto it.
-						if (!savingToOtherDatabase.LoadByPrimaryKey(IdCustomerServiceTicketDailySummary) && toDatabase != 0)
+						// Group 0 never gets an insert when its row is missing; nothing is queued
+						// for that group.
+						bool foundInTarget = savingToOtherDatabase.LoadByPrimaryKey(IdCustomerServiceTicketDailySummary);
+						if (!foundInTarget && toDatabase == 0)
+							continue;
+						if (!foundInTarget && toDatabase != 0)
 						{
 							savingToOtherDatabase = this.Clone<CustomerServiceTicketDailySummary>();
 							savingToOtherDatabase.IdCustomerServiceTicketDailySummary = this.IdCustomerServiceTicketDailySummary; // identity n'est pas cloner car identity pas auto id colum
@@ -114,8 +117,10 @@ namespace BusinessObjects
 
                         savingToOtherDatabase.lookForOtherTablesToSave = false;
                         // This runs after the load, so the loaded row's values are overwritten
-                        // with this row's current non-id values before it is queued.
+                        // with this row's current values, other than its own id, before it is queued.
                         this.Clone(savingToOtherDatabase);
+                        savingToOtherDatabase.IdClient = this.IdClient;
+                        savingToOtherDatabase.IdUser = this.IdUser;
 
                         multipleTableClones.Add(savingToOtherDatabase);
                     }
@@ -128,6 +133,8 @@ namespace BusinessObjects
                             // The clone skips columns starting with "id", so the id is set only
                             // after the main save, once this row's new id exists.
                             CustomerServiceTicketDailySummary savingToOtherDatabase = this.Clone<CustomerServiceTicketDailySummary>();
+                            savingToOtherDatabase.IdClient = this.IdClient;
+                            savingToOtherDatabase.IdUser = this.IdUser;
                             savingToOtherDatabase.ForceDataBaseGroup(toDatabase);
                             savingToOtherDatabase.lookForOtherTablesToSave = false;
                             multipleTableClones.Add(savingToOtherDatabase);
