@@ -38,15 +38,15 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies every current column except those whose name starts with "id" (any case), so keys
-		/// and foreign keys such as IdClient stay at the new entity's defaults.
+		/// Copies every current column except the primary key IdCustomerServiceTicketNotes, which
+		/// stays at the new entity's default; foreign keys such as IdClient are copied.
 		/// </summary>
 		public override T Clone<T>()
 		{
 			T entity =  new T();
 			foreach (string column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!string.Equals(column, CustomerServiceTicketNotesMetadata.ColumnNames.IdCustomerServiceTicketNotes, StringComparison.OrdinalIgnoreCase))
 				{
 					object obj = GetColumn(column);
 					entity.SetColumn(column, obj);
@@ -56,14 +56,14 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Same column copy as Clone&lt;T&gt; onto an existing entity; columns starting with "id"
-		/// on the target are left untouched.
+		/// Same column copy as Clone&lt;T&gt; onto an existing entity; the primary key on the
+		/// target is left untouched.
 		/// </summary>
 		public void Clone(EntitySpaces.Core.esEntity entity)
 		{
 			foreach (string column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!string.Equals(column, CustomerServiceTicketNotesMetadata.ColumnNames.IdCustomerServiceTicketNotes, StringComparison.OrdinalIgnoreCase))
 				{
 					var obj = GetColumn(column);
 					entity.SetColumn(column, obj);
@@ -100,12 +100,13 @@ namespace BusinessObjects
 						CustomerServiceTicketNotes saveToAnotherTable = new CustomerServiceTicketNotes();
 						saveToAnotherTable.ForceDataBaseGroup(databaseGroup);
 						bool found = saveToAnotherTable.LoadByPrimaryKey(this.IdCustomerServiceTicketNotes);
-						// A missing row in group 0 is not recreated; the failed load is still
-						// updated and queued.
-						if (!found && databaseGroup != 0)
+						// A missing row in group 0 is not recreated; nothing is queued for that
+						// group.
+						if (!found)
 						{
+							if (databaseGroup == 0) continue;
 							saveToAnotherTable = this.Clone<CustomerServiceTicketNotes>();
-							// Clone<T> skips id columns, so the key is set by hand to keep the
+							// Clone<T> skips the key column, so the key is set by hand to keep the
 							// copy's key equal to this row's.
 							saveToAnotherTable.IdCustomerServiceTicketNotes = this.IdCustomerServiceTicketNotes;
 							// BackStop just incase we try to save an empty record to another table, which would cause a conflicting FK key
@@ -115,7 +116,7 @@ namespace BusinessObjects
 							// key instead of an update of a row that does not exist.
 							saveToAnotherTable.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
 						}
-						// Overwrites the loaded or cloned copy with this row's non-id values so
+						// Overwrites the loaded or cloned copy with this row's non-key values so
 						// the other group ends up matching.
 						saveToAnotherTable.lookForOtherTablesToSave = false;
 						Clone(saveToAnotherTable);
