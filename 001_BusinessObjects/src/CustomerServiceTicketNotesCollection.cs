@@ -55,6 +55,8 @@ namespace BusinessObjects
 					entity.ForceDataBaseGroup(this.forceDatabaseGroup);
 					entity.Save();
 				}
+				// Notes marked as deleted are not enumerated above; the batch save writes them.
+				base.Save();
 			}
 			else
 			{
