@@ -36,15 +36,15 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies all current columns except those whose name starts with "id" (any case), so the
-		/// key and ticket id are not copied.
+		/// Copies all current columns except the primary key column (any case), so the key is not
+		/// copied.
 		/// </summary>
 		public override T Clone<T>()
 		{
 			T entity =  new T();
 			foreach (string column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!string.Equals(column, CustomerServiceTicketWorkedMetadata.ColumnNames.IdCustomerServiceTicketWorked, StringComparison.OrdinalIgnoreCase))
 				{
 					object obj = GetColumn(column);
 					entity.SetColumn(column, obj);
@@ -57,7 +57,7 @@ namespace BusinessObjects
 		{
 			foreach (string column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!string.Equals(column, CustomerServiceTicketWorkedMetadata.ColumnNames.IdCustomerServiceTicketWorked, StringComparison.OrdinalIgnoreCase))
 				{
 					var obj = GetColumn(column);
 					entity.SetColumn(column, obj);
@@ -89,8 +89,9 @@ namespace BusinessObjects
 						CustomerServiceTicketWorked saveToAnotherTable = new CustomerServiceTicketWorked();
 						saveToAnotherTable.ForceDataBaseGroup(databaseGroup);
 						bool found = saveToAnotherTable.LoadByPrimaryKey(this.IdCustomerServiceTicketWorked);
-						// A missing row in group 0 is not recreated; the failed load is still
-						// updated and queued.
+						// A missing row in group 0 is not recreated; that group is skipped.
+						if (!found && databaseGroup == 0)
+							continue;
 						if (!found && databaseGroup != 0)
 						{
 							saveToAnotherTable = this.Clone<CustomerServiceTicketWorked>();
