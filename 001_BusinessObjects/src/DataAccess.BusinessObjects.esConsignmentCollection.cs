@@ -17,8 +17,8 @@ namespace BusinessObjects
 	{
 		#region Internal Configuration
 		/// <summary>
-		/// Zero means no database group is pinned. Load copies this value from each query it runs
-		/// and pushes it down to loaded entities only when it is above zero.
+		/// Zero means no database group is pinned. Load gives it to a query that has none, copies
+		/// the query's value back, and pushes it down to loaded entities only when it is above zero.
 		/// </summary>
 		internal int forceDatabaseGroup = 0;
 		#endregion
@@ -135,8 +135,8 @@ namespace BusinessObjects
     		DateTime dtStart = DateTime.UtcNow;
     		
     	    ConsignmentQuery qry = new ConsignmentQuery();
-	        // This is the only count here that applies the collection's forced group. The filtered
-	        // counts below build queries that do not set it.
+	        // Applies the collection's forced group. The filtered counts below do the same when a
+	        // group is forced.
 	        qry.ForceDataBaseGroup(this.forceDatabaseGroup);
     		// CountAll turns the query into a single COUNT aggregate, so ExecuteScalar returns one
     		// value instead of rows.
@@ -200,6 +200,7 @@ namespace BusinessObjects
     		qry.es2.CountAll = true;
     		
     		qry.Where(qry.ReceiverIdAddressPoint.Equal(receiverIdAddressPoint));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// This cast has the same Int32 requirement as in GetRecordCount.
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
@@ -310,6 +311,7 @@ namespace BusinessObjects
     		qry.es2.CountAll = true;
     		
     		qry.Where(qry.ConsignmentServiceStatus.Equal(consignmentServiceStatus));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -409,6 +411,7 @@ namespace BusinessObjects
     		qry.es2.CountAll = true;
     		
     		qry.Where(qry.ConsignmentExportCheckReq.Equal(consignmentExportCheckReq));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -505,6 +508,7 @@ namespace BusinessObjects
     		qry.es2.CountAll = true;
     		
     		qry.Where(qry.LinkedIdManifest.Equal(linkedIdManifest));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -601,6 +605,7 @@ namespace BusinessObjects
     		qry.es2.CountAll = true;
     		
     		qry.Where(qry.SenderIdAddressPoint.Equal(senderIdAddressPoint));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -703,6 +708,7 @@ namespace BusinessObjects
     		
     		qry.Where(qry.IdClient.Equal(idClient) 
 					& qry.ConsignmentPriceCheck.Equal(consignmentPriceCheck));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -811,6 +817,7 @@ namespace BusinessObjects
     		qry.es2.CountAll = true;
     		
     		qry.Where(qry.ConsignmentDate.Equal(consignmentDate));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -908,6 +915,7 @@ namespace BusinessObjects
     		qry.es2.CountAll = true;
     		
     		qry.Where(qry.ConsignExpectedDeliveryDate.Equal(consignExpectedDeliveryDate));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -1008,6 +1016,7 @@ namespace BusinessObjects
     		
     		qry.Where(qry.IdClient.Equal(idClient) 
 					& qry.IdQuote.Equal(idQuote));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -1111,6 +1120,7 @@ namespace BusinessObjects
     		qry.es2.CountAll = true;
     		
     		qry.Where(qry.IsPickupRequest.Equal(isPickupRequest));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -1207,6 +1217,7 @@ namespace BusinessObjects
     		qry.es2.CountAll = true;
     		
     		qry.Where(qry.ConsignmentParentIdConsignment.Equal(consignmentParentIdConsignment));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -1310,6 +1321,7 @@ namespace BusinessObjects
     		
     		qry.Where(qry.ConsignmentNumber.Equal(consignmentNumber) 
 					& qry.IdClient.Equal(idClient));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -1422,6 +1434,7 @@ namespace BusinessObjects
     		qry.Where(qry.IdClient.Equal(idClient) 
 					& qry.ConsignmentCreatedDate.Equal(consignmentCreatedDate) 
 					& qry.ConsignCustomerIdClient.Equal(consignCustomerIdClient));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -1545,6 +1558,7 @@ namespace BusinessObjects
 					& qry.ConsignmentParentIdConsignment.Equal(consignmentParentIdConsignment) 
 					& qry.ConsignmentDate.Equal(consignmentDate) 
 					& qry.ConsignmentStatus.Equal(consignmentStatus));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -1666,6 +1680,7 @@ namespace BusinessObjects
     		
     		qry.Where(qry.IdClient.Equal(idClient) 
 					& qry.ConsignmentRemoteUniqueId.Equal(consignmentRemoteUniqueId));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -1769,6 +1784,7 @@ namespace BusinessObjects
     		qry.es2.CountAll = true;
     		
     		qry.Where(qry.ConsignmentIsSubconsignment.Equal(consignmentIsSubconsignment));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -1869,6 +1885,7 @@ namespace BusinessObjects
     		
     		qry.Where(qry.IdClient.Equal(idClient) 
 					& qry.ConsignmentDate.Equal(consignmentDate));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -1976,6 +1993,7 @@ namespace BusinessObjects
     		
     		qry.Where(qry.IdClient.Equal(idClient) 
 					& qry.SenderReference.Equal(senderReference));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -2083,6 +2101,7 @@ namespace BusinessObjects
     		
     		qry.Where(qry.IdClient.Equal(idClient) 
 					& qry.ConsignmentStatus.Equal(consignmentStatus));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -2203,6 +2222,7 @@ namespace BusinessObjects
 					& qry.ConsignmentStatus.Equal(consignmentStatus) 
 					& qry.ConsignmentPickupBookingTime.Equal(consignmentPickupBookingTime) 
 					& qry.ConsignmentCreatedType.Equal(consignmentCreatedType));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -2337,6 +2357,7 @@ namespace BusinessObjects
     		qry.Where(qry.IdClient.Equal(idClient) 
 					& qry.ConsignmentCreatedDate.Equal(consignmentCreatedDate) 
 					& qry.ConsignmentStatus.Equal(consignmentStatus));
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			int count = (int)qry.ExecuteScalar();
 			DateTime dtEnd = DateTime.UtcNow;
 			
@@ -2443,8 +2464,10 @@ namespace BusinessObjects
 			// Assigned before InitQuery and before the load. Query then returns this instance, not
 			// a lazily created one.
 			this.query = query;
-			// The database group comes from the query. A query built without setting one resets
-			// the collection's group to that query's value.
+			// A query built without a group first takes the collection's group, so it reads from
+			// that group's database. The database group then comes from the query.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
 			// Sets OnLoadDelegate so the loaded rows reach this collection. Without it, Query.Load
