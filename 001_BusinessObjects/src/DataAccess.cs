@@ -250,8 +250,9 @@ namespace BusinessObjects
                         // An existing row is reloaded from the other group by primary key; if it
                         // is absent there (and the group is not 0), a copy is built and inserted
                         // under the same key so the groups keep matching ids.
-                        if (!ed.LoadByPrimaryKey(this.IdWarehouseStockSnapShots) && otherGroup != 0)
+                        if (!ed.LoadByPrimaryKey(this.IdWarehouseStockSnapShots))
                         {
+                            if (otherGroup == 0) continue;
                             ed = Clone<WarehouseStockSnapShots>();
                             ed.IdWarehouseStockSnapShots = this.IdWarehouseStockSnapShots;
                             // The copy must keep this row's key rather than take a new one from
@@ -267,11 +268,13 @@ namespace BusinessObjects
                         // Copies every non-key column onto the target row so the other group ends
                         // up with this row's current values, whether it was loaded or cloned.
                         Clone(ed);
+                        CopyForeignKeys(ed);
                         dataForOtherGroups.Add(ed);
                     }
                     else if (this.RowState == esDataRowState.Added)
                     {
                         WarehouseStockSnapShots ed = Clone<WarehouseStockSnapShots>();
+                        CopyForeignKeys(ed);
                         {
                             ed.ForceDataBaseGroup(otherGroup);
                             ed.lookForOtherTablesToSave = false;
@@ -319,6 +322,13 @@ namespace BusinessObjects
                 }
                 ed.Save();
             }
+        }
+
+        private void CopyForeignKeys(WarehouseStockSnapShots target)
+        {
+            target.SetColumn(WarehouseStockSnapShotsMetadata.ColumnNames.IdWarehouseStock, GetColumn(WarehouseStockSnapShotsMetadata.ColumnNames.IdWarehouseStock));
+            target.SetColumn(WarehouseStockSnapShotsMetadata.ColumnNames.IdClient, GetColumn(WarehouseStockSnapShotsMetadata.ColumnNames.IdClient));
+            target.SetColumn(WarehouseStockSnapShotsMetadata.ColumnNames.IdStockServiceItem, GetColumn(WarehouseStockSnapShotsMetadata.ColumnNames.IdStockServiceItem));
         }
 
         internal void SetSearchText()
