@@ -84,8 +84,8 @@ namespace BusinessObjects
 			var changeGroups = new List<DataChangeFields>();
 			if (this.lookForOtherTablesToSave)
 			{
-				// The copies are built before this row is saved, while RowState still says Added
-				// or Modified.
+				// The copies are built before this row is saved, while RowState still says Added,
+				// Modified or Deleted.
 				var otherGroupNumbers = SessionData.IfCommonSavetoOtherGroupNumbers("DataChangeFields", this.forceDatabaseGroup);
 				foreach (var currentGroupNumber in otherGroupNumbers)
 					if (this.RowState == esDataRowState.Modified)
@@ -120,6 +120,17 @@ namespace BusinessObjects
 						item.ForceDataBaseGroup(currentGroupNumber);
 						item.lookForOtherTablesToSave = false;
 						changeGroups.Add(item);
+					}
+					else if (this.RowState == esDataRowState.Deleted)
+					{
+						var item = new DataChangeFields();
+						item.ForceDataBaseGroup(currentGroupNumber);
+						if (item.LoadByPrimaryKey(this.IdDataChangeFields))
+						{
+							item.MarkAsDeleted();
+							item.lookForOtherTablesToSave = false;
+							changeGroups.Add(item);
+						}
 					}
 			}
 			else
