@@ -116,10 +116,14 @@ namespace BusinessObjects
                         DeviceClientSettings clone = new DeviceClientSettings();
                         clone.ForceDataBaseGroup(num);
                         // If the row is missing in group num, it is turned into an insert that
-                        // carries the same key. Group 0 never gets this insert; the unloaded
-                        // entity is passed on unchanged.
-                        if (!clone.LoadByPrimaryKey(IdDeviceClientSettings) && num != 0)
+                        // carries the same key. Group 0 never gets this insert; nothing is saved
+                        // to that group.
+                        if (!clone.LoadByPrimaryKey(IdDeviceClientSettings))
                         {
+                            if (num == 0)
+                            {
+                                continue;
+                            }
                             clone = this.Clone<DeviceClientSettings>();
                             // Clone<T> skips every column whose name starts with "id", so the key
                             // has to be set by hand here.
