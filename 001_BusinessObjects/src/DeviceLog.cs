@@ -98,11 +98,13 @@ namespace BusinessObjects
 					if (this.RowState == esDataRowState.Modified)
 					{
 						// For a modified row, the copy in the target group is loaded by the same
-						// key. If it is missing, a new row is built there with that key.
+						// key. If it is missing, a new row is built there with that key, except
+						// in group 0, which then gets no copy.
 						var entity = new DeviceLog();
 						entity.ForceDataBaseGroup(groupnumber);
-						if (!entity.LoadByPrimaryKey(this.IdDeviceLog) && groupnumber != 0)
+						if (!entity.LoadByPrimaryKey(this.IdDeviceLog))
 						{
+							if (groupnumber == 0) continue;
 							entity = this.Clone<DeviceLog>();
 							entity.IdDeviceLog = this.IdDeviceLog;
 							// Auto-increment is turned off so the insert keeps this row's id
@@ -169,6 +171,7 @@ namespace BusinessObjects
 					entitySave.IdDeviceLog = this.IdDeviceLog; // Copy over primary key too
 					entitySave.Meta.Columns.FindByColumnName("IdDeviceLog").IsAutoIncrement = false;
 				}
+				entitySave.IdDevice = this.IdDevice;
 				entitySave.Save();
 			}
 
