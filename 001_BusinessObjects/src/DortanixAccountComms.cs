@@ -93,6 +93,7 @@ namespace BusinessObjects
 	
 			// Captured before base.Save, since the row leaves the Added state once saved.
 			bool isItAddingMode = this.RowState == esDataRowState.Added;
+			bool keyIsAutoIncrement = this.Meta.Columns.FindByColumnName("IdDortanixAccountComms").IsAutoIncrement;
 			
 			var listOfOtherTables = new List<DortanixAccountComms>();
 
@@ -107,8 +108,9 @@ namespace BusinessObjects
 						otherTable.ForceDataBaseGroup(databaseNumber);
 						//because its modified if the data not there it will fail
 						//so if we are reseting the id and its not found add the row anyway
-						if (!otherTable.LoadByPrimaryKey(this.IdDortanixAccountComms) && databaseNumber != 0)
+						if (!otherTable.LoadByPrimaryKey(this.IdDortanixAccountComms))
 						{
+							if (databaseNumber == 0) continue;
 							otherTable = this.Clone<DortanixAccountComms>();
 							otherTable.IdDortanixAccountComms = this.IdDortanixAccountComms;
 							// Auto-increment is turned off so the explicit key is inserted.
@@ -118,9 +120,10 @@ namespace BusinessObjects
 
 						}
 						otherTable.lookForOtherTablesToSave = false;
-						// Because Clone skips every id-prefixed column, IdClient is never copied
+						// Clone skips every id-prefixed column, so IdClient is copied here
 						// into the other group's row.
 						this.Clone(otherTable);
+						otherTable.IdClient = this.IdClient;
 						listOfOtherTables.Add(otherTable);
 				
 					}
@@ -128,6 +131,7 @@ namespace BusinessObjects
 					else if (this.RowState == esDataRowState.Added)
 					{
 						var newEntity = this.Clone<DortanixAccountComms>();
+						newEntity.IdClient = this.IdClient;
 						newEntity.ForceDataBaseGroup(databaseNumber);
 						newEntity.lookForOtherTablesToSave = false;
 
@@ -172,19 +176,28 @@ namespace BusinessObjects
 
 			//===
 			
-			foreach (var otherEntity in listOfOtherTables)
+			try
 			{
-				//if primary key used in other databases we need to make sure its set
-				if (isItAddingMode)
+				foreach (var otherEntity in listOfOtherTables)
 				{
-					// Copies of an insert get the key only after base.Save has produced it here.
-					otherEntity.IdDortanixAccountComms = this.IdDortanixAccountComms;
-					otherEntity.Meta.Columns.FindByColumnName("IdDortanixAccountComms").IsAutoIncrement = false;
-				}
+					//if primary key used in other databases we need to make sure its set
+					if (isItAddingMode)
+					{
+						// Copies of an insert get the key only after base.Save has produced it here.
+						otherEntity.IdDortanixAccountComms = this.IdDortanixAccountComms;
+						otherEntity.Meta.Columns.FindByColumnName("IdDortanixAccountComms").IsAutoIncrement = false;
+					}
 
-				// Copies save one after another after this row; a failure stops the rest but
-				// leaves earlier saves in place.
-				otherEntity.Save();
+					// Copies save one after another after this row; a failure stops the rest but
+					// leaves earlier saves in place.
+					otherEntity.Save();
+				}
+			}
+			finally
+			{
+				// Column metadata is shared by all instances, so the key's auto-increment setting
+				// is put back once every copy, including re-created ones, is saved.
+				this.Meta.Columns.FindByColumnName("IdDortanixAccountComms").IsAutoIncrement = keyIsAutoIncrement;
 			}
 		}
 		
