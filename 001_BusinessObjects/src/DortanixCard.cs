@@ -107,8 +107,9 @@ namespace BusinessObjects
 						// A group that already has the row gets the loaded row updated; a group
 						// without it gets a new row with the same key. Group 0 never gets a new
 						// row here.
-						if (!prepareAdd.LoadByPrimaryKey(this.IdDortanixCard) && databaseGroup != 0)
+						if (!prepareAdd.LoadByPrimaryKey(this.IdDortanixCard))
 						{
+							if (databaseGroup == 0) continue;
 							prepareAdd = this.Clone<DortanixCard>();
 							prepareAdd.IdDortanixCard = this.IdDortanixCard;
 							// Turned off so the copied key is written as given instead of being
