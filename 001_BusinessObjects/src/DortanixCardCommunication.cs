@@ -98,8 +98,10 @@ namespace BusinessObjects
 						prepareAdd.ForceDataBaseGroup(databaseGroup);
 						// A group that already has the row gets it updated; a group without it
 						// gets a new row with the same key. Group 0 never gets a new row here.
-						if (!prepareAdd.LoadByPrimaryKey(this.IdDortanixCardCommunication) && databaseGroup != 0)
+						if (!prepareAdd.LoadByPrimaryKey(this.IdDortanixCardCommunication))
 						{
+							if (databaseGroup == 0)
+								continue;
 							prepareAdd = this.Clone<DortanixCardCommunication>();
 							prepareAdd.IdDortanixCardCommunication = this.IdDortanixCardCommunication;
 							// Turned off so the copied key is written as given instead of being
@@ -112,11 +114,13 @@ namespace BusinessObjects
 						// Applied after the load as well, so a loaded row takes this row's current
 						// values.
 						this.Clone(prepareAdd);
+						prepareAdd.IdDortanixCard = this.IdDortanixCard;
 						otherDbEntities.Add(prepareAdd);
 					}
 					else if (this.RowState == esDataRowState.Added)
 					{
 						DortanixCardCommunication prepareAdd = this.Clone<DortanixCardCommunication>();
+						prepareAdd.IdDortanixCard = this.IdDortanixCard;
 						prepareAdd.ForceDataBaseGroup(databaseGroup);
 						prepareAdd.lookForOtherTablesToSave = false;
 						otherDbEntities.Add(prepareAdd);
