@@ -48,7 +48,7 @@ namespace BusinessObjects
             T cloned = Activator.CreateInstance<T>();
             
 			foreach (string colName in base.GetCurrentListOfColumns()) {
-				if (!colName.ToLower().StartsWith("id")) {
+				if (!string.Equals(colName, "IdDortanixInvoice", StringComparison.OrdinalIgnoreCase)) {
                     object colValue = this.GetColumn(colName);
                     cloned.SetColumn(colName, colValue);
                 }
@@ -64,7 +64,7 @@ namespace BusinessObjects
         public void Clone(esEntity entity) 
         {
 			foreach (string colName in base.GetCurrentListOfColumns()) {
-				if (!colName.ToLower().StartsWith("id")) {
+				if (!string.Equals(colName, "IdDortanixInvoice", StringComparison.OrdinalIgnoreCase)) {
                     object colValue = this.GetColumn(colName);
                     entity.SetColumn(colName, colValue);
                 }
@@ -101,9 +101,10 @@ namespace BusinessObjects
                         entityDortanixInvoice.ForceDataBaseGroup(idOtherDatabaseGroup);
 
                         // if not exist and not main database
-                        if (!entityDortanixInvoice.LoadByPrimaryKey(this.IdDortanixInvoice) && idOtherDatabaseGroup != 0)
+                        if (!entityDortanixInvoice.LoadByPrimaryKey(this.IdDortanixInvoice))
                         {
-                            // Clone<T> skips every column whose name starts with "id", so the key
+                            if (idOtherDatabaseGroup == 0) continue;
+                            // Clone<T> skips the IdDortanixInvoice key column, so the key
                             // is copied by hand and auto-increment is switched off to keep the
                             // same key in both groups.
                             entityDortanixInvoice = this.Clone<DortanixInvoice>();
@@ -114,7 +115,7 @@ namespace BusinessObjects
                         }
                         entityDortanixInvoice.lookForOtherTablesToSave = false;
                         // Applied after the load or re-create so the copy carries this entity's
-                        // current non-id values, whichever branch produced it.
+                        // current non-key values, whichever branch produced it.
                         this.Clone(entityDortanixInvoice);
                         otherTableDortanixInvoice.Add(entityDortanixInvoice);
                     }
