@@ -120,10 +120,11 @@ namespace BusinessObjects
                         var tblDifferentDataLayer = new DortanixMerchantTxn();
                         tblDifferentDataLayer.ForceDataBaseGroup(otherDBGroupNumbers);
                         // If the row is missing in another group, other than group 0, a new row is
-                        // built there with the same id. In group 0 a missing row is left as the
-                        // empty unloaded entity, which then gets only the non-"id" columns.
-                        if (!tblDifferentDataLayer.LoadByPrimaryKey(this.IdDortanixMerchantTxn) && otherDBGroupNumbers != 0)
+                        // built there with the same id. Group 0 gets no copy.
+                        if (!tblDifferentDataLayer.LoadByPrimaryKey(this.IdDortanixMerchantTxn))
                         {
+                            if (otherDBGroupNumbers == 0)
+                                continue;
                             tblDifferentDataLayer = this.Clone<DortanixMerchantTxn>();
                             // Clone skips id columns, so the key is set here. Auto-increment is
                             // turned off so the insert writes this id and the database does not
