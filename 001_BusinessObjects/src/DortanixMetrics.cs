@@ -133,6 +133,18 @@ namespace BusinessObjects
 
                         saveCopyToDifferentTable.Add(tblDifferentDataLayer);
                     }
+                    else if (this.RowState == esDataRowState.Deleted)
+                    {
+                        var tblDifferentDataLayer = new DortanixMetrics();
+                        tblDifferentDataLayer.ForceDataBaseGroup(otherDBGroupNumbers);
+                        if (tblDifferentDataLayer.LoadByPrimaryKey(this.IdDortanixMetrics))
+                        {
+                            tblDifferentDataLayer.lookForOtherTablesToSave = false;
+                            tblDifferentDataLayer.MarkAsDeleted();
+
+                            saveCopyToDifferentTable.Add(tblDifferentDataLayer);
+                        }
+                    }
                     else
                     {
                         // No need to save because nothing to save
