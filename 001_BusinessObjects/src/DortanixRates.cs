@@ -126,6 +126,7 @@ namespace BusinessObjects
                             // switched off so the insert keeps this id and the groups stay keyed
                             // alike.
                             entityForSave.IdDortanixRates = this.IdDortanixRates;
+                            entityForSave.IdClient = this.IdClient;
                             entityForSave.Meta.Columns.FindByColumnName("IdDortanixRates").IsAutoIncrement = false;
                             entityForSave.ForceDataBaseGroup(dbGroup);
                             // Forces an insert even though the values came from a modified row.
@@ -143,6 +144,7 @@ namespace BusinessObjects
                         // For a new record the copy is cloned now, but its key is only known after
                         // the primary insert. The key is filled in the loop after base.Save.
                         DortanixRates entityForSave = this.Clone<DortanixRates>();
+                        entityForSave.IdClient = this.IdClient;
                         entityForSave.ForceDataBaseGroup(dbGroup);
                         entityForSave.lookForOtherTablesToSave = false;
                         entitiesForCommonGroups.Add(entityForSave);
