@@ -102,6 +102,8 @@ namespace BusinessObjects
                         // The key is not copied here because it does not exist yet. It is filled
                         // in after the main save.
                         var saveCheckObject = this.Clone<DortanixTicketFile>();
+                        saveCheckObject.IdFileLocation = this.IdFileLocation;
+                        saveCheckObject.IdDortanixTicket = this.IdDortanixTicket;
                         saveCheckObject.ForceDataBaseGroup(forceDatabaseGroup);
                         saveCheckObject.lookForOtherTablesToSave = false;
                         otherTableSaveList.Add(saveCheckObject);
