@@ -60,6 +60,8 @@ namespace BusinessObjects
 					obj.ForceDataBaseGroup(forceDatabaseGroup);
 					obj.Save();
 				}
+				// Rows marked deleted are not enumerated above, so the base save writes them.
+				base.Save();
 			}
 			else
 			{
