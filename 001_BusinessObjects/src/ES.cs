@@ -778,9 +778,10 @@ namespace BusinessObjects
                         ct.ForceDataBaseGroup(groupNum);
 
                         // A missing row in any group other than 0 becomes an insert that keeps
-                        // this row's key.
-                        if (!ct.LoadByPrimaryKey(this.IdServerNodeAction) && groupNum != 0)
+                        // this row's key; group 0 then gets no copy.
+                        if (!ct.LoadByPrimaryKey(this.IdServerNodeAction))
                         {
+                            if (groupNum == 0) continue;
                             // record doesn't exist create it and set the primary key from the local database
                             ct = this.Clone<ServerNodeAction>();
                             ct.IdServerNodeAction = this.IdServerNodeAction;
@@ -792,14 +793,15 @@ namespace BusinessObjects
                             ct.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
                         }
                         ct.lookForOtherTablesToSave = false;
-                        // Copies only the non-id columns. The copy's IdServerNode is left as
-                        // loaded.
+                        // Copies the non-id columns, then the IdServerNode foreign key.
                         this.Clone(ct);
+                        ct.IdServerNode = this.IdServerNode;
                         saveToOtherTables.Add(ct);
                     }
                     else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Added)
                     {
                         ServerNodeAction ct = this.Clone<ServerNodeAction>();
+                        ct.IdServerNode = this.IdServerNode;
                         ct.ForceDataBaseGroup(groupNum);
                         ct.lookForOtherTablesToSave = false;
                         saveToOtherTables.Add(ct);
