@@ -97,8 +97,8 @@ namespace BusinessObjects
                         // Looks up the row in the target group by this row's key.
                         if (check.LoadByPrimaryKey(IdEmailAddressLookup) == false)
                         {
-                            // When group 0 has no row, nothing is inserted there. The
-                            // loaded-but-empty check entity is still used below.
+                            // When group 0 has no row, nothing is inserted there and that
+                            // group is skipped.
                             if (databaseGroupNr != 0)
                             {
                                 // Builds the insert from this row. The key is set by hand because
@@ -110,6 +110,10 @@ namespace BusinessObjects
                                 check.Meta.Columns.FindByColumnName("IdEmailAddressLookup").IsAutoIncrement = false;
                                 check.ForceDataBaseGroup(databaseGroupNr);
                                 check.RowState = esDataRowState.Added;
+                            }
+                            else
+                            {
+                                continue;
                             }
                         }
 
