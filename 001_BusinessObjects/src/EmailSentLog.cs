@@ -358,6 +358,24 @@ namespace BusinessObjects
 			// This goes through the overridden Save, so the connection is set for the current
 			// group.
 			entity.Save();
+			DeleteFromOtherGroups(entity, idEmailSentLog);
+		}
+
+		// The key is passed in, since EntitySpaces may clear a deleted entity's values once its
+		// delete is saved.
+		private static void DeleteFromOtherGroups(EmailSentLog entity, Int64 idEmailSentLog)
+		{
+			foreach (var item in SessionData.IfCommonSavetoOtherGroupNumbers("EmailSentLog", entity.forceDatabaseGroup))
+			{
+				EmailSentLog otherGroupToDelete = new EmailSentLog();
+				otherGroupToDelete.ForceDataBaseGroup(item);
+				if (otherGroupToDelete.LoadByPrimaryKey(idEmailSentLog))
+				{
+					otherGroupToDelete.lookForOtherTablesToSave = false;
+					otherGroupToDelete.MarkAsDeleted();
+					otherGroupToDelete.Save();
+				}
+			}
 		}
 		
 		public static void Delete(Int64 idEmailSentLog, esSqlAccessType sqlAccessType)
@@ -365,7 +383,9 @@ namespace BusinessObjects
 			EmailSentLog entity = new EmailSentLog() { IdEmailSentLog = idEmailSentLog };
 			entity.AcceptChanges();
 			entity.MarkAsDeleted();
+			entity.es.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, entity.forceDatabaseGroup, "EmailSentLog", "Save");
 			entity.Save(sqlAccessType);
+			DeleteFromOtherGroups(entity, idEmailSentLog);
 		}
 
 
