@@ -43,8 +43,8 @@ namespace BusinessObjects
 
 		
 		/// <summary>
-		/// Skips every column whose name starts with "id" in any case; that includes
-		/// IdEquipmentType and IdClient but not EquipmentIdConsignment, which is copied.
+		/// Skips only the primary key IdEquipmentConsignment; the foreign keys IdEquipmentType and
+		/// IdClient and every other column are copied.
 		/// </summary>
 		public override T Clone<T>()
 		{
@@ -53,7 +53,7 @@ namespace BusinessObjects
 
 			foreach (string s in columns)
 			{
-				if (!s.ToLower().StartsWith("id")) // don't change ids earlier 'id' should be 'ID'
+				if (!s.Equals("IdEquipmentConsignment", StringComparison.OrdinalIgnoreCase)) // don't change the primary key
 				{
 					object value = this.GetColumn(s);
 					obj.SetColumn(s, value);
@@ -63,8 +63,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Overwrites the non-id columns of an existing entity with this one's values; the target
-		/// keeps its own keys and row state.
+		/// Overwrites every column but the primary key of an existing entity with this one's values;
+		/// the target keeps its own primary key and row state.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
@@ -73,7 +73,7 @@ namespace BusinessObjects
 
 			foreach (string s in columns)
 			{
-				if (!s.ToLower().StartsWith("id")) // don't change ids earlier 'id' should be 'ID'
+				if (!s.Equals("IdEquipmentConsignment", StringComparison.OrdinalIgnoreCase)) // don't change the primary key
 				{
 					object value = this.GetColumn(s);
 					entity.SetColumn(s, value);
@@ -110,9 +110,10 @@ namespace BusinessObjects
 
                         // When the row is missing in that group and the group number is not 0, a
                         // copy is inserted under the same key with auto-increment turned off. For
-                        // group 0 an empty, unloaded entity is used.
-                        if (!otherGroupToSave.LoadByPrimaryKey(this.IdEquipmentConsignment) && item != 0)
+                        // group 0 nothing is queued.
+                        if (!otherGroupToSave.LoadByPrimaryKey(this.IdEquipmentConsignment))
                         {
+                            if (item == 0) continue;
                             otherGroupToSave = this.Clone<EquipmentConsignment>();
                             otherGroupToSave.IdEquipmentConsignment = this.IdEquipmentConsignment;
                             otherGroupToSave.Meta.Columns.FindByColumnName("IdEquipmentConsignment").IsAutoIncrement = false;
@@ -123,8 +124,8 @@ namespace BusinessObjects
                         //stop looking for more tables
                         otherGroupToSave.lookForOtherTablesToSave = false;
 
-                        // The current values are copied after the key handling; the id columns,
-                        // IdClient among them, keep whatever the copy already has.
+                        // The current values, foreign keys included, are copied after the key
+                        // handling; the primary key keeps whatever the copy already has.
                         this.Clone(otherGroupToSave);
 
                         otherGroupsToSave.Add(otherGroupToSave);
