@@ -35,9 +35,9 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Builds a new entity of type T from this row's current values. Every column whose name
-		/// starts with "id" in any letter case is skipped, so the key and all Id* foreign keys stay
-		/// unset on the result.
+		/// Builds a new entity of type T from this row's current values. Only the key column
+		/// IdEquipmentTransaction is skipped, so the key stays unset on the result while the Id*
+		/// foreign keys are copied.
 		/// </summary>
 		public override T Clone<T>()
 		{
@@ -45,9 +45,8 @@ namespace BusinessObjects
 
 			foreach (string str in GetCurrentListOfColumns())
 			{
-				// The test is a prefix test on the lowered name, so "IdClient" and
-				// "IdEquipmentType" are excluded along with "IdEquipmentTransaction".
-				if (!str.ToLower().StartsWith("id"))
+				// Only the key column is excluded; "IdClient" and "IdEquipmentType" are copied.
+				if (!str.Equals("IdEquipmentTransaction", StringComparison.OrdinalIgnoreCase))
 				{
 					var v = this.GetColumn(str);
 					t.SetColumn(str, v);
@@ -58,14 +57,13 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies the same non-"id" columns onto an existing entity, leaving its key and Id*
-		/// columns as they were.
+		/// Copies the same columns onto an existing entity, leaving its key as it was.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (string str in GetCurrentListOfColumns())
 			{
-				if (!str.ToLower().StartsWith("id"))
+				if (!str.Equals("IdEquipmentTransaction", StringComparison.OrdinalIgnoreCase))
 				{
 					var v = this.GetColumn(str);
 					entity.SetColumn(str, v);
@@ -95,11 +93,12 @@ namespace BusinessObjects
                     if (this.RowState == esDataRowState.Modified) {
                         var newItem = new EquipmentTransaction();
                         newItem.ForceDataBaseGroup(item);
-                        // If the row is missing from the target group (group 0 excepted), an
+                        // If the row is missing from the target group (group 0 gets no copy), an
                         // insert is prepared carrying the same key. Auto-increment is switched off
                         // for the key column so the database keeps this value instead of assigning
                         // a new one.
-                        if (!newItem.LoadByPrimaryKey(this.IdEquipmentTransaction) && item != 0) {
+                        if (!newItem.LoadByPrimaryKey(this.IdEquipmentTransaction)) {
+                            if (item == 0) continue;
                             newItem = this.Clone<EquipmentTransaction>();
                             newItem.IdEquipmentTransaction = this.IdEquipmentTransaction;
                             newItem.Meta.Columns.FindByColumnName("IdEquipmentTransaction").IsAutoIncrement = false;
@@ -112,8 +111,7 @@ namespace BusinessObjects
                         // loop over the other groups itself and recurse.
                         newItem.lookForOtherTablesToSave = false;
                         // Overwrites the loaded or new copy with this row's current values.
-                        // Columns whose names start with "id" (for example IdClient, IdDevice,
-                        // IdUser) are not copied by Clone.
+                        // The key column IdEquipmentTransaction is not copied by Clone.
                         this.Clone(newItem);
                         cloneEntities.Add(newItem);
                     } else if (this.RowState == esDataRowState.Added) {
