@@ -33,8 +33,8 @@ namespace BusinessObjects
 	        this.es.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, this.forceDatabaseGroup,"EquipmentTransaction", "Save");
             var savecall = SessionData.IfCommonSavetoOtherGroupNumbers("EquipmentTransaction", this.forceDatabaseGroup);
             // When other groups must receive copies, each row is saved on its own so its own Save
-            // can clone it to those groups; the batch save, change log and timing below are
-            // skipped in that case.
+            // can clone it to those groups; the change log and timing below are skipped in that
+            // case, and a batch save then writes the rows marked for deletion.
             if (savecall.Count> 0)
             {
                 foreach (var e in this)
@@ -42,6 +42,7 @@ namespace BusinessObjects
                     e.ForceDataBaseGroup(this.forceDatabaseGroup);
                     e.Save();
                 }
+                base.Save();
                 return;
             }
 
