@@ -87,6 +87,8 @@ namespace BusinessObjects
 	        // as new.
 	        var isAddNew = RowState == esDataRowState.Added;
 	        var clonedCollection = new List<EquipmentTransactionConsignment>();
+	        var wasAutoIncrement = this.Meta.Columns.FindByColumnName("IdEquipmentTransactionConsignment").IsAutoIncrement;
+	        var keyedCopies = new List<EquipmentTransactionConsignment>();
 
 	        // Copies carry this flag as false, so saving a copy does a plain save and never fans
 	        // out again to other groups.
@@ -101,13 +103,13 @@ namespace BusinessObjects
                         var cloned          = new EquipmentTransactionConsignment();
                         cloned.ForceDataBaseGroup(i);
                         // If the record is missing in a group other than 0, it is rebuilt as a new
-                        // row with the same key and auto-increment turned off, so the insert keeps
-                        // the key instead of taking a new one.
+                        // row with the same key; auto-increment is turned off when it is saved, so
+                        // the insert keeps the key instead of taking a new one.
                         if (!cloned.LoadByPrimaryKey(IdEquipmentTransactionConsignment) && i != 0)
                         {
                             cloned                      = (EquipmentTransactionConsignment)this.Clone<EquipmentTransactionConsignment>();
                             cloned.IdEquipmentTransactionConsignment = IdEquipmentTransactionConsignment; 
-                            cloned.Meta.Columns.FindByColumnName("IdEquipmentTransactionConsignment").IsAutoIncrement = false;                             
+                            keyedCopies.Add(cloned);
                             cloned.ForceDataBaseGroup(i);
                             cloned.RowState     = esDataRowState.Added;          
                         }
@@ -176,10 +178,22 @@ namespace BusinessObjects
                 if (isAddNew)
                 {
                     i.IdEquipmentTransactionConsignment = this.IdEquipmentTransactionConsignment;
+                }
+                // Set again for each copy that keeps the key: the shared metadata is restored
+                // after each save.
+                if (isAddNew || keyedCopies.Contains(i))
+                {
                     i.Meta.Columns.FindByColumnName("IdEquipmentTransactionConsignment").IsAutoIncrement = false; 
                 }
                 
-                i.Save();
+                try
+                {
+                    i.Save();
+                }
+                finally
+                {
+                    i.Meta.Columns.FindByColumnName("IdEquipmentTransactionConsignment").IsAutoIncrement = wasAutoIncrement;
+                }
             }
             
         }
