@@ -50,16 +50,15 @@ namespace BusinessObjects
         /// <returns>T</returns>
         public override T Clone<T>()
         {
-            // Copies the current non-id column values into a new instance of T; the copy's row
+            // Copies the current non-key column values into a new instance of T; the copy's row
             // state and connection come from T's constructor, not from this entity.
             T entity = new T();
 
-            // Every column whose name starts with "id" in any case is skipped, so the copy gets no
-            // primary key and also no foreign keys such as IdEquipmentTransaction, IdFileLocation,
-            // IdUser or IdDevice.
+            // Only the primary key column is skipped, so the copy gets no primary key but keeps
+            // the foreign keys such as IdEquipmentTransaction, IdFileLocation, IdUser and IdDevice.
             foreach (string columnName in this.GetCurrentListOfColumns())
             {
-                if (!columnName.ToLower().StartsWith("id"))
+                if (!string.Equals(columnName, EquipmentTransactionPhotoMetadata.ColumnNames.IdEquipmentTransactionPhoto, StringComparison.OrdinalIgnoreCase))
                 {
                     object value = GetColumn(columnName);
                     entity.SetColumn(columnName, value);
@@ -75,10 +74,10 @@ namespace BusinessObjects
         public void Clone(esEntity entity)
         {
             // Same column filter as Clone<T>, but it writes into an existing entity, so that
-            // entity keeps its own id columns and row state.
+            // entity keeps its own primary key and row state.
             foreach (string columnName in this.GetCurrentListOfColumns())
             {
-                if (!columnName.ToLower().StartsWith("id"))
+                if (!string.Equals(columnName, EquipmentTransactionPhotoMetadata.ColumnNames.IdEquipmentTransactionPhoto, StringComparison.OrdinalIgnoreCase))
                 {
                     object value = GetColumn(columnName);
                     entity.SetColumn(columnName, value);
@@ -117,9 +116,10 @@ namespace BusinessObjects
                         otherGroupEntity.ForceDataBaseGroup(dataBaseGroupNumber);
                         // Check if record already exists in table using Primary Key
                         bool recordExists = otherGroupEntity.LoadByPrimaryKey(this.IdEquipmentTransactionPhoto);
-                        // If record does not exist in table, insert new record
-                        if (recordExists == false && dataBaseGroupNumber != 0)
+                        // If record does not exist in table, insert new record; group 0 gets no copy
+                        if (recordExists == false)
                         {
+                            if (dataBaseGroupNumber == 0) continue;
                             otherGroupEntity = this.Clone<EquipmentTransactionPhoto>();
                             otherGroupEntity.IdEquipmentTransactionPhoto = (long)this.IdEquipmentTransactionPhoto;
                             otherGroupEntity.Meta.Columns.FindByColumnName(EquipmentTransactionPhotoMetadata.ColumnNames.IdEquipmentTransactionPhoto).IsAutoIncrement = false;
@@ -128,7 +128,7 @@ namespace BusinessObjects
                         }
                         // copy the columns onto the other group's record
                         otherGroupEntity.lookForOtherTablesToSave = false;
-                        // Whether the row was loaded or freshly built, the non-id columns of this
+                        // Whether the row was loaded or freshly built, the non-key columns of this
                         // entity are written over it before it is queued.
                         this.Clone(otherGroupEntity);
                         tableGroups.Add(otherGroupEntity);
