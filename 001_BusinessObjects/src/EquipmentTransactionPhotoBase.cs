@@ -385,6 +385,7 @@ namespace BusinessObjects
 			DateTime startTime = DateTime.UtcNow;			
 						
 			EquipmentTransactionPhotoQuery q = new EquipmentTransactionPhotoQuery();
+			if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
 			q.es.CountAll = true;
 			q.Where(q.IdEquipmentTransaction.Equal(idEquipmentTransaction));			
 			
@@ -488,6 +489,11 @@ namespace BusinessObjects
 			DateTime startTime = DateTime.UtcNow;
 			
 			this.query = query;
+			
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+			{
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
+			}
 			
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
