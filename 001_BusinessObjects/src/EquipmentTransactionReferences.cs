@@ -127,9 +127,10 @@ namespace BusinessObjects
 
 
                             // When the target group is 0, a failed load does not create a new row,
-                            // and the unloaded entity is still filled and queued.
-                            if (!e.LoadByPrimaryKey(this.IdEquipmentTransactionReferences) && id != 0)
+                            // and nothing is queued for that group.
+                            if (!e.LoadByPrimaryKey(this.IdEquipmentTransactionReferences))
                             {
+                                if (id == 0) continue;
                                 e = this.Clone<EquipmentTransactionReferences>();
                                 e.IdEquipmentTransactionReferences = this.IdEquipmentTransactionReferences;
                                 // Turns off auto-increment on the replica so the insert writes
@@ -143,6 +144,8 @@ namespace BusinessObjects
                             // Copies the current non-id values over the loaded or cloned row; the
                             // key set above is kept because id columns are skipped.
                             this.Clone(e);
+                            e.IdEquipmentTransaction = this.IdEquipmentTransaction;
+                            e.IdClient = this.IdClient;
 
                             Entitys.Add(e);
                         }
@@ -151,6 +154,20 @@ namespace BusinessObjects
                             // For an insert the key is not known yet; it is copied after base.Save
                             // assigns it.
                             EquipmentTransactionReferences e = this.Clone<EquipmentTransactionReferences>();
+                            e.IdEquipmentTransaction = this.IdEquipmentTransaction;
+                            e.IdClient = this.IdClient;
+                            e.ForceDataBaseGroup(id);
+                            e.lookForOtherTablesToSave = false;
+
+                            Entitys.Add(e);
+                        }
+                        else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Deleted)
+                        {
+                            // For a delete, a stub with the same key removes the row in the target group.
+                            EquipmentTransactionReferences e = new EquipmentTransactionReferences();
+                            e.IdEquipmentTransactionReferences = this.IdEquipmentTransactionReferences;
+                            e.AcceptChanges();
+                            e.MarkAsDeleted();
                             e.ForceDataBaseGroup(id);
                             e.lookForOtherTablesToSave = false;
 
