@@ -140,8 +140,8 @@ namespace BusinessObjects
 		#region LoadByIdEquipmentTransaction -  Load Many To One based on FK_EquipmentTransactionReferences_EquipmentTransaction
 		
 		/// <summary>
-		/// On the stored-procedure path, the transaction id is passed to the primary-key procedure
-		/// under the name IdEquipmentTransaction.
+		/// On the stored-procedure path, the rows are loaded through the same dynamic query,
+		/// since the primary-key procedure does not filter by transaction id.
 		/// </summary>
 		public virtual bool LoadByIdEquipmentTransaction(long idEquipmentTransaction)
 		{
@@ -162,7 +162,7 @@ namespace BusinessObjects
 		{
 			esParameters parms = new esParameters();
 			parms.Add("IdEquipmentTransaction",idEquipmentTransaction);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdEquipmentTransactionDynamic(idEquipmentTransaction);
 	    }
 		#endregion
 		
@@ -265,7 +265,7 @@ namespace BusinessObjects
 			esParameters parms = new esParameters();
 			parms.Add("IdClient",idClient);
 			parms.Add("EquipmentTransactionRefNumber",equipmentTransactionRefNumber);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdClientEquipmentTransactionRefNumberDynamic(idClient, equipmentTransactionRefNumber);
 	    }
 		#endregion
 		
