@@ -123,7 +123,13 @@ namespace BusinessObjects
 
                         // Group 0 never gets a forced insert. A row that loads is kept and
                         // receives the new values through Clone further down.
-                        if (entityTargetInsert.LoadByPrimaryKey(IdEventAction) == false &&
+                        var targetLoaded = entityTargetInsert.LoadByPrimaryKey(IdEventAction);
+
+                        // A row missing from group 0 is skipped.
+                        if (targetLoaded == false && databaseGroupNumber == 0)
+                            continue;
+
+                        if (targetLoaded == false &&
                             databaseGroupNumber != 0) //if the group number is zero there is not need to create a new entity that is equal
                         {
                             //clone object by creating a new one and populate with the same exact identity column so that save will now be an INSERT instead of UPDATE
