@@ -51,14 +51,14 @@ namespace BusinessObjects
 		// Clone - From Entity Source to New object with all it's values
 		public override T Clone<T>()
 		{
-		    // Copies every column except those whose name starts with "id" in any case, so the key
-		    // and every Id foreign key are left at their defaults on the new object.
+		    // Copies every column except the primary key, so the key is left at its default on
+		    // the new object.
 		    T clone = Activator.CreateInstance<T>();
 
 			foreach (string columnName in this.GetCurrentListOfColumns())
 			{
 				// Ignore the Id Field as we do not want to be the same as the record we are cloning
-				if (columnName.ToLower().StartsWith("id"))
+				if (columnName == "IdExportConsignmentStatusUpdates")
 					continue;
 					
 				// The Clones' column must equal the cloned one
@@ -75,13 +75,12 @@ namespace BusinessObjects
 			foreach (string columnName in this.GetCurrentListOfColumns())
 			{
 				// Ignore the Id Field as we do not want to be the same as the record we are cloning
-				if (columnName.ToLower().StartsWith("id"))
+				if (columnName == "IdExportConsignmentStatusUpdates")
 					continue;
 					
 				// The cloned column must equal the source
 				object columnValue = this.GetColumn(columnName);
-				// Overwrites the target's non-id columns only; the target keeps its own key and Id
-				// columns.
+				// Overwrites the target's non-key columns only; the target keeps its own key.
 				entity.SetColumn(columnName, columnValue);
 			}
 		}
@@ -116,7 +115,9 @@ namespace BusinessObjects
 						bool loadUpdateRule = cloneExportConsignmentStatusUpdate.LoadByPrimaryKey(this.IdExportConsignmentStatusUpdates);
 						
 						// Group 0 never gets a new copy made here; if its copy cannot be loaded,
-						// the empty entity is still filled and queued.
+						// that group is skipped.
+						if (!loadUpdateRule && i == 0)
+							continue;
 						if (!loadUpdateRule && i != 0)
 						{
 							// Set the cloneExportConsignmentStatusUpdate to be saved and the defauls and current 
@@ -128,7 +129,7 @@ namespace BusinessObjects
 							cloneExportConsignmentStatusUpdate.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
 						}
 						cloneExportConsignmentStatusUpdate.lookForOtherTablesToSave = false;
-						// Copies this row's current non-id values over the loaded or new copy.
+						// Copies this row's current non-key values over the loaded or new copy.
 						this.Clone(cloneExportConsignmentStatusUpdate);
 						cloneObjects.Add(cloneExportConsignmentStatusUpdate);
 					}
