@@ -51,15 +51,14 @@ namespace BusinessObjects
 		// Clone - From Entity Source to New object with all it's values
 		public override T Clone<T>()
 		{
-		    // Skips every column whose name starts with "id" in any case, so
-		    // IdCustomerServiceTicketNotes and IdExportRule are left unset on the new object too,
-		    // not just the key.
+		    // Skips only the key column, so IdCustomerServiceTicketNotes and IdExportRule are
+		    // copied to the new object.
 		    T clone = Activator.CreateInstance<T>();
 
 			foreach (string columnName in this.GetCurrentListOfColumns())
 			{
 				// Ignore the Id Field as we do not want to be the same as the record we are cloning
-				if (columnName.ToLower().StartsWith("id"))
+				if (string.Equals(columnName, "IdExportCustomerServiceTicketNotes", StringComparison.OrdinalIgnoreCase))
 					continue;
 					
 				// The Clones' column must equal the cloned one
@@ -76,12 +75,12 @@ namespace BusinessObjects
 			foreach (string columnName in this.GetCurrentListOfColumns())
 			{
 				// Ignore the Id Field as we do not want to be the same as the record we are cloning
-				if (columnName.ToLower().StartsWith("id"))
+				if (string.Equals(columnName, "IdExportCustomerServiceTicketNotes", StringComparison.OrdinalIgnoreCase))
 					continue;
 					
 				// The cloned column must equal the source
 				object columnValue = this.GetColumn(columnName);
-				// Only non-id columns are overwritten; the target keeps its key and Id columns.
+				// Only non-key columns are overwritten; the target keeps its key.
 				entity.SetColumn(columnName, columnValue);
 			}
 		}
@@ -115,8 +114,10 @@ namespace BusinessObjects
 						cloneExportCustomerServiceTicketNotes.ForceDataBaseGroup(i);
 						bool loadUpdateRule = cloneExportCustomerServiceTicketNotes.LoadByPrimaryKey(this.IdExportCustomerServiceTicketNotes);
 						
-						// Group 0 never gets a new copy made here; an unloaded entity is still
-						// filled and queued.
+						// Group 0 never gets a new copy made here; an unloaded entity is
+						// skipped.
+						if (!loadUpdateRule && i == 0)
+							continue;
 						if (!loadUpdateRule && i != 0)
 						{
 							// Set the cloneExportCustomerServiceTicketNotes to be saved and the defauls and current 
@@ -128,7 +129,7 @@ namespace BusinessObjects
 							cloneExportCustomerServiceTicketNotes.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
 						}
 						cloneExportCustomerServiceTicketNotes.lookForOtherTablesToSave = false;
-						// Copies current non-id values onto the loaded or new copy.
+						// Copies current non-key values onto the loaded or new copy.
 						this.Clone(cloneExportCustomerServiceTicketNotes);
 						cloneObjects.Add(cloneExportCustomerServiceTicketNotes);
 					}
