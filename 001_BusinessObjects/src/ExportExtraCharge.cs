@@ -94,8 +94,9 @@ namespace BusinessObjects
                         ExportExtraCharge entityNewCopy = new ExportExtraCharge();
                         entityNewCopy.ForceDataBaseGroup(groupNumber);
                         bool loadReturn = entityNewCopy.LoadByPrimaryKey(this.IdExportExtraCharge);
-                        // A missing row in group 0 is not inserted; the unsaved copy is still
-                        // queued and saved.
+                        // A missing row in group 0 is not inserted; no copy is queued for it.
+                        if (!loadReturn && groupNumber == 0)
+                            continue;
                         if (!loadReturn && groupNumber != 0)
                         {
                             entityNewCopy = this.Clone<ExportExtraCharge>();
