@@ -178,7 +178,7 @@ namespace BusinessObjects
                         if(!newToAdd.LoadByPrimaryKey(this.IdExportFrameworkVisiblity))
                         {
                             // When group 0 has no matching row, nothing is inserted there:
-                            // newToAdd stays the empty, unloaded entity.
+                            // the loop moves on to the next group.
                             if (fixGroup != 0) //If I HAVE to save because part of the group, not because there is a change( I am adding after all)
                             {
                                 newToAdd = this.Clone<ExportFrameworkVisible>();
@@ -191,11 +191,12 @@ namespace BusinessObjects
                                 // Forces an insert, because the row was not found in that group.
                                 newToAdd.RowState = esDataRowState.Added;
                             }
+                            else
+                                continue;
                         }
                         newToAdd.lookForOtherTablesToSave = false;
                         // Copies the current non-id values over whatever the other group holds;
-                        // IdClient is not copied, so a changed client is not carried across on
-                        // this path.
+                        // IdClient is not copied here; it is set after this row has been saved.
                         this.Clone(newToAdd);
                         toADD.Add(newToAdd);
                     }
@@ -241,6 +242,7 @@ namespace BusinessObjects
             // can be copied onto them.
             foreach (ExportFrameworkVisible visibleTable in toADD)
             {
+                visibleTable.IdClient = this.IdClient;
                 if (isNew)
                 {
                     // Example: if this insert produced key 57, each group copy is saved with key
