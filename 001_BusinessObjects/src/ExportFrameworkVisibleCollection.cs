@@ -99,6 +99,8 @@ namespace BusinessObjects
                     exportFrameworkVisible.ForceDataBaseGroup(forceDatabaseGroup);
                     exportFrameworkVisible.Save();
                 }
+                // Rows marked as deleted are not enumerated above; the base save writes them.
+                base.Save();
             }
             else
             { 
