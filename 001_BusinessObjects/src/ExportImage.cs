@@ -77,15 +77,14 @@ namespace BusinessObjects
 		/// <returns>new instance of objected casted from an ESB</returns>
         public override T Clone<T>()
         {
-            // Copies every column whose name does not start with "id", so IdExportImage,
-            // IdConsignmentImage and IdExportRule are all left out.
+            // Copies every column except the primary key IdExportImage, which is left out.
             T t = Activator.CreateInstance<T>();
  
             IList<string> columns = base.GetCurrentListOfColumns();
 
             foreach(string columnString in columns)
             {
-                if (!columnString.ToLower().StartsWith("id"))  //Will not copy the primary for any column that started with "Id{Tablename}"
+                if (!columnString.ToLower().StartsWith("idexportimage"))  //Will not copy the primary for any column that started with "Id{Tablename}"
                 {
                     object o = this.GetColumn(columnString);
                     t.SetColumn(columnString, o);
@@ -107,13 +106,12 @@ namespace BusinessObjects
 		/// <param name="entity">passing the instance in to the framework to copy over all the new values to the entity passed to it</param>
         public void Clone(esEntity entity)
         {
-            // The target keeps its own primary key and both of its foreign keys, because every
-            // "id" column is skipped.
+            // The target keeps its own primary key, because the IdExportImage column is skipped.
             IList<string> columns = base.GetCurrentListOfColumns();
 
             foreach (string columnString in columns)
             {
-                if (!columnString.ToLower().StartsWith("id"))  //Will not copy the primary for any column that started with "Id{Tablename}"
+                if (!columnString.ToLower().StartsWith("idexportimage"))  //Will not copy the primary for any column that started with "Id{Tablename}"
                 {
                     object o = this.GetColumn(columnString);
                     entity.SetColumn(columnString, o);
@@ -173,8 +171,7 @@ namespace BusinessObjects
                         // share the same key.
                         if(!newToAdd.LoadByPrimaryKey(this.IdExportImage))
                         {
-                            // Group 0 never gets an insert here; an unloaded entity is staged for
-                            // it instead.
+                            // Group 0 never gets an insert here, and nothing is staged for it.
                             if (fixGroup != 0) //If I HAVE to save because part of the group, not because there is a change( I am adding after all)
                             {
                                 newToAdd = this.Clone<ExportImage>();
@@ -185,16 +182,20 @@ namespace BusinessObjects
                                 newToAdd.ForceDataBaseGroup(fixGroup);
                                 newToAdd.RowState = esDataRowState.Added;
                             }
+                            else
+                            {
+                                continue;
+                            }
                         }
                         newToAdd.lookForOtherTablesToSave = false;
-                        // IdConsignmentImage and IdExportRule are not copied, so a change to
-                        // either of them is not carried to the other groups on this path.
+                        // IdConsignmentImage and IdExportRule are copied along with the other
+                        // non-key columns.
                         this.Clone(newToAdd);
                         toADD.Add(newToAdd);
                     }
                     else if (this.RowState == esDataRowState.Added)
                     {
-                        // New copies carry no ids at all; they receive the generated key after
+                        // New copies carry no primary key; they receive the generated key after
                         // base.Save.
                         ExportImage newToAdd = this.Clone<ExportImage>();
                         newToAdd.ForceDataBaseGroup(fixGroup);
