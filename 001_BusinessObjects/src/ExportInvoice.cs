@@ -50,13 +50,12 @@ namespace BusinessObjects
         /// </summary>		
         public override T Clone<T>() 
 		{
-			// Columns whose lower-cased name starts with "id" are skipped, so keys and foreign
-			// keys such as IdInvoice and IdExportRule are not copied; the caller sets the primary
-			// key itself.
+			// Only the primary key column is skipped, so foreign keys such as IdInvoice and
+			// IdExportRule are copied; the caller sets the primary key itself.
 			T cloned = new T();
 			foreach(string colName in GetCurrentListOfColumns())
 			{
-				if(!colName.ToLower().StartsWith("id"))
+				if(!string.Equals(colName, ExportInvoiceMetadata.ColumnNames.IdExportInvoice, StringComparison.OrdinalIgnoreCase))
 				{
 					object colValue = this.GetColumn(colName);
 					cloned.SetColumn(colName, colValue);
@@ -69,11 +68,11 @@ namespace BusinessObjects
         /// </summary>		
 		public void Clone(esEntity entity)
 		{
-			// Same "id" prefix filter as Clone<T>, so copying onto an existing row leaves its keys
-			// untouched.
+			// Same primary key filter as Clone<T>, so copying onto an existing row leaves its
+			// primary key untouched.
 			foreach (string colName in GetCurrentListOfColumns())
             {
-                if(!colName.ToLower().StartsWith("id"))
+                if(!string.Equals(colName, ExportInvoiceMetadata.ColumnNames.IdExportInvoice, StringComparison.OrdinalIgnoreCase))
 				{
 					object colValue = this.GetColumn(colName);
 					entity.SetColumn(colName, colValue);
@@ -100,7 +99,7 @@ namespace BusinessObjects
 			    foreach(int num in dbGroupNumbers)
 			    {
 					// A modified row is matched by primary key in each other group; if it is found
-					// there, that row is loaded and overwritten with this row's non-id columns.
+					// there, that row is loaded and overwritten with this row's non-key columns.
 					if (this.RowState == esDataRowState.Modified)
 					{
 						var temp = new ExportInvoice();
@@ -108,9 +107,10 @@ namespace BusinessObjects
 						var haveOtherTable = temp.LoadByPrimaryKey(this.IdExportInvoice);
 						// Missing in a group other than 0, the row is inserted there with the same
 						// key, so auto-increment is turned off to keep the key instead of
-						// generating one.
-						if (!haveOtherTable && num != 0)
+						// generating one. Group 0 gets no copy.
+						if (!haveOtherTable)
 						{
+							if (num == 0) continue;
 							temp = this.Clone<ExportInvoice>();
 							temp.IdExportInvoice = this.IdExportInvoice;
 							temp.Meta.Columns.FindByColumnName("IdExportInvoice").IsAutoIncrement = false;
@@ -118,7 +118,7 @@ namespace BusinessObjects
 							temp.RowState = esDataRowState.Added;
 						}
 						temp.lookForOtherTablesToSave = false;
-						// Copies this row's current non-id values onto the loaded or newly built
+						// Copies this row's current non-key values onto the loaded or newly built
 						// row, so both branches end with the same data.
 						Clone(temp);
 						additionalClones.Add(temp);
