@@ -90,6 +90,8 @@ namespace BusinessObjects
 			// Captured before base.Save clears the Added state; it decides whether the copies need
 			// the generated key.
 			bool isNew = this.RowState == esDataRowState.Added;
+			bool idAutoIncrement = this.Meta.Columns.FindByColumnName("IdExportLog").IsAutoIncrement;
+			List<ExportLog> keepKeyClones = new List<ExportLog>();
 			List<ExportLog> additionalClones = new List<ExportLog>();
 			if (this.lookForOtherTablesToSave)
 			{
@@ -104,12 +106,13 @@ namespace BusinessObjects
 						temp.ForceDataBaseGroup(num);
 						var haveOtherTable = temp.LoadByPrimaryKey(this.IdExportLog);
 						// Missing in a group other than 0, the row is inserted with the same key,
-						// so auto-increment is turned off.
-						if (!haveOtherTable && num != 0)
+						// so auto-increment is turned off. Group 0 gets no copy.
+						if (!haveOtherTable)
 						{
+							if (num == 0) continue;
 							temp = this.Clone<ExportLog>();
 							temp.IdExportLog = this.IdExportLog;
-							temp.Meta.Columns.FindByColumnName("IdExportLog").IsAutoIncrement = false;
+							keepKeyClones.Add(temp);
 							temp.ForceDataBaseGroup(num);
 							temp.RowState = esDataRowState.Added;
 						}
@@ -157,9 +160,23 @@ namespace BusinessObjects
                 if(isNew)
                 {
                     temp.IdExportLog = this.IdExportLog;
+                }
+                bool keepKey = isNew || keepKeyClones.Contains(temp);
+                if (keepKey)
+                {
                     temp.Meta.Columns.FindByColumnName("IdExportLog").IsAutoIncrement = false;
                 }
-                temp.Save();
+                try
+                {
+                    temp.Save();
+                }
+                finally
+                {
+                    if (keepKey)
+                    {
+                        temp.Meta.Columns.FindByColumnName("IdExportLog").IsAutoIncrement = idAutoIncrement;
+                    }
+                }
             }
         }	
 		#region Save Related Blobs / Code Blobs
