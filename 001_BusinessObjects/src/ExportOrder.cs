@@ -44,7 +44,7 @@ namespace BusinessObjects
 
 			foreach (string name in columns)
 			{
-				if (!name.ToLower().StartsWith("id"))
+				if (!name.Equals("IdExportOrder", StringComparison.OrdinalIgnoreCase))
 				{
 					object value = GetColumn(name);
 					clone.SetColumn(name, value);
