@@ -99,9 +99,10 @@ namespace BusinessObjects
 						var newItem = new ExportOrderStatusUpdate();
 						newItem.ForceDataBaseGroup(item);
 						// In a Modified row, a group missing the row gets a fresh copy inserted
-						// under the same key; group 0 keeps the unloaded entity instead.
-						if (!newItem.LoadByPrimaryKey(this.IdExportOrderStatusUpdate) && item != 0)
+						// under the same key; group 0 gets no copy at all.
+						if (!newItem.LoadByPrimaryKey(this.IdExportOrderStatusUpdate))
 						{
+							if (item == 0) continue;
 							newItem = this.Clone<ExportOrderStatusUpdate>();
 							newItem.IdExportOrderStatusUpdate = this.IdExportOrderStatusUpdate;
 							// Turns off auto-increment so the insert uses the given key rather
@@ -113,12 +114,16 @@ namespace BusinessObjects
 						newItem.lookForOtherTablesToSave = false;
 						// Loaded rows get current non-id values laid over them.
 						this.Clone(newItem);
+						newItem.IdExportRule = this.IdExportRule;
+						newItem.IdOrderStatusChange = this.IdOrderStatusChange;
 						updateClassesToAdd.Add(newItem);
 					}
 					else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Added)
 					{
 						// For new rows the key is set later, after this row's insert assigns it.
 						var newItem = this.Clone<ExportOrderStatusUpdate>();
+						newItem.IdExportRule = this.IdExportRule;
+						newItem.IdOrderStatusChange = this.IdOrderStatusChange;
 						newItem.ForceDataBaseGroup(item);
 						newItem.lookForOtherTablesToSave = false;
 						updateClassesToAdd.Add(newItem);
