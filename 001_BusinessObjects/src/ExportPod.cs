@@ -41,7 +41,7 @@ namespace BusinessObjects
 
 
 		/// <summary>
-		/// Skips every column whose name starts with "id" in any case, so keys are left unset on
+		/// Skips the primary key column in any case, so the key is left unset on
 		/// the copy.
 		/// </summary>
 		public override T Clone<T>()
@@ -49,7 +49,7 @@ namespace BusinessObjects
 			T obj = new T();
 			foreach (string str in this.GetCurrentListOfColumns())
 			{
-				if (str.ToLower().StartsWith("id"))
+				if (string.Equals(str, ExportPodMetadata.ColumnNames.IdExportPod, StringComparison.OrdinalIgnoreCase))
 				{
 					continue;
 				}
@@ -64,7 +64,7 @@ namespace BusinessObjects
 		{
 			foreach (string str in this.GetCurrentListOfColumns())
 			{
-				if (str.ToLower().StartsWith("id"))
+				if (string.Equals(str, ExportPodMetadata.ColumnNames.IdExportPod, StringComparison.OrdinalIgnoreCase))
 				{
 					continue;
 				}
@@ -96,8 +96,12 @@ namespace BusinessObjects
 						newItem.ForceDataBaseGroup(item);
 						// A group lacking the row gets a new insert under the same key, except
 						// group 0.
-						if (!newItem.LoadByPrimaryKey(this.IdExportPod) && item != 0)
+						if (!newItem.LoadByPrimaryKey(this.IdExportPod))
 						{
+							if (item == 0)
+							{
+								continue;
+							}
 							newItem = this.Clone<ExportPod>();
 							newItem.IdExportPod = this.IdExportPod;
 							// Auto-increment off so the insert keeps the given key.
