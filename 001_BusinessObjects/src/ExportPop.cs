@@ -38,10 +38,9 @@ namespace BusinessObjects
         	
         	foreach (string columnName in this.GetCurrentListOfColumns())
         	{
-				// Any column whose name starts with "id", in any case, is skipped. That covers the
-				// key and also IdConsignmentPod and IdExportRule, so a clone never carries its
-				// foreign keys.
-				if (!columnName.ToLower().StartsWith("id"))
+				// Only the key column is skipped, so a clone still carries IdConsignmentPod and
+				// IdExportRule.
+				if (!columnName.Equals("IdExportPop", StringComparison.OrdinalIgnoreCase))
 				{
 					object columnValue = this.GetColumn(columnName);
 					cloned.SetColumn(columnName, columnValue);
@@ -54,7 +53,7 @@ namespace BusinessObjects
         {
 			foreach (string columnName in this.GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id"))
+				if (!columnName.Equals("IdExportPop", StringComparison.OrdinalIgnoreCase))
 				{
 					object columnValue = this.GetColumn(columnName);
 					entity.SetColumn(columnName, columnValue);
@@ -98,13 +97,17 @@ namespace BusinessObjects
                                     otherInstance.ForceDataBaseGroup(item);
                                     otherInstance.RowState = esDataRowState.Added;
                                 }
+                                else
+                                {
+                                    continue;
+                                }
                                 
                             }
 
                             otherInstance.lookForOtherTablesToSave = false;
-                            // The current non-id values are copied over the loaded or new row, so
+                            // The current non-key values are copied over the loaded or new row, so
                             // the other group ends up matching this row. When group 0 has no row,
-                            // the new empty entity is still queued.
+                            // nothing is queued for it.
                             this.Clone(otherInstance);
                             toBeSaved.Add(otherInstance);
                         }
