@@ -41,12 +41,12 @@ namespace BusinessObjects
 		{
 			T Object = System.Activator.CreateInstance<T>();
 			
-			// Any column whose name starts with "id" in any case is skipped, so foreign keys such
-			// as IdScanEvent and IdExportRule are not copied either.
+			// Only the key column is skipped; foreign keys such as IdScanEvent and IdExportRule
+			// are copied.
 			foreach (string _Key in this.GetCurrentListOfColumns())
 			{
 				//Do not overwrite Id column
-				if (!_Key.ToLower().StartsWith("id"))
+				if (!_Key.Equals("IdExportUnknownScans", StringComparison.OrdinalIgnoreCase))
 				{
 					object obj = this.GetColumn(_Key);
 					((EntitySpaces.Core.esEntity)Object).SetColumn(_Key, obj);
@@ -57,7 +57,7 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies the same non-id columns into an existing entity, leaving its key and every
+		/// Copies the non-id columns into an existing entity, leaving its key and every
 		/// "id"-prefixed column as they were.
 		/// </summary>
 		public void Clone(EntitySpaces.Core.esEntity entity)
