@@ -42,12 +42,12 @@ namespace BusinessObjects
 		{
 			T Object = System.Activator.CreateInstance<T>();
 			
-			// Any column whose name starts with "id" in any case is skipped, so IdExtraChargeType
-			// and IdItemType are not copied either.
+			// Only the key column IdExtraChargeItemTypeList is skipped; IdExtraChargeType
+			// and IdItemType are copied like every other column.
 			foreach (string _Key in this.GetCurrentListOfColumns())
 			{
 				//Do not overwrite Id column
-				if (!_Key.ToLower().StartsWith("id"))
+				if (!string.Equals(_Key, "IdExtraChargeItemTypeList", StringComparison.OrdinalIgnoreCase))
 				{
 					object obj = this.GetColumn(_Key);
 					((EntitySpaces.Core.esEntity)Object).SetColumn(_Key, obj);
@@ -58,15 +58,15 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies the same non-id columns into an existing entity, leaving its key and every
-		/// "id"-prefixed column as they were.
+		/// Copies the same non-key columns into an existing entity, leaving its key column
+		/// as it was.
 		/// </summary>
 		public void Clone(EntitySpaces.Core.esEntity entity)
 		{
 			foreach (string _Key in this.GetCurrentListOfColumns())
 			{
 				//Do not overwrite Id column
-				if (!_Key.ToLower().StartsWith("id"))
+				if (!string.Equals(_Key, "IdExtraChargeItemTypeList", StringComparison.OrdinalIgnoreCase))
 				{
 					object obj = this.GetColumn(_Key);
 					entity.SetColumn(_Key, obj);
@@ -85,13 +85,15 @@ namespace BusinessObjects
 				foreach (int DataBaseGroupNumber in DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("ExtraChargeItemTypeList", base.forceDatabaseGroup))
 				{
 					// An edited row is loaded from each other group; when it is missing there and
-					// the group is not 0, it is inserted as a copy with the same key.
+					// the group is not 0, it is inserted as a copy with the same key; group 0
+					// then gets no copy.
 					if (RowState == EntitySpaces.Interfaces.esDataRowState.Modified)
 					{
 						ExtraChargeItemTypeList sameEntity = new ExtraChargeItemTypeList();
 						sameEntity.ForceDataBaseGroup(DataBaseGroupNumber);
-						if (sameEntity.LoadByPrimaryKey(IdExtraChargeItemTypeList) == false && DataBaseGroupNumber != 0)
+						if (sameEntity.LoadByPrimaryKey(IdExtraChargeItemTypeList) == false)
 						{
+							if (DataBaseGroupNumber == 0) continue;
 							sameEntity = this.Clone<ExtraChargeItemTypeList>();
 							sameEntity.IdExtraChargeItemTypeList = IdExtraChargeItemTypeList;
 							// Auto-increment is turned off so the insert keeps this row's key
@@ -101,8 +103,8 @@ namespace BusinessObjects
 							sameEntity.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
 						}
 						sameEntity.lookForOtherTablesToSave = false;
-						// Overwrites the copy with the current values; the "id"-prefixed columns
-						// keep whatever the copy already holds.
+						// Overwrites the copy with the current values; only the key column
+						// keeps whatever the copy already holds.
 						this.Clone(sameEntity);
 						sameTableList.Add(sameEntity);
 					}
