@@ -112,10 +112,14 @@ namespace BusinessObjects
 						var k = new FlagOverrideField();
 						k.ForceDataBaseGroup(item);
 						// When the row is missing in the target group it is inserted with the same
-						// key; group 0 never gets such an insert and keeps the empty entity that
+						// key; group 0 never gets such an insert and is skipped when the row
 						// failed to load.
-						if (!k.LoadByPrimaryKey(this.IdFlagOverrideField) && item != 0)
+						if (!k.LoadByPrimaryKey(this.IdFlagOverrideField))
 						{
+							if (item == 0)
+							{
+								continue;
+							}
 							k = this.Clone<FlagOverrideField>();
 							k.IdFlagOverrideField = this.IdFlagOverrideField;
 							// Auto-increment is switched off so the insert writes the given key
