@@ -121,11 +121,12 @@ namespace BusinessObjects
                     {
                         Form saveRecord = new Form();
                         saveRecord.ForceDataBaseGroup(dbGroupNumber);
-                        // A missing row is recreated only when the group number is not 0; for
-                        // group 0 the empty loaded entity is still queued with this row's values
-                        // copied in.
-                        if (!saveRecord.LoadByPrimaryKey(this.IdForm) && dbGroupNumber != 0)
+                        // A missing row is recreated only when the group number is not 0; group 0
+                        // gets no copy at all.
+                        if (!saveRecord.LoadByPrimaryKey(this.IdForm))
                         {
+                            if (dbGroupNumber == 0)
+                                continue;
                             // The row is missing in the target group, so a copy is built from this
                             // row's values and inserted there under the same key instead of
                             // updated.
