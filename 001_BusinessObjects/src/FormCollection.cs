@@ -66,6 +66,8 @@ namespace BusinessObjects
                     tableToSave.ForceDataBaseGroup(forceDatabaseGroup);
                     tableToSave.Save();
                 }
+                // Rows marked as deleted are not enumerated above, so the base save writes them.
+                base.Save();
                 return;
             }
             #endregion
