@@ -76,10 +76,9 @@ namespace BusinessObjects
 
 			foreach (string columnName in this.GetCurrentListOfColumns())
 			{
-				// Any column whose name starts with "id", in any case, is skipped. That includes
-				// IdForm and IdClient as well as the primary key, so a clone carries no foreign
-				// keys until they are set.
-				if (!columnName.ToLower().StartsWith("id")) //  IMPORTANT: NEVER copy the primary key
+				// Only the primary key column is skipped. Foreign keys such as IdForm and IdClient
+				// are copied, so a clone carries no primary key until it is set.
+				if (!columnName.Equals(FormCompletedMetadata.ColumnNames.IdFormCompleted, StringComparison.OrdinalIgnoreCase)) //  IMPORTANT: NEVER copy the primary key
 				{ 
 					// Get the value
 					object columnValue = this.GetColumn(columnName);
@@ -93,14 +92,14 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// This copies the non-"id" columns into an entity that already exists, so that entity
-		/// keeps its own key and row state.
+		/// This copies every column except the primary key into an entity that already exists, so
+		/// that entity keeps its own key and row state.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (string columnName in this.GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id")) //  IMPORTANT: NEVER copy the primary key
+				if (!columnName.Equals(FormCompletedMetadata.ColumnNames.IdFormCompleted, StringComparison.OrdinalIgnoreCase)) //  IMPORTANT: NEVER copy the primary key
 				{
 					// Get the value
 					object columnValue = this.GetColumn(columnName);
@@ -140,9 +139,10 @@ namespace BusinessObjects
 						// When the row is missing in this group (and the group is not 0), an
 						// insert is built in its place. It carries the same id, auto-increment is
 						// off, and it is marked Added. When the row is found in the group, the
-						// loaded entity is updated instead.
-						if (!dalObj.LoadByPrimaryKey(this.IdFormCompleted) && databaseGroup != 0)
+						// loaded entity is updated instead. Group 0 gets no copy of a missing row.
+						if (!dalObj.LoadByPrimaryKey(this.IdFormCompleted))
 						{
+							if (databaseGroup == 0) continue;
 							dalObj = Clone<FormCompleted>();
 							dalObj.IdFormCompleted = this.IdFormCompleted;
 							dalObj.Meta.Columns.FindByColumnName(FormCompletedMetadata.ColumnNames.IdFormCompleted).IsAutoIncrement = false;
@@ -153,7 +153,7 @@ namespace BusinessObjects
 						// base.Save() branch. Without it, every copy would look up further groups
 						// and replicate again, and the rows would cascade.
 						dalObj.lookForOtherTablesToSave = false;
-						// This copies every non-"id" column from this entity over the loaded or
+						// This copies every non-primary-key column from this entity over the loaded or
 						// newly built entity. Only the current values reach the other group, and
 						// its own key is kept.
 						this.Clone(dalObj);
@@ -202,8 +202,8 @@ namespace BusinessObjects
 			{
 				if (isAdded)
 				{
-					// Added copies were cloned before the insert, and Clone skips every column
-					// whose name starts with "id", so they hold no key yet. They get the key the
+					// Added copies were cloned before the insert, and Clone skips the primary key
+					// column, so they hold no key yet. They get the key the
 					// main insert produced, and auto-increment is switched off so each group
 					// stores the same id instead of generating its own.
 					dalObj.IdFormCompleted = this.IdFormCompleted;
