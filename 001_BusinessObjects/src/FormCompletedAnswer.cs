@@ -128,6 +128,8 @@ forceDatabaseGroup, "FormCompletedAnswer", "Save");
                         // A new row has no key yet. The copy's key is filled in after base.Save()
                         // below, once the insert has produced it.
                         var upd = this.Clone<FormCompletedAnswer>();
+                        upd.IdFormCompleted = this.IdFormCompleted;
+                        upd.IdFormQuestion = this.IdFormQuestion;
                         upd.ForceDataBaseGroup(exTableGroup);
                         upd.lookForOtherTablesToSave = false;
                         tablesToSave.Add(upd);
