@@ -108,8 +108,10 @@ namespace BusinessObjects
 						tempEntityToOtherGroup.ForceDataBaseGroup(dbNumber);
 						// Group 0 is never given an insert here, even when the row is missing
 						// there.
-						if (!tempEntityToOtherGroup.LoadByPrimaryKey(IdFormCompletedAnswerDetailPhoto) && dbNumber != 0)
+						if (!tempEntityToOtherGroup.LoadByPrimaryKey(IdFormCompletedAnswerDetailPhoto))
 						{
+							if (dbNumber == 0)
+								continue;
 							// Row is missing in the other group, so insert it there
 							tempEntityToOtherGroup = this.Clone<FormCompletedAnswerDetailPhoto>();
 							tempEntityToOtherGroup.IdFormCompletedAnswerDetailPhoto = IdFormCompletedAnswerDetailPhoto;
