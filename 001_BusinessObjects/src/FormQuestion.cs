@@ -47,7 +47,7 @@ namespace BusinessObjects
 
             foreach (String columnName in base.GetCurrentListOfColumns())
             {
-                if (!columnName.ToLower().StartsWith("id"))
+                if (!columnName.Equals(FormQuestionMetadata.ColumnNames.IdFormQuestion, StringComparison.OrdinalIgnoreCase))
                 {
                     object columnValue = GetColumn(columnName);
                     ((esEntity)cloned).SetColumn(columnName, columnValue);
@@ -60,7 +60,7 @@ namespace BusinessObjects
         {
             foreach (String columnName in base.GetCurrentListOfColumns())
             {
-                if (!columnName.ToLower().StartsWith("id"))
+                if (!columnName.Equals(FormQuestionMetadata.ColumnNames.IdFormQuestion, StringComparison.OrdinalIgnoreCase))
                 {
                     object columnValue = GetColumn(columnName);
                     entity.SetColumn(columnName, columnValue);
@@ -95,11 +95,11 @@ namespace BusinessObjects
                         FormQuestion targetDataSet = new FormQuestion();
                         targetDataSet.ForceDataBaseGroup(requestedDatabaseId);
 
-                        // When the row is absent from the target group it is inserted instead.
-                        // Group 0 is left as the loaded entity, so for group 0 a missing row is
-                        // only updated, never inserted.
-                        if (!targetDataSet.LoadByPrimaryKey(IdFormQuestion) && requestedDatabaseId != 0)
+                        // When the row is absent from the target group it is inserted instead,
+                        // except in group 0, which then gets no copy at all.
+                        if (!targetDataSet.LoadByPrimaryKey(IdFormQuestion))
                         {
+                            if (requestedDatabaseId == 0) continue;
                             targetDataSet = Clone<FormQuestion>();
                             //copy key as well
 
@@ -114,7 +114,7 @@ namespace BusinessObjects
                             targetDataSet.RowState = esDataRowState.Added; //necessary before calling save method 
                         }
                         targetDataSet.lookForOtherTablesToSave = false;
-                        // Copies every non-id column onto the target, whether it was loaded or
+                        // Copies every non-key column onto the target, whether it was loaded or
                         // cloned, so the other group ends up matching this row.
                         Clone(targetDataSet);
                         actualSavedList.Add(targetDataSet);
