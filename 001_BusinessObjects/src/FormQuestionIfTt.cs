@@ -110,7 +110,7 @@ namespace BusinessObjects
                 {
                     // A modified row updates the mirror row with the same key. If that group has
                     // no such row, the row is inserted there under the same key, except in group
-                    // 0, where the unloaded empty entity is used.
+                    // 0, which then gets no copy.
                     if (RowState == esDataRowState.Modified)
                     {
                         FormQuestionIfTt dataItemToSave = new FormQuestionIfTt();
@@ -127,11 +127,16 @@ namespace BusinessObjects
                                 dataItemToSave.ForceDataBaseGroup(groupNumber);
                                 dataItemToSave.RowState = esDataRowState.Added;
                             }
+                            else
+                            {
+                                continue;
+                            }
                         }
                         dataItemToSave.lookForOtherTablesToSave = false;
                         // Copies the current non-id values over the loaded or cloned row, so the
                         // mirror always ends up with this row's values.
                         this.Clone(dataItemToSave);
+                        dataItemToSave.IdFormQuestion = this.IdFormQuestion;
                         additionalRows.Add(dataItemToSave);
                     }
                     else if (RowState == esDataRowState.Added)
@@ -174,6 +179,7 @@ namespace BusinessObjects
                 if (isNewRow)
                 {
                     dataItem.IdFormQuestionItTt = this.IdFormQuestionItTt;
+                    dataItem.IdFormQuestion = this.IdFormQuestion;
                     dataItem.Meta.Columns.FindByColumnName("IdFormQuestionItTt").IsAutoIncrement = false;
                 }
                 dataItem.Save();
