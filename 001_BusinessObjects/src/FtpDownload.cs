@@ -93,8 +93,10 @@ namespace BusinessObjects
 						FtpDownload commonFtpDownload = new FtpDownload();
 						commonFtpDownload.ForceDataBaseGroup(groupNumber);
 						// Group 0 is excluded here, so a missing row there is not recreated and
-						// only the non-key columns of an empty entity are set.
-						if (!commonFtpDownload.LoadByPrimaryKey(this.IdFtpDownload) && groupNumber != 0)
+						// that group is skipped.
+						bool loaded = commonFtpDownload.LoadByPrimaryKey(this.IdFtpDownload);
+						if (!loaded && groupNumber == 0) continue;
+						if (!loaded && groupNumber != 0)
 						{
 							commonFtpDownload = Clone<FtpDownload>(); commonFtpDownload.IdFtpDownload = this.IdFtpDownload;
 							// Auto-increment is switched off so the insert keeps the same key as
