@@ -68,6 +68,7 @@ namespace BusinessObjects
 			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "FtpFileStatus", "Save");
 			// Read before base.Save resets RowState, to decide whether copies need the new key.
 			bool orgNew = (this.RowState == EntitySpaces.Interfaces.esDataRowState.Added);
+			bool orgAutoIncrement = this.Meta.Columns.FindByColumnName(FtpFileStatusMetadata.ColumnNames.IdFtpFileStatus).IsAutoIncrement;
 			List<FtpFileStatus> otherTableFtpFileStatuss = new List<FtpFileStatus>();
 			if (this.lookForOtherTablesToSave)
 			{
@@ -123,6 +124,8 @@ namespace BusinessObjects
 			#endregion 
 			DateTime endLogTime = DateTime.UtcNow;
 			LogDatabasePerformance(startLogTime, endLogTime, DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
+			try
+			{
 			foreach (FtpFileStatus data in otherTableFtpFileStatuss)
 			{
 				// Only an insert needs its generated key pushed to the copies.
@@ -132,6 +135,11 @@ namespace BusinessObjects
 					data.Meta.Columns.FindByColumnName(FtpFileStatusMetadata.ColumnNames.IdFtpFileStatus).IsAutoIncrement = false;
 				}
 				data.Save();
+			}
+			}
+			finally
+			{
+				this.Meta.Columns.FindByColumnName(FtpFileStatusMetadata.ColumnNames.IdFtpFileStatus).IsAutoIncrement = orgAutoIncrement;
 			}
 		}
         internal void SetSearchText()
