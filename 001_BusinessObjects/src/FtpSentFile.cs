@@ -49,8 +49,8 @@ namespace BusinessObjects
 
 
         /// <summary>
-        /// Copies every column whose name does not start with "id", case-insensitively, so the key
-        /// and both foreign keys (IdFtpSent, IdFileLocation) are left unset on the new entity.
+        /// Copies every column except the primary key IdFtpSentFile, so only the key is left unset
+        /// on the new entity.
         /// </summary>
         public override T Clone<T>()
         {
@@ -58,9 +58,8 @@ namespace BusinessObjects
 
             foreach (string str in GetCurrentListOfColumns())
             {
-                // The "id" prefix test drops IdFtpSent and IdFileLocation too, not just the
-                // primary key.
-                if (!str.ToLower().StartsWith("id"))
+                // Only the primary key is skipped; IdFtpSent and IdFileLocation are copied.
+                if (!str.Equals("IdFtpSentFile", StringComparison.OrdinalIgnoreCase))
                 {
                     object obj = GetColumn(str);
                     entity.SetColumn(str, obj);
@@ -71,14 +70,14 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Copies the non-"id" columns into an existing entity, leaving its key and foreign keys as
-        /// they were.
+        /// Copies every column except the primary key into an existing entity, leaving its key as
+        /// it was.
         /// </summary>
         public void Clone(esEntity entity)
         {
             foreach (string str in GetCurrentListOfColumns())
             {
-                if (!str.ToLower().StartsWith("id"))
+                if (!str.Equals("IdFtpSentFile", StringComparison.OrdinalIgnoreCase))
                 {
                     object obj = GetColumn(str);
                     entity.SetColumn(str, obj);
@@ -114,10 +113,10 @@ namespace BusinessObjects
                         otherFtpSentFile.ForceDataBaseGroup(otherGroupNumber);
 
                         // If the record is missing in a nonzero group, it is inserted there under
-                        // the same key. For group 0 a failed load leaves an empty entity, which is
-                        // still added to the list.
-                        if (!otherFtpSentFile.LoadByPrimaryKey(this.IdFtpSentFile) && otherGroupNumber != 0)
+                        // the same key. For group 0 a failed load adds nothing to the list.
+                        if (!otherFtpSentFile.LoadByPrimaryKey(this.IdFtpSentFile))
                         {
+                            if (otherGroupNumber == 0) continue;
                             otherFtpSentFile = this.Clone<FtpSentFile>();
                             otherFtpSentFile.IdFtpSentFile = this.IdFtpSentFile;
                             // Turning off auto-increment lets the insert carry the primary group's
@@ -128,7 +127,7 @@ namespace BusinessObjects
                         }
 
                         otherFtpSentFile.lookForOtherTablesToSave = false;
-                        // Overwrites the loaded copy's non-"id" columns with this record's values,
+                        // Overwrites the loaded copy's non-key columns with this record's values,
                         // turning the copy into an update.
                         this.Clone(otherFtpSentFile);
 
