@@ -112,7 +112,12 @@ namespace BusinessObjects
                         // The row is missing in the target group, so it is inserted with the same
                         // IdGeoInfo. Auto-increment is switched off so the explicit key is written
                         // instead of a new one. Group 0 is never given this insert; if the load
-                        // failed there, the empty entity is still queued.
+                        // failed there, no copy is queued.
+                        if (!loaded && dbNum == 0)
+                        {
+                            continue;
+                        }
+
                         if (!loaded && dbNum != 0)
                         {
                             toDelete = Clone<GeoInfo>();
