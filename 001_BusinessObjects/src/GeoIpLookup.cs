@@ -104,10 +104,12 @@ namespace BusinessObjects
                         var loaded = toDelete.LoadByPrimaryKey(this.IdGeoIpLookup);
 
                         // The row is not in the target group, so it is inserted with the same key,
-                        // with auto-increment turned off. When group 0 has no row, nothing is
-                        // cloned and the empty loaded entity is queued.
-                        if (!loaded && dbNum != 0)
+                        // with auto-increment turned off. When group 0 has no row, no copy is
+                        // queued for it.
+                        if (!loaded)
                         {
+                            if (dbNum == 0)
+                                continue;
                             toDelete = Clone<GeoIpLookup>();
                             toDelete.IdGeoIpLookup = this.IdGeoIpLookup;
                             toDelete.Meta.Columns.FindByColumnName("IdGeoIpLookup").IsAutoIncrement = false;
