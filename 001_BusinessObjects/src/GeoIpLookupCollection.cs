@@ -53,6 +53,7 @@ namespace BusinessObjects
  					item.Save();
  				}
  
+ 				base.Save();
  				return;
  			}
 
