@@ -122,8 +122,8 @@ namespace BusinessObjects
                         // inserted there under the same key instead of updated.
                         if (!other.LoadByPrimaryKey(this.IdGpsDailyBandwidth))
                         {
-                            // Group 0 is never cloned when the row is missing; the empty entity is
-                            // kept and only the non-id columns are copied onto it.
+                            // Group 0 is never cloned when the row is missing; it gets no copy at
+                            // all.
                             if (dataBaseGroup != 0) // dont clone if its the original
                             {
                                 other = this.Clone<GpsDailyBandwidth>();
@@ -133,6 +133,10 @@ namespace BusinessObjects
                                 other.Meta.Columns.FindByColumnName("IdGpsDailyBandwidth").IsAutoIncrement = false;
                                 other.ForceDataBaseGroup(dataBaseGroup);
                                 other.RowState = esDataRowState.Added;
+                            }
+                            else
+                            {
+                                continue;
                             }
                         }
                         other.lookForOtherTablesToSave = false;
