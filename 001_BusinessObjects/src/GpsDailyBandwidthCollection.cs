@@ -61,6 +61,7 @@ namespace BusinessObjects
                     bandwidth.ForceDataBaseGroup(forceDatabaseGroup);
                     bandwidth.Save();
                 }
+                base.Save();
                 return;
             }
 
