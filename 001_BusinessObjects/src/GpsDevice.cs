@@ -58,14 +58,14 @@ namespace BusinessObjects
             // new object.
             T newObj = new T();
 
-            // Any column whose name starts with "id" in any case is left out, so IdClient is not
-            // copied either.
+            // Any column whose name starts with "id" in any case is left out, except IdClient,
+            // which is copied.
             var columns = this.GetCurrentListOfColumns();
 
             foreach (string column in columns)
             {
                 /* leave out ID columns */
-                if (!column.ToLower().StartsWith("id"))
+                if (!column.ToLower().StartsWith("id") || column.ToLower() == "idclient")
                 {
                     object theValue = this.GetColumn(column);
                     newObj.SetColumn(column, theValue);
@@ -83,7 +83,7 @@ namespace BusinessObjects
             foreach (string column in columns)
             {
                 /* not ,by default, Id columns */
-                if (!column.ToLower().StartsWith("id"))
+                if (!column.ToLower().StartsWith("id") || column.ToLower() == "idclient")
                 {
                     object theValue = this.GetColumn(column);
                     entity.SetColumn(column, theValue);
@@ -122,8 +122,8 @@ namespace BusinessObjects
                         // inserted there under the same key instead of updated.
                         if (!other.LoadByPrimaryKey(this.IdGpsDevice))
                         {
-                            // Group 0 is never cloned when the row is missing; the empty entity is
-                            // kept and only the non-id columns are copied onto it.
+                            // Group 0 is never cloned when the row is missing; it gets no copy at
+                            // all.
                             if (dataBaseGroup != 0) // dont clone if its the original
                             {
                                 other = this.Clone<GpsDevice>();
@@ -134,10 +134,14 @@ namespace BusinessObjects
                                 other.ForceDataBaseGroup(dataBaseGroup);
                                 other.RowState = esDataRowState.Added;
                             }
+                            else
+                            {
+                                continue;
+                            }
                         }
                         other.lookForOtherTablesToSave = false;
                         // Runs on both the loaded row and the fresh clone, so the other group ends
-                        // up with this row's current non-id values.
+                        // up with this row's current values other than the key.
                         this.Clone(other); // and then copy this to the other table (note that this can be the original again)
                         otherTableEntities.Add(other);
                     }
