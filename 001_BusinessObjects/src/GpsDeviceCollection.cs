@@ -61,6 +61,8 @@ namespace BusinessObjects
                     device.ForceDataBaseGroup(forceDatabaseGroup);
                     device.Save();
                 }
+                // Rows marked as deleted are not enumerated above; the batch save persists them.
+                base.Save();
                 return;
             }
 
