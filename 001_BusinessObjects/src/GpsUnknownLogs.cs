@@ -52,12 +52,11 @@ namespace BusinessObjects
         /// </summary>
         public override T Clone<T>()
         {
-            // Columns starting with "id" (any case) are skipped, so the key and IdGpsDevice are
-            // not copied.
+            // The key column (any case) is skipped, so the key is not copied.
             T clone = (T)(object)System.Activator.CreateInstance<T>();
             foreach (string columnIteration in base.GetCurrentListOfColumns())
             {
-                if (!columnIteration.ToLower().StartsWith("id"))
+                if (!string.Equals(columnIteration, "IdGpsUnknownLogs", StringComparison.OrdinalIgnoreCase))
                 {
                     object value = GetColumn(columnIteration);
                     clone.SetColumn(columnIteration, value);
@@ -74,7 +73,7 @@ namespace BusinessObjects
         {
             foreach (string columnIteration in base.GetCurrentListOfColumns())
             {
-                if (!columnIteration.ToLower().StartsWith("id"))
+                if (!string.Equals(columnIteration, "IdGpsUnknownLogs", StringComparison.OrdinalIgnoreCase))
                 {
                     object value = GetColumn(columnIteration);
                     entity.SetColumn(columnIteration, value);
@@ -114,8 +113,9 @@ namespace BusinessObjects
                         clone.ForceDataBaseGroup(number);
 
                         // if row doesnt exist then add new
-                        if (!clone.LoadByPrimaryKey(this.IdGpsUnknownLogs) && number != 0)
+                        if (!clone.LoadByPrimaryKey(this.IdGpsUnknownLogs))
                         {
+                            if (number == 0) continue;
                             clone = this.Clone<GpsUnknownLogs>();
                             clone.IdGpsUnknownLogs = this.IdGpsUnknownLogs;
                             // Auto-increment is turned off so the copy keeps the source key.
