@@ -60,6 +60,9 @@ namespace BusinessObjects
                     item.Save();
                 }
 
+                // Items marked as deleted are not enumerated above, so the base save persists them.
+                base.Save();
+
                 // Change logs and timing are left to each item's own save, so the batch path below
                 // must not run as well.
                 return;
