@@ -98,6 +98,7 @@ namespace BusinessObjects
 			// Captured before base.Save, because after the save the row state is no longer Added
 			// and new copies would not receive the generated id.
 			bool newflag = this.RowState == EntitySpaces.Interfaces.esDataRowState.Added;
+			bool idAutoIncrement = this.Meta.Columns.FindByColumnName("IdImageProcessBatchRow").IsAutoIncrement;
             List<BusinessObjects.ImageProcessBatchRow> entCollection = new List<BusinessObjects.ImageProcessBatchRow>();
             //path 1
             if (lookForOtherTablesToSave)
@@ -111,11 +112,12 @@ namespace BusinessObjects
                     {
                         BusinessObjects.ImageProcessBatchRow ent2 = new BusinessObjects.ImageProcessBatchRow();
                         ent2.ForceDataBaseGroup(i);
-                        // Group 0 never gets a fresh insert here: when the row is missing there
-                        // the loaded-but-empty entity is kept and only overwritten by the column
-                        // copy below.
-                        if (!ent2.LoadByPrimaryKey(IdImageProcessBatchRow) && i != 0)
+                        // When the row is missing in that group a fresh copy is inserted with
+                        // the same key; group 0 gets no copy at all.
+                        if (!ent2.LoadByPrimaryKey(IdImageProcessBatchRow))
                         {
+                            if (i == 0)
+                                continue;
                             // A fresh clone has no id because Clone skips id columns, so the key
                             // is set by hand and auto-increment is switched off to insert with the
                             // same key as the main row.
@@ -173,6 +175,8 @@ namespace BusinessObjects
             #endregion
 
             #region save other db
+            try
+            {
             foreach (BusinessObjects.ImageProcessBatchRow e in entCollection)
             {
                 // Only new rows need the key copied across; edited copies already carry it from
@@ -183,6 +187,11 @@ namespace BusinessObjects
                     e.Meta.Columns.FindByColumnName("IdImageProcessBatchRow").IsAutoIncrement = false;
                 }
                 e.Save();
+            }
+            }
+            finally
+            {
+                this.Meta.Columns.FindByColumnName("IdImageProcessBatchRow").IsAutoIncrement = idAutoIncrement;
             }
             #endregion
         }
