@@ -44,10 +44,9 @@ namespace BusinessObjects
 			T entity = new T();
 			foreach (string key in base.GetCurrentListOfColumns())
 			{
-				// Skips every column whose name starts with "id" in any case, so the primary key
-				// and all foreign keys (IdConsignment, IdClient, IdImportFile, IdFk) are left
-				// unset on the copy.
-				if (!key.ToLower().StartsWith("id"))
+				// Skips only the primary key, so foreign keys (IdConsignment, IdClient,
+				// IdImportFile, IdFk) are copied while the key is left unset on the copy.
+				if (!key.Equals("IdImportValidation", StringComparison.OrdinalIgnoreCase))
 				{
 					var val = GetColumn(key);
 					entity.SetColumn(key, val);
@@ -57,7 +56,7 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies the same non-id columns onto an existing entity, overwriting its values; id
+		/// Copies the non-id columns onto an existing entity, overwriting its values; id
 		/// columns on the target are kept.
 		/// </summary>
 		public void Clone(esEntity entity)
