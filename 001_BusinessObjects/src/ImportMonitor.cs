@@ -33,11 +33,10 @@ namespace BusinessObjects
 			var obj = (T)Activator.CreateInstance(typeof(T));
 			foreach (string columnName in GetCurrentListOfColumns())
             {
-				// Any column whose name starts with "id", in any letter case, is skipped. That
-				// covers the key and also foreign keys such as IdClient, so a clone never carries
-				// the source's key or client link. Callers that need the key set it themselves
-				// afterwards.
-				if (!columnName.ToLower().StartsWith("id"))
+				// Any column whose name starts with "id", in any letter case, is skipped, except
+				// IdClient. That covers the key, so a clone never carries the source's key but
+				// keeps its client link. Callers that need the key set it themselves afterwards.
+				if (!columnName.ToLower().StartsWith("id") || columnName == ImportMonitorMetadata.ColumnNames.IdClient)
                 {
 					var val = this.GetColumn(columnName);
 					obj.SetColumn(columnName, val);
@@ -47,8 +46,8 @@ namespace BusinessObjects
 		}
 
         /// <summary>
-        /// Same column rule as Clone&lt;T&gt;, but it writes onto an entity that already exists
-        /// instead of creating a new one.
+        /// Copies the columns whose names do not start with "id" onto an entity that already
+        /// exists instead of creating a new one; unlike Clone&lt;T&gt;, IdClient is skipped too.
         /// </summary>
         public void Clone(esEntity entity)
         {
