@@ -108,8 +108,9 @@ namespace BusinessObjects
 						// If the row already exists in the target group, it is updated in place.
 						// If it is missing and the group is not 0, a new insert is built that
 						// carries the same primary key.
-						if (!saveEntity.LoadByPrimaryKey(this.IdImportRule) && groupNumber != 0)
+						if (!saveEntity.LoadByPrimaryKey(this.IdImportRule))
 						{
+							if (groupNumber == 0) continue;
 							saveEntity = this.Clone<ImportRule>();
 							saveEntity.IdImportRule = this.IdImportRule;
 							// Auto-increment is turned off on the copy so that the insert writes
