@@ -52,7 +52,7 @@ namespace BusinessObjects
 				this.forceDatabaseGroup, "Invoice", "Save");
 
 			// When any other database group is configured, each entity saves itself so its own
-			// copy logic runs; the batch path below is skipped entirely.
+			// copy logic runs; the base save then persists the deletions, and the logging path below is skipped.
 			if (SessionData.IfCommonSavetoOtherGroupNumbers("Invoice", this.forceDatabaseGroup).Count > 0)
 			{
 				foreach (Invoice entity in this)
@@ -60,6 +60,7 @@ namespace BusinessObjects
 					entity.ForceDataBaseGroup(this.forceDatabaseGroup);
 					entity.Save();
 				}
+				base.Save();
 				return;
 			}
 
