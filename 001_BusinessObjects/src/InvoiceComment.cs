@@ -125,6 +125,8 @@ namespace BusinessObjects
 					else if (this.RowState == esDataRowState.Added)
 					{
 						InvoiceComment objToAdd = Clone<InvoiceComment>();
+						objToAdd.IdInvoice = this.IdInvoice;
+						objToAdd.IdClient = this.IdClient;
 						objToAdd.ForceDataBaseGroup(dataBaseNo);
 						objToAdd.lookForOtherTablesToSave = false;
 						duplicates.Add(objToAdd);
