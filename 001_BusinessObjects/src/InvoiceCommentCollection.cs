@@ -50,8 +50,8 @@ namespace BusinessObjects
 			this.es.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1,
 				this.forceDatabaseGroup, "InvoiceComment", "Save");
 
-			// With other groups configured, each comment saves on its own so it is copied; the
-			// batch log below is not used.
+			// With other groups configured, each remaining comment saves on its own so it is copied,
+			// and deletions are saved through the collection; the batch log below is not used.
 			if (SessionData.IfCommonSavetoOtherGroupNumbers("InvoiceComment", this.forceDatabaseGroup).Count > 0)
 			{
 				foreach (InvoiceComment entity in this)
@@ -59,6 +59,7 @@ namespace BusinessObjects
 					entity.ForceDataBaseGroup(this.forceDatabaseGroup);
 					entity.Save();
 				}
+				base.Save();
 				return;
 			}
 
