@@ -46,8 +46,8 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Skips every column starting with "id", in any case, including IdInvoice and IdPrice, so
-		/// clones carry no keys.
+		/// Skips only the primary key IdInvoiceDetail, in any case, so clones keep IdInvoice and
+		/// IdPrice but carry no key of their own.
 		/// </summary>
 		public override T Clone<T>()
 		{
@@ -56,7 +56,7 @@ namespace BusinessObjects
 
 			foreach (var col in columns)
 			{
-				if (!col.ToLower().StartsWith("id"))
+				if (!col.Equals("IdInvoiceDetail", StringComparison.OrdinalIgnoreCase))
 				{
 					var val = GetColumn(col);
 					inst.SetColumn(col, val);
@@ -72,7 +72,7 @@ namespace BusinessObjects
 
 			foreach (var col in columns)
 			{
-				if (!col.ToLower().StartsWith("id"))
+				if (!col.Equals("IdInvoiceDetail", StringComparison.OrdinalIgnoreCase))
 				{
 					var val = GetColumn(col);
 					entity.SetColumn(col, val);
@@ -103,7 +103,7 @@ namespace BusinessObjects
 						if (!objToCopy.LoadByPrimaryKey(this.IdInvoiceDetail))
 						{
 							// A row missing from another group is inserted there with the same
-							// key; in group 0 the unloaded entity is kept instead.
+							// key; group 0 gets no copy at all.
 							if (dataBaseNo != 0)
 							{
 								objToCopy = Clone<InvoiceDetail>();
@@ -113,6 +113,10 @@ namespace BusinessObjects
 								objToCopy.Meta.Columns.FindByColumnName("IdInvoiceDetail").IsAutoIncrement = false;
 								objToCopy.ForceDataBaseGroup(dataBaseNo);
 								objToCopy.RowState = esDataRowState.Added;
+							}
+							else
+							{
+								continue;
 							}
 						}
 						objToCopy.lookForOtherTablesToSave = false;
