@@ -115,6 +115,10 @@ namespace BusinessObjects
                             entityBaseOtherGroup.ForceDataBaseGroup(i);
                             entityBaseOtherGroup.RowState = esDataRowState.Added;
                         }
+                        else if (!foundSameRecordInOtherGroup)
+                        {
+                            continue;
+                        }
 
                         entityBaseOtherGroup.lookForOtherTablesToSave = false;
                         // Copies current values over the loaded row so the update in the other
