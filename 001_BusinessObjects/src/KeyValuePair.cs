@@ -109,6 +109,10 @@ namespace BusinessObjects
                             entityBaseOtherGroup.ForceDataBaseGroup(i);
                             entityBaseOtherGroup.RowState = esDataRowState.Added;
                         }
+                        else if (!foundSameRecordInOtherGroup)
+                        {
+                            continue;
+                        }
 
                         entityBaseOtherGroup.lookForOtherTablesToSave = false;
                         this.Clone(entityBaseOtherGroup);
