@@ -119,8 +119,8 @@ namespace BusinessObjects
 						// otherwise a new copy is inserted with the same key.
 						if (!tableSave.LoadByPrimaryKey(this.IdLinehaulRoute))
 						{
-							// When the target group is 0 and the row is absent there, tableSave
-							// stays a fresh empty entity, yet it is still filled and saved below.
+							// When the target group is 0 and the row is absent there, nothing is
+							// copied to that group.
 							if (forceThisDBid != 0) // dont populate 0
 							{
 								// Clone skips id columns, so the key is set explicitly and
@@ -132,6 +132,8 @@ namespace BusinessObjects
 								tableSave.ForceDataBaseGroup(forceThisDBid);
 								tableSave.RowState = esDataRowState.Added;
 							}
+							else
+								continue;
 						}
 
 						// Stops the copy from looking up other groups again when it is saved,
@@ -141,6 +143,7 @@ namespace BusinessObjects
 
 						// copy values to the table that will be saved
 						this.Clone(tableSave);
+						tableSave.IdClient = this.IdClient;
 
 						otherTablesToSaveTo.Add(tableSave);
 					}
@@ -151,6 +154,7 @@ namespace BusinessObjects
 						// For an insert the key does not exist yet; it is set on each copy after
 						// this row is saved and the database has assigned it.
 						cloneInstance.ForceDataBaseGroup(forceThisDBid);
+						cloneInstance.IdClient = this.IdClient;
 						cloneInstance.lookForOtherTablesToSave = false;
 
 						otherTablesToSaveTo.Add(cloneInstance);
