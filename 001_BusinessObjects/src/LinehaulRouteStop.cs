@@ -38,7 +38,7 @@ namespace BusinessObjects
 		}
 	
 		/// <summary>
-		/// Copies all column values except those whose name starts with "id"
+		/// Copies all column values except those whose name starts with "id", apart from IdLinehaulRoute
 		/// </summary>
 		/// <typeparam name="T"></typeparam>
 		/// <returns></returns>
@@ -51,10 +51,10 @@ namespace BusinessObjects
 			var columns = this.GetCurrentListOfColumns();
 			foreach (string col in columns)
 			{
-				// Skips every column whose name starts with "id" in any case, so the key and also
-				// foreign keys such as IdLinehaulRoute are not copied; callers set the key
+				// Skips every column whose name starts with "id" in any case except the route
+				// foreign key IdLinehaulRoute, so the key is not copied; callers set the key
 				// themselves.
-				if (col.ToLower().StartsWith("id")) { continue; }
+				if (col.ToLower().StartsWith("id") && col.ToLower() != "idlinehaulroute") { continue; }
 				object val = this.GetColumn(col);
 				clone.SetColumn(col, val);
 			}
@@ -70,7 +70,7 @@ namespace BusinessObjects
 		{
 			foreach (string col in this.GetCurrentListOfColumns())
 			{
-				if (col.ToLower().StartsWith("id")) { continue; }
+				if (col.ToLower().StartsWith("id") && col.ToLower() != "idlinehaulroute") { continue; }
 				object val = this.GetColumn(col);
 				entity.SetColumn(col, val);
 			}
@@ -105,8 +105,9 @@ namespace BusinessObjects
 						// group's database.
 						obj.ForceDataBaseGroup(commonSaveObjectId);
 						//try to see if there was a record already saved, primarykey has to be set properly before loading
-						if (!obj.LoadByPrimaryKey(this.IdLinehaulRouteStop) && commonSaveObjectId != 0)
+						if (!obj.LoadByPrimaryKey(this.IdLinehaulRouteStop))
 						{
+							if (commonSaveObjectId == 0) continue;
 							//did not exist in other database, then make a copy and set the key
 							obj = this.Clone<LinehaulRouteStop>();
 							
@@ -129,7 +130,7 @@ namespace BusinessObjects
 						// Stops the copy's own Save from looking for further groups, which would
 						// loop back through the groups.
 						obj.lookForOtherTablesToSave = false;
-						// Copies the current non-id values onto the loaded or new row so the other
+						// Copies the current values but the key onto the loaded or new row so the other
 						// group ends up matching this one.
 						this.Clone(obj);
 						
