@@ -92,14 +92,15 @@ namespace BusinessObjects
 				{
 					// For an update, the copy is loaded by key from the target group. If it is
 					// missing there and the group is not 0, it is inserted with this key and
-					// auto-increment turned off.
+					// auto-increment turned off; group 0 then gets no copy.
 					if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Modified)
 					{
 						var newRecord = new ManifestScanEvent();
 						newRecord.ForceDataBaseGroup(num);
 						
-						if (!newRecord.LoadByPrimaryKey(this.IdManifestScanEvent) && num != 0)
+						if (!newRecord.LoadByPrimaryKey(this.IdManifestScanEvent))
 						{
+							if (num == 0) continue;
 							newRecord = this.Clone<ManifestScanEvent>();
 							newRecord.IdManifestScanEvent = this.IdManifestScanEvent;
 							newRecord.Meta.Columns.FindByColumnName("IdManifestScanEvent").IsAutoIncrement = false;
@@ -156,6 +157,8 @@ namespace BusinessObjects
 				item.Meta.Columns.FindByColumnName("IdManifestScanEvent").IsAutoIncrement = false;
 				}
 				
+				item.IdScanEvent = this.IdScanEvent;
+				item.IdManifest = this.IdManifest;
 				item.Save();
 			}
 		}
