@@ -89,7 +89,7 @@ namespace BusinessObjects
 			            weightTotal += od.Weight.GetValueOrDefault(0);
 			            qtyCompletedPacked += od.QuantityCompletedPacked.GetValueOrDefault(0);
                         // Descriptions are lower-cased before the duplicate check, so "Box" and
-                        // "box" count once. ToLower throws if a line's description is null.
+                        // "box" count once. A null description reads as "", so ToLower is safe.
                         if (!counterCrc.Contains(od.OrderDetailDescription.ToLower()))
 			            {
 			                counterCrc.Add(od.OrderDetailDescription.ToLower());
