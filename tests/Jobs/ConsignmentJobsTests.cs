@@ -48,6 +48,55 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(1, CountRows<ConsignmentCollection>(c => c.Query.Where(c.Query.IdClient.Equal(client.IdClient))));
 		}
 
+		/// <summary>The booked row with its status cleared (null), as older rows have it.</summary>
+		private static long BookWithRowOfNoStatus(Client client, string number, int qty)
+		{
+			long id = Book(client.IdClient, NewBooking(number, qty)).IdConsignment;
+			ConsignmentRowSummary row = Load<ConsignmentRowSummaryCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id))).Single();
+			row.ConsignmentRowSummaryStatus = null;
+			row.Save();
+			return id;
+		}
+
+		[Fact]
+		public void Job13_RowWithNoStatus_CountsInTheConsignmentTotals()
+		{
+			Client client = NewClient();
+
+			long id = BookWithRowOfNoStatus(client, "NS1", 2);
+
+			Assert.Equal(2, LoadConsignment(id).ConsignmentTotalQty);
+		}
+
+		[Fact]
+		public void Job13_BookAgain_OverwritesTheRowWithNoStatusInsteadOfAddingOne()
+		{
+			Client client = NewClient();
+			long id = BookWithRowOfNoStatus(client, "NS2", 2);
+
+			Book(client.IdClient, NewBooking("NS2", 4));
+
+			Assert.Equal(4, Load<ConsignmentRowSummaryCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id),
+				c.Query.ConsignmentRowSummaryStatus.IsNull() | c.Query.ConsignmentRowSummaryStatus.Equal(ConsignmentItemStatus.Active.ToInt()))).Single().Quantity);
+			Assert.Equal(4, LoadConsignment(id).ConsignmentTotalQty);
+		}
+
+		[Fact]
+		public void Job13_RowsSavedTwiceThroughOneCollection_KeepTheSecondChange()
+		{
+			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("RS2", 2)).IdConsignment;
+			var rows = Load<ConsignmentRowSummaryCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id)));
+
+			rows.Single().Quantity = 3;
+			rows.Save();
+			rows.Single().Quantity = 5;
+			rows.Save();
+
+			Assert.Equal(5, Load<ConsignmentRowSummaryCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id))).Single().Quantity);
+			Assert.Equal(5, LoadConsignment(id).ConsignmentTotalQty);
+		}
+
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]
