@@ -271,8 +271,8 @@ namespace Backend.Tests.Jobs
 		{
 			long c = JobData.NewClient("Daily").IdClient;
 			long driver = NewUser("Daily");
-			// Midday in the client's zone, so that login and logout fall on the same local day at any hour of the run.
-			DateTime start = DateTime.UtcNow.Date.AddHours(1);
+			// Midday in the client's zone and in the past (a later time is taken as now), so that login and logout fall on the same local day at any hour of the run.
+			DateTime start = DateTime.UtcNow.AddHours(-1).Date.AddHours(1);
 
 			UserDailySummaryHelper.InsertActivity(c, driver, UserLastActivityType.Login, start);
 			var query = new UserDailySummaryQuery();
