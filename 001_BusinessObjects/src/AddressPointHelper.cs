@@ -94,10 +94,6 @@ namespace BusinessObjects
 						if (!exist_record_in_other_group.LoadByPrimaryKey(IdAddressPointHelper))
 						{
 							// Group 0 gets no new insert and nothing is queued for it.
-							if (group == 0)
-							{
-								continue;
-							}
 							if (group != 0)
 							{
 								exist_record_in_other_group = this.Clone<AddressPointHelper>();
@@ -105,6 +101,10 @@ namespace BusinessObjects
 								exist_record_in_other_group.Meta.Columns.FindByColumnName("IdAddressPointHelper").IsAutoIncrement = false;
 								exist_record_in_other_group.ForceDataBaseGroup(group);
 								exist_record_in_other_group.RowState = esDataRowState.Added;
+							}
+							else
+							{
+								continue;
 							}
 						}
 

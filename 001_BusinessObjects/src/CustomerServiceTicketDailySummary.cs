@@ -100,11 +100,9 @@ namespace BusinessObjects
 						
 						// Group 0 never gets an insert when its row is missing; nothing is queued
 						// for that group.
-						bool foundInTarget = savingToOtherDatabase.LoadByPrimaryKey(IdCustomerServiceTicketDailySummary);
-						if (!foundInTarget && toDatabase == 0)
-							continue;
-						if (!foundInTarget && toDatabase != 0)
+						if (!savingToOtherDatabase.LoadByPrimaryKey(IdCustomerServiceTicketDailySummary))
 						{
+							if (toDatabase == 0) continue;
 							savingToOtherDatabase = this.Clone<CustomerServiceTicketDailySummary>();
 							savingToOtherDatabase.IdCustomerServiceTicketDailySummary = this.IdCustomerServiceTicketDailySummary; // identity n'est pas cloner car identity pas auto id colum
 							// The id column is marked as not auto-increment on the copy so the

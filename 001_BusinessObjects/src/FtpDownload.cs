@@ -94,10 +94,9 @@ namespace BusinessObjects
 						commonFtpDownload.ForceDataBaseGroup(groupNumber);
 						// Group 0 is excluded here, so a missing row there is not recreated and
 						// that group is skipped.
-						bool loaded = commonFtpDownload.LoadByPrimaryKey(this.IdFtpDownload);
-						if (!loaded && groupNumber == 0) continue;
-						if (!loaded && groupNumber != 0)
+						if (!commonFtpDownload.LoadByPrimaryKey(this.IdFtpDownload))
 						{
+							if (groupNumber == 0) continue;
 							commonFtpDownload = Clone<FtpDownload>(); commonFtpDownload.IdFtpDownload = this.IdFtpDownload;
 							// Auto-increment is switched off so the insert keeps the same key as
 							// this row instead of taking a new identity.
