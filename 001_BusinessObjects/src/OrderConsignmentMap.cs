@@ -131,6 +131,10 @@ namespace BusinessObjects
                         // values. Ids are left alone, so the foreign-key columns are not carried
                         // over by this step.
                         this.Clone(tempNewCopyOf);
+                        tempNewCopyOf.IdClient = this.IdClient;
+                        tempNewCopyOf.IdOrder = this.IdOrder;
+                        tempNewCopyOf.IdConsignment = this.IdConsignment;
+                        tempNewCopyOf.IdWarehouse = this.IdWarehouse;
 
                         copiesOtherServers.Add(tempNewCopyOf);
                     }
@@ -139,6 +143,10 @@ namespace BusinessObjects
                         // The id is not known until the main insert runs, so it is filled in after
                         // base.Save below.
                         var saveAgain = this.Clone<OrderConsignmentMap>();
+                        saveAgain.IdClient = this.IdClient;
+                        saveAgain.IdOrder = this.IdOrder;
+                        saveAgain.IdConsignment = this.IdConsignment;
+                        saveAgain.IdWarehouse = this.IdWarehouse;
                         saveAgain.ForceDataBaseGroup(ForceDataBaseGroup);
                         saveAgain.lookForOtherTablesToSave = false;
 
