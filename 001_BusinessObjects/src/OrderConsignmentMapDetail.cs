@@ -516,6 +516,7 @@ namespace BusinessObjects
 			obj.IdOrderConsignmentMapDetail = idOrderConsignmentMapDetail;
 			obj.AcceptChanges();
 			obj.MarkAsDeleted();
+			obj.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, obj.forceDatabaseGroup, "OrderConsignmentMapDetail", "Save");
 			obj.Save(sqlAccessType);
 		}
 
