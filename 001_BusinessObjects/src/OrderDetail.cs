@@ -129,8 +129,10 @@ namespace BusinessObjects
 						// it is not there, it is created as a new row that keeps the same id, with
 						// auto-increment switched off for that column. Group 0 is excluded from
 						// that create path, so it only ever gets a row that already exists there.
-						if (!refEntity.LoadByPrimaryKey(this.IdOrderDetail) && ds != 0)
+						if (!refEntity.LoadByPrimaryKey(this.IdOrderDetail))
 						{
+							if (ds == 0)
+								continue;
 							refEntity = this.Clone<OrderDetail>();
 							refEntity.IdOrderDetail = this.IdOrderDetail;
 							// Auto-increment is turned off so that the explicit id is written
