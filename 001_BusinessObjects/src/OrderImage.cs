@@ -104,8 +104,10 @@ namespace BusinessObjects
                     {
                         OrderImage inOrderImage = new OrderImage();
                         inOrderImage.ForceDataBaseGroup(groupNo);
-                        if (inOrderImage.LoadByPrimaryKey(this.IdOrderImage) == false && groupNo != 0)
+                        if (inOrderImage.LoadByPrimaryKey(this.IdOrderImage) == false)
                         {
+                            if (groupNo == 0)
+                                continue;
                             inOrderImage = this.Clone<OrderImage>();
                             inOrderImage.IdOrderImage = this.IdOrderImage;
                             // Autoincrement is switched off so the copy keeps this key instead of
