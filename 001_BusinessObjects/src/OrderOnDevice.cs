@@ -125,6 +125,10 @@ namespace BusinessObjects
 
                                 tempObject.RowState = esDataRowState.Added;
                             }
+                            else
+                            {
+                                continue;
+                            }
 						}
 						
 						//don't look for more common records since we're doing a merge/traverse instead
