@@ -107,6 +107,10 @@ namespace BusinessObjects
 						{
 							objOther = this.Clone<OrderSignoff>();
 							objOther.IdOrderSignoff = this.IdOrderSignoff;
+							objOther.IdOrder = this.IdOrder;
+							objOther.IdUser = this.IdUser;
+							objOther.IdDevice = this.IdDevice;
+							objOther.IdOrderImage = this.IdOrderImage;
 							// Auto-increment is turned off so the insert writes the given key
 							// instead of letting that database assign a fresh one.
 							objOther.Meta.Columns.FindByColumnName("IdOrderSignoff").IsAutoIncrement = false;
@@ -126,6 +130,10 @@ namespace BusinessObjects
 						// The key is still unset here; it is filled in after this row is saved and
 						// the database has assigned it.
 						OrderSignoff objOther = this.Clone<OrderSignoff>();
+						objOther.IdOrder = this.IdOrder;
+						objOther.IdUser = this.IdUser;
+						objOther.IdDevice = this.IdDevice;
+						objOther.IdOrderImage = this.IdOrderImage;
 						objOther.ForceDataBaseGroup(groupNum);
 						objOther.lookForOtherTablesToSave = false;
 						signoffList.Add(objOther);
