@@ -103,10 +103,12 @@ namespace BusinessObjects
 
 						var c = new OrderStatusChange();
 						c.ForceDataBaseGroup(gNumber);
-						// The copy in group 0 is never turned into an insert; if the row is
-						// missing there, the empty entity is still filled and saved.
-						if (!c.LoadByPrimaryKey(this.IdOrderStatusChange) && gNumber != 0)
+						// If the row is missing in the other group, the copy is turned into an
+						// insert carrying this row's key; group 0 never gets an insert and is skipped.
+						if (!c.LoadByPrimaryKey(this.IdOrderStatusChange))
 						{
+							if (gNumber == 0)
+								continue;
 							//if other database table doesn't have it, then ADD INSERT
 							c = this.Clone<OrderStatusChange>();
 							// Unlike the Added case, the key is already known here because the row
