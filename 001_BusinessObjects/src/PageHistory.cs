@@ -41,17 +41,17 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Copies every column except those starting with "id", so IdPage, IdUser and IdClient are
-        /// skipped as well as the key.
+        /// Copies every column except the key IdPageHistory; IdPage, IdUser and IdClient are
+        /// copied.
         /// </summary>
         public override T Clone<T>()
         {
             T destObj = new T();
             foreach (string s in GetCurrentListOfColumns())
             {
-                // The prefix test also drops foreign keys; a clone made for a new group has no
-                // IdPage, IdUser or IdClient from this row.
-                if (!s.ToLower().StartsWith("id"))
+                // Only the key is skipped; a clone made for a new group keeps IdPage, IdUser and
+                // IdClient from this row.
+                if (!s.Equals("IdPageHistory", StringComparison.OrdinalIgnoreCase))
                 {
                     object value = this.GetColumn(s);
                     destObj.SetColumn(s, value);
@@ -62,14 +62,14 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Copies the non-id columns onto an existing entity; its id columns, foreign keys
-        /// included, keep their old values.
+        /// Copies every column except the key onto an existing entity; its key keeps its old
+        /// value.
         /// </summary>
         public void Clone(esEntity entity)
         {
             foreach (string s in GetCurrentListOfColumns())
             {
-                if (!s.ToLower().StartsWith("id"))
+                if (!s.Equals("IdPageHistory", StringComparison.OrdinalIgnoreCase))
                 {
                     object value = this.GetColumn(s);
                     entity.SetColumn(s, value);
