@@ -109,10 +109,12 @@ namespace BusinessObjects
 						bo.ForceDataBaseGroup(databaseGroupNumber);
 						bool foundHasCommonTable = bo.LoadByPrimaryKey(this.IdPbxAccount);
 
-						// Group 0 never gets a new row here; if the key is missing there, the
-						// empty entity is still filled by Clone and saved.
-						if (!foundHasCommonTable && databaseGroupNumber != 0)
+						// Group 0 never gets a new row here; if the key is missing there,
+						// nothing is saved to it.
+						if (!foundHasCommonTable)
 						{
+							if (databaseGroupNumber == 0)
+								continue;
 							// The Common table we are updating is not found in our table, so we have to duplicate the values and save
 							// Increment seed issue is we have to true up the same number for the common table work
 
