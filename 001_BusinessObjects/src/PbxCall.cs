@@ -111,8 +111,13 @@ namespace BusinessObjects
 
                             // If the other group has no such row, an insert is built there with
                             // the same key. Group 0 is excluded from this.
-                            if (!checkEntity.LoadByPrimaryKey(IdPbxCall) && databaseNum != 0)
+                            if (!checkEntity.LoadByPrimaryKey(IdPbxCall))
                             {
+                                if (databaseNum == 0)
+                                {
+                                    continue;
+                                }
+
                                 checkEntity = this.Clone<PbxCall>();
                                 checkEntity.IdPbxCall = IdPbxCall;
                                 // Auto-increment is turned off so the insert writes the copied key
