@@ -47,9 +47,9 @@ namespace BusinessObjects
 			var currentListOfColumns = this.GetCurrentListOfColumns();
 			foreach (string field in currentListOfColumns)
 			{
-				// Any column whose lower-cased name starts with "id" is skipped, so keys and
-				// foreign keys such as IdPbxCall are not copied; the caller sets the key itself.
-				if (field.ToLower().StartsWith("id")== false)
+				// The primary key column IdPbxCallToEndpoint is skipped; foreign keys such as
+				// IdPbxCall are copied, and the caller sets the key itself.
+				if (field.ToLower() != "idpbxcalltoendpoint")
 				{
 			    	object value = this.GetColumn(field);
 		    		clone.SetColumn(field, value);
@@ -58,15 +58,15 @@ namespace BusinessObjects
 			return clone;
 		}
 		/// <summary>
-		/// Copies the non-"id" columns onto an entity that already exists, keeping its own key and
-		/// foreign key values.
+		/// Copies all columns except the primary key onto an entity that already exists, keeping
+		/// its own key value.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			var currentListOfColumns = this.GetCurrentListOfColumns();
 			foreach (string field in currentListOfColumns)
 			{
-				if (field.ToLower().StartsWith("id")== false)
+				if (field.ToLower() != "idpbxcalltoendpoint")
 				{
 			    	object value = this.GetColumn(field);
 		    		entity.SetColumn(field, value);
