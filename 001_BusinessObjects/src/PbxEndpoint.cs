@@ -124,6 +124,9 @@ namespace BusinessObjects
 						// For an insert the key is unknown until base.Save runs, so it is set on
 						// the copy later, in the loop at the end.
 						PbxEndpoint temp = this.Clone<PbxEndpoint>();
+						temp.IdPbxAccount = this.IdPbxAccount;
+						temp.IdUser = this.IdUser;
+						temp.IdClient = this.IdClient;
 						temp.ForceDataBaseGroup(number);
 						temp.lookForOtherTablesToSave = false; //Turn off looking for other tables for the new added				
 						otherTableSaveList.Add(temp);
