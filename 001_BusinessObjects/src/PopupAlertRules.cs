@@ -42,7 +42,7 @@ namespace BusinessObjects
 
 			foreach (string columnName in GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id"))
+				if (columnName.ToLower() != "idpopupalertrules")
 				{
 					object columnValue = GetColumn(columnName);
 					tmp.SetColumn(columnName, columnValue);
@@ -56,7 +56,7 @@ namespace BusinessObjects
 		{
 			foreach (string columnName in GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id"))
+				if (columnName.ToLower() != "idpopupalertrules")
 				{
 					object columnValue = GetColumn(columnName);
 					entity.SetColumn(columnName, columnValue);
