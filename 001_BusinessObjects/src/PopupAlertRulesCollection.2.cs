@@ -13,7 +13,7 @@ namespace BusinessObjects
 	[Serializable]
 	[DebuggerDisplay("Count = {Count}")]
 	[XmlType("PopupAlertRulesCollection")]
-	public class PopupAlertRulesCollection : esPopupAlertRulesCollection, IEnumerable<PopupAlertRules>
+	public partial class PopupAlertRulesCollection : esPopupAlertRulesCollection, IEnumerable<PopupAlertRules>
 	{
         public PopupAlertRulesCollection() { }
 
