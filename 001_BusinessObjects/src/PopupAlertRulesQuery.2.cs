@@ -12,7 +12,7 @@ namespace BusinessObjects
 
 	[Serializable]
 	[DebuggerDisplay("Query = {Parse()}")]
-	public class PopupAlertRulesQuery : esPopupAlertRulesQuery
+	public partial class PopupAlertRulesQuery : esPopupAlertRulesQuery
 	{
 		public PopupAlertRulesQuery() { }
 		
