@@ -74,15 +74,15 @@ namespace BusinessObjects
 			return new PriceDetail();
 		}
 		/// <summary>
-		/// Copies every column except those whose names start with "id" in any case, so the copy
-		/// gets neither its own key nor its IdPrice and stays a new row.
+		/// Copies every column except those whose names start with "id" in any case, other than
+		/// IdPrice, so the copy gets its IdPrice but not its own key and stays a new row.
 		/// </summary>
 		public override T Clone<T>()
 		{
 			T clone = new T();
 			foreach (string column in GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!column.ToLower().StartsWith("id") || column.ToLower() == "idprice")
 				{
 					var curValue = GetColumn(column);
 					clone.SetColumn(column, curValue);
@@ -93,14 +93,14 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Same copy rule as Clone&lt;T&gt;, but written onto an existing entity so its key and
-		/// parent key are kept.
+		/// Same copy rule as Clone&lt;T&gt;, but written onto an existing entity so its key is
+		/// kept.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (string column in GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!column.ToLower().StartsWith("id") || column.ToLower() == "idprice")
 				{
 					var curValue = GetColumn(column);
 					entity.SetColumn(column, curValue);
@@ -136,10 +136,11 @@ namespace BusinessObjects
 						otherValue.ForceDataBaseGroup(seq);
 						bool existsInOtherDatabase = otherValue.LoadByPrimaryKey(this.IdPriceDetail);
 						// A modified row missing from another group is inserted there under the
-						// same key. Group 0 is never given a new row that way, and the loaded copy
-						// is kept as it is.
-						if ((existsInOtherDatabase == false) && (seq != 0))  //  It is not in the other seq 0 no clone
+						// same key. Group 0 is never given a new row that way and is skipped.
+						if (existsInOtherDatabase == false)
 						{
+							if (seq == 0)
+								continue;
                             otherValue = this.Clone<PriceDetail>();
                             otherValue.IdPriceDetail = this.IdPriceDetail;
                             // The key is switched off as auto-increment so the insert keeps the
@@ -150,8 +151,8 @@ namespace BusinessObjects
 						}
 
 						otherValue.lookForOtherTablesToSave = false;
-						// Copies the current non-id values over the row loaded from the other
-						// group, so its update carries this row's changes.
+						// Copies the current non-id values and IdPrice over the row loaded from the
+						// other group, so its update carries this row's changes.
 						this.Clone(otherValue);
 						otherSaves.Add(otherValue);
 					}
@@ -206,6 +207,8 @@ namespace BusinessObjects
 					clone.IdPriceDetail = this.IdPriceDetail;
 					clone.Meta.Columns.FindByColumnName("IdPriceDetail").IsAutoIncrement = false;
 				}
+				// ApplyPreSaveKeys may have set IdPrice from a parent saved with this row.
+				clone.IdPrice = this.IdPrice;
 
 				clone.Save();
 			}
