@@ -129,6 +129,18 @@ namespace BusinessObjects
                         temp.lookForOtherTablesToSave = false;
                         list.Add(temp);
                     }
+                    else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Deleted)
+                    {
+                        // The same key is removed from each other group where it exists.
+                        var temp = new ProcessFlowOverride();
+                        temp.ForceDataBaseGroup(i);
+                        if (temp.LoadByPrimaryKey(this.IdProcessFlowOverride))
+                        {
+                            temp.MarkAsDeleted();
+                            temp.lookForOtherTablesToSave = false;
+                            list.Add(temp);
+                        }
+                    }
                 }
             }
             else
