@@ -154,6 +154,7 @@ namespace BusinessObjects
                         // An added row has no key yet, so the copy gets its key after this row is
                         // saved.
                         ProductService db = this.Clone<ProductService>(); //db is new, so save directly
+                        db.IdClient = this.IdClient;
                         db.ForceDataBaseGroup(ig);
                         db.lookForOtherTablesToSave = false;
                         dataMovementList.Add(db);
