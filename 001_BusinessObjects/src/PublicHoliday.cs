@@ -146,6 +146,17 @@ namespace BusinessObjects
                         dataMovementList.Add(db);
 
                     }
+                    else if (this.RowState == esDataRowState.Deleted)
+                    {
+                        PublicHoliday db = new PublicHoliday();
+                        db.ForceDataBaseGroup(ig);
+                        if (db.LoadByPrimaryKey(this.IdPublicHoliday))
+                        {
+                            db.MarkAsDeleted();
+                            db.lookForOtherTablesToSave = false;
+                            dataMovementList.Add(db);
+                        }
+                    }
                 }
             }
             else
