@@ -58,6 +58,8 @@ namespace BusinessObjects
                     n.ForceDataBaseGroup(forceDatabaseGroup);
                     n.Save();
                 }
+                // Records marked as deleted are not enumerated above, so the base save commits them.
+                base.Save();
                 // Returning here skips the collection-level logging below, which leaves that work
                 // to each record's save.
                 return;
