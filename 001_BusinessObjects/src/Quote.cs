@@ -266,7 +266,7 @@ namespace BusinessObjects
 						if (!groupQuote.LoadByPrimaryKey(this.IdQuote))
 						{
 							// Group 0 is never given an inserted copy. When the row is missing
-							// there, the unloaded Quote object is used as it is.
+							// there, nothing is saved to that group.
 							if (id != 0)
 							{
 								// The row is missing in that group, so an insert is prepared that
@@ -278,6 +278,10 @@ namespace BusinessObjects
 								groupQuote.Meta.Columns.FindByColumnName(QuoteMetadata.ColumnNames.IdQuote).IsAutoIncrement = false;
 								groupQuote.ForceDataBaseGroup(id);
 								groupQuote.RowState = esDataRowState.Added;
+							}
+							else
+							{
+								continue;
 							}
 						}
 						groupQuote.lookForOtherTablesToSave = false;
