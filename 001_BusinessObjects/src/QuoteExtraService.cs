@@ -175,6 +175,8 @@ namespace BusinessObjects
                 if (newInst)
                 {
                     obj.IdQuoteExtraService = this.IdQuoteExtraService;
+                    obj.IdQuote = this.IdQuote;
+                    obj.IdExtraChargeType = this.IdExtraChargeType;
                     obj.Meta.Columns.FindByColumnName("IdQuoteExtraService").IsAutoIncrement = false;
                 }
 
