@@ -35,8 +35,8 @@ public class QuoteFileLink : esQuoteFileLink
 		return new QuoteFileLink();
 	}
 	/// <summary>
-	/// Copies every column except those whose name starts with "id" in any case, so keys such as
-	/// IdQuoteFileLink and IdQuote are left at their defaults on the clone.
+	/// Copies every column except the primary key IdQuoteFileLink, which is left at its default on
+	/// the clone.
 	/// </summary>
 	public override T Clone<T>()
 	{
@@ -45,7 +45,7 @@ public class QuoteFileLink : esQuoteFileLink
 		var currentListOfColumnSaved = GetCurrentListOfColumns();
 		foreach (string columnName in currentListOfColumnSaved)
 		{
-			if (!columnName.ToLower().StartsWith("id"))
+			if (!string.Equals(columnName, "IdQuoteFileLink", StringComparison.OrdinalIgnoreCase))
 			{
 				var tempValue = GetColumn(columnName);
                 clone.SetColumn(columnName, tempValue);
@@ -56,8 +56,8 @@ public class QuoteFileLink : esQuoteFileLink
 	}
 
 	/// <summary>
-	/// Pushes this record's non-id column values onto an existing entity, overwriting what it
-	/// loaded; id columns are left as they were.
+	/// Pushes this record's column values other than the primary key onto an existing entity,
+	/// overwriting what it loaded; IdQuoteFileLink is left as it was.
 	/// </summary>
 	public void Clone(esEntity entity)
 	{
@@ -65,7 +65,7 @@ public class QuoteFileLink : esQuoteFileLink
 		var currentListOfColumnSaved = GetCurrentListOfColumns();
 		foreach (string columnName in currentListOfColumnSaved)
 		{
-			if (!columnName.ToLower().StartsWith("id"))
+			if (!string.Equals(columnName, "IdQuoteFileLink", StringComparison.OrdinalIgnoreCase))
 			{
 				var tempValue = GetColumn(columnName);
 				entity.SetColumn(columnName, tempValue);
@@ -163,6 +163,8 @@ public class QuoteFileLink : esQuoteFileLink
 				change.IdQuoteFileLink = IdQuoteFileLink;
 				change.Meta.Columns.FindByColumnName("IdQuoteFileLink").IsAutoIncrement = false;
 			}
+			// ApplyPreSaveKeys may have set IdQuote from a quote saved with this record.
+			change.IdQuote = IdQuote;
 			change.Save();
 		}
 	}
