@@ -83,6 +83,7 @@ public class QuoteLevy : esQuoteLevy
 		var addingNewRecord = RowState == EntitySpaces.Interfaces.esDataRowState.Added;
 
 		List<QuoteLevy> changesTableList = new List<QuoteLevy>();
+		var idAutoIncrement = Meta.Columns.FindByColumnName("IdQuoteLevy").IsAutoIncrement;
 
 		if (lookForOtherTablesToSave)
 		{
@@ -131,29 +132,37 @@ public class QuoteLevy : esQuoteLevy
 
 
 		var startQuery = DateTime.UtcNow;
-		List<DataAccess.LoggingBase> changesLogList = new List<DataAccess.LoggingBase>();
-		// Must run before base.Save, since original values and the Modified state are gone after
-		// the save.
-		LogChanges(changesLogList);
-		SetSearchText();
-		base.Save();
-		if (changesLogList.Count > 0)
+		try
 		{
-			DataAccess.DataLog.ProcessLog(changesLogList);
-		}
-		var endQuery = DateTime.UtcNow;
-		LogDatabasePerformance(startQuery, endQuery, DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
-
-		foreach (var change in changesTableList)
-		{
-			if (addingNewRecord)
+			List<DataAccess.LoggingBase> changesLogList = new List<DataAccess.LoggingBase>();
+			// Must run before base.Save, since original values and the Modified state are gone after
+			// the save.
+			LogChanges(changesLogList);
+			SetSearchText();
+			base.Save();
+			if (changesLogList.Count > 0)
 			{
-				// Each copy gets the key just generated, so every group stores the levy under the
-				// same id.
-				change.IdQuoteLevy = IdQuoteLevy;
-				change.Meta.Columns.FindByColumnName("IdQuoteLevy").IsAutoIncrement = false;
+				DataAccess.DataLog.ProcessLog(changesLogList);
 			}
-			change.Save();
+			var endQuery = DateTime.UtcNow;
+			LogDatabasePerformance(startQuery, endQuery, DataAccess.QueryTypes.Save, 1, this.Query.es.LastQuery);
+
+			foreach (var change in changesTableList)
+			{
+				if (addingNewRecord)
+				{
+					// Each copy gets the key just generated, so every group stores the levy under the
+					// same id.
+					change.IdQuoteLevy = IdQuoteLevy;
+					change.Meta.Columns.FindByColumnName("IdQuoteLevy").IsAutoIncrement = false;
+				}
+				change.IdQuote = IdQuote;
+				change.Save();
+			}
+		}
+		finally
+		{
+			Meta.Columns.FindByColumnName("IdQuoteLevy").IsAutoIncrement = idAutoIncrement;
 		}
 	}
 
