@@ -64,11 +64,18 @@ namespace BusinessObjects
                     }
                 }
             }
-            // SaveNoChecks is set to true before the base save and is never reset here. Any later
-            // call to this overload on the same instance returns without saving.
+            // SaveNoChecks is set to true only while the base save runs. A call to this overload
+            // during that time returns without saving.
             this.SaveNoChecks = true;
 
-            base.Save(sqlAccessType, continueUpdateOnError);
+            try
+            {
+                base.Save(sqlAccessType, continueUpdateOnError);
+            }
+            finally
+            {
+                this.SaveNoChecks = false;
+            }
 
             // Short circuit because nothing was updated.
             if (itemsToSaveChecked) return;
