@@ -111,6 +111,8 @@ namespace BusinessObjects
 						// For a new row the key is not known yet. It is filled in after base.Save,
 						// once the database has assigned it.
 						RateCustomerAgent currentRow = (RateCustomerAgent)Clone<RateCustomerAgent>();
+						currentRow.IdRate = this.IdRate;
+						currentRow.IdClient = this.IdClient;
 						currentRow.ForceDataBaseGroup(groupNumber);
 						currentRow.lookForOtherTablesToSave = false;
 						saveRowList.Add(currentRow);
