@@ -101,9 +101,10 @@ namespace BusinessObjects
 						otherItem.ForceDataBaseGroup(groupNo);
 						// If the row is missing in the other group it is inserted there under the
 						// same key. Group 0 is never given such an insert; if the load fails
-						// there, the empty entity is still added and saved.
-						if (!otherItem.LoadByPrimaryKey(this.IdRateLevyRate) && groupNo != 0)
+						// there, nothing is saved to that group.
+						if (!otherItem.LoadByPrimaryKey(this.IdRateLevyRate))
 						{
+							if (groupNo == 0) continue;
 							otherItem = (RateLevyRate)this.Clone<RateLevyRate>();
 							otherItem.IdRateLevyRate = this.IdRateLevyRate;
 							// Auto increment is turned off so the insert keeps this key instead of
