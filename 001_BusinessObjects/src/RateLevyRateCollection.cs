@@ -72,6 +72,7 @@ namespace BusinessObjects
 					item.ForceDataBaseGroup(this.forceDatabaseGroup);
 					item.Save();
 				}
+				base.Save();
 				return;
 			}
 			DateTime dbStartQuery = DateTime.UtcNow;
