@@ -49,14 +49,12 @@ namespace BusinessObjects
 		/// <typeparam name="T">must derive from esEntity and Generated from EntityGenerator</typeparam>
 		public override T Clone<T>()
 		{
-			// Copies every column whose name starts with "id" in any letter case except keys, so
-			// the copy gets a new key on insert; any non-key column named that way is skipped as
-			// well.
+			// Copies every column except the primary key, so the copy gets a new key on insert.
 			T entity = Activator.CreateInstance<T>();
 
 			foreach (string columnName in GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id"))
+				if (!string.Equals(columnName, "IdRateServiceLevel", StringComparison.OrdinalIgnoreCase))
 				{
 					object colval = GetColumn(columnName);
 					entity.SetColumn(columnName, colval);
@@ -74,7 +72,7 @@ namespace BusinessObjects
 			// loaded row keeps its own key and row state.
 			foreach (string columnName in GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id"))
+				if (!string.Equals(columnName, "IdRateServiceLevel", StringComparison.OrdinalIgnoreCase))
 				{
 					object colval = GetColumn(columnName);
 					entity.SetColumn(columnName, colval);
