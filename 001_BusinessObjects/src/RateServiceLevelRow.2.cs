@@ -594,8 +594,8 @@ namespace BusinessObjects
 			esParameters parms = new esParameters();
 			parms.Add("IdRateServiceLevel",idRateServiceLevel);		parms.Add("RateServiceLevelRowStatus",rateServiceLevelRowStatus);		
 
-			// Passes the service level and status as parameters to the primary-key procedure name.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// Loads by service level and status through the dynamic query.
+			return LoadByIdRateServiceLevelRateServiceLevelRowStatusDynamic(idRateServiceLevel, rateServiceLevelRowStatus);
 		}
 
 		#endregion
