@@ -207,9 +207,10 @@ namespace BusinessObjects
 		    DateTime dtStart = DateTime.UtcNow;
 
 			this.query = query;
-			// Adopts the query's database group so that entities loaded below and later saves use
-			// the same group the query was routed to.
-			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
+			// Adopts the query's database group, when it has one; a query with none is given this
+			// collection's group, so the rows are read from and later saved to the same group.
+			if(this.query.forceDatabaseGroup > 0) this.forceDatabaseGroup = this.query.forceDatabaseGroup;
+			else if(this.forceDatabaseGroup > 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.InitQuery(this.query);
 		    bool r = this.Query.Load();
 
