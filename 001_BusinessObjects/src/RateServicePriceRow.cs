@@ -187,8 +187,21 @@ namespace BusinessObjects
 					row.Meta.Columns.FindByColumnName("IdRateServicePriceRow").IsAutoIncrement=false;
 				}
 
+				CopyForeignKeys(row);
 				row.Save();
 			}
+		}
+
+		/// <summary>
+		/// Copies this row's foreign key values onto a copy saved in another group.
+		/// </summary>
+		private void CopyForeignKeys(RateServicePriceRow target)
+		{
+			target.IdRateServicePrice = this.IdRateServicePrice;
+			target.IdRateServiceRoute = this.IdRateServiceRoute;
+			target.IdClient = this.IdClient;
+			target.IdRate = this.IdRate;
+			target.IdRateServiceType = this.IdRateServiceType;
 		}
 		#endregion
 
