@@ -52,8 +52,7 @@ namespace BusinessObjects
 		#region Clone
 
 		/// <summary>
-		/// Copies every column except those whose name starts with "id" in any case, so IdClient
-		/// and IdRateSchedule are left unset as well as the key.
+		/// Copies every column except the key IdRateServicePriceRowOverride.
 		/// </summary>
 		override public T Clone<T>()
 		{
@@ -61,7 +60,7 @@ namespace BusinessObjects
 
 			foreach (var column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!column.Equals("IdRateServicePriceRowOverride", StringComparison.OrdinalIgnoreCase))
 				{
 					var columnvalue = GetColumn(column);
 
@@ -76,7 +75,7 @@ namespace BusinessObjects
 		{
 			foreach (var column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!column.Equals("IdRateServicePriceRowOverride", StringComparison.OrdinalIgnoreCase))
 				{
 					var columnvalue = GetColumn(column);
 
