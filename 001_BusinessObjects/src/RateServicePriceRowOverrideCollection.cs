@@ -38,8 +38,8 @@ namespace BusinessObjects
         {
             this.es.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, this.forceDatabaseGroup, "RateServicePriceRowOverride", "Save");
             // When the table is shared with other database groups, each entity saves itself so
-            // that any cross-group copy logic it has runs, and the batch path below is skipped
-            // entirely.
+            // that any cross-group copy logic it has runs; rows marked deleted, which enumeration
+            // skips, are then written by the base save, and the batch path below is skipped.
             if (SessionData.IfCommonSavetoOtherGroupNumbers("RateServicePriceRowOverride", this.forceDatabaseGroup).Count > 0)
             {
                 foreach (RateServicePriceRowOverride entity in this)
@@ -48,6 +48,7 @@ namespace BusinessObjects
                     entity.Save();
                 }
 
+                base.Save();
                 return;
             }
 
