@@ -41,9 +41,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Copies every column except those whose name starts with "id" (any case), so keys and
-		/// foreign keys such as IdRate and IdRateServiceRoute are left at their defaults on the new
-		/// record.
+		/// Copies every column except the primary key IdRateServiceRouteExtraCharge, which is left
+		/// at its default on the new record.
 		/// </summary>
 		public override T Clone<T>()
 		{
@@ -51,7 +50,7 @@ namespace BusinessObjects
 			foreach(String columnList in GetCurrentListOfColumns())
 			{
 				
-				if (!columnList.ToLower().StartsWith("id"))
+				if (!String.Equals(columnList, "IdRateServiceRouteExtraCharge", StringComparison.OrdinalIgnoreCase))
 				{
 					object columnValue = GetColumn(columnList);
 					dbRecord.SetColumn(columnList, columnValue);
@@ -61,8 +60,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Same column copy as Clone&lt;T&gt;, but into an existing entity, so columns starting
-		/// with "id" keep the target's values.
+		/// Same column copy as Clone&lt;T&gt;, but into an existing entity, so the primary key
+		/// keeps the target's value.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
@@ -70,7 +69,7 @@ namespace BusinessObjects
 			foreach(String columnList in GetCurrentListOfColumns())
 			{
 				
-				if (!columnList.ToLower().StartsWith("id"))
+				if (!String.Equals(columnList, "IdRateServiceRouteExtraCharge", StringComparison.OrdinalIgnoreCase))
 				{
 					object columnValue = GetColumn(columnList);
 					entity.SetColumn(columnList, columnValue);
@@ -119,8 +118,8 @@ namespace BusinessObjects
 						// Set on whichever entity was kept, the loaded row or the new copy, so its
 						// Save does no fan-out.
 						checkOtherDataInsertGrps.lookForOtherTablesToSave=false; 
-						// Overwrites the non-"id" columns with this row's current values while the
-						// loaded row's keys stay as loaded.
+						// Overwrites all columns but the primary key with this row's current values
+						// while the loaded row's primary key stays as loaded.
 						this.Clone(checkOtherDataInsertGrps);
 						additionalDataGroups.Add(checkOtherDataInsertGrps);
 					}
