@@ -52,9 +52,9 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies every column whose name does not start with "id" in any case, so the key and
-		/// IdSuburbs, IdZone, IdRate, IdRateSchedule and IdRateServiceRoute are left unset on the
-		/// copy.
+		/// Copies every column except the key IdRateServiceRouteSuburbOverride, so the key is
+		/// left unset on the copy while IdSuburbs, IdZone, IdRate, IdRateSchedule and
+		/// IdRateServiceRoute are copied.
 		/// </summary>
 		override public T Clone<T>()
 		{
@@ -63,7 +63,7 @@ namespace BusinessObjects
 
 			foreach (string s in collection)
 			{
-				if (s.ToLower().StartsWith("id") == false)
+				if (string.Equals(s, "IdRateServiceRouteSuburbOverride", StringComparison.OrdinalIgnoreCase) == false)
 				{
 					var o = this.GetColumn(s);
 					clonedEntity.SetColumn(s, o);
@@ -74,8 +74,8 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Overwrites the same non-id columns on an existing entity. Key and id columns on the
-		/// target keep whatever values they already had.
+		/// Overwrites the same columns on an existing entity. Its key keeps whatever value it
+		/// already had.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
@@ -83,7 +83,7 @@ namespace BusinessObjects
 
 			foreach (string s in collection)
 			{
-				if (s.ToLower().StartsWith("id") == false)
+				if (string.Equals(s, "IdRateServiceRouteSuburbOverride", StringComparison.OrdinalIgnoreCase) == false)
 				{
 					var o = this.GetColumn(s);
 					entity.SetColumn(s, o);
@@ -129,8 +129,7 @@ namespace BusinessObjects
 							if (o.LoadByPrimaryKey(this.IdRateServiceRouteSuburbOverride) == false)
 							{
 								// Group 0 is never given an insert here. When the row is missing
-								// there, the unloaded entity still goes into the list with only
-								// non-id columns set.
+								// there, that group is skipped.
 								if (groupToSave != 0)
 								{
 									o = this.Clone<RateServiceRouteSuburbOverride>();
@@ -141,11 +140,15 @@ namespace BusinessObjects
 									o.ForceDataBaseGroup(groupToSave);
 									o.RowState = esDataRowState.Added;
 								}
+								else
+								{
+									continue;
+								}
 
 							}
 
 							o.lookForOtherTablesToSave = false;
-							// Runs after the key and state are set, so only non-id values are
+							// Runs after the key and state are set, so every column but the key is
 							// copied and the key set above stays in place.
 							this.Clone(o);
 
