@@ -54,6 +54,8 @@ namespace BusinessObjects
                     item.ForceDataBaseGroup(forceDatabaseGroup);
                     item.Save();
                 }
+                // Rows marked for deletion are not enumerated above, so the base save writes them.
+                base.Save();
                 // Item saves do their own change and performance logging, so returning here avoids
                 // logging twice.
                 return;
