@@ -99,8 +99,8 @@ namespace BusinessObjects
                         // key, keeping ids the same across groups.
                         if (!(item.LoadByPrimaryKey(this.IdRateTax)))
                         {
-                            // For group 0 a missing row is not created; the copy that was loaded
-                            // is kept as it is.
+                            // For group 0 a missing row is not created, and nothing is queued
+                            // for that group.
                             if (db != 0)
                             {
                                 item = this.Clone<RateTax>();
@@ -110,6 +110,10 @@ namespace BusinessObjects
                                 item.Meta.Columns.FindByColumnName("IdRateTax").IsAutoIncrement = false;
                                 item.ForceDataBaseGroup(db);
                                 item.RowState = esDataRowState.Added;
+                            }
+                            else
+                            {
+                                continue;
                             }
                         }
                         item.lookForOtherTablesToSave = false;
@@ -158,6 +162,8 @@ namespace BusinessObjects
                     item.IdRateTax = this.IdRateTax;
                     item.Meta.Columns.FindByColumnName("IdRateTax").IsAutoIncrement = false;
                 }
+                // The clones skip IdClient, so the client is copied onto every linked row.
+                item.IdClient = this.IdClient;
                 item.Save();
             }
         }
