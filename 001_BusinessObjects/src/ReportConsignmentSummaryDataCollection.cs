@@ -50,6 +50,7 @@ namespace BusinessObjects
 					entity.ForceDataBaseGroup(this.forceDatabaseGroup);
 					entity.Save();
 				}
+				base.Save();
 				return;
 			}
 			// Changes are logged before base.Save, while the row states still show what changed.
