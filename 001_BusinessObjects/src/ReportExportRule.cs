@@ -40,12 +40,12 @@ namespace BusinessObjects
 		{
 			T entity = new T();
 		
-			// Any column whose name starts with "id", in any case, is skipped, including foreign
-			// keys such as IdClient and IdCloudPrinter, so the copy leaves them unset.
+			// Only the key column IdReportExportRule is skipped; foreign keys such as IdClient
+			// and IdCloudPrinter are copied.
 			foreach(string columnName in this.GetCurrentListOfColumns())
 			{
 				//Don't clone *Id field as we do not want any conflict when it gets saved
-				if(!columnName.ToLower().StartsWith("id"))
+				if(!columnName.Equals("IdReportExportRule", StringComparison.OrdinalIgnoreCase))
 				{
 					object columnValue = this.GetColumn(columnName);
 					((esEntity)(esEntity)entity).SetColumn(columnName, columnValue);
@@ -56,7 +56,7 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Copies column values onto an existing entity, with the same "id" prefix rule as the
+		/// Copies column values onto an existing entity, with the same key column rule as the
 		/// generic Clone.
 		/// </summary>
 		public void Clone(esEntity entity)
@@ -64,7 +64,7 @@ namespace BusinessObjects
 			foreach(string columnName in this.GetCurrentListOfColumns())
 			{
 				//Don't clone *Id field as we do not want any conflict when it gets saved
-				if(!columnName.ToLower().StartsWith("id"))
+				if(!columnName.Equals("IdReportExportRule", StringComparison.OrdinalIgnoreCase))
 				{
 					object columnValue = this.GetColumn(columnName);
 					((esEntity)(esEntity)entity).SetColumn(columnName, columnValue);
@@ -105,8 +105,8 @@ namespace BusinessObjects
                         {
                             //clone the data and assign a state as added.
                             otherESEntity = this.Clone<ReportExportRule>();
-                            // The id is set explicitly here because the clone above skips every
-                            // column whose name starts with "id".
+                            // The id is set explicitly here because the clone above skips the
+                            // key column.
                             otherESEntity.IdReportExportRule = this.IdReportExportRule;
                             // Turning off auto-increment lets the copied row keep the same key
                             // value in the other group instead of getting a new one, so the rule
@@ -119,7 +119,7 @@ namespace BusinessObjects
                         // base.Save and does not fan out to the other groups again.
                         otherESEntity.lookForOtherTablesToSave = false; // once changed save the state. Stop recursive
                         // Copies the current values over the loaded row so the other group ends up
-                        // matching this one; id columns are again left untouched.
+                        // matching this one; the key column is again left untouched.
                         this.Clone(otherESEntity);
                         lstESEntity.Add(otherESEntity);
                     }
