@@ -91,13 +91,14 @@ namespace BusinessObjects
 						record.ForceDataBaseGroup(groupNumber);
 						// If another group has no row with this key, a Modified row is inserted
 						// there as a new row with the same key. Group 0 is the exception: a
-						// missing row there gets no insert, and the unloaded record is still
-						// queued with the current values.
-						if (!record.LoadByPrimaryKey(this.IdRouteTable) &&
-							groupNumber != 0)
+						// missing row there gets no insert, and nothing is queued for it.
+						if (!record.LoadByPrimaryKey(this.IdRouteTable))
 						{
+							if (groupNumber == 0)
+								continue;
 							record = this.Clone<RouteTable>();
 							record.IdRouteTable = this.IdRouteTable;
+							record.IdClient = this.IdClient;
 							// The copy must keep the key taken from this row. With auto-increment
 							// left on, the insert would be given a new key in the target group.
 							record.Meta.Columns.FindByColumnName("IdRouteTable").IsAutoIncrement = false;
@@ -113,6 +114,7 @@ namespace BusinessObjects
 					else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Added)
 					{
 						var record = this.Clone<RouteTable>();
+						record.IdClient = this.IdClient;
 						record.ForceDataBaseGroup(groupNumber);
 						record.lookForOtherTablesToSave = false;
 						otherGroupDataToSave.Add(record);
