@@ -163,6 +163,8 @@ namespace BusinessObjects
 	                newData.IdRouteTableTimes = this.IdRouteTableTimes;
 					newData.Meta.Columns.FindByColumnName("IdRouteTableTimes").IsAutoIncrement = false;
 				}
+				// Clone skips "id" columns, so the parent link is copied here from the saved row.
+				newData.IdRouteTable = this.IdRouteTable;
 			    newData.Save();
             	
             }
