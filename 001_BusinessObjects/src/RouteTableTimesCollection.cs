@@ -37,8 +37,8 @@ namespace BusinessObjects
 			this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL1, this.forceDatabaseGroup, "RouteTableTimes", "Save");
         	
 			// When copy databases are configured, each row is saved on its own so its Save fans
-			// out to the copies; the batch save, logging and timing below are skipped for this
-			// path.
+			// out to the copies; the batch save then persists the remaining deletions, and the
+			// logging and timing below are skipped for this path.
 			if (DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("RouteTableTimes", forceDatabaseGroup).Count > 0)
 			{
 				foreach (RouteTableTimes newData in this)
@@ -46,6 +46,7 @@ namespace BusinessObjects
 	            	newData.ForceDataBaseGroup(this.forceDatabaseGroup);
 	            	newData.Save();
 	            }
+	            base.Save();
 	        	return;
 			}
         	
