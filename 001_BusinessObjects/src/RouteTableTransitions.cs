@@ -140,6 +140,16 @@ namespace BusinessObjects
                         copyEntity2.lookForOtherTablesToSave = false;
                         copyPointsToSave.Add(copyEntity2);
                     }
+                    if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Deleted)
+                    {
+                        var copyEntity2 = new RouteTableTransitions();
+                        copyEntity2.ForceDataBaseGroup(otherGroupNumber);
+                        copyEntity2.IdRouteTableTransitions = this.IdRouteTableTransitions;
+                        copyEntity2.AcceptChanges();
+                        copyEntity2.MarkAsDeleted();
+                        copyEntity2.lookForOtherTablesToSave = false;
+                        copyPointsToSave.Add(copyEntity2);
+                    }
                 }
             }
             else
