@@ -231,7 +231,7 @@ namespace BusinessObjects
 		public virtual bool LoadByRunsheetCreatedDateIdClient(System.DateTime runsheetCreatedDate, long idClient)
 		{
 			// The connection's access type picks the path: dynamic SQL builds a filtered query,
-			// anything else calls a stored procedure with named parameters.
+			// anything else goes through the stored-procedure loader, which runs the same filter.
 			if (this.es.Connection.SqlAccessType == EntitySpaces.Interfaces.esSqlAccessType.DynamicSQL)
 				return this.LoadByRunsheetCreatedDateIdClientDynamic(runsheetCreatedDate, idClient);
 			else
@@ -251,10 +251,10 @@ namespace BusinessObjects
 		private bool LoadByRunsheetCreatedDateIdClientStoredProcedure(System.DateTime runsheetCreatedDate,  long idClient)
 		{
 			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-			// Parameter names must match the stored procedure's parameter names exactly.
+			// No procedure loads by these columns, so the dynamic query is used.
 			parms.Add("RunsheetCreatedDate",  runsheetCreatedDate);
 			parms.Add("IdClient",  idClient);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByRunsheetCreatedDateIdClientDynamic(runsheetCreatedDate, idClient);
 		}
 		#endregion
 		
@@ -363,7 +363,7 @@ namespace BusinessObjects
 			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
 			parms.Add("IdClient",  idClient);
 			parms.Add("RunsheetNumber",  runsheetNumber);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdClientRunsheetNumberDynamic(idClient, runsheetNumber);
 		}
 		#endregion
 		
