@@ -147,6 +147,8 @@ namespace BusinessObjects
 				if (newItem)
 				{
 					item.IdRunsheetMobileLog = this.IdRunsheetMobileLog;
+					item.IdClient = this.IdClient;
+					item.IdUser = this.IdUser;
 					item.Meta.Columns.FindByColumnName("IdRunsheetMobileLog").IsAutoIncrement = false;
 				}
 				item.Save();
