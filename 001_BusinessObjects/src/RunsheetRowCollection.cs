@@ -43,7 +43,7 @@ namespace BusinessObjects
         {
             base.es.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, forceDatabaseGroup, "RunsheetRow", "Save");
             // When other groups share the table, each row saves on its own so it can be
-            // replicated; the batch save and its logging are then skipped.
+            // replicated; the batch save then only writes deleted rows and its logging is skipped.
             if (SessionData.IfCommonSavetoOtherGroupNumbers("RunsheetRow", forceDatabaseGroup).Count > 0)
             {
                 foreach (RunsheetRow entity in this)
@@ -53,6 +53,7 @@ namespace BusinessObjects
                     entity.ForceDataBaseGroup(forceDatabaseGroup);
                     entity.Save();
                 }
+                base.Save();
                 return;
             }
 
