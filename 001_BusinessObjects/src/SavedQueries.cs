@@ -102,8 +102,10 @@ namespace BusinessObjects
 				    {
 						SavedQueries newInstance = new SavedQueries();
 						newInstance.ForceDataBaseGroup(otherGroupToMergeInto);
-						if (!newInstance.LoadByPrimaryKey(this.IdSavedQueries) && otherGroupToMergeInto != 0) // only save if not there! Commons should be read only
+						if (!newInstance.LoadByPrimaryKey(this.IdSavedQueries)) // only save if not there! Commons should be read only
 						{
+							if (otherGroupToMergeInto == 0)
+								continue;
 							// need to save because common not in table 
 							newInstance = this.Clone<SavedQueries>();
 						    newInstance.IdSavedQueries = this.IdSavedQueries;
@@ -166,6 +168,10 @@ namespace BusinessObjects
 			            dataToBeSavedToOtherGroups.IdSavedQueries = this.IdSavedQueries;
 			            dataToBeSavedToOtherGroups.Meta.Columns.FindByColumnName("IdSavedQueries").IsAutoIncrement = false;
 			    	}
+			    	// Clone skips the client and user links, so they are copied here, after base.Save
+			    	// has applied any key taken from a parent saved first.
+			    	dataToBeSavedToOtherGroups.IdClient = this.IdClient;
+			    	dataToBeSavedToOtherGroups.IdUser = this.IdUser;
 			    
 			        dataToBeSavedToOtherGroups.Save();
                 }
