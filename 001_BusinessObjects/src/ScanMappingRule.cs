@@ -167,8 +167,8 @@ namespace BusinessObjects
             {
                 //Regular Processing
                 base.Save();
-                // A copy skips change and timing logs and the checksum step of
-                // Save(esSqlAccessType).
+                // A copy skips change and timing logs; base.Save() goes through the
+                // Save(esSqlAccessType) override above, which refreshes the checksum.
                 return;
             }
 
