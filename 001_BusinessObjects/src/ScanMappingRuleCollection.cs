@@ -74,8 +74,8 @@ namespace BusinessObjects
 				DateTime startTime = DateTime.UtcNow;
 				List<DataAccess.LoggingBase> changeLogsList = new List<DataAccess.LoggingBase>();
 
-				// Checksums are not recalculated on this path; only change logs are gathered
-				// before the save.
+				// Only change logs are gathered before the save; base.Save() goes through the
+				// Save(esSqlAccessType, bool) override above, which recalculates the checksums.
 				foreach (ScanMappingRule scanMappingRule in this)
 				{
 					scanMappingRule.LogChanges(changeLogsList);
