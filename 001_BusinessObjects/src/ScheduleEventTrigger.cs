@@ -39,7 +39,7 @@ namespace BusinessObjects
             T ScheduleEventTrigger = new T();
             foreach (string columnName in base.GetCurrentListOfColumns())
             {
-                if (!columnName.ToLower().StartsWith("id"))
+                if (!String.Equals(columnName, ScheduleEventTriggerMetadata.ColumnNames.IdScheduleEventTrigger, StringComparison.OrdinalIgnoreCase))
                 {
                     object value = GetColumn(columnName);
                     ScheduleEventTrigger.SetColumn(columnName, value);
@@ -52,7 +52,7 @@ namespace BusinessObjects
         {
             foreach (string columnName in base.GetCurrentListOfColumns())
             {
-                if (!columnName.ToLower().StartsWith("id"))
+                if (!String.Equals(columnName, ScheduleEventTriggerMetadata.ColumnNames.IdScheduleEventTrigger, StringComparison.OrdinalIgnoreCase))
                 {
                     object value = GetColumn(columnName);
                     entity.SetColumn(columnName, value);
@@ -107,8 +107,8 @@ namespace BusinessObjects
                             }
                         }
                         newObj.lookForOtherTablesToSave = false; // don't want to loop call this.
-                        // Non-id columns are copied over the loaded or rebuilt row, so the copy
-                        // ends with this row's current values.
+                        // All columns but the key are copied over the loaded or rebuilt row, so
+                        // the copy ends with this row's current values.
                         this.Clone(newObj);
                         extraSaves.Add(newObj);
                     }
@@ -165,6 +165,9 @@ namespace BusinessObjects
                         extraSave.IdScheduleEventTrigger = this.IdScheduleEventTrigger;
                         extraSave.Meta.Columns.FindByColumnName(ScheduleEventTriggerMetadata.ColumnNames.IdScheduleEventTrigger).IsAutoIncrement = false;
                     }
+                    // Copied again after base.Save, which may have taken the event key from a
+                    // parent saved first.
+                    extraSave.IdScheduleEvent = this.IdScheduleEvent;
 
                     //save the record
                     extraSave.Save();
