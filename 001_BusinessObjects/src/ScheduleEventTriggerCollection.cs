@@ -48,6 +48,7 @@ namespace BusinessObjects
                     obj.ForceDataBaseGroup(this.forceDatabaseGroup);
                     obj.Save();
                 }
+                base.Save();
                 return;
             }
 
