@@ -112,10 +112,11 @@ namespace BusinessObjects
                         ScheduleEventTriggerData lookforExisting = new ScheduleEventTriggerData();
                         lookforExisting.ForceDataBaseGroup(additionalInsertNumber);
                         bool result = lookforExisting.LoadByPrimaryKey(this.IdScheduleEventTriggerData);
-                        // Group 0 is never given a new row here; if the load fails there, the
-                        // unloaded entity is still filled with data and saved.
-                        if (!result && (additionalInsertNumber != 0))
+                        // Group 0 is never given a new row here; if the load fails there, no
+                        // copy is saved for it.
+                        if (!result)
                         {
+                            if (additionalInsertNumber == 0) continue;
                             lookforExisting = this.Clone<ScheduleEventTriggerData>();
                             lookforExisting.IdScheduleEventTriggerData = this.IdScheduleEventTriggerData;
                             // Turning off auto-increment makes the copy insert the given key, so
@@ -175,6 +176,11 @@ namespace BusinessObjects
                     obj.IdScheduleEventTriggerData = this.IdScheduleEventTriggerData;
                     obj.Meta.Columns.FindByColumnName("IdScheduleEventTriggerData").IsAutoIncrement = false;   // Don't Override the main Id
                 }
+                // Clone skips the foreign keys, so they are copied here, after base.Save has
+                // applied any pre-save parent key.
+                obj.IdScheduleEventTrigger = this.IdScheduleEventTrigger;
+                obj.IdScheduleEvent = this.IdScheduleEvent;
+                obj.IdClient = this.IdClient;
                 obj.Save();
             }
             // New Stuff End
