@@ -43,8 +43,8 @@ namespace BusinessObjects
 		#endregion
 		#region Clone
 		/// <summary>
-		/// Skips every column whose name starts with "id", which here includes IdUser as well as
-		/// the key, so clones leave IdUser unset.
+		/// Skips only the key column IdSecurityImpersonate, so clones carry IdUser and the other
+		/// columns.
 		/// </summary>
 		public override T Clone<T>()
 		{
@@ -52,7 +52,7 @@ namespace BusinessObjects
 			List<string> cols = base.GetCurrentListOfColumns();
 			foreach (String item in cols)
 			{
-				if (!item.ToLower().StartsWith("id"))
+				if (item.ToLower() != "idsecurityimpersonate")
 				{
 					object value = base.GetColumn(item);
 					temp.SetColumn(item, value);
@@ -61,14 +61,14 @@ namespace BusinessObjects
 			return temp;
 		}
 		/// <summary>
-		/// Also skips IdUser, so IdUser is never copied onto existing rows in other groups.
+		/// Also skips only the key, so IdUser is copied onto existing rows in other groups.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			List<string> cols = base.GetCurrentListOfColumns();
 			foreach (String item in cols)
 			{
-				if (!item.ToLower().StartsWith("id"))
+				if (item.ToLower() != "idsecurityimpersonate")
 				{
 					object value = this.GetColumn(item);
 					entity.SetColumn(item, value);
@@ -117,6 +117,15 @@ namespace BusinessObjects
 						newSecurityImpersonate.ForceDataBaseGroup(databaseGroupNumber);
 						newSecurityImpersonate.lookForOtherTablesToSave = false;
 						otherTablesToSave.Add(newSecurityImpersonate);
+					}
+					else if (this.RowState == esDataRowState.Deleted)
+					{
+						SecurityImpersonate deleteSecurityImpersonate = new SecurityImpersonate() { IdSecurityImpersonate = this.IdSecurityImpersonate };
+						deleteSecurityImpersonate.ForceDataBaseGroup(databaseGroupNumber);
+						deleteSecurityImpersonate.AcceptChanges();
+						deleteSecurityImpersonate.MarkAsDeleted();
+						deleteSecurityImpersonate.lookForOtherTablesToSave = false;
+						otherTablesToSave.Add(deleteSecurityImpersonate);
 					}
 				}
 			}
