@@ -102,9 +102,10 @@ namespace BusinessObjects
 						var newSecurityValueDB = new SecurityValue();
 						newSecurityValueDB.ForceDataBaseGroup(databaseGroup);
 						// A modified row missing from another group is added there with the same
-						// key, except in group 0, where the loaded (empty) entity is kept.
-						if(!newSecurityValueDB.LoadByPrimaryKey(IdSecurityValue) && databaseGroup != 0)
+						// key, except in group 0, which then gets no copy.
+						if(!newSecurityValueDB.LoadByPrimaryKey(IdSecurityValue))
 						{
+							if(databaseGroup == 0) continue;
 							newSecurityValueDB = Clone<SecurityValue>();
 							newSecurityValueDB.IdSecurityValue = IdSecurityValue;
 							// Auto-increment is turned off so the insert keeps this row's key
