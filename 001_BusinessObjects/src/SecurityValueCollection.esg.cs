@@ -47,12 +47,14 @@ namespace BusinessObjects
 		}
 				
 		/// <summary>
-		/// Page query built on a new SecurityValueQuery, which keeps that query's own connection.
+		/// Page query built on a new SecurityValueQuery, which keeps that query's own connection
+		/// unless a group is forced on the collection.
 		/// An empty orderByItem array means no ordering is added.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			SecurityValueQuery query = new SecurityValueQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
             if (orderByItem.Length != 0) query.OrderBy(orderByItem);
