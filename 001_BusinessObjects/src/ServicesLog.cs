@@ -31,12 +31,11 @@ namespace BusinessObjects
 
 		public override T Clone<T>()
 		{
-			// Columns starting with "id" are skipped, so IdServicesLog and IdServices are not
-			// copied.
+			// Only the key column IdServicesLog is skipped; IdServices is copied.
 			T clone = System.Activator.CreateInstance<T>();
 			foreach(var item in (this as esEntity).GetCurrentListOfColumns())
 			{
-				if (item.ToLower().StartsWith("id") == false)
+				if (item.ToLower() != "idserviceslog")
 				{
 					var value = (this as esEntity).GetColumn(item);
 					(clone as esEntity).SetColumn(item, value);
@@ -82,8 +81,7 @@ namespace BusinessObjects
 						// A row missing in another group is re-created there under the same key.
 						if (srec.LoadByPrimaryKey(this.IdServicesLog) == false)
 						{
-							// No new row is made for group 0; the record loaded there is still
-							// saved.
+							// No new row is made for group 0, and nothing is saved there.
 							if (item != 0) // item = 0 means original data no need to add with new schema id
 							{
 								//Create new ServicesLog
@@ -93,6 +91,10 @@ namespace BusinessObjects
 								srec.Meta.Columns.FindByColumnName("IdServicesLog").IsAutoIncrement = false;
 								srec.ForceDataBaseGroup(item);
 								srec.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
+							}
+							else
+							{
+								continue;
 							}
 						}
 						srec.lookForOtherTablesToSave = false;
