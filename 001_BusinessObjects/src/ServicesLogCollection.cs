@@ -30,9 +30,11 @@ namespace BusinessObjects
 
 		IEnumerator<ServicesLog> IEnumerable<ServicesLog>.GetEnumerator()
 		{
-			// Audit read logging is off during the walk and restored only when enumeration
-			// finishes.
+			// Audit read logging is off during the walk and restored when enumeration
+			// finishes or is abandoned.
 			esEntityCollectionWAuditLog.LogRead = false;
+			try
+			{
 			// The run-time column check happens only on the first enumeration.
 			if (!columnsListAreDeclared)
 			{
@@ -52,7 +54,11 @@ namespace BusinessObjects
 				yield return (ServicesLog)this[i];
 				i++;
 			}
-			esEntityCollectionWAuditLog.LogRead = true;
+			}
+			finally
+			{
+				esEntityCollectionWAuditLog.LogRead = true;
+			}
 		}
 
 		#endregion
