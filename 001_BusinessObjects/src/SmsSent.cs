@@ -41,7 +41,7 @@ namespace BusinessObjects
 			
 			foreach (string colName in base.GetCurrentListOfColumns())
 			{
-				if (!colName.ToLower().StartsWith("id"))
+				if (!colName.ToLower().StartsWith("id") || string.Equals(colName, SmsSentMetadata.ColumnNames.IdClient, StringComparison.OrdinalIgnoreCase))
 				{
 					var colObj = GetColumn(colName);
 
@@ -55,7 +55,7 @@ namespace BusinessObjects
 		{
 			foreach (string colName in base.GetCurrentListOfColumns())
 			{
-				if (!colName.ToLower().StartsWith("id"))
+				if (!colName.ToLower().StartsWith("id") || string.Equals(colName, SmsSentMetadata.ColumnNames.IdClient, StringComparison.OrdinalIgnoreCase))
 				{
 					var colObj = GetColumn(colName);
 
