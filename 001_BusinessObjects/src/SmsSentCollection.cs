@@ -38,6 +38,7 @@ namespace BusinessObjects
 					obj.ForceDataBaseGroup(forceDatabaseGroup);
 					obj.Save();
 				}
+				base.Save();
 				return;
 			}
 
