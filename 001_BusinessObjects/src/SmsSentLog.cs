@@ -99,6 +99,17 @@ namespace BusinessObjects
 						parentObj.lookForOtherTablesToSave = false;
 						otherGroupsList.Add(parentObj);
 					}
+					else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Deleted)
+					{
+						var parentObj = new SmsSentLog();
+						parentObj.ForceDataBaseGroup(dataGroup);
+						if (parentObj.LoadByPrimaryKey(this.IdSmsSentLog))
+						{
+							parentObj.lookForOtherTablesToSave = false;
+							parentObj.MarkAsDeleted();
+							otherGroupsList.Add(parentObj);
+						}
+					}
 				}
 			}
 			else
