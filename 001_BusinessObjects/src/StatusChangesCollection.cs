@@ -43,6 +43,8 @@ namespace BusinessObjects
                     entity.Save();
 
                 }
+                // Rows marked for deletion are not enumerated above; the collection save persists them.
+                base.Save();
                 return;
             }
 
