@@ -47,7 +47,7 @@ namespace BusinessObjects
 		        return;
 		    }
 		    // The checksum and search field are computed only while SaveNoChecks is false, and it
-		    // is set to true after every save of a changed row, so only the first such save on an
+		    // is set back to false after every save of a changed row, so each such save on an
 		    // instance recalculates them.
 		    if (!SaveNoChecks)
 		    {
@@ -55,9 +55,9 @@ namespace BusinessObjects
             }
 		    
 		    base.Save(sqlAccessType);
-		    // Set after the save, so later saves of the same instance keep the stored checksum and
-		    // search field even if the fields used to compute them have changed.
-		    SaveNoChecks = true;
+		    // Set after the save, so later saves of the same instance recompute the checksum and
+		    // search field from the fields as they are then.
+		    SaveNoChecks = false;
 		}
 
 		/// <summary>
@@ -200,6 +200,7 @@ namespace BusinessObjects
                         // Clone<T> skips every column starting with "id", so the copy has no key
                         // yet; it is filled in after this record is saved, in the loop below.
                         var record = this.Clone<StockServiceItem>();
+                        record.IdClient = this.IdClient;
                         record.ForceDataBaseGroup(dbGroup);
                         
                         record.lookForOtherTablesToSave = false;
