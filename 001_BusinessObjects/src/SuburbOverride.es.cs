@@ -804,9 +804,9 @@ namespace BusinessObjects
 			parms.Add("PostcodeText", postcodeText);
 			parms.Add("StateText", stateText);
 			parms.Add("SuburbOverrideStatus", suburbOverrideStatus);
-			// The parameter names must match those of the stored procedure named by
-			// spLoadByPrimaryKey.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// The filtered load runs as a dynamic query, because spLoadByPrimaryKey takes only
+			// the key.
+			return LoadByIdClientSuburbTextPostcodeTextStateTextSuburbOverrideStatusDynamic(idClient, suburbText, postcodeText, stateText, suburbOverrideStatus);
 		}
 		
 		#endregion
