@@ -217,7 +217,7 @@ namespace BusinessObjects
 			public const string IdCountry = "IdCountry";
 			public const string LimitIdClient = "LimitIdClient";
 			public const string SuburbLat = "SuburbLat";
-			public const string SuburbLong = "suburbLong";
+			public const string SuburbLong = "SuburbLong";
 			public const string SuburbLatLongSet = "SuburbLatLongSet";
 			public const string SuburbActive = "SuburbActive";
 		}
