@@ -105,8 +105,8 @@ namespace BusinessObjects
                         if (!entity.LoadByPrimaryKey(this.IdSystemWideSettings))
                         {
 #pragma warning disable 168
-                            // For group 0 a missing row is not inserted; the empty entity is still
-                            // filled and queued below.
+                            // For group 0 a missing row is not inserted, and nothing is queued for
+                            // that group.
                             if (val != 0)
                             {
                                 // Data was not found with ID above then make a copy of the Original Data into new above item
@@ -121,6 +121,10 @@ namespace BusinessObjects
                                 entity.ForceDataBaseGroup(val);
 
                                 entity.RowState = esDataRowState.Added;
+                            }
+                            else
+                            {
+                                continue;
                             }
 #pragma warning restore 168
                         }
