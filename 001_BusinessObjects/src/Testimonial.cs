@@ -52,8 +52,8 @@ namespace BusinessObjects
 		#region Clone Method
 
 		/// <summary>
-		/// Copies every column except those whose names start with "id", in any case, so the copy
-		/// gets no key and no foreign keys such as IdClient or ClientLogoIdFileLocation; callers
+		/// Copies every column except the IdTestimonial key, in any case, so the copy keeps its
+		/// foreign keys such as IdClient and ClientLogoIdFileLocation; callers
 		/// set the key themselves.
 		/// </summary>
 		public override T Clone<T>()
@@ -62,7 +62,7 @@ namespace BusinessObjects
 
 			foreach (string columnName in this.GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id"))
+				if (!string.Equals(columnName, "IdTestimonial", StringComparison.OrdinalIgnoreCase))
 				{
 					object value = this.GetColumn(columnName);
 					entity.SetColumn(columnName, value);
@@ -72,14 +72,14 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies the same non-id columns onto an existing entity without changing its row state
+		/// Copies the same non-key columns onto an existing entity without changing its row state
 		/// handling.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (string columnName in this.GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id"))
+				if (!string.Equals(columnName, "IdTestimonial", StringComparison.OrdinalIgnoreCase))
 				{
 					object value = this.GetColumn(columnName);
 					entity.SetColumn(columnName, value);
@@ -128,7 +128,7 @@ namespace BusinessObjects
                         }
 
                         otherTableEntity.lookForOtherTablesToSave = false;
-                        // Refreshes the non-id columns from this entity so the copy carries the
+                        // Refreshes the non-key columns from this entity so the copy carries the
                         // current values whether it was loaded or newly created.
                         Clone(otherTableEntity);
                         newEntities.Add(otherTableEntity);
