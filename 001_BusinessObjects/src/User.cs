@@ -53,14 +53,14 @@ namespace BusinessObjects
 
 		/// <summary>
 		/// Builds a CRC32 over the name fields and the current zone. A null zone counts as 0, so a
-		/// null zone and zone 0 give the same checksum. Example: first name "Al", short name "AB",
-		/// zone null gives the input "Al_Al_AB_0_".
+		/// null zone and zone 0 give the same checksum. Example: first name "Al", last name "Bo",
+		/// short name "AB", zone null gives the input "Al_Bo_AB_0_".
 		/// </summary>
 		internal static void CalcCrc(User obj)
 		{
 			string toCalc = 
 				  obj.UserFirstName + "_" 
-				+ obj.UserFirstName + "_" 
+				+ obj.UserLastName + "_" 
 				+ obj.UserShortName + "_" 
 				+ obj.UserCurrentIdZone.GetValueOrDefault(0) + "_";
 
