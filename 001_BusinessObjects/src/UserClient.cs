@@ -180,6 +180,10 @@ namespace BusinessObjects
                     otherTableClone.IdUserClient = this.IdUserClient;
                     otherTableClone.Meta.Columns.FindByColumnName("IdUserClient").IsAutoIncrement = false;
                 }
+                // Clone skips IdUser and IdClient, so they are copied here, after base.Save has
+                // applied any pre-save parent key.
+                otherTableClone.IdUser = this.IdUser;
+                otherTableClone.IdClient = this.IdClient;
 
 		        otherTableClone.Save();
             }
