@@ -86,10 +86,10 @@ namespace BusinessObjects
                         var testExsits = new UserClientRole();
                         testExsits.ForceDataBaseGroup(groupNumber);
                         // Group 0 is never given an insert copy here, so a row missing from group
-                        // 0 stays a plain load attempt rather than becoming an Added copy.
-                        if (!testExsits.LoadByPrimaryKey(this.IdUserClientRole)
-                            && groupNumber != 0 )
+                        // 0 is skipped rather than becoming an Added copy.
+                        if (!testExsits.LoadByPrimaryKey(this.IdUserClientRole))
                         {
+                            if (groupNumber == 0) continue;
                             testExsits = this.Clone<UserClientRole>();
                             testExsits.IdUserClientRole = IdUserClientRole;
                             // Turning off auto-increment on the copy keeps the key taken from this
