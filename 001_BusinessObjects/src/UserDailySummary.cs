@@ -162,11 +162,11 @@ namespace BusinessObjects
 						var tmp = new UserDailySummary();
 						tmp.ForceDataBaseGroup(commonSavetoOtherGroup);
 						bool checkLoad = tmp.LoadByPrimaryKey(this.IdUserDailySummary);
-						// Group 0 is left out of the rebuild, so a row missing there keeps the
-						// empty loaded instance. That instance is still filled by Clone below and
-						// queued.
-						if (!checkLoad && commonSavetoOtherGroup != 0)
+						// Group 0 is left out of the rebuild, so a row missing there gets no
+						// copy.
+						if (!checkLoad)
 						{
+							if (commonSavetoOtherGroup == 0) continue;
 							// If the row is missing in that group, it is rebuilt as an insert: a
 							// full copy with the same key, auto-increment off, and state set to
 							// Added. That way the save inserts it under the same key instead of
@@ -234,6 +234,10 @@ namespace BusinessObjects
 				{
 					obj.IdUserDailySummary = IdUserDailySummary;
 					obj.Meta.Columns.FindByColumnName("IdUserDailySummary").IsAutoIncrement = false;
+					// Clone skips IdUser and IdClient; they are taken after base.Save(), which
+					// may have applied the key of a user saved first.
+					obj.IdUser = this.IdUser;
+					obj.IdClient = this.IdClient;
 				}
 				// Each copy is saved only after this row's own save, so for a new row the copies
 				// take the key the database has just assigned.
