@@ -622,8 +622,10 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem)
 		{			
 			// Paged queries are built fresh and run on the query's default read-only connection
-			// with group 0.
+			// with group 0, or on the collection's forced group when one is set.
 			UserPasswordResetQuery query = new UserPasswordResetQuery();
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -643,6 +645,8 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, EntitySpaces.DynamicQuery.esOrderByDirection direction)
 		{
 			UserPasswordResetQuery query = new UserPasswordResetQuery();
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -692,6 +696,8 @@ namespace BusinessObjects
 		public virtual bool LoadPageByUserPasswordCode(System.String userPasswordCode, int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem)
 		{			
 			UserPasswordResetQuery query = new UserPasswordResetQuery();
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -712,6 +718,8 @@ namespace BusinessObjects
 		public virtual bool LoadPageByUserPasswordCode(System.String userPasswordCode, int pageSize, int pageNumber, string columnName, EntitySpaces.DynamicQuery.esOrderByDirection direction)
 		{
 			UserPasswordResetQuery query = new UserPasswordResetQuery();
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -737,6 +745,8 @@ namespace BusinessObjects
 		{
 	       	DateTime dtStart = DateTime.UtcNow;
 			UserPasswordResetQuery query = new UserPasswordResetQuery();
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			query.es.CountAll = true;
 
@@ -775,6 +785,8 @@ namespace BusinessObjects
 		private bool LoadByUserPasswordCodeDynamic(System.String userPasswordCode)
 		{
 			UserPasswordResetQuery query = new UserPasswordResetQuery();
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			query.Where(query.UserPasswordCode == userPasswordCode);
 
