@@ -128,6 +128,10 @@ namespace BusinessObjects
 								Tmp.ForceDataBaseGroup(otherGroupDatabase);
 								Tmp.RowState = esDataRowState.Added;
 							}
+							else
+							{
+								continue;
+							}
 						}
 						
 						Tmp.lookForOtherTablesToSave = false;
