@@ -38,8 +38,8 @@ namespace BusinessObjects
 	    }
 	
 		/// <summary>
-		/// Copies every column except those whose name starts with "id" in any case, so keys and
-		/// columns such as IdClient or IdUser are left at their defaults in the copy.
+		/// Copies every column except the primary key IdUserWorkloadLink, which is left at its
+		/// default in the copy.
 		/// </summary>
 		public override T Clone<T>()
 		{
@@ -47,7 +47,7 @@ namespace BusinessObjects
 
 			foreach (string field in this.GetCurrentListOfColumns())
 			{
-				if (!field.ToLower().StartsWith("id"))
+				if (!string.Equals(field, "IdUserWorkloadLink", StringComparison.OrdinalIgnoreCase))
 				{
 					var value = this.GetColumn(field);
                     dynClone.SetColumn(field, value);
@@ -57,13 +57,13 @@ namespace BusinessObjects
 		}
 
 	    /// <summary>
-	    /// Copies the same non-"id" columns into an existing entity, keeping its key and row state.
+	    /// Copies the same non-key columns into an existing entity, keeping its key and row state.
 	    /// </summary>
 	    public void Clone(EntitySpaces.Core.esEntity entity)
 	    {
 	        foreach (string field in this.GetCurrentListOfColumns())
 	        {
-	            if (!field.ToLower().StartsWith("id"))
+	            if (!string.Equals(field, "IdUserWorkloadLink", StringComparison.OrdinalIgnoreCase))
 	            {
 	                var value = this.GetColumn(field);
 	                entity.SetColumn(field, value);
