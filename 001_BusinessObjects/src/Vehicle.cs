@@ -135,6 +135,7 @@ namespace BusinessObjects
             // row state checks below run against the database group this instance belongs to,
             // including any group forced through forceDatabaseGroup.
             this.es.Connection.Name = SessionData.Instance.GetSqlConnName(SessionData.SQL1, forceDatabaseGroup, "Vehicle", "Save");
+            CalcCrc( this );
 
             // RowState must be read here, before base.Save, because a successful save turns an
             // added row into an unchanged one; the copies for the other groups need to know
