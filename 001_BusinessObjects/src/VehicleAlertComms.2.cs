@@ -504,9 +504,10 @@ namespace BusinessObjects
 					int pageNumber,
 					params esOrderByItem[] orderByItem)
 		{
-			// These page queries are never forced to a group, so they use the read-only connection
-			// for the default group whatever the collection's forceDatabaseGroup holds.
+			// These page queries are forced to the collection's forceDatabaseGroup when it is above 0,
+			// so Load keeps that group and the rows come from its database; group 0 stays read-only.
 			VehicleAlertCommsQuery query = new VehicleAlertCommsQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// An empty orderByItem array leaves the page query without an ORDER BY; paging order
@@ -523,6 +524,7 @@ namespace BusinessObjects
 					esOrderByDirection direction)
 		{
 			VehicleAlertCommsQuery query = new VehicleAlertCommsQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// Only the exact empty string skips ordering; a null column name is passed on to
