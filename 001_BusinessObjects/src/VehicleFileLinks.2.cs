@@ -103,8 +103,7 @@ namespace BusinessObjects
                     {
                         VehicleFileLinks other = new VehicleFileLinks();
                         other.ForceDataBaseGroup(oth);
-                        // When the load fails and the group is 0, the empty entity is still filled
-                        // by Clone and then saved later in this method.
+                        // When the load fails and the group is 0, no copy is made for that group.
                         if (!other.LoadByPrimaryKey(this.IdVehicleFileLinks))
                         {
                             if (oth != 0)
@@ -117,16 +116,24 @@ namespace BusinessObjects
                                 other.ForceDataBaseGroup(oth);
                                 other.RowState = esDataRowState.Added;
                             }
+                            else
+                            {
+                                continue;
+                            }
                         }
                         other.lookForOtherTablesToSave = false;
                         // The current non-id values are copied onto the other row whether it was
                         // loaded or newly created.
                         this.Clone(other);
+                        other.IdVehicle = this.IdVehicle;
+                        other.IdFileLocation = this.IdFileLocation;
                         otherEntityList.Add(other);
                     }
                     else if (this.RowState == esDataRowState.Added)
                     {
                         VehicleFileLinks other = this.Clone<VehicleFileLinks>();
+                        other.IdVehicle = this.IdVehicle;
+                        other.IdFileLocation = this.IdFileLocation;
                         other.ForceDataBaseGroup(oth);
                         other.lookForOtherTablesToSave = false;
                         otherEntityList.Add(other);
