@@ -52,9 +52,9 @@ namespace BusinessObjects
 
             foreach (var key in mappings)
             {
-                // Every column whose name starts with "id", in any case, is skipped, so the key
-                // and all foreign keys (IdVehicle, IdClient, IdZone) are left unset on the copy.
-                if (key.ToLower().StartsWith("id"))
+                // Only the key IdVehicleHeadport is skipped, so it is left unset on the copy while
+                // the foreign keys (IdVehicle, IdClient, IdZone) are copied.
+                if (key.ToLower() == "idvehicleheadport")
                     continue;
 
                 var value = this.GetColumn(key);
@@ -65,7 +65,7 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Copies the non-id columns into an existing entity and leaves its keys untouched; Save
+        /// Copies every column except IdVehicleHeadport into an existing entity and leaves its key untouched; Save
         /// uses this to push current values onto a row loaded from another group.
         /// </summary>
         public void Clone(EntitySpaces.Core.esEntity entity)
@@ -74,7 +74,7 @@ namespace BusinessObjects
 
             foreach (var key in mappings)
             {
-                if (key.ToLower().StartsWith("id"))
+                if (key.ToLower() == "idvehicleheadport")
                     continue;
 
                 var value = this.GetColumn(key);
@@ -125,7 +125,7 @@ namespace BusinessObjects
 
                         //then set the values only present in the curren
                         t.lookForOtherTablesToSave = false;
-                        // Overwrites the non-id columns on t, whether t was loaded or cloned, with
+                        // Overwrites every column but the key on t, whether t was loaded or cloned, with
                         // this entity's current values.
                         Clone(t);
 
@@ -177,6 +177,10 @@ namespace BusinessObjects
                     t.IdVehicleHeadport = this.IdVehicleHeadport;
                     t.Meta.Columns.FindByColumnName("IdVehicleHeadport").IsAutoIncrement = false;
                 }
+                // base.Save() may have taken IdClient and IdVehicle from a parent saved first, so
+                // they are copied again here.
+                t.IdClient = this.IdClient;
+                t.IdVehicle = this.IdVehicle;
                 // Copies are saved only after this entity's own save has succeeded, so an
                 // exception thrown earlier leaves the other groups unchanged.
                 t.Save();
