@@ -50,10 +50,9 @@ namespace BusinessObjects
 
             foreach (var key in mappings)
             {
-                // Every column whose name starts with "id", in any case, is skipped, so the key
-                // and the foreign keys IdDevice, IdUser, IdClient and IdVehicle are left unset on
-                // the copy.
-                if (key.ToLower().StartsWith("id"))
+                // Only the key IdVehicleLoginHistory is skipped, so it is left unset on the copy;
+                // the foreign keys IdDevice, IdUser, IdClient and IdVehicle are copied.
+                if (string.Equals(key, "IdVehicleLoginHistory", StringComparison.OrdinalIgnoreCase))
                     continue;
 
                 var value = this.GetColumn(key);
@@ -64,7 +63,7 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Copies the non-id columns into an existing entity and leaves its keys untouched; Save
+        /// Copies the non-key columns into an existing entity and leaves its primary key untouched; Save
         /// uses this to push current values onto a row loaded from another group.
         /// </summary>
         public void Clone(EntitySpaces.Core.esEntity entity)
@@ -73,7 +72,7 @@ namespace BusinessObjects
 
             foreach (var key in mappings)
             {
-                if (key.ToLower().StartsWith("id"))
+                if (string.Equals(key, "IdVehicleLoginHistory", StringComparison.OrdinalIgnoreCase))
                     continue;
 
                 var value = this.GetColumn(key);
@@ -124,7 +123,7 @@ namespace BusinessObjects
 
                         //then set the values only present in the curren
                         t.lookForOtherTablesToSave = false;
-                        // Overwrites the non-id columns on t, whether t was loaded or cloned, with
+                        // Overwrites the non-key columns on t, whether t was loaded or cloned, with
                         // this entity's current values.
                         Clone(t);
 
