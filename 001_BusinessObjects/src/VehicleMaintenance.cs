@@ -41,22 +41,22 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Creates a new object of type T and copies every column that does not start with "id" into it.
+		/// Creates a new object of type T and copies every column that does not start with "id", plus IdVehicle, into it.
 		/// </summary>
 		/// <returns>Return a new object with the non-id column values copied</returns>
 
 		public override T Clone<T>()
 		{
-			// Only non-id columns are copied, so the new object keeps no key and the caller sets
-			// any ids it needs.
+			// Only non-id columns and the vehicle reference are copied, so the new object keeps no
+			// key and the caller sets any other ids it needs.
 			var o = System.Activator.CreateInstance<T>();
 
 			List<string> columns = GetCurrentListOfColumns();
 			foreach (var column in columns)
 			{
-				// The test ignores case, so "IdVehicle" and "idvehicle" are both skipped, along
-				// with any other column whose name begins with "id".
-				if (!column.ToLower().StartsWith("id"))
+				// The test ignores case, so any column whose name begins with "id" is skipped,
+				// except the IdVehicle column.
+				if (!column.ToLower().StartsWith("id") || column == VehicleMaintenanceMetadata.ColumnNames.IdVehicle)
 				{
 					Object value = this.GetColumn(column);
 					((EntitySpaces.Core.esEntity)(Object)o).SetColumn(column, value);
