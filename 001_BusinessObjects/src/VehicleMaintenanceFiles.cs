@@ -43,8 +43,8 @@ namespace BusinessObjects
 		}
 		
         /// <summary>
-        /// Copies every column except those whose name starts with "id" (case-insensitive), so the
-        /// new instance carries no primary or foreign keys and gets fresh ones on insert.
+        /// Copies every column except the primary key (case-insensitive), so the new instance
+        /// keeps its foreign keys and gets a fresh primary key on insert.
         /// </summary>
         public override T Clone<T>()
         {
@@ -52,10 +52,9 @@ namespace BusinessObjects
             List<string> list = GetCurrentListOfColumns();
             foreach (string item in list)
             {
-                // The prefix test also drops foreign keys such as IdVehicleMaintenance and
-                // IdFileLocation; any column added later whose name starts with "id" will not be
-                // copied either.
-                if (!item.ToLower().StartsWith("id"))
+                // Only the primary key is skipped; foreign keys such as IdVehicleMaintenance and
+                // IdFileLocation are copied.
+                if (!string.Equals(item, VehicleMaintenanceFilesMetadata.ColumnNames.IdVehicleMaintenanceFiles, StringComparison.OrdinalIgnoreCase))
                 {
                     object value = GetColumn(item);
                     newInstance.SetColumn(item, value);
@@ -65,15 +64,15 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Overwrites the non-"id" columns of an existing entity with this one's values, leaving
-        /// its keys as they were.
+        /// Overwrites the non-primary-key columns of an existing entity with this one's values,
+        /// leaving its primary key as it was.
         /// </summary>
         public void Clone(esEntity entity)
         {
             List<string> list = GetCurrentListOfColumns();
             foreach (string item in list)
             {
-                if (!item.ToLower().StartsWith("id"))
+                if (!string.Equals(item, VehicleMaintenanceFilesMetadata.ColumnNames.IdVehicleMaintenanceFiles, StringComparison.OrdinalIgnoreCase))
                 {
                     object value = GetColumn(item);
                     entity.SetColumn(item, value);
@@ -110,8 +109,7 @@ namespace BusinessObjects
                         // insert there with the same id, so the groups line up again.
                         if (!cev.LoadByPrimaryKey(IdVehicleMaintenanceFiles))
                         {
-                            // Group 0 gets no insert when the row is missing; the empty entity
-                            // loaded for it is still filled and added to the list below.
+                            // Group 0 gets no insert when the row is missing; it is skipped.
                             if (dataBaseGroup != 0)
                             {
                                 cev = Clone<VehicleMaintenanceFiles>();
@@ -121,6 +119,10 @@ namespace BusinessObjects
                                 cev.Meta.Columns.FindByColumnName("IdVehicleMaintenanceFiles").IsAutoIncrement = false;
                                 cev.ForceDataBaseGroup(dataBaseGroup);
                                 cev.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
+                            }
+                            else
+                            {
+                                continue;
                             }
                         }
                         cev.lookForOtherTablesToSave = false;
