@@ -108,8 +108,8 @@ namespace BusinessObjects
                         // insert there with the same id, so the groups line up again.
                         if (!cev.LoadByPrimaryKey(IdVehicleMaintenanceParts))
                         {
-                            // Group 0 gets no insert when the row is missing; the empty entity
-                            // loaded for it is still filled and added to the list below.
+                            // Group 0 gets no insert when the row is missing; it is skipped and
+                            // nothing is added to the list for it.
                             if (dataBaseGroup != 0)
                             {
                                 cev = Clone<VehicleMaintenanceParts>();
@@ -119,6 +119,10 @@ namespace BusinessObjects
                                 cev.Meta.Columns.FindByColumnName("IdVehicleMaintenanceParts").IsAutoIncrement = false;
                                 cev.ForceDataBaseGroup(dataBaseGroup);
                                 cev.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
+                            }
+                            else
+                            {
+                                continue;
                             }
                         }
                         cev.lookForOtherTablesToSave = false;
