@@ -103,10 +103,10 @@ namespace BusinessObjects
                         VehicleMaintenancePartsCategory objectToLoad = new VehicleMaintenancePartsCategory();
                         objectToLoad.ForceDataBaseGroup(dbGroup);
                         bool found = objectToLoad.LoadByPrimaryKey(this.IdVehicleMaintenancePartsCategory);
-                        // When the load fails in group 0, the unloaded object is still queued, and
-                        // the Clone call below fills it in.
-                        if (!found && dbGroup!=0) // if we dont have the record then we want to copy and add the record
+                        // When the load fails in group 0, nothing is queued for that group.
+                        if (!found) // if we dont have the record then we want to copy and add the record
                         {
+                            if (dbGroup == 0) continue;
                             objectToLoad = Clone<VehicleMaintenancePartsCategory>();
                             objectToLoad.IdVehicleMaintenancePartsCategory = this.IdVehicleMaintenancePartsCategory;
                             // Turned off so the copy is inserted with the same key as this row
