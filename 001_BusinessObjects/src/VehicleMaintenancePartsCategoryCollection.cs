@@ -52,6 +52,7 @@ namespace BusinessObjects
                     vehicleMaintenancePartsCategory.ForceDataBaseGroup(forceDatabaseGroup);
                     vehicleMaintenancePartsCategory.Save();
                 }
+                base.Save();
                 return;
             }
 
