@@ -102,12 +102,15 @@ namespace BusinessObjects
                         VehicleNotes objectToLoad = new VehicleNotes();
                         objectToLoad.ForceDataBaseGroup(dbGroup);
                         bool found = objectToLoad.LoadByPrimaryKey(this.IdVehicleNotes);
-                        // When the load fails in group 0, the unloaded object is still queued and
-                        // filled by the Clone call below.
-                        if (!found && dbGroup!=0) // if we dont have the record then we want to copy and add the record
+                        // When the load fails in group 0, nothing is queued for that group; in any
+                        // other group a new copy with this note's key is queued and filled by the
+                        // Clone call below.
+                        if (!found) // if we dont have the record then we want to copy and add the record
                         {
+                            if (dbGroup == 0) continue;
                             objectToLoad = Clone<VehicleNotes>();
                             objectToLoad.IdVehicleNotes = this.IdVehicleNotes;
+                            objectToLoad.IdVehicle = this.IdVehicle;
                             // Turned off so the copy keeps this note's key instead of getting a
                             // new one from the target database.
                             objectToLoad.Meta.Columns.FindByColumnName("IdVehicleNotes").IsAutoIncrement = false;
@@ -125,6 +128,7 @@ namespace BusinessObjects
                         // The key is not set yet because this note has no key until base.Save
                         // runs; it is filled in after that save.
                         VehicleNotes objectToSave = Clone<VehicleNotes>();
+                        objectToSave.IdVehicle = this.IdVehicle;
                         objectToSave.ForceDataBaseGroup(dbGroup);
                         objectToSave.lookForOtherTablesToSave = false;
                         entities.Add(objectToSave);
