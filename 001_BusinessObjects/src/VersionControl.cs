@@ -117,8 +117,9 @@ namespace BusinessObjects
                         VersionControl theVersionControl = new VersionControl();
                         theVersionControl.ForceDataBaseGroup(loopGroupDatabase);
                         // Group 0 is never given a missing row; its loaded copy is simply updated.
-                        if (!theVersionControl.LoadByPrimaryKey(this.IdVersionControl) && loopGroupDatabase != 0)
+                        if (!theVersionControl.LoadByPrimaryKey(this.IdVersionControl))
                         {
+                            if (loopGroupDatabase == 0) continue;
                             theVersionControl = this.Clone<VersionControl>();
                             theVersionControl.IdVersionControl = this.IdVersionControl;
                             theVersionControl.Meta.Columns.FindByColumnName("IdVersionControl").IsAutoIncrement = false;
