@@ -120,6 +120,10 @@ public class WarehouseBin : esWarehouseBin
 					headerIfAny.lookForOtherTablesToSave = false;
 					// not strongly typed thus leave Clone here
 					this.Clone(headerIfAny);
+					headerIfAny.IdClient = this.IdClient;
+					headerIfAny.IdWarehouse = this.IdWarehouse;
+					headerIfAny.IdWarehouseBinType = this.IdWarehouseBinType;
+					headerIfAny.IdWarehouseZone = this.IdWarehouseZone;
 
 					tobeSaveInOtherConnections.Add(headerIfAny);
 				}
@@ -128,6 +132,10 @@ public class WarehouseBin : esWarehouseBin
 					// creating a new header so create the tobe saved in other connections here and let it save it self below
 					// not strongly typed thus .Clone
 					WarehouseBin headerIfAny = this.Clone<WarehouseBin>();
+					headerIfAny.IdClient = this.IdClient;
+					headerIfAny.IdWarehouse = this.IdWarehouse;
+					headerIfAny.IdWarehouseBinType = this.IdWarehouseBinType;
+					headerIfAny.IdWarehouseZone = this.IdWarehouseZone;
 					headerIfAny.ForceDataBaseGroup(id);
 
 
