@@ -33,19 +33,18 @@ namespace BusinessObjects
 		}
 
         /// <summary>
-        /// Creates a new WarehouseBinType with the column values of this one, except the id columns.
+        /// Creates a new WarehouseBinType with the column values of this one, except the primary key.
         /// </summary>
         public override T Clone<T>()
         {
-            // Every column whose name starts with "id", in any case, is skipped, so the copy keeps
-            // no key, client, warehouse or user ids.
+            // Only the primary key column is skipped, so the copy keeps its client, warehouse and
+            // user ids.
             T newWarehouseBinType = new T();
 
             foreach (string fieldname in this.GetCurrentListOfColumns())
             {
-                // The prefix test also drops IdClient and IdWarehouse, not only the primary key;
-                // for example "IdWarehouse".ToLower() starts with "id".
-                if (!fieldname.ToLower().StartsWith("id"))
+                // IdClient and IdWarehouse are copied; only the primary key is left out.
+                if (!string.Equals(fieldname, WarehouseBinTypeMetadata.ColumnNames.IdWarehouseBinType, StringComparison.OrdinalIgnoreCase))
                 {
                     object value = this.GetColumn(fieldname);
                     newWarehouseBinType.SetColumn(fieldname, value);
@@ -57,15 +56,15 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Copies non-id column values onto an existing entity, leaving its keys as they are; used
-        /// to refresh a copy already loaded in another group.
+        /// Copies column values other than the primary key onto an existing entity, leaving its
+        /// primary key as it is; used to refresh a copy already loaded in another group.
         /// </summary>
         public void Clone(EntitySpaces.Core.esEntity entity)
         {
 
             foreach (string fieldname in this.GetCurrentListOfColumns())
             {
-                if (!fieldname.ToLower().StartsWith("id"))
+                if (!string.Equals(fieldname, WarehouseBinTypeMetadata.ColumnNames.IdWarehouseBinType, StringComparison.OrdinalIgnoreCase))
                 {
                     object value = this.GetColumn(fieldname);
                     entity.SetColumn(fieldname, value);
@@ -106,8 +105,8 @@ namespace BusinessObjects
                             newObject.ForceDataBaseGroup(groupNumber);
                 			newObject.RowState = esDataRowState.Added;
                         }
-                        // The id-less copy from Clone is then filled with the current non-id
-                        // values.
+                        // The copy is then filled with the current values other than the
+                        // primary key.
                         newObject.lookForOtherTablesToSave = false;
                         this.Clone(newObject);
                         otherClients.Add(newObject);
