@@ -39,11 +39,11 @@ namespace BusinessObjects
 		{
 			T clone = new T();
 			
-			// Any column whose lower-cased name starts with "id" is skipped. That covers the key
-			// and also IdClient, IdWarehouse and IdStockServiceItem.
+			// Only the key column is skipped. IdClient, IdWarehouse and IdStockServiceItem are
+			// copied.
 			foreach (string column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!column.Equals("IdWarehouseInboundBatch", StringComparison.OrdinalIgnoreCase))
 				{
 					object data = this.GetColumn(column);
 					clone.SetColumn(column, data);
@@ -54,14 +54,14 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// This copies the same non-"id" columns into an existing entity. Id columns on the target
-		/// keep their current values.
+		/// This copies the same non-key columns into an existing entity. The key column on the target
+		/// keeps its current value.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (string column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!column.Equals("IdWarehouseInboundBatch", StringComparison.OrdinalIgnoreCase))
 				{
 					object data = this.GetColumn(column);
 					entity.SetColumn(column, data);
@@ -115,7 +115,7 @@ namespace BusinessObjects
 							{
 								//instance not in database must add it HERE so must create new row and id by the looks of it
 								WarehouseInboundBatch newDuplicateInst = this.Clone<WarehouseInboundBatch>();
-								// Clone<T> skips id columns, so the key is set by hand here.
+								// Clone<T> skips the key column, so the key is set by hand here.
 								newDuplicateInst.IdWarehouseInboundBatch = this.IdWarehouseInboundBatch;
 								// With auto-increment off, the insert writes this id rather than
 								// letting the database generate one.
