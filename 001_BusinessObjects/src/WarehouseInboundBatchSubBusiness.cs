@@ -39,11 +39,11 @@ namespace BusinessObjects
 		{
 			T clone = new T();
 			
-			// Columns whose names start with "id", in any case, are skipped. That includes the
-			// IdWarehouseInboundBatch parent link.
+			// The primary key column IdWarehouseInboundBatchSub, in any case, is skipped. The
+			// IdWarehouseInboundBatch parent link is copied.
 			foreach (string column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!column.Equals("IdWarehouseInboundBatchSub", StringComparison.OrdinalIgnoreCase))
 				{
 					object data = this.GetColumn(column);
 					clone.SetColumn(column, data);
@@ -57,7 +57,7 @@ namespace BusinessObjects
 		{
 			foreach (string column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!column.Equals("IdWarehouseInboundBatchSub", StringComparison.OrdinalIgnoreCase))
 				{
 					object data = this.GetColumn(column);
 					entity.SetColumn(column, data);
