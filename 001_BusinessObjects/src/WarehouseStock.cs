@@ -101,10 +101,11 @@ namespace BusinessObjects
 						// verify if the primary key exist on the other table
 						var verifyPK = new WarehouseStock();
 						verifyPK.ForceDataBaseGroup(connNbr);
-						// Group 0 never gets a fallback insert; if the key is missing there, the
-						// empty entity is still cloned into and saved.
-						if (!verifyPK.LoadByPrimaryKey(this.IdWarehouseStock) && connNbr != 0)
+						// Group 0 never gets a fallback insert; if the key is missing there, that
+						// group is skipped.
+						if (!verifyPK.LoadByPrimaryKey(this.IdWarehouseStock))
 						{
+							if (connNbr == 0) continue;
 							verifyPK = this.Clone<WarehouseStock>();
 							verifyPK.IdWarehouseStock = IdWarehouseStock;
 							var primaryColumn = verifyPK.Meta.Columns.FindByColumnName("IdWarehouseStock");
