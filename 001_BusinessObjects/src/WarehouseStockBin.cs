@@ -97,10 +97,11 @@ namespace BusinessObjects
 						// verify if the primary key exist on the other table
 						var verifyPK = new WarehouseStockBin();
 						verifyPK.ForceDataBaseGroup(connNbr);
-						// Group 0 is never given a fallback insert; a missing key there leaves an
-						// empty entity that is still cloned into and saved.
-						if (!verifyPK.LoadByPrimaryKey(this.IdWarehouseStockBin) && connNbr != 0)
+						// Group 0 is never given a fallback insert; a missing key there is
+						// skipped.
+						if (!verifyPK.LoadByPrimaryKey(this.IdWarehouseStockBin))
 						{
+							if (connNbr == 0) continue;
 							verifyPK = this.Clone<WarehouseStockBin>();
 							verifyPK.IdWarehouseStockBin = IdWarehouseStockBin;
 							var primaryColumn = verifyPK.Meta.Columns.FindByColumnName("IdWarehouseStockBin");
