@@ -108,10 +108,11 @@ namespace BusinessObjects
                         WarehouseStockMovement tempObj = new WarehouseStockMovement();
                         tempObj.ForceDataBaseGroup(theGroup);
                         bool exists = tempObj.LoadByPrimaryKey(this.IdWarehouseStockMovement);
-                        // Group 0 never gets an insert here. If the row is missing there, the
-                        // empty loaded object still gets the values cloned onto it.
-                        if (exists == false && theGroup != 0)
+                        // Group 0 never gets an insert here. If the row is missing there, no
+                        // copy is saved for that group.
+                        if (exists == false)
                         {
+                            if (theGroup == 0) continue;
                             // Clone and move data to other group for saving
                             tempObj = this.Clone<WarehouseStockMovement>();
                             // Clone skips id columns, so the key is set by hand and auto-increment
