@@ -98,10 +98,10 @@ namespace BusinessObjects
                         WarehouseStockMovementBatch tempObj = new WarehouseStockMovementBatch();
                         tempObj.ForceDataBaseGroup(theGroup);
                         bool exists = tempObj.LoadByPrimaryKey(this.IdWarehouseStockMovementBatch);
-                        // Group 0 never gets an insert. A missing row there still gets the values
-                        // cloned onto the empty loaded object.
-                        if (exists == false && theGroup != 0)
+                        // Group 0 never gets an insert. A missing row there is skipped.
+                        if (exists == false)
                         {
+                            if (theGroup == 0) continue;
                             // Clone and move data to other group for saving
                             tempObj = this.Clone<WarehouseStockMovementBatch>();
                             // The key is set by hand and auto-increment switched off so the other
