@@ -120,6 +120,8 @@ namespace BusinessObjects
                         {
                             entity = this.Clone<WarehouseZone>();
                             entity.IdWarehouseZone = this.IdWarehouseZone;
+                            entity.IdClient = this.IdClient;
+                            entity.IdWarehouse = this.IdWarehouse;
                             entity.Meta.Columns.FindByColumnName("IdWarehouseZone").IsAutoIncrement = false;
                             entity.ForceDataBaseGroup(groupNumber);
                             entity.RowState = esDataRowState.Added;
@@ -135,6 +137,8 @@ namespace BusinessObjects
                     else if (this.RowState == esDataRowState.Added)
                     {
                         var entity = this.Clone<WarehouseZone>();
+                        entity.IdClient = this.IdClient;
+                        entity.IdWarehouse = this.IdWarehouse;
                         entity.ForceDataBaseGroup(groupNumber);
                         
                         entity.lookForOtherTablesToSave = false;
