@@ -111,6 +111,17 @@ namespace BusinessObjects
 
                         additionalSavesList.Add(entity);
                     }
+                    else if (this.RowState == esDataRowState.Deleted)
+                    {
+                        var entity = new WebserviceApiLog();
+                        entity.ForceDataBaseGroup(groupNumber);
+                        entity.IdWebserviceApiLog = this.IdWebserviceApiLog;
+                        entity.AcceptChanges();
+                        entity.MarkAsDeleted();
+                        entity.lookForOtherTablesToSave = false;
+
+                        additionalSavesList.Add(entity);
+                    }
                     else if (this.RowState == esDataRowState.Added)
                     {
                         var entity = this.Clone<WebserviceApiLog>();
