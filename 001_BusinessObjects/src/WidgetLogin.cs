@@ -101,8 +101,12 @@ namespace BusinessObjects
 						easForGroup.ForceDataBaseGroup(item);
 						// Group 0 never gets a new row. Any other group missing the key gets an
 						// inserted copy with the same id.
-						if (!easForGroup.LoadByPrimaryKey(this.IdWidgetLogin) && item != 0)
+						if (!easForGroup.LoadByPrimaryKey(this.IdWidgetLogin))
 						{
+							if (item == 0)
+							{
+								continue;
+							}
 							easForGroup = this.Clone<WidgetLogin>();
 							easForGroup.IdWidgetLogin = this.IdWidgetLogin;
 							// With auto-increment off, the insert keeps the given key so the id
@@ -418,6 +422,8 @@ namespace BusinessObjects
 					item.ForceDataBaseGroup(this.forceDatabaseGroup);
 					item.Save();
 				}
+				// Rows marked deleted are not enumerated above, so the batch save writes them.
+				base.Save();
 				return;
 			}
 			var start = DateTime.UtcNow;
