@@ -170,6 +170,8 @@ namespace BusinessObjects
 					ms.IdWidgetQuoteWizardAdditionalService = this.IdWidgetQuoteWizardAdditionalService;
 					ms.Meta.Columns.FindByColumnName("IdWidgetQuoteWizardAdditionalService").IsAutoIncrement = false;
 				}	
+				ms.IdWidgetQuoteWizard = this.IdWidgetQuoteWizard;
+				ms.IdExtraChargeTypes = this.IdExtraChargeTypes;
 				ms.Save();
 			}
 		}
