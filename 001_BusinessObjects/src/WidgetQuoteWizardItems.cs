@@ -47,7 +47,7 @@ namespace BusinessObjects
             foreach (string propertyName in this.GetCurrentListOfColumns())
             {
                 //Don't clone the primary key PropertyName.
-                if (!propertyName.ToLower().StartsWith("id"))
+                if (!propertyName.Equals("IdWidgetQuoteWizardItems", StringComparison.OrdinalIgnoreCase))
                 {
                     object currentValue = this.GetColumn(propertyName);
                     ((esEntity)obj).SetColumn(propertyName, currentValue);
@@ -65,7 +65,7 @@ namespace BusinessObjects
             foreach (string propertyName in this.GetCurrentListOfColumns())
             {
                 //Don't clone the primary key PropertyName.
-                if (!propertyName.ToLower().StartsWith("id"))
+                if (!propertyName.Equals("IdWidgetQuoteWizardItems", StringComparison.OrdinalIgnoreCase))
                 {
                     object currentValue = this.GetColumn(propertyName);
                     entity.SetColumn(propertyName, currentValue);
@@ -115,8 +115,8 @@ namespace BusinessObjects
             // Stops the copy from looking for further groups when it is saved.
             e.lookForOtherTablesToSave = false;
 
-            // Overwrites the loaded copy with the current values; columns whose names start with
-            // "id" are left as loaded.
+            // Overwrites the loaded copy with the current values; the primary key column is left
+            // as loaded.
             this.Clone(e);
             otherSaveList.Add(e);
           }
@@ -171,6 +171,8 @@ namespace BusinessObjects
           e.IdWidgetQuoteWizardItems = this.IdWidgetQuoteWizardItems;
           e.Meta.Columns.FindByColumnName("IdWidgetQuoteWizardItems").IsAutoIncrement = false;
         }
+        // Taken after base.Save, which may have applied the key of a parent wizard saved first.
+        e.IdWidgetQuoteWizard = this.IdWidgetQuoteWizard;
 
         e.Save();
       }
