@@ -656,9 +656,9 @@ namespace BusinessObjects
 		    esParameters parms = new esParameters();
 		    parms.Add("IdClient", idClient);
 		    	parms.Add("WidgetName", widgetName);
-		    // The stored procedure used here is the load-by-key procedure, fed with IdClient and
-		    // WidgetName parameters.
-		    return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+		    // No stored procedure exists for the IdClient and WidgetName filter, so the rows are
+		    // read through the dynamic query.
+		    return this.LoadByIdClientWidgetNameDynamic(idClient, widgetName);
 			}
 		#endregion
 		
@@ -753,9 +753,9 @@ namespace BusinessObjects
 		    esParameters parms = new esParameters();
 		    parms.Add("WidgetName", widgetName);
 		    	parms.Add("IdUser", idUser);
-		    // The same load-by-key procedure is called, this time with WidgetName and IdUser
-		    // parameters.
-		    return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+		    // No stored procedure exists for the WidgetName and IdUser filter, so the rows are
+		    // read through the dynamic query.
+		    return this.LoadByWidgetNameIdUserDynamic(widgetName, idUser);
 			}
 		#endregion
 		#endregion	
