@@ -116,6 +116,17 @@ namespace BusinessObjects
 		                testEntity.lookForOtherTablesToSave = false; // recusive save!
 		                list.Add(testEntity);
 		            }
+		            else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Deleted)
+		            {
+		                XmlImportEnabledFor testEntity = new XmlImportEnabledFor();
+		                testEntity.ForceDataBaseGroup(databaseGroup);
+		                if (testEntity.LoadByPrimaryKey(this.IdXmlImportEnabledFor))
+		                {
+		                    testEntity.MarkAsDeleted();
+		                    testEntity.lookForOtherTablesToSave = false; // recusive save!
+		                    list.Add(testEntity);
+		                }
+		            }
 		        }
 		    }
 		    else
