@@ -177,6 +177,8 @@ namespace BusinessObjects
 					item.IdZoneAka = this.IdZoneAka;
 					item.Meta.Columns.FindByColumnName("IdZoneAka").IsAutoIncrement = false;
 				}
+				item.IdZone = this.IdZone;
+				item.IdClient = this.IdClient;
 				item.Save();
 			}
 		}
