@@ -116,15 +116,19 @@ namespace BusinessObjects
 							temp.RowState = esDataRowState.Added;
 						}
 
-						// Copying after the load puts this row's current non-key values over
-						// whatever the peer held.
+						// Copying after the load puts this row's current non-key values and
+						// foreign keys over whatever the peer held.
 						temp.lookForOtherTablesToSave = false;
 						this.Clone(temp);
+						temp.IdZone = this.IdZone;
+						temp.IdZoneMapingGroup = this.IdZoneMapingGroup;
 						peerDatabaseGroupList.Add(temp);
 					}
 					else if (this.RowState == esDataRowState.Added)
 					{
 						ZoneMappingName temp = this.Clone<ZoneMappingName>();
+						temp.IdZone = this.IdZone;
+						temp.IdZoneMapingGroup = this.IdZoneMapingGroup;
 						temp.ForceDataBaseGroup(otherDbNum);
 						temp.lookForOtherTablesToSave = false;
 
