@@ -130,8 +130,8 @@ namespace BusinessObjects
 						}
 						test.lookForOtherTablesToSave = false;
 						// Copies the current non-id column values over the loaded or cloned row.
-						// Modified copies then carry this row's edits, and their id columns stay
-						// as already set.
+						// Modified copies then carry this row's edits; their foreign keys are
+						// copied after base.Save.
 						this.Clone(test);
 						entitiesToSave.Add(test);
 					}
@@ -143,6 +143,17 @@ namespace BusinessObjects
 						test.ForceDataBaseGroup(group);
 						test.lookForOtherTablesToSave = false;
 						entitiesToSave.Add(test);
+					}
+					else if (this.RowState == esDataRowState.Deleted) // remove the row from other tables where it exists
+					{
+						ZoneRule test = new ZoneRule();
+						test.ForceDataBaseGroup(group);
+						if (test.LoadByPrimaryKey(this.IdZoneRule))
+						{
+							test.MarkAsDeleted();
+							test.lookForOtherTablesToSave = false;
+							entitiesToSave.Add(test);
+						}
 					}
 				}
 			}
@@ -181,6 +192,11 @@ namespace BusinessObjects
 					ent.IdZoneRule = this.IdZoneRule;
 					ent.Meta.Columns.FindByColumnName("IdZoneRule").IsAutoIncrement = false;
 				}
+				// Taken after base.Save, which may have applied the key of a zone or suburb saved
+				// first; a deleted copy is deleted by its key alone.
+				ent.IdZone = this.IdZone;
+				ent.IdSuburb = this.IdSuburb;
+				ent.IdClient = this.IdClient;
 				ent.Save();
 			}
 
