@@ -167,8 +167,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// The parameters are passed to spLoadByPrimaryKey, whose inputs are set by that procedure,
-		/// not by the column pair chosen here.
+		/// The lookup runs as a dynamic query on the column pair chosen here, since
+		/// spLoadByPrimaryKey takes only the primary key as input.
 		/// </summary>
 		private bool LoadByIdCountryAddressRemoteIdStoredProcedure(System.Int64 idCountry, System.String addressRemoteId)
 		{
@@ -176,7 +176,7 @@ namespace BusinessObjects
 			parms.Add("IdCountry", idCountry);
 			parms.Add("AddressRemoteId", addressRemoteId);
 
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdCountryAddressRemoteIdDynamic(idCountry, addressRemoteId);
 		}
 		
 		public virtual bool LoadPageByIdCountryAddress1(System.Int64 idCountry, System.String address1, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
@@ -245,7 +245,7 @@ namespace BusinessObjects
 			parms.Add("IdCountry", idCountry);
 			parms.Add("Address1", address1);
 
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdCountryAddress1Dynamic(idCountry, address1);
 		}
 		
 		public virtual bool LoadPageByIdCountryAddressLatLongDiscovery(System.Int64 idCountry, System.Boolean addressLatLongDiscovery, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
@@ -315,7 +315,7 @@ namespace BusinessObjects
 			parms.Add("IdCountry", idCountry);
 			parms.Add("AddressLatLongDiscovery", addressLatLongDiscovery);
 
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdCountryAddressLatLongDiscoveryDynamic(idCountry, addressLatLongDiscovery);
 		}
 
 		public virtual bool LoadPageByIdSuburbsAddress1(System.Int64 idSuburbs, System.String address1, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
@@ -384,7 +384,7 @@ namespace BusinessObjects
 			parms.Add("IdSuburbs", idSuburbs);
 			parms.Add("Address1", address1);
 
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdSuburbsAddress1Dynamic(idSuburbs, address1);
 		}
 		  
 		/// <summary>
