@@ -261,6 +261,7 @@ namespace BusinessObjects
 			DateTime query_start = System.DateTime.UtcNow;
 
 			AddressPointQuery query = new AddressPointQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			
 			query.Where(query.IdClient.Equal(idClient));
