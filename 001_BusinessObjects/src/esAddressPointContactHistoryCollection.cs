@@ -44,12 +44,13 @@ namespace BusinessObjects
 				
 		#region Query Logic
 		/// <summary>
-		/// The paging query is built without ForceDataBaseGroup, so it reaches Load with group 0.
-		/// Load then copies that 0 into this collection, and any forced group is lost.
+		/// The paging query is built with the forced database group, if any, so it reads from that
+		/// group and Load keeps the group on this collection.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			AddressPointContactHistoryQuery query = new AddressPointContactHistoryQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -66,6 +67,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			AddressPointContactHistoryQuery query = new AddressPointContactHistoryQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
