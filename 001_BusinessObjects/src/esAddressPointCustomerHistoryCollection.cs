@@ -250,9 +250,9 @@ namespace BusinessObjects
 			parms.Add("CustomerIdClient", customerIdClient);
 			parms.Add("AddressPointStatus", addressPointStatus);
 			parms.Add("AddressPointLookupCodeCustomer", addressPointLookupCodeCustomer);
-			// Same primary-key procedure as the address point lookup, but with a different set of
-			// parameters; both calls depend on what that procedure accepts.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);					
+			// The primary-key procedure does not accept these parameters, so this lookup runs as a
+			// dynamic query instead.
+			return LoadByCustomerIdClientAddressPointStatusAddressPointLookupCodeCustomerDynamic(customerIdClient, addressPointStatus, addressPointLookupCodeCustomer);
 		}
 
 		[BrowsableAttribute( false )]
@@ -276,13 +276,16 @@ namespace BusinessObjects
 		
 		/// <summary>
 		/// Order matters here. The query is stored first so that Query and GetDynamicQuery return
-		/// it. Its forced group is adopted before InitQuery, which keeps the query's own connection
-		/// if it already has one.
+		/// it. A query without a group first takes this collection's group, so it reads from that
+		/// group's database; the query's group is then adopted before InitQuery, which keeps the
+		/// query's own connection if it already has one.
 		/// </summary>
 		public bool Load(AddressPointCustomerHistoryQuery query)
 		{
 			System.DateTime start = System.DateTime.UtcNow;
 			this.query = query;
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			bool success = Query.Load();
