@@ -245,7 +245,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = entity.IdAddressPointHelper;
+					System.Int64? data = entity.GetSystemInt64(AddressPointHelperMetadata.ColumnNames.IdAddressPointHelper);
 					return data == null ? String.Empty : Convert.ToString(data);
 				}
 				
@@ -262,7 +262,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = entity.IdAddressPoint;
+					System.Int64? data = entity.GetSystemInt64(AddressPointHelperMetadata.ColumnNames.IdAddressPoint);
 					return data == null ? String.Empty : Convert.ToString(data);
 				}
 				
@@ -277,8 +277,8 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.DateTime? data = entity.AddressPointStarted;
-					return data == null ? String.Empty : Convert.ToString(data);
+					System.DateTime? data = entity.GetSystemDateTime(AddressPointHelperMetadata.ColumnNames.AddressPointStarted);
+					return data == null ? String.Empty : Convert.ToString(entity.AddressPointStarted);
 				}
 				
 				set
