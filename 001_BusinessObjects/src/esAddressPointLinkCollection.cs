@@ -175,8 +175,7 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// The parameter names must match the stored procedure's parameter names. The call uses
-        /// spLoadByPrimaryKey even though these four values are not the key.
+        /// These four values are not the key, so the rows are loaded through the dynamic query.
         /// </summary>
         private bool LoadByIdAddressPointAddressPointLinkStatusIdClientAddressPointLinkTypeStoredProcedure(Int64 idAddressPoint, Int32 addressPointLinkStatus, Int64 idClient, Int32 addressPointLinkType)
         {
@@ -185,7 +184,7 @@ namespace BusinessObjects
             parms.Add("AddressPointLinkStatus", addressPointLinkStatus);
             parms.Add("IdClient", idClient);
             parms.Add("AddressPointLinkType", addressPointLinkType);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return this.LoadByIdAddressPointAddressPointLinkStatusIdClientAddressPointLinkTypeDynamic(idAddressPoint, addressPointLinkStatus, idClient, addressPointLinkType);
         }
         #endregion
 
@@ -327,14 +326,14 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Sends two parameters to the same procedure that the four-parameter loads use.
+        /// These two values are not the key, so the rows are loaded through the dynamic query.
         /// </summary>
         private bool LoadByIdClientAddressPointLinkStatusStoredProcedure(Int64 idClient, Int32 addressPointLinkStatus)
         {
             esParameters parms = new esParameters();
             parms.Add("IdClient", idClient);
             parms.Add("AddressPointLinkStatus", addressPointLinkStatus);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return this.LoadByIdClientAddressPointLinkStatusDynamic(idClient, addressPointLinkStatus);
         }
         #endregion
 
@@ -367,6 +366,10 @@ namespace BusinessObjects
 			// This must come before InitQuery and Load, because this.Query now returns the
 			// caller's query and not the old one.
 			this.query = query;
+            // A query without a group first takes the collection's group, so it reads from that
+            // group's database.
+            if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+                this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = this.query.forceDatabaseGroup; 
 			// Adds the load callback, and the collection's connection only when the query has
 			// none, so a connection set on the query stays in place.
