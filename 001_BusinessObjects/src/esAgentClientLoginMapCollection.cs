@@ -125,6 +125,7 @@ namespace BusinessObjects
 			DateTime start = DateTime.UtcNow;
 			
 			AgentClientLoginMapQuery query = new AgentClientLoginMapQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdUserClient.Equal(idUserClient));
 			int value = (int)query.ExecuteScalar();
