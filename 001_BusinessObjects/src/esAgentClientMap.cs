@@ -86,7 +86,7 @@ namespace BusinessObjects
 		{
 			esParameters parms = new esParameters();
 			parms.Add("IdAgentClientMap", idAgentClientMap);
-			return Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
 		}
 
 		#endregion
