@@ -138,6 +138,7 @@ namespace BusinessObjects
  			DateTime started = DateTime.UtcNow;
 
 			AgentClientMapQuery tmp = new AgentClientMapQuery();
+			if (this.forceDatabaseGroup > 0) tmp.ForceDataBaseGroup(this.forceDatabaseGroup);
 			tmp.es.CountAll = true;			
 			tmp.Where(tmp.IdClient == idClient, tmp.Status == status);
 
@@ -200,7 +201,9 @@ namespace BusinessObjects
 			esParameters parms = new esParameters();
 			parms.Add("IdClient",idClient);
 			parms.Add("Status",status);
-			return Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			// The primary-key procedure takes neither parameter, so the rows are loaded through the
+			// dynamic query.
+			return LoadByIdClientStatusDynamic(idClient, status);
 		}
 
 		#endregion
