@@ -199,8 +199,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Parameter names must match the procedure's parameter names exactly. The procedure name
-		/// comes from the metadata map.
+		/// The primary-key procedure takes neither parameter, so the rows are loaded through the
+		/// dynamic query.
 		/// </summary>
 		private bool LoadByAlertStatusIdClientStoredProcedure(int alertStatus, long idClient)
 		{
@@ -209,7 +209,7 @@ namespace BusinessObjects
 			parms.Add("AlertStatus",alertStatus);
 			parms.Add("IdClient",idClient);
 
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByAlertStatusIdClientDynamic(alertStatus, idClient);
 	
 
 		}
@@ -314,7 +314,7 @@ namespace BusinessObjects
 			parms.Add("AlertType",alertType);
 			parms.Add("AlertCreatedDateTime",alertCreatedDateTime);
 
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByAlertTypeAlertCreatedDateTimeDynamic(alertType, alertCreatedDateTime);
 	
 
 		}
