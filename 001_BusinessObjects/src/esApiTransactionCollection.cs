@@ -54,8 +54,12 @@ namespace BusinessObjects
 		/// <returns>True if the query retrieved records, false otherwise.</returns>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// Unlike other paths, the page query keeps the default read-only route and group 0.
+			// The page query keeps the default read-only route unless the collection's group is forced.
 			ApiTransactionQuery query = new ApiTransactionQuery();
+			if (forceDatabaseGroup > 0)
+			{
+				query.ForceDataBaseGroup(forceDatabaseGroup);
+			}
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
