@@ -283,7 +283,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int32? data = entity.Id;
+					System.Int32? data = entity.GetSystemInt32(AspNetUserClaimsMetadata.ColumnNames.Id);
 					if(data == null)
 						return string.Empty;
 					return System.Convert.ToString(data);
