@@ -188,7 +188,7 @@ namespace BusinessObjects
 		{
 			esParameters parms = new esParameters();
 			parms.Add("RoleId",roleId);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByRoleIdDynamic(roleId);
 		}
         #region LoadPageByUserId
 		/// <summary>
@@ -264,7 +264,7 @@ namespace BusinessObjects
 		{
 			esParameters parms = new esParameters();
 			parms.Add("UserId",userId);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByUserIdDynamic(userId);
 		}
 		
 		/// <summary>
