@@ -134,14 +134,14 @@ namespace BusinessObjects
 		
 
 		/// <summary>
-		/// Unlike GetRecordCount this query is not given the forced database group, so it runs on
-		/// the default read-only connection.
+		/// As in GetRecordCount, this query reads from the forced database group of this collection.
 		/// </summary>
 		public virtual int GetRecordCountByAutoAllocationStatusDeliveryTriggerEvent(int @autoAllocationStatus, int @deliveryTriggerEvent)
 		{
 			DateTime start = DateTime.UtcNow;
 			
 			AutoAllocationQuery query = new AutoAllocationQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			
 
@@ -151,7 +151,7 @@ namespace BusinessObjects
 
 			DateTime end = DateTime.UtcNow;
 
-			AutoAllocation.LogDatabasePerformance(start, end, DataAccess.QueryTypes.RecordCount, count, this.Query.es.LastQuery);
+			AutoAllocation.LogDatabasePerformance(start, end, DataAccess.QueryTypes.RecordCount, count, query.es.LastQuery);
 
 			return count;
 		}  
@@ -227,15 +227,18 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Replaces any earlier query, and adopts the query's database group, so a later
-		/// ForceDataBaseGroup on this collection is overwritten here.
+		/// Replaces any earlier query; a query's own database group wins, otherwise the
+		/// collection's forced group is given to the query.
 		/// </summary>
 		public bool Load(AutoAllocationQuery query)
 		{
 			DateTime start = DateTime.UtcNow;
 
 			this.query = query;
-			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
+			if (this.query.forceDatabaseGroup > 0)
+				this.forceDatabaseGroup = this.query.forceDatabaseGroup;
+			else if (this.forceDatabaseGroup > 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.InitQuery(this.query);
 			
 			// Goes through the Query property, which now returns the query just assigned.
