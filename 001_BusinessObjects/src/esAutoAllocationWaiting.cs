@@ -464,7 +464,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = entity.IdAutoAllocationWaiting;
+					System.Int64? data = entity.GetSystemInt64("IdAutoAllocationWaiting");
 					return data == null ? String.Empty : Convert.ToString(data);	
 				}
 				
