@@ -179,7 +179,8 @@ namespace BusinessObjects
 		public virtual bool LoadByAutoAllocationWaitingStatusAutoAllocationWaitingTriggerTime(int autoAllocationWaitingStatus, System.DateTime autoAllocationWaitingTriggerTime)
 		{
 			// The load path depends on the connection's access type: dynamic SQL builds a WHERE
-			// clause, and any other type calls a stored procedure.
+			// clause, and any other type goes through the stored-procedure method, which builds the
+			// same filter.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return LoadByAutoAllocationWaitingStatusAutoAllocationWaitingTriggerTimeDynamic(autoAllocationWaitingStatus, autoAllocationWaitingTriggerTime);
 			else
@@ -194,15 +195,15 @@ namespace BusinessObjects
 		}				
 		
 		/// <summary>
-		/// The parameters go to spLoadByPrimaryKey, whatever the filter columns are. The stored
-		/// procedure must accept these parameter names.
+		/// The primary-key procedure does not take these filter columns, so the load runs the same
+		/// filtered query as the dynamic path.
 		/// </summary>
 		private bool LoadByAutoAllocationWaitingStatusAutoAllocationWaitingTriggerTimeStoredProcedure(int autoAllocationWaitingStatus, System.DateTime autoAllocationWaitingTriggerTime)
 		{
 			esParameters parms = new esParameters();
 			parms.Add("AutoAllocationWaitingStatus", autoAllocationWaitingStatus);
 			parms.Add("AutoAllocationWaitingTriggerTime", autoAllocationWaitingTriggerTime);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByAutoAllocationWaitingStatusAutoAllocationWaitingTriggerTimeDynamic(autoAllocationWaitingStatus, autoAllocationWaitingTriggerTime);
 		}
 
 		#endregion
@@ -277,7 +278,7 @@ namespace BusinessObjects
 		{
 			esParameters parms = new esParameters();
 			parms.Add("IdConsignment", idConsignment);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdConsignmentDynamic(idConsignment);
 		}
 
 		#endregion
@@ -350,10 +351,10 @@ namespace BusinessObjects
 		private bool LoadByIdClientIdConsignmentAutoAllocationWaitingStatusStoredProcedure(long idClient, long idConsignment, int autoAllocationWaitingStatus)
 		{
 			esParameters parms = new esParameters();
-			// Parameter names must match the stored procedure's parameter names exactly; the order
-			// they are added in is the order they are passed.
+			// The primary-key procedure takes none of these parameters, so the load runs the
+			// filtered query of the dynamic path.
 			parms.Add("IdClient", idClient);		parms.Add("IdConsignment", idConsignment);		parms.Add("AutoAllocationWaitingStatus", autoAllocationWaitingStatus);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdClientIdConsignmentAutoAllocationWaitingStatusDynamic(idClient, idConsignment, autoAllocationWaitingStatus);
 		}
 
 		#endregion
@@ -424,7 +425,7 @@ namespace BusinessObjects
 		{
 			esParameters parms = new esParameters();
 			parms.Add("IdClient", idClient);		parms.Add("AutoAllocationWaitingStatus", autoAllocationWaitingStatus);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdClientAutoAllocationWaitingStatusDynamic(idClient, autoAllocationWaitingStatus);
 		}
 
 		#endregion
