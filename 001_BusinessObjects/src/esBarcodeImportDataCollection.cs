@@ -62,6 +62,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			BarcodeImportDataQuery query = new BarcodeImportDataQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 		    query.es.PageSize = pageSize;
 		    query.es.PageNumber = pageNumber;
 
@@ -74,6 +75,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			BarcodeImportDataQuery query = new BarcodeImportDataQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 		    query.es.PageSize = pageSize;
 		    query.es.PageNumber = pageNumber;
 			
@@ -106,6 +108,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageByBarcodeImportStatus(int barcodeImportStatus, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			BarcodeImportDataQuery query = new BarcodeImportDataQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 		    query.es.PageSize = pageSize;
 		    query.es.PageNumber = pageNumber;
 						
@@ -125,6 +128,7 @@ namespace BusinessObjects
 
             cq.es.CountAll = true;
 			
+			if (this.forceDatabaseGroup > 0) cq.ForceDataBaseGroup(this.forceDatabaseGroup);
 			cq.Where(cq.BarcodeImportStatus.Equal(barcodeImportStatus));
 			
 			
@@ -139,6 +143,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageByBarcodeImportStatus(int barcodeImportStatus, int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			BarcodeImportDataQuery query = new BarcodeImportDataQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 		    query.es.PageSize = pageSize;
 		    query.es.PageNumber = pageNumber;
 			
@@ -165,6 +170,7 @@ namespace BusinessObjects
         private bool LoadByBarcodeImportStatusDynamic(int barcodeImportStatus)
 		{
 			BarcodeImportDataQuery query = new BarcodeImportDataQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.Where(query.BarcodeImportStatus == barcodeImportStatus);
 			return Load(query);
 		}
