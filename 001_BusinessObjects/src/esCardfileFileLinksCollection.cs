@@ -143,6 +143,7 @@ namespace BusinessObjects
 
 			int count = 0;
 			CardfileFileLinksQuery query = new CardfileFileLinksQuery();
+            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			// CountAll with the filter counts only the links that belong to one card record and
 			// its entity type.
 			query.es.CountAll = true;
@@ -270,6 +271,8 @@ namespace BusinessObjects
 		    DateTime start = DateTime.UtcNow;
 
 			// Load() may be called multiple times
+			if (query.forceDatabaseGroup == 0 && this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.query = query;
 			// The collection takes on the query's forced database group, and the group is passed
 			// to every loaded entity after the load so that their later saves use the same
