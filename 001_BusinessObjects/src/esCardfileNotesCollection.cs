@@ -89,8 +89,7 @@ namespace BusinessObjects
 		{
 			System.DateTime querySendTime = System.DateTime.UtcNow;
 			var query = new CardfileNotesQuery();
-			// Only this count applies the forced group; the page and filtered counts use a query
-			// without it.
+			// This count applies the forced group, as the filtered count does.
 			query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 
@@ -127,6 +126,7 @@ namespace BusinessObjects
 		{
 			System.DateTime querySendTime = System.DateTime.UtcNow;
 			var query = new CardfileNotesQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 
 			query.Where(query.CardfileId == cardfileId, query.CardfileEntityType == cardfileEntityType);
@@ -236,8 +236,10 @@ namespace BusinessObjects
 		{
             DateTime querySendTime = System.DateTime.UtcNow;
             this.query = query;
-			// The collection takes the query's forced group; queries created in this class carry
-			// 0, so a group set earlier on the collection is overwritten.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
 			forceDatabaseGroup = this.query.forceDatabaseGroup;
 
 			this.InitQuery(this.query);
