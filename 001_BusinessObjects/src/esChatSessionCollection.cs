@@ -18,7 +18,7 @@ namespace BusinessObjects
 	abstract public class esChatSessionCollection : EntitySpaces.Core.esEntityCollection<ChatSession>
 	{
 		/// <summary>
-		/// Load replaces this value with the group of the query it is given.
+		/// Load gives this value to a query without a group, then takes the group of the query.
 		/// </summary>
 		internal int forceDatabaseGroup;
 		
@@ -106,6 +106,8 @@ namespace BusinessObjects
 		{
 			DateTime dteStart = DateTime.UtcNow;
 			this.query = query;
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// The group is taken from the query, so the query decides which group the loaded
 			// entities are bound to.
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
@@ -135,8 +137,7 @@ namespace BusinessObjects
 		#region LoadAll Methods
 
 		/// <summary>
-		/// This query is never given this collection's group, and Load then takes the group from
-		/// the query.
+		/// This query is built without a group, so Load gives it this collection's group.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
@@ -173,7 +174,7 @@ namespace BusinessObjects
 			DateTime dteStart = DateTime.UtcNow;
 
 			ChatSessionQuery query = new ChatSessionQuery();
-			// This is the only count here that passes the collection's group to its query.
+			// This count passes the collection's group to its query.
 			query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
@@ -202,7 +203,7 @@ namespace BusinessObjects
 		/// <returns>Returns true on success, false on failure.</returns>
 		public virtual bool LoadPageByIdClientChatSessionStartByIdUser(System.Int64 idClient, System.Int64 chatSessionStartByIdUser, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// Like the other paged loads, this query does not receive the collection's group.
+			// Like the other paged loads, this query receives the collection's group in Load.
 			ChatSessionQuery query = new ChatSessionQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -226,6 +227,7 @@ namespace BusinessObjects
 			DateTime dteStart = DateTime.UtcNow;
 
 			ChatSessionQuery query = new ChatSessionQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
 			// The count uses the same filter as the paged load, without paging.
