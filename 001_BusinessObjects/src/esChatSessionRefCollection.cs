@@ -48,8 +48,8 @@ namespace BusinessObjects
 
 		#region LoadPageBy MethodSet 
 		/// <summary>
-		/// The query is built without the collection's forced group; Load then copies the query's
-		/// group, which resets the collection to the default group.
+		/// The query is built without the collection's forced group; Load then gives it that
+		/// group, so the collection keeps it.
 		/// </summary>
 		public virtual bool LoadPageBy(Int32 pageSize, Int32 pageNumber, params esOrderByItem[] orderByItem)
 		{
@@ -145,8 +145,8 @@ namespace BusinessObjects
 		#region LoadByIdChatSession		
 		
 		/// <summary>
-		/// Loads the collection by chat session, using dynamic SQL or the
-		///    stored procedure depending on the connection's access type.
+		/// Loads the collection by chat session, using dynamic SQL whatever the
+		///    connection's access type, as no stored procedure loads by chat session.
 		/// </summary>
 		/// <param name="idChatSession"></param>
 		/// <returns></returns>
@@ -177,9 +177,8 @@ namespace BusinessObjects
 		{
 			esParameters parms = new esParameters();
 			parms.Add("IdChatSession", idChatSession);
-			// Uses the same spLoadByPrimaryKey procedure, only with IdChatSession as the
-			// parameter.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by IdChatSession, so the query filters on it instead.
+			return this.LoadByIdChatSessionDynamic(idChatSession);
 		}
 
 		#endregion
@@ -235,7 +234,7 @@ namespace BusinessObjects
 		
 		/// <summary>
 		/// Loads the collection by client, data table and foreign key, using dynamic SQL
-		///    or the stored procedure depending on the connection's access type.
+		///    whatever the connection's access type, as no stored procedure loads by them.
 		/// </summary>
 		/// <param name="idClient"></param>
 		/// <param name="chatSessionDataTable"></param>
@@ -276,9 +275,8 @@ namespace BusinessObjects
 			parms.Add("IdClient", idClient);
 			parms.Add("ChatSessionDataTable", chatSessionDataTable);
 			parms.Add("ChatSessionFK", chatSessionFK);
-			// The three values are passed by name, so the names must match the procedure's
-			// parameters.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these three columns, so the query filters on them instead.
+			return this.LoadByIdClientChatSessionDataTableChatSessionFKDynamic(idClient, chatSessionDataTable, chatSessionFK);
 		}
 
 		#endregion
@@ -343,8 +341,10 @@ namespace BusinessObjects
 			System.DateTime startTime = System.DateTime.UtcNow;
 
 			this.query = query;
-			// The collection takes the query's group, so a query made without ForceDataBaseGroup
-			// leaves the collection at group zero.
+			// A query made without ForceDataBaseGroup takes the collection's group; the collection
+			// then takes the query's group.
+			if (this.query.forceDatabaseGroup == 0 && this.forceDatabaseGroup > 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			InitQuery(this.query);
 		    bool retVal = Query.Load();
