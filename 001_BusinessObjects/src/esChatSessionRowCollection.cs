@@ -245,9 +245,16 @@ private bool LoadByIdChatSessionStoredProcedure(long idChatSession)
 			// The given query replaces the stored one, so Query and GetDynamicQuery return it
 			// after this call.
 			this.query = query;
-			// The collection takes the group from the query, so a group forced on the query
-			// carries over to the collection and its rows.
-			forceDatabaseGroup = this.query.forceDatabaseGroup;
+			// A group forced on the query carries over to the collection and its rows; a query
+			// with no group takes the group forced on the collection.
+			if (this.query.forceDatabaseGroup == 0 && forceDatabaseGroup > 0)
+			{
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
+			}
+			else
+			{
+				forceDatabaseGroup = this.query.forceDatabaseGroup;
+			}
 			// Hooks the load callback and fills in a connection only when the query has none.
 			InitQuery(this.query);
 			bool retVal = Query.Load();
