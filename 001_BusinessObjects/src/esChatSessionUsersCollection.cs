@@ -47,7 +47,7 @@ namespace BusinessObjects
         /// <summary>
         /// Page numbers and sizes go straight into the query. An empty orderByItem array leaves the
         /// order to the database. None of the paged loads here pass the collection's forced group
-        /// to the query.
+        /// to the query; Load gives it to the query.
         /// </summary>
         public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
         {
@@ -74,7 +74,7 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// This is the only count that applies the forced group. The logged query text comes from
+        /// This count applies the forced group. The logged query text comes from
         /// the collection's cached Query, not from this count query.
         /// </summary>
         public virtual int GetRecordCount()
@@ -111,6 +111,7 @@ namespace BusinessObjects
             DateTime startDateTime = DateTime.UtcNow;
 
             ChatSessionUsersQuery query = new ChatSessionUsersQuery();
+            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.IdClient == idClient, query.IdUser == idUser, query.ChatSessionUserStatus == chatSessionUserStatus);
             
@@ -242,14 +243,16 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// The collection takes its group from the incoming query, which overwrites any group
-		/// forced earlier. After loading, each row is routed to that group so later saves or
+		/// The collection takes its group from the incoming query; a query with group 0 takes the
+		/// group forced earlier. After loading, each row is routed to that group so later saves or
 		/// reloads use the same database. Group 0 leaves the rows unchanged.
 		/// </summary>
 		public bool Load(ChatSessionUsersQuery query)
         {
             DateTime startDateTime = DateTime.UtcNow;
 
+			if (query.forceDatabaseGroup == 0 && forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(forceDatabaseGroup);
 			this.query = query;
 			forceDatabaseGroup = this.query.forceDatabaseGroup;
             this.InitQuery(this.query);
