@@ -91,8 +91,8 @@ namespace BusinessObjects
 		{
 			esParameters parms = new esParameters();
 			parms.Add("IdClientCardComms",idClientCardComms);
-			// The stored procedure is run as text with one parameter named IdClientCardComms.
-			return base.Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			// The primary-key procedure is run with one parameter named IdClientCardComms.
+			return base.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
 		}
 		
 		#region 1:1 Related Foreign Key Collections
