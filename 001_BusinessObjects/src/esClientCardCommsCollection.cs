@@ -139,6 +139,7 @@ namespace BusinessObjects
 			DateTime start = DateTime.UtcNow;
 
 			ClientCardCommsQuery query = new ClientCardCommsQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			query.es.CountAll = true;
 			// Both conditions are passed to Where together, so a row must match the client card
@@ -186,8 +187,9 @@ namespace BusinessObjects
 		{
 			esParameters parms = new esParameters();
 			parms.Add("IdClientCard",idClientCard);			parms.Add("ClientCardCommsType",clientCardCommsType);
-			// The stored-procedure path runs spLoadByPrimaryKey with the card and type parameters.
-			return Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by card and type (spLoadByPrimaryKey takes the key only), so the
+			// stored-procedure path runs the dynamic query too.
+			return LoadByIdClientCardClientCardCommsTypeDynamic(idClientCard, clientCardCommsType);
 		}
 
 		#endregion
