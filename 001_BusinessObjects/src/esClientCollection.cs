@@ -288,9 +288,9 @@ namespace BusinessObjects
 			// Storing the query first matters: InitQuery, Query.Load and the later LastQuery read
 			// all go through this.query.
 			this.query = query;
-		    // Copies the group from the query, so a group set on the collection before Load is
-		    // replaced by the query's value; a fresh ClientQuery carries whatever its own default
-		    // is.
+		    // A query with no group first takes the group set on the collection before Load, so it
+		    // reads from that group's database; the collection then copies the query's group.
+		    if (forceDatabaseGroup > 0 && query.forceDatabaseGroup == 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 		    forceDatabaseGroup = query.forceDatabaseGroup;
 			this.InitQuery(query);
             bool result = this.Query.Load();
