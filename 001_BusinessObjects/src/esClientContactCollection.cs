@@ -169,8 +169,8 @@ namespace BusinessObjects
 		
         #region LoadByIdClientClientContactTypeClientContactStatus
 		/// <summary>
-		/// Picks the load path from the connection's access type: dynamic SQL builds a Where query,
-		/// and any other type calls the stored procedure.
+		/// Picks the load path from the connection's access type; both paths build a Where query,
+		/// as no stored procedure loads by these columns.
 		/// </summary>
 		public virtual bool LoadByIdClientClientContactTypeClientContactStatus(long idClient, int clientContactType, int clientContactStatus)
 		{
@@ -189,8 +189,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// The parameter names must match the stored procedure's parameter names, because they are
-		/// bound by name.
+		/// The parameter names match the column names; no procedure takes them, so the Where query
+		/// is run instead.
 		/// </summary>
 		private bool LoadByIdClientClientContactTypeClientContactStatusStoredProcedure(long idClient, int clientContactType, int clientContactStatus)
 		{
@@ -199,9 +199,9 @@ namespace BusinessObjects
 			parms.Add("ClientContactType", clientContactType);
 			parms.Add("ClientContactStatus", clientContactStatus);
 				
-			// The procedure name comes from es.spLoadByPrimaryKey, not from a procedure specific
-			// to these filter columns.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure specific to these filter columns exists, so the filtered query is
+			// built as a Where query instead of calling es.spLoadByPrimaryKey.
+			return this.LoadByIdClientClientContactTypeClientContactStatusDynamic(idClient, clientContactType, clientContactStatus);
 		}
 		#endregion
 		
