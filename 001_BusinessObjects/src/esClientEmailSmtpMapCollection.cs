@@ -54,6 +54,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			ClientEmailSmtpMapQuery query = new ClientEmailSmtpMapQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 				
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -77,6 +78,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			ClientEmailSmtpMapQuery query = new ClientEmailSmtpMapQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
