@@ -60,9 +60,10 @@ namespace BusinessObjects
 		/// </summary>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-            // A fresh query is built here, so its forceDatabaseGroup is None and any group forced
-            // on this collection is replaced when Load copies the query's group back.
+            // A fresh query is built here, so any group forced on this collection is carried into
+            // it before Load copies the query's group back.
             ClientMobileSettingsQuery query = new ClientMobileSettingsQuery();
+            if (this.forceDatabaseGroup != (int)DataAccess.DatabaseGroup.None) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
             // With no order items the page is loaded without an ORDER BY, so the row order across
@@ -82,6 +83,7 @@ namespace BusinessObjects
             ClientMobileSettingsQuery query = new ClientMobileSettingsQuery();
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
+            if (this.forceDatabaseGroup != (int)DataAccess.DatabaseGroup.None) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             // Only String.Empty skips sorting. A null column name still reaches OrderBy.
             if (columnName != String.Empty) query.OrderBy( columnName, direction );
 			return this.Load(query);
