@@ -177,9 +177,8 @@ namespace BusinessObjects
 		{
             esParameters parms = new esParameters();
 			parms.Add("ClientSettingName",clientSettingName);
-			// The name is passed to the primary-key procedure under the parameter name
-			// ClientSettingName.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// There is no procedure that loads by ClientSettingName, so the dynamic query is used.
+			return LoadByClientSettingNameDynamic(clientSettingName);
 		}
 
 		/// <summary>
