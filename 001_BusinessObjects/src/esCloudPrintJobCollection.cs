@@ -122,7 +122,7 @@ namespace BusinessObjects
 		public virtual bool LoadByCloudPrintJobStatusIdCloudPrinter(int cloudPrintJobStatus, long idCloudPrinter)
 		{
 			// The connection's access type picks the path. Dynamic SQL builds a filtered query;
-			// any other type calls a stored procedure with the same values as named parameters.
+			// any other type also builds that filtered query, as no stored procedure takes these values.
 			if(es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return LoadByCloudPrintJobStatusIdCloudPrinterDynamic(cloudPrintJobStatus, idCloudPrinter);
 			else
@@ -140,7 +140,7 @@ namespace BusinessObjects
 		{            
             esParameters parms = new esParameters();
 			parms.Add("CloudPrintJobStatus",cloudPrintJobStatus);			parms.Add("IdCloudPrinter",idCloudPrinter);            
-            return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return LoadByCloudPrintJobStatusIdCloudPrinterDynamic(cloudPrintJobStatus, idCloudPrinter);
 		}
 
 		public virtual bool LoadPageByCloudPrintJobCreatedDateIdCloudPrinter(System.DateTime cloudPrintJobCreatedDate, long idCloudPrinter, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
@@ -201,7 +201,7 @@ namespace BusinessObjects
 		{            
             esParameters parms = new esParameters();
 			parms.Add("CloudPrintJobCreatedDate",cloudPrintJobCreatedDate);			parms.Add("IdCloudPrinter",idCloudPrinter);            
-            return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return LoadByCloudPrintJobCreatedDateIdCloudPrinterDynamic(cloudPrintJobCreatedDate, idCloudPrinter);
 		}
 
 		public virtual bool LoadPageByIdFileLocation(long idFileLocation, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
@@ -262,7 +262,7 @@ namespace BusinessObjects
 		{            
             esParameters parms = new esParameters();
 			parms.Add("IdFileLocation",idFileLocation);            
-            return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return LoadByIdFileLocationDynamic(idFileLocation);
 		}
 
 		private CloudPrintJobQuery query;
