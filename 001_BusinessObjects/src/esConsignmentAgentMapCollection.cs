@@ -270,17 +270,16 @@ namespace BusinessObjects
 		/// </summary>
 		/// <remarks>
 		/// Stored procedures are parameterized to support features such as named and anonymous 
-		/// parameter and default values. The stored procedure will be executed when this method is called.
+		/// parameter and default values. No stored procedure loads by this column, so the dynamic query is executed.
 		/// </remarks>
 		/// <returns>Returns true upon success, false upon failure or if no rows exist</returns>
 		private bool LoadByConsignmentAgentMapStatusStoredProcedure(int consignmentAgentMapStatus)
         {		
 			esParameters parms = new esParameters();
-			// The parameter name must match the stored procedure's parameter name exactly for the
-			// value to bind.
 			parms.Add("ConsignmentAgentMapStatus",consignmentAgentMapStatus);
-			// This uses the procedure named by spLoadByPrimaryKey with the parameters added above.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// The procedure named by spLoadByPrimaryKey does not take this column, so the load
+			// runs through the dynamic query instead.
+			return LoadByConsignmentAgentMapStatusDynamic(consignmentAgentMapStatus);
 		}
 				
 		/// <summary>
@@ -405,15 +404,15 @@ namespace BusinessObjects
 		/// </summary>
 		/// <remarks>
 		/// Stored procedures are parameterized to support features such as named and anonymous 
-		/// parameter and default values. The stored procedure will be executed when this method is called.
+		/// parameter and default values. No stored procedure loads by these columns, so the dynamic query is executed.
 		/// </remarks>
 		/// <returns>Returns true upon success, false upon failure or if no rows exist</returns>
 		private bool LoadByParentIdConsignmentIdClientParentStoredProcedure(long parentIdConsignment, long idClientParent)
         {		
 			esParameters parms = new esParameters();
-			// The parameter names must match those of the procedure called through
-			// spLoadByPrimaryKey. The order in which they are added follows the method signature.
-			parms.Add("ParentIdConsignment",parentIdConsignment);			parms.Add("IdClientParent",idClientParent);			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// The procedure named by spLoadByPrimaryKey does not take these columns, so the load
+			// runs through the dynamic query. The order of the parameters follows the method signature.
+			parms.Add("ParentIdConsignment",parentIdConsignment);			parms.Add("IdClientParent",idClientParent);			return LoadByParentIdConsignmentIdClientParentDynamic(parentIdConsignment, idClientParent);
 		}
 				
 		/// <summary>
