@@ -20,7 +20,7 @@ namespace BusinessObjects
         #region Protected members
         /// <summary>
         /// Zero means no forced group. The value is passed to the connection name lookup and
-        /// overwritten by every Load with the group of the query being loaded.
+        /// given by Load to a query without a group, then overwritten with the group of that query.
         /// </summary>
         internal int forceDatabaseGroup = 0;
         private ConsignmentCommentQuery query;
@@ -508,8 +508,11 @@ namespace BusinessObjects
             DateTime queryStart = DateTime.UtcNow;
 
             this.query = query;
-            // The collection takes its database group from the query, so a group forced on the
-            // query carries over to the collection and to every entity loaded below.
+            // A query without a group first takes the collection's group. The collection then takes
+            // its database group from the query, so a group forced on the query carries over to the
+            // collection and to every entity loaded below.
+            if (this.forceDatabaseGroup > 0 && query.forceDatabaseGroup == 0)
+                query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = query.forceDatabaseGroup;
             this.InitQuery(this.query);
 			// Load runs through the Query property, which now returns the query just assigned;
