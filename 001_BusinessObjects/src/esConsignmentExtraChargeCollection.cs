@@ -181,10 +181,11 @@ namespace BusinessObjects
         /// </summary>
         public virtual int GetRecordCountByConsignmentExtraChargeAgentPriceCheck(Boolean consignmentExtraChargeAgentPriceCheck)
         {
-            // Unlike GetRecordCount, this count query does not set a forced group on the query.
+            // Like GetRecordCount, this count query sets the collection's forced group on the query.
             DateTime queryStart = DateTime.UtcNow;
 
             ConsignmentExtraChargeQuery q = new ConsignmentExtraChargeQuery();
+            if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
             q.es.CountAll = true;
             q.Where(q.ConsignmentExtraChargeAgentPriceCheck.Equal(consignmentExtraChargeAgentPriceCheck));
             int count = (int)q.ExecuteScalar();
