@@ -23,7 +23,8 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Zero means no forced group. This field is replaced by the query's group on every Load.
+        /// Zero means no forced group. Load gives this group to a query without one, then replaces
+        /// this field with the query's group.
         /// </summary>
         internal int forceDatabaseGroup;
         private ConsignmentImageQuery query;
@@ -37,7 +38,7 @@ namespace BusinessObjects
         }
         /// <summary>
         /// Repoints the collection at the read-write SQL1 connection of the given group. Queries
-        /// created afterwards do not inherit this group.
+        /// created afterwards do not inherit this group until Load gives it to them.
         /// </summary>
         public void ForceDataBaseGroup(int databaseGroupEnumVal)
         {
@@ -65,8 +66,7 @@ namespace BusinessObjects
             int pageNumber,
             params esOrderByItem[] orderByItem)
         {
-            // A fresh query has group 0. Load copies that group into this collection, so any group
-            // forced on the collection is dropped.
+            // A fresh query has group 0, so Load gives it any group forced on the collection.
             ConsignmentImageQuery query = new ConsignmentImageQuery();
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
@@ -104,8 +104,8 @@ namespace BusinessObjects
         {
             DateTime timeMarkerBegin = DateTime.UtcNow;
             ConsignmentImageQuery query = new ConsignmentImageQuery();
-            // This is the only count method that passes the collection's group to its query. The
-            // other GetRecordCountBy methods count on the query's default connection.
+            // Every count method passes the collection's group to its query, so counts run on the
+            // same database group as the loads.
             query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
 
@@ -168,6 +168,7 @@ namespace BusinessObjects
             // logged duration.
             DateTime timeMarkerBegin = DateTime.UtcNow;
             ConsignmentImageQuery query = new ConsignmentImageQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.ConsignmentImageReplicateStatus.Equal(consignmentImageReplicateStatus));
 
@@ -287,6 +288,7 @@ namespace BusinessObjects
             // rather than a match on NULL rows.
             DateTime timeMarkerBegin = DateTime.UtcNow;
             ConsignmentImageQuery query = new ConsignmentImageQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.ConsignmentUniqueDeviceKey.Equal(consignmentUniqueDeviceKey));
 
@@ -401,6 +403,7 @@ namespace BusinessObjects
         {
             DateTime timeMarkerBegin = DateTime.UtcNow;
             ConsignmentImageQuery query = new ConsignmentImageQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.IdConsignment.Equal(idConsignment));
 
@@ -521,6 +524,7 @@ namespace BusinessObjects
         {
             DateTime timeMarkerBegin = DateTime.UtcNow;
             ConsignmentImageQuery query = new ConsignmentImageQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.ConsignmentImageStatus.Equal(consignmentImageStatus), query.IdConsignment.Equal(idConsignment));
 
@@ -627,8 +631,10 @@ namespace BusinessObjects
             // The query is stored before InitQuery and Load so that the Query getter below returns
             // this same instance rather than building a fresh one.
             this.query = query;
-            // The group comes from the query, not the collection. A query built without
-            // ForceDataBaseGroup carries 0 and replaces any group set earlier on this collection.
+            // A query forced to a group sets the collection's group. A query built without
+            // ForceDataBaseGroup carries 0 and first takes any group set earlier on this collection.
+            if (this.forceDatabaseGroup > 0 && query.forceDatabaseGroup == 0)
+                query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = query.forceDatabaseGroup;
 
             this.InitQuery(this.query);
