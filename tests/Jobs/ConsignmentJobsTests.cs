@@ -97,6 +97,23 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(5, LoadConsignment(id).ConsignmentTotalQty);
 		}
 
+		[Fact]
+		public void Job13_QuoteRowsSavedTwiceThroughOneCollection_KeepTheSecondChange()
+		{
+			Client client = NewClient();
+			var dto = NewBooking("QRS2", 2);
+			dto.IsQuoteOnly = "Yes";
+			long idQuote = Book(client.IdClient, dto).IdQuote;
+			var rows = Load<QuoteRowSummaryCollection>(c => c.Query.Where(c.Query.IdQuote.Equal(idQuote)));
+
+			rows.Single().Quantity = 3;
+			rows.Save();
+			rows.Single().Quantity = 5;
+			rows.Save();
+
+			Assert.Equal(5, Load<QuoteRowSummaryCollection>(c => c.Query.Where(c.Query.IdQuote.Equal(idQuote))).Single().Quantity);
+		}
+
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]
