@@ -109,10 +109,10 @@ namespace BusinessObjects
 						dbLoad.ForceDataBaseGroup(dbGroup);
 						
 						// A row missing from another group is recreated as an insert with the same
-						// key. Group 0 is excluded from this, so for group 0 the empty loaded
-						// entity is filled and saved as it is.
-						if (!dbLoad.LoadByPrimaryKey(this.IdRateServiceLevel) && dbGroup != 0)
+						// key. Group 0 is excluded from this and gets nothing.
+						if (!dbLoad.LoadByPrimaryKey(this.IdRateServiceLevel))
 						{
+							if (dbGroup == 0) continue;
 							dbLoad = this.Clone<RateServiceLevel>();
 							dbLoad.IdRateServiceLevel =  IdRateServiceLevel;
 							// Auto-increment is turned off so the insert keeps the source key

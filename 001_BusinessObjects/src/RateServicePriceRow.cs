@@ -120,10 +120,10 @@ namespace BusinessObjects
 						RateServicePriceRow clone = new RateServicePriceRow();
 						clone.ForceDataBaseGroup(numb);
 						// If the row is missing from the target group and that group is not 0, a
-						// copy is inserted there with the same key; for group 0 the empty loaded
-						// entity is kept and only filled below.
-						if (!clone.LoadByPrimaryKey(this.IdRateServicePriceRow)  && numb != 0)
+						// copy is inserted there with the same key; group 0 gets nothing.
+						if (!clone.LoadByPrimaryKey(this.IdRateServicePriceRow))
 						{
+							if (numb == 0) continue;
 							clone = this.Clone<RateServicePriceRow>();
 							clone.IdRateServicePriceRow = this.IdRateServicePriceRow;
 							// The key is set by hand on the copy, so the column must not be

@@ -109,9 +109,10 @@ namespace BusinessObjects
 						RateServicePriceRowOverride clone = new RateServicePriceRowOverride();
 						clone.ForceDataBaseGroup(numb);
 						// A row missing from a non-zero group is inserted there with the same key;
-						// for group 0 the empty loaded entity is kept and filled below.
-						if (!clone.LoadByPrimaryKey(this.IdRateServicePriceRowOverride)  && numb != 0)
+						// group 0 gets nothing.
+						if (!clone.LoadByPrimaryKey(this.IdRateServicePriceRowOverride))
 						{
+							if (numb == 0) continue;
 							clone = this.Clone<RateServicePriceRowOverride>();
 							clone.IdRateServicePriceRowOverride = this.IdRateServicePriceRowOverride;
 							// The key is given by hand, so auto-increment is turned off on the

@@ -103,10 +103,10 @@ namespace BusinessObjects
 						RateServiceRouteExtraCharge checkOtherDataInsertGrps = new RateServiceRouteExtraCharge();
 						checkOtherDataInsertGrps.ForceDataBaseGroup(groupnum);
 						// A group with no row under this key gets a fresh copy inserted with the
-						// same key; group 0 never gets an insert here and falls through to a plain
-						// update.
-						if (!checkOtherDataInsertGrps.LoadByPrimaryKey(this.IdRateServiceRouteExtraCharge)  && groupnum != 0)
+						// same key; group 0 never gets an insert here and is skipped.
+						if (!checkOtherDataInsertGrps.LoadByPrimaryKey(this.IdRateServiceRouteExtraCharge))
 						{
+							if (groupnum == 0) continue;
 							checkOtherDataInsertGrps = this.Clone<RateServiceRouteExtraCharge>();
 							checkOtherDataInsertGrps.IdRateServiceRouteExtraCharge=this.IdRateServiceRouteExtraCharge;
 							// Turned off so the insert writes the given key instead of letting the

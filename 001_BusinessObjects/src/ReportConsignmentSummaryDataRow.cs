@@ -88,7 +88,7 @@ namespace BusinessObjects
 						ReportConsignmentSummaryDataRow entity = new ReportConsignmentSummaryDataRow();
 						entity.ForceDataBaseGroup(Number);
 						// A missing row in another group is recreated with the same key and
-						// auto-increment off; in group 0 the unloaded entity is kept as is.
+						// auto-increment off; group 0 gets nothing.
 						if (!entity.LoadByPrimaryKey(this.IdReportConsignmentSummaryDataRow))
 						{
 							if (Number != 0)
@@ -100,6 +100,10 @@ namespace BusinessObjects
 								entity.Meta.Columns.FindByColumnName("IdReportConsignmentSummaryDataRow").IsAutoIncrement = false;
 								entity.ForceDataBaseGroup(Number);
 								entity.RowState = esDataRowState.Added;
+							}
+							else
+							{
+								continue;
 							}
 						}
 						entity.lookForOtherTablesToSave = false;

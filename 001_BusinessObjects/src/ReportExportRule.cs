@@ -98,11 +98,12 @@ namespace BusinessObjects
 
                         bool foundData = otherESEntity.LoadByPrimaryKey(this.IdReportExportRule);
 
-                        // A modified row that is missing from group 0 is left unfound and not
-                        // re-added; any other group gets a fresh Added copy carrying this row's
-                        // key.
-                        if ((!foundData) && (groupNumber != 0)) // not found in this table so row cannot be updated, unless it is master table add it
+                        // A modified row that is missing from group 0 is not re-added and that
+                        // group is skipped; any other group gets a fresh Added copy carrying this
+                        // row's key.
+                        if (!foundData) // not found in this table so row cannot be updated, unless it is master table add it
                         {
+                            if (groupNumber == 0) continue;
                             //clone the data and assign a state as added.
                             otherESEntity = this.Clone<ReportExportRule>();
                             // The id is set explicitly here because the clone above skips the

@@ -94,11 +94,11 @@ namespace BusinessObjects
 	                	newData.ForceDataBaseGroup(i);
 
 				    	// For an edit, the copy database may not hold the row yet. If the load
-				    	// misses (and the group is not 0), the row is rebuilt from this entity and
-				    	// marked Added so it is inserted there with the same key instead of
-				    	// updated.
-				    	if (!newData.LoadByPrimaryKey(this.IdRouteTableTimes) && i != 0)
+				    	// misses, the row is rebuilt from this entity and marked Added so it is
+				    	// inserted there with the same key instead of updated; group 0 is skipped.
+				    	if (!newData.LoadByPrimaryKey(this.IdRouteTableTimes))
 				    	{
+				    		if (i == 0) continue;
 				    		newData = this.Clone<RouteTableTimes>();
 				    		newData.IdRouteTableTimes = this.IdRouteTableTimes;
 							// The key must be written as given rather than generated, so the copy

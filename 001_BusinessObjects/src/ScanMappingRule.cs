@@ -133,9 +133,10 @@ namespace BusinessObjects
                         ScanMappingRule temp = new ScanMappingRule();
                         temp.ForceDataBaseGroup(num);
 
-                        //Load record or make a new record if not found
-                        if (!temp.LoadByPrimaryKey(this.IdScanMappingRule) && num != 0)
+                        //Load record or make a new record if not found; group 0 gets none
+                        if (!temp.LoadByPrimaryKey(this.IdScanMappingRule))
                         {
+                            if (num == 0) continue;
                             temp = this.Clone<ScanMappingRule>();
                             temp.IdScanMappingRule = this.IdScanMappingRule;
                             // Auto-increment is switched off so the insert keeps this key instead

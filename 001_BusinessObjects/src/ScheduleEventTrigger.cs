@@ -90,7 +90,7 @@ namespace BusinessObjects
                         if (!newObj.LoadByPrimaryKey(this.IdScheduleEventTrigger))
                         {
                             // Group 0 is never turned into an insert here; a missing row there
-                            // keeps the empty loaded object and only gets the column copy below.
+                            // is skipped.
                             if ( loop != 0)
                             {
                                 newObj = this.Clone<ScheduleEventTrigger>();
@@ -104,6 +104,10 @@ namespace BusinessObjects
                                 //need to copy, field level security could have caused the new row to be invalid. Also need to set to add so will update.
                                 newObj.ForceDataBaseGroup(loop);
                                 newObj.RowState = esDataRowState.Added;
+                            }
+                            else
+                            {
+                                continue;
                             }
                         }
                         newObj.lookForOtherTablesToSave = false; // don't want to loop call this.
