@@ -49,6 +49,8 @@ namespace BusinessObjects
 					entity.ForceDataBaseGroup(this.forceDatabaseGroup);
 					entity.Save();
 				}
+				// Entities marked deleted are not enumerated above, so the base save writes them.
+				base.Save();
 				return;
 			}
 			// Changes are read before base.Save accepts them.
