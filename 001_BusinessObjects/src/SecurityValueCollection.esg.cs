@@ -65,6 +65,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			SecurityValueQuery query = new SecurityValueQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
             // Only String.Empty skips ordering; a null column name is passed on to OrderBy.
