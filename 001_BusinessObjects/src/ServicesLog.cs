@@ -45,14 +45,14 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies non-id columns onto a loaded entity, keeping its key and row state so its save
-		/// updates.
+		/// Copies every column but the key onto a loaded entity, keeping its key and row state so its
+		/// save updates.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (var item in this.GetCurrentListOfColumns())
 			{
-				if (item.ToLower().StartsWith("id") == false)
+				if (item.ToLower() != "idserviceslog")
 				{
 					var value = (this as esEntity).GetColumn(item);
 					entity.SetColumn(item, value);
@@ -196,8 +196,7 @@ namespace BusinessObjects
 				string dataType = string.Empty;
 				string dataTypeExtraInfo = string.Empty;
 
-				// IdServices is logged although Clone skips it, because it is an ordinary column
-				// here, not this row's key.
+				// IdServices is logged, because it is an ordinary column here, not this row's key.
 				orginalValue = this.GetOriginalColumnValue("IdServices");
 				currentValue = this.str.IdServices;
 				dataType = "System.Int64";
