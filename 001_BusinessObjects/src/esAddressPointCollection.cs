@@ -167,6 +167,7 @@ namespace BusinessObjects
 			DateTime query_start = System.DateTime.UtcNow;
 
 			AddressPointQuery query = new AddressPointQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			
 			query.Where(query.AddressPoint.Equal(addressPoint), query.AddressPoint2.Equal(addressPoint2), query.AddressPointName.Equal(addressPointName), query.IdClient.Equal(idClient));
@@ -353,6 +354,7 @@ namespace BusinessObjects
 			DateTime query_start = System.DateTime.UtcNow;
 
 			AddressPointQuery query = new AddressPointQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			
 			query.Where(query.IdSuburb.Equal(idSuburb), query.AddressPointName.Equal(addressPointName), query.IdClient.Equal(idClient), query.AddressPointEnabled.Equal(addressPointEnabled));
@@ -443,6 +445,7 @@ namespace BusinessObjects
 			DateTime query_start = System.DateTime.UtcNow;
 
 			AddressPointQuery query = new AddressPointQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			
 			query.Where(query.AddressPointReqParentCheck.Equal(addressPointReqParentCheck));
@@ -532,6 +535,7 @@ namespace BusinessObjects
 			DateTime query_start = System.DateTime.UtcNow;
 
 			AddressPointQuery query = new AddressPointQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			
 			query.Where(query.AddressPointExtraStatus.Equal(addressPointExtraStatus));
