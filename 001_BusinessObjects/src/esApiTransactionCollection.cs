@@ -84,6 +84,10 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			ApiTransactionQuery query = new ApiTransactionQuery();
+			if (forceDatabaseGroup > 0)
+			{
+				query.ForceDataBaseGroup(forceDatabaseGroup);
+			}
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
