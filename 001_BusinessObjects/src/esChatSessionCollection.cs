@@ -337,6 +337,7 @@ namespace BusinessObjects
 			DateTime dteStart = DateTime.UtcNow;
 
 			ChatSessionQuery query = new ChatSessionQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
 			// The count uses the same filter as the paged load, without paging.
