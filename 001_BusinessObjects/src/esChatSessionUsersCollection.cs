@@ -179,6 +179,7 @@ namespace BusinessObjects
             DateTime startDateTime = DateTime.UtcNow;
 
             ChatSessionUsersQuery query = new ChatSessionUsersQuery();
+            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.IdChatSession == idChatSession);
             
