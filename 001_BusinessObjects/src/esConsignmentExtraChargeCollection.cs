@@ -299,6 +299,7 @@ namespace BusinessObjects
             DateTime queryStart = DateTime.UtcNow;
 
             ConsignmentExtraChargeQuery q = new ConsignmentExtraChargeQuery();
+            if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
             q.es.CountAll = true;
             q.Where(q.ConsignmentExtraChargeReplicateStatus.Equal(consignmentExtraChargeReplicateStatus));
             int count = (int)q.ExecuteScalar();
@@ -409,6 +410,7 @@ namespace BusinessObjects
             DateTime queryStart = DateTime.UtcNow;
 
             ConsignmentExtraChargeQuery q = new ConsignmentExtraChargeQuery();
+            if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
             q.es.CountAll = true;
             q.Where(q.ConsignmentExtraChargePriceCheck.Equal(consignmentExtraChargePriceCheck));
             int count = (int)q.ExecuteScalar();
@@ -517,6 +519,7 @@ namespace BusinessObjects
             DateTime queryStart = DateTime.UtcNow;
 
             ConsignmentExtraChargeQuery q = new ConsignmentExtraChargeQuery();
+            if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
             q.es.CountAll = true;
             // The count uses the same two conditions as the paged load, so it can be used to work
             // out the page total. For example, 45 rows with a page size of 20 gives 3 pages,
@@ -629,6 +632,7 @@ namespace BusinessObjects
             DateTime queryStart = DateTime.UtcNow;
 
             ConsignmentExtraChargeQuery q = new ConsignmentExtraChargeQuery();
+            if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
             q.es.CountAll = true;
             q.Where(q.IdConsignment.Equal(idConsignment), q.ConsignmentExtraChargeStatus.Equal(consignmentExtraChargeStatus));
             int count = (int)q.ExecuteScalar();
@@ -737,6 +741,7 @@ namespace BusinessObjects
             DateTime queryStart = DateTime.UtcNow;
 
             ConsignmentExtraChargeQuery q = new ConsignmentExtraChargeQuery();
+            if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
             q.es.CountAll = true;
             // Same five conditions as the paged load, so that page totals can be taken from this
             // count.
