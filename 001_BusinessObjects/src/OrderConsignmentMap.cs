@@ -113,10 +113,10 @@ namespace BusinessObjects
                         tempNewCopyOf.ForceDataBaseGroup(ForceDataBaseGroup);
                         // The row may not exist yet in the target group. In that case the copy is
                         // rebuilt as an insert that keeps the same key. Group 0 is excluded from
-                        // this path, so an update aimed at group 0 stays an update of an unloaded
-                        // entity.
-                        if (!tempNewCopyOf.LoadByPrimaryKey(this.IdOrderConsignmentMap) && ForceDataBaseGroup != 0)
+                        // this path and is skipped.
+                        if (!tempNewCopyOf.LoadByPrimaryKey(this.IdOrderConsignmentMap))
                         {
+                            if (ForceDataBaseGroup == 0) continue;
                             tempNewCopyOf = this.Clone<OrderConsignmentMap>();
                             tempNewCopyOf.IdOrderConsignmentMap = this.IdOrderConsignmentMap;
 							// Turning off auto-increment makes the insert send the explicit key.

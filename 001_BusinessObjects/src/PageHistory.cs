@@ -101,9 +101,10 @@ namespace BusinessObjects
                         copyTo.ForceDataBaseGroup(groupNumber);
 
                         // A row missing in a group other than 0 is inserted there under the same
-                        // IdPageHistory.
-                        if (!copyTo.LoadByPrimaryKey(this.IdPageHistory) && groupNumber != 0)
+                        // IdPageHistory; group 0 is skipped.
+                        if (!copyTo.LoadByPrimaryKey(this.IdPageHistory))
                         {
+                            if (groupNumber == 0) continue;
                             copyTo = this.Clone<PageHistory>();
 
                             copyTo.IdPageHistory = this.IdPageHistory;

@@ -103,7 +103,7 @@ namespace BusinessObjects
 						{
 							// When the row is missing in a group other than 0, it is inserted with
 							// the same key and auto-increment turned off, so the key matches
-							// across groups. For group 0, temp stays an empty entity.
+							// across groups. Group 0 is skipped.
 							if (number != 0)
 							{
 								temp = this.Clone<PbxCallToEndpoint>();
@@ -111,6 +111,10 @@ namespace BusinessObjects
 								temp.Meta.Columns.FindByColumnName("IdPbxCallToEndpoint").IsAutoIncrement = false;
 								temp.ForceDataBaseGroup(number);
 								temp.RowState = esDataRowState.Added;
+							}
+							else
+							{
+								continue;
 							}
 						}
 						temp.lookForOtherTablesToSave = false; //Turn off looking for other tables for the new save

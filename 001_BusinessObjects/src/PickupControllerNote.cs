@@ -83,8 +83,9 @@ namespace BusinessObjects
 					{
 						PickupControllerNote other = new PickupControllerNote();
 						other.ForceDataBaseGroup(group);
-						if (other.LoadByPrimaryKey(this.IdPickupControllerNote) == false && group != 0)
+						if (other.LoadByPrimaryKey(this.IdPickupControllerNote) == false)
 						{
+							if (group == 0) continue;
 							// if the item is not in the table, we want to insert...
 							other = this.Clone<PickupControllerNote>();
 							other.IdPickupControllerNote = IdPickupControllerNote;

@@ -83,8 +83,9 @@ namespace BusinessObjects
 					{
 						PopupAlertRules other = new PopupAlertRules();
 						other.ForceDataBaseGroup(group);
-						if (other.LoadByPrimaryKey(this.IdPopupAlertRules) == false && group != 0)
+						if (other.LoadByPrimaryKey(this.IdPopupAlertRules) == false)
 						{
+							if (group == 0) continue;
 							// if the item is not in the table, we want to insert...
 							other = this.Clone<PopupAlertRules>();
 							other.IdPopupAlertRules = IdPopupAlertRules;

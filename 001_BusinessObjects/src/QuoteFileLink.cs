@@ -101,9 +101,10 @@ public class QuoteFileLink : esQuoteFileLink
 					newChange.ForceDataBaseGroup(groupNumber);
 
 					// When the row is missing from another group it is inserted there with the
-					// same key; in group 0 a failed load keeps the empty entity instead.
-					if (!newChange.LoadByPrimaryKey(IdQuoteFileLink) && groupNumber != 0)
+					// same key; group 0 is skipped.
+					if (!newChange.LoadByPrimaryKey(IdQuoteFileLink))
 					{
+						if (groupNumber == 0) continue;
 						newChange = this.Clone<QuoteFileLink>();
                         newChange.IdQuoteFileLink = IdQuoteFileLink;
 						// Turning off auto-increment lets the insert keep the given key rather

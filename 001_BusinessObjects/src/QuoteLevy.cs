@@ -95,9 +95,10 @@ public class QuoteLevy : esQuoteLevy
 					newChange.ForceDataBaseGroup(groupNumber);
 
 					// A row missing from another group is inserted there under the same key; in
-					// group 0 a failed load keeps the empty entity instead.
-					if (!newChange.LoadByPrimaryKey(IdQuoteLevy) && groupNumber != 0)
+					// group 0 it is skipped.
+					if (!newChange.LoadByPrimaryKey(IdQuoteLevy))
 					{
+						if (groupNumber == 0) continue;
 						newChange = this.Clone<QuoteLevy>();
                         newChange.IdQuoteLevy = IdQuoteLevy;
 						// Turning off auto-increment lets the insert keep the given key.

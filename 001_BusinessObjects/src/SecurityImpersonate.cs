@@ -98,9 +98,10 @@ namespace BusinessObjects
 						foundSecurityImpersonateLocation.ForceDataBaseGroup(databaseGroupNumber);
 						bool found = foundSecurityImpersonateLocation.LoadByPrimaryKey(this.IdSecurityImpersonate);
 						// A missing row in a group other than 0 is inserted with the source key,
-						// with auto-increment turned off so the id is kept.
-						if (!found && databaseGroupNumber != 0)
+						// with auto-increment turned off so the id is kept; group 0 is skipped.
+						if (!found)
 						{
+							if (databaseGroupNumber == 0) continue;
 							foundSecurityImpersonateLocation = this.Clone<SecurityImpersonate>();
 							foundSecurityImpersonateLocation.IdSecurityImpersonate = this.IdSecurityImpersonate;
 							foundSecurityImpersonateLocation.Meta.Columns.FindByColumnName("IdSecurityImpersonate").IsAutoIncrement = false;

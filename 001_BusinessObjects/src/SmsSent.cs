@@ -80,8 +80,9 @@ namespace BusinessObjects
 						var parentObj = new SmsSent();
 						parentObj.ForceDataBaseGroup(dataGroup);
 						bool ifClientAndPkStillSameFoundInDbGroup = parentObj.LoadByPrimaryKey(this.IdSmsSent);
-						if ((ifClientAndPkStillSameFoundInDbGroup == false) && dataGroup != 0)
+						if (ifClientAndPkStillSameFoundInDbGroup == false)
 						{
+							if (dataGroup == 0) continue;
 							parentObj = Clone<SmsSent>();
 							parentObj.IdSmsSent = this.IdSmsSent;
 							parentObj.Meta.Columns.FindByColumnName(SmsSentMetadata.ColumnNames.IdSmsSent).IsAutoIncrement = false;

@@ -168,8 +168,7 @@ namespace BusinessObjects
                         record.ForceDataBaseGroup(dbGroup);
                         
                         // When the key is missing in that group, any group other than 0 gets a
-                        // fresh insert carrying the same key; for group 0 the failed load is left
-                        // as it is and only receives the column values copied below.
+                        // fresh insert carrying the same key; group 0 is skipped.
                         if (!record.LoadByPrimaryKey(this.IdStockServiceItem))
                         {
                             if (dbGroup != 0)
@@ -183,6 +182,10 @@ namespace BusinessObjects
                                 record.Meta.Columns.FindByColumnName(StockServiceItemMetadata.ColumnNames.IdStockServiceItem).IsAutoIncrement = false;
                                 record.ForceDataBaseGroup(dbGroup);
                                 record.RowState = esDataRowState.Added;
+                            }
+                            else
+                            {
+                                continue;
                             }
                         }
 

@@ -115,9 +115,10 @@ namespace BusinessObjects
                         otherTableEntity.ForceDataBaseGroup(otherGroup);
 
                         // Group 0 is excluded from the insert fallback, so a missing row there is
-                        // left as the unloaded entity.
-                        if (!otherTableEntity.LoadByPrimaryKey(IdTestimonial) && otherGroup != 0)
+                        // skipped.
+                        if (!otherTableEntity.LoadByPrimaryKey(IdTestimonial))
                         {
+                            if (otherGroup == 0) continue;
                             otherTableEntity = this.Clone<Testimonial>();
                             otherTableEntity.IdTestimonial = IdTestimonial;
                             // Auto-increment is turned off so the insert writes this key instead

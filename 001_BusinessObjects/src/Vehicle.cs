@@ -157,10 +157,11 @@ namespace BusinessObjects
                         Vehicle tmp = new Vehicle();
                         tmp.ForceDataBaseGroup(dbGroup);
                         // An update here becomes an insert in the other group when the row is not
-                        // found there. Group 0 is excluded, so for group 0 a missing row is left
-                        // as the empty instance and still goes through the column copy below.
-                        if (!tmp.LoadByPrimaryKey(this.IdVehicleInfo) && dbGroup != 0)
+                        // found there. Group 0 is excluded, so for group 0 a missing row is
+                        // skipped.
+                        if (!tmp.LoadByPrimaryKey(this.IdVehicleInfo))
                         {
+                            if (dbGroup == 0) continue;
                             // Clone skips every column whose name starts with "id", so the key is
                             // copied by hand. Auto increment is switched off so the insert writes
                             // this key and the same vehicle has one key across groups.

@@ -111,15 +111,16 @@ namespace BusinessObjects
                         VehicleFuel numEntity = new VehicleFuel();
                         numEntity.ForceDataBaseGroup(num);
                         
-                        // If the row already exists in that group, or the group is 0, the loaded
-                        // or empty entity is updated in place. Otherwise it is inserted there
-                        // under the same key.
-                        if (numEntity.LoadByPrimaryKey(this.IdVehicleFuel) || num == 0)
+                        // If the row already exists in that group, the loaded entity is updated
+                        // in place. Otherwise group 0 is skipped and any other group gets it
+                        // inserted under the same key.
+                        if (numEntity.LoadByPrimaryKey(this.IdVehicleFuel))
                         {
                             // proceed to save
                         }
                         else
                         { 
+                            if (num == 0) continue;
                             // else Save as a new entry to this alternate datagroup
                             numEntity = this.Clone<VehicleFuel>();
                             // The key has to be set by hand because Clone<T> skips id columns.

@@ -114,8 +114,9 @@ namespace BusinessObjects
                         t.ForceDataBaseGroup(v);
 
                         //First copy the object as it is...
-                        if (!t.LoadByPrimaryKey(this.IdVehicleHeadport) && v != 0)
+                        if (!t.LoadByPrimaryKey(this.IdVehicleHeadport))
                         {
+                            if (v == 0) continue;
                             t = this.Clone<BusinessObjects.VehicleHeadport>();
                             t.IdVehicleHeadport = this.IdVehicleHeadport;
                             t.Meta.Columns.FindByColumnName("IdVehicleHeadport").IsAutoIncrement = false;

@@ -112,8 +112,9 @@ namespace BusinessObjects
                         t.ForceDataBaseGroup(v);
 
                         //First copy the object as it is...
-                        if (!t.LoadByPrimaryKey(this.IdVehicleLoginHistory) && v != 0)
+                        if (!t.LoadByPrimaryKey(this.IdVehicleLoginHistory))
                         {
+                            if (v == 0) continue;
                             t = this.Clone<BusinessObjects.VehicleLoginHistory>();
                             t.IdVehicleLoginHistory = this.IdVehicleLoginHistory;
                             t.Meta.Columns.FindByColumnName("IdVehicleLoginHistory").IsAutoIncrement = false;

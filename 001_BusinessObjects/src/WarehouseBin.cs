@@ -105,10 +105,11 @@ public class WarehouseBin : esWarehouseBin
 					headerIfAny.ForceDataBaseGroup(id);
 					// If the bin is missing in the target group, a clone is inserted there with
 					// the same IdWarehouseBin. Auto-increment is switched off so the database
-					// keeps that key instead of generating a new one. For group 0 the freshly
-					// loaded entity is kept even when it was not found.
-					if (!headerIfAny.LoadByPrimaryKey(this.IdWarehouseBin) && id != 0)
+					// keeps that key instead of generating a new one. Group 0 is skipped when it
+					// was not found.
+					if (!headerIfAny.LoadByPrimaryKey(this.IdWarehouseBin))
 					{
+						if (id == 0) continue;
 						headerIfAny = this.Clone<WarehouseBin>();
 						headerIfAny.IdWarehouseBin = this.IdWarehouseBin;
 						headerIfAny.Meta.Columns.FindByColumnName("IdWarehouseBin").IsAutoIncrement = false;

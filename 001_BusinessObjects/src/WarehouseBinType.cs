@@ -97,8 +97,10 @@ namespace BusinessObjects
                         newObject.ForceDataBaseGroup(groupNumber);
                         // When the row is missing in a nonzero group, it is inserted there under
                         // the same id; auto increment is turned off so the given id is written.
-                        if (!newObject.LoadByPrimaryKey(this.IdWarehouseBinType) && groupNumber != 0)
+                        // Group 0 is skipped.
+                        if (!newObject.LoadByPrimaryKey(this.IdWarehouseBinType))
                         {
+                            if (groupNumber == 0) continue;
                             newObject = this.Clone<WarehouseBinType>();
                             newObject.IdWarehouseBinType = this.IdWarehouseBinType;
                             newObject.Meta.Columns.FindByColumnName("IdWarehouseBinType").IsAutoIncrement = false;

@@ -130,11 +130,9 @@ namespace BusinessObjects
 							}
 							else
 							{
-								// For group 0, a row that is missing is not inserted. The unloaded
-								// instance is queued with this row's values as it is.
-								duplicateInst.lookForOtherTablesToSave = false;
-								this.Clone(duplicateInst);
-								listOfTablesToSave.Add(duplicateInst);
+								// For group 0, a row that is missing is not inserted and nothing
+								// is queued.
+								continue;
 							}
 						}
 					}

@@ -116,11 +116,9 @@ namespace BusinessObjects
 							}
 							else
 							{
-								// For group 0, a missing row is not inserted. The unloaded
-								// instance is queued as it is.
-								duplicateInst.lookForOtherTablesToSave = false;
-								this.Clone(duplicateInst);
-								listOfTablesToSave.Add(duplicateInst);
+								// For group 0, a missing row is not inserted and nothing is
+								// queued.
+								continue;
 							}
 						}
 					}

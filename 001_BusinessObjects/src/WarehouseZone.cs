@@ -115,9 +115,11 @@ namespace BusinessObjects
 
                         // If the row is not found in a group other than 0, it is inserted there
                         // under the same key. Auto-increment is switched off for that column so
-                        // the given key is written and not replaced by a generated one.
-                        if (!success && groupNumber != 0)
+                        // the given key is written and not replaced by a generated one. Group 0
+                        // is skipped.
+                        if (!success)
                         {
+                            if (groupNumber == 0) continue;
                             entity = this.Clone<WarehouseZone>();
                             entity.IdWarehouseZone = this.IdWarehouseZone;
                             entity.IdClient = this.IdClient;

@@ -100,9 +100,10 @@ namespace BusinessObjects
             var e = new WidgetQuoteWizardItems();
             e.ForceDataBaseGroup(i);
             // A modified row missing from another group is inserted there as new, with this row's
-            // key, except for group 0.
-            if (!e.LoadByPrimaryKey(this.IdWidgetQuoteWizardItems) && i != 0)
+            // key, except for group 0, which is skipped.
+            if (!e.LoadByPrimaryKey(this.IdWidgetQuoteWizardItems))
             {
+              if (i == 0) continue;
               e = this.Clone<WidgetQuoteWizardItems>();
               e.IdWidgetQuoteWizardItems = this.IdWidgetQuoteWizardItems;
               // Auto-increment is switched off so the insert keeps the explicit key and the row

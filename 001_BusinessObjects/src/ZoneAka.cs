@@ -109,9 +109,10 @@ namespace BusinessObjects
 						getEntity.ForceDataBaseGroup(intoThisGroup);
 						// If the row is missing in that group, a new row is made with the same key
 						// and auto-increment turned off. This only happens for groups other than
-						// 0.
-						if (!getEntity.LoadByPrimaryKey(this.IdZoneAka) && intoThisGroup != 0)
+						// 0; group 0 is skipped.
+						if (!getEntity.LoadByPrimaryKey(this.IdZoneAka))
 						{
+							if (intoThisGroup == 0) continue;
 							getEntity = this.Clone<ZoneAka>();
 							getEntity.IdZoneAka = this.IdZoneAka;
 							getEntity.Meta.Columns.FindByColumnName("IdZoneAka").IsAutoIncrement = false;

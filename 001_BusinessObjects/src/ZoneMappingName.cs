@@ -98,15 +98,16 @@ namespace BusinessObjects
 				foreach (int otherDbNum in otherDatabaseGroupToCheckList)
 				{
 					// For an update, the peer row is loaded by key. If it is missing from a
-					// nonzero group, it is re-created as an insert that uses this row's key.
+					// nonzero group, it is re-created as an insert that uses this row's key; group
+					// 0 is skipped.
 					if (this.RowState == esDataRowState.Modified)
 					{
 						ZoneMappingName temp = new ZoneMappingName();
 						temp.ForceDataBaseGroup(otherDbNum);
 
-						if (!temp.LoadByPrimaryKey(this.IdZoneMappingName)
-							&& otherDbNum != 0)
+						if (!temp.LoadByPrimaryKey(this.IdZoneMappingName))
 						{
+							if (otherDbNum == 0) continue;
 							temp = this.Clone<ZoneMappingName>();
 							temp.IdZoneMappingName = this.IdZoneMappingName;
 							// Turning off auto-increment makes the insert write the given key

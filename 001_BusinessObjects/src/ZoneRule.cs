@@ -113,13 +113,14 @@ namespace BusinessObjects
 				{
 					// A modified row may be missing in another group, so it is loaded there first.
 					// If it is absent and the group is not 0, a copy is sent as an insert with the
-					// same key.
+					// same key; group 0 is skipped.
 					if (this.RowState == esDataRowState.Modified) // may not exist in other table so change to add or add to add
 					{
 						ZoneRule test = new ZoneRule();
 						test.ForceDataBaseGroup(group);
-						if (!test.LoadByPrimaryKey(this.IdZoneRule) && group != 0)
+						if (!test.LoadByPrimaryKey(this.IdZoneRule))
 						{
+							if (group == 0) continue;
 							test = this.Clone<ZoneRule>();
 							test.IdZoneRule = this.IdZoneRule;
 							// Turning off auto-increment lets the insert keep this row's
