@@ -113,10 +113,10 @@ namespace BusinessObjects
                         tempNewCopyOf.ForceDataBaseGroup(ForceDataBaseGroup);
                         // The row may not exist yet in the target group. In that case the copy is
                         // rebuilt as an insert that keeps the same key. Group 0 is excluded from
-                        // this path, so an update aimed at group 0 stays an update of an unloaded
-                        // entity.
-                        if (!tempNewCopyOf.LoadByPrimaryKey(this.IdOrderConsignmentMap) && ForceDataBaseGroup != 0)
+                        // this path and is skipped.
+                        if (!tempNewCopyOf.LoadByPrimaryKey(this.IdOrderConsignmentMap))
                         {
+                            if (ForceDataBaseGroup == 0) continue;
                             tempNewCopyOf = this.Clone<OrderConsignmentMap>();
                             tempNewCopyOf.IdOrderConsignmentMap = this.IdOrderConsignmentMap;
 							// Turning off auto-increment makes the insert send the explicit key.
@@ -131,6 +131,10 @@ namespace BusinessObjects
                         // values. Ids are left alone, so the foreign-key columns are not carried
                         // over by this step.
                         this.Clone(tempNewCopyOf);
+                        tempNewCopyOf.IdClient = this.IdClient;
+                        tempNewCopyOf.IdOrder = this.IdOrder;
+                        tempNewCopyOf.IdConsignment = this.IdConsignment;
+                        tempNewCopyOf.IdWarehouse = this.IdWarehouse;
 
                         copiesOtherServers.Add(tempNewCopyOf);
                     }
@@ -139,6 +143,10 @@ namespace BusinessObjects
                         // The id is not known until the main insert runs, so it is filled in after
                         // base.Save below.
                         var saveAgain = this.Clone<OrderConsignmentMap>();
+                        saveAgain.IdClient = this.IdClient;
+                        saveAgain.IdOrder = this.IdOrder;
+                        saveAgain.IdConsignment = this.IdConsignment;
+                        saveAgain.IdWarehouse = this.IdWarehouse;
                         saveAgain.ForceDataBaseGroup(ForceDataBaseGroup);
                         saveAgain.lookForOtherTablesToSave = false;
 

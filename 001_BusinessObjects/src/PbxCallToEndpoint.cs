@@ -47,9 +47,9 @@ namespace BusinessObjects
 			var currentListOfColumns = this.GetCurrentListOfColumns();
 			foreach (string field in currentListOfColumns)
 			{
-				// Any column whose lower-cased name starts with "id" is skipped, so keys and
-				// foreign keys such as IdPbxCall are not copied; the caller sets the key itself.
-				if (field.ToLower().StartsWith("id")== false)
+				// The primary key column IdPbxCallToEndpoint is skipped; foreign keys such as
+				// IdPbxCall are copied, and the caller sets the key itself.
+				if (field.ToLower() != "idpbxcalltoendpoint")
 				{
 			    	object value = this.GetColumn(field);
 		    		clone.SetColumn(field, value);
@@ -58,15 +58,15 @@ namespace BusinessObjects
 			return clone;
 		}
 		/// <summary>
-		/// Copies the non-"id" columns onto an entity that already exists, keeping its own key and
-		/// foreign key values.
+		/// Copies all columns except the primary key onto an entity that already exists, keeping
+		/// its own key value.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			var currentListOfColumns = this.GetCurrentListOfColumns();
 			foreach (string field in currentListOfColumns)
 			{
-				if (field.ToLower().StartsWith("id")== false)
+				if (field.ToLower() != "idpbxcalltoendpoint")
 				{
 			    	object value = this.GetColumn(field);
 		    		entity.SetColumn(field, value);
@@ -103,7 +103,7 @@ namespace BusinessObjects
 						{
 							// When the row is missing in a group other than 0, it is inserted with
 							// the same key and auto-increment turned off, so the key matches
-							// across groups. For group 0, temp stays an empty entity.
+							// across groups. Group 0 is skipped.
 							if (number != 0)
 							{
 								temp = this.Clone<PbxCallToEndpoint>();
@@ -111,6 +111,10 @@ namespace BusinessObjects
 								temp.Meta.Columns.FindByColumnName("IdPbxCallToEndpoint").IsAutoIncrement = false;
 								temp.ForceDataBaseGroup(number);
 								temp.RowState = esDataRowState.Added;
+							}
+							else
+							{
+								continue;
 							}
 						}
 						temp.lookForOtherTablesToSave = false; //Turn off looking for other tables for the new save

@@ -49,14 +49,12 @@ namespace BusinessObjects
 		/// <typeparam name="T">must derive from esEntity and Generated from EntityGenerator</typeparam>
 		public override T Clone<T>()
 		{
-			// Copies every column whose name starts with "id" in any letter case except keys, so
-			// the copy gets a new key on insert; any non-key column named that way is skipped as
-			// well.
+			// Copies every column except the primary key, so the copy gets a new key on insert.
 			T entity = Activator.CreateInstance<T>();
 
 			foreach (string columnName in GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id"))
+				if (!string.Equals(columnName, "IdRateServiceLevel", StringComparison.OrdinalIgnoreCase))
 				{
 					object colval = GetColumn(columnName);
 					entity.SetColumn(columnName, colval);
@@ -74,7 +72,7 @@ namespace BusinessObjects
 			// loaded row keeps its own key and row state.
 			foreach (string columnName in GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id"))
+				if (!string.Equals(columnName, "IdRateServiceLevel", StringComparison.OrdinalIgnoreCase))
 				{
 					object colval = GetColumn(columnName);
 					entity.SetColumn(columnName, colval);
@@ -111,10 +109,10 @@ namespace BusinessObjects
 						dbLoad.ForceDataBaseGroup(dbGroup);
 						
 						// A row missing from another group is recreated as an insert with the same
-						// key. Group 0 is excluded from this, so for group 0 the empty loaded
-						// entity is filled and saved as it is.
-						if (!dbLoad.LoadByPrimaryKey(this.IdRateServiceLevel) && dbGroup != 0)
+						// key. Group 0 is excluded from this and gets nothing.
+						if (!dbLoad.LoadByPrimaryKey(this.IdRateServiceLevel))
 						{
+							if (dbGroup == 0) continue;
 							dbLoad = this.Clone<RateServiceLevel>();
 							dbLoad.IdRateServiceLevel =  IdRateServiceLevel;
 							// Auto-increment is turned off so the insert keeps the source key

@@ -120,10 +120,10 @@ namespace BusinessObjects
 						RateServicePriceRow clone = new RateServicePriceRow();
 						clone.ForceDataBaseGroup(numb);
 						// If the row is missing from the target group and that group is not 0, a
-						// copy is inserted there with the same key; for group 0 the empty loaded
-						// entity is kept and only filled below.
-						if (!clone.LoadByPrimaryKey(this.IdRateServicePriceRow)  && numb != 0)
+						// copy is inserted there with the same key; group 0 gets nothing.
+						if (!clone.LoadByPrimaryKey(this.IdRateServicePriceRow))
 						{
+							if (numb == 0) continue;
 							clone = this.Clone<RateServicePriceRow>();
 							clone.IdRateServicePriceRow = this.IdRateServicePriceRow;
 							// The key is set by hand on the copy, so the column must not be
@@ -187,8 +187,21 @@ namespace BusinessObjects
 					row.Meta.Columns.FindByColumnName("IdRateServicePriceRow").IsAutoIncrement=false;
 				}
 
+				CopyForeignKeys(row);
 				row.Save();
 			}
+		}
+
+		/// <summary>
+		/// Copies this row's foreign key values onto a copy saved in another group.
+		/// </summary>
+		private void CopyForeignKeys(RateServicePriceRow target)
+		{
+			target.IdRateServicePrice = this.IdRateServicePrice;
+			target.IdRateServiceRoute = this.IdRateServiceRoute;
+			target.IdClient = this.IdClient;
+			target.IdRate = this.IdRate;
+			target.IdRateServiceType = this.IdRateServiceType;
 		}
 		#endregion
 

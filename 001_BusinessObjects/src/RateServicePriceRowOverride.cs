@@ -52,8 +52,7 @@ namespace BusinessObjects
 		#region Clone
 
 		/// <summary>
-		/// Copies every column except those whose name starts with "id" in any case, so IdClient
-		/// and IdRateSchedule are left unset as well as the key.
+		/// Copies every column except the key IdRateServicePriceRowOverride.
 		/// </summary>
 		override public T Clone<T>()
 		{
@@ -61,7 +60,7 @@ namespace BusinessObjects
 
 			foreach (var column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!column.Equals("IdRateServicePriceRowOverride", StringComparison.OrdinalIgnoreCase))
 				{
 					var columnvalue = GetColumn(column);
 
@@ -76,7 +75,7 @@ namespace BusinessObjects
 		{
 			foreach (var column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (!column.Equals("IdRateServicePriceRowOverride", StringComparison.OrdinalIgnoreCase))
 				{
 					var columnvalue = GetColumn(column);
 
@@ -110,9 +109,10 @@ namespace BusinessObjects
 						RateServicePriceRowOverride clone = new RateServicePriceRowOverride();
 						clone.ForceDataBaseGroup(numb);
 						// A row missing from a non-zero group is inserted there with the same key;
-						// for group 0 the empty loaded entity is kept and filled below.
-						if (!clone.LoadByPrimaryKey(this.IdRateServicePriceRowOverride)  && numb != 0)
+						// group 0 gets nothing.
+						if (!clone.LoadByPrimaryKey(this.IdRateServicePriceRowOverride))
 						{
+							if (numb == 0) continue;
 							clone = this.Clone<RateServicePriceRowOverride>();
 							clone.IdRateServicePriceRowOverride = this.IdRateServicePriceRowOverride;
 							// The key is given by hand, so auto-increment is turned off on the

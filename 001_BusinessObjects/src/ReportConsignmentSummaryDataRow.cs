@@ -88,16 +88,22 @@ namespace BusinessObjects
 						ReportConsignmentSummaryDataRow entity = new ReportConsignmentSummaryDataRow();
 						entity.ForceDataBaseGroup(Number);
 						// A missing row in another group is recreated with the same key and
-						// auto-increment off; in group 0 the unloaded entity is kept as is.
+						// auto-increment off; group 0 gets nothing.
 						if (!entity.LoadByPrimaryKey(this.IdReportConsignmentSummaryDataRow))
 						{
 							if (Number != 0)
 							{
 								entity = this.Clone<ReportConsignmentSummaryDataRow>();
 								entity.IdReportConsignmentSummaryDataRow = this.IdReportConsignmentSummaryDataRow;
+								entity.SetColumn("IdFk", this.GetColumn("IdFk"));
+								entity.SetColumn("IdReportConsignmentSummaryData", this.GetColumn("IdReportConsignmentSummaryData"));
 								entity.Meta.Columns.FindByColumnName("IdReportConsignmentSummaryDataRow").IsAutoIncrement = false;
 								entity.ForceDataBaseGroup(Number);
 								entity.RowState = esDataRowState.Added;
+							}
+							else
+							{
+								continue;
 							}
 						}
 						entity.lookForOtherTablesToSave = false;
@@ -108,6 +114,8 @@ namespace BusinessObjects
 					{
 						// The new key is unknown here and is copied in after the main insert.
 						ReportConsignmentSummaryDataRow entity = this.Clone<ReportConsignmentSummaryDataRow>();
+						entity.SetColumn("IdFk", this.GetColumn("IdFk"));
+						entity.SetColumn("IdReportConsignmentSummaryData", this.GetColumn("IdReportConsignmentSummaryData"));
 						entity.ForceDataBaseGroup(Number);
 						entity.lookForOtherTablesToSave = false;
 						recordCollection.Add(entity);

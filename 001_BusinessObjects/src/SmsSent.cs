@@ -41,7 +41,7 @@ namespace BusinessObjects
 			
 			foreach (string colName in base.GetCurrentListOfColumns())
 			{
-				if (!colName.ToLower().StartsWith("id"))
+				if (!colName.ToLower().StartsWith("id") || string.Equals(colName, SmsSentMetadata.ColumnNames.IdClient, StringComparison.OrdinalIgnoreCase))
 				{
 					var colObj = GetColumn(colName);
 
@@ -55,7 +55,7 @@ namespace BusinessObjects
 		{
 			foreach (string colName in base.GetCurrentListOfColumns())
 			{
-				if (!colName.ToLower().StartsWith("id"))
+				if (!colName.ToLower().StartsWith("id") || string.Equals(colName, SmsSentMetadata.ColumnNames.IdClient, StringComparison.OrdinalIgnoreCase))
 				{
 					var colObj = GetColumn(colName);
 
@@ -80,8 +80,9 @@ namespace BusinessObjects
 						var parentObj = new SmsSent();
 						parentObj.ForceDataBaseGroup(dataGroup);
 						bool ifClientAndPkStillSameFoundInDbGroup = parentObj.LoadByPrimaryKey(this.IdSmsSent);
-						if ((ifClientAndPkStillSameFoundInDbGroup == false) && dataGroup != 0)
+						if (ifClientAndPkStillSameFoundInDbGroup == false)
 						{
+							if (dataGroup == 0) continue;
 							parentObj = Clone<SmsSent>();
 							parentObj.IdSmsSent = this.IdSmsSent;
 							parentObj.Meta.Columns.FindByColumnName(SmsSentMetadata.ColumnNames.IdSmsSent).IsAutoIncrement = false;

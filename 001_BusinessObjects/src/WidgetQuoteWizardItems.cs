@@ -47,7 +47,7 @@ namespace BusinessObjects
             foreach (string propertyName in this.GetCurrentListOfColumns())
             {
                 //Don't clone the primary key PropertyName.
-                if (!propertyName.ToLower().StartsWith("id"))
+                if (!propertyName.Equals("IdWidgetQuoteWizardItems", StringComparison.OrdinalIgnoreCase))
                 {
                     object currentValue = this.GetColumn(propertyName);
                     ((esEntity)obj).SetColumn(propertyName, currentValue);
@@ -65,7 +65,7 @@ namespace BusinessObjects
             foreach (string propertyName in this.GetCurrentListOfColumns())
             {
                 //Don't clone the primary key PropertyName.
-                if (!propertyName.ToLower().StartsWith("id"))
+                if (!propertyName.Equals("IdWidgetQuoteWizardItems", StringComparison.OrdinalIgnoreCase))
                 {
                     object currentValue = this.GetColumn(propertyName);
                     entity.SetColumn(propertyName, currentValue);
@@ -100,9 +100,10 @@ namespace BusinessObjects
             var e = new WidgetQuoteWizardItems();
             e.ForceDataBaseGroup(i);
             // A modified row missing from another group is inserted there as new, with this row's
-            // key, except for group 0.
-            if (!e.LoadByPrimaryKey(this.IdWidgetQuoteWizardItems) && i != 0)
+            // key, except for group 0, which is skipped.
+            if (!e.LoadByPrimaryKey(this.IdWidgetQuoteWizardItems))
             {
+              if (i == 0) continue;
               e = this.Clone<WidgetQuoteWizardItems>();
               e.IdWidgetQuoteWizardItems = this.IdWidgetQuoteWizardItems;
               // Auto-increment is switched off so the insert keeps the explicit key and the row
@@ -115,8 +116,8 @@ namespace BusinessObjects
             // Stops the copy from looking for further groups when it is saved.
             e.lookForOtherTablesToSave = false;
 
-            // Overwrites the loaded copy with the current values; columns whose names start with
-            // "id" are left as loaded.
+            // Overwrites the loaded copy with the current values; the primary key column is left
+            // as loaded.
             this.Clone(e);
             otherSaveList.Add(e);
           }
@@ -171,6 +172,8 @@ namespace BusinessObjects
           e.IdWidgetQuoteWizardItems = this.IdWidgetQuoteWizardItems;
           e.Meta.Columns.FindByColumnName("IdWidgetQuoteWizardItems").IsAutoIncrement = false;
         }
+        // Taken after base.Save, which may have applied the key of a parent wizard saved first.
+        e.IdWidgetQuoteWizard = this.IdWidgetQuoteWizard;
 
         e.Save();
       }

@@ -113,13 +113,14 @@ namespace BusinessObjects
 				{
 					// A modified row may be missing in another group, so it is loaded there first.
 					// If it is absent and the group is not 0, a copy is sent as an insert with the
-					// same key.
+					// same key; group 0 is skipped.
 					if (this.RowState == esDataRowState.Modified) // may not exist in other table so change to add or add to add
 					{
 						ZoneRule test = new ZoneRule();
 						test.ForceDataBaseGroup(group);
-						if (!test.LoadByPrimaryKey(this.IdZoneRule) && group != 0)
+						if (!test.LoadByPrimaryKey(this.IdZoneRule))
 						{
+							if (group == 0) continue;
 							test = this.Clone<ZoneRule>();
 							test.IdZoneRule = this.IdZoneRule;
 							// Turning off auto-increment lets the insert keep this row's
@@ -130,8 +131,8 @@ namespace BusinessObjects
 						}
 						test.lookForOtherTablesToSave = false;
 						// Copies the current non-id column values over the loaded or cloned row.
-						// Modified copies then carry this row's edits, and their id columns stay
-						// as already set.
+						// Modified copies then carry this row's edits; their foreign keys are
+						// copied after base.Save.
 						this.Clone(test);
 						entitiesToSave.Add(test);
 					}
@@ -143,6 +144,17 @@ namespace BusinessObjects
 						test.ForceDataBaseGroup(group);
 						test.lookForOtherTablesToSave = false;
 						entitiesToSave.Add(test);
+					}
+					else if (this.RowState == esDataRowState.Deleted) // remove the row from other tables where it exists
+					{
+						ZoneRule test = new ZoneRule();
+						test.ForceDataBaseGroup(group);
+						if (test.LoadByPrimaryKey(this.IdZoneRule))
+						{
+							test.MarkAsDeleted();
+							test.lookForOtherTablesToSave = false;
+							entitiesToSave.Add(test);
+						}
 					}
 				}
 			}
@@ -181,6 +193,11 @@ namespace BusinessObjects
 					ent.IdZoneRule = this.IdZoneRule;
 					ent.Meta.Columns.FindByColumnName("IdZoneRule").IsAutoIncrement = false;
 				}
+				// Taken after base.Save, which may have applied the key of a zone or suburb saved
+				// first; a deleted copy is deleted by its key alone.
+				ent.IdZone = this.IdZone;
+				ent.IdSuburb = this.IdSuburb;
+				ent.IdClient = this.IdClient;
 				ent.Save();
 			}
 
