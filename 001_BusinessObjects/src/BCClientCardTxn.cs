@@ -223,8 +223,6 @@ namespace BusinessObjects
 		/// <param name="idClientCard">Verify value for this parameter is of type Int64.</param>
 		private bool LoadByIdClientCardStoredProcedure(System.Int64 idClientCard)
         {
-            esParameters parms = new esParameters();
-            parms.Add("IdClientCard",idClientCard);
             return this.LoadByIdClientCardDynamic(idClientCard);
         }
 		
@@ -333,9 +331,6 @@ namespace BusinessObjects
 		/// <param name="clientCardCommsSent">Verify value for this parameter is of type Boolean.</param>
 		private bool LoadByClientCardCommsSentStoredProcedure(System.Boolean clientCardCommsSent)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ClientCardCommsSent",clientCardCommsSent);
-			
             return this.LoadByClientCardCommsSentDynamic(clientCardCommsSent);
         }
 		

@@ -585,8 +585,6 @@ namespace BusinessObjects
 		
 		private bool LoadByClientCardAccountMiscIdStoredProcedure(System.Int64 clientCardAccountMiscId)
 		{
-			esParameters esParams = new esParameters();
-			esParams.Add("ClientCardAccountMiscId", clientCardAccountMiscId);
 			return LoadByClientCardAccountMiscIdDynamic(clientCardAccountMiscId);
 		}
 		
@@ -647,8 +645,6 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientCardStoredProcedure(System.Int64 idClientCard)
 		{
-			esParameters esParams = new esParameters();
-			esParams.Add("IdClientCard", idClientCard);
 			return LoadByIdClientCardDynamic(idClientCard);
 		}
 		

@@ -146,8 +146,6 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientConDescLookupStoredProcedure(long idClientConDescLookup)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClientConDescLookup",idClientConDescLookup);
 			// No stored procedure loads by the parent id, so the filtered dynamic query is used
 			// to load all rows with IdClientConDescLookup.
 			return this.LoadByIdClientConDescLookupDynamic(idClientConDescLookup);

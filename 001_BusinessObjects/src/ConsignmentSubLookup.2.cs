@@ -243,12 +243,6 @@ namespace BusinessObjects
         /// <param name="consignmentPossibleNumber">System.String - esNull.ThrowException, esNull.SetToZero, esNull.SetToNull, esNull.SetToEmpty</param>
         private bool LoadByIdClientConsignmentPossibleNumberStoredProcedure(Int64 idClient, String consignmentPossibleNumber)
         {
-            esParameters parms = new esParameters();
-           	// These parameter names match the column names. The primary-key procedure takes
-           	// neither, so the rows are loaded through a dynamic query.
-           	parms.Add("IdClient", idClient);
-           	parms.Add("ConsignmentPossibleNumber", consignmentPossibleNumber);
-			
             return this.LoadByIdClientConsignmentPossibleNumberDynamic(idClient, consignmentPossibleNumber);
         }
 
@@ -353,11 +347,6 @@ namespace BusinessObjects
         /// <param name="idConsignment">System.Int64 - esNull.ThrowException, esNull.SetToZero, esNull.SetToNull, esNull.SetToEmpty</param>
         private bool LoadByIdConsignmentStoredProcedure(Int64 idConsignment)
         {
-            esParameters parms = new esParameters();
-           	// This parameter name matches the column name. The primary-key procedure does not
-           	// take it, so the rows are loaded through a dynamic query.
-           	parms.Add("IdConsignment", idConsignment);
-			
             return this.LoadByIdConsignmentDynamic(idConsignment);
         }
 
