@@ -138,14 +138,7 @@ namespace BusinessObjects
 		{
 			// Every access type builds a WHERE clause, because no stored procedure for this
 			// filter is mapped.
-			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
-			{
-				return this.LoadByIdClientGiveToIdUserUserWorkLoadLinkStatusDynamic(idClient, giveToIdUser, userWorkLoadLinkStatus);
-			}
-			else
-			{
-				return this.LoadByIdClientGiveToIdUserUserWorkLoadLinkStatusDynamic(idClient, giveToIdUser, userWorkLoadLinkStatus);
-			}
+			return this.LoadByIdClientGiveToIdUserUserWorkLoadLinkStatusDynamic(idClient, giveToIdUser, userWorkLoadLinkStatus);
 		}
 		
 		private bool LoadByIdClientGiveToIdUserUserWorkLoadLinkStatusDynamic(Int64 idClient, Int64 giveToIdUser, Int32 userWorkLoadLinkStatus)
@@ -155,15 +148,6 @@ namespace BusinessObjects
 			// ANDed, so a row must match client, receiving user and status.
 			query.Where(query.IdClient == idClient, query.GiveToIdUser == giveToIdUser, query.UserWorkLoadLinkStatus == userWorkLoadLinkStatus);
 			return this.Load(query);
-		}
-		
-		private bool LoadByIdClientGiveToIdUserUserWorkLoadLinkStatusStoredProcedure(Int64 idClient, Int64 giveToIdUser, Int32 userWorkLoadLinkStatus)
-		{
-			esParameters parms = new esParameters();
-			// The parameter names must match the procedure's parameter names, without the @
-			// prefix.
-			parms.Add("IdClient",idClient);			parms.Add("GiveToIdUser",giveToIdUser);			parms.Add("UserWorkLoadLinkStatus",userWorkLoadLinkStatus);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
 		}
 
 		[BrowsableAttribute( false )]
