@@ -103,11 +103,10 @@ namespace BusinessObjects
 						
 						// If the row is missing in the target group it is cloned and inserted
 						// there with the same key. A missing row in group 0 is skipped instead.
-						bool found = entityToCheck.LoadByPrimaryKey(this.IdConsignmentReportableCosts);
-						if (!found && savetoGroup == 0)
-							continue;
-						if (!found)
+						if (!entityToCheck.LoadByPrimaryKey(this.IdConsignmentReportableCosts))
 						{
+							if (savetoGroup == 0)
+								continue;
 							entityToCheck = this.Clone<ConsignmentReportableCosts>();
 							entityToCheck.IdConsignmentReportableCosts = this.IdConsignmentReportableCosts;
 							// Without this flag the insert would let the target generate its own

@@ -109,13 +109,12 @@ namespace BusinessObjects
                         updateOverTable.ForceDataBaseGroup(dbGroup);
                         // Group 0 is never given an inserted copy here; a failed load there is
                         // skipped and nothing is saved to that group.
-                        bool loadedOverTable = updateOverTable.LoadByPrimaryKey(this.IdConsignmentStatusAkaList);
-                        if (!loadedOverTable && dbGroup == 0)
+                        if (!updateOverTable.LoadByPrimaryKey(this.IdConsignmentStatusAkaList))
                         {
-                            continue;
-                        }
-                        if (!loadedOverTable)
-                        {
+                            if (dbGroup == 0)
+                            {
+                                continue;
+                            }
                             updateOverTable = this.Clone<ConsignmentStatusAkaList>();
                             updateOverTable.IdConsignmentStatusAkaList = this.IdConsignmentStatusAkaList;
                             // Turning off auto-increment keeps the copied key, so the row has the

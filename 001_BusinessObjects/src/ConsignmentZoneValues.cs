@@ -112,13 +112,12 @@ namespace BusinessObjects
 
 						// Group 0 is never given a recreated row. In any other group, a missing
 						// row is recreated as an insert that keeps the same key.
-						bool found = tempModel.LoadByPrimaryKey(this.IdConsignmentZoneValues);
-						if (!found && group == 0)
+						if (!tempModel.LoadByPrimaryKey(this.IdConsignmentZoneValues))
 						{
-							continue;
-						}
-						if (!found)
-						{
+							if (group == 0)
+							{
+								continue;
+							}
 							tempModel = this.Clone<ConsignmentZoneValues>();
 							tempModel.IdConsignmentZoneValues = this.IdConsignmentZoneValues;
 							// Switched off so the insert sends the key value instead of letting

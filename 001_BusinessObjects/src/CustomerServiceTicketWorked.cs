@@ -92,7 +92,7 @@ namespace BusinessObjects
 						// A missing row in group 0 is not recreated; that group is skipped.
 						if (!found && databaseGroup == 0)
 							continue;
-						if (!found && databaseGroup != 0)
+						if (!found)
 						{
 							saveToAnotherTable = this.Clone<CustomerServiceTicketWorked>();
 							saveToAnotherTable.IdCustomerServiceTicketWorked = this.IdCustomerServiceTicketWorked;
