@@ -127,20 +127,15 @@ namespace BusinessObjects
                                 entity.Meta.Columns.FindByColumnName("IdCustomerClientLoginMap").IsAutoIncrement = false;
                                 entity.ForceDataBaseGroup(groupId);
                                 entity.RowState = esDataRowState.Added;
-                                entity.IdCustomerClientMap = this.IdCustomerClientMap;
-                                entity.IdUserClient = this.IdUserClient;
                             }
                             else
                             {
                                 continue;
                             }
                         }
-                        else
-                        {
-                            entity.IdCustomerClientMap = this.IdCustomerClientMap;
-                            entity.IdUserClient = this.IdUserClient;
-                        }
 
+                        entity.IdCustomerClientMap = this.IdCustomerClientMap;
+                        entity.IdUserClient = this.IdUserClient;
                         entity.lookForOtherTablesToSave = false;
                         Clone(entity);
 
