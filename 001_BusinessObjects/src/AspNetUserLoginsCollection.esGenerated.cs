@@ -90,7 +90,7 @@ namespace BusinessObjects
             DateTime start = DateTime.UtcNow;
     		
             AspNetUserLoginsQuery query = new AspNetUserLoginsQuery();
-            // The count query is given this collection's group, unlike the paged loads, so it
+            // The count query is given this collection's group, so it
             // counts on the same group as the last load.
             query.ForceDataBaseGroup(forceDatabaseGroup);
             query.es.CountAll = true;

@@ -28,7 +28,7 @@ namespace BusinessObjects
         internal bool SaveNoChecks { get; set; }
 
         /// <summary>
-        /// SaveNoChecks works as a one-shot guard: it is set before the base save, so any re-entry
+        /// SaveNoChecks works as a re-entry guard: it is set before the base save, so any re-entry
         /// into this overload returns at once instead of recalculating again. It is reset once the
         /// base save ends, so a later call on the same collection saves again.
         /// </summary>
