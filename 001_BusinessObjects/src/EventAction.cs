@@ -129,8 +129,7 @@ namespace BusinessObjects
                         if (targetLoaded == false && databaseGroupNumber == 0)
                             continue;
 
-                        if (targetLoaded == false &&
-                            databaseGroupNumber != 0) //if the group number is zero there is not need to create a new entity that is equal
+                        if (targetLoaded == false)
                         {
                             //clone object by creating a new one and populate with the same exact identity column so that save will now be an INSERT instead of UPDATE
                             entityTargetInsert = this.Clone<EventAction>();

@@ -118,7 +118,7 @@ namespace BusinessObjects
 						// that group is skipped.
 						if (!loadUpdateRule && i == 0)
 							continue;
-						if (!loadUpdateRule && i != 0)
+						if (!loadUpdateRule)
 						{
 							// Set the cloneExportConsignmentStatusUpdate to be saved and the defauls and current 
 							cloneExportConsignmentStatusUpdate = this.Clone<ExportConsignmentStatusUpdate>();

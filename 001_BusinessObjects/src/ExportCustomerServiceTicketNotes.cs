@@ -118,7 +118,7 @@ namespace BusinessObjects
 						// skipped.
 						if (!loadUpdateRule && i == 0)
 							continue;
-						if (!loadUpdateRule && i != 0)
+						if (!loadUpdateRule)
 						{
 							// Set the cloneExportCustomerServiceTicketNotes to be saved and the defauls and current 
 							cloneExportCustomerServiceTicketNotes = this.Clone<ExportCustomerServiceTicketNotes>();

@@ -97,7 +97,7 @@ namespace BusinessObjects
                         // A missing row in group 0 is not inserted; no copy is queued for it.
                         if (!loadReturn && groupNumber == 0)
                             continue;
-                        if (!loadReturn && groupNumber != 0)
+                        if (!loadReturn)
                         {
                             entityNewCopy = this.Clone<ExportExtraCharge>();
                             entityNewCopy.IdExportExtraCharge = this.IdExportExtraCharge;

@@ -118,7 +118,7 @@ namespace BusinessObjects
                             continue;
                         }
 
-                        if (!loaded && dbNum != 0)
+                        if (!loaded)
                         {
                             toDelete = Clone<GeoInfo>();
                             toDelete.IdGeoInfo = this.IdGeoInfo;
