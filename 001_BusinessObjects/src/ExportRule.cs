@@ -109,11 +109,10 @@ namespace BusinessObjects
 
                         // When the row is missing in another group, it is created there as an
                         // insert under the same key. This is not done for group 0.
-                        bool existsInGroup = exportruleCheck.LoadByPrimaryKey(this.IdExportRule);
-                        if (!existsInGroup && dbid == 0)
-                            continue;
-                        if (!existsInGroup)
+                        if (!exportruleCheck.LoadByPrimaryKey(this.IdExportRule))
                         {
+                            if (dbid == 0)
+                                continue;
                             exportruleCheck = this.Clone<ExportRule>();
                             exportruleCheck.IdExportRule = this.IdExportRule;
                             // Auto-increment is turned off so the insert writes this rule's key

@@ -107,17 +107,17 @@ namespace BusinessObjects
                         // If the row is missing in another group it is inserted there with the
                         // same id, with auto-increment turned off so the id is kept; group 0 never
                         // gets such an insert and is only updated when the row exists there.
-                        if ((!foundSameRecordInOtherGroup) && (i != 0))
+                        if (!foundSameRecordInOtherGroup)
                         {
+                            if (i == 0)
+                            {
+                                continue;
+                            }
                             entityBaseOtherGroup = this.Clone<ItemType>();
                             entityBaseOtherGroup.IdItemType = this.IdItemType;
                             entityBaseOtherGroup.Meta.Columns.FindByColumnName("IdItemType").IsAutoIncrement = false;
                             entityBaseOtherGroup.ForceDataBaseGroup(i);
                             entityBaseOtherGroup.RowState = esDataRowState.Added;
-                        }
-                        else if (!foundSameRecordInOtherGroup)
-                        {
-                            continue;
                         }
 
                         entityBaseOtherGroup.lookForOtherTablesToSave = false;

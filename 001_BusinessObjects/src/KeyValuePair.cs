@@ -101,17 +101,17 @@ namespace BusinessObjects
 
                         // A row missing in a group other than 0 is inserted with the same id and
                         // auto-increment off; group 0 is only updated when the row exists there.
-                        if ((!foundSameRecordInOtherGroup) && (i != 0))
+                        if (!foundSameRecordInOtherGroup)
                         {
+                            if (i == 0)
+                            {
+                                continue;
+                            }
                             entityBaseOtherGroup = this.Clone<KeyValuePair>();
                             entityBaseOtherGroup.IdKeyValuePair = this.IdKeyValuePair;
                             entityBaseOtherGroup.Meta.Columns.FindByColumnName("IdKeyValuePair").IsAutoIncrement = false;
                             entityBaseOtherGroup.ForceDataBaseGroup(i);
                             entityBaseOtherGroup.RowState = esDataRowState.Added;
-                        }
-                        else if (!foundSameRecordInOtherGroup)
-                        {
-                            continue;
                         }
 
                         entityBaseOtherGroup.lookForOtherTablesToSave = false;
