@@ -160,8 +160,6 @@ namespace BusinessObjects
 
 		private bool LoadByIdEquipmentTransactionStoredProcedure(long idEquipmentTransaction)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdEquipmentTransaction",idEquipmentTransaction);
 			return LoadByIdEquipmentTransactionDynamic(idEquipmentTransaction);
 	    }
 		#endregion
@@ -262,9 +260,6 @@ namespace BusinessObjects
 
 		private bool LoadByIdClientEquipmentTransactionRefNumberStoredProcedure(long idClient, System.String equipmentTransactionRefNumber)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("EquipmentTransactionRefNumber",equipmentTransactionRefNumber);
 			return LoadByIdClientEquipmentTransactionRefNumberDynamic(idClient, equipmentTransactionRefNumber);
 	    }
 		#endregion
