@@ -591,9 +591,6 @@ namespace BusinessObjects
 
 		private bool LoadByIdRateServiceLevelRateServiceLevelRowStatusStoredProcedure(Int64 idRateServiceLevel, Int32 rateServiceLevelRowStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdRateServiceLevel",idRateServiceLevel);		parms.Add("RateServiceLevelRowStatus",rateServiceLevelRowStatus);		
-
 			// Loads by service level and status through the dynamic query.
 			return LoadByIdRateServiceLevelRateServiceLevelRowStatusDynamic(idRateServiceLevel, rateServiceLevelRowStatus);
 		}

@@ -250,10 +250,7 @@ namespace BusinessObjects
 	
 		private bool LoadByRunsheetCreatedDateIdClientStoredProcedure(System.DateTime runsheetCreatedDate,  long idClient)
 		{
-			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
 			// No procedure loads by these columns, so the dynamic query is used.
-			parms.Add("RunsheetCreatedDate",  runsheetCreatedDate);
-			parms.Add("IdClient",  idClient);
 			return this.LoadByRunsheetCreatedDateIdClientDynamic(runsheetCreatedDate, idClient);
 		}
 		#endregion
@@ -360,9 +357,6 @@ namespace BusinessObjects
 	
 		private bool LoadByIdClientRunsheetNumberStoredProcedure(long idClient,  string runsheetNumber)
 		{
-			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-			parms.Add("IdClient",  idClient);
-			parms.Add("RunsheetNumber",  runsheetNumber);
 			return this.LoadByIdClientRunsheetNumberDynamic(idClient, runsheetNumber);
 		}
 		#endregion

@@ -798,12 +798,6 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientSuburbTextPostcodeTextStateTextSuburbOverrideStatusStoredProcedure(System.Int64 idClient, System.String suburbText, System.String postcodeText, System.String stateText, System.Int32 suburbOverrideStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("SuburbText", suburbText);
-			parms.Add("PostcodeText", postcodeText);
-			parms.Add("StateText", stateText);
-			parms.Add("SuburbOverrideStatus", suburbOverrideStatus);
 			// The filtered load runs as a dynamic query, because spLoadByPrimaryKey takes only
 			// the key.
 			return LoadByIdClientSuburbTextPostcodeTextStateTextSuburbOverrideStatusDynamic(idClient, suburbText, postcodeText, stateText, suburbOverrideStatus);
