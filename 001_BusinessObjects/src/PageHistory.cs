@@ -117,7 +117,7 @@ namespace BusinessObjects
 
                         copyTo.lookForOtherTablesToSave = false;
 
-                        // Brings the copy's non-id values in line with this row.
+                        // Brings the copy's values, all but the key, in line with this row.
                         Clone(copyTo);
 
                         updateCopyList.Add(copyTo);

@@ -44,7 +44,7 @@ namespace BusinessObjects
 			// and IdCloudPrinter are copied.
 			foreach(string columnName in this.GetCurrentListOfColumns())
 			{
-				//Don't clone *Id field as we do not want any conflict when it gets saved
+				//Don't clone the key field as we do not want any conflict when it gets saved
 				if(!columnName.Equals("IdReportExportRule", StringComparison.OrdinalIgnoreCase))
 				{
 					object columnValue = this.GetColumn(columnName);
@@ -63,7 +63,7 @@ namespace BusinessObjects
 		{
 			foreach(string columnName in this.GetCurrentListOfColumns())
 			{
-				//Don't clone *Id field as we do not want any conflict when it gets saved
+				//Don't clone the key field as we do not want any conflict when it gets saved
 				if(!columnName.Equals("IdReportExportRule", StringComparison.OrdinalIgnoreCase))
 				{
 					object columnValue = this.GetColumn(columnName);
