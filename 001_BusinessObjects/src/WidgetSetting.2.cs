@@ -649,13 +649,10 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads a collection of WidgetSetting using a stored procedure
+		/// Loads a collection of WidgetSetting; falls back to the dynamic query
 		/// </summary>
 	    private bool LoadByIdClientWidgetNameStoredProcedure(System.Int64 idClient, System.String widgetName)
 	    {
-		    esParameters parms = new esParameters();
-		    parms.Add("IdClient", idClient);
-		    	parms.Add("WidgetName", widgetName);
 		    // No stored procedure exists for the IdClient and WidgetName filter, so the rows are
 		    // read through the dynamic query.
 		    return this.LoadByIdClientWidgetNameDynamic(idClient, widgetName);
@@ -746,13 +743,10 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads a collection of WidgetSetting using a stored procedure
+		/// Loads a collection of WidgetSetting; falls back to the dynamic query
 		/// </summary>
 	    private bool LoadByWidgetNameIdUserStoredProcedure(System.String widgetName, System.Int64 idUser)
 	    {
-		    esParameters parms = new esParameters();
-		    parms.Add("WidgetName", widgetName);
-		    	parms.Add("IdUser", idUser);
 		    // No stored procedure exists for the WidgetName and IdUser filter, so the rows are
 		    // read through the dynamic query.
 		    return this.LoadByWidgetNameIdUserDynamic(widgetName, idUser);

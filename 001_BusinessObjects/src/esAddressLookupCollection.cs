@@ -148,8 +148,8 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Chooses between a dynamic WHERE query and a stored procedure based on the connection's
-		/// SqlAccessType.
+		/// Runs the dynamic WHERE query whatever the connection's SqlAccessType, as no stored
+		/// procedure loads by these columns.
 		/// </summary>
 		public virtual bool LoadByIdCountryAddressRemoteId(System.Int64 idCountry, System.String addressRemoteId)
 		{
@@ -172,10 +172,6 @@ namespace BusinessObjects
 		/// </summary>
 		private bool LoadByIdCountryAddressRemoteIdStoredProcedure(System.Int64 idCountry, System.String addressRemoteId)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdCountry", idCountry);
-			parms.Add("AddressRemoteId", addressRemoteId);
-
 			return LoadByIdCountryAddressRemoteIdDynamic(idCountry, addressRemoteId);
 		}
 		
@@ -222,7 +218,7 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Same choice between dynamic SQL and stored procedure, keyed on country and Address1.
+		/// Same dynamic WHERE query, keyed on country and Address1.
 		/// </summary>
 		public virtual bool LoadByIdCountryAddress1(System.Int64 idCountry, System.String address1)
 		{
@@ -241,10 +237,6 @@ namespace BusinessObjects
 		
 		private bool LoadByIdCountryAddress1StoredProcedure(System.Int64 idCountry, System.String address1)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdCountry", idCountry);
-			parms.Add("Address1", address1);
-
 			return LoadByIdCountryAddress1Dynamic(idCountry, address1);
 		}
 		
@@ -291,8 +283,8 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Same choice, keyed on country and the lat/long discovery flag; the flag may match many
-		/// rows, so the result is a collection.
+		/// Same dynamic WHERE query, keyed on country and the lat/long discovery flag; the flag may
+		/// match many rows, so the result is a collection.
 		/// </summary>
 		public virtual bool LoadByIdCountryAddressLatLongDiscovery(System.Int64 idCountry, System.Boolean addressLatLongDiscovery)
 		{
@@ -311,10 +303,6 @@ namespace BusinessObjects
 		
 		private bool LoadByIdCountryAddressLatLongDiscoveryStoredProcedure(System.Int64 idCountry, System.Boolean addressLatLongDiscovery)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdCountry", idCountry);
-			parms.Add("AddressLatLongDiscovery", addressLatLongDiscovery);
-
 			return LoadByIdCountryAddressLatLongDiscoveryDynamic(idCountry, addressLatLongDiscovery);
 		}
 
@@ -361,7 +349,7 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Same choice, keyed on suburb and Address1 instead of country.
+		/// Same dynamic WHERE query, keyed on suburb and Address1 instead of country.
 		/// </summary>
 		public virtual bool LoadByIdSuburbsAddress1(System.Int64 idSuburbs, System.String address1)
 		{
@@ -380,10 +368,6 @@ namespace BusinessObjects
 		
 		private bool LoadByIdSuburbsAddress1StoredProcedure(System.Int64 idSuburbs, System.String address1)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdSuburbs", idSuburbs);
-			parms.Add("Address1", address1);
-
 			return LoadByIdSuburbsAddress1Dynamic(idSuburbs, address1);
 		}
 		  

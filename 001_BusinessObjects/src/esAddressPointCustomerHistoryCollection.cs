@@ -246,10 +246,6 @@ namespace BusinessObjects
 		
 		private bool LoadByCustomerIdClientAddressPointStatusAddressPointLookupCodeCustomerStoredProcedure(Int64 customerIdClient, int addressPointStatus, string addressPointLookupCodeCustomer)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("CustomerIdClient", customerIdClient);
-			parms.Add("AddressPointStatus", addressPointStatus);
-			parms.Add("AddressPointLookupCodeCustomer", addressPointLookupCodeCustomer);
 			// The primary-key procedure does not accept these parameters, so this lookup runs as a
 			// dynamic query instead.
 			return LoadByCustomerIdClientAddressPointStatusAddressPointLookupCodeCustomerDynamic(customerIdClient, addressPointStatus, addressPointLookupCodeCustomer);

@@ -159,8 +159,8 @@ namespace BusinessObjects
         /// </summary>
         public virtual bool LoadByIdAddressPointAddressPointLinkStatusIdClientAddressPointLinkType(Int64 idAddressPoint, Int32 addressPointLinkStatus, Int64 idClient, Int32 addressPointLinkType)
         {
-            // The connection's access type decides the route: dynamic SQL builds a WHERE clause,
-            // and anything else calls the stored procedure.
+            // Either access type ends in the same dynamic WHERE query, as no stored procedure
+            // loads by these four values.
             if (base.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
                 return this.LoadByIdAddressPointAddressPointLinkStatusIdClientAddressPointLinkTypeDynamic(idAddressPoint, addressPointLinkStatus, idClient, addressPointLinkType);
             else
@@ -179,11 +179,6 @@ namespace BusinessObjects
         /// </summary>
         private bool LoadByIdAddressPointAddressPointLinkStatusIdClientAddressPointLinkTypeStoredProcedure(Int64 idAddressPoint, Int32 addressPointLinkStatus, Int64 idClient, Int32 addressPointLinkType)
         {
-            esParameters parms = new esParameters();
-            parms.Add("IdAddressPoint", idAddressPoint);
-            parms.Add("AddressPointLinkStatus", addressPointLinkStatus);
-            parms.Add("IdClient", idClient);
-            parms.Add("AddressPointLinkType", addressPointLinkType);
             return this.LoadByIdAddressPointAddressPointLinkStatusIdClientAddressPointLinkTypeDynamic(idAddressPoint, addressPointLinkStatus, idClient, addressPointLinkType);
         }
         #endregion
@@ -330,9 +325,6 @@ namespace BusinessObjects
         /// </summary>
         private bool LoadByIdClientAddressPointLinkStatusStoredProcedure(Int64 idClient, Int32 addressPointLinkStatus)
         {
-            esParameters parms = new esParameters();
-            parms.Add("IdClient", idClient);
-            parms.Add("AddressPointLinkStatus", addressPointLinkStatus);
             return this.LoadByIdClientAddressPointLinkStatusDynamic(idClient, addressPointLinkStatus);
         }
         #endregion

@@ -198,9 +198,6 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientStatusStoredProcedure(System.Int64 idClient, System.Int32 status)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("Status",status);
 			// The primary-key procedure takes neither parameter, so the rows are loaded through the
 			// dynamic query.
 			return LoadByIdClientStatusDynamic(idClient, status);

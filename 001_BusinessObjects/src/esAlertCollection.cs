@@ -170,8 +170,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// The connection's access type decides the path: DynamicSQL builds a query, and any other
-		/// type calls the stored procedure.
+		/// Either access type ends in the same dynamic query, as no stored procedure loads by
+		/// these columns.
 		/// </summary>
 		virtual public bool LoadByAlertStatusIdClient(int alertStatus, long idClient)
 		{
@@ -204,11 +204,6 @@ namespace BusinessObjects
 		/// </summary>
 		private bool LoadByAlertStatusIdClientStoredProcedure(int alertStatus, long idClient)
 		{
-		
-			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-			parms.Add("AlertStatus",alertStatus);
-			parms.Add("IdClient",idClient);
-
 			return LoadByAlertStatusIdClientDynamic(alertStatus, idClient);
 	
 
@@ -309,11 +304,6 @@ namespace BusinessObjects
 		
 		private bool LoadByAlertTypeAlertCreatedDateTimeStoredProcedure(int alertType, DateTime alertCreatedDateTime)
 		{
-		
-			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-			parms.Add("AlertType",alertType);
-			parms.Add("AlertCreatedDateTime",alertCreatedDateTime);
-
 			return LoadByAlertTypeAlertCreatedDateTimeDynamic(alertType, alertCreatedDateTime);
 	
 

@@ -162,8 +162,8 @@ namespace BusinessObjects
         #endregion
 		
 		/// <summary>
-		/// The collection's connection access type decides the path: dynamic SQL filters on RoleId,
-		/// and any other type uses the stored procedure path.
+		/// Either connection access type ends in the same dynamic query filtered on RoleId, as no
+		/// stored procedure loads by it.
 		/// </summary>
 		public virtual bool LoadByRoleId(string roleId)
 		{
@@ -186,8 +186,6 @@ namespace BusinessObjects
 		
 		private bool LoadByRoleIdStoredProcedure(string roleId)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("RoleId",roleId);
 			return this.LoadByRoleIdDynamic(roleId);
 		}
         #region LoadPageByUserId
@@ -262,8 +260,6 @@ namespace BusinessObjects
 		
 		private bool LoadByUserIdStoredProcedure(string userId)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("UserId",userId);
 			return this.LoadByUserIdDynamic(userId);
 		}
 		

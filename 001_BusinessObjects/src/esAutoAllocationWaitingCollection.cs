@@ -200,9 +200,6 @@ namespace BusinessObjects
 		/// </summary>
 		private bool LoadByAutoAllocationWaitingStatusAutoAllocationWaitingTriggerTimeStoredProcedure(int autoAllocationWaitingStatus, System.DateTime autoAllocationWaitingTriggerTime)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("AutoAllocationWaitingStatus", autoAllocationWaitingStatus);
-			parms.Add("AutoAllocationWaitingTriggerTime", autoAllocationWaitingTriggerTime);
 			return LoadByAutoAllocationWaitingStatusAutoAllocationWaitingTriggerTimeDynamic(autoAllocationWaitingStatus, autoAllocationWaitingTriggerTime);
 		}
 
@@ -276,8 +273,6 @@ namespace BusinessObjects
 		
 		private bool LoadByIdConsignmentStoredProcedure(long idConsignment)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdConsignment", idConsignment);
 			return LoadByIdConsignmentDynamic(idConsignment);
 		}
 
@@ -350,10 +345,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientIdConsignmentAutoAllocationWaitingStatusStoredProcedure(long idClient, long idConsignment, int autoAllocationWaitingStatus)
 		{
-			esParameters parms = new esParameters();
 			// The primary-key procedure takes none of these parameters, so the load runs the
 			// filtered query of the dynamic path.
-			parms.Add("IdClient", idClient);		parms.Add("IdConsignment", idConsignment);		parms.Add("AutoAllocationWaitingStatus", autoAllocationWaitingStatus);
 			return LoadByIdClientIdConsignmentAutoAllocationWaitingStatusDynamic(idClient, idConsignment, autoAllocationWaitingStatus);
 		}
 
@@ -423,8 +416,6 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientAutoAllocationWaitingStatusStoredProcedure(long idClient, int autoAllocationWaitingStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);		parms.Add("AutoAllocationWaitingStatus", autoAllocationWaitingStatus);
 			return LoadByIdClientAutoAllocationWaitingStatusDynamic(idClient, autoAllocationWaitingStatus);
 		}
 

@@ -175,8 +175,6 @@ namespace BusinessObjects
 		private bool LoadByIdChatSessionStoredProcedure(
 			System.Int64 idChatSession)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdChatSession", idChatSession);
 			// No procedure loads by IdChatSession, so the query filters on it instead.
 			return this.LoadByIdChatSessionDynamic(idChatSession);
 		}
@@ -271,10 +269,6 @@ namespace BusinessObjects
 			System.Int32 chatSessionDataTable, 
 			System.Int64 chatSessionFK)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("ChatSessionDataTable", chatSessionDataTable);
-			parms.Add("ChatSessionFK", chatSessionFK);
 			// No procedure loads by these three columns, so the query filters on them instead.
 			return this.LoadByIdClientChatSessionDataTableChatSessionFKDynamic(idClient, chatSessionDataTable, chatSessionFK);
 		}

@@ -185,8 +185,6 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientCardClientCardCommsTypeStoredProcedure(System.Int64 idClientCard, System.Int32 clientCardCommsType)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClientCard",idClientCard);			parms.Add("ClientCardCommsType",clientCardCommsType);
 			// No procedure loads by card and type (spLoadByPrimaryKey takes the key only), so the
 			// stored-procedure path runs the dynamic query too.
 			return LoadByIdClientCardClientCardCommsTypeDynamic(idClientCard, clientCardCommsType);

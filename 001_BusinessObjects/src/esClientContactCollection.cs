@@ -189,16 +189,10 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// The parameter names match the column names; no procedure takes them, so the Where query
-		/// is run instead.
+		/// No procedure takes these columns, so the Where query is run instead.
 		/// </summary>
 		private bool LoadByIdClientClientContactTypeClientContactStatusStoredProcedure(long idClient, int clientContactType, int clientContactStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("ClientContactType", clientContactType);
-			parms.Add("ClientContactStatus", clientContactStatus);
-				
 			// No procedure specific to these filter columns exists, so the filtered query is
 			// built as a Where query instead of calling es.spLoadByPrimaryKey.
 			return this.LoadByIdClientClientContactTypeClientContactStatusDynamic(idClient, clientContactType, clientContactStatus);

@@ -175,8 +175,6 @@ namespace BusinessObjects
 		
 		private bool LoadByClientSettingNameStoredProcedure(System.String clientSettingName)
 		{
-            esParameters parms = new esParameters();
-			parms.Add("ClientSettingName",clientSettingName);
 			// There is no procedure that loads by ClientSettingName, so the dynamic query is used.
 			return LoadByClientSettingNameDynamic(clientSettingName);
 		}

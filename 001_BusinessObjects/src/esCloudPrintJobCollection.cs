@@ -138,8 +138,6 @@ namespace BusinessObjects
 		
 		private bool LoadByCloudPrintJobStatusIdCloudPrinterStoredProcedure(int cloudPrintJobStatus, long idCloudPrinter)
 		{            
-            esParameters parms = new esParameters();
-			parms.Add("CloudPrintJobStatus",cloudPrintJobStatus);			parms.Add("IdCloudPrinter",idCloudPrinter);            
             return LoadByCloudPrintJobStatusIdCloudPrinterDynamic(cloudPrintJobStatus, idCloudPrinter);
 		}
 
@@ -199,8 +197,6 @@ namespace BusinessObjects
 		
 		private bool LoadByCloudPrintJobCreatedDateIdCloudPrinterStoredProcedure(System.DateTime cloudPrintJobCreatedDate, long idCloudPrinter)
 		{            
-            esParameters parms = new esParameters();
-			parms.Add("CloudPrintJobCreatedDate",cloudPrintJobCreatedDate);			parms.Add("IdCloudPrinter",idCloudPrinter);            
             return LoadByCloudPrintJobCreatedDateIdCloudPrinterDynamic(cloudPrintJobCreatedDate, idCloudPrinter);
 		}
 
@@ -260,8 +256,6 @@ namespace BusinessObjects
 		
 		private bool LoadByIdFileLocationStoredProcedure(long idFileLocation)
 		{            
-            esParameters parms = new esParameters();
-			parms.Add("IdFileLocation",idFileLocation);            
             return LoadByIdFileLocationDynamic(idFileLocation);
 		}
 

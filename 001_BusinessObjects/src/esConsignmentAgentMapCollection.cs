@@ -242,7 +242,8 @@ namespace BusinessObjects
 		/// </remarks>
 		public virtual bool LoadByConsignmentAgentMapStatus(int consignmentAgentMapStatus)
 		{
-			// Any access type other than DynamicSQL falls through to the stored procedure path.
+			// Any access type other than DynamicSQL goes to the StoredProcedure method, which runs
+			// the same dynamic query.
 			if(this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return LoadByConsignmentAgentMapStatusDynamic(consignmentAgentMapStatus);
 			else
@@ -275,8 +276,6 @@ namespace BusinessObjects
 		/// <returns>Returns true upon success, false upon failure or if no rows exist</returns>
 		private bool LoadByConsignmentAgentMapStatusStoredProcedure(int consignmentAgentMapStatus)
         {		
-			esParameters parms = new esParameters();
-			parms.Add("ConsignmentAgentMapStatus",consignmentAgentMapStatus);
 			// The procedure named by spLoadByPrimaryKey does not take this column, so the load
 			// runs through the dynamic query instead.
 			return LoadByConsignmentAgentMapStatusDynamic(consignmentAgentMapStatus);
@@ -409,10 +408,9 @@ namespace BusinessObjects
 		/// <returns>Returns true upon success, false upon failure or if no rows exist</returns>
 		private bool LoadByParentIdConsignmentIdClientParentStoredProcedure(long parentIdConsignment, long idClientParent)
         {		
-			esParameters parms = new esParameters();
 			// The procedure named by spLoadByPrimaryKey does not take these columns, so the load
-			// runs through the dynamic query. The order of the parameters follows the method signature.
-			parms.Add("ParentIdConsignment",parentIdConsignment);			parms.Add("IdClientParent",idClientParent);			return LoadByParentIdConsignmentIdClientParentDynamic(parentIdConsignment, idClientParent);
+			// runs through the dynamic query.
+			return LoadByParentIdConsignmentIdClientParentDynamic(parentIdConsignment, idClientParent);
 		}
 				
 		/// <summary>
