@@ -110,7 +110,8 @@ namespace BusinessObjects
 						else
 						{
 							// The row is missing from a non-zero group. It is inserted there with
-							// the same id, not a new identity.
+							// the same id, not a new identity. For group 0, a row that is missing
+							// is not inserted and nothing is queued.
 							if (groupNum != 0)
 							{
 								//instance not in database must add it HERE so must create new row and id by the looks of it
@@ -127,12 +128,6 @@ namespace BusinessObjects
 								newDuplicateInst.lookForOtherTablesToSave = false;
 								this.Clone(newDuplicateInst);
 								listOfTablesToSave.Add(newDuplicateInst);
-							}
-							else
-							{
-								// For group 0, a row that is missing is not inserted and nothing
-								// is queued.
-								continue;
 							}
 						}
 					}

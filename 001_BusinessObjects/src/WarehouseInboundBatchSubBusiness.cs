@@ -101,7 +101,8 @@ namespace BusinessObjects
 						else
 						{
 							// The row is missing from a non-zero group. It is inserted with the
-							// same id, with auto-increment turned off.
+							// same id, with auto-increment turned off. For group 0, a missing row
+							// is not inserted and nothing is queued.
 							if (groupNum != 0)
 							{
 								//instance not in database must add it HERE so must create new row and id by the looks of it
@@ -113,12 +114,6 @@ namespace BusinessObjects
 								newDuplicateInst.lookForOtherTablesToSave = false;
 								this.Clone(newDuplicateInst);
 								listOfTablesToSave.Add(newDuplicateInst);
-							}
-							else
-							{
-								// For group 0, a missing row is not inserted and nothing is
-								// queued.
-								continue;
 							}
 						}
 					}
