@@ -43,7 +43,7 @@ namespace BusinessObjects
 		/// <summary>
 		/// Creates a new object of type T and copies every column that does not start with "id", plus IdVehicle, into it.
 		/// </summary>
-		/// <returns>Return a new object with the non-id column values copied</returns>
+		/// <returns>Return a new object with the non-id column values and IdVehicle copied</returns>
 
 		public override T Clone<T>()
 		{

@@ -35,8 +35,8 @@ namespace BusinessObjects
 
         /// <summary>
         /// Sets the group and picks the SQL1 connection again for this collection only; queries
-        /// built inside the LoadPageBy and LoadBy methods are new objects and keep their own
-        /// read-only connection.
+        /// built inside the LoadPageBy and LoadBy methods keep their read-only connection unless
+        /// this group is above 0, in which case Load gives them the group and its SQL1 connection.
         /// </summary>
         public void ForceDataBaseGroup(Int32 databaseGroupEnumVal)
         {
