@@ -41,11 +41,12 @@ namespace BusinessObjects
 		
 
 		/// <summary>
-		/// The paging query does not get forceDatabaseGroup. Load then copies the query's group, so
-		/// a forced group is reset.
+		/// Both paging queries take the collection's forced group, so Load keeps it when it copies
+		/// the query's group.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem) {
 			ConsignmentManifestQuery query = new ConsignmentManifestQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			if (orderByItem.Length > 0)
@@ -56,6 +57,7 @@ namespace BusinessObjects
 
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction) {
 			ConsignmentManifestQuery query = new ConsignmentManifestQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// An empty column name loads the page without ordering.
