@@ -69,9 +69,10 @@ namespace BusinessObjects
             // A fresh query is built here, so any filters already set on Query are not applied to
             // this page load.
             ConsignmentManifestRowQuery query = new ConsignmentManifestRowQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
-            if (orderByItem.Length > 0) query.OrderBy(orderByItem);            
+            if (orderByItem != null && orderByItem.Length > 0) query.OrderBy(orderByItem);            
             return this.Load(query);
         }
 
@@ -88,6 +89,7 @@ namespace BusinessObjects
         public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
         {
             ConsignmentManifestRowQuery query = new ConsignmentManifestRowQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
             // Only the empty string skips ordering; a null columnName is still passed to OrderBy.
