@@ -848,9 +848,10 @@ namespace BusinessObjects
 
 			this.query = query;
 
-			// Take the group from the query so that a query forced to a group moves the collection
-			// and its entities with it. The query's value replaces any group set earlier on the
-			// collection, including a reset to zero.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
 			forceDatabaseGroup = this.query.forceDatabaseGroup;
 
 			// Hook up the Query to this Collection
