@@ -133,6 +133,7 @@ namespace BusinessObjects
             DateTime before = System.DateTime.UtcNow;
 
             ConsignmentPodQuery query = new ConsignmentPodQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
                 query.Where(query.ConsignmentPodStatus.Equal(consignmentPodStatus));
             int count = (int)query.ExecuteScalar();
@@ -211,6 +212,7 @@ namespace BusinessObjects
             DateTime before = System.DateTime.UtcNow;
 
             ConsignmentPodQuery query = new ConsignmentPodQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
                 query.Where(query.ConsignmentPodReplicateStatus.Equal(consignmentPodReplicateStatus));
             int count = (int)query.ExecuteScalar();
@@ -285,6 +287,7 @@ namespace BusinessObjects
             DateTime before = System.DateTime.UtcNow;
 
             ConsignmentPodQuery query = new ConsignmentPodQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
                 query.Where(query.IdConsignment.Equal(idConsignment) & query.ConsignmentPodStatus.Equal(consignmentPodStatus));
             int count = (int)query.ExecuteScalar();
@@ -366,6 +369,7 @@ namespace BusinessObjects
             DateTime before = System.DateTime.UtcNow;
 
             ConsignmentPodQuery query = new ConsignmentPodQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
                 query.Where(query.ConsignmentPodDate.Equal(consignmentPodDate));
             int count = (int)query.ExecuteScalar();
@@ -439,6 +443,7 @@ namespace BusinessObjects
             DateTime before = System.DateTime.UtcNow;
 
             ConsignmentPodQuery query = new ConsignmentPodQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
                 query.Where(query.IdConsignmentImage.Equal(idConsignmentImage));
             int count = (int)query.ExecuteScalar();
@@ -512,6 +517,7 @@ namespace BusinessObjects
             DateTime before = System.DateTime.UtcNow;
 
             ConsignmentPodQuery query = new ConsignmentPodQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
                 query.Where(query.ConsignmentPodDate.Equal(consignmentPodDate) & query.IdUser.Equal(idUser));
             int count = (int)query.ExecuteScalar();
@@ -587,6 +593,7 @@ namespace BusinessObjects
             DateTime before = System.DateTime.UtcNow;
 
             ConsignmentPodQuery query = new ConsignmentPodQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
                 query.Where(query.ConsignmentPodDate.Equal(consignmentPodDate) & query.ConsignmentPodDriver.Equal(consignmentPodDriver));
             int count = (int)query.ExecuteScalar();
@@ -661,6 +668,7 @@ namespace BusinessObjects
             DateTime before = System.DateTime.UtcNow;
 
             ConsignmentPodQuery query = new ConsignmentPodQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
                 query.Where(query.IdConsignment.Equal(idConsignment) & query.ConsignmentPodDate.Equal(consignmentPodDate));
             int count = (int)query.ExecuteScalar();
@@ -735,6 +743,7 @@ namespace BusinessObjects
             DateTime before = System.DateTime.UtcNow;
 
             ConsignmentPodQuery query = new ConsignmentPodQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
                 query.Where(query.IdDevice.Equal(idDevice) & query.ConsignmentPodDate.Equal(consignmentPodDate));
             int count = (int)query.ExecuteScalar();
@@ -821,7 +830,10 @@ namespace BusinessObjects
             // getter returns this field. Reversing the order would run a lazily created query
             // instead of the caller's.
             this.query = query;
-			// Adopts the query's forced group so that the entities loaded below inherit it.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group, so the entities loaded below inherit it.
+			if (this.forceDatabaseGroup > 0 && query.forceDatabaseGroup == 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = query.forceDatabaseGroup;
 
 			// Hooks the load delegate so the rows land in this collection, and supplies a
