@@ -599,7 +599,9 @@ namespace BusinessObjects
  			// refer to it.
  			this.query = query;
 			// The query's group wins over any group set earlier through ForceDataBaseGroup on this
-			// collection. A query with group 0 clears that pin.
+			// collection. A query with group 0 takes the collection's pin.
+			if(query.forceDatabaseGroup == 0 && this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = query.forceDatabaseGroup;
 			InitQuery(this.query);
 			bool val = this.Query.Load();
