@@ -108,8 +108,7 @@ namespace BusinessObjects
 			System.DateTime startTime = System.DateTime.UtcNow;
 			
 			ConsignmentReportableCostsQuery myQuery = new ConsignmentReportableCostsQuery();
-			// Only this count honours the forced group; the other counts here build their queries
-			// without it.
+			// Every count here takes the collection's forced group.
 			myQuery.ForceDataBaseGroup(forceDatabaseGroup);
 			myQuery.es.CountAll = true;
 
@@ -156,6 +155,7 @@ namespace BusinessObjects
 			System.DateTime startTime = System.DateTime.UtcNow;
 			
 			ConsignmentReportableCostsQuery myQuery = new ConsignmentReportableCostsQuery();
+			if (forceDatabaseGroup > 0) myQuery.ForceDataBaseGroup(forceDatabaseGroup);
 			myQuery.es.CountAll = true;
 			myQuery.Where(myQuery.IdClient.Equal(idClient) ,myQuery.IdConsignment.Equal(idConsignment) );
 
@@ -262,6 +262,7 @@ namespace BusinessObjects
 			System.DateTime startTime = System.DateTime.UtcNow;
 			
 			ConsignmentReportableCostsQuery myQuery = new ConsignmentReportableCostsQuery();
+			if (forceDatabaseGroup > 0) myQuery.ForceDataBaseGroup(forceDatabaseGroup);
 			myQuery.es.CountAll = true;
 			myQuery.Where(myQuery.IdClient.Equal(idClient) ,myQuery.ConsignmentReportableCostType.Equal(consignmentReportableCostType) ,myQuery.ConsignmentReportableCostFK.Equal(consignmentReportableCostFK) );
 
