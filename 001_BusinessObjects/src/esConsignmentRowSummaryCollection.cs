@@ -85,8 +85,7 @@ namespace BusinessObjects
         {
             DateTime dtStart = DateTime.UtcNow;
             ConsignmentRowSummaryQuery query = new ConsignmentRowSummaryQuery();
-            // Only this count query is given the forced group; the filtered counts below build
-            // their query without it.
+            // Each count query is given the forced group, as are the filtered counts below.
             query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             // The cast assumes the scalar is an Int32; a null or a differently typed result would
@@ -121,6 +120,7 @@ namespace BusinessObjects
         {
             DateTime dtStart = DateTime.UtcNow;
             ConsignmentRowSummaryQuery query = new ConsignmentRowSummaryQuery();            
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             
             query.Where(query.IdConsignment.Equal(idConsignment), query.ConsignmentRowSummaryStatus.Equal(consignmentRowSummaryStatus));
@@ -211,6 +211,7 @@ namespace BusinessObjects
         {
             DateTime dtStart = DateTime.UtcNow;
             ConsignmentRowSummaryQuery query = new ConsignmentRowSummaryQuery();            
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             
             query.Where(query.IdConsignment.Equal(idConsignment));
@@ -301,9 +302,11 @@ namespace BusinessObjects
         {
             DateTime dtStart = DateTime.UtcNow;
             this.query = query;
-            // The query's database group must be copied here before InitQuery, because InitQuery
-            // attaches the collection's connection to a query that has none, and the loaded
+            // A query with no forced group first takes the group set earlier on the collection;
+            // the collection then takes the query's group before InitQuery, and the loaded
             // entities are pinned to this group below.
+            if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+                this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = this.query.forceDatabaseGroup; // Setup before InitQuery
             this.InitQuery(this.query);
             bool retVal = this.Query.Load();
