@@ -111,8 +111,8 @@ namespace BusinessObjects
 			DateTime start = DateTime.UtcNow;
 
 			ConsignmentServiceTypeQuery query = new ConsignmentServiceTypeQuery();
-			// Unlike GetRecordCount, this count does not copy forceDatabaseGroup. It runs on the
-			// query's own default connection.
+			// Like GetRecordCount, this count takes the collection's forced group.
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where
 			(
@@ -196,8 +196,10 @@ namespace BusinessObjects
 		{
 			DateTime start = DateTime.UtcNow;
 			this.query = query;
-			// The collection takes on the group of the query it loads, so a later GetRecordCount
-			// uses the same group.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group, so a later GetRecordCount uses the same group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			// InitQuery must run before Load so that OnQueryLoaded fills this collection and a
 			// query without its own connection uses the collection's connection.
