@@ -139,7 +139,8 @@ namespace BusinessObjects
 
 		public virtual bool LoadByConsignmentStatusAkaIdClient(System.String consignmentStatusAka, System.Int64 idClient) 
 		{
-			// Any access type other than DynamicSQL takes the stored procedure path.
+			// Either access type ends in the same dynamic query, as no stored procedure loads by
+			// these columns.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 			{
 				return this.LoadByConsignmentStatusAkaIdClientDynamic(consignmentStatusAka, idClient);
@@ -159,12 +160,9 @@ namespace BusinessObjects
 		
 		private bool LoadByConsignmentStatusAkaIdClientStoredProcedure(System.String consignmentStatusAka, System.Int64 idClient)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ConsignmentStatusAka", consignmentStatusAka);
-			parms.Add("IdClient", idClient);
-			// The parameters are the status alias and client, yet the procedure run is the primary
-			// key loader, so it must accept these two named parameters.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// The stored procedure set has no loader for the status alias and client, so the load
+			// is run as a dynamic query.
+			return this.LoadByConsignmentStatusAkaIdClientDynamic(consignmentStatusAka, idClient);
 		}
 		
 		#endregion
@@ -235,12 +233,9 @@ namespace BusinessObjects
 		
 		private bool LoadByConsignmentStatusIdClientStoredProcedure(System.String consignmentStatus, System.Int64 idClient)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ConsignmentStatus", consignmentStatus);
-			parms.Add("IdClient", idClient);
-			// Same primary key procedure as the alias lookup, here called with ConsignmentStatus
-			// instead of ConsignmentStatusAka.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// As with the alias lookup, no stored procedure loads by ConsignmentStatus and client,
+			// so the load is run as a dynamic query.
+			return this.LoadByConsignmentStatusIdClientDynamic(consignmentStatus, idClient);
 		}
 		
 		#endregion
