@@ -104,8 +104,7 @@ namespace BusinessObjects
 			DateTime timeStart = DateTime.UtcNow;
 			
 			CustomerClientMapQuery query = new CustomerClientMapQuery();
-			// Only this count honours the forced database group; the filtered counts below build
-			// queries on the default group.
+			// This count honours the forced database group, as do the filtered counts below.
 			query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			// The cast assumes the scalar is a boxed int; a null or long result throws here.
@@ -153,6 +152,7 @@ namespace BusinessObjects
 			DateTime timeStart = DateTime.UtcNow;
 			
 			CustomerClientMapQuery query = new CustomerClientMapQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient == idClient, query.Status == status);
 			int count = (int)query.ExecuteScalar();
@@ -254,6 +254,7 @@ namespace BusinessObjects
 			DateTime timeStart = DateTime.UtcNow;
 			
 			CustomerClientMapQuery query = new CustomerClientMapQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.CustomerIdClient == customerIdClient, query.IdClient == idClient, query.Status == status);
 			int count = (int)query.ExecuteScalar();
@@ -395,8 +396,10 @@ namespace BusinessObjects
 			DateTime timeStart = DateTime.UtcNow;
 			
 			this.query = query;
-			// The collection takes the group from the query it is given, so a query without a
-			// forced group resets the collection to group 0.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(query);
 			bool success = this.Query.Load();
