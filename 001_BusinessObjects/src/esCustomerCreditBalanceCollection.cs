@@ -142,9 +142,10 @@ namespace BusinessObjects
 			DateTime sqlstartPerfTime = DateTime.UtcNow;
 
 
-			// This count query gets no ForceDataBaseGroup call, so it runs on the query's default
-			// read-only connection with group 0.
+			// The count query is given this collection's forced group, so the count comes from
+			// the same database group the collection reads.
 			CustomerCreditBalanceQuery query = new CustomerCreditBalanceQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where
 			(
