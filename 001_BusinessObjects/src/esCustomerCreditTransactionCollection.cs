@@ -182,13 +182,13 @@ CustomerCreditTransaction.LogDatabasePerformance(before, timerAfter, QueryTypes.
         /// </summary>
         /// <remarks>
         /// Loads this collection based on the search criteria
-        /// using a dynamic query or a stored procedure, depending on the connection's access type.
+        /// using a dynamic query, whatever the connection's access type.
         /// </remarks>
         /// <returns>Returns true if the load succeeded.</returns>
 		virtual public bool LoadByIdClientIdCustomerCreditBalanceCustomerCreditTransactionStatus(long idClient, long idCustomerCreditBalance, System.Int32 customerCreditTransactionStatus)
 		{
-			// Only DynamicSQL builds a where clause; every other access type goes through the
-			// stored-procedure path.
+			// Either access type ends in the same dynamic query, as no stored procedure loads by
+			// these columns.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return LoadByIdClientIdCustomerCreditBalanceCustomerCreditTransactionStatusDynamic(idClient, idCustomerCreditBalance, customerCreditTransactionStatus);
 			else
@@ -211,17 +211,12 @@ CustomerCreditTransaction.LogDatabasePerformance(before, timerAfter, QueryTypes.
 		}
 		
 		/// <summary>
-		/// Loads a collection of CustomerCreditTransaction using a stored procedure.
+		/// Loads a collection of CustomerCreditTransaction; falls back to the dynamic query.
 		/// </summary>
         /// <returns>Returns true if the load succeeded.</returns>
         private bool LoadByIdClientIdCustomerCreditBalanceCustomerCreditTransactionStatusStoredProcedure(long idClient, long idCustomerCreditBalance, System.Int32 customerCreditTransactionStatus)
         {
-				// The parameter names must match the stored procedure's parameter names exactly.
-				esParameters parms = new esParameters();
-				parms.Add("IdClient", idClient);
-				parms.Add("IdCustomerCreditBalance", idCustomerCreditBalance);
-				parms.Add("CustomerCreditTransactionStatus", customerCreditTransactionStatus);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);				
+			return LoadByIdClientIdCustomerCreditBalanceCustomerCreditTransactionStatusDynamic(idClient, idCustomerCreditBalance, customerCreditTransactionStatus);
         }
 
 
@@ -288,13 +283,13 @@ CustomerCreditTransaction.LogDatabasePerformance(before, timerAfter, QueryTypes.
         /// </summary>
         /// <remarks>
         /// Loads this collection based on the search criteria
-        /// using a dynamic query or a stored procedure, depending on the connection's access type.
+        /// using a dynamic query, whatever the connection's access type.
         /// </remarks>
         /// <returns>Returns true if the load succeeded.</returns>
 		virtual public bool LoadByIdClientIdConsignmentCustomerCreditTransactionStatus(long idClient, long idConsignment, System.Int32 customerCreditTransactionStatus)
 		{
-			// Only DynamicSQL builds a where clause; every other access type goes through the
-			// stored-procedure path.
+			// Either access type ends in the same dynamic query, as no stored procedure loads by
+			// these columns.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return LoadByIdClientIdConsignmentCustomerCreditTransactionStatusDynamic(idClient, idConsignment, customerCreditTransactionStatus);
 			else
@@ -317,16 +312,12 @@ CustomerCreditTransaction.LogDatabasePerformance(before, timerAfter, QueryTypes.
 		}
 		
 		/// <summary>
-		/// Loads a collection of CustomerCreditTransaction using a stored procedure.
+		/// Loads a collection of CustomerCreditTransaction; falls back to the dynamic query.
 		/// </summary>
         /// <returns>Returns true if the load succeeded.</returns>
         private bool LoadByIdClientIdConsignmentCustomerCreditTransactionStatusStoredProcedure(long idClient, long idConsignment, System.Int32 customerCreditTransactionStatus)
         {
-				esParameters parms = new esParameters();
-				parms.Add("IdClient", idClient);
-				parms.Add("IdConsignment", idConsignment);
-				parms.Add("CustomerCreditTransactionStatus", customerCreditTransactionStatus);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);				
+			return LoadByIdClientIdConsignmentCustomerCreditTransactionStatusDynamic(idClient, idConsignment, customerCreditTransactionStatus);
         }	
 		#endregion
 	
