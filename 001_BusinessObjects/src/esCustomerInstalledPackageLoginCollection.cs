@@ -55,13 +55,17 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Paging uses the query's default read-only connection. Ordering is added only when items
-		/// are given; without it, the page order is left to the database. For example, a page size
-		/// of 20 and page number 3 ask for the third block of 20 rows.
+		/// Paging uses the query's default read-only connection unless a database group is
+		/// forced. Ordering is added only when items are given; without it, the page order is left
+		/// to the database. For example, a page size of 20 and page number 3 ask for the third
+		/// block of 20 rows.
 		/// </summary>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			CustomerInstalledPackageLoginQuery query = new CustomerInstalledPackageLoginQuery();
+
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -77,6 +81,9 @@ namespace BusinessObjects
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			CustomerInstalledPackageLoginQuery query = new CustomerInstalledPackageLoginQuery();
+
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
