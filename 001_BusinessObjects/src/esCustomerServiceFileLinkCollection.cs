@@ -18,8 +18,8 @@ namespace BusinessObjects
 	public abstract class esCustomerServiceFileLinkCollection : esEntityCollection<CustomerServiceFileLink>
 	{
         /// <summary>
-        /// Zero means no group is forced. Load overwrites this with the group of the query it is
-        /// given.
+        /// Zero means no group is forced. Load takes the group of the query it is given when that
+        /// query forces one.
         /// </summary>
         internal int forceDatabaseGroup = 0;
         private CustomerServiceFileLinkQuery query;
@@ -300,6 +300,10 @@ namespace BusinessObjects
             DateTime start = DateTime.UtcNow;
 
 			this.query = query;
+            // A query with no forced group first takes the group set earlier on the collection;
+            // the collection then takes the query's group.
+            if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+                this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			bool retVal = this.Query.Load();
