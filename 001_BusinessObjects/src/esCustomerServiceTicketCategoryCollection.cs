@@ -228,12 +228,9 @@ namespace BusinessObjects
         /// <returns>true if successful, false if failed</returns>
 		private bool LoadByIdClientCustomerServiceTicketCategoryStatusStoredProcedure(System.Int64 idClient, System.Int32 customerServiceTicketCategoryStatus)
 		{
-			// The parameter names must match the stored procedure's parameter names, because the
-			// values are bound by name, not by position.
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);	
-			parms.Add("CustomerServiceTicketCategoryStatus", customerServiceTicketCategoryStatus);	
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No stored procedure filters on these columns, so the load runs as a dynamic query
+			// with the same filter.
+			return this.LoadByIdClientCustomerServiceTicketCategoryStatusDynamic(idClient, customerServiceTicketCategoryStatus);
 		}
 
 		/// <summary>
@@ -351,14 +348,9 @@ namespace BusinessObjects
         /// <returns>true if successful, false if failed</returns>
 		private bool LoadByIdClientCustomerServiceTicketCategoryTitleCustomerServiceTicketCategoryStatusCustomerServiceTicketCategoryAkaStoredProcedure(System.Int64 idClient, System.String customerServiceTicketCategoryTitle, System.Int32 customerServiceTicketCategoryStatus, System.String customerServiceTicketCategoryAka)
 		{
-			// Four named parameters go to spLoadByPrimaryKey. Their names have to match the
-			// procedure's signature.
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);	
-			parms.Add("CustomerServiceTicketCategoryTitle", customerServiceTicketCategoryTitle);	
-			parms.Add("CustomerServiceTicketCategoryStatus", customerServiceTicketCategoryStatus);	
-			parms.Add("CustomerServiceTicketCategoryAka", customerServiceTicketCategoryAka);	
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No stored procedure filters on these four columns, so the load runs as a dynamic
+			// query with the same filter.
+			return this.LoadByIdClientCustomerServiceTicketCategoryTitleCustomerServiceTicketCategoryStatusCustomerServiceTicketCategoryAkaDynamic(idClient, customerServiceTicketCategoryTitle, customerServiceTicketCategoryStatus, customerServiceTicketCategoryAka);
 		}
 
 		/// <summary>
@@ -464,10 +456,9 @@ namespace BusinessObjects
         /// <returns>true if successful, false if failed</returns>
 		private bool LoadByIdClientIdCustomerServiceTicketCategoryStoredProcedure(System.Int64 idClient, System.Int64 idCustomerServiceTicketCategory)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);	
-			parms.Add("IdCustomerServiceTicketCategory", idCustomerServiceTicketCategory);	
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// The primary-key procedure takes no client, so the load runs as a dynamic query
+			// with the same filter.
+			return this.LoadByIdClientIdCustomerServiceTicketCategoryDynamic(idClient, idCustomerServiceTicketCategory);
 		}
 
 		/// <summary>
