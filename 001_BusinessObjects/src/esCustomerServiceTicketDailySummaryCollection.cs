@@ -131,7 +131,8 @@ namespace BusinessObjects
 		    DateTime utcStart = System.DateTime.UtcNow;
 		    
 			CustomerServiceTicketDailySummaryQuery q = new CustomerServiceTicketDailySummaryQuery();
-			// This count query is built fresh and is not given the collection's forced group.
+			// This count query is built fresh and is given the collection's forced group.
+			if (forceDatabaseGroup > 0) q.ForceDataBaseGroup(forceDatabaseGroup);
 			q.es.CountAll = true;
 			
 			q.Where(q.IdClient.Equal(idClient), q.CustomerServiceTicketDailyReportDate.Equal(customerServiceTicketDailyReportDate), q.IdUser.Equal(idUser));
@@ -217,6 +218,7 @@ namespace BusinessObjects
 		    DateTime utcStart = System.DateTime.UtcNow;
 		    
 			CustomerServiceTicketDailySummaryQuery q = new CustomerServiceTicketDailySummaryQuery();
+			if (forceDatabaseGroup > 0) q.ForceDataBaseGroup(forceDatabaseGroup);
 			q.es.CountAll = true;
 			
 			q.Where(q.IdClient.Equal(idClient), q.CustomerServiceTicketDailyReportDate.Equal(customerServiceTicketDailyReportDate), q.CustomerIdClient.Equal(customerIdClient));
@@ -301,8 +303,11 @@ namespace BusinessObjects
 	        // The supplied query replaces any earlier one; later reads of Query and LastQuery
 	        // refer to it.
 	        this.query = query;
-	        // Load adopts the database group of the query it is given, so a group forced on the
-	        // query carries over to this collection and, below, to every loaded entity.
+	        // A query with no forced group first takes the group set earlier on the collection;
+	        // the collection then takes the query's group, which carries over below to every
+	        // loaded entity.
+	        if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+	            this.query.ForceDataBaseGroup(forceDatabaseGroup);
 	        forceDatabaseGroup = this.query.forceDatabaseGroup;
 	        // Hooks the load callback and, if the query has no connection yet, gives it this
 	        // collection's connection.
