@@ -294,7 +294,9 @@ namespace BusinessObjects
             // logging then all refer to this query.
             this.query = query;
             // The query's group overwrites the collection's group. A query without a forced group
-            // resets the collection's group to 0.
+            // first takes the collection's group.
+            if (this.query.forceDatabaseGroup == 0 && this.forceDatabaseGroup > 0)
+                this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = this.query.forceDatabaseGroup;
             // InitQuery must run before Load so that the OnLoadDelegate is wired and the query has
             // a connection.
