@@ -147,6 +147,7 @@ namespace BusinessObjects
         {
         	System.DateTime start = System.DateTime.UtcNow;
             CustomerServiceTicketWorkedQuery query = new CustomerServiceTicketWorkedQuery();
+            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.IdCustomerServiceTicket == idCustomerServiceTicket);
             int count = (int)query.ExecuteScalar();
