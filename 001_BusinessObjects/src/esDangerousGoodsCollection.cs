@@ -162,13 +162,13 @@ namespace BusinessObjects
 		
 		#region LoadByIdClientDynamic
 		/// <summary>
-		/// Loads all the DangerousGoods where IdClient matches, by dynamic SQL or by stored procedure.
+		/// Loads all the DangerousGoods where IdClient matches, by dynamic SQL whatever the access type.
 		/// </summary>
 		/// <returns>Bool - True is the load was successful, otherwise False.</returns>		
 		public virtual bool LoadByIdClient(Int64 idClient)
 		{
-			// The connection's access type decides between generated SQL and a stored procedure.
-			// Both branches fill this collection.
+			// Either access type ends in the same dynamic query, as no stored procedure loads by
+			// IdClient. Both branches fill this collection.
 			if (es.Connection.SqlAccessType == EntitySpaces.Interfaces.esSqlAccessType.DynamicSQL)
 				return LoadByIdClientDynamic(idClient);
 			else
@@ -185,12 +185,9 @@ namespace BusinessObjects
 		
 		private Boolean LoadByIdClientStoredProcedure(Int64 idClient)
 		{
-			esParameters parms = new esParameters();
-			parms.Add(DangerousGoodsMetadata.ColumnNames.IdClient, idClient);
-						
-			// The stored-procedure path passes IdClient as the only parameter to the procedure
-			// named in es.spLoadByPrimaryKey.
-			return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+			// The stored-procedure path filters on IdClient through the same query as the dynamic
+			// path.
+			return LoadByIdClientDynamic(idClient);
 		}
 		
 		
@@ -244,7 +241,7 @@ namespace BusinessObjects
 
 		#region LoadByIdFileLocationDynamic
 		/// <summary>
-		/// Loads all the DangerousGoods where IdFileLocation matches, by dynamic SQL or by stored procedure.
+		/// Loads all the DangerousGoods where IdFileLocation matches, by dynamic SQL whatever the access type.
 		/// </summary>
 		/// <returns>Bool - True is the load was successful, otherwise False.</returns>		
 		public virtual bool LoadByIdFileLocation(Int64 idFileLocation)
@@ -266,12 +263,8 @@ namespace BusinessObjects
 		
 		private Boolean LoadByIdFileLocationStoredProcedure(Int64 idFileLocation)
 		{
-			esParameters parms = new esParameters();
-			parms.Add(DangerousGoodsMetadata.ColumnNames.IdFileLocation, idFileLocation);
-						
-			// Passes IdFileLocation as the only parameter to the procedure named in
-			// es.spLoadByPrimaryKey.
-			return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+			// Filters on IdFileLocation through the same query as the dynamic path.
+			return LoadByIdFileLocationDynamic(idFileLocation);
 		}
 		
 		
