@@ -182,14 +182,11 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Sends only IdClient to the primary-key procedure; its result depends on how that
-		/// procedure treats the parameter.
+		/// Loads every row for IdClient through a query filtered on that client.
 		/// </summary>
 		private bool LoadByIdClientStoredProcedure(long idClient)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdClientDynamic(idClient);
 		}
 		
 		public virtual bool LoadPageByIdClientCustomerIdClient
@@ -277,11 +274,7 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientCustomerIdClientStoredProcedure(long idClient, long customerIdClient)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("CustomerIdClient", customerIdClient);
-			// Uses spLoadByPrimaryKey with client parameters, as the single-client load does.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdClientCustomerIdClientDynamic(idClient, customerIdClient);
 		}
 		#endregion
 		
