@@ -138,6 +138,7 @@ namespace BusinessObjects
             DateTime start =  DateTime.UtcNow;
 
             DataChangeQuery query = new DataChangeQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.DataChangeHistoryPK.Equal(dataChangeHistoryPK), query.IdDataChangeFields.Equal(idDataChangeFields));
 
@@ -218,6 +219,7 @@ namespace BusinessObjects
             DateTime start =  DateTime.UtcNow;
 
             DataChangeQuery query = new DataChangeQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.DataChangeHistoryCreatedDateTime.Equal(dataChangeHistoryCreatedDateTime));
 
@@ -291,6 +293,7 @@ namespace BusinessObjects
             DateTime start =  DateTime.UtcNow;
 
             DataChangeQuery query = new DataChangeQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.DataChangeHistoryCreatedDateTime.Equal(dataChangeHistoryCreatedDateTime), query.IdDataChangeFields.Equal(idDataChangeFields));
 
@@ -364,6 +367,7 @@ namespace BusinessObjects
             DateTime start =  DateTime.UtcNow;
 
             DataChangeQuery query = new DataChangeQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.DataChangeHistoryCreatedIdClient.Equal(dataChangeHistoryCreatedIdClient));
 
