@@ -60,6 +60,7 @@ namespace BusinessObjects
 			DataChangeFieldsQuery query = new DataChangeFieldsQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			if (orderByItem.Length > 0)
 			{
 				query.OrderBy(orderByItem);
@@ -72,6 +73,7 @@ namespace BusinessObjects
 			DataChangeFieldsQuery query = new DataChangeFieldsQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// Only the empty string skips ordering; a null column name is still passed to OrderBy.
 			if (columnName != string.Empty)
 			{
