@@ -112,7 +112,7 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// The key is passed as the single parameter "IdDevice", which the load-by-key text must
+		/// The key is passed as the single parameter "IdDevice", which the load-by-key procedure must
 		/// expect by that name.
 		/// </summary>
 		private bool LoadByPrimaryKeyStoredProcedure(System.Int64 idDevice)
@@ -120,7 +120,7 @@ namespace BusinessObjects
 			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
 			parms.Add("IdDevice", idDevice);
 
-			return this.Load(EntitySpaces.DynamicQuery.esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			return this.Load(EntitySpaces.DynamicQuery.esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
 		}
 
 		#endregion
