@@ -47,6 +47,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			DeviceClientSettingsQuery query = new DeviceClientSettingsQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			((esDynamicQuerySerializable)query).es.PageSize = pageSize;
 			((esDynamicQuerySerializable)query).es.PageNumber = pageNumber;
@@ -60,6 +61,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			DeviceClientSettingsQuery query = new DeviceClientSettingsQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			((esDynamicQuerySerializable)query).es.PageSize = pageSize;
 			((esDynamicQuerySerializable)query).es.PageNumber = pageNumber;
