@@ -153,9 +153,10 @@ this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAcc
 		public virtual int GetRecordCountByDeviceCurrentIdClient(long deviceCurrentIdClient)
 		{
 			DateTime dtQueryStart = DateTime.UtcNow;
-			// Unlike GetRecordCount, this query is never given the collection's group, so it
-			// counts on the read-only connection of group 0.
+			// A group forced on the collection is passed to this query, so it counts on that
+			// group's SQL1 connection; with none it stays on the read-only connection of group 0.
 			DeviceQuery query = new DeviceQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			query.es.CountAll = true;
 			query.Where(query.DeviceCurrentIdClient.Equal(deviceCurrentIdClient));
