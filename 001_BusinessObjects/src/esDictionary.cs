@@ -650,13 +650,9 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientStoredProcedure(long idClient)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-				
-			// Called by the stored-procedure branch of LoadByIdClient. It passes the primary-key
-			// procedure name and an "IdClient" parameter, so the rows loaded depend on what that
-			// procedure accepts.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// Called by the stored-procedure branch of LoadByIdClient. No procedure loads by
+			// IdClient, so the rows are loaded through the dynamic query on IdClient.
+			return this.LoadByIdClientDynamic(idClient);
 		}
 
         #endregion
