@@ -564,7 +564,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = entity.IdDocument;
+					System.Int64? data = entity.GetSystemInt64(DocumentMetadata.ColumnNames.IdDocument);
 					return data == null ? System.String.Empty : data.ToString();
 				}
 			
