@@ -91,8 +91,8 @@ namespace BusinessObjects
 			System.DateTime start = System.DateTime.UtcNow;
 
             DocumentQuery query = new DocumentQuery();
-			// This count copies the collection's group onto the fresh query; the filtered counts
-			// below do not, so they run on the query's default read-only connection.
+			// This count copies the collection's group onto the fresh query, as do the filtered
+			// counts below.
 			query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			int error = (int)query.ExecuteScalar();
@@ -131,6 +131,7 @@ namespace BusinessObjects
 			System.DateTime start = System.DateTime.UtcNow;
 
             DocumentQuery query = new DocumentQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.DocumentPK.Equal(documentPK), query.DocumentTable.Equal(documentTable));
 			int error = (int)query.ExecuteScalar();
@@ -214,6 +215,7 @@ namespace BusinessObjects
 			System.DateTime start = System.DateTime.UtcNow;
 
             DocumentQuery query = new DocumentQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.DocumentTable.Equal(documentTable), query.DocumentTag.Equal(documentTag), query.DocumentStatus.Equal(documentStatus));
 			int error = (int)query.ExecuteScalar();
@@ -296,7 +298,10 @@ namespace BusinessObjects
 			// The passed query becomes the collection's query, so later reads of Query and its
 			// LastQuery refer to it.
 			this.query = query;
-			// The query's group overrides the collection's, so a group forced on the query wins.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			bool error = this.Query.Load();
