@@ -42,12 +42,13 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// The page query is made without ForceDataBaseGroup, so it runs against whatever
-		/// connection InitQuery gives it from this collection.
+		/// A group forced on this collection is passed to the page query, so Load keeps that
+		/// group.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			DortanixCardCommunicationQuery query = new DortanixCardCommunicationQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -63,6 +64,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, EntitySpaces.DynamicQuery.esOrderByDirection direction)
 		{
 			DortanixCardCommunicationQuery query = new DortanixCardCommunicationQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
