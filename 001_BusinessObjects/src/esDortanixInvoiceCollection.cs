@@ -147,9 +147,12 @@ namespace BusinessObjects
 			// Track the time that the proc began
 			DateTime s = DateTime.UtcNow;
 			
-			// The passed query replaces any cached one, so later reads of Query return it, and its
-			// forced group overwrites the collection's.
+			// The passed query replaces any cached one, so later reads of Query return it.
 			this.query = query;
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
 			// Must run before Load so that OnQueryLoaded fills this collection and the query falls
