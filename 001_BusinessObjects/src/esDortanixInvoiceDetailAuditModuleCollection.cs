@@ -16,8 +16,8 @@ namespace BusinessObjects
 	public abstract class esDortanixInvoiceDetailAuditModuleCollection : EntitySpaces.Core.esEntityCollection<DortanixInvoiceDetailAuditModule>
 	{
         /// <summary>
-        /// Copied from each query passed to Load, and pushed onto every loaded entity when it is
-        /// above zero.
+        /// Given to a query passed to Load that has no group, then copied from that query, and
+        /// pushed onto every loaded entity when it is above zero.
         /// </summary>
         internal int forceDatabaseGroup;
         private DortanixInvoiceDetailAuditModuleQuery query;
@@ -69,8 +69,8 @@ namespace BusinessObjects
         public virtual bool LoadPageBy(int pageSize, int pageNumber,
         params esOrderByItem [] orderByItem)
         {
-			// This query is not given the collection's forced group; Load then copies the query's
-			// group, which resets the collection's group to the query's default.
+			// This query is not given the collection's forced group here; Load passes it on, as the
+			// query carries none.
 			DortanixInvoiceDetailAuditModuleQuery query = new DortanixInvoiceDetailAuditModuleQuery();
 
             query.es.PageSize = pageSize;
@@ -470,8 +470,10 @@ namespace BusinessObjects
         {
             DateTime timingStart = DateTime.UtcNow;
 			this.query = query;
-            // The collection takes its group from the query, so every load resets the group to
-            // whatever the query carried.
+            // A query with no forced group first takes the group set earlier on the collection;
+            // the collection then takes the query's group.
+            if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+                this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			// Query is read after the field is replaced, so it loads the query that was passed in.
