@@ -74,9 +74,10 @@ namespace BusinessObjects
 		/// <returns>A bool indicating whether any results were returned from the database.</returns>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// This query is not given the collection's forced group. Load then copies the query's
-			// own group onto the collection.
+			// This query is given the collection's forced group, if any. Load then copies the
+			// query's group onto the collection.
 			DortanixMerchantTxnQuery query = new DortanixMerchantTxnQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// Paging is done by the query engine. Page numbers start at 1, so a size of 25 and
 			// page 2 give rows 26 to 50.
 			query.es.PageSize = pageSize;
@@ -112,6 +113,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			DortanixMerchantTxnQuery query = new DortanixMerchantTxnQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
