@@ -85,9 +85,9 @@ namespace BusinessObjects
 			
 			parms.Add("IdDortanixMetrics", idDortanixMetrics);
 			
-			// spLoadByPrimaryKey is executed with esQueryType.Text, not as a StoredProcedure
+			// spLoadByPrimaryKey is executed with esQueryType.StoredProcedure, as a StoredProcedure
 			// command type.
-			return base.Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			return base.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
 		}
 		#endregion
 
