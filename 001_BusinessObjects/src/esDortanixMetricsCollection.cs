@@ -98,8 +98,8 @@ namespace BusinessObjects
 		#endregion
 
         /// <summary>
-        /// Only this count forces the query onto the collection's database group. The count by date
-        /// and type uses the query's default SQL2RO connection.
+        /// This count forces the query onto the collection's database group, as does the count by
+        /// date and type.
         /// </summary>
         public virtual int GetRecordCount()
         {
@@ -146,6 +146,7 @@ namespace BusinessObjects
             DateTime start = DateTime.UtcNow;
 
             DortanixMetricsQuery query = new DortanixMetricsQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
             query.Where(query.DortanixMetricDate.Equal(dortanixMetricDate), query.DortanixMetricType.Equal(dortanixMetricType));
             int count = (int)query.ExecuteScalar();
@@ -246,8 +247,10 @@ namespace BusinessObjects
             // after this call.
             this.query = query;
 
-            // The collection takes its group from the query, which overwrites any value set by
-            // ForceDataBaseGroup on the collection.
+            // A query with no forced group first takes the group set earlier on the collection;
+            // the collection then takes the query's group.
+            if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+                this.query.ForceDataBaseGroup(forceDatabaseGroup);
             forceDatabaseGroup = this.query.forceDatabaseGroup;
 
             // InitQuery keeps a connection the query already has. The query's own read-only or
