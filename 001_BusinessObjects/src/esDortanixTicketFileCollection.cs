@@ -50,9 +50,9 @@ namespace BusinessObjects
 		
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// The paging query is not given this collection's group; its connection comes from the
-			// query's own constructor.
+			// The paging query is given this collection's forced group, if any.
 			DortanixTicketFileQuery query = new DortanixTicketFileQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -67,6 +67,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			DortanixTicketFileQuery query = new DortanixTicketFileQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
