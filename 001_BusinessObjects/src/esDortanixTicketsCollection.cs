@@ -174,8 +174,8 @@ namespace BusinessObjects
 		
 		public virtual bool LoadByIdClientDortanixTicketStatus(long idClient, int dortanixTicketStatus)
 		{
-			// The access type set on the connection decides whether a dynamic query or a stored
-			// procedure runs. Both paths take the same arguments.
+			// Either access type ends in the same dynamic query, as no stored procedure loads by
+			// these columns.
 			if(this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByIdClientDortanixTicketStatusDynamic(idClient, dortanixTicketStatus);
 			else
@@ -192,10 +192,7 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientDortanixTicketStatusStoredProcedure(long idClient, int dortanixTicketStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);			
-			parms.Add("DortanixTicketStatus", dortanixTicketStatus);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdClientDortanixTicketStatusDynamic(idClient, dortanixTicketStatus);
 		}
 		
 		#endregion		
@@ -261,9 +258,7 @@ namespace BusinessObjects
 		
 		private bool LoadByDortanixTicketSystemStatusStoredProcedure(int dortanixTicketSystemStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("DortanixTicketSystemStatus", dortanixTicketSystemStatus);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByDortanixTicketSystemStatusDynamic(dortanixTicketSystemStatus);
 		}
 		
 		#endregion
