@@ -428,7 +428,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = entity.IdEmailAccount;
+					System.Int64? data = entity.GetSystemInt64(EmailAccountMetadata.ColumnNames.IdEmailAccount);
 					return data == null ? String.Empty : Convert.ToString(data);
 				}
 				
@@ -513,8 +513,8 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.DateTime? data = entity.EmailAccountCreatedDate;
-					return data == null ? String.Empty : Convert.ToString(data);
+					System.DateTime? data = entity.GetSystemDateTime(EmailAccountMetadata.ColumnNames.EmailAccountCreatedDate);
+					return data == null ? String.Empty : Convert.ToString(entity.EmailAccountCreatedDate);
 				}
 				
 				set
