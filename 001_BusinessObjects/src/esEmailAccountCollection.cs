@@ -140,9 +140,7 @@ namespace BusinessObjects
 				
 		private bool LoadByEmailAccountPreviousAddressStoredProcedure(String emailAccountPreviousAddress)
 		{
-		    esParameters parms = new esParameters();
-		    parms.Add("EmailAccountPreviousAddress",emailAccountPreviousAddress);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByEmailAccountPreviousAddressDynamic(emailAccountPreviousAddress);
 		}
 		
 		#region Query Logic
