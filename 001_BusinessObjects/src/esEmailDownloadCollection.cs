@@ -139,8 +139,8 @@ namespace BusinessObjects
 		 }
 
 		/// <summary>
-		/// Dynamic SQL filters on the column; any other access type calls the stored procedure
-		/// named in spLoadByPrimaryKey, passing the status as its parameter.
+		/// Dynamic SQL filters on the column; any other access type also filters on the column
+		/// through the dynamic query.
 		/// </summary>
 		public virtual bool LoadByEmailDownloadStatus(System.Int32 emailDownloadStatus)
 		{
@@ -161,11 +161,8 @@ namespace BusinessObjects
 
 		private bool LoadByEmailDownloadStatusStoredProcedure(System.Int32 emailDownloadStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("EmailDownloadStatus", emailDownloadStatus);
-			// The procedure used is the primary-key loader, with a parameter named after the
-			// status column.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure filters by status, so the dynamic query on the status column is used.
+			return LoadByEmailDownloadStatusDynamic(emailDownloadStatus);
 		}
 
 		 public virtual bool LoadPageByEmailDownloadDate(System.DateTime emailDownloadDate, System.Int32 pageSize, System.Int32 pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem)
@@ -210,8 +207,8 @@ namespace BusinessObjects
 		 }
 
 		/// <summary>
-		/// Same split as LoadByEmailDownloadStatus; the stored-procedure branch calls the
-		/// primary-key loader with a date parameter.
+		/// Same split as LoadByEmailDownloadStatus; the stored-procedure branch also uses the
+		/// dynamic query on the date column.
 		/// </summary>
 		public virtual bool LoadByEmailDownloadDate(System.DateTime emailDownloadDate)
 		{
@@ -232,9 +229,7 @@ namespace BusinessObjects
 
 		private bool LoadByEmailDownloadDateStoredProcedure(System.DateTime emailDownloadDate)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("EmailDownloadDate", emailDownloadDate);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByEmailDownloadDateDynamic(emailDownloadDate);
 		}
 
 		 /// <summary>
@@ -280,8 +275,8 @@ namespace BusinessObjects
 		 }
 
 		/// <summary>
-		/// Same split between dynamic SQL and the primary-key stored procedure as the other LoadBy
-		/// methods.
+		/// Same split as the other LoadBy methods; both branches use the dynamic query on the
+		/// file-location column.
 		/// </summary>
 		public virtual bool LoadByIdFileLocation(System.Int64 idFileLocation)
 		{
@@ -302,9 +297,7 @@ namespace BusinessObjects
 
 		private bool LoadByIdFileLocationStoredProcedure(System.Int64 idFileLocation)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdFileLocation", idFileLocation);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdFileLocationDynamic(idFileLocation);
 		}
 
         /// <summary>
