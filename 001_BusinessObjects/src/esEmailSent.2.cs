@@ -173,8 +173,8 @@ namespace BusinessObjects
         /// <param name="emailSentStatus">The EmailSentStatus value.</param>
         public virtual bool LoadByEmailSentStatus(int emailSentStatus)
         {
-            // Dynamic SQL builds a WHERE clause; every other access type goes through a stored
-            // procedure.
+            // Either access type ends in the same dynamic query, as no stored procedure loads by
+            // this column.
             if(this.es.Connection.SqlAccessType == EntitySpaces.Interfaces.esSqlAccessType.DynamicSQL)
             {
                 return LoadByEmailSentStatusDynamic(emailSentStatus);
@@ -196,10 +196,7 @@ namespace BusinessObjects
 
         private bool LoadByEmailSentStatusStoredProcedure(int emailSentStatus)
         {
-            esParameters parms = new esParameters();
-            parms.Add("EmailSentStatus",emailSentStatus);
-			
-            return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return LoadByEmailSentStatusDynamic(emailSentStatus);
         }
         #endregion
         #region LoadPageByEmailSentCreatedDate - 0X
@@ -284,10 +281,7 @@ namespace BusinessObjects
 
         private bool LoadByEmailSentCreatedDateStoredProcedure(DateTime emailSentCreatedDate)
         {
-            esParameters parms = new esParameters();
-            parms.Add("EmailSentCreatedDate",emailSentCreatedDate);
-			
-            return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return LoadByEmailSentCreatedDateDynamic(emailSentCreatedDate);
         }
         #endregion
         #region LoadPageByIdFileLocation - 0X
@@ -370,10 +364,7 @@ namespace BusinessObjects
 
         private bool LoadByIdFileLocationStoredProcedure(long idFileLocation)
         {
-            esParameters parms = new esParameters();
-            parms.Add("IdFileLocation",idFileLocation);
-			
-            return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return LoadByIdFileLocationDynamic(idFileLocation);
         }
         #endregion
 		#endregion
@@ -393,8 +384,12 @@ namespace BusinessObjects
 			// LastQuery in the count methods see this query rather than a fresh one.
 			this.query = query;
 
-            // The query's database group replaces the collection's own, so a group set earlier
-            // with ForceDataBaseGroup is reset to 0 when the query was never forced.
+            // A query that was never forced takes the collection's forced group; otherwise the
+            // query's database group replaces the collection's own.
+            if (this.query.forceDatabaseGroup == 0 && this.forceDatabaseGroup > 0)
+            {
+                this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
+            }
             this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
 		    // InitQuery must run before Query.Load so the query reports back to this collection
