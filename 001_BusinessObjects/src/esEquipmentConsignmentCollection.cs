@@ -66,8 +66,8 @@ namespace BusinessObjects
 			query.es.PageNumber = pageNumber;
             if(orderByItem.Length>0)
 			    query.OrderBy(orderByItem);
- 			// Load replaces this.query and copies the query's forceDatabaseGroup, which is 0 here.
- 			// A group set earlier on this collection is therefore reset by this call.
+ 			// Load replaces this.query. The query's forceDatabaseGroup is 0 here, so Load forces it
+ 			// to the group set earlier on this collection.
  			return this.Load(query);
 		}
 
@@ -88,8 +88,8 @@ namespace BusinessObjects
 		}
 
         /// <summary>
-        /// This is the only count that forwards this collection's group to the query. The filtered
-        /// counts below run on the group the query constructor resolved.
+        /// Every count, including the filtered counts below, forwards this collection's forced
+        /// group to the query.
         /// </summary>
         public virtual int GetRecordCount()
         {
@@ -142,13 +142,14 @@ namespace BusinessObjects
 		}
 
         /// <summary>
-        /// Counts rows for one consignment. The count query uses the read-only connection from the
-        /// query constructor, not this collection's connection.
+        /// Counts rows for one consignment. The count query is given this collection's forced
+        /// group, if any.
         /// </summary>
         public virtual int GetRecordCountByEquipmentIdConsignment(long equipmentIdConsignment)
         {
             DateTime queryStart = DateTime.UtcNow;
             EquipmentConsignmentQuery query = new EquipmentConsignmentQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
 
             query.Where(query.EquipmentIdConsignment.Equal(equipmentIdConsignment));
@@ -228,6 +229,7 @@ namespace BusinessObjects
         {
             DateTime queryStart = DateTime.UtcNow;
             EquipmentConsignmentQuery query = new EquipmentConsignmentQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
 
             query.Where(query.EquipmentIdConsignmentItem.Equal(equipmentIdConsignmentItem));
@@ -310,6 +312,7 @@ namespace BusinessObjects
         {
             DateTime queryStart = DateTime.UtcNow;
             EquipmentConsignmentQuery query = new EquipmentConsignmentQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
 
             query.Where(
@@ -373,8 +376,10 @@ namespace BusinessObjects
             DateTime queryStart = DateTime.UtcNow;
 			this.query = query;
 
-			// The group carried by the query overrides the collection's group. This is why every
-			// path that creates a new query with the default of 0 resets the collection to 0.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && query.forceDatabaseGroup == 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = query.forceDatabaseGroup;
 			InitQuery(this.query);
 			bool retVal = Query.Load();
