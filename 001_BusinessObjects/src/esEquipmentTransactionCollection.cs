@@ -142,6 +142,7 @@ namespace BusinessObjects
 			DateTime queryStart = DateTime.UtcNow;
 
 			var query = new EquipmentTransactionQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
 			query.Where(query.EquipmentTransactionAssignmentType.Equal(equipmentTransactionAssignmentType), query.EquipmentTransactionCount.Equal(equipmentTransactionCount));
@@ -225,6 +226,7 @@ namespace BusinessObjects
 			DateTime queryStart = DateTime.UtcNow;
 
 			var query = new EquipmentTransactionQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
 			query.Where(query.EquipmentTransactionIdAddressPoint.Equal(equipmentTransactionIdAddressPoint), query.IdClient.Equal(idClient));
@@ -302,6 +304,7 @@ namespace BusinessObjects
 			DateTime queryStart = DateTime.UtcNow;
 
 			var query = new EquipmentTransactionQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
 			query.Where(query.IdClient.Equal(idClient), query.IdEquipmentType.Equal(idEquipmentType), query.EquipmentTransactionStatus.Equal(equipmentTransactionStatus));
@@ -382,6 +385,7 @@ namespace BusinessObjects
 			DateTime queryStart = DateTime.UtcNow;
 
 			var query = new EquipmentTransactionQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
 			query.Where(query.EquipmentTransactionDeliveryGroupTag.Equal(equipmentTransactionDeliveryGroupTag));
