@@ -222,7 +222,8 @@ namespace BusinessObjects
 
 		public virtual bool LoadByIdEquipmentTransaction(System.Int64 idEquipmentTransaction)
 		{
-            // The path depends on the collection's connection setting, not on any query's.
+            // Either access type ends in the same dynamic query, as no stored procedure loads by
+            // this column.
             if(this.es.Connection.SqlAccessType == EntitySpaces.Interfaces.esSqlAccessType.DynamicSQL)
                 return this.LoadByIdEquipmentTransactionDynamic(idEquipmentTransaction);
 			else
@@ -247,10 +248,7 @@ namespace BusinessObjects
 		
 		private bool LoadByIdEquipmentTransactionStoredProcedure(System.Int64 idEquipmentTransaction)
 		{
-			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-			parms.Add("IdEquipmentTransaction",idEquipmentTransaction);
-
-			return this.Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdEquipmentTransactionDynamic(idEquipmentTransaction);
 		}		
 		
 		#endregion				
@@ -370,10 +368,7 @@ namespace BusinessObjects
 		
 		private bool LoadByIdConsignmentStoredProcedure(System.Int64 idConsignment)
 		{
-			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-			parms.Add("IdConsignment",idConsignment);
-
-			return this.Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdConsignmentDynamic(idConsignment);
 		}		
 		
 		#endregion				
