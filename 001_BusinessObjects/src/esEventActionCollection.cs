@@ -19,8 +19,8 @@ namespace BusinessObjects
         #region Internal forceDatabaseGroup
 
         /// <summary>
-        /// Zero means no forced group. Load overwrites this with the group of the query it is
-        /// given, so a group set on the collection is lost unless the query carries it too.
+        /// Zero means no forced group. Load passes this group to a query that carries none, and
+        /// otherwise takes the group of the query it is given.
         /// </summary>
         internal int forceDatabaseGroup;
 
@@ -39,7 +39,7 @@ namespace BusinessObjects
 
         /// <summary>
         /// Reroutes the collection's own connection to the given group. Queries built inside the
-        /// LoadPageBy and LoadBy methods are new objects and do not inherit this value.
+        /// LoadPageBy and LoadBy methods carry no group and take this one when Load runs.
         /// </summary>
         public void ForceDataBaseGroup(int databaseGroupEnumVal)
         {
@@ -535,6 +535,8 @@ namespace BusinessObjects
             this.query = query;
             // This must run before the entity loop below, because the loop reads the group taken
             // from the query.
+            if (query.forceDatabaseGroup == 0 && this.forceDatabaseGroup > 0)
+                query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = query.forceDatabaseGroup;
             // The passed query is re-wired so that loaded rows come back through OnQueryLoaded and
             // it has a connection if it lacked one.
