@@ -439,7 +439,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = entity.IdExceptionLogs;
+					System.Int64? data = entity.GetSystemInt64(ExceptionLogsMetadata.ColumnNames.IdExceptionLogs);
 					return data == null ? System.String.Empty : data.Value.ToString();
 				}
 				
@@ -533,8 +533,8 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.DateTime? data = entity.ExceptionCreatedDateTime;
-					return data == null ? System.String.Empty : data.Value.ToString();
+					System.DateTime? data = entity.GetSystemDateTime(ExceptionLogsMetadata.ColumnNames.ExceptionCreatedDateTime);
+					return data == null ? System.String.Empty : entity.ExceptionCreatedDateTime.ToString();
 				}
 				
 				set
