@@ -156,6 +156,7 @@ namespace BusinessObjects
 			System.DateTime start = System.DateTime.UtcNow;
 			
 			ExportAttemptsQuery query = new ExportAttemptsQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			query.es.CountAll = true;
 			query.Where(query.ExportAttemptProgressState.Equal(exportAttemptProgressState), query.IdExportRule.Equal(idExportRule)); 
@@ -197,8 +198,8 @@ namespace BusinessObjects
 		/// <returns>Success.</returns>
 		virtual public bool LoadByExportAttemptProgressStateIdExportRule(int exportAttemptProgressState, long idExportRule)
 		{
-			// The connection's access type picks the path. DynamicSQL builds a query; any other
-			// access type calls the stored procedure.
+			// Either access type ends in the same dynamic query, as no stored procedure loads by
+			// these columns.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByExportAttemptProgressStateIdExportRuleDynamic(exportAttemptProgressState, idExportRule);
 			else
@@ -206,17 +207,14 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads a collection of ExportAttempts object from the current data source using Stored Procedures.
+		/// Runs the dynamic query, as no stored procedure loads by these columns.
 		/// </summary>
 		/// <param name="exportAttemptProgressState">Progress state to select.</param>
 		/// <param name="idExportRule">Export rule to select.</param>
 		/// <returns>Success.</returns>
 		private bool LoadByExportAttemptProgressStateIdExportRuleStoredProcedure(int exportAttemptProgressState, long idExportRule)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ExportAttemptProgressState",exportAttemptProgressState);
-			parms.Add("IdExportRule",idExportRule);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByExportAttemptProgressStateIdExportRuleDynamic(exportAttemptProgressState, idExportRule);
 		}
 		
 		/// <summary>
@@ -263,6 +261,7 @@ namespace BusinessObjects
 			System.DateTime start = System.DateTime.UtcNow;
 			
 			ExportAttemptsQuery query = new ExportAttemptsQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			query.es.CountAll = true;
 			query.Where(query.ExportDataType.Equal(exportDataType), query.ExportAttemptCreated.Equal(exportAttemptCreated)); 
@@ -311,17 +310,14 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads a collection of ExportAttempts object from the current data source using Stored Procedures.
+		/// Runs the dynamic query, as no stored procedure loads by these columns.
 		/// </summary>
 		/// <param name="exportDataType">Data type to select.</param>
 		/// <param name="exportAttemptCreated">Creation time to select.</param>
 		/// <returns>Success.</returns>
 		private bool LoadByExportDataTypeExportAttemptCreatedStoredProcedure(int exportDataType, System.DateTime exportAttemptCreated)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ExportDataType",exportDataType);
-			parms.Add("ExportAttemptCreated",exportAttemptCreated);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByExportDataTypeExportAttemptCreatedDynamic(exportDataType, exportAttemptCreated);
 		}
 		
 		/// <summary>
@@ -368,6 +364,7 @@ namespace BusinessObjects
 			System.DateTime start = System.DateTime.UtcNow;
 			
 			ExportAttemptsQuery query = new ExportAttemptsQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			query.es.CountAll = true;
 			query.Where(query.ExportDataType.Equal(exportDataType), query.ExportLastAttempt.Equal(exportLastAttempt)); 
@@ -416,17 +413,14 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads a collection of ExportAttempts object from the current data source using Stored Procedures.
+		/// Runs the dynamic query, as no stored procedure loads by these columns.
 		/// </summary>
 		/// <param name="exportDataType">Data type to select.</param>
 		/// <param name="exportLastAttempt">Last attempt time to select.</param>
 		/// <returns>Success.</returns>
 		private bool LoadByExportDataTypeExportLastAttemptStoredProcedure(int exportDataType, System.DateTime exportLastAttempt)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ExportDataType",exportDataType);
-			parms.Add("ExportLastAttempt",exportLastAttempt);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByExportDataTypeExportLastAttemptDynamic(exportDataType, exportLastAttempt);
 		}
 		
 		/// <summary>
@@ -468,7 +462,7 @@ namespace BusinessObjects
 		
 		/// <summary>
 		/// This is the single load path that every other load method ends in. It adopts the query,
-		/// inherits the query's group, times the load, and pushes the group down to the entities.
+		/// shares its group with the query, times the load, and pushes the group down to the entities.
 		/// </summary>
 		public bool Load(ExportAttemptsQuery query)
 		{
@@ -477,8 +471,10 @@ namespace BusinessObjects
 			// The passed query replaces the held one, so Query and GetDynamicQuery return it from
 			// now on.
 			this.query = query;
-			// The collection takes on the query's group, which overwrites any group set earlier
-			// through ForceDataBaseGroup.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			// The query must be hooked to this collection before Load so that the loaded rows
 			// arrive through OnQueryLoaded.
