@@ -19,8 +19,8 @@ namespace BusinessObjects
 	{
 		#region Statics
 		/// <summary>
-		/// Zero means no forced database group. Load copies this value from each query, and it only
-		/// pushes the group onto loaded entities when it is above zero.
+		/// Zero means no forced database group. Load gives it to a query that has none, then copies
+		/// the query's value, and it only pushes the group onto loaded entities when it is above zero.
 		/// </summary>
 		internal int forceDatabaseGroup = 0;
 
@@ -1669,9 +1669,10 @@ namespace BusinessObjects
             // because this.Query reads the field and would otherwise create a fresh query that has
             // no filter.
             this.query = query;  
-			// The collection takes its group from the query, not the other way round. A query with
-			// no forced group resets any group set earlier on this collection, so later entities
-			// are not re-routed.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
 			forceDatabaseGroup = this.query.forceDatabaseGroup;
 			// InitQuery only fills in the connection when the query has none. A query already tied
 			// to a connection keeps it.
