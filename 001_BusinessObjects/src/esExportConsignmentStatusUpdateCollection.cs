@@ -213,8 +213,8 @@ namespace BusinessObjects
 		/// <returns>ExportConsignmentStatusUpdateCollection</returns>
 		public virtual bool LoadByExportConsignmentStatusUpdateComplete(bool exportConsignmentStatusUpdateComplete)
 		{
-			// DynamicSQL builds the filter in code; every other access type goes to a stored
-			// procedure with named parameters.
+			// Either access type ends in the same dynamic query, as no stored procedure loads by
+			// this column.
 			if (((IEntityCollection)this).Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByExportConsignmentStatusUpdateCompleteDynamic(exportConsignmentStatusUpdateComplete);
 			else
@@ -230,10 +230,7 @@ namespace BusinessObjects
 		
 		private bool LoadByExportConsignmentStatusUpdateCompleteStoredProcedure(bool exportConsignmentStatusUpdateComplete)
 		{
-		    esParameters parms = new esParameters();
-		    // Parameter names must match the stored procedure's parameter names exactly.
-		    parms.Add("ExportConsignmentStatusUpdateComplete",exportConsignmentStatusUpdateComplete);
-		    return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+		    return this.LoadByExportConsignmentStatusUpdateCompleteDynamic(exportConsignmentStatusUpdateComplete);
 		}
 		#endregion
 		
@@ -333,11 +330,7 @@ namespace BusinessObjects
 		
 		private bool LoadByExportConsignmentStatusUpdateCompleteExportConsignmentStatusUpdateSuccessDateStoredProcedure(bool exportConsignmentStatusUpdateComplete, DateTime exportConsignmentStatusUpdateSuccessDate)
 		{
-		    esParameters parms = new esParameters();
-		    parms.Add("ExportConsignmentStatusUpdateComplete",exportConsignmentStatusUpdateComplete);
-		    // Parameters are added in the same order as the dynamic filter's conditions.
-		    parms.Add("ExportConsignmentStatusUpdateSuccessDate",exportConsignmentStatusUpdateSuccessDate);
-		    return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+		    return this.LoadByExportConsignmentStatusUpdateCompleteExportConsignmentStatusUpdateSuccessDateDynamic(exportConsignmentStatusUpdateComplete, exportConsignmentStatusUpdateSuccessDate);
 		}
 		#endregion
 		
@@ -427,9 +420,7 @@ namespace BusinessObjects
 		
 		private bool LoadByIdConsignmentStatusChangeStoredProcedure(System.Int64 idConsignmentStatusChange)
 		{
-		    esParameters parms = new esParameters();
-		    parms.Add("IdConsignmentStatusChange",idConsignmentStatusChange);
-		    return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+		    return this.LoadByIdConsignmentStatusChangeDynamic(idConsignmentStatusChange);
 		}
 		#endregion
 		
@@ -537,11 +528,7 @@ namespace BusinessObjects
 		
 		private bool LoadByExportConsignmentStatusUpdateCompleteExportConsignmentStatusUpdateSuccessDateIdExportRuleStoredProcedure(bool exportConsignmentStatusUpdateComplete, DateTime exportConsignmentStatusUpdateSuccessDate, System.Int64 idExportRule)
 		{
-		    esParameters parms = new esParameters();
-		    parms.Add("ExportConsignmentStatusUpdateComplete",exportConsignmentStatusUpdateComplete);
-		    parms.Add("ExportConsignmentStatusUpdateSuccessDate",exportConsignmentStatusUpdateSuccessDate);
-		    parms.Add("IdExportRule",idExportRule);
-		    return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+		    return this.LoadByExportConsignmentStatusUpdateCompleteExportConsignmentStatusUpdateSuccessDateIdExportRuleDynamic(exportConsignmentStatusUpdateComplete, exportConsignmentStatusUpdateSuccessDate, idExportRule);
 		}
 		#endregion
 
