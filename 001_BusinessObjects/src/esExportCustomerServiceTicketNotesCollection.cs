@@ -121,6 +121,7 @@ namespace BusinessObjects
 		{
 			DateTime dtStart = DateTime.UtcNow;
 			ExportCustomerServiceTicketNotesQuery query = new ExportCustomerServiceTicketNotesQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ExportCustomerServiceTicketNotesCompleted == exportCustomerServiceTicketNotesCompleted);
 			int count = (int)query.ExecuteScalar();
@@ -143,8 +144,8 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Chooses the query form from the connection's SqlAccessType. Dynamic SQL builds a Where
-		/// clause, and any other setting goes through the stored procedure path.
+		/// Either SqlAccessType ends in the same dynamic query with a Where clause, as no stored
+		/// procedure loads by this column.
 		/// </summary>
 		public virtual bool LoadByExportCustomerServiceTicketNotesCompleted(bool exportCustomerServiceTicketNotesCompleted)
 		{
@@ -163,11 +164,7 @@ namespace BusinessObjects
 
 		private bool LoadByExportCustomerServiceTicketNotesCompletedStoredProcedure(bool exportCustomerServiceTicketNotesCompleted)
 		{
-			esParameters parms = new esParameters();
-			// The parameter name has to match the stored procedure's parameter name exactly.
-			parms.Add("ExportCustomerServiceTicketNotesCompleted", exportCustomerServiceTicketNotesCompleted);
-
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByExportCustomerServiceTicketNotesCompletedDynamic(exportCustomerServiceTicketNotesCompleted);
 		}
 
 		virtual public bool LoadPageByExportCustomerServiceTicketNotesCompletedExportCustomerServiceTicketNotesSuccessDate(bool exportCustomerServiceTicketNotesCompleted, DateTime exportCustomerServiceTicketNotesSuccessDate, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
@@ -189,6 +186,7 @@ namespace BusinessObjects
 		{
 			DateTime dtStart = DateTime.UtcNow;
 			ExportCustomerServiceTicketNotesQuery query = new ExportCustomerServiceTicketNotesQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ExportCustomerServiceTicketNotesCompleted == exportCustomerServiceTicketNotesCompleted, query.ExportCustomerServiceTicketNotesSuccessDate == exportCustomerServiceTicketNotesSuccessDate);
 			int count = (int)query.ExecuteScalar();
@@ -227,11 +225,7 @@ namespace BusinessObjects
 
 		private bool LoadByExportCustomerServiceTicketNotesCompletedExportCustomerServiceTicketNotesSuccessDateStoredProcedure(bool exportCustomerServiceTicketNotesCompleted, DateTime exportCustomerServiceTicketNotesSuccessDate)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ExportCustomerServiceTicketNotesCompleted", exportCustomerServiceTicketNotesCompleted);
-			parms.Add("ExportCustomerServiceTicketNotesSuccessDate", exportCustomerServiceTicketNotesSuccessDate);
-
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByExportCustomerServiceTicketNotesCompletedExportCustomerServiceTicketNotesSuccessDateDynamic(exportCustomerServiceTicketNotesCompleted, exportCustomerServiceTicketNotesSuccessDate);
 		}
 
 		#endregion
