@@ -695,6 +695,7 @@ namespace BusinessObjects
         {
             DateTime startTime = System.DateTime.UtcNow;
             var query = new ExportEquipmentTransactionQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             
             query.es.CountAll = true;
             
@@ -763,6 +764,7 @@ namespace BusinessObjects
         {
             DateTime startTime = System.DateTime.UtcNow;
             var query = new ExportEquipmentTransactionQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             
             query.es.CountAll = true;
             
