@@ -44,9 +44,10 @@ namespace BusinessObjects
 		/// <param name="orderByItem">The items to order the data by.</param>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)        
 		{   		
-			// This query is never given the collection's forced group, and Load then copies the
-			// query's group, so paging resets the collection to group zero.
+			// This query is given the collection's forced group, if any, which Load then copies
+			// back to the collection.
 			ExportFrameworkVisibleQuery query = new ExportFrameworkVisibleQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -67,6 +68,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			ExportFrameworkVisibleQuery query = new ExportFrameworkVisibleQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
