@@ -54,8 +54,8 @@ namespace BusinessObjects
 		#region Query Logic
 		virtual public bool LoadPageBy( int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// The query built here never has a group forced on it, so Load copies group 0 into
-			// this collection and a group set through ForceDataBaseGroup is cleared.
+			// The query built here has no group forced on it, so Load gives it the group set
+			// through ForceDataBaseGroup on this collection.
 			ExportImageQuery query = new ExportImageQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -158,8 +158,8 @@ namespace BusinessObjects
 			
 		virtual public bool LoadByExportImageCompleted(System.Boolean exportImageCompleted)
 		{
-			// The collection's connection setting decides between dynamic SQL and the
-			// stored-procedure path.
+			// Either connection setting ends in the same dynamic query, as no stored procedure
+			// loads by this column.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL) 
 			{
 				return LoadByExportImageCompletedDynamic(exportImageCompleted);
@@ -180,11 +180,9 @@ namespace BusinessObjects
 
 		private bool LoadByExportImageCompletedStoredProcedure(System.Boolean exportImageCompleted)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ExportImageCompleted",exportImageCompleted);
-			// This passes the filter values to the primary-key load procedure, whose parameter
-			// names are not these filter columns.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);  
+			// The primary-key load procedure does not take these filter columns, so the load
+			// runs as a dynamic query.
+			return LoadByExportImageCompletedDynamic(exportImageCompleted);  
 		}
 		#endregion
 		
@@ -267,10 +265,7 @@ namespace BusinessObjects
 
 		private bool LoadByIdConsignmentImageIdExportRuleStoredProcedure(System.Int64 idConsignmentImage, System.Int64 idExportRule)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdConsignmentImage",idConsignmentImage);
-			parms.Add("IdExportRule",idExportRule);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);  
+			return LoadByIdConsignmentImageIdExportRuleDynamic(idConsignmentImage, idExportRule);  
 		}
 		#endregion
 		
@@ -354,10 +349,7 @@ namespace BusinessObjects
 
 		private bool LoadByExportImageCompletedExportImageSuccessDateStoredProcedure(System.Boolean exportImageCompleted, System.DateTime exportImageSuccessDate)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ExportImageCompleted",exportImageCompleted);
-			parms.Add("ExportImageSuccessDate",exportImageSuccessDate);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);  
+			return LoadByExportImageCompletedExportImageSuccessDateDynamic(exportImageCompleted, exportImageSuccessDate);  
 		}
 		#endregion
 		
@@ -387,6 +379,10 @@ namespace BusinessObjects
 			// statement refer to it.
 			this.query = query;
 			// 2021-04-02 - support for explicitly forcing a database group
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
 			forceDatabaseGroup = this.query.forceDatabaseGroup;
 
 			// Must run before Load so that the loaded rows are delivered to this collection and a
