@@ -56,9 +56,10 @@ namespace BusinessObjects
 		/// <param name="orderByItem">Array of 1 or more esOrderByItem</param>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// This query is not given the collection's group; Load then takes the query's group,
-			// so a paged load resets any forced group to the default.
+			// This query is given the collection's group; Load then takes the query's group,
+			// so a paged load keeps any forced group.
 			ExportInvoiceQuery query = new ExportInvoiceQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -183,8 +184,9 @@ namespace BusinessObjects
 		public virtual int GetRecordCountByExportInvoiceCompleted(System.Boolean exportInvoiceCompleted)
 		{
 			DateTime startime = DateTime.UtcNow;
-			// No group is forced here, so the count runs on the default group's connection.
+			// The collection's group is forced here, so the count runs on that group's connection.
 			ExportInvoiceQuery query = new ExportInvoiceQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ExportInvoiceCompleted == exportInvoiceCompleted);
 			int count = (int)query.ExecuteScalar();
@@ -208,9 +210,10 @@ namespace BusinessObjects
         
 		private bool LoadByExportInvoiceCompletedDynamic(System.Boolean exportInvoiceCompleted)
         {
-            // Load copies this query's group, which is zero, so any group forced earlier is
-            // dropped.
+            // Load copies this query's group, which is the collection's group, so any group
+            // forced earlier is kept.
             ExportInvoiceQuery query = new ExportInvoiceQuery();
+            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
             query.Where(query.ExportInvoiceCompleted == exportInvoiceCompleted);
             return Load(query);
         }
@@ -291,7 +294,8 @@ namespace BusinessObjects
 		{
 			DateTime startime = DateTime.UtcNow;
 			ExportInvoiceQuery query = new ExportInvoiceQuery();
-			// No group is forced on this count either.
+			// The collection's group is forced on this count as well.
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ExportInvoiceCompleted == exportInvoiceCompleted, query.ExportInvoiceSuccessDate == exportInvoiceSuccessDate);
 			int count = (int)query.ExecuteScalar();
@@ -352,8 +356,11 @@ namespace BusinessObjects
 		{
 			DateTime startime = DateTime.UtcNow;
 			this.query = query;
-			// The collection adopts the query's group so entities loaded here can be re-pointed
-			// below.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group, so entities loaded here can be
+			// re-pointed below.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			bool success = this.Query.Load(); 
