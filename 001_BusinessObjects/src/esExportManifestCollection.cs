@@ -178,11 +178,11 @@ namespace BusinessObjects
 		#region LoadByExportManifestCompleted - Full Parameter List For Direct Stored Procedure Access
 		/// <summary>
 		/// Loads the collection filtered by completion state, through a dynamic query
-		/// or the stored procedure depending on the connection's SqlAccessType.
+		/// whatever the connection's SqlAccessType.
 		/// </summary>
 		virtual public bool LoadByExportManifestCompleted(Boolean exportManifestCompleted)
 		{
-			// Any access type other than DynamicSQL goes to the stored-procedure path.
+			// Either access type ends in the same dynamic query.
 			if(this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByExportManifestCompletedDynamic(exportManifestCompleted);
 			else
@@ -190,17 +190,13 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads the collection through the stored procedure.
+		/// Loads the collection for access types other than DynamicSQL.
 		/// </summary>
 		private bool LoadByExportManifestCompletedStoredProcedure(Boolean exportManifestCompleted)
 		{
-			// Parameter names must match the names the SQL behind spLoadByPrimaryKey expects,
-			// because the text is run with these parameters bound by name.
-			esParameters parms = new esParameters();
-			parms.Add("ExportManifestCompleted",exportManifestCompleted);
-			// Runs the text held in spLoadByPrimaryKey, with the completion flag as its only
-			// parameter.
-			return Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			// spLoadByPrimaryKey filters on the key only, so the completion flag is applied
+			// through the dynamic query.
+			return this.LoadByExportManifestCompletedDynamic(exportManifestCompleted);
 		}
 
 		/// <summary>
@@ -274,7 +270,7 @@ namespace BusinessObjects
 		#region LoadByIdManifest - Full Parameter List For Direct Stored Procedure Access
 		/// <summary>
 		/// Loads the collection filtered by manifest id, through a dynamic query
-		/// or the stored procedure depending on the connection's SqlAccessType.
+		/// whatever the connection's SqlAccessType.
 		/// </summary>
 		virtual public bool LoadByIdManifest(System.Int64 idManifest)
 		{
@@ -285,13 +281,13 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads the collection through the stored procedure.
+		/// Loads the collection for access types other than DynamicSQL.
 		/// </summary>
 		private bool LoadByIdManifestStoredProcedure(System.Int64 idManifest)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdManifest",idManifest);
-			return Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			// spLoadByPrimaryKey filters on the key only, so the manifest id is applied
+			// through the dynamic query.
+			return this.LoadByIdManifestDynamic(idManifest);
 		}
 
 		/// <summary>
@@ -357,7 +353,7 @@ namespace BusinessObjects
 		#region LoadByExportManifestCompletedExportManifestSuccessDate - Full Parameter List For Direct Stored Procedure Access
 		/// <summary>
 		/// Loads the collection filtered by completion state and success date, through a dynamic query
-		/// or the stored procedure depending on the connection's SqlAccessType.
+		/// whatever the connection's SqlAccessType.
 		/// </summary>
 		virtual public bool LoadByExportManifestCompletedExportManifestSuccessDate(Boolean exportManifestCompleted, System.DateTime exportManifestSuccessDate)
 		{
@@ -368,14 +364,13 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads the collection through the stored procedure.
+		/// Loads the collection for access types other than DynamicSQL.
 		/// </summary>
 		private bool LoadByExportManifestCompletedExportManifestSuccessDateStoredProcedure(Boolean exportManifestCompleted, System.DateTime exportManifestSuccessDate)
 		{
-			// Both parameters are bound for the text in spLoadByPrimaryKey.
-			esParameters parms = new esParameters();
-			parms.Add("ExportManifestCompleted",exportManifestCompleted);		parms.Add("ExportManifestSuccessDate",exportManifestSuccessDate);
-			return Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			// spLoadByPrimaryKey filters on the key only, so both filters are applied
+			// through the dynamic query.
+			return this.LoadByExportManifestCompletedExportManifestSuccessDateDynamic(exportManifestCompleted, exportManifestSuccessDate);
 		}
 
 		/// <summary>
