@@ -13,8 +13,8 @@ namespace BusinessObjects
 	abstract public class esExportOrderCollection : esEntityCollection<ExportOrder>
 	{
 		/// <summary>
-		/// 0 selects the default group; Load copies a nonzero value from the query and passes it on
-		/// to each loaded entity.
+		/// 0 selects the default group; Load gives a nonzero value to a query that has none, takes
+		/// the query's value, and passes a nonzero one on to each loaded entity.
 		/// </summary>
 		internal int forceDatabaseGroup = 0;
 
@@ -252,8 +252,10 @@ namespace BusinessObjects
         public bool Load(ExportOrderQuery query) {
             DateTime startTime = DateTime.UtcNow;
             this.query = query;
-            // The collection takes on the group of the query being loaded, so a later
-            // GetRecordCount uses it too.
+            // A query with no forced group first takes the group set earlier on the collection;
+            // the collection then takes the query's group, so a later GetRecordCount uses it too.
+            if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+                this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = this.query.forceDatabaseGroup;
             this.InitQuery(query);
             bool loaded = this.Query.Load();
