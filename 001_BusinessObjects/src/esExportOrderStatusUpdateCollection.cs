@@ -102,9 +102,9 @@ namespace BusinessObjects
             DateTime start = DateTime.UtcNow;
             
             ExportOrderStatusUpdateQuery query = new ExportOrderStatusUpdateQuery();
-            // Only this count passes the forced group to its query. The other count and page
-            // methods build queries that keep the read-only connection chosen by the query
-            // constructor.
+            // Only this count passes the forced group to its query. The other counts build queries
+            // that keep the read-only connection chosen by the query constructor; page methods
+            // get the group when Load runs.
             query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// CountAll makes ExecuteScalar return a single row count, which is then cast to int.
 			query.es.CountAll = true;
@@ -331,8 +331,11 @@ namespace BusinessObjects
             // LastQuery refer to it.
             this.query = query;
 
-            // Copied before loading so that the entities created by this load can be tied to the
-            // same group.
+            // A query with no forced group first takes the group set earlier on the collection;
+            // the collection then takes the query's group. Both happen before loading so that the
+            // entities created by this load can be tied to the same group.
+            if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+                this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 
 			// Must run before Load so the query gets the load callback and falls back to the
