@@ -95,7 +95,7 @@ namespace BusinessObjects
 			
 			ExportPodQuery query = new ExportPodQuery();
 			// The count query is moved to this collection's forced group. The filtered count
-			// methods below do not do this, so they run on the query's own default connection.
+			// methods below do this only when a group is forced.
 			query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// CountAll turns the query into a row count with no row materialisation.
 			query.es.CountAll = true;
@@ -138,6 +138,7 @@ namespace BusinessObjects
 			DateTime _utc1 = DateTime.UtcNow;
 
 			ExportPodQuery query = new ExportPodQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
         	query.es.CountAll = true;
         	
         	query.Where(
@@ -229,6 +230,7 @@ namespace BusinessObjects
 			DateTime _utc1 = DateTime.UtcNow;
 
 			ExportPodQuery query = new ExportPodQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
         	query.es.CountAll = true;
         	
         	query.Where(
@@ -322,6 +324,7 @@ namespace BusinessObjects
 			DateTime _utc1 = DateTime.UtcNow;
 
 			ExportPodQuery query = new ExportPodQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
         	query.es.CountAll = true;
         	
         	query.Where(
@@ -415,6 +418,7 @@ namespace BusinessObjects
 			DateTime _utc1 = DateTime.UtcNow;
 
 			ExportPodQuery query = new ExportPodQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
         	query.es.CountAll = true;
         	
         	query.Where(
@@ -511,6 +515,7 @@ namespace BusinessObjects
 			DateTime _utc1 = DateTime.UtcNow;
 
 			ExportPodQuery query = new ExportPodQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
         	query.es.CountAll = true;
         	
         	query.Where(
