@@ -221,12 +221,8 @@ namespace BusinessObjects
 		
 		private bool LoadByExportRunsheetCompletedStoredProcedure(System.Boolean exportRunsheetCompleted)
 		{
-			esParameters parms = new esParameters();
-
-			parms.Add("ExportRunsheetCompleted", exportRunsheetCompleted);
-			// Passes the completed flag to the procedure named by spLoadByPrimaryKey, so the
-			// result depends on that procedure taking this parameter.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// Loads through the dynamic query, which filters on the completed flag.
+			return LoadByExportRunsheetCompletedDynamic(exportRunsheetCompleted);
 		}		
 		#endregion
 		
@@ -329,11 +325,7 @@ namespace BusinessObjects
 		
 		private bool LoadByExportRunsheetCompletedExportRunsheetSuccessDateStoredProcedure(System.Boolean exportRunsheetCompleted, System.DateTime exportRunsheetSuccessDate)
 		{
-			esParameters parms = new esParameters();
- 
-			parms.Add("ExportRunsheetCompleted", exportRunsheetCompleted);
-			parms.Add("ExportRunsheetSuccessDate", exportRunsheetSuccessDate);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByExportRunsheetCompletedExportRunsheetSuccessDateDynamic(exportRunsheetCompleted, exportRunsheetSuccessDate);
 		}		
 		#endregion
 
