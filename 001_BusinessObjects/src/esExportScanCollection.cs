@@ -218,8 +218,8 @@ namespace BusinessObjects
         /// <returns>True if success; False otherwise.</returns>
         public virtual bool LoadByExportScanCompleted(bool exportScanCompleted)
         {
-            // The connection's SqlAccessType chooses the path. DynamicSQL builds a WHERE clause,
-            // and any other setting calls a stored procedure with named parameters.
+            // Either SqlAccessType ends in the same dynamic query with a WHERE clause, as no stored
+            // procedure loads by this column.
             if (es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
                 return LoadByExportScanCompletedDynamic(exportScanCompleted);
             else
@@ -228,17 +228,13 @@ namespace BusinessObjects
 	
 	
         /// <summary>
-        /// Loads a collection of ExportScan using a stored procedure.
+        /// Loads a collection of ExportScan using the dynamic query, as no stored procedure loads by these columns.
         /// </summary>
         /// <param name="exportScanCompleted">ExportScanCompleted</param>
         /// <returns>True if success; False otherwise.</returns>
         private bool LoadByExportScanCompletedStoredProcedure(bool exportScanCompleted)
         {
-            esParameters parms = new esParameters();
-            
-            // The parameter name must match the stored procedure's parameter name exactly.
-            parms.Add("ExportScanCompleted", exportScanCompleted);
-            return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+            return LoadByExportScanCompletedDynamic(exportScanCompleted);
         }
 
         /// <summary>
@@ -355,18 +351,14 @@ namespace BusinessObjects
 	
 	
         /// <summary>
-        /// Loads a collection of ExportScan using a stored procedure.
+        /// Loads a collection of ExportScan using the dynamic query, as no stored procedure loads by these columns.
         /// </summary>
         /// <param name="idScanEvent">IdScanEvent</param>
         /// <param name="idExportRule">IdExportRule</param>
         /// <returns>True if success; False otherwise.</returns>
         private bool LoadByIdScanEventIdExportRuleStoredProcedure(long idScanEvent, long idExportRule)
         {
-            esParameters parms = new esParameters();
-            
-            parms.Add("IdScanEvent", idScanEvent);
-            parms.Add("IdExportRule", idExportRule);
-            return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+            return LoadByIdScanEventIdExportRuleDynamic(idScanEvent, idExportRule);
         }
 
         /// <summary>
@@ -485,18 +477,14 @@ namespace BusinessObjects
 	
 	
         /// <summary>
-        /// Loads a collection of ExportScan using a stored procedure.
+        /// Loads a collection of ExportScan using the dynamic query, as no stored procedure loads by these columns.
         /// </summary>
         /// <param name="exportScanCompleted">ExportScanCompleted</param>
         /// <param name="exportScanSuccessDate">ExportScanSuccessDate</param>
         /// <returns>True if success; False otherwise.</returns>
         private bool LoadByExportScanCompletedExportScanSuccessDateStoredProcedure(bool exportScanCompleted, DateTime exportScanSuccessDate)
         {
-            esParameters parms = new esParameters();
-            
-            parms.Add("ExportScanCompleted", exportScanCompleted);
-            parms.Add("ExportScanSuccessDate", exportScanSuccessDate);
-            return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+            return LoadByExportScanCompletedExportScanSuccessDateDynamic(exportScanCompleted, exportScanSuccessDate);
         }
 
         /// <summary>
@@ -619,7 +607,7 @@ namespace BusinessObjects
 	
 	
         /// <summary>
-        /// Loads a collection of ExportScan using a stored procedure.
+        /// Loads a collection of ExportScan using the dynamic query, as no stored procedure loads by these columns.
         /// </summary>
         /// <param name="exportScanCompleted">ExportScanCompleted</param>
         /// <param name="exportScanSuccessDate">ExportScanSuccessDate</param>
@@ -627,12 +615,7 @@ namespace BusinessObjects
         /// <returns>True if success; False otherwise.</returns>
         private bool LoadByExportScanCompletedExportScanSuccessDateIdExportRuleStoredProcedure(bool exportScanCompleted, DateTime exportScanSuccessDate, long idExportRule)
         {
-            esParameters parms = new esParameters();
-            
-            parms.Add("ExportScanCompleted", exportScanCompleted);
-            parms.Add("ExportScanSuccessDate", exportScanSuccessDate);
-            parms.Add("IdExportRule", idExportRule);
-            return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+            return LoadByExportScanCompletedExportScanSuccessDateIdExportRuleDynamic(exportScanCompleted, exportScanSuccessDate, idExportRule);
         }
 
         /// <summary>
