@@ -94,7 +94,7 @@ namespace BusinessObjects
 			DateTime dtStart = DateTime.UtcNow;
 
 			ExportUnknownScansQuery q = new ExportUnknownScansQuery();
-			// Unlike the filtered counts below, only this full-table count carries the forced
+			// Like the filtered counts below, this full-table count carries the forced
 			// group onto its own query.
 			q.ForceDataBaseGroup(this.forceDatabaseGroup);
 			q.es.CountAll = true;
@@ -131,6 +131,7 @@ namespace BusinessObjects
 			DateTime dtStart = DateTime.UtcNow;
 
 			ExportUnknownScansQuery q = new ExportUnknownScansQuery();
+			if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
 			q.es.CountAll = true;
 			q.Where(q.ExportUnknownScanComplete.Equal(exportUnknownScanComplete));
 			
@@ -205,6 +206,7 @@ namespace BusinessObjects
 			DateTime dtStart = DateTime.UtcNow;
 
 			ExportUnknownScansQuery q = new ExportUnknownScansQuery();
+			if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
 			q.es.CountAll = true;
 			q.Where(q.IdScanEvent.Equal(idScanEvent),
 					q.IdExportRule.Equal(idExportRule));
@@ -279,6 +281,7 @@ namespace BusinessObjects
 			DateTime dtStart = DateTime.UtcNow;
 
 			ExportUnknownScansQuery q = new ExportUnknownScansQuery();
+			if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
 			q.es.CountAll = true;
 			q.Where(q.ExportUnknownScanComplete.Equal(exportUnknownScanComplete),
 					q.ExportUnknownScanSuccessDate.Equal(exportUnknownScanSuccessDate));
@@ -367,6 +370,8 @@ namespace BusinessObjects
 			// Load run, so the load callback and the connection are attached to this exact
 			// instance.
 			this.query = query;
+			if (this.query.forceDatabaseGroup == 0 && this.forceDatabaseGroup > 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 
 			InitQuery(this.query);
