@@ -88,10 +88,10 @@ namespace BusinessObjects
         public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{	
 			
-			// The new query gets its group from its own field, which starts at zero. Load then
-			// copies that zero into forceDatabaseGroup, so any group forced on this collection is
-			// dropped for paged loads.
+			// The new query is given any group forced on this collection, so Load copies that
+			// group back into forceDatabaseGroup.
 			ExtraChargeTypeQuery tmp = new ExtraChargeTypeQuery();
+			if (this.forceDatabaseGroup > 0) tmp.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 				tmp.es.PageSize = pageSize;
 				tmp.es.PageNumber = pageNumber;
@@ -127,6 +127,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName,  esOrderByDirection direction)
 		{	
 			ExtraChargeTypeQuery tmp = new ExtraChargeTypeQuery();
+			if (this.forceDatabaseGroup > 0) tmp.ForceDataBaseGroup(this.forceDatabaseGroup);
 			tmp.es.PageSize = pageSize;
 			tmp.es.PageNumber = pageNumber;
 			
