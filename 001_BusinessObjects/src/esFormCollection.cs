@@ -132,6 +132,7 @@ namespace BusinessObjects
 			DateTime start = DateTime.UtcNow;
 
 			FormQuery query = new FormQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient == idClient, query.FormStatus == formStatus);
 			int result = (int)query.ExecuteScalar();
