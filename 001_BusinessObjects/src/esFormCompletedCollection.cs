@@ -82,8 +82,8 @@ namespace BusinessObjects
 		{
 			DateTime start = DateTime.UtcNow;
 			FormCompletedQuery query = new FormCompletedQuery();
-			// Only this count passes the collection's group to its query; the filtered counts
-			// below build their queries without it and use the query's own default.
+			// This count passes the collection's group to its query; the filtered counts below pass it
+			// only when one was forced, and otherwise use the query's own default.
 			query.ForceDataBaseGroup(forceDatabaseGroup);
 			((esDynamicQuerySerializable)query).es.CountAll = true;
 			// The cast needs the scalar to come back as a 32-bit integer; any other numeric type
@@ -115,6 +115,7 @@ namespace BusinessObjects
 		{
 			DateTime start = DateTime.UtcNow;
 			FormCompletedQuery query = new FormCompletedQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			((esDynamicQuerySerializable)query).es.CountAll = true;
 			((esDynamicQuerySerializable)query).Where(query.FormCompletedStatus == formCompletedStatus);
 			Int32 result = (Int32)query.ExecuteScalar();
@@ -194,6 +195,7 @@ namespace BusinessObjects
 		{
 			DateTime start = DateTime.UtcNow;
 			FormCompletedQuery query = new FormCompletedQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			((esDynamicQuerySerializable)query).es.CountAll = true;
 			((esDynamicQuerySerializable)query).Where(query.FormCompletedByIdVehicle == formCompletedByIdVehicle, query.IdClient == idClient);
 			Int32 result = (Int32)query.ExecuteScalar();
@@ -264,6 +266,7 @@ namespace BusinessObjects
 		{
 			DateTime start = DateTime.UtcNow;
 			FormCompletedQuery query = new FormCompletedQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			((esDynamicQuerySerializable)query).es.CountAll = true;
 			((esDynamicQuerySerializable)query).Where(query.IdForm.Equal(idForm));
 			Int32 result = (Int32)query.ExecuteScalar();
@@ -333,6 +336,7 @@ namespace BusinessObjects
 		{
 			DateTime start = DateTime.UtcNow;
 			FormCompletedQuery query = new FormCompletedQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			((esDynamicQuerySerializable)query).es.CountAll = true;
 			((esDynamicQuerySerializable)query).Where(query.IdForm.Equal(idForm), query.FormCompletedStatus.Equal(formCompletedStatus), query.FormCompletedByIdUser.Equal(formCompletedByIdUser));
 			Int32 result = (Int32)query.ExecuteScalar();
@@ -406,6 +410,7 @@ namespace BusinessObjects
 		{
 			DateTime start = DateTime.UtcNow;
 			FormCompletedQuery query = new FormCompletedQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			((esDynamicQuerySerializable)query).es.CountAll = true;
 			((esDynamicQuerySerializable)query).Where(query.IdClient.Equal(idClient), query.FormCompletedScanValueType.Equal(formCompletedScanValueType));
 			Int32 result = (Int32)query.ExecuteScalar();
@@ -475,6 +480,7 @@ namespace BusinessObjects
 		{
 			DateTime start = DateTime.UtcNow;
 			FormCompletedQuery query = new FormCompletedQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			((esDynamicQuerySerializable)query).es.CountAll = true;
 			((esDynamicQuerySerializable)query).Where(query.IdForm.Equal(idForm), query.FormCompletedStatus.Equal(formCompletedStatus), query.FormCompletedByIdVehicle.Equal(formCompletedByIdVehicle));
 			Int32 result = (Int32)query.ExecuteScalar();
@@ -548,6 +554,7 @@ namespace BusinessObjects
 		{
 			DateTime start = DateTime.UtcNow;
 			FormCompletedQuery query = new FormCompletedQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			((esDynamicQuerySerializable)query).es.CountAll = true;
 			((esDynamicQuerySerializable)query).Where(query.IdClient.Equal(idClient), query.FormCompletedBasedOnType.Equal(formCompletedBasedOnType), query.FormCompletedFlagWithAlerts.Equal(formCompletedFlagWithAlerts));
 			Int32 result = (Int32)query.ExecuteScalar();
