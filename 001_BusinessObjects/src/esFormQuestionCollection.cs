@@ -177,8 +177,8 @@ namespace BusinessObjects
 
 	    #region LoadByForeignKey - BoGenDbLoadByForeignKey
         /// <summary>
-        /// The access type chosen on the connection decides whether the filter runs as dynamic SQL
-        /// or through a stored procedure.
+        /// Either access type ends in the same dynamic query, as no stored procedure loads by
+        /// IdForm.
         /// </summary>
         virtual public bool LoadByIdForm(long idForm)
         {
@@ -195,15 +195,12 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// This passes the IdForm parameter to the load-by-primary-key procedure,
-        /// proc_FormQuestionLoadByPrimaryKey in the default map, not to a procedure filtered on
-        /// IdForm.
+        /// No procedure filtered on IdForm is mapped, so this runs the same IdForm filter as the
+        /// dynamic path.
         /// </summary>
         private bool LoadByIdFormStoredProcedure(long idForm)
         {
-            var parameters = new esParameters();
-            parameters.Add("IdForm", idForm);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parameters);
+            return LoadByIdFormDynamic(idForm);
         }
 		#endregion
 		
@@ -278,16 +275,12 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Same load-by-primary-key procedure as the single-key path, now given three named
-        /// parameters.
+        /// Same approach as the single-key path: the form, status and type filter runs as in the
+        /// dynamic path.
         /// </summary>
         private bool LoadByIdFormFormQuestionStatusFormQuestionTypeStoredProcedure(long idForm, int formQuestionStatus, int formQuestionType)
         {
-            var parameters = new esParameters();
-            parameters.Add("IdForm", idForm);
-            parameters.Add("FormQuestionStatus", formQuestionStatus);
-            parameters.Add("FormQuestionType", formQuestionType);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parameters);
+            return LoadByIdFormFormQuestionStatusFormQuestionTypeDynamic(idForm, formQuestionStatus, formQuestionType);
         }
 		#endregion
 		
