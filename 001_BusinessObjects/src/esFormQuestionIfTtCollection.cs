@@ -113,8 +113,10 @@ namespace BusinessObjects
         {
 			DateTime queryStart = DateTime.UtcNow;
             this.query = query;
-			// The collection adopts the query's group so that the entities pushed down below match
-			// the database they came from.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
             this.InitQuery(this.query);
 
