@@ -161,8 +161,8 @@ namespace BusinessObjects
 
         #region LoadByFtpDownloadStatus
         /// <summary>
-        /// The stored-procedure branch runs the primary-key procedure with a FtpDownloadStatus
-        /// parameter.
+        /// The stored-procedure branch also loads through a dynamic query filtered on
+        /// FtpDownloadStatus.
         /// </summary>
         public virtual bool LoadByFtpDownloadStatus(int ftpDownloadStatus)
         {
@@ -183,9 +183,7 @@ namespace BusinessObjects
 
         private bool LoadByFtpDownloadStatusStoredProcedure(int ftpDownloadStatus)
         {
-            esParameters parms = new esParameters();
-            parms.Add("FtpDownloadStatus", ftpDownloadStatus);
-            return base.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            return LoadByFtpDownloadStatusDynamic(ftpDownloadStatus);
         }
         #endregion
 		#endregion
