@@ -58,9 +58,8 @@ namespace BusinessObjects
 		#region LoadPageBy
 		
 		/// <summary>
-		/// The new query keeps its constructor default of SQL1RO and a group of 0, and the
-		/// collection's forced group is not applied. Load then copies the query's group 0 back into
-		/// the collection.
+		/// The new query is given the collection's forced group when one is set, so Load keeps that
+		/// group on the collection.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber,
 		                               params esOrderByItem[] orderByItem)
@@ -69,6 +68,7 @@ namespace BusinessObjects
 		  	((esDynamicQuerySerializable)query).es.PageSize = pageSize;
 		  	((esDynamicQuerySerializable)query).es.PageNumber = pageNumber;
 		  
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// With no sort items, the page order is left to the dynamic query provider.
 			if (orderByItem.Length != 0)
 		  	{
@@ -87,6 +87,7 @@ namespace BusinessObjects
 		  	((esDynamicQuerySerializable)query).es.PageSize = pageSize;
 		  	((esDynamicQuerySerializable)query).es.PageNumber = pageNumber;
 
+		  	if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 		  	// An empty column name skips ordering. A null name is not equal to String.Empty, so it
 		  	// is passed to OrderBy.
 		  	if (columnName != String.Empty)
