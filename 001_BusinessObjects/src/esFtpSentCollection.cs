@@ -46,8 +46,8 @@ namespace BusinessObjects
 		#region LoadPageBy hack
 
 		/// <summary>
-		/// Paging and ordering are applied to a new query that takes the read-only connection and
-		/// ignores this collection's forced group.
+		/// Paging and ordering are applied to a new query, which Load routes through this
+		/// collection's forced group when one is set.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem)
 		{
@@ -120,6 +120,7 @@ namespace BusinessObjects
 		{
 			DateTime startDateTime = DateTime.UtcNow;
 			FtpSentQuery query = new FtpSentQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.FtpSentStatus.Equal(ftpSentStatus));
             int rowCount = (int)query.ExecuteScalar();
@@ -190,8 +191,9 @@ namespace BusinessObjects
 		{
             DateTime startDateTime = DateTime.UtcNow;
 		    this.query = query;
-            // The collection takes its group from the query, so a query built without
-            // ForceDataBaseGroup resets it to 0.
+            // A query built without ForceDataBaseGroup takes the collection's forced group.
+            if (this.query.forceDatabaseGroup == 0 && this.forceDatabaseGroup > 0)
+                this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			bool loadSuccessful = this.Query.Load();
