@@ -316,7 +316,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = entity.IdFtpSentFile;
+					System.Int64? data = entity.GetSystemInt64(FtpSentFileMetadata.ColumnNames.IdFtpSentFile);
 					return data == null ? string.Empty : data.Value.ToString();
 				}
 				
@@ -367,7 +367,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Boolean? data = entity.FtpSentFileComplete;
+					System.Boolean? data = entity.GetSystemBoolean(FtpSentFileMetadata.ColumnNames.FtpSentFileComplete);
 					return data == null ? string.Empty : data.Value.ToString();
 				}
 				
