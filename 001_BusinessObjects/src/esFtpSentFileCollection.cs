@@ -43,6 +43,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			FtpSentFileQuery query = new FtpSentFileQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// Page numbers and sizes are passed straight to EntitySpaces; no range check is done
 			// here.
 			query.es.PageSize = pageSize;
@@ -57,6 +58,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			FtpSentFileQuery query = new FtpSentFileQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// An empty column name means no ordering; a null name is not equal to string.Empty and
@@ -73,12 +75,10 @@ namespace BusinessObjects
 			FtpSentFileQuery query = new FtpSentFileQuery();
             query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
-			// The count query runs on a separate query object, while the logged SQL comes from
-			// this.Query, which may be a different query.
 			int count = (int)query.ExecuteScalar();
             DateTime after = DateTime.UtcNow;
 
-            FtpSentFile.LogDatabasePerformance(before, after, DataAccess.QueryTypes.RecordCount, count, this.Query.es.LastQuery);
+            FtpSentFile.LogDatabasePerformance(before, after, DataAccess.QueryTypes.RecordCount, count, query.es.LastQuery);
 
             return count;
 		}
@@ -86,6 +86,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageByIdFtpSent(Int64 idFtpSent, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			FtpSentFileQuery query = new FtpSentFileQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -101,12 +102,13 @@ namespace BusinessObjects
 		{
             DateTime before = DateTime.UtcNow;
 			FtpSentFileQuery query = new FtpSentFileQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdFtpSent == idFtpSent);
 			int count = (int)query.ExecuteScalar();
             DateTime after = DateTime.UtcNow;
 
-            FtpSentFile.LogDatabasePerformance(before, after, DataAccess.QueryTypes.RecordCount, count, this.Query.es.LastQuery);
+            FtpSentFile.LogDatabasePerformance(before, after, DataAccess.QueryTypes.RecordCount, count, query.es.LastQuery);
 			
 			return count;
 		}
@@ -114,6 +116,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageByIdFtpSent(Int64 idFtpSent, int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			FtpSentFileQuery query = new FtpSentFileQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			if(columnName != string.Empty)
@@ -137,6 +140,7 @@ namespace BusinessObjects
 		private bool LoadByIdFtpSentDynamic(Int64 idFtpSent)
 		{
 			FtpSentFileQuery query = new FtpSentFileQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.Where(query.IdFtpSent == idFtpSent);
 
 			return Load(query);
