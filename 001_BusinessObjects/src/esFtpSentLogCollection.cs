@@ -91,12 +91,14 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// The page queries are created without a group, so they run read-only in the default
-		/// group, and the collection's own group is reset to 0.
+		/// The page queries take the collection's forced group, if any; without one they run
+		/// read-only in the default group.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem)
 		{
 			FtpSentLogQuery query = new FtpSentLogQuery();
+			if (forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
 			if (orderByItem.Length > 0)
@@ -108,6 +110,8 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, EntitySpaces.DynamicQuery.esOrderByDirection direction)
 		{
 			FtpSentLogQuery query = new FtpSentLogQuery();
+			if (forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
 
