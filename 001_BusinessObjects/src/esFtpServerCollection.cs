@@ -137,8 +137,9 @@ namespace BusinessObjects
 		{
 		DateTime dt1 = DateTime.UtcNow;
 		FtpServerQuery query = new FtpServerQuery();
-		// Unlike GetRecordCount, no group is forced here, so the count stays on the read-only
-		// default connection of a new query.
+		// A group forced on the collection is passed to the count, as in GetRecordCount; without
+		// one the count keeps the read-only default connection of a new query.
+		if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 		query.es.CountAll = true;
 		query.Where(query.FtpServerStatus == ftpServerStatus);
 		int count = (int)query.ExecuteScalar();
