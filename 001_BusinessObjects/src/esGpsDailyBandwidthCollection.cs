@@ -56,9 +56,10 @@ namespace BusinessObjects
 		/// <returns>True if the requested page has any data, false if no data in the Collection.</returns>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// The query is given no group, so it uses group 0 and the read-only connection from
-			// the query constructor.
+			// The query is given the collection's forced group, if any, so it reads from the same
+			// database group.
 			GpsDailyBandwidthQuery query = new GpsDailyBandwidthQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -78,6 +79,7 @@ namespace BusinessObjects
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			GpsDailyBandwidthQuery query = new GpsDailyBandwidthQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
