@@ -38,7 +38,8 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem) {
 			GpsReadingQuery query = new GpsReadingQuery();
 			// Neither pageSize nor pageNumber is checked here; they go to the query as given, and
-			// the query gets no forced group.
+			// the query gets the collection's forced group, if any.
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -60,6 +61,7 @@ namespace BusinessObjects
 		/// <param name="direction"></param>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, EntitySpaces.DynamicQuery.esOrderByDirection direction) {
 			GpsReadingQuery query = new GpsReadingQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
