@@ -66,6 +66,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize,int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			 GpsUnknownLogsQuery query = new GpsUnknownLogsQuery();
+			 if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			 query.es.PageSize = pageSize;
 			 query.es.PageNumber = pageNumber;
 			 if(orderByItem.Length > 0)
@@ -76,6 +77,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize,int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			 GpsUnknownLogsQuery query = new GpsUnknownLogsQuery();
+			 if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			 query.es.PageSize = pageSize;
 			 query.es.PageNumber = pageNumber;
 			 // Only string.Empty skips ordering; a null columnName is passed on to OrderBy.
