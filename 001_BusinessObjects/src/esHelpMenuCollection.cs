@@ -53,8 +53,8 @@ namespace BusinessObjects
 			int pageNumber,
 			params esOrderByItem[] orderByItem)
 		{
-			// Paged queries are created without the forced group, so Load below resets the
-			// collection's group to the default.
+			// Paged queries are created without the forced group; Load below gives them the
+			// collection's group.
 			HelpMenuQuery query = new HelpMenuQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -85,8 +85,7 @@ namespace BusinessObjects
         {
             System.DateTime start = System.DateTime.UtcNow;
 			HelpMenuQuery query = new HelpMenuQuery();
-			// Only this count honours the forced group; the count by parent below uses the default
-			// group.
+			// The count honours the forced group.
 			query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			// The cast assumes the scalar comes back as a boxed Int32; a larger integer type
@@ -120,6 +119,7 @@ namespace BusinessObjects
 		{
 			System.DateTime start = System.DateTime.UtcNow;
 			HelpMenuQuery query = new HelpMenuQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
             query.es.CountAll = true;
 			query.Where(query.ParentIdHelpMenu == parentIdHelpMenu);
 			int count = (int)query.ExecuteScalar();
@@ -209,8 +209,10 @@ namespace BusinessObjects
 		{
 			System.DateTime start = System.DateTime.UtcNow;
 			this.query = query;
-			// The collection adopts the query's group, so loading with a plain query drops any
-			// group forced earlier.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
 			forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			bool retVal = this.Query.Load();
