@@ -369,8 +369,12 @@ namespace BusinessObjects
 
 			this.query = query;
 
-			// The query's group replaces the collection's. A plain new query carries 0, which
-			// clears any group pinned earlier.
+			// The query's group replaces the collection's. A plain new query carries 0, so it
+			// takes the group pinned earlier on the collection.
+			if (this.query.forceDatabaseGroup == 0 && this.forceDatabaseGroup > 0)
+			{
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
+			}
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 
 			// Must run before Load so the query has the collection's load delegate, and its
