@@ -40,11 +40,12 @@ namespace BusinessObjects {
 		#region LoadAll / LoadByPage methods
 		
 		/// <summary>
-		/// The new query is not given this collection's forced group. Load then copies the query's
-		/// group, which is 0, back into the collection.
+		/// The new query is given this collection's forced group, if any. Load then copies the
+		/// query's group back into the collection.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem) {
 			HistoryUserQuery query = new HistoryUserQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// With no order items, no ordering is applied to the page.
@@ -54,6 +55,7 @@ namespace BusinessObjects {
 		
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction) {
 			HistoryUserQuery query = new HistoryUserQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// Only an exactly empty string skips ordering; a null column name is still passed to
@@ -92,6 +94,7 @@ namespace BusinessObjects {
 			query.es.PageNumber = pageNumber;
 			if(orderByItem.Length > 0) query.OrderBy(orderByItem);
 
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			// All four conditions are passed together, which EntitySpaces combines with AND.
 			query.Where(query.IdUser.Equal(idUser), query.IdClient.Equal(idClient), query.HistoryUserDate.Equal(historyUserDate), query.HistoryUserActivity.Equal(historyUserActivity));
 			return this.Load(query);
@@ -101,6 +104,7 @@ namespace BusinessObjects {
 		{			
 			DateTime queryStarted = DateTime.UtcNow;            
 			HistoryUserQuery query = new HistoryUserQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdUser.Equal(idUser), query.IdClient.Equal(idClient), query.HistoryUserDate.Equal(historyUserDate), query.HistoryUserActivity.Equal(historyUserActivity));
 			int count = (int) query.ExecuteScalar();			            
@@ -112,6 +116,7 @@ namespace BusinessObjects {
 		public virtual bool LoadPageByIdUserIdClientHistoryUserDateHistoryUserActivity(System.Int64 idUser, System.Int64 idClient, System.DateTime historyUserDate, System.Int32 historyUserActivity, int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
             HistoryUserQuery query = new HistoryUserQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			if(columnName != string.Empty) query.OrderBy(columnName, direction);
@@ -148,6 +153,7 @@ namespace BusinessObjects {
 		{
             HistoryUserQuery query = new HistoryUserQuery();
 			
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.Where(query.IdUser == idUser, query.IdClient == idClient, query.HistoryUserDate == historyUserDate, query.HistoryUserActivity == historyUserActivity);
 
 			return this.Load(query);
