@@ -233,8 +233,8 @@ namespace BusinessObjects
 		/// <returns>Returns true upon success, false upon failure.</returns>
 		virtual public bool LoadByIdClientImageProcessStatus(System.Int64 idClient, System.Int32 imageProcessStatus)
 		{
-			// The collection connection's access type decides between a dynamic SQL query and a
-			// stored procedure call.
+			// Either access type ends in the same dynamic query, as no stored procedure loads by
+			// these columns.
 			if(this.es.Connection.SqlAccessType == EntitySpaces.Interfaces.esSqlAccessType.DynamicSQL)
 				return LoadByIdClientImageProcessStatusDynamic(idClient, imageProcessStatus);
 			else
@@ -251,12 +251,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientImageProcessStatusStoredProcedure(System.Int64 idClient, System.Int32 imageProcessStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);	parms.Add("ImageProcessStatus",imageProcessStatus);
-
-			// Runs the procedure named by spLoadByPrimaryKey, with the two filter values as
-			// parameters named after their columns.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No stored procedure exists for this filter, so the filtered dynamic query is used.
+			return LoadByIdClientImageProcessStatusDynamic(idClient, imageProcessStatus);
 		}
 	
 		#endregion
@@ -380,12 +376,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientImageProcessCreatedIdUserImageProcessStatusStoredProcedure(System.Int64 idClient, System.Int64 imageProcessCreatedIdUser, System.Int32 imageProcessStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);	parms.Add("ImageProcessCreatedIdUser",imageProcessCreatedIdUser);	parms.Add("ImageProcessStatus",imageProcessStatus);
-
-			// Runs the procedure named by spLoadByPrimaryKey, with the three filter values as
-			// parameters named after their columns.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No stored procedure exists for this filter, so the filtered dynamic query is used.
+			return LoadByIdClientImageProcessCreatedIdUserImageProcessStatusDynamic(idClient, imageProcessCreatedIdUser, imageProcessStatus);
 		}
 	
 		#endregion
@@ -434,9 +426,12 @@ namespace BusinessObjects
 
 			// Stores the query so that Query and GetDynamicQuery return this one from now on.
 			this.query = query;
-			// The collection takes its group from the query, so a group set only on the collection
-			// with ForceDataBaseGroup is overwritten by the query's value, often 0.
-			this.forceDatabaseGroup = query.forceDatabaseGroup;
+			// A group set on the query wins; otherwise a group forced on the collection is passed
+			// on to the query.
+			if (query.forceDatabaseGroup > 0)
+				this.forceDatabaseGroup = query.forceDatabaseGroup;
+			else if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			InitQuery(this.query);
 			bool success = Query.Load();
