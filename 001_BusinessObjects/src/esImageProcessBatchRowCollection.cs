@@ -185,8 +185,8 @@ namespace BusinessObjects
     }
 		
 		/// <summary>
-		/// The connection's access type decides the path. Dynamic SQL filters on the status, and
-		/// any other access type calls the stored procedure.
+		/// Either access type ends in the same dynamic query filtered on the status, as no stored
+		/// procedure loads by that column.
 		/// </summary>
 		virtual public bool LoadByImageProcessBatchSystemProcessStatus(System.Int32 imageProcessBatchSystemProcessStatus)
 		{
@@ -206,15 +206,12 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// The parameter is passed to the procedure named by spLoadByPrimaryKey. The result depends
-		/// on how that procedure treats this parameter name.
+		/// The primary-key procedure does not filter on this column, so the load runs the dynamic
+		/// query with the same filter.
 		/// </summary>
 		private bool LoadByImageProcessBatchSystemProcessStatusStoredProcedure(System.Int32 imageProcessBatchSystemProcessStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ImageProcessBatchSystemProcessStatus", imageProcessBatchSystemProcessStatus);
-
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByImageProcessBatchSystemProcessStatusDynamic(imageProcessBatchSystemProcessStatus);
 		}
 
 		/// <summary>
@@ -300,15 +297,11 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Sends two named parameters to the procedure named by spLoadByPrimaryKey.
+		/// The primary-key procedure does not filter on these columns, so the dynamic query is used.
 		/// </summary>
 		private bool LoadByIdImageProcessBatchImageProcessBatchRowStatusStoredProcedure(System.Int64 idImageProcessBatch, System.Int32 imageProcessBatchRowStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdImageProcessBatch", idImageProcessBatch);
-			parms.Add("ImageProcessBatchRowStatus", imageProcessBatchRowStatus);
-
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdImageProcessBatchImageProcessBatchRowStatusDynamic(idImageProcessBatch, imageProcessBatchRowStatus);
 		}
 
 		virtual public bool LoadPageByIdFileLocation(
@@ -368,8 +361,8 @@ namespace BusinessObjects
     }
 		
 		/// <summary>
-		/// Same routing as the other LoadBy methods. Dynamic SQL builds a query, and any other
-		/// access type uses the stored procedure.
+		/// Same routing as the other LoadBy methods: either access type ends in the same dynamic
+		/// query.
 		/// </summary>
 		virtual public bool LoadByIdFileLocation(System.Int64 idFileLocation)
 		{
@@ -390,10 +383,7 @@ namespace BusinessObjects
 
 		private bool LoadByIdFileLocationStoredProcedure(System.Int64 idFileLocation)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdFileLocation", idFileLocation);
-
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdFileLocationDynamic(idFileLocation);
 		}
 
 		#endregion
