@@ -723,8 +723,8 @@ namespace BusinessObjects
 		/// <summary>
 		/// Loads whatever the query selects and makes it the collection's current query. The order
 		/// matters: the query is stored first so that Query and GetDynamicQuery return it, and the
-		/// database group is copied from it before InitQuery and the load run. The group therefore
-		/// comes from the query, not from an earlier call to ForceDataBaseGroup on this collection.
+		/// database groups are settled before InitQuery and the load run. A query with no group
+		/// takes the one set earlier by ForceDataBaseGroup on this collection.
 		/// </summary>
 		public bool Load(ImportFileQuery query)
 		{
@@ -732,8 +732,10 @@ namespace BusinessObjects
 			
 			this.query = query;
 			
-			// A query built with new ImportFileQuery() and never forced passes its own group here,
-			// so this can overwrite a group set earlier on the collection.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
 			// Attaches the load callback and, when the query has no connection of its own, the
@@ -798,8 +800,8 @@ namespace BusinessObjects
 		#region Fields
 
 		/// <summary>
-		/// Defaults to 0. It is set by ForceDataBaseGroup and replaced by the query's value on
-		/// every Load.
+		/// Defaults to 0. It is set by ForceDataBaseGroup and replaced by the query's value on a
+		/// Load whose query carries a forced group.
 		/// </summary>
 		internal int forceDatabaseGroup;
 		private ImportFileQuery query;
