@@ -79,8 +79,9 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			// A fresh query starts with forceDatabaseGroup 0, so a group forced on this collection
-			// is dropped when Load copies it from this query.
+			// is put on it before Load copies it from this query.
 			ImportMonitorQuery query = new ImportMonitorQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 
 			query.es.PageSize = pageSize;
 			// Page numbers start at zero, so pageSize 20 and pageNumber 2 returns rows 41 to 60.
@@ -104,6 +105,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			ImportMonitorQuery query = new ImportMonitorQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -197,8 +199,8 @@ namespace BusinessObjects
 
         public virtual bool LoadByIdClient( Int64 idClient )
         {
-            // Dynamic SQL builds a filtered query. Any other access type calls the stored
-            // procedure for the primary key with these parameters.
+            // Either access type ends in the same filtered query, as no stored procedure loads
+            // by client.
             if ( this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL )
                 return LoadByIdClientDynamic( idClient );
             else
@@ -214,11 +216,9 @@ namespace BusinessObjects
 
         private bool LoadByIdClientStoredProcedure( Int64 idClient )
         {
-            esParameters parms = new esParameters();
-            parms.Add( "IdClient", idClient );
-            // The parameter is named IdClient, but the procedure is the primary-key loader. It
-            // must accept that name for this path to work.
-            return Load( esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms );
+            // The primary-key procedure does not filter by client, so a filtered query loads
+            // the rows instead.
+            return LoadByIdClientDynamic( idClient );
         }
 
 
@@ -294,12 +294,9 @@ namespace BusinessObjects
 
         private bool LoadByImportMonitorStatusImportMonitorNextCheckTimeStoredProcedure( System.Int32 importMonitorStatus, System.DateTime importMonitorNextCheckTime )
         {
-            esParameters parms = new esParameters();
-            parms.Add( "ImportMonitorStatus", importMonitorStatus );
-            parms.Add( "ImportMonitorNextCheckTime", importMonitorNextCheckTime );
-            // The same primary-key procedure is called with status and next-check-time parameters.
-            // The procedure must accept these names.
-            return Load( esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms );
+            // The primary-key procedure does not filter by status and next check time, so a
+            // filtered query loads the rows instead.
+            return LoadByImportMonitorStatusImportMonitorNextCheckTimeDynamic( importMonitorStatus, importMonitorNextCheckTime );
         }
 
 
