@@ -309,8 +309,12 @@ namespace BusinessObjects
 			// Store the query first so that the Query getter below returns it and does not build a
 			// new one.
 			this.query = query;
-			// The group comes from the query and overwrites any group set on the collection
-			// earlier; it becomes 0 if the query never forced one.
+			// A query that never forced a group takes the group set on the collection; otherwise
+			// the query's group overwrites the collection's.
+			if (this.query.forceDatabaseGroup == 0 && this.forceDatabaseGroup > 0)
+			{
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
+			}
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
 			// InitQuery hooks OnQueryLoaded, so the loaded rows flow into this collection.
