@@ -254,19 +254,13 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Executes the stored procedure named by es.spLoadByPrimaryKey with these parameters.
+		/// Loads by InvoiceServiceTaskRequired with a filtered query, since es.spLoadByPrimaryKey only filters by the primary key.
 		/// </summary>
 		/// <param name="invoiceServiceTaskRequired">System.Int32 - </param>
 		/// <returns>True - if at least one row was retrieved, False - if no records are found.</returns>
 		private bool LoadByInvoiceServiceTaskRequiredStoredProcedure(System.Int32 invoiceServiceTaskRequired)
 		{
-			// The parameter names must match the stored procedure's parameter names exactly,
-			// because values are bound by name.
-			esParameters parms = new esParameters();
-
-			parms.Add("InvoiceServiceTaskRequired", invoiceServiceTaskRequired);
-            
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByInvoiceServiceTaskRequiredDynamic(invoiceServiceTaskRequired);
 		}
 
 		#endregion
@@ -386,19 +380,14 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Executes the stored procedure named by es.spLoadByPrimaryKey with these parameters.
+		/// Loads by IdClient and InvoiceNumber with a filtered query, since es.spLoadByPrimaryKey only filters by the primary key.
 		/// </summary>
 		/// <param name="idClient">System.Int64 - </param>
 		/// <param name="invoiceNumber">System.String - </param>
 		/// <returns>True - if at least one row was retrieved, False - if no records are found.</returns>
 		private bool LoadByIdClientInvoiceNumberStoredProcedure(System.Int64 idClient, System.String invoiceNumber)
 		{
-			esParameters parms = new esParameters();
-
-			parms.Add("IdClient", idClient);
-			parms.Add("InvoiceNumber", invoiceNumber);
-            
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdClientInvoiceNumberDynamic(idClient, invoiceNumber);
 		}
 
 		#endregion
@@ -519,19 +508,14 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Executes the stored procedure named by es.spLoadByPrimaryKey with these parameters.
+		/// Loads by IdClient and InvoiceDate with a filtered query, since es.spLoadByPrimaryKey only filters by the primary key.
 		/// </summary>
 		/// <param name="idClient">System.Int64 - </param>
 		/// <param name="invoiceDate">System.DateTime - </param>
 		/// <returns>True - if at least one row was retrieved, False - if no records are found.</returns>
 		private bool LoadByIdClientInvoiceDateStoredProcedure(System.Int64 idClient, System.DateTime invoiceDate)
 		{
-			esParameters parms = new esParameters();
-
-			parms.Add("IdClient", idClient);
-			parms.Add("InvoiceDate", invoiceDate);
-            
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdClientInvoiceDateDynamic(idClient, invoiceDate);
 		}
 
 		#endregion
@@ -656,7 +640,7 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Executes the stored procedure named by es.spLoadByPrimaryKey with these parameters.
+		/// Loads by IdClient, InvoiceStatus and InvoiceDate with a filtered query, since es.spLoadByPrimaryKey only filters by the primary key.
 		/// </summary>
 		/// <param name="idClient">System.Int64 - </param>
 		/// <param name="invoiceStatus">System.Int32 - </param>
@@ -664,13 +648,7 @@ namespace BusinessObjects
 		/// <returns>True - if at least one row was retrieved, False - if no records are found.</returns>
 		private bool LoadByIdClientInvoiceStatusInvoiceDateStoredProcedure(System.Int64 idClient, System.Int32 invoiceStatus, System.DateTime invoiceDate)
 		{
-			esParameters parms = new esParameters();
-
-			parms.Add("IdClient", idClient);
-			parms.Add("InvoiceStatus", invoiceStatus);
-			parms.Add("InvoiceDate", invoiceDate);
-            
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdClientInvoiceStatusInvoiceDateDynamic(idClient, invoiceStatus, invoiceDate);
 		}
 
 		#endregion
@@ -786,17 +764,13 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Executes the stored procedure named by es.spLoadByPrimaryKey with these parameters.
+		/// Loads by InvoiceUpdateTotalRequired with a filtered query, since es.spLoadByPrimaryKey only filters by the primary key.
 		/// </summary>
 		/// <param name="invoiceUpdateTotalRequired">System.Boolean - </param>
 		/// <returns>True - if at least one row was retrieved, False - if no records are found.</returns>
 		private bool LoadByInvoiceUpdateTotalRequiredStoredProcedure(System.Boolean invoiceUpdateTotalRequired)
 		{
-			esParameters parms = new esParameters();
-
-			parms.Add("InvoiceUpdateTotalRequired", invoiceUpdateTotalRequired);
-            
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByInvoiceUpdateTotalRequiredDynamic(invoiceUpdateTotalRequired);
 		}
 
 		#endregion
@@ -930,7 +904,7 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Executes the stored procedure named by es.spLoadByPrimaryKey with these parameters.
+		/// Loads by IdClient, InvoiceStatus, InvoiceType and CustomerAgentIdClient with a filtered query, since es.spLoadByPrimaryKey only filters by the primary key.
 		/// </summary>
 		/// <param name="idClient">System.Int64 - </param>
 		/// <param name="invoiceStatus">System.Int32 - </param>
@@ -939,14 +913,7 @@ namespace BusinessObjects
 		/// <returns>True - if at least one row was retrieved, False - if no records are found.</returns>
 		private bool LoadByIdClientInvoiceStatusInvoiceTypeCustomerAgentIdClientStoredProcedure(System.Int64 idClient, System.Int32 invoiceStatus, System.Int32 invoiceType, System.Int64 customerAgentIdClient)
 		{
-			esParameters parms = new esParameters();
-
-			parms.Add("IdClient", idClient);
-			parms.Add("InvoiceStatus", invoiceStatus);
-			parms.Add("InvoiceType", invoiceType);
-			parms.Add("CustomerAgentIdClient", customerAgentIdClient);
-            
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdClientInvoiceStatusInvoiceTypeCustomerAgentIdClientDynamic(idClient, invoiceStatus, invoiceType, customerAgentIdClient);
 		}
 
 		#endregion
