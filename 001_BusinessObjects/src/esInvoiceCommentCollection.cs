@@ -52,12 +52,13 @@ namespace BusinessObjects
 
 		#region Query Logic
 		/// <summary>
-		/// No forced group is copied to the new query, so a paged load runs on the read-only group
-		/// and resets this collection's forced group to zero.
+		/// A forced group on the collection is copied to the new query, so a paged load runs on that
+		/// group and keeps this collection's forced group.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			InvoiceCommentQuery query = new InvoiceCommentQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// With no order items, the page order is whatever the database returns, so pages may
@@ -69,6 +70,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			InvoiceCommentQuery query = new InvoiceCommentQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			if (columnName != string.Empty) query.OrderBy(columnName, direction);
