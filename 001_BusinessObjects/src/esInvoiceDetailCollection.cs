@@ -27,8 +27,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Zero means no forced group. Load overwrites it with the group of the query it is given,
-		/// so a value set here does not survive a Load whose query has no group.
+		/// Zero means no forced group. Load overwrites it with the group of the query it is given
+		/// when that group is greater than 0, and otherwise passes this value on to the query.
 		/// </summary>
 		internal int forceDatabaseGroup;
 		private InvoiceDetailQuery query;
@@ -95,8 +95,8 @@ namespace BusinessObjects
 		}
 
         /// <summary>
-        /// This count query is a fresh query that gets the collection's forced group. The other
-        /// GetRecordCountBy methods do not pass the group on.
+        /// This count query is a fresh query that gets the collection's forced group. The
+        /// GetRecordCountBy methods pass it on only when one was forced.
         /// </summary>
         public virtual int GetRecordCount()
         {
@@ -143,6 +143,7 @@ namespace BusinessObjects
 			DateTime qsTime = System.DateTime.UtcNow;
             
 			InvoiceDetailQuery query = new InvoiceDetailQuery();
+	        if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
 			query.Where(query.IdPrice.Equal(idPrice));
@@ -224,6 +225,7 @@ namespace BusinessObjects
 			DateTime qsTime = System.DateTime.UtcNow;
             
 			InvoiceDetailQuery query = new InvoiceDetailQuery();
+	        if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
 			query.Where(query.IdInvoice.Equal(idInvoice), query.InvoiceDetailStatus.Equal(invoiceDetailStatus));
@@ -304,9 +306,12 @@ namespace BusinessObjects
 
             // Replaces any earlier query, so Query and LastQuery now refer to this load.
             this.query = query;
-			// The forced group of the query wins over the collection's own value, even when the
-			// query's group is 0.
-			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
+			// A forced group on the query wins over the collection's own value; a query with
+			// group 0 takes the collection's forced group instead.
+			if (this.query.forceDatabaseGroup > 0)
+				this.forceDatabaseGroup = this.query.forceDatabaseGroup;
+			else if (this.forceDatabaseGroup > 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			// Needed so the load callback fills this collection, and so a query with no connection
 			// uses the collection's connection.
