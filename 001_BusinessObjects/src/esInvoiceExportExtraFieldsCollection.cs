@@ -53,8 +53,7 @@ namespace BusinessObjects
 		/// </summary>
 		public virtual Boolean LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// This query is not given the collection's forced group, so InitQuery leaves it on the
-			// collection's own connection.
+			// This query carries no group; Load gives it the collection's forced group.
 			InvoiceExportExtraFieldsQuery query = new InvoiceExportExtraFieldsQuery();
 			
 			query.es.PageSize = pageSize;
@@ -143,6 +142,7 @@ namespace BusinessObjects
             DateTime before = DateTime.UtcNow;
 
 			InvoiceExportExtraFieldsQuery query = new InvoiceExportExtraFieldsQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient == idClient, query.IdExportRule == idExportRule);
 			Int32 count = (Int32)query.ExecuteScalar();
@@ -242,8 +242,11 @@ namespace BusinessObjects
 			DateTime before = DateTime.UtcNow;
 			this.query = query;
 			
-			// The collection takes the query's group, so the loaded entities below follow the
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group, so the loaded entities below follow the
 			// database the query used.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
 			this.InitQuery(this.query);
