@@ -57,10 +57,9 @@ namespace BusinessObjects
 
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-				// The new query keeps the read-only connection from its constructor and ignores
-				// forceDatabaseGroup; Load then copies the query's zero back over the collection's
-				// group.
+				// The new query carries the collection's forced group, if any, so Load keeps it.
 				InvoiceGroupRuleQuery myQuery = new InvoiceGroupRuleQuery();
+				if (forceDatabaseGroup > 0) myQuery.ForceDataBaseGroup(forceDatabaseGroup);
 				myQuery.es.PageSize = pageSize;
 				myQuery.es.PageNumber = pageNumber;
 			// An empty params array adds no ORDER BY, leaving row order to the database for the
@@ -75,6 +74,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber,  string columnName, esOrderByDirection direction)
 		{
 				InvoiceGroupRuleQuery myQuery = new InvoiceGroupRuleQuery();
+				if (forceDatabaseGroup > 0) myQuery.ForceDataBaseGroup(forceDatabaseGroup);
 				myQuery.es.PageSize = pageSize;
 				myQuery.es.PageNumber = pageNumber;
 			// Only an exact empty string skips ordering; a null columnName is not equal to
