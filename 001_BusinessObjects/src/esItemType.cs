@@ -830,8 +830,11 @@ namespace BusinessObjects
 		/// </returns>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// The query is built fresh and keeps its default read-only connection and group 0.
+			// The query is built fresh. It keeps its default read-only connection unless this
+			// collection is forced to another database group.
 			ItemTypeQuery query = new ItemTypeQuery();
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -863,6 +866,8 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			ItemTypeQuery query = new ItemTypeQuery();
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
