@@ -57,6 +57,8 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			LinehaulRouteQuery query = new LinehaulRouteQuery();
+			if (forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
             
@@ -80,6 +82,8 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			LinehaulRouteQuery query = new LinehaulRouteQuery();
+			if (forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
             
