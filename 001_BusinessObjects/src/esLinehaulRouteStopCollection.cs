@@ -56,6 +56,9 @@ abstract public class esLinehaulRouteStopCollection : esEntityCollection<Linehau
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
+
 			// An empty array adds no ORDER BY, so the database decides the row order within the
 			// page.
 			if (orderByItem.Length > 0)
@@ -72,6 +75,9 @@ abstract public class esLinehaulRouteStopCollection : esEntityCollection<Linehau
 
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
+
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			// An empty column name means no ordering.
 			if (columnName != String.Empty)
