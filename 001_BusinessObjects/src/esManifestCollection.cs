@@ -174,6 +174,7 @@ namespace BusinessObjects
 			DateTime startTime = DateTime.UtcNow;
 
 			ManifestQuery query = new ManifestQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ManifestNumber == manifestNumber, query.IdClient == idClient);
 			Int32 count = (Int32) query.ExecuteScalar();
@@ -267,6 +268,7 @@ namespace BusinessObjects
 			DateTime startTime = DateTime.UtcNow;
 
 			ManifestQuery query = new ManifestQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ManifestStatus == manifestStatus, query.ManifestType == manifestType);
 			Int32 count = (Int32) query.ExecuteScalar();
@@ -351,6 +353,7 @@ namespace BusinessObjects
 			DateTime startTime = DateTime.UtcNow;
 
 			ManifestQuery query = new ManifestQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient == idClient);
 			Int32 count = (Int32) query.ExecuteScalar();
@@ -436,6 +439,7 @@ namespace BusinessObjects
 			DateTime startTime = DateTime.UtcNow;
 
 			ManifestQuery query = new ManifestQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ManifestCreatedIdUser == manifestCreatedIdUser, query.ManifestDate == manifestDate);
 			Int32 count = (Int32) query.ExecuteScalar();
@@ -521,6 +525,7 @@ namespace BusinessObjects
 			DateTime startTime = DateTime.UtcNow;
 
 			ManifestQuery query = new ManifestQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient == idClient, query.ManifestStatus == manifestStatus, query.ManifestType == manifestType);
 			Int32 count = (Int32) query.ExecuteScalar();
@@ -608,6 +613,7 @@ namespace BusinessObjects
 			DateTime startTime = DateTime.UtcNow;
 
 			ManifestQuery query = new ManifestQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient == idClient, query.ManifestCreatedIdUser == manifestCreatedIdUser, query.ManifestType == manifestType, query.ManifestDate == manifestDate, query.ManifestIdConsignmentLink == manifestIdConsignmentLink);
 			Int32 count = (Int32) query.ExecuteScalar();
@@ -701,6 +707,7 @@ namespace BusinessObjects
 			DateTime startTime = DateTime.UtcNow;
 
 			ManifestQuery query = new ManifestQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ManifestCalculateReportableCost == manifestCalculateReportableCost);
 			Int32 count = (Int32) query.ExecuteScalar();
@@ -781,6 +788,7 @@ namespace BusinessObjects
 			DateTime startTime = DateTime.UtcNow;
 
 			ManifestQuery query = new ManifestQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient == idClient, query.ManifestType == manifestType, query.ManifestDate == manifestDate);
 			Int32 count = (Int32) query.ExecuteScalar();
@@ -864,6 +872,7 @@ namespace BusinessObjects
 			DateTime startTime = DateTime.UtcNow;
 
 			ManifestQuery query = new ManifestQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ManifestNumber == manifestNumber, query.IdClient == idClient, query.ManifestStatus == manifestStatus);
 			Int32 count = (Int32) query.ExecuteScalar();
@@ -939,8 +948,10 @@ namespace BusinessObjects
 			// The collection keeps a reference to the caller's query object and does not copy it.
 			// Later reads of Query.es.LastQuery therefore report the SQL of this load.
 			this.query = query;
-			// This overwrites any group set earlier through ForceDataBaseGroup on the collection.
-			// The query's own setting wins, even when it is zero.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
 			// InitQuery sets the connection only when the query has none. A query built with its
