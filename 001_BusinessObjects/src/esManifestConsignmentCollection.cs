@@ -158,8 +158,8 @@ namespace BusinessObjects
 			DateTime start = DateTime.UtcNow;
 			
 			ManifestConsignmentQuery query = new ManifestConsignmentQuery();
-      		// No database group is forced on this count query, so it uses the default connection
-      		// group.
+      		// The count runs against this collection's database group.
+      		if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
       		query.es.CountAll = true;
 
 			query.Where(query.IdManifest.Equal(idManifest));      		
@@ -274,8 +274,9 @@ namespace BusinessObjects
 		{
 			DateTime start = DateTime.UtcNow;
 			
-			// No database group is forced on this count query.
+			// The count runs against this collection's database group.
 			ManifestConsignmentQuery query = new ManifestConsignmentQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
       		query.es.CountAll = true;
 
 			query.Where(query.IdConsignment.Equal(idConsignment));      		
@@ -394,7 +395,8 @@ namespace BusinessObjects
 			DateTime start = DateTime.UtcNow;
 			
 			ManifestConsignmentQuery query = new ManifestConsignmentQuery();
-      		// No database group is forced on this count query.
+      		// The count runs against this collection's database group.
+      		if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
       		query.es.CountAll = true;
 
 			query.Where(query.IdConsignment.Equal(idConsignment), query.ManifestConsignmentStatus.Equal(manifestConsignmentStatus));      		
