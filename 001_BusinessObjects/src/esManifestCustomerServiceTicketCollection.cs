@@ -113,7 +113,7 @@ namespace BusinessObjects
 			DateTime requestDate = DateTime.UtcNow;
 
 			ManifestCustomerServiceTicketQuery query = new ManifestCustomerServiceTicketQuery();
-			// This count follows the forced group, but GetRecordCountByIdManifest below does not.
+			// This count follows the forced group, as GetRecordCountByIdManifest below does.
 			query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			int count = (int)query.ExecuteScalar();
@@ -166,6 +166,7 @@ namespace BusinessObjects
 			DateTime requestDate = DateTime.UtcNow;
 
 			ManifestCustomerServiceTicketQuery query = new ManifestCustomerServiceTicketQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			
 			query.Where(query.IdManifest == idManifest);
