@@ -56,9 +56,10 @@ namespace BusinessObjects
 		/// <param name="orderByItem">The columns and directions to order the query by. Example: columnName1, esOrderByDirection.Descending, columnName2, esOrderByDirection.Ascending</param>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{								
-			// A new query names a read-only connection with group 0. Load copies the query's group
-			// into this collection, so a group forced on the collection earlier becomes 0 here.
+			// A new query names a read-only connection. It is given this collection's forced group,
+			// because Load copies the query's group into this collection.
 			ManifestScanEventQuery query = new ManifestScanEventQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -313,7 +314,10 @@ namespace BusinessObjects
 			// The query passed in replaces the stored one, so Query and LastQuery afterwards refer
 			// to it.
 			this.query = query;
-			// The collection takes its group from the query, overwriting any earlier value.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 
