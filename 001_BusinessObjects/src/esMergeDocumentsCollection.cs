@@ -49,8 +49,8 @@ namespace BusinessObjects
 		/// <param name="pageNumber">the page number of the records to populate the object</param>		
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// Paged queries take neither the collection's group nor a read-write connection; they
-			// keep the query's read-only default.
+			// Paged queries are built without a group of their own; Load applies the collection's
+			// group to them when one has been forced.
 			MergeDocumentsQuery query = new MergeDocumentsQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -112,8 +112,8 @@ namespace BusinessObjects
 			DateTime logQueryStarted = DateTime.UtcNow;
 		
 			MergeDocumentsQuery query = new MergeDocumentsQuery();
-			// This count keeps the read-only connection for group 0, even if the collection has a
-			// group forced.
+			// A group forced on the collection is copied onto the count query.
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.MergeDocumentType == mergeDocumentType, query.MergeDocumentEnabled == mergeDocumentEnabled);
 			int count = (int)query.ExecuteScalar();
@@ -194,8 +194,10 @@ namespace BusinessObjects
 			
 			this.query = query;  // cache off for requeries	
 			
-			// The collection takes its group from the incoming query, so a group set earlier on
-			// the collection is replaced, with 0 if the query had none.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
 			InitQuery( this.query );
