@@ -52,11 +52,12 @@ namespace BusinessObjects
 
 		/// <summary>
 		/// Pages are requested with PageSize and PageNumber. Ordering is applied only when at least
-		/// one item is given. The query here is left on its default read-only connection.
+		/// one item is given. The query here is given the group forced on this collection, if any.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			OrderAgentMapQuery query = new OrderAgentMapQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -69,6 +70,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			OrderAgentMapQuery query = new OrderAgentMapQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
