@@ -169,6 +169,7 @@ namespace BusinessObjects
 			DateTime queryStart = System.DateTime.UtcNow;
 			
 			OrderQuery query = new OrderQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			// The filter is the same as in the paged load, so this count gives the total needed to
 			// work out how many pages exist, for example 250 rows at 100 per page gives 3 pages.
@@ -287,6 +288,7 @@ namespace BusinessObjects
 			DateTime queryStart = System.DateTime.UtcNow;
 			
 			OrderQuery query = new OrderQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient.Equal(idClient), query.OrderNumber.Equal(orderNumber));
 			
@@ -400,6 +402,7 @@ namespace BusinessObjects
 			DateTime queryStart = System.DateTime.UtcNow;
 			
 			OrderQuery query = new OrderQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.OrderStatus.Equal(orderStatus), query.OrderType.Equal(orderType));
 			
@@ -506,10 +509,11 @@ namespace BusinessObjects
 		{
 			DateTime queryStart = System.DateTime.UtcNow;
 			
-			// The collection adopts the query's database group here, so a group set earlier
-			// through ForceDataBaseGroup on the collection is replaced by whatever the passed
-			// query carries, including zero.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
 			this.query = query;
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			// The query has to be initialised before it runs so that the load callback is attached
 			// and, if the query has no connection of its own, it borrows this collection's
