@@ -38,8 +38,8 @@ namespace BusinessObjects
 		
 		/// <summary>
 		/// Changes only this collection's connection. Queries built afterwards inside the
-		/// LoadPageBy and LoadBy methods do not inherit the group, and Load then overwrites the
-		/// field with the query's own value.
+		/// LoadPageBy and LoadBy methods do not carry the group themselves; Load gives such a
+		/// query this collection's group.
 		/// </summary>
 		public void ForceDataBaseGroup(int databaseGroupEnumVal)
 		{
@@ -77,8 +77,8 @@ namespace BusinessObjects
 			params esOrderByItem[] orderByItem
 		)
 		{
-			// The query is built fresh for each call. Load later attaches this collection's
-			// connection to it only if the query has none of its own.
+			// The query is built fresh for each call. Load later gives it the group forced on this
+			// collection, if any.
 			OrderConsignmentMapQuery query = new OrderConsignmentMapQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -476,12 +476,12 @@ namespace BusinessObjects
             DateTime before = DateTime.UtcNow;
             // Replaces the stored query. Later reads of Query and LastQuery refer to this one.
             this.query = query;
-			// Taken from the query even when it is zero, so a group set on the collection earlier
-			// is dropped unless the query carries it too.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
 			forceDatabaseGroup = this.query.forceDatabaseGroup;
 			// Attaches the load callback and fills in the connection only when the query has none.
-			// A query built in its own constructor already has one, so it keeps its read-only
-			// connection.
 			InitQuery(this.query);
 			bool retVal = this.Query.Load();
 		    DateTime after = DateTime.UtcNow;
