@@ -145,8 +145,8 @@ namespace BusinessObjects
 		}
 	 
 		/// <summary>
-		/// Dynamic SQL filters on IdConsignment. Any other access type runs the primary-key stored
-		/// procedure with an IdConsignment parameter.
+		/// Dynamic SQL filters on IdConsignment. Any other access type runs the same IdConsignment
+		/// filter as a query.
 		/// </summary>
 		public virtual bool LoadByIdConsignment(long idConsignment)
 		{
@@ -166,9 +166,7 @@ namespace BusinessObjects
 		
 		private bool LoadByIdConsignmentStoredProcedure(long idConsignment)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdConsignment",idConsignment);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdConsignmentDynamic(idConsignment);
 		}
 		
 	 
@@ -215,8 +213,8 @@ namespace BusinessObjects
 		}
 	 
 		/// <summary>
-		/// Dynamic SQL filters on IdOrder. Any other access type runs the primary-key stored
-		/// procedure with an IdOrder parameter.
+		/// Dynamic SQL filters on IdOrder. Any other access type runs the same IdOrder filter as
+		/// a query.
 		/// </summary>
 		public virtual bool LoadByIdOrder(long idOrder)
 		{
@@ -236,9 +234,7 @@ namespace BusinessObjects
 		
 		private bool LoadByIdOrderStoredProcedure(long idOrder)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdOrder",idOrder);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdOrderDynamic(idOrder);
 		}
 		
 		#region Query Logic
