@@ -214,13 +214,14 @@ namespace BusinessObjects
         #region  Static Quick Access Methods
 
         /// <summary>
-        /// This builds a new query rather than using Query, so any filters or database group
-        /// already set on the collection are not applied to the page. Load then takes over its
-        /// group, which is 0.
+        /// This builds a new query rather than using Query, so any filters already set on the
+        /// collection are not applied to the page. A database group forced on the collection is
+        /// carried over to the new query.
         /// </summary>
         public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
         {
             OrderImageQuery query = new OrderImageQuery();
+            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
             // With no order items the page is loaded without an explicit ordering.
@@ -231,6 +232,7 @@ namespace BusinessObjects
         public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
         {
             OrderImageQuery query = new OrderImageQuery();
+            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
             // An empty column name means no ordering. A null column name is not equal to
