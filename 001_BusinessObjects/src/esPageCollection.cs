@@ -91,8 +91,11 @@ namespace BusinessObjects
 			System.DateTime qs = System.DateTime.UtcNow;
 
 			this.query = query;
-			// The collection adopts the query's group so the entities it loads can be moved to
-			// that same group.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group, so the entities it loads can be moved
+			// to that same group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			bool loadSuccess = this.Query.Load();
