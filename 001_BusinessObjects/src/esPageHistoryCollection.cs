@@ -18,8 +18,8 @@ namespace BusinessObjects
 	abstract public class esPageHistoryCollection : esEntityCollection<PageHistory>
 	{
 		/// <summary>
-		/// Zero means no forced group; Load copies this from the query it runs, so the last loaded
-		/// query decides the group.
+		/// Zero means no forced group; Load copies this from the query it runs, unless that query
+		/// has no group, in which case Load hands this group to the query.
 		/// </summary>
 		internal int forceDatabaseGroup;
 		public esPageHistoryCollection()
@@ -30,8 +30,8 @@ namespace BusinessObjects
 		} 
 
 		/// <summary>
-		/// Call this before loading; it only renames this collection's connection, and the new
-		/// group reaches queries only where they are handed the value, as GetRecordCount does.
+		/// Call this before loading; it renames this collection's connection, and Load hands the
+		/// new group to queries that carry none, as GetRecordCount does.
 		/// </summary>
 		public void ForceDataBaseGroup(int databaseGroupEnumVal)
         {
@@ -622,8 +622,12 @@ namespace BusinessObjects
 			// Order matters: the query must be stored before InitQuery and before this.Query.Load,
 			// which reads this field.
 			this.query = query;
-			// A query made with new PageHistoryQuery() carries 0 here, which clears any group
+			// A query made with new PageHistoryQuery() carries 0 here; it is given any group
 			// earlier set through ForceDataBaseGroup.
+			if(this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+			{
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
+			}
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			// Gives the query the collection's connection only when it has none of its own, so a
 			// query's read-only or forced connection wins.
