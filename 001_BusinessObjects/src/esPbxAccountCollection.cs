@@ -54,9 +54,10 @@ namespace BusinessObjects
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-            // This query is not given the collection's group. Load then takes its group from the
-            // query.
+            // This query is given the collection's forced group, if any. Load then takes its
+            // group from the query.
             PbxAccountQuery query = new PbxAccountQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
 
@@ -79,6 +80,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName,esOrderByDirection direction)
 		{
             PbxAccountQuery query = new PbxAccountQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
 
