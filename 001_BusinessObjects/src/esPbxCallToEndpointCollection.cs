@@ -39,9 +39,11 @@ namespace BusinessObjects
 		
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem)
 		{
-			// This new query keeps its default read-only connection of group 0, and Load copies
-			// that group into the collection.
+			// A forced group is passed to this new query, and Load copies it into the collection;
+			// otherwise the query keeps its default read-only connection of group 0.
 			PbxCallToEndpointQuery query = new PbxCallToEndpointQuery();
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = (pageSize);
 			query.es.PageNumber = (pageNumber);
 			
@@ -54,6 +56,8 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, EntitySpaces.DynamicQuery.esOrderByDirection direction)
 		{
 			PbxCallToEndpointQuery query = new PbxCallToEndpointQuery();
+			if (this.forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = (pageSize);
 			query.es.PageNumber = (pageNumber);
 			
