@@ -130,8 +130,10 @@ namespace BusinessObjects
 		{			
 			DateTime startTime = DateTime.UtcNow;
 			this.query = query;
-			// The collection takes its group from the query, which replaces any group forced on
-			// the collection earlier.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (forceDatabaseGroup > 0 && query.forceDatabaseGroup == 0)
+				query.ForceDataBaseGroup(forceDatabaseGroup);
 			this.forceDatabaseGroup = query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			bool retVal = Query.Load();
