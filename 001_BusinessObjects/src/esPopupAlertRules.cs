@@ -819,9 +819,10 @@ namespace BusinessObjects
         /// <returns>True if successful, false if not.</returns>
         public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem) 
         {
-            // This query is created in its own database group 0 on the read-only connection, and
-            // Load then resets the collection's forced group to 0.
+            // This query is forced into the collection's forced database group, if any, so Load
+            // keeps that group.
             PopupAlertRulesQuery query = new PopupAlertRulesQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
             
@@ -843,6 +844,7 @@ namespace BusinessObjects
         public virtual bool LoadPageBy(int pageSize, int pageNumber, String columnName, esOrderByDirection direction) 
         {
             PopupAlertRulesQuery query = new PopupAlertRulesQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
             
