@@ -22,8 +22,8 @@ namespace BusinessObjects
             this.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAccess.SessionData.SQL2,forceDatabaseGroup,"PositionLatLong","Constructor");
 		}
         /// <summary>
-        /// Zero means no forced group. Load copies this from the query it runs, so the last loaded
-        /// query decides the value.
+        /// Zero means no forced group. Load copies this from the query it runs when that query has
+        /// a group of its own; otherwise the query is given this group.
         /// </summary>
         internal int forceDatabaseGroup = 0;
         private PositionLatLongQuery query;
@@ -62,9 +62,8 @@ namespace BusinessObjects
 		/// <returns></returns>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// A fresh query is created without ForceDataBaseGroup, so Load resets
-			// forceDatabaseGroup to the query's value of 0 and a group forced on this collection
-			// is not carried into the load.
+			// A fresh query is created without ForceDataBaseGroup, so Load gives it the group
+			// forced on this collection.
 			PositionLatLongQuery query = new PositionLatLongQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -115,7 +114,7 @@ namespace BusinessObjects
             
 			DateTime startTime = DateTime.UtcNow;
 			
-			// Unlike the filtered counts below, this count copies the forced group onto its query.
+			// Like the filtered counts below, this count copies the forced group onto its query.
 			PositionLatLongQuery query = new PositionLatLongQuery();
 			query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
@@ -165,10 +164,10 @@ namespace BusinessObjects
 			#region InstrumentationDatabaseMethod
             
 			DateTime startTime = DateTime.UtcNow;
-			// This count runs on the query's own read-only connection and ignores
-			// forceDatabaseGroup. A count may therefore come from a different database than a load
-			// made through this collection.
+			// This count copies a forced group onto its query, so it uses the same database group
+			// as a load made through this collection.
 			PositionLatLongQuery query = new PositionLatLongQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdDevice.Equal(idDevice));
 			int count = (int)query.ExecuteScalar();
@@ -205,8 +204,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// The loader is chosen by the connection's SqlAccessType, which is read when the call is
-		/// made. Changing the connection name first can switch the path.
+		/// Either access type ends in the same dynamic query, as no stored procedure loads by
+		/// this column.
 		/// </summary>
 		public virtual bool LoadByIdDevice(long idDevice)
 		{
@@ -225,12 +224,7 @@ namespace BusinessObjects
 		
 		private bool LoadByIdDeviceStoredProcedure(long idDevice)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdDevice", idDevice);
-			// Every stored-procedure path passes spLoadByPrimaryKey with whichever parameters its
-			// filter has. Here that is only IdDevice, so the result depends on what that procedure
-			// accepts.
-			return this.Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdDeviceDynamic(idDevice);
 		}
 		
 
@@ -268,6 +262,7 @@ namespace BusinessObjects
             
 			DateTime startTime = DateTime.UtcNow;
 			PositionLatLongQuery query = new PositionLatLongQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			// The timestamp match is exact equality on the DateTime value, so a row differing by a
 			// fraction of a second is not counted.
@@ -330,11 +325,7 @@ namespace BusinessObjects
 		
 		private bool LoadByPositionDateTimeIdDeviceStoredProcedure(System.DateTime positionDateTime, long idDevice)
 		{
-			esParameters parms = new esParameters();
-			// Parameter names must match the procedure's parameter names.
-			parms.Add("PositionDateTime", positionDateTime);
-			parms.Add("IdDevice", idDevice);
-			return this.Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByPositionDateTimeIdDeviceDynamic(positionDateTime, idDevice);
 		}
 		
 
@@ -368,6 +359,7 @@ namespace BusinessObjects
             
 			DateTime startTime = DateTime.UtcNow;
 			PositionLatLongQuery query = new PositionLatLongQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdVehicle.Equal(idVehicle));
 			int count = (int)query.ExecuteScalar();
@@ -424,9 +416,7 @@ namespace BusinessObjects
 		
 		private bool LoadByIdVehicleStoredProcedure(long idVehicle)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdVehicle", idVehicle);
-			return this.Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdVehicleDynamic(idVehicle);
 		}
 		
 
@@ -460,6 +450,7 @@ namespace BusinessObjects
             
 			DateTime startTime = DateTime.UtcNow;
 			PositionLatLongQuery query = new PositionLatLongQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.PositionDateTime.Equal(positionDateTime));
 			int count = (int)query.ExecuteScalar();
@@ -515,9 +506,7 @@ namespace BusinessObjects
 		
 		private bool LoadByPositionDateTimeStoredProcedure(System.DateTime positionDateTime)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("PositionDateTime", positionDateTime);
-			return this.Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByPositionDateTimeDynamic(positionDateTime);
 		}
 		
 
@@ -551,6 +540,7 @@ namespace BusinessObjects
             
 			DateTime startTime = DateTime.UtcNow;
 			PositionLatLongQuery query = new PositionLatLongQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdGpsDevice.Equal(idGpsDevice));
 			int count = (int)query.ExecuteScalar();
@@ -606,9 +596,7 @@ namespace BusinessObjects
 		
 		private bool LoadByIdGpsDeviceStoredProcedure(long idGpsDevice)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdGpsDevice", idGpsDevice);
-			return this.Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdGpsDeviceDynamic(idGpsDevice);
 		}
 		
 
@@ -636,8 +624,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Every load goes through here. The query passed in becomes this collection's query and
-		/// takes over the forced group.
+		/// Every load goes through here. The query passed in becomes this collection's query; one
+		/// with no group of its own is first given the collection's forced group.
 		/// </summary>
 		public bool Load(PositionLatLongQuery query)
 		{
@@ -648,7 +636,10 @@ namespace BusinessObjects
 			// The query is stored before InitQuery and the Load call, so this.Query below returns
 			// this same object.
 			this.query = query;
-			// Copy the group from the query, overwriting any group set on the collection itself.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
 			forceDatabaseGroup = this.query.forceDatabaseGroup;
 			// InitQuery hooks up OnQueryLoaded and gives the query the collection's connection
 			// only if it has none. A query built by its constructor already names a read-only
