@@ -167,6 +167,7 @@ namespace BusinessObjects
 		    DateTime realQueryStartTime = DateTime.UtcNow;
 
 			PriceQuery query = new PriceQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup( forceDatabaseGroup );
 			// Set before ExecuteScalar so the filtered query returns a count rather than rows.
 			query.es.CountAll = true;
 
@@ -302,6 +303,7 @@ namespace BusinessObjects
 		    DateTime realQueryStartTime = DateTime.UtcNow;
 
 			PriceQuery query = new PriceQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup( forceDatabaseGroup );
 			query.es.CountAll = true;
 
 			// Build the where clause
@@ -424,6 +426,7 @@ namespace BusinessObjects
 		    DateTime realQueryStartTime = DateTime.UtcNow;
 
 			PriceQuery query = new PriceQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup( forceDatabaseGroup );
 			query.es.CountAll = true;
 
 			// Build the where clause
@@ -551,6 +554,7 @@ namespace BusinessObjects
 		    DateTime realQueryStartTime = DateTime.UtcNow;
 
 			PriceQuery query = new PriceQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup( forceDatabaseGroup );
 			query.es.CountAll = true;
 
 			// Build the where clause
@@ -679,6 +683,7 @@ namespace BusinessObjects
 		    DateTime realQueryStartTime = DateTime.UtcNow;
 
 			PriceQuery query = new PriceQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup( forceDatabaseGroup );
 			query.es.CountAll = true;
 
 			// Build the where clause
@@ -813,6 +818,7 @@ namespace BusinessObjects
 		    DateTime realQueryStartTime = DateTime.UtcNow;
 
 			PriceQuery query = new PriceQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup( forceDatabaseGroup );
 			query.es.CountAll = true;
 
 			// Build the where clause
@@ -942,6 +948,7 @@ namespace BusinessObjects
 		    DateTime realQueryStartTime = DateTime.UtcNow;
 
 			PriceQuery query = new PriceQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup( forceDatabaseGroup );
 			query.es.CountAll = true;
 
 			// Build the where clause
@@ -1074,6 +1081,7 @@ namespace BusinessObjects
 		    DateTime realQueryStartTime = DateTime.UtcNow;
 
 			PriceQuery query = new PriceQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup( forceDatabaseGroup );
 			query.es.CountAll = true;
 
 			// Build the where clause
@@ -1210,8 +1218,10 @@ namespace BusinessObjects
 			// instead of building an empty one.
 			this.query = query;
 
-			// The collection takes on the query's group, replacing any group set earlier by
-			// ForceDataBaseGroup.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
 			// Hooks up the load callback and connection before executing. Without this, the loaded
