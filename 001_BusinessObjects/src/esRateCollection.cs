@@ -111,6 +111,7 @@ namespace BusinessObjects
             #endif
 
             RateQuery query = new RateQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
 			query.Where(query.IdClient == idClient, query.RateStatus == rateStatus, query.RateType == rateType);
 
@@ -191,6 +192,7 @@ namespace BusinessObjects
             #if DEBUG
             DateTime dtDebugAfter = DateTime.UtcNow;
             Rate.LogDatabasePerformance(dtDebugBefore, dtDebugAfter, QueryTypes.Load, this.Count, this.Query.es.LastQuery);
+            #endif
             if (this.forceDatabaseGroup > 0)
             {
                 foreach (Rate entity in this)
@@ -198,7 +200,6 @@ namespace BusinessObjects
                     entity.ForceDataBaseGroup(this.forceDatabaseGroup);
                 }
             }
-            #endif
 
             return retVal;
 		}
