@@ -42,8 +42,7 @@ namespace BusinessObjects
 	
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// The page query does not copy forceDatabaseGroup. Load then takes the query's group,
-			// so paging resets a forced group.
+			// The page query does not copy forceDatabaseGroup; Load gives it the collection's group.
 			RateLevyQuery query = new RateLevyQuery();
 			query.es.PageSize =  pageSize;
 			query.es.PageNumber = pageNumber;
@@ -105,9 +104,11 @@ namespace BusinessObjects
 	    {
 			DateTime start = DateTime.UtcNow;
 			this.query = query;
-			// The collection adopts the query's group, replacing any value set earlier through
-			// ForceDataBaseGroup.
-			forceDatabaseGroup = query.forceDatabaseGroup;
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
+			forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			bool success = this.Query.Load();
 			DateTime stop = DateTime.UtcNow;
