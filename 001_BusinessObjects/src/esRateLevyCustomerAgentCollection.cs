@@ -85,8 +85,7 @@ namespace BusinessObjects
 		{
 			DateTime dtBefore = DateTime.UtcNow;
 			RateLevyCustomerAgentQuery query = new RateLevyCustomerAgentQuery();
-			// Unlike the paging loads, the count query is pinned to the collection's database
-			// group.
+			// The count query is pinned to the collection's database group.
 			query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
@@ -262,8 +261,12 @@ namespace BusinessObjects
         {
 			DateTime dtBefore = DateTime.UtcNow;
 			this.query = query;
-            // The group is taken from the query, so a query built without ForceDataBaseGroup
-            // resets the collection to group 0.
+            // The group is taken from the query, unless the query carries none and the
+            // collection has one forced, which is then passed to the query.
+            if (this.query.forceDatabaseGroup == 0 && this.forceDatabaseGroup > 0)
+            {
+                this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
+            }
             this.forceDatabaseGroup = this.query.forceDatabaseGroup;
             this.InitQuery(this.query);
             bool retVal = this.Query.Load();
