@@ -59,9 +59,11 @@ namespace BusinessObjects
 		/// <returns>bool - True if the record is found in the database, False if it is not found in the database.</returns>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// This query does not get forceDatabaseGroup, so paging always runs on the default
-			// read-only group.
+			// The query gets forceDatabaseGroup when one is set; otherwise paging runs on the
+			// default read-only group.
 			RateLevyRateQuery query = new RateLevyRateQuery();
+			if (forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// With no ordering given, the database chooses the row order, and that order may
@@ -84,6 +86,8 @@ namespace BusinessObjects
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			RateLevyRateQuery query = new RateLevyRateQuery();
+			if (forceDatabaseGroup > 0)
+				query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// Only an exact empty string skips ordering. A null columnName is still passed to
