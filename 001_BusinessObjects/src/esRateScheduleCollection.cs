@@ -26,6 +26,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem) 
 		{
 			RateScheduleQuery query = new RateScheduleQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -37,7 +38,7 @@ namespace BusinessObjects
 			}
 			
 			// The load goes through Load(RateScheduleQuery), so it is timed and picks up any
-			// forced group set on this new query. That group is always 0 here.
+			// forced group set on this new query. That group is the collection's forced group, if any.
 			return this.Load(query);
 		}
 
@@ -81,6 +82,7 @@ namespace BusinessObjects
 			RateScheduleQuery query = new RateScheduleQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// Only the empty string skips ordering. A null column name is not equal to
 			// String.Empty and is still passed to OrderBy.
 			if (columnName != String.Empty)
