@@ -121,6 +121,7 @@ namespace BusinessObjects
 		{
 			DateTime dtStart = DateTime.UtcNow;
 			RateServiceLevelQuery query = new RateServiceLevelQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdRateSchedule.Equal(idRateSchedule), query.RateServiceLevelStatus.Equal(rateServiceLevelStatus));
 			int count = (int)query.ExecuteScalar();
@@ -195,13 +196,15 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// This query becomes the collection's Query. The collection also takes its database group
-		/// from the query.
+		/// This query becomes the collection's Query. A query with no forced group first takes the
+		/// group set earlier on the collection; the collection then takes the query's group.
 		/// </summary>
 		public bool Load(RateServiceLevelQuery query)
 		{
 			DateTime dtStart = DateTime.UtcNow;
 			this.query = query;
+			if (forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(forceDatabaseGroup);
 			forceDatabaseGroup = this.query.forceDatabaseGroup;
 			InitQuery(this.query);
 			bool retVal = this.Query.Load();
