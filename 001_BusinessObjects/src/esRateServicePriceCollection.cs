@@ -160,9 +160,8 @@ namespace BusinessObjects
 		
 		virtual public bool LoadByRateServicePriceStatusIdRateServiceRouteRateServicePriceType(int rateServicePriceStatus, long idRateServiceRoute, int rateServicePriceType)
 		{
-			// The access type on the collection's connection decides between building dynamic SQL
-			// and calling the load-by-primary-key stored procedure. Both paths must filter on the
-			// same three columns.
+			// Either access type ends in the same dynamic query, as no stored procedure loads by
+			// these three columns.
 			if(this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByRateServicePriceStatusIdRateServiceRouteRateServicePriceTypeDynamic(rateServicePriceStatus, idRateServiceRoute, rateServicePriceType);
 			else
@@ -178,12 +177,7 @@ namespace BusinessObjects
 		
 		private bool LoadByRateServicePriceStatusIdRateServiceRouteRateServicePriceTypeStoredProcedure(int rateServicePriceStatus, long idRateServiceRoute, int rateServicePriceType)
 		{
-			esParameters parms = new esParameters();
-			// The parameter names must match the stored procedure's parameter names exactly.
-			parms.Add("RateServicePriceStatus",rateServicePriceStatus);
-			parms.Add("IdRateServiceRoute",idRateServiceRoute);
-			parms.Add("RateServicePriceType",rateServicePriceType);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByRateServicePriceStatusIdRateServiceRouteRateServicePriceTypeDynamic(rateServicePriceStatus, idRateServiceRoute, rateServicePriceType);
 		}
 		
 		#endregion
@@ -252,11 +246,9 @@ namespace BusinessObjects
 		
 		private bool LoadByIdRateServiceRouteStoredProcedure(long idRateServiceRoute)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdRateServiceRoute",idRateServiceRoute);
-			// This uses the same spLoadByPrimaryKey procedure as the three-key load, but passes
-			// only the route id.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// spLoadByPrimaryKey takes only the IdRateServicePrice key, so a load by the route id
+			// goes through the dynamic query.
+			return this.LoadByIdRateServiceRouteDynamic(idRateServiceRoute);
 		}
 		
 		#endregion
