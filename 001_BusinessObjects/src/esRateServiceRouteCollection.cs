@@ -11,15 +11,14 @@ namespace BusinessObjects
 {
 	/// <summary>
 	/// Base collection for RateServiceRoute rows. Each loader builds a fresh query, and Load adopts
-	/// that query and its database group, so the collection's connection follows whatever query was
-	/// loaded last.
+	/// that query and its database group; a query with no forced group first takes the collection's.
 	/// </summary>
 	[Serializable]
 	abstract public class esRateServiceRouteCollection : esEntityCollection<RateServiceRoute>
 	{	
 		/// <summary>
-		/// Zero means no forced group. Load copies this from the query it is given, and only values
-		/// above zero are pushed down to the loaded entities.
+		/// Zero means no forced group. Load passes this to a query with no forced group, then copies
+		/// the query's group back; only values above zero are pushed down to the loaded entities.
 		/// </summary>
 		internal int forceDatabaseGroup = 0;
 		private RateServiceRouteQuery query;
@@ -33,9 +32,8 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Changes the group for later work through this collection's own connection. The paging
-		/// and count loaders build new queries that keep group zero, and Load then overwrites this
-		/// field from that query.
+		/// Changes the group for later work through this collection's own connection. The count
+		/// methods pass it to their new queries, and Load passes it to a query with no forced group.
 		/// </summary>
 		public void ForceDataBaseGroup(int databaseGroupEnumVal)
 		{
@@ -132,8 +130,7 @@ namespace BusinessObjects
 			DateTime dtStart = DateTime.UtcNow;
 
 			RateServiceRouteQuery qry = new RateServiceRouteQuery();
-			// This is the only count method that passes the collection's group on to its query.
-			// The other counts run on the default group of a new query.
+			// The count query takes the collection's group, as the filtered counts do.
 			qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			qry.es.CountAll = true;
 			// With CountAll set, ExecuteScalar returns the row count, and the cast assumes it fits
@@ -190,6 +187,7 @@ namespace BusinessObjects
 			
 			qry.es.CountAll = true;
 			
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			qry.Where(qry.IdRateServiceType == idRateServiceType, qry.FromIdZone == fromIdZone, qry.ToIdZone == toIdZone);
 			
 			int count = (int)qry.ExecuteScalar();
@@ -249,8 +247,8 @@ namespace BusinessObjects
 		/// </returns>
 		public virtual bool LoadByIdRateServiceTypeFromIdZoneToIdZone(System.Int64 idRateServiceType, System.Int64 fromIdZone, System.Int64 toIdZone)
 		{
-			// Dynamic SQL builds a WHERE clause. Any other access type calls the table's
-			// load-by-primary-key procedure with the three values as named parameters.
+			// Either access type ends in the same dynamic query, as no stored procedure loads by
+			// these columns.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByIdRateServiceTypeFromIdZoneToIdZoneDynamic(idRateServiceType, fromIdZone, toIdZone);
 			else
@@ -268,10 +266,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdRateServiceTypeFromIdZoneToIdZoneStoredProcedure(System.Int64 idRateServiceType, System.Int64 fromIdZone, System.Int64 toIdZone)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdRateServiceType", idRateServiceType);			parms.Add("FromIdZone", fromIdZone);			parms.Add("ToIdZone", toIdZone);			
-			// The parameter names must match the stored procedure's parameter names exactly.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// These columns are not keys of the primary-key procedure, so the dynamic query is used.
+			return this.LoadByIdRateServiceTypeFromIdZoneToIdZoneDynamic(idRateServiceType, fromIdZone, toIdZone);
 		}
 		
 		/// <summary>
@@ -313,6 +309,7 @@ namespace BusinessObjects
 			
 			qry.es.CountAll = true;
 			
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			qry.Where(qry.IdClient == idClient, qry.IdRateServiceType == idRateServiceType, qry.RateServiceRouteStatus == rateServiceRouteStatus);
 			
 			int count = (int)qry.ExecuteScalar();
@@ -387,11 +384,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientIdRateServiceTypeRateServiceRouteStatusStoredProcedure(System.Int64 idClient, System.Int64 idRateServiceType, System.Int32 rateServiceRouteStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);			parms.Add("IdRateServiceType", idRateServiceType);			parms.Add("RateServiceRouteStatus", rateServiceRouteStatus);			
-			// This runs the same spLoadByPrimaryKey procedure, but with client, service type and
-			// status parameters. It relies on that procedure accepting these names.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// These columns are not keys of the primary-key procedure, so the dynamic query is used.
+			return this.LoadByIdClientIdRateServiceTypeRateServiceRouteStatusDynamic(idClient, idRateServiceType, rateServiceRouteStatus);
 		}
 		
 		/// <summary>
@@ -433,6 +427,7 @@ namespace BusinessObjects
 			
 			qry.es.CountAll = true;
 			
+			if (this.forceDatabaseGroup > 0) qry.ForceDataBaseGroup(this.forceDatabaseGroup);
 			qry.Where(qry.IdRateSchedule == idRateSchedule);
 			
 			int count = (int)qry.ExecuteScalar();
@@ -505,10 +500,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdRateScheduleStoredProcedure(System.Int64 idRateSchedule)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdRateSchedule", idRateSchedule);			
-			// The same procedure is called here with only IdRateSchedule.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// The schedule id is not a key of the primary-key procedure, so the dynamic query is used.
+			return this.LoadByIdRateScheduleDynamic(idRateSchedule);
 		}
 		
 		#endregion
@@ -550,12 +543,14 @@ namespace BusinessObjects
 			// to this load.
 			this.query = query;
 			
-			// The group is taken from the query even when it is zero, which clears any group set
-			// earlier with ForceDataBaseGroup.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			
 			// InitQuery leaves the connection alone if the query already has one. The query's own
-			// read-only connection therefore wins over the collection's connection.
+			// connection therefore wins over the collection's connection.
 			this.InitQuery(this.query);
 			bool loadResult = this.Query.Load();
 
