@@ -177,9 +177,8 @@ namespace BusinessObjects
 		/// <returns>Success</returns>
 		virtual public bool LoadByIdRateServiceRouteIdExtraChargeTypeRateServiceRouteExtraChargeStatus(long idRateServiceRoute, long idExtraChargeType, int rateServiceRouteExtraChargeStatus)
 		{
-			// The access type set on the connection chooses between a generated SELECT and a
-			// stored procedure call. The two paths must filter on the same columns to return the
-			// same rows.
+			// Either access type ends in the same generated SELECT, as no stored procedure loads by
+			// these columns.
 			if(this.es.Connection.SqlAccessType == EntitySpaces.Interfaces.esSqlAccessType.DynamicSQL)
 				return this.LoadByIdRateServiceRouteIdExtraChargeTypeRateServiceRouteExtraChargeStatusDynamic(idRateServiceRoute, idExtraChargeType, rateServiceRouteExtraChargeStatus);
             else
@@ -204,7 +203,7 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads a collection of RateServiceRouteExtraCharge objects from the database using a stored procedure and on success is returned for usage.
+		/// Loads a collection of RateServiceRouteExtraCharge objects for a stored-procedure connection through the dynamic query, as no procedure loads by these columns.
 		/// </summary>
         /// <param name="idRateServiceRoute">System.Int64.</param>
         /// <param name="idExtraChargeType">System.Int64.</param>
@@ -212,17 +211,7 @@ namespace BusinessObjects
 		/// <returns>Success</returns>
 		private bool LoadByIdRateServiceRouteIdExtraChargeTypeRateServiceRouteExtraChargeStatusStoredProcedure(long idRateServiceRoute, long idExtraChargeType, int rateServiceRouteExtraChargeStatus)
 		{
-			// The parameter names must match the procedure's parameter names exactly, or the call
-			// fails at run time.
-			esParameters parms = new esParameters();
-			
-			parms.Add("IdRateServiceRoute",idRateServiceRoute);
-
-			parms.Add("IdExtraChargeType",idExtraChargeType);
-
-			parms.Add("RateServiceRouteExtraChargeStatus",rateServiceRouteExtraChargeStatus);
-			
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdRateServiceRouteIdExtraChargeTypeRateServiceRouteExtraChargeStatusDynamic(idRateServiceRoute, idExtraChargeType, rateServiceRouteExtraChargeStatus);
 		}
 
 		/// <summary>
@@ -300,8 +289,7 @@ namespace BusinessObjects
 		/// <returns>Success</returns>
 		virtual public bool LoadByIdRateScheduleIdExtraChargeType(long idRateSchedule, long idExtraChargeType)
 		{
-			// The branch is the same as in the route-based load, so a change to one path must be
-			// mirrored in the other.
+			// As in the route-based load, either access type ends in the same generated SELECT.
 			if(this.es.Connection.SqlAccessType == EntitySpaces.Interfaces.esSqlAccessType.DynamicSQL)
 				return this.LoadByIdRateScheduleIdExtraChargeTypeDynamic(idRateSchedule, idExtraChargeType);
             else
@@ -324,20 +312,14 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads a collection of RateServiceRouteExtraCharge objects from the database using a stored procedure and on success is returned for usage.
+		/// Loads a collection of RateServiceRouteExtraCharge objects for a stored-procedure connection through the dynamic query, as no procedure loads by these columns.
 		/// </summary>
         /// <param name="idRateSchedule">System.Int64.</param>
         /// <param name="idExtraChargeType">System.Int64.</param>
 		/// <returns>Success</returns>
 		private bool LoadByIdRateScheduleIdExtraChargeTypeStoredProcedure(long idRateSchedule, long idExtraChargeType)
 		{
-			esParameters parms = new esParameters();
-			
-			parms.Add("IdRateSchedule",idRateSchedule);
-
-			parms.Add("IdExtraChargeType",idExtraChargeType);
-			
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdRateScheduleIdExtraChargeTypeDynamic(idRateSchedule, idExtraChargeType);
 		}
 
 		#endregion
