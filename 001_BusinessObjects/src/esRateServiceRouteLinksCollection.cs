@@ -176,9 +176,8 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Dynamic SQL builds a WHERE clause. Every other access type calls the primary-key stored
-		/// procedure with four named parameters, so that procedure must accept exactly these
-		/// parameter names.
+		/// Either access type ends in the same WHERE query, as no stored procedure loads by these
+		/// columns.
 		/// </summary>
 		public virtual bool LoadByIdClientRateServiceRouteLinkStatusFromIdZoneToIdZone(long idClient, int rateServiceRouteLinkStatus, long fromIdZone, long toIdZone)
 		{
@@ -196,18 +195,12 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Reuses spLoadByPrimaryKey, which is shown in the metadata as the primary-key loader. The
-		/// result depends on how that procedure treats IdClient, RateServiceRouteLinkStatus,
-		/// FromIdZone and ToIdZone.
+		/// The primary-key procedure does not take these parameters, so this lookup runs through
+		/// the dynamic query instead.
 		/// </summary>
 		private bool LoadByIdClientRateServiceRouteLinkStatusFromIdZoneToIdZoneStoredProcedure(long idClient, int rateServiceRouteLinkStatus, long fromIdZone, long toIdZone)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("RateServiceRouteLinkStatus", rateServiceRouteLinkStatus);
-			parms.Add("FromIdZone", fromIdZone);
-			parms.Add("ToIdZone", toIdZone);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdClientRateServiceRouteLinkStatusFromIdZoneToIdZoneDynamic(idClient, rateServiceRouteLinkStatus, fromIdZone, toIdZone);
 		}
 
 		#endregion
@@ -282,17 +275,12 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Sends the RateToUse parameter names to the same primary-key procedure as the other
-		/// lookup, so it must also accept these names.
+		/// The primary-key procedure does not take the RateToUse parameter names, so this lookup
+		/// runs through the dynamic query instead.
 		/// </summary>
 		private bool LoadByIdClientRateServiceRouteLinkStatusRateToUseFromIdZoneRateToUseToIdZoneStoredProcedure(long idClient, int rateServiceRouteLinkStatus, long rateToUseFromIdZone, long rateToUseToIdZone)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("RateServiceRouteLinkStatus", rateServiceRouteLinkStatus);
-			parms.Add("RateToUseFromIdZone", rateToUseFromIdZone);
-			parms.Add("RateToUseToIdZone", rateToUseToIdZone);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdClientRateServiceRouteLinkStatusRateToUseFromIdZoneRateToUseToIdZoneDynamic(idClient, rateServiceRouteLinkStatus, rateToUseFromIdZone, rateToUseToIdZone);
 		}
 
 		#endregion
