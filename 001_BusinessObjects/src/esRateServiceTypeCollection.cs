@@ -150,14 +150,15 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// This count does not forward forceDatabaseGroup to its query, so it runs on whatever
-		/// connection the query constructor picked.
+		/// This count forwards forceDatabaseGroup to its query, so it runs on the same group as
+		/// the collection's loads.
 		/// </summary>
 		public virtual Int32 GetRecordCountByIdRateScheduleIdRateServiceLevelRateServiceTypeStatus(long idRateSchedule, long idRateServiceLevel, int rateServiceTypeStatus)
 		{
 			DateTime dtStarted = System.DateTime.UtcNow;
 
 			RateServiceTypeQuery query = new RateServiceTypeQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 
 			query.es.CountAll = true;
 			query.Where(query.IdRateSchedule == idRateSchedule, query.IdRateServiceLevel == idRateServiceLevel, query.RateServiceTypeStatus == rateServiceTypeStatus);
@@ -254,8 +255,10 @@ namespace BusinessObjects
 			DateTime dtStarted = System.DateTime.UtcNow;
 
 			this.query = query;
-			// The collection takes on the query's group, so a query built with ForceDataBaseGroup
-			// decides the group for this collection from now on.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			InitQuery(this.query);
 			// Query now returns the query just stored, so this loads the caller's query, not a
