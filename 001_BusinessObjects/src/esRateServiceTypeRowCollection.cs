@@ -71,8 +71,7 @@ namespace BusinessObjects
         	DateTime start = DateTime.UtcNow;
 
 			RateServiceTypeRowQuery query = new RateServiceTypeRowQuery();
-			// This counts on the read-write connection of the collection's group, unlike the other
-			// count here, which stays on the read-only connection.
+			// This counts on the read-write connection of the collection's group.
 			query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
 
@@ -108,6 +107,7 @@ namespace BusinessObjects
         	DateTime start = DateTime.UtcNow;
 
 			RateServiceTypeRowQuery query = new RateServiceTypeRowQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
             // CountAll makes ExecuteScalar return the row count instead of rows.
             query.es.CountAll = true;
