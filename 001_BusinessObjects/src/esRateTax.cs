@@ -111,7 +111,7 @@ namespace BusinessObjects
 			parms.Add("IdRateTax", idRateTax);
 			// The stored-procedure path ignores forceDatabaseGroup and uses the entity's current
 			// connection name.
-			return this.Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
         }
 
 		#endregion
@@ -853,6 +853,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			RateTaxQuery query = new RateTaxQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -875,6 +876,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			RateTaxQuery query = new RateTaxQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
