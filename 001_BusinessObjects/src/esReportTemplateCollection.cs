@@ -71,9 +71,10 @@ namespace BusinessObjects
         /// <returns>A boolean true or false to signifying success or failure.</returns>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-		    // The page query is built fresh, so its database group is 0. Load then copies that 0
-		    // into this collection.
+		    // The page query is built fresh and given this collection's forced database group, if
+		    // any; Load then copies the query's group into this collection.
 		    ReportTemplateQuery query = new ReportTemplateQuery();
+		    if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -96,6 +97,7 @@ namespace BusinessObjects
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 		    ReportTemplateQuery query = new ReportTemplateQuery();
+		    if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
