@@ -45,8 +45,8 @@ namespace BusinessObjects
 
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem)
 		{
-			// Paged queries are built without the forced database group, so they run on the
-			// collection's own connection.
+			// Paged queries are built without the forced database group; Load gives them the
+			// collection's.
 			RouteTableQuery query = new RouteTableQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -94,7 +94,7 @@ namespace BusinessObjects
 		{
 			var s = DateTime.UtcNow;
 			RouteTableQuery query = new RouteTableQuery();
-            
+            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient.Equal(idClient), query.RouteTableStatus.Equal(routeTableStatus));
 			int recordCount = (int)query.ExecuteScalar();
@@ -165,8 +165,10 @@ namespace BusinessObjects
 		{
 			var s = DateTime.UtcNow;
 			this.query = query;
-			// The collection takes the query's group so the loaded rows can be tagged with it
-			// below.
+			// A query with no forced group first takes the group set earlier on the collection;
+			// the collection then takes the query's group, so the loaded rows can be tagged with it below.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+				this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 
 			this.InitQuery(this.query);
