@@ -63,6 +63,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
             RouteTableLinkQuery query = new RouteTableLinkQuery();
+            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 		    query.es.PageSize = pageSize;
 		    query.es.PageNumber = pageNumber;
 		    if (orderByItem.Length > 0)
@@ -75,6 +76,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
             RouteTableLinkQuery query = new RouteTableLinkQuery();
+            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 		    query.es.PageSize = pageSize;
 		    query.es.PageNumber = pageNumber;
 		    // Only an exact empty string skips ordering. Null is passed to OrderBy.
