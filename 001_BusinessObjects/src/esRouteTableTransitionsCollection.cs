@@ -175,9 +175,9 @@ namespace          BusinessObjects
 		public virtual int GetRecordCountByRouteTableTransitionStatusIdRouteTable(int routeTableTransitionStatus, System.Int64 idRouteTable)
 		{			
 		    DateTime start1 = DateTime.UtcNow;
-            // This query does not get the forced group, unlike GetRecordCount, so it counts in the
-            // group the query defaults to.
+            // Like GetRecordCount, this query uses this collection's forced group.
             RouteTableTransitionsQuery query = new RouteTableTransitionsQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
             query.es.CountAll = true;
             query.Where(query.RouteTableTransitionStatus == routeTableTransitionStatus, query.IdRouteTable == idRouteTable);
