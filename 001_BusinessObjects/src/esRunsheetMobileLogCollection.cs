@@ -208,16 +208,12 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Calls the primary-key stored procedure with client and user parameters, so this path
-		/// relies on how that procedure handles those names.
+		/// Loads by client and user through the dynamic query, as no stored procedure for these
+		/// columns is available.
 		/// </summary>
 		private bool LoadByIdClientIdUserStoredProcedure(System.Int64 idClient, System.Int64 idUser)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("IdUser", idUser);
-
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdClientIdUserDynamic(idClient, idUser);
 		}
 		#endregion
 		
