@@ -133,8 +133,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Picks dynamic SQL or a stored procedure from the connection's access type. Either way
-		/// the result says whether any row was loaded.
+		/// Either access type ends in the same dynamic query, as no stored procedure loads by
+		/// these columns. The result says whether any row was loaded.
 		/// </summary>
 		public virtual bool LoadByIdRunsheetRunsheetRowEnabled(long idRunsheet, Boolean runsheetRowEnabled)
 		{
@@ -160,12 +160,7 @@ namespace BusinessObjects
 
 		private bool LoadByIdRunsheetRunsheetRowEnabledStoredProcedure(long idRunsheet, Boolean runsheetRowEnabled)
 		{
-			esParameters parms = new esParameters();
-			// Parameters are matched by name, so these names must match the procedure's parameter
-			// names.
-			parms.Add("IdRunsheet",idRunsheet);
-			parms.Add("RunsheetRowEnabled",runsheetRowEnabled);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdRunsheetRunsheetRowEnabledDynamic(idRunsheet, runsheetRowEnabled);
 		}
 		
 		
@@ -234,9 +229,7 @@ namespace BusinessObjects
 
 		private bool LoadByIdConsignmentStoredProcedure(long idConsignment)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdConsignment",idConsignment);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdConsignmentDynamic(idConsignment);
 		}
 		
 		
