@@ -96,8 +96,7 @@ namespace BusinessObjects
       
 
 			SavedQueriesQuery query = new SavedQueriesQuery();
-			// Only this count honours the forced group. The filtered counts below use a new query
-			// without it.
+			// The count honours the forced group.
 			query.ForceDataBaseGroup(forceDatabaseGroup);			
 			query.es.CountAll = true;
 			// The cast assumes the scalar comes back as an int. A database returning a bigint
@@ -148,6 +147,7 @@ namespace BusinessObjects
       
 
 			SavedQueriesQuery query = new SavedQueriesQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient == idClient, query.SavedQueryName == savedQueryName, query.SavedQueryType == savedQueryType);
 			int rowCount = (int) query.ExecuteScalar();
@@ -241,6 +241,7 @@ namespace BusinessObjects
       
 
 			SavedQueriesQuery query = new SavedQueriesQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdUser == idUser, query.SavedQueryName == savedQueryName, query.SavedQueryType == savedQueryType);
 			int rowCount = (int) query.ExecuteScalar();
@@ -325,8 +326,10 @@ namespace BusinessObjects
         // ** BEGIN TEST PERFORMANCE
         
 			  this.query = query;
-			  // The collection adopts the group of the query. A query built without
-			  // ForceDataBaseGroup resets the collection's group to that query's value.
+			  // A query with no forced group first takes the group set earlier on the collection;
+			  // the collection then takes the query's group.
+			  if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0)
+			    this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			  this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			  InitQuery(this.query);
 
