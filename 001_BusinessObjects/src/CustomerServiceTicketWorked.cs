@@ -89,11 +89,11 @@ namespace BusinessObjects
 						CustomerServiceTicketWorked saveToAnotherTable = new CustomerServiceTicketWorked();
 						saveToAnotherTable.ForceDataBaseGroup(databaseGroup);
 						bool found = saveToAnotherTable.LoadByPrimaryKey(this.IdCustomerServiceTicketWorked);
-						// A missing row in group 0 is not recreated; that group is skipped.
-						if (!found && databaseGroup == 0)
-							continue;
 						if (!found)
 						{
+							// A missing row in group 0 is not recreated; that group is skipped.
+							if (databaseGroup == 0)
+								continue;
 							saveToAnotherTable = this.Clone<CustomerServiceTicketWorked>();
 							saveToAnotherTable.IdCustomerServiceTicketWorked = this.IdCustomerServiceTicketWorked;
 							// BackStop just incase we try to save an empty record to another table, which would cause a conflicting FK key

@@ -123,14 +123,12 @@ namespace BusinessObjects
 
                         // Group 0 never gets a forced insert. A row that loads is kept and
                         // receives the new values through Clone further down.
-                        var targetLoaded = entityTargetInsert.LoadByPrimaryKey(IdEventAction);
-
-                        // A row missing from group 0 is skipped.
-                        if (targetLoaded == false && databaseGroupNumber == 0)
-                            continue;
-
-                        if (targetLoaded == false)
+                        if (entityTargetInsert.LoadByPrimaryKey(IdEventAction) == false)
                         {
+                            // A row missing from group 0 is skipped.
+                            if (databaseGroupNumber == 0)
+                                continue;
+
                             //clone object by creating a new one and populate with the same exact identity column so that save will now be an INSERT instead of UPDATE
                             entityTargetInsert = this.Clone<EventAction>();
 

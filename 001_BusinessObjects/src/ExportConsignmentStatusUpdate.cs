@@ -116,10 +116,10 @@ namespace BusinessObjects
 						
 						// Group 0 never gets a new copy made here; if its copy cannot be loaded,
 						// that group is skipped.
-						if (!loadUpdateRule && i == 0)
-							continue;
 						if (!loadUpdateRule)
 						{
+							if (i == 0)
+								continue;
 							// Set the cloneExportConsignmentStatusUpdate to be saved and the defauls and current 
 							cloneExportConsignmentStatusUpdate = this.Clone<ExportConsignmentStatusUpdate>();
 							cloneExportConsignmentStatusUpdate.IdExportConsignmentStatusUpdates = this.IdExportConsignmentStatusUpdates;

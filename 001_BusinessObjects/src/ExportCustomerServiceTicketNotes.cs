@@ -116,10 +116,10 @@ namespace BusinessObjects
 						
 						// Group 0 never gets a new copy made here; an unloaded entity is
 						// skipped.
-						if (!loadUpdateRule && i == 0)
-							continue;
 						if (!loadUpdateRule)
 						{
+							if (i == 0)
+								continue;
 							// Set the cloneExportCustomerServiceTicketNotes to be saved and the defauls and current 
 							cloneExportCustomerServiceTicketNotes = this.Clone<ExportCustomerServiceTicketNotes>();
 							cloneExportCustomerServiceTicketNotes.IdExportCustomerServiceTicketNotes = this.IdExportCustomerServiceTicketNotes;

@@ -95,10 +95,10 @@ namespace BusinessObjects
                         entityNewCopy.ForceDataBaseGroup(groupNumber);
                         bool loadReturn = entityNewCopy.LoadByPrimaryKey(this.IdExportExtraCharge);
                         // A missing row in group 0 is not inserted; no copy is queued for it.
-                        if (!loadReturn && groupNumber == 0)
-                            continue;
                         if (!loadReturn)
                         {
+                            if (groupNumber == 0)
+                                continue;
                             entityNewCopy = this.Clone<ExportExtraCharge>();
                             entityNewCopy.IdExportExtraCharge = this.IdExportExtraCharge;
                             // Keeps the primary group's ID in the other database.

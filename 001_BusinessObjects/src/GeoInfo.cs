@@ -113,13 +113,10 @@ namespace BusinessObjects
                         // IdGeoInfo. Auto-increment is switched off so the explicit key is written
                         // instead of a new one. Group 0 is never given this insert; if the load
                         // failed there, no copy is queued.
-                        if (!loaded && dbNum == 0)
-                        {
-                            continue;
-                        }
-
                         if (!loaded)
                         {
+                            if (dbNum == 0)
+                                continue;
                             toDelete = Clone<GeoInfo>();
                             toDelete.IdGeoInfo = this.IdGeoInfo;
                             toDelete.Meta.Columns.FindByColumnName("IdGeoInfo").IsAutoIncrement = false;
