@@ -38,7 +38,7 @@ namespace BusinessObjects
         }
         /// <summary>
         /// Repoints the collection at the read-write SQL1 connection of the given group. Queries
-        /// created afterwards do not inherit this group until Load gives it to them.
+        /// created afterwards do not inherit this group; Load and the record counts give it to them.
         /// </summary>
         public void ForceDataBaseGroup(int databaseGroupEnumVal)
         {

@@ -642,7 +642,7 @@ namespace BusinessObjects
 				this.query.ForceDataBaseGroup(forceDatabaseGroup);
 			forceDatabaseGroup = this.query.forceDatabaseGroup;
 			// InitQuery hooks up OnQueryLoaded and gives the query the collection's connection
-			// only if it has none. A query built by its constructor already names a read-only
+			// only if it has none. A query built by its constructor already names its own
 			// connection, so that connection is kept.
 			InitQuery(this.query);
 			bool success = this.Query.Load();
