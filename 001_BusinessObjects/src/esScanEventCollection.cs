@@ -18,8 +18,8 @@ namespace BusinessObjects
 	abstract public class esScanEventCollection : esEntityCollection<ScanEvent>
 	{
 		/// <summary>
-		/// Zero means no pinned group. Load() overwrites this value with the group carried by
-		/// whichever query it is given.
+		/// Zero means no pinned group. Load() gives this group to a query that carries none, then
+		/// takes the group of the query it is given.
 		/// </summary>
 		internal int forceDatabaseGroup = 0;
 		private ScanEventQuery query;
@@ -134,13 +134,14 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// This count query is not given the pinned database group, so it runs on the connection
-		/// that the query resolves for itself.
+		/// This count query is given the pinned database group, so it reads from the same database
+		/// group as this collection.
 		/// </summary>
 		public virtual int GetRecordCountByScanDateIdClientScanTypeScanValue(System.DateTime scanDate, Int64 idClient, System.String scanType, System.String scanValue)
 		{
 			DateTime startTime = System.DateTime.UtcNow;
 			ScanEventQuery query = new ScanEventQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ScanDate.Equal(scanDate), query.IdClient.Equal(idClient), query.ScanType.Equal(scanType), query.ScanValue.Equal(scanValue));
 			int count = (int)query.ExecuteScalar();
@@ -219,6 +220,7 @@ namespace BusinessObjects
 		{
 			DateTime startTime = System.DateTime.UtcNow;
 			ScanEventQuery query = new ScanEventQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ScanEventCreatedDate.Equal(scanEventCreatedDate), query.ScanType.Equal(scanType), query.IdConsignment.Equal(idConsignment));
 			int count = (int)query.ExecuteScalar();
@@ -286,6 +288,7 @@ namespace BusinessObjects
 		{
 			DateTime startTime = System.DateTime.UtcNow;
 			ScanEventQuery query = new ScanEventQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ScanEventReplicateStatus.Equal(scanEventReplicateStatus));
 			int count = (int)query.ExecuteScalar();
@@ -352,6 +355,7 @@ namespace BusinessObjects
 		{
 			DateTime startTime = System.DateTime.UtcNow;
 			ScanEventQuery query = new ScanEventQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ScanDate.Equal(scanDate), query.IdClient.Equal(idClient), query.ScanType.Equal(scanType));
 			int count = (int)query.ExecuteScalar();
@@ -416,6 +420,7 @@ namespace BusinessObjects
 		{
 			DateTime startTime = System.DateTime.UtcNow;
 			ScanEventQuery query = new ScanEventQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdConsignment.Equal(idConsignment));
 			int count = (int)query.ExecuteScalar();
@@ -481,6 +486,7 @@ namespace BusinessObjects
 		{
 			DateTime startTime = System.DateTime.UtcNow;
 			ScanEventQuery query = new ScanEventQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdConsignment.Equal(idConsignment), query.ScanEventCreatedDate.Equal(scanEventCreatedDate));
 			int count = (int)query.ExecuteScalar();
@@ -544,6 +550,7 @@ namespace BusinessObjects
 		{
 			DateTime startTime = System.DateTime.UtcNow;
 			ScanEventQuery query = new ScanEventQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ScanDate.Equal(scanDate));
 			int count = (int)query.ExecuteScalar();
@@ -609,6 +616,7 @@ namespace BusinessObjects
 		{
 			DateTime startTime = System.DateTime.UtcNow;
 			ScanEventQuery query = new ScanEventQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ScanStatus.Equal(scanStatus));
 			int count = (int)query.ExecuteScalar();
@@ -675,6 +683,7 @@ namespace BusinessObjects
 		{
 			DateTime startTime = System.DateTime.UtcNow;
 			ScanEventQuery query = new ScanEventQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ScanDate.Equal(scanDate), query.ScanStatus.Equal(scanStatus), query.IdClient.Equal(idClient));
 			int count = (int)query.ExecuteScalar();
@@ -739,6 +748,7 @@ namespace BusinessObjects
 		{
 			DateTime startTime = System.DateTime.UtcNow;
 			ScanEventQuery query = new ScanEventQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdDevice.Equal(idDevice), query.ScanDate.Equal(scanDate), query.ScanValue.Equal(scanValue), query.IdClient.Equal(idClient), query.ScanType.Equal(scanType));
 			int count = (int)query.ExecuteScalar();
@@ -818,8 +828,9 @@ namespace BusinessObjects
 			// The query is stored before InitQuery and the load below, because Query.Load() reads
 			// it back through the property.
 			this.query = query;
-			// The query's group replaces the collection's group. A query carrying 0 therefore
-			// clears a group that was set earlier by ForceDataBaseGroup.
+			// A query carrying 0 takes the collection's group; any other group on the query
+			// replaces the collection's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			// Hooks the load callback and attaches the collection's connection unless the query
 			// already has its own.
