@@ -40,12 +40,13 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// The page query does not call ForceDataBaseGroup. Load therefore copies the query's
-		/// group, which is 0, over this collection's group.
+		/// The page query is given this collection's group, so Load keeps that group when it
+		/// copies the query's group over this collection's group.
 		/// </summary>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			ScanNameQuery query = new ScanNameQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -58,6 +59,7 @@ namespace BusinessObjects
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			ScanNameQuery query = new ScanNameQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
