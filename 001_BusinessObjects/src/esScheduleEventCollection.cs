@@ -167,6 +167,7 @@ namespace BusinessObjects
 			DateTime start = DateTime.UtcNow;
 
 			var query = new ScheduleEventQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// Without CountAll the scalar would be the first column of the first row, not a count.
 			query.es.CountAll = true;
 			query.Where(query.ScheduleEventStatus == scheduleEventStatus, query.ScheduleEventNextRunTime == scheduleEventNextRunTime);
