@@ -137,8 +137,9 @@ namespace BusinessObjects
 		{
 			var logNow = DateTime.UtcNow;
 			ScheduleEventTriggerDataQuery querySerializable = new ScheduleEventTriggerDataQuery();
-			// Unlike GetRecordCount, this method does not force the database group. The count
-			// therefore runs on the query's default read-only connection for group 0.
+			// A group forced on the collection is forced on the count too, so it counts in the
+			// same database as the loads.
+			if (forceDatabaseGroup > 0) querySerializable.ForceDataBaseGroup(forceDatabaseGroup);
 			querySerializable.es.CountAll =  true;
 			querySerializable.Where(
 					querySerializable.IdClient.Equal(idClient),
