@@ -394,7 +394,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Nullable<System.Int64> data = entity.IdSecurityControl;
+					System.Nullable<System.Int64> data = entity.GetSystemInt64("IdSecurityControl");
 					return (data == null ? String.Empty : Convert.ToString(data));
 				}
 				
@@ -411,7 +411,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Nullable<System.Int32> data = entity.SecurityControlType;
+					System.Nullable<System.Int32> data = entity.GetSystemInt32("SecurityControlType");
 					return (data == null ? String.Empty : Convert.ToString(data));
 				}
 				
