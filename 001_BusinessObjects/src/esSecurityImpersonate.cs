@@ -262,7 +262,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = entity.IdSecurityImpersonate;
+					System.Int64? data = entity.GetSystemInt64(SecurityImpersonateMetadata.ColumnNames.IdSecurityImpersonate);
 					return data == null ? System.String.Empty : System.Convert.ToString(data);
 				}
 				
