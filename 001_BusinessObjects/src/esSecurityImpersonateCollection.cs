@@ -51,11 +51,12 @@ namespace BusinessObjects
 		#region LoadPageBy Helper By PrimaryKey
 
 		/// <summary>
-		/// The new query has group 0, so Load clears any group forced earlier on this collection.
+		/// The new query takes the collection's group, so Load keeps any group forced earlier on this collection.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			SecurityImpersonateQuery q = new SecurityImpersonateQuery();
+			if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
 			q.es.PageSize = pageSize;
 			q.es.PageNumber = pageNumber;
 			// With no order items, page contents follow whatever order the database returns.
@@ -69,6 +70,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			SecurityImpersonateQuery q = new SecurityImpersonateQuery();
+			if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
 			q.es.PageSize = pageSize;
 			q.es.PageNumber = pageNumber;
 			// A null columnName is not String.Empty, so it is passed on to OrderBy.
