@@ -55,6 +55,7 @@ namespace BusinessObjects
         virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
         {
             SecurityRoleQuery query = new SecurityRoleQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
@@ -68,6 +69,7 @@ namespace BusinessObjects
         virtual public bool LoadPageBy(int pageSize, int pageNumber, System.String columnName, EntitySpaces.DynamicQuery.esOrderByDirection direction)
         {
             SecurityRoleQuery query = new SecurityRoleQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
