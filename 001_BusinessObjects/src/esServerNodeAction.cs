@@ -193,7 +193,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = entity.IdServerNodeAction;
+					System.Int64? data = entity.GetSystemInt64(ServerNodeActionMetadata.ColumnNames.IdServerNodeAction);
 					// A null value reads as an empty string, so an empty result does not tell a
 					// null apart from a missing value.
 					if (data == null) return String.Empty;
@@ -232,7 +232,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.DateTime? data = entity.ServerNodeActionDate;
+					System.DateTime? data = entity.GetSystemDateTime(ServerNodeActionMetadata.ColumnNames.ServerNodeActionDate);
 					if (data == null) return String.Empty;
 					return Convert.ToString(data);
 				}
