@@ -147,7 +147,7 @@ namespace BusinessObjects
 
 			this.query = query;
 		    
-		    this.forceDatabaseGroup = this.query.forceDatabaseGroup;
+		    this.ForceDataBaseGroup(this.query.forceDatabaseGroup);
 			this.InitQuery(this.query);
 			// Query returns the field just assigned, so this loads the caller's query rather than
 			// a new one.
