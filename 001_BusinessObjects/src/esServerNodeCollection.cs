@@ -40,12 +40,13 @@ namespace BusinessObjects
 		}
 
 	    /// <summary>
-	    /// These page queries do not get the collection's forced group; Load then takes the group
+	    /// These page queries get the collection's forced group, which Load then takes back
 	    /// from the query. An empty orderByItem array leaves the order to the database.
 	    /// </summary>
 	    public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem )
 	    {
 	        ServerNodeQuery query = new ServerNodeQuery();
+	        if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 	        query.es.PageSize = pageSize;
 	        query.es.PageNumber = pageNumber;
 	        if (orderByItem.Length != 0) 
@@ -55,6 +56,7 @@ namespace BusinessObjects
 	    public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, EntitySpaces.DynamicQuery.esOrderByDirection direction)
 	    {
 	        ServerNodeQuery query = new ServerNodeQuery();
+	        if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 	        query.es.PageSize = pageSize;
 	        query.es.PageNumber = pageNumber;
 	        
