@@ -44,12 +44,13 @@ namespace BusinessObjects
 		#endregion
 		
 		/// <summary>
-		/// Paging is set on a new query that is never given a forced group, so it runs on the
-		/// default read-only connection.
+		/// Paging is set on a new query that is given the collection's forced group, so it runs on
+		/// that group's connection.
 		/// </summary>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			ServicesQuery query = new ServicesQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -62,6 +63,7 @@ namespace BusinessObjects
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			ServicesQuery query = new ServicesQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
