@@ -44,6 +44,7 @@ namespace BusinessObjects
         public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
         {
             ServicesLogQuery pageQuery = new ServicesLogQuery();
+            if (forceDatabaseGroup > 0) pageQuery.ForceDataBaseGroup(forceDatabaseGroup);
             pageQuery.es.PageSize = pageSize;
             pageQuery.es.PageNumber = pageNumber;
             // With no order items, the page is requested with no ORDER BY from this method.
@@ -57,6 +58,7 @@ namespace BusinessObjects
         public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
         {
             ServicesLogQuery pageQuery = new ServicesLogQuery();
+            if (forceDatabaseGroup > 0) pageQuery.ForceDataBaseGroup(forceDatabaseGroup);
             pageQuery.es.PageSize = pageSize;
             pageQuery.es.PageNumber = pageNumber;
             // An empty column name means the page is loaded with no explicit ordering.
@@ -88,6 +90,7 @@ namespace BusinessObjects
         public virtual bool LoadPageByServicesLogCreatedDateTime(DateTime servicesLogCreatedDateTime, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
         {
             ServicesLogQuery pageQuery = new ServicesLogQuery();
+            if (forceDatabaseGroup > 0) pageQuery.ForceDataBaseGroup(forceDatabaseGroup);
             pageQuery.es.PageSize = pageSize;
             pageQuery.es.PageNumber = pageNumber;
             if (orderByItem.Length != 0)
@@ -105,6 +108,7 @@ namespace BusinessObjects
             DateTime startTime = DateTime.UtcNow;
 
             ServicesLogQuery countQuery = new ServicesLogQuery();
+            if (forceDatabaseGroup > 0) countQuery.ForceDataBaseGroup(forceDatabaseGroup);
             countQuery.es.CountAll = true;
             countQuery.Where(countQuery.ServicesLogCreatedDateTime.Equal(servicesLogCreatedDateTime));
             int count = (int)countQuery.ExecuteScalar();
@@ -118,6 +122,7 @@ namespace BusinessObjects
         public virtual bool LoadPageByServicesLogCreatedDateTime(DateTime servicesLogCreatedDateTime, int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
         {
             ServicesLogQuery pageQuery = new ServicesLogQuery();
+            if (forceDatabaseGroup > 0) pageQuery.ForceDataBaseGroup(forceDatabaseGroup);
             pageQuery.es.PageSize = pageSize;
             pageQuery.es.PageNumber = pageNumber;
             if (columnName != string.Empty)
@@ -142,6 +147,7 @@ namespace BusinessObjects
         private bool LoadByServicesLogCreatedDateTimeDynamic(DateTime servicesLogCreatedDateTime)
         {
             ServicesLogQuery loadQuery = new ServicesLogQuery();
+            if (forceDatabaseGroup > 0) loadQuery.ForceDataBaseGroup(forceDatabaseGroup);
             // The == operator on an esQueryItem builds a WHERE condition, not a bool comparison.
             loadQuery.Where(loadQuery.ServicesLogCreatedDateTime == servicesLogCreatedDateTime);
             return this.Load(loadQuery);
@@ -174,8 +180,8 @@ namespace BusinessObjects
             DateTime startTime = DateTime.UtcNow;
 
             // The collection takes on the passed query's forced group, replacing its own. The new
-            // queries built by the LoadPageBy methods carry group 0, so loading through them
-            // resets this collection to group 0.
+            // queries built by the LoadPageBy methods carry this collection's group, so loading
+            // through them keeps it.
             this.query = query;
             forceDatabaseGroup = this.query.forceDatabaseGroup;
             // This must run before Query.Load(). It wires OnQueryLoaded, which fills this
