@@ -697,15 +697,11 @@ namespace BusinessObjects
 		#region LoadByIdServices - LoadsByIdServices Stored Procedure
 
 		/// <summary>
-		/// Passes IdServices to the procedure named in spLoadByPrimaryKey, so the result depends on
-		/// what that procedure does with the parameter.
+		/// No procedure loads by IdServices, so the same filtered query as the dynamic path is run.
 		/// </summary>
 		private bool LoadByIdServicesStoredProcedure(System.Int64 idServices)
 		{
-			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-			parms.Add("IdServices",idServices);
-					
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return LoadByIdServicesDynamic(idServices);
 		}
 		#endregion
 								
