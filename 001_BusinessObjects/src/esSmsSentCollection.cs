@@ -223,8 +223,7 @@ namespace BusinessObjects
 		/// <returns>True if the query succeeded.</returns>
 		public virtual bool LoadByIdClientSmsSentPhoneSmsSentCreatedDateSmsSentBodyCrc(long idClient, string smsSentPhone, System.DateTime smsSentCreatedDate, string smsSentBodyCrc)
 		{
-			// The access type set on the connection decides the path: DynamicSQL builds a WHERE
-			// clause, and anything else calls the stored procedure.
+			// Both paths build the same WHERE clause; no procedure loads by these columns.
 			if(this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByIdClientSmsSentPhoneSmsSentCreatedDateSmsSentBodyCrcDynamic(idClient, smsSentPhone, smsSentCreatedDate, smsSentBodyCrc);
 			else
@@ -251,7 +250,7 @@ namespace BusinessObjects
 
 		/// <summary>
 		/// Used internally. It is called according to the settings of the esDataProvider.
-		/// The table will use a Stored Procedure to query itself and will raise an exception if none is found.
+		/// No procedure loads by these columns, so the same filtered query as the dynamic path is run.
 		/// </summary>
 		/// <param name="idClient">.</param>
 		/// <param name="smsSentPhone">.</param>
@@ -260,15 +259,7 @@ namespace BusinessObjects
 		/// <returns>True if the query succeeded.</returns>
 		private bool LoadByIdClientSmsSentPhoneSmsSentCreatedDateSmsSentBodyCrcStoredProcedure(long idClient, string smsSentPhone, System.DateTime smsSentCreatedDate, string smsSentBodyCrc)
 		{
-			// The parameter names must match the stored procedure's parameters exactly.
-			esParameters parms = new esParameters();			
-			parms.Add("IdClient", idClient);
-			parms.Add("SmsSentPhone", smsSentPhone);
-			parms.Add("SmsSentCreatedDate", smsSentCreatedDate);
-			parms.Add("SmsSentBodyCrc", smsSentBodyCrc);
-			// The same spLoadByPrimaryKey is used here and for the provider-id lookup, so the
-			// procedure only gets the parameters it is given.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadByIdClientSmsSentPhoneSmsSentCreatedDateSmsSentBodyCrcDynamic(idClient, smsSentPhone, smsSentCreatedDate, smsSentBodyCrc);
 		}
 		
 		/// <summary>
@@ -372,15 +363,13 @@ namespace BusinessObjects
 
 		/// <summary>
 		/// Used internally. It is called according to the settings of the esDataProvider.
-		/// The table will use a Stored Procedure to query itself and will raise an exception if none is found.
+		/// No procedure loads by SmsProviderId, so the same filtered query as the dynamic path is run.
 		/// </summary>
 		/// <param name="smsProviderId">.</param>
 		/// <returns>True if the query succeeded.</returns>
 		private bool LoadBySmsProviderIdStoredProcedure(string smsProviderId)
 		{
-			esParameters parms = new esParameters();			
-			parms.Add("SmsProviderId", smsProviderId);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			return this.LoadBySmsProviderIdDynamic(smsProviderId);
 		}
 
 
