@@ -865,9 +865,10 @@ base.es.Connection.Name = DataAccess.SessionData.Instance.GetSqlConnName(DataAcc
 		public virtual int GetRecordCountByStatusChangePKStatusChangeTable(System.Int64 statusChangePK,System.String statusChangeTable)
 		{
 			var start = DateTime.UtcNow;
-			// No group is forced here, so the count uses the query's default read-only connection
-			// even when the collection has a forced group.
+			// A group forced on the collection is forced on the count query too; without one the
+			// count uses the query's default read-only connection.
 			StatusChangesQuery query = new StatusChangesQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.StatusChangePK == statusChangePK, query.StatusChangeTable == statusChangeTable);
 			int count = (int)query.ExecuteScalar ();
