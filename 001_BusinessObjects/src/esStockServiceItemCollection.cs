@@ -33,8 +33,8 @@ namespace BusinessObjects
 
 		/// <summary>
 		/// Renames this collection's connection for the given group. Queries built later by the
-		/// LoadPage and LoadBy methods do not inherit this value, because each makes its own new
-		/// query.
+		/// LoadPage and LoadBy methods take this value when loaded, unless they carry their own
+		/// group.
 		/// </summary>
 		public void ForceDataBaseGroup(int databaseGroupEnumVal) 
 		{ 
@@ -384,10 +384,11 @@ namespace BusinessObjects
 		{	
 		    System.DateTime dtStart = System.DateTime.UtcNow;
 			// The passed query replaces the cached one, and its forced group overwrites the
-			// collection's group. A group set earlier through ForceDataBaseGroup is lost if the
-			// query carries 0.
+			// collection's group. A query carrying 0 takes the group set earlier through
+			// ForceDataBaseGroup.
 			this.query = query;
-			this.forceDatabaseGroup = query.forceDatabaseGroup;
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
+			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			// Loads through this.Query, which is now the query just assigned, so this.Count below
 			// reflects the rows it returned.
