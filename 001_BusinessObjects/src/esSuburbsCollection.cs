@@ -167,8 +167,8 @@ namespace BusinessObjects
 		#endregion
     #region LoadBySuburbIdCountry
     /// <summary>
-    /// Chooses how to load from the connection's access type. Only DynamicSQL builds a query here;
-    /// any other value goes through the stored-procedure path.
+    /// Chooses how to load from the connection's access type. No procedure loads by these columns,
+    /// so the stored-procedure path runs the same filtered query.
     /// </summary>
     virtual public bool LoadBySuburbIdCountry(System.String suburb, System.Int64 idCountry)
     {
@@ -187,12 +187,7 @@ namespace BusinessObjects
 
     private bool LoadBySuburbIdCountryStoredProcedure(System.String suburb, System.Int64 idCountry)
     {
-        esParameters esParams = new esParameters();
-        esParams.Add("Suburb",suburb);
-        esParams.Add("IdCountry",idCountry);
-        // Passes the parameters by name, so the procedure named by spLoadByPrimaryKey must accept
-        // parameters with these names.
-        return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, esParams);
+        return LoadBySuburbIdCountryDynamic(suburb, idCountry);
     }
     #endregion
     #region LoadPageByPostcodeIdCountry
@@ -259,10 +254,7 @@ namespace BusinessObjects
 
     private bool LoadByPostcodeIdCountryStoredProcedure(System.String postcode, System.Int64 idCountry)
     {
-        esParameters esParams = new esParameters();
-        esParams.Add("Postcode",postcode);
-        esParams.Add("IdCountry",idCountry);
-        return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, esParams);
+        return LoadByPostcodeIdCountryDynamic(postcode, idCountry);
     }
     #endregion
     #region LoadPageByIdCountry
@@ -328,9 +320,7 @@ namespace BusinessObjects
 
     private bool LoadByIdCountryStoredProcedure(System.Int64 idCountry)
     {
-        esParameters esParams = new esParameters();
-        esParams.Add("IdCountry",idCountry);
-        return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, esParams);
+        return LoadByIdCountryDynamic(idCountry);
     }
     #endregion
     
