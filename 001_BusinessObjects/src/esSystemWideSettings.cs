@@ -114,14 +114,14 @@ namespace BusinessObjects
 		}	
 
 		/// <summary>
-		/// This runs the procedure name from the provider metadata as Text, with the key bound to
-		/// the IdSystemWideSettings parameter.
+		/// This runs the procedure name from the provider metadata as a stored procedure, with the
+		/// key bound to the IdSystemWideSettings parameter.
 		/// </summary>
 		private bool LoadByPrimaryKeyStoredProcedure(long idSystemWideSettings)
 		{
 			esParameters parms = new esParameters();
 			parms.Add("IdSystemWideSettings", idSystemWideSettings);
-			return base.Load(esQueryType.Text, this.es.spLoadByPrimaryKey, parms);
+			return base.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
 		}
 
 		public override void SetProperties(IDictionary values)
