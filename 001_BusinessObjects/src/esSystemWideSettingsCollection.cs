@@ -122,8 +122,9 @@ namespace BusinessObjects
 			DateTime tStart = DateTime.UtcNow;
 			this.query = query;
 
-			// The collection takes over the query's forced group, so the rows loaded below can be
-			// re-routed.
+			// A query without a group takes the collection's group; the collection then takes over
+			// the query's group, so the rows loaded below can be re-routed.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 
 			this.InitQuery(this.query);
