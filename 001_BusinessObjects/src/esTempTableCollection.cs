@@ -114,6 +114,7 @@ namespace BusinessObjects
 			TempTableQuery query = new TempTableQuery();
 			// The count is filtered by user and group, so it matches the rows that
 			// LoadPageByTempTableIdUserTempTableGroup pages through.
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
 				query.Where(
