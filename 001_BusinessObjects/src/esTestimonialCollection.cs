@@ -59,9 +59,9 @@ namespace BusinessObjects
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem)
 		{
-			// ForceDataBaseGroup is not called on this query, so it keeps group 0 and the
-			// read-only connection no matter what group the collection has.
+			// The query takes the collection's group, so it uses the same connection.
 			TestimonialQuery query = new TestimonialQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -79,6 +79,7 @@ namespace BusinessObjects
 			EntitySpaces.DynamicQuery.esOrderByDirection direction)
 		{
 			TestimonialQuery query = new TestimonialQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -118,6 +119,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageByClientTestimonialActive(System.Boolean clientTestimonialActive, int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem)
 		{
 			TestimonialQuery query = new TestimonialQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -137,6 +139,7 @@ namespace BusinessObjects
 			DateTime start = DateTime.UtcNow;
 			
 			TestimonialQuery query = new TestimonialQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.ClientTestimonialActive.Equal(clientTestimonialActive));
 			int count = (int)query.ExecuteScalar();
@@ -155,6 +158,7 @@ namespace BusinessObjects
 			EntitySpaces.DynamicQuery.esOrderByDirection direction)
 		{
 			TestimonialQuery query = new TestimonialQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -185,9 +189,10 @@ namespace BusinessObjects
 		
 		private bool LoadByClientTestimonialActiveDynamic(System.Boolean clientTestimonialActive)
 		{
-			// The new query keeps group 0 and the read-only connection, and Load later copies that
+			// The new query takes the collection's group, and Load later copies that
 			// group onto the collection.
 			TestimonialQuery query = new TestimonialQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			query.Where(query.ClientTestimonialActive == clientTestimonialActive);
 			return this.Load(query);
