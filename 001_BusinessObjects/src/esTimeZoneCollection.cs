@@ -63,9 +63,9 @@ namespace BusinessObjects
 		/// <returns>True if the TimeZone objects are successfully retrieved otherwise False.</returns>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// Each call builds a fresh query, which runs on the query's default read-only
-			// connection.
+			// Each call builds a fresh query, which runs in the collection's database group.
 			TimeZoneQuery q = new TimeZoneQuery();
+			if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			q.es.PageSize = pageSize;
 			q.es.PageNumber = pageNumber;
@@ -88,6 +88,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			TimeZoneQuery q = new TimeZoneQuery();
+			if (this.forceDatabaseGroup > 0) q.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			q.es.PageSize = pageSize;
 			q.es.PageNumber = pageNumber;
