@@ -318,7 +318,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = entity.IdTrace;
+					System.Int64? data = entity.GetSystemInt64(TraceMetadata.ColumnNames.IdTrace);
 
 					if (data == null)
 						return System.String.Empty;
@@ -339,7 +339,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.DateTime? data = entity.TraceCreatedDateTime;
+					System.DateTime? data = entity.GetSystemDateTime(TraceMetadata.ColumnNames.TraceCreatedDateTime);
 
 					if (data == null)
 						return System.String.Empty;
