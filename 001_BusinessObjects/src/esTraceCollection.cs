@@ -147,8 +147,7 @@ namespace BusinessObjects
 		#region LoadByTraceCreatedDateTime
 		virtual public bool LoadByTraceCreatedDateTime(System.DateTime traceCreatedDateTime)
 		{
-			// The collection's connection setting decides between a dynamic query and the stored
-			// procedure.
+			// The collection's connection setting picks the path; both run the same filtered query.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return LoadByTraceCreatedDateTimeDynamic(traceCreatedDateTime);
 			else
@@ -164,11 +163,9 @@ namespace BusinessObjects
 
         private bool LoadByTraceCreatedDateTimeStoredProcedure(System.DateTime traceCreatedDateTime)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("TraceCreatedDateTime",traceCreatedDateTime);
-			// The stored-procedure path uses the primary-key procedure with a TraceCreatedDateTime
-			// parameter, so it can return different rows from the dynamic path.
-			return Load( esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure filters by TraceCreatedDateTime, so this path runs the same filtered
+			// query as the dynamic path.
+			return LoadByTraceCreatedDateTimeDynamic(traceCreatedDateTime);
 		}
 		#endregion
 		
