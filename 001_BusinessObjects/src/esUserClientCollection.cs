@@ -136,6 +136,7 @@ namespace BusinessObjects
 		{	
 			DateTime dtDbStart = DateTime.UtcNow;
 			UserClientQuery query = new UserClientQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			query.es.CountAll = true;
 			query.Where(query.IdClient.Equal(idClient));
@@ -218,6 +219,7 @@ namespace BusinessObjects
 		{	
 			DateTime dtDbStart = DateTime.UtcNow;
 			UserClientQuery query = new UserClientQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			query.es.CountAll = true;
 			query.Where(query.IdClient.Equal(idClient), 
@@ -309,6 +311,7 @@ return count;
 		{	
 			DateTime dtDbStart = DateTime.UtcNow;
 			UserClientQuery query = new UserClientQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			query.es.CountAll = true;
 			query.Where(query.IdClient.Equal(idClient), 
@@ -395,6 +398,7 @@ return count;
 		{	
 			DateTime dtDbStart = DateTime.UtcNow;
 			UserClientQuery query = new UserClientQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			query.es.CountAll = true;
 			query.Where(query.IdClient.Equal(idClient), 
