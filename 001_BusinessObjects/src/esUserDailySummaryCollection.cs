@@ -146,9 +146,10 @@ namespace BusinessObjects
         {
             DateTime queryStart = DateTime.UtcNow;
             UserDailySummaryQuery query = new UserDailySummaryQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.CountAll = true;
-            // This query never has a forced group applied, so it uses the default connection
-            // choice of the query constructor.
+            // This query takes the collection's forced group, so it reads from the same
+            // database group as the collection's loads.
             query.Where(query.IdUser.Equal(idUser), query.UserLastActivityTime.Equal(userLastActivityTime), query.IdClient.Equal(idClient));
             Int32 recordCount = (Int32)query.ExecuteScalar();
             DateTime queryEnd = DateTime.UtcNow;
