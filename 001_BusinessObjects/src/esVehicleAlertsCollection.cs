@@ -129,9 +129,10 @@ namespace BusinessObjects
 		{
 			DateTime e = DateTime.UtcNow;
 			this.query = query;
-			// The collection takes the group forced on the query, so the loaded rows and any later
-			// count use the same group.
-			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
+			// A query without a group takes the collection's group; the collection then takes the
+			// query's group, so the loaded rows and any later count use the same group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
+			this.ForceDataBaseGroup(this.query.forceDatabaseGroup);
 			this.InitQuery(this.query);
 
 			bool result = this.Query.Load();
