@@ -56,9 +56,9 @@ namespace BusinessObjects
 		/// <param name="pageNumber">The page to load</param>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// The new query keeps its read-only default connection and database group 0, whatever
-			// group this collection was forced to.
+			// The new query is moved to the database group this collection was forced to.
 			VehicleFileLinksQuery query = new VehicleFileLinksQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			query.es.PageSize = pageSize;
 			// Page number 0 loads every row.
@@ -80,6 +80,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, String columnName, esOrderByDirection direction)
 		{
 			VehicleFileLinksQuery query = new VehicleFileLinksQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
 
