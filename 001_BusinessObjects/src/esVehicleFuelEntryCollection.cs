@@ -50,7 +50,8 @@ namespace BusinessObjects
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			VehicleFuelEntryQuery query = new VehicleFuelEntryQuery();
-			// These page queries are not given the collection's group, and Load then copies the
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
+			// These page queries are given the collection's group, and Load then copies the
 			// query's group back onto the collection.
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -66,6 +67,7 @@ namespace BusinessObjects
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, String columnName, esOrderByDirection direction)
 		{
 			VehicleFuelEntryQuery query = new VehicleFuelEntryQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
