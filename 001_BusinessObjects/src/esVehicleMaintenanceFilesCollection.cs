@@ -57,12 +57,13 @@ namespace BusinessObjects
 		#region LoadPageBy - Same properties sent as params
 		
 		/// <summary>
-		/// These pages use a new query with group 0 and the read-only default connection. The
-		/// collection's own forceDatabaseGroup is not passed on, and Load then resets it to 0.
+		/// These pages use a new query that takes the collection's forced group, if any, so Load
+		/// keeps it; without one the query stays on the read-only default connection.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			VehicleMaintenanceFilesQuery query = new VehicleMaintenanceFilesQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			((esDynamicQuerySerializable)query).es.PageSize = pageSize;
 			((esDynamicQuerySerializable)query).es.PageNumber = pageNumber;
 	
@@ -80,6 +81,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			VehicleMaintenanceFilesQuery query = new VehicleMaintenanceFilesQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			((esDynamicQuerySerializable)query).es.PageSize = pageSize;
 			((esDynamicQuerySerializable)query).es.PageNumber = pageNumber;
 
