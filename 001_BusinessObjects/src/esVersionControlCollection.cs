@@ -32,14 +32,15 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// PageNumber and PageSize go straight to the query. This overload does not set a database
-		/// group, so the collection's current group is reset to 0 on load.
+		/// PageNumber and PageSize go straight to the query. This overload passes the collection's
+		/// forced group, if any, to the query, so the current group is kept on load.
 		/// </summary>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
 			VersionControlQuery query = new VersionControlQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			if (orderByItem.Length > 0)
 				query.OrderBy(orderByItem);
@@ -52,6 +53,7 @@ namespace BusinessObjects
 			VersionControlQuery query = new VersionControlQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 
 			// An empty columnName means no ordering. A null columnName still calls OrderBy.
 			if (columnName != String.Empty)
