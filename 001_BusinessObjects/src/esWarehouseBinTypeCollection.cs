@@ -33,9 +33,10 @@ namespace BusinessObjects
 
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem[] orderByItem)
 		{
-			// Paged queries are created without ForceDataBaseGroup, so Load resets the
-			// collection's group to the query's default.
+			// Paged queries carry the collection's forced group, if any, so Load keeps the
+			// collection's group.
 			WarehouseBinTypeQuery query = new WarehouseBinTypeQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// An empty params array leaves the order to the database, and paging without an order
@@ -48,6 +49,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, string columnName, EntitySpaces.DynamicQuery.esOrderByDirection direction)
 		{
 			WarehouseBinTypeQuery query = new WarehouseBinTypeQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// Only an exactly empty name skips ordering; a null columnName is passed to OrderBy as
