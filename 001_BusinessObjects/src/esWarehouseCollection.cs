@@ -67,12 +67,13 @@ namespace BusinessObjects
 
 		
 		/// <summary>
-		/// Builds a fresh query, so the collection's forced database group is not carried into it.
+		/// Builds a fresh query and gives it the collection's forced database group, if any.
 		/// An empty orderByItem array leaves the page order to the database.
 		/// </summary>
 		public virtual bool LoadPageBy(System.Int32 pageSize, System.Int32 pageNumber, params esOrderByItem[] orderByItem)
 		{
 			WarehouseQuery query = new WarehouseQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -87,6 +88,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(System.Int32 pageSize,System.Int32 pageNumber, String columnName, esOrderByDirection direction)
 		{
 			WarehouseQuery query = new WarehouseQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -138,6 +140,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageByIdClientWarehouseStatus(System.Int64 idClient, System.Int32 warehouseStatus, System.Int32 pageSize, System.Int32 pageNumber, params esOrderByItem[] orderByItem)
 		{
 			WarehouseQuery query = new WarehouseQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -152,13 +155,14 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// This count does not apply forceDatabaseGroup, so it always runs on the query's default
-		/// read-only connection.
+		/// Like GetRecordCount, this count runs on a new query that is given this collection's
+		/// forced group, if any.
 		/// </summary>
 		public virtual int GetRecordCountByIdClientWarehouseStatus(System.Int64 idClient, System.Int32 warehouseStatus)
 		{
 			DateTime executeTime = DateTime.UtcNow;
 			WarehouseQuery query = new WarehouseQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient.Equal(idClient), query.WarehouseStatus.Equal(warehouseStatus));
 			
@@ -178,6 +182,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageByIdClientWarehouseStatus(System.Int64 idClient, System.Int32 warehouseStatus, System.Int32 pageSize,System.Int32 pageNumber, String columnName, esOrderByDirection direction)
 		{
 			WarehouseQuery query = new WarehouseQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -301,6 +306,7 @@ namespace BusinessObjects
 		private bool LoadByIdClientWarehouseStatusDynamic(System.Int64 idClient, System.Int32 warehouseStatus)
 		{
 			WarehouseQuery query = new WarehouseQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			// The == operators build the same equality conditions as Equal() in the paging
 			// methods.
 			query.Where(query.IdClient == idClient, query.WarehouseStatus == warehouseStatus);
@@ -328,6 +334,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageByIdClientWarehouseStatusIdVehicle(System.Int64 idClient, System.Int32 warehouseStatus, System.Int64 idVehicle, System.Int32 pageSize, System.Int32 pageNumber, params esOrderByItem[] orderByItem)
 		{
 			WarehouseQuery query = new WarehouseQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -342,12 +349,14 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Like the other filtered counts, this one ignores forceDatabaseGroup.
+		/// Like GetRecordCount, this count runs on a new query that is given this collection's
+		/// forced group, if any.
 		/// </summary>
 		public virtual int GetRecordCountByIdClientWarehouseStatusIdVehicle(System.Int64 idClient, System.Int32 warehouseStatus, System.Int64 idVehicle)
 		{
 			DateTime executeTime = DateTime.UtcNow;
 			WarehouseQuery query = new WarehouseQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient.Equal(idClient), query.WarehouseStatus.Equal(warehouseStatus), query.IdVehicle.Equal(idVehicle));
 			
@@ -367,6 +376,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageByIdClientWarehouseStatusIdVehicle(System.Int64 idClient, System.Int32 warehouseStatus, System.Int64 idVehicle, System.Int32 pageSize,System.Int32 pageNumber, String columnName, esOrderByDirection direction)
 		{
 			WarehouseQuery query = new WarehouseQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
@@ -406,6 +416,7 @@ namespace BusinessObjects
 		private bool LoadByIdClientWarehouseStatusIdVehicleDynamic(System.Int64 idClient, System.Int32 warehouseStatus, System.Int64 idVehicle)
 		{
 			WarehouseQuery query = new WarehouseQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.Where(query.IdClient == idClient, query.WarehouseStatus == warehouseStatus, query.IdVehicle == idVehicle);
 			return Load(query);
 		}
