@@ -63,8 +63,12 @@ namespace BusinessObjects
 				query.OrderBy (orderByItem);
 			}
 
-			// Load takes the database group from the query it is given. This fresh query carries
-			// group 0, which replaces any group forced on the collection.
+			// Load takes the database group from the query it is given, so the group forced on
+			// the collection is passed on to this fresh query first.
+			if( forceDatabaseGroup > 0 )
+			{
+				query.ForceDataBaseGroup( forceDatabaseGroup );
+			}
 			return Load(query);	
 		}
 
@@ -80,6 +84,10 @@ namespace BusinessObjects
 				query.OrderBy (columnName, direction);
 			}
 
+			if( forceDatabaseGroup > 0 )
+			{
+				query.ForceDataBaseGroup( forceDatabaseGroup );
+			}
 			return Load(query);	
 		}
 		#endregion
