@@ -62,8 +62,8 @@ namespace BusinessObjects
 		/// <returns>true if success</returns>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// This query is new and never forced, so Load resets forceDatabaseGroup to 0 and the
-			// loaded entities are not forced to any group.
+			// This new query has no group of its own, so Load gives it the collection's group, if
+			// one is set, and the loaded entities follow that group.
 			WarehouseStockQuery query = new WarehouseStockQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -410,7 +410,8 @@ namespace BusinessObjects
 			// Replaces the stored query, so later reads of Query and LastQuery refer to this
 			// query.
 			this.query = query;
-			this.forceDatabaseGroup = query.forceDatabaseGroup;
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
+			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			// Runs through the Query property, which now returns the query assigned just above.
 			bool result = Query.Load();
