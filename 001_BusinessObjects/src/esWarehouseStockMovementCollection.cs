@@ -126,8 +126,7 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Unlike GetRecordCount, this count query does not apply the forced database group and
-		/// runs on the query's default connection.
+		/// Like GetRecordCount, this count query applies this collection's forced database group.
 		/// </summary>
 		public virtual int GetRecordCountByIdClientIdStockServiceItemWarehouseStockMovementTypeWarehouseStockMovementStatus(long idClient, long idStockServiceItem, int warehouseStockMovementType, int warehouseStockMovementStatus)
 		{
@@ -135,6 +134,7 @@ namespace BusinessObjects
 			
 			WarehouseStockMovementQuery query = new WarehouseStockMovementQuery();
 			
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient.Equal(idClient), query.IdStockServiceItem.Equal(idStockServiceItem), query.WarehouseStockMovementType.Equal(warehouseStockMovementType), query.WarehouseStockMovementStatus.Equal(warehouseStockMovementStatus));
 			int count = (int)query.ExecuteScalar();
