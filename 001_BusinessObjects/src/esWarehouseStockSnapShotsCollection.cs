@@ -55,9 +55,10 @@ namespace BusinessObjects
 		/// <returns>Returns true if the query succeeds.</returns>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// The new query does not take this collection's forced database group, so it opens on
-			// the default read-only connection.
+			// The new query takes this collection's forced database group, if any, so it reads
+			// from that group's database.
 			WarehouseStockSnapShotsQuery query = new WarehouseStockSnapShotsQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -81,6 +82,7 @@ namespace BusinessObjects
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, string columnName, esOrderByDirection direction)
 		{
 			WarehouseStockSnapShotsQuery query = new WarehouseStockSnapShotsQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 	
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
