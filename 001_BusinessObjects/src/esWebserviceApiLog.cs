@@ -312,7 +312,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = this.entity.IdWebserviceApiLog;
+					System.Int64? data = this.entity.GetSystemInt64(WebserviceApiLogMetadata.ColumnNames.IdWebserviceApiLog);
 					
 					if (data == null) 
 						return String.Empty;
@@ -334,7 +334,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.DateTime? data = this.entity.WebserviceApiLogTime;
+					System.DateTime? data = this.entity.GetSystemDateTime(WebserviceApiLogMetadata.ColumnNames.WebserviceApiLogTime) == null ? (System.DateTime?)null : this.entity.WebserviceApiLogTime;
 					
 					if (data == null) 
 						return String.Empty;
