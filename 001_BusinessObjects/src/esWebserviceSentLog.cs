@@ -865,8 +865,9 @@ namespace BusinessObjects
 		{
             DateTime dtStart = DateTime.UtcNow;			
 			this.query = query;
-            // The group is taken from the query before InitQuery. It must be in place before the
-            // loop below, which pushes the group onto each loaded entity.
+            // A query without a group first takes the collection's group; the collection then
+            // takes the query's group, which the loop below pushes onto each loaded entity.
+            if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
 			bool retVal = this.Query.Load();
