@@ -75,8 +75,8 @@ namespace BusinessObjects
 		/// </example>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// A new query starts on the read-only connection in group 0 and does not inherit the
-			// collection's forced group.
+			// A new query starts on the read-only connection in group 0; Load gives it the
+			// collection's forced group, if any.
 			WidgetQuoteWizardAdditionalServiceQuery query = new WidgetQuoteWizardAdditionalServiceQuery();
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
@@ -263,8 +263,9 @@ namespace BusinessObjects
 		    var sdt = DateTime.UtcNow;
             this.query = query;
 
-            // The collection takes its group from the query, so a query built without forcing a
-            // group resets the collection to group 0.
+            // A query built without forcing a group takes the collection's forced group; the
+            // collection then takes its group from the query.
+            if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = this.query.forceDatabaseGroup;
             
             InitQuery(this.query);
