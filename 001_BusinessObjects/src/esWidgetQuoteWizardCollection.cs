@@ -165,8 +165,9 @@ namespace BusinessObjects
 			// afterwards.
 			this.query = query;
 
-            // The group is taken from the query, so a group set on the collection before this call
-            // is replaced by the query's value.
+            // A group set on the query is taken; a query with no group is given the collection's
+            // group, so the load reads from the same database as the counts.
+            if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
             this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 
             // InitQuery keeps a connection the query already has, so the query's read-only or
