@@ -47,9 +47,9 @@ namespace BusinessObjects
 		
 		public virtual bool LoadPageBy(Int32 pageSize, Int32 pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// This query is not given forceDatabaseGroup, so Load resets the collection's group to
-			// the query's own value.
+			// This query is given a forced group, if any, so Load keeps the collection's group.
 			WidgetQuoteWizardItemsQuery query = new WidgetQuoteWizardItemsQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             // Page size and number are passed to EntitySpaces unchecked; with no order items the
             // page order is left to the database.
             query.es.PageSize = pageSize;
@@ -63,6 +63,7 @@ namespace BusinessObjects
 		public virtual bool LoadPageBy(Int32 pageSize, Int32 pageNumber, String columnName, esOrderByDirection direction)
 		{
 			WidgetQuoteWizardItemsQuery query = new WidgetQuoteWizardItemsQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
             // An empty column name skips ordering; a null name does not equal empty and is passed
