@@ -68,9 +68,10 @@ namespace BusinessObjects
 		/// <param name="orderByItem"></param>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params  esOrderByItem[] orderByItem)
 		{
-			// The query is built fresh here, so it is on the read-only connection with group 0,
-			// whatever group this collection was forced to.
+			// The query is built fresh here and given this collection's forced group, if any, so
+			// the page is read from the same database group the collection was forced to.
 			WidgetQuoteWizardPriceQuery query = new WidgetQuoteWizardPriceQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// An empty params array leaves the order to the database, which makes paging order
@@ -93,6 +94,7 @@ namespace BusinessObjects
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, string columnName , esOrderByDirection direction)
 		{
 			WidgetQuoteWizardPriceQuery query = new WidgetQuoteWizardPriceQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			// A null column name is not equal to string.Empty, so null still reaches OrderBy.
