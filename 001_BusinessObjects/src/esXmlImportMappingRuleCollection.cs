@@ -59,9 +59,10 @@ namespace BusinessObjects
 		[CLSCompliant(false)]
 	    virtual public bool LoadPageBy( int pageSize, int pageNumber, params EntitySpaces.DynamicQuery.esOrderByItem [] orderByItem )
 		{
-		    // The page query does not take the collection's forced group, and Load copies the
-		    // query's group, which is 0, back onto the collection.
+		    // The page query takes the collection's forced group, if any, and Load copies the
+		    // query's group back onto the collection.
 		    XmlImportMappingRuleQuery query = new XmlImportMappingRuleQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
 
@@ -88,6 +89,7 @@ namespace BusinessObjects
 	    virtual public bool LoadPageBy( int pageSize, int pageNumber, string columnName, EntitySpaces.DynamicQuery.esOrderByDirection direction)
 		{
 		    XmlImportMappingRuleQuery query = new XmlImportMappingRuleQuery();
+            if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
             query.es.PageSize = pageSize;
             query.es.PageNumber = pageNumber;
 
