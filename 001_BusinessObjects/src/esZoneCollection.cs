@@ -430,16 +430,18 @@ namespace BusinessObjects {
         }
 
 		/// <summary>
-		/// Every typed load funnels through here. The passed query replaces the stored one, and its
-		/// forced group becomes the collection's group.
+		/// Every typed load funnels through here. The passed query replaces the stored one. A query
+		/// without a forced group takes the collection's group; otherwise its group becomes the
+		/// collection's.
 		/// </summary>
 		public bool Load(ZoneQuery query)
         {
             DateTime start = DateTime.UtcNow;
 
 			this.query = query;
-			// Copying the group in this order lets the cascade below use the group of the query
-			// that actually ran.
+			// A query without a group first takes the collection's group; copying the group back
+			// lets the cascade below use the group of the query that actually ran.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			this.InitQuery(this.query);
             // Query returns the query just stored, so this loads the caller's query and not a
