@@ -171,11 +171,8 @@ namespace BusinessObjects
 		
 		private bool LoadByZoneMappingGroupStatusIdClientStoredProcedure(int zoneMappingGroupStatus, System.Int64 idClient)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ZoneMappingGroupStatus",zoneMappingGroupStatus);
-			parms.Add("IdClient",idClient);
-			// Reuses the primary-key procedure name with status and client parameters.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by status and client, so the dynamic query is used.
+			return this.LoadByZoneMappingGroupStatusIdClientDynamic(zoneMappingGroupStatus, idClient);
 		}
 		
 		#endregion
