@@ -191,11 +191,8 @@ namespace BusinessObjects
 
 		private bool LoadByZoneMappingStatusIdZoneStoredProcedure(Int32 zoneMappingStatus, Int64 idZone)
 		{
-			esParameters parms = new esParameters();
-			 parms.Add("ZoneMappingStatus", zoneMappingStatus);
-			 parms.Add("IdZone", idZone);
-			// This calls the primary-key procedure, passing status and zone parameters.
-			return base.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by status and zone, so the dynamic query is used.
+			return LoadByZoneMappingStatusIdZoneDynamic(zoneMappingStatus, idZone);
 		}
 		#endregion
 		
