@@ -443,7 +443,7 @@ namespace BusinessObjects
 			{
 				get
 				{
-					System.Int64? data = entity.IdZoneMaster;
+					System.Int64? data = entity.GetSystemInt64("IdZoneMaster");
 					if (data == null) return String.Empty;
 					return Convert.ToString(data);
 				}
@@ -515,11 +515,11 @@ namespace BusinessObjects
 			{
 				get
 				{
-					// Never null, because the entity property is a non-nullable DateTime; the text
-					// comes from the current culture's format.
-					System.DateTime? data = entity.ZoneMasterCreatedDate;
+					// Empty while the column is null; otherwise the text comes from the current
+					// culture's format.
+					System.DateTime? data = entity.GetSystemDateTime("ZoneMasterCreatedDate");
 					if (data == null) return String.Empty;
-					return Convert.ToString(data);
+					return Convert.ToString(entity.ZoneMasterCreatedDate);
 				}
 				
 				set
