@@ -120,8 +120,8 @@ namespace BusinessObjects
 		    DateTime start = DateTime.UtcNow;
 
 			ZoneMasterQuery query = new ZoneMasterQuery();
-            // Unlike GetRecordCount, no database group is forced here, so the count runs on the
-            // default group.
+            // As in GetRecordCount, the collection's forced group, if any, is set on the count query.
+            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
             query.es.CountAll = true;
             
 			query.Where(query.IdClient == idClient,
