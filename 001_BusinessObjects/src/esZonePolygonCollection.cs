@@ -416,8 +416,9 @@ namespace BusinessObjects
 		{
             DateTime executionBegins = DateTime.UtcNow;
 			this.query = query;
-			// Must happen before the loop below, because it decides which group the loaded rows
-			// get.
+			// A query without a group first takes the collection's group. Must happen before the
+			// loop below, because it decides which group the loaded rows get.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
 			// Hooks up the load callback, and the collection's connection when the query has none
 			// of its own, before the query runs.
