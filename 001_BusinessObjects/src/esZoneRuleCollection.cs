@@ -67,8 +67,7 @@ namespace BusinessObjects
 		{
 			System.DateTime startedExecute = System.DateTime.UtcNow;
 			ZoneRuleQuery query = new ZoneRuleQuery();
-            // Only this count applies the collection's database group; the filtered counts below
-            // use the default connection.
+            // Each count applies the collection's database group, as the paged loads do.
             query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			int count = (int)query.ExecuteScalar();
@@ -102,6 +101,7 @@ namespace BusinessObjects
 		{
 			System.DateTime startedExecute = System.DateTime.UtcNow;
 			ZoneRuleQuery query = new ZoneRuleQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdZone.Equal(idZone), query.ZoneRuleStatus.Equal(zoneRuleStatus));
 			int count = (int)query.ExecuteScalar();
@@ -177,6 +177,7 @@ namespace BusinessObjects
 		{
 			System.DateTime startedExecute = System.DateTime.UtcNow;
 			ZoneRuleQuery query = new ZoneRuleQuery();
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdZone.Equal(idZone), query.IdSuburb.Equal(idSuburb), query.ZoneRuleStatus.Equal(zoneRuleStatus));
 			int count = (int)query.ExecuteScalar();
@@ -246,8 +247,9 @@ namespace BusinessObjects
 		{
 			System.DateTime executeQueryStart = System.DateTime.UtcNow;
 			this.query = query;
-			// The group is taken from the query, so a plain new ZoneRuleQuery, which has group 0,
-			// leaves the collection on the default group.
+			// A plain new ZoneRuleQuery, which has group 0, first takes the collection's group;
+			// the collection then takes the query's group.
+			if (this.forceDatabaseGroup > 0 && this.query.forceDatabaseGroup == 0) this.query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			this.forceDatabaseGroup = this.query.forceDatabaseGroup;
             this.InitQuery(this.query);
 		    bool result = this.Query.Load();
