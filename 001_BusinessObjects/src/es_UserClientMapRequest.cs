@@ -892,6 +892,7 @@ namespace BusinessObjects
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			// The load is unordered when no order items are given; the database then decides row
 			// order, which can shift rows between pages.
 			if(orderByItem.Length > 0)
@@ -915,6 +916,7 @@ namespace BusinessObjects
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 			
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			// An empty column name skips sorting; a null name is not equal to string.Empty and is
 			// passed on to OrderBy.
 			if(columnName != string.Empty)
@@ -932,8 +934,7 @@ namespace BusinessObjects
 			DateTime timeStart = DateTime.UtcNow;
     	
 			UserClientMapRequestQuery query = new UserClientMapRequestQuery();
-			// Only this count passes the collection's forced group to its query;
-			// GetRecordCountByIdClient and the paged loads build queries on the default group.
+			// This count passes the collection's forced group to its query.
 			query.ForceDataBaseGroup(forceDatabaseGroup);
 			
 			query.es.CountAll = true;
@@ -968,6 +969,7 @@ namespace BusinessObjects
 			// The filter is added after paging and ordering are set; the page is taken from the
 			// filtered rows.
 			query.Where(query.IdClient.Equal(idClient));
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			
 			return this.Load(query);
 		}
@@ -981,7 +983,7 @@ namespace BusinessObjects
 			DateTime timeStart = DateTime.UtcNow;
     	
 			UserClientMapRequestQuery query = new UserClientMapRequestQuery();
-			
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.CountAll = true;
 			query.Where(query.IdClient.Equal(idClient));
 			int count = (int)query.ExecuteScalar();
@@ -1010,6 +1012,7 @@ namespace BusinessObjects
 			if(columnName != string.Empty)
 				query.OrderBy(columnName, direction);
 			query.Where(query.IdClient.Equal(idClient));
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			
 			return this.Load(query);
 		}
@@ -1035,6 +1038,7 @@ namespace BusinessObjects
 		private bool LoadByIdClientDynamic(System.Int64 idClient)
 		{		
 			UserClientMapRequestQuery query = new UserClientMapRequestQuery();
+			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.Where(query.IdClient == idClient);
 			return this.Load(query);
 		}
