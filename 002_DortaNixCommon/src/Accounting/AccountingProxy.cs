@@ -32,6 +32,7 @@ namespace DortaNix.Common.Accounting
                 if (worker != null)
                 {
                     worker.UploadInvoicePdf(credentials, invoiceId, pdfFile.FullPath,grandTotal);
+                    CheckForPostUpdates(credentials, accountPackage);
                 }
             }
             catch (Exception ex)
@@ -56,7 +57,9 @@ namespace DortaNix.Common.Accounting
                 var worker = GetAccountingWorker(accountPackageType);
                 if (worker != null)
                 {
-                    return worker.InvoicePaymentHistory(credentials, accountId, invoice.InvoiceNumber,0.0M);
+                    var history = worker.InvoicePaymentHistory(credentials, accountId, invoice.InvoiceNumber,0.0M);
+                    CheckForPostUpdates(credentials, accountPackage);
+                    return history;
                 }
             }
             catch (Exception ex)
