@@ -87,8 +87,8 @@ namespace DortaNix.Common
             try
             {
                 //Set a callback event when the item gets removed
-                callback = new CacheEntryRemovedCallback(this.CachedItemRemovedCallback);
-                policy = new CacheItemPolicy();
+                CacheEntryRemovedCallback callback = new CacheEntryRemovedCallback(this.CachedItemRemovedCallback);
+                CacheItemPolicy policy = new CacheItemPolicy();
                 policy.Priority = secondsToCache > 0 ? CacheItemPriority.Default : CacheItemPriority.NotRemovable;
                 if (secondsToCache > 0)
                 {
