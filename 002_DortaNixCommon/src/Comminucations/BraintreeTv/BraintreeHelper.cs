@@ -58,10 +58,10 @@ namespace DortaNix.Common.Comminucations.BraintreeTv
                     SubmitForSettlement = new bool?(true)
                 }
             };
-            // When the card carries a gateway customer id, the sale is made against that customer
-            // (the gateway then uses the customer's default method) and the stored token is not
-            // sent. Only an exact empty string selects the token path.
-            bool flag2 = oClientCard.ClientCardMerchantApiOverrideCustomer != string.Empty;
+            // A stored token is used when present. Without one, when the card carries a gateway
+            // customer id, the sale is made against that customer (the gateway then uses the
+            // customer's default method). An exact empty customer id also selects the token path.
+            bool flag2 = oClientCard.ClientCardMerchantApiOverrideCustomer != string.Empty && string.IsNullOrEmpty(oClientCard.ClientCardMerchantApiToken);
             if (flag2)
             {
                 transactionRequest.CustomerId = oClientCard.ClientCardMerchantApiOverrideCustomer;
