@@ -88,6 +88,22 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job50_TextBodyWithANullHtmlBody_IsSentAsText()
+		{
+			using (var smtp = new LocalSmtp())
+			{
+				long c = JobData.NewClient("MailNoHtml").IdClient;
+				EmailDto email = NewEmail(c, NewSmtpMap(c, smtp.Port), "Text only");
+				email.BodyHtml = null;
+
+				Assert.Equal("C", new EmailProxy().SendEmailTest(email));
+
+				Assert.Equal((int)EmailSentStatus.Success, LastEmail(c).EmailSentStatus);
+				Assert.Contains("Subject: Text only", smtp.Messages.Single());
+			}
+		}
+
+		[Fact]
 		public void Job50_PlaceholderSubjectAndBodyWithoutAttachment_IsDroppedAsDone()
 		{
 			long c = JobData.NewClient("MailEmpty").IdClient;

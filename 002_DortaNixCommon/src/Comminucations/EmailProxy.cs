@@ -454,7 +454,7 @@ namespace DortaNix.Common.Comminucations
            
             // HTML is added as an alternate view next to the plain Body, so clients able to show
             // HTML use it instead of the text.
-            if (dto.BodyHtml != string.Empty)
+            if (!string.IsNullOrEmpty(dto.BodyHtml))
             {
                 ContentType contentType = new ContentType(MediaTypeNames.Text.Html);
                 AlternateView textView =

@@ -206,8 +206,8 @@ namespace DortaNix.Common.Dto
 		{
 			get
 			{
-				// Trimmed on read, so a null body would throw here.
-				return bodyHtml.Trim();
+				// Trimmed on read; a null body stays null.
+				return bodyHtml?.Trim();
 			}
 			set
 			{
