@@ -373,7 +373,7 @@ namespace DortaNix.Common.Comminucations.Myob
                 {
                     return false;
                 }
-                InsertSaleInvoice(credentials, dtoData);
+                return InsertSaleInvoice(credentials, dtoData);
             }
 
             return true;
@@ -546,7 +546,7 @@ namespace DortaNix.Common.Comminucations.Myob
                 {
                     return false;
                 }
-                InsertExpenseInvoice(credentials, dtoData);
+                return InsertExpenseInvoice(credentials, dtoData);
             }
 
             return true;
