@@ -371,6 +371,27 @@ namespace Backend.Tests.Jobs
 			}
 		}
 
+		[Theory]
+		[InlineData(MerchantApi.NAB, "NABTransactMessage")]
+		public void Job35_ServerCultureWithOtherSeparators_SendsTheSameAmountAndExpiry(MerchantApi type, string root)
+		{
+			using (var gateway = new LocalHttp(r => Tuple.Create(200, GatewayXml(root, true))))
+			{
+				Consts.NABSettings.MerchantTestUrl = Consts.SecurePaySettings.MerchantTestUrl = gateway.Url + "xmlapi/payment";
+				long c = NewMerchantClient(type);
+				if (c == Consts.SystemIdClient)
+					c = NewMerchantClient(type); // in a fresh database the first client made is the system's
+				var culture = System.Globalization.CultureInfo.CurrentCulture;
+				System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+				try { CreditCardProxy.SendPaymentRequest(c, NewPayment()); }
+				finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+
+				string body = gateway.Requests.Single().Body;
+				Assert.Contains("<amount>1050</amount>", body);
+				Assert.Contains("<expiryDate>03/27</expiryDate>", body);
+			}
+		}
+
 		[Fact]
 		public void Job35_DeclinedByTheGateway_ReturnsItsText()
 		{

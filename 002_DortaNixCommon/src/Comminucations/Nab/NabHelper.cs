@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net.Http;
 using System.Xml.Serialization;
 using DortaNix.Common.Dto;
@@ -39,7 +40,7 @@ namespace DortaNix.Common.Comminucations.Nab
 
             // The gateway takes whole cents with no separators. For example, 123456 formats as
             // "123,456" and is then sent as "123456".
-            bodyDto.Payment.TxnList.Txn.Amount = dto.ValueInCents.ToString("n0").Replace(",", "");
+            bodyDto.Payment.TxnList.Txn.Amount = dto.ValueInCents.ToString("n0", CultureInfo.InvariantCulture).Replace(",", "");
 
             // An unlisted currency leaves Currency as the empty string from the NabTxn
             // constructor.
@@ -90,7 +91,7 @@ namespace DortaNix.Common.Comminucations.Nab
 
             bodyDto.Payment.TxnList.Txn.CardInfo.CardNumber = dto.CardNumber;
             // Two-digit month and year, so an expiry of March 2027 is sent as "03/27".
-            bodyDto.Payment.TxnList.Txn.CardInfo.ExpireDate = dto.ExireDate.ToString("MM/yy");
+            bodyDto.Payment.TxnList.Txn.CardInfo.ExpireDate = dto.ExireDate.ToString("MM/yy", CultureInfo.InvariantCulture);
 
             // Only a non-empty value overwrites the default. Otherwise the ccv element is still
             // written, but empty.
