@@ -373,6 +373,7 @@ namespace Backend.Tests.Jobs
 
 		[Theory]
 		[InlineData(MerchantApi.NAB, "NABTransactMessage")]
+		[InlineData(MerchantApi.SecurePay, "SecurePayMessage")]
 		public void Job35_ServerCultureWithOtherSeparators_SendsTheSameAmountAndExpiry(MerchantApi type, string root)
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, GatewayXml(root, true))))

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
@@ -53,7 +54,7 @@ namespace DortaNix.Common.Comminucations.SecurePay
 
             // The amount is sent in cents, and the "n0" format is used with its group separators
             // removed, e.g. 123456 cents gives "123456".
-            request.Payment.TxnList.Txn.Amount = dto.ValueInCents.ToString("n0").Replace(",","");
+            request.Payment.TxnList.Txn.Amount = dto.ValueInCents.ToString("n0", CultureInfo.InvariantCulture).Replace(",","");
 
             switch (dto.Currency)
             {
@@ -69,7 +70,7 @@ namespace DortaNix.Common.Comminucations.SecurePay
             request.Payment.TxnList.Txn.PurchaseOrderNumber = dto.OrderNumber;
             request.Payment.TxnList.Txn.CardInfo.CardNumber = dto.CardNumber;
             // Expiry is formatted as two-digit month and year, e.g. March 2027 gives "03/27".
-            request.Payment.TxnList.Txn.CardInfo.ExpireDate = dto.ExireDate.ToString("MM/yy");
+            request.Payment.TxnList.Txn.CardInfo.ExpireDate = dto.ExireDate.ToString("MM/yy", CultureInfo.InvariantCulture);
             if (dto.Ccv!=string.Empty)
             {
                 request.Payment.TxnList.Txn.CardInfo.Cvv = dto.Ccv;
