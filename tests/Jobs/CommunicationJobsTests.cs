@@ -257,6 +257,22 @@ namespace Backend.Tests.Jobs
 			}
 		}
 
+		[Fact]
+		public void Job51_MessageWithAnAmpersand_ReachesTheGatewayWhole()
+		{
+			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:78:0.05")))
+			{
+				Consts.SmsApiUrl1 = gateway.Url + "sms.do";
+				long c = NewSmsClient(10m);
+
+				SmsProxy.SendSms(new SmsNewDataDto { IdClient = c, PhoneNumber = "0400000058", Message = "Tom & Jerry" });
+
+				string query = gateway.Requests.Single().PathAndQuery;
+				string message = query.Substring(query.IndexOf('?') + 1).Split('&').Single(p => p.StartsWith("message="));
+				Assert.Equal("Tom & Jerry\nNo Reply", Uri.UnescapeDataString(message.Substring("message=".Length)));
+			}
+		}
+
 		[Theory]
 		[InlineData("0.12", 3)]
 		[InlineData("0.30", 6)]

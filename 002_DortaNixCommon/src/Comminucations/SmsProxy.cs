@@ -464,7 +464,7 @@ namespace DortaNix.Common.Comminucations
                     Consts.SmsApiUrl1,
                     Consts.SmsApiUsername,
                     Consts.SmsPwdMd5,
-                    body,
+                    Uri.EscapeDataString(body),
                     mobileNo);
 
                 wssd.BodySuccessValue = "OK:";
