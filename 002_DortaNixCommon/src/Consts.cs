@@ -1326,6 +1326,7 @@ namespace DortaNix.Common
 
             // The cache key is the name exactly as passed. "Scans" and "scans" read the same app
             // setting but are stored as two entries.
+            lock (GetBaseFolderLookup)
             if (GetBaseFolderLookup.ContainsKey(rootSubFolderName))
             {
                 return GetBaseFolderLookup[rootSubFolderName];
@@ -1342,6 +1343,7 @@ namespace DortaNix.Common
             // Dictionary.Add throws on a duplicate key. This can happen when two callers miss the
             // cache for the same name at once. The exception is swallowed, because both callers
             // computed the same path and can return it.
+            lock (GetBaseFolderLookup)
             try
             {
                 GetBaseFolderLookup.Add(rootSubFolderName, baseFolderPath);
@@ -1801,15 +1803,15 @@ namespace DortaNix.Common
             public class ExportXml
             {
                 /// <summary>
-                /// The loop variable is "pod", but the body reads from Model and consignment.
+                /// The loop variable is "pod", and the body reads each field from it.
                 /// </summary>
                 public static string Pod = "<root>" + Environment.NewLine
                     + "<DeliveryList>" + Environment.NewLine
                     + "@foreach(var pod in Model.PodData){" + Environment.NewLine
                     + "<Delivery>" + Environment.NewLine
-                    + "<DeliveryTime>@Model.ReceivedTime</DeliveryTime>" + Environment.NewLine
-                    + "<ReceivedBy>@Model.ReceivedBy</ReceivedBy>" + Environment.NewLine
-                    + "<ConsignmentNumber>@consignment.ConsignmentNumber</ConsignmentNumber>" + Environment.NewLine
+                    + "<DeliveryTime>@pod.ReceivedTime</DeliveryTime>" + Environment.NewLine
+                    + "<ReceivedBy>@pod.ReceivedBy</ReceivedBy>" + Environment.NewLine
+                    + "<ConsignmentNumber>@pod.ConsignmentNumber</ConsignmentNumber>" + Environment.NewLine
                     + "</Delivery>" + Environment.NewLine
                     + "}" + Environment.NewLine
                     + "</DeliveryList>" + Environment.NewLine
