@@ -837,10 +837,10 @@ namespace DortaNix.Common.DataAssistance
 
         private void CheckIfDetailsNeedArchive(AddressPoint ap)
         {
-            // Throws if any of the current contact fields is null.
-            string arcName = ap.AddressPointLastContactName.Trim();
-            string arcPhone = ap.AddressPointLastContactPhone.Trim();
-            string arcEmail = ap.AddressPointLastContactEmail.Trim();
+            // A null contact field is treated as empty.
+            string arcName = (ap.AddressPointLastContactName ?? string.Empty).Trim();
+            string arcPhone = (ap.AddressPointLastContactPhone ?? string.Empty).Trim();
+            string arcEmail = (ap.AddressPointLastContactEmail ?? string.Empty).Trim();
 
 
             AddressPointContactHistoryQuery apchq = new AddressPointContactHistoryQuery();
