@@ -106,6 +106,23 @@ namespace Backend.Tests.Jobs
 			Assert.False(helper.IsClientLinkedToAgentIdClient(agent, idClient));
 		}
 
+		[Fact]
+		public void AgentLookups_CalledAgainWithOtherArguments_FollowTheNewArguments()
+		{
+			long idClient = JobData.NewClient("Agent Lookup Owner", true).IdClient;
+			long first = JobData.NewClient("Agent Lookup One", true).IdClient, second = JobData.NewClient("Agent Lookup Two", true).IdClient;
+			new AgentHelper().CreateAgentLink(idClient, first, AgentClientMapStatus.Active, 1, 0);
+			new AgentHelper().CreateAgentLink(idClient, second, AgentClientMapStatus.Active, 1, 0);
+
+			Assert.Equal(2, AgentHelper.GetClientAgentLookupIdAsKey(idClient, 1, new List<long>(), false).Count);
+			Assert.True(AgentHelper.GetClientAgentLookupIdAsKey(idClient, 1, new List<long>(), true).ContainsKey(0));
+			Assert.Single(AgentHelper.GetClientAgentLookupIdAsKey(idClient, 1, new List<long> { first }, false));
+			Assert.Equal(2, AgentHelper.GetClientAgentLookupNameAsKey(idClient, 1, new List<long>(), false).Count);
+			Assert.True(AgentHelper.GetClientAgentLookupNameAsKey(idClient, 1, new List<long>(), true).ContainsKey(0));
+			Assert.Equal(2, AgentHelper.GetClientAgentCount(idClient, 1, new List<long>()));
+			Assert.Equal(1, AgentHelper.GetClientAgentCount(idClient, 1, new List<long> { first }));
+		}
+
 		#endregion
 
 		#region 8 Users

@@ -326,10 +326,9 @@ namespace DortaNix.Common.DataAssistance
 
         public static Dictionary<object, string> GetClientAgentLookupIdAsKey(long idClient, long idUser, List<long> limitAgentIdClient, bool addEmptyRow)
         {
-            // The key covers only the customer and the user, not limitAgentIdClient or
-            // addEmptyRow. A cached dictionary built with other arguments is returned unchanged,
-            // for example one without the empty row.
-            var key = String.Format("{0}_{1}", idClient, idUser);
+            // The key covers the customer, the user, addEmptyRow and the limit list, so each
+            // combination of arguments has its own cache entry.
+            var key = String.Format("{0}_{1}_{2}_{3}", idClient, idUser, addEmptyRow, limitAgentIdClient.StringArray("|"));
 
             var cached = CacheGlobal.Instance.GetCachedItem(CacheKeys.GetClientAgentLookupIdAsKey, key);
 
@@ -365,12 +364,11 @@ namespace DortaNix.Common.DataAssistance
 
         /// <summary>
         /// Despite its name, this builds exactly the same id-to-name dictionary as
-        /// GetClientAgentLookupIdAsKey. Only the cache key group differs, and the same caveat about
-        /// the key leaving out the limit list and empty row applies.
+        /// GetClientAgentLookupIdAsKey. Only the cache key group differs.
         /// </summary>
         public static Dictionary<object, string> GetClientAgentLookupNameAsKey(long idClient, long idUser, List<long> limitAgentIdClient, bool addEmptyRow)
         {
-            var key = String.Format("{0}_{1}", idClient, idUser);
+            var key = String.Format("{0}_{1}_{2}_{3}", idClient, idUser, addEmptyRow, limitAgentIdClient.StringArray("|"));
 
             var cached = CacheGlobal.Instance.GetCachedItem(CacheKeys.GetClientAgentLookup, key);
 
@@ -403,9 +401,7 @@ namespace DortaNix.Common.DataAssistance
 
         public static int GetClientAgentCount(long idClient, long idUser, List<long> limitAgentIdClient)
         {
-            // The key leaves out limitAgentIdClient, so counts for different limit lists share one
-            // cache entry per customer and user.
-            var key = String.Format("{0}_{1}", idClient, idUser);
+            var key = String.Format("{0}_{1}_{2}", idClient, idUser, limitAgentIdClient.StringArray("|"));
 
             var cached = CacheGlobal.Instance.GetCachedItem(CacheKeys.GetClientAgentCount, key);
 
