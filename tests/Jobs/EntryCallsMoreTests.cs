@@ -105,6 +105,20 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(trigger, rows[1].AutoAllocationWaitingTriggerTime.GetValueOrDefault(), TimeSpan.FromSeconds(1));
 		}
 
+		[Fact]
+		public void Job17_AllowAssignment_InsideAnOvernightWindowBeforeItsEnd_Allows()
+		{
+			var client = new Client { ClientName = "Utc client " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientTimeZone = "UTC" };
+			client.Save();
+			long id = Book(client.IdClient, NewBooking("AW2")).IdConsignment;
+			// A window from two hours ahead (yesterday) to one hour ahead (today) holds the present time.
+			DateTime day = new DateTime(2000, 1, 1), now = DateTime.UtcNow;
+			var rule = new AutoAllocation { AutoAllocationStartPeriod = day + now.AddHours(2).TimeOfDay, AutoAllocationEndPeriod = day + now.AddHours(1).TimeOfDay };
+
+			Assert.True(AutoAllocationWaitingHelper.AllowAssignment(rule, id, client.IdClient, Me, AutoAllocationWaitingType.DriverUser, true, Me));
+			Assert.Empty(Load<AutoAllocationWaitingCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id))));
+		}
+
 		#endregion
 
 		#region 21 Additional services and dangerous goods

@@ -86,7 +86,7 @@ namespace DortaNix.Common.DataAssistance
 
             if (spanDayFlag)
             {
-                endTime = endTime.AddDays(1);
+                startTime = startTime.AddDays(-1);
             }
 
             while (startTime < nowUTC && (endTime) < nowUTC)
