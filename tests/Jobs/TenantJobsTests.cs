@@ -93,6 +93,20 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void GetClientContact_AccountsRequestWithOnlyAGeneralContact_GetsThatContact()
+		{
+			long idClient = JobData.NewClient("Contact Owner").IdClient;
+			var general = new ClientContact { IdClient = idClient, ClientContactType = ClientContactType.General.ToInt(), ClientContactStatus = ClientContactStatus.Active.ToInt(), ClientContactEmail = "office@example.test", ClientContactCreated = DateTime.UtcNow };
+			general.Save();
+
+			ClientContact contact = ClientContactHelper.GetClientContact(idClient, idClient, ClientContactType.AccountsPayable);
+
+			Assert.NotNull(contact);
+			Assert.Equal(general.IdClientContact, contact.IdClientContact);
+			Assert.Equal("office@example.test", contact.ClientContactEmail);
+		}
+
+		[Fact]
 		public void CreateAgentLink_LinksTheAgentOnce()
 		{
 			long idClient = JobData.NewClient("Agent Owner", true).IdClient, agent = JobData.NewClient("Agent Carrier", true).IdClient;

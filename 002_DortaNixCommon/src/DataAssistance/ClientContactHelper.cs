@@ -176,10 +176,13 @@ namespace DortaNix.Common.DataAssistance
             // other types get null rather than a new contact.
             if (col.Count > 0)
             {
-                if (col[0].ClientContactEmail == string.Empty && contactType.ToString().ToLower().Contains("accounts"))
+                if (contactType.ToString().ToLower().Contains("accounts"))
                 {
-                    col[0].ClientContactEmail = ClientHelper.GetClientDefaultEmail(customerAgentIdClient);
-                    col[0].Save();
+                    if (col[0].ClientContactEmail == string.Empty)
+                    {
+                        col[0].ClientContactEmail = ClientHelper.GetClientDefaultEmail(customerAgentIdClient);
+                        col[0].Save();
+                    }
                     return col[0];
                 }
                 else
