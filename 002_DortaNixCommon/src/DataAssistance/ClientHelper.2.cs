@@ -441,10 +441,10 @@ namespace DortaNix.Common.DataAssistance
 
             foreach (object sl in serviceTypeList.Keys)
             {
-                // Keys and labels go into the HTML unencoded, and the option whose key text equals
+                // Keys and labels go into the HTML encoded, and the option whose key text equals
                 // the default level is marked selected.
                 result.ServerLevelDropDownHtml +=
-                    $"<option value='{sl.ToString()}'{(sl.ToString() == serviceLevel ? " selected=''" : "")}>{serviceTypeList[sl]}</option>";
+                    $"<option value='{System.Net.WebUtility.HtmlEncode(sl.ToString())}'{(sl.ToString() == serviceLevel ? " selected=''" : "")}>{System.Net.WebUtility.HtmlEncode(serviceTypeList[sl])}</option>";
             }
 
             result.ServerLevelDropDownHtml += "</select>";
