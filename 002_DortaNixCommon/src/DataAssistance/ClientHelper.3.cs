@@ -343,7 +343,7 @@ namespace DortaNix.Common.DataAssistance
             {
                 container = (Dictionary<long, List<GetClientCutomerDescriptionLookupListDto>>)content;
                 // A cached dictionary that lacks this customer falls through to the database. The
-                // loaded list is then added to the same dictionary object and re-cached, so
+                // loaded list is then added to a copy of that dictionary and re-cached, so
                 // earlier customers' lists are kept.
                 if (container.ContainsKey(customerIdClient))
                 {
@@ -397,13 +397,14 @@ namespace DortaNix.Common.DataAssistance
                 dtoList.Add(dto);
             }
 
-            // Another request may add the same customer key to the shared cached dictionary
-            // between the check and the Add. A duplicate-key exception here is swallowed, and this
+            // The cached dictionary is shared between requests, so it is copied before the Add
+            // instead of being changed in place. A duplicate-key exception here is swallowed, and this
             // call still returns its own freshly loaded list.
             try
             {
                 if (!container.ContainsKey(customerIdClient))
                 {
+                    container = new Dictionary<long, List<GetClientCutomerDescriptionLookupListDto>>(container);
                     container.Add(customerIdClient, dtoList);
                 }
             }
