@@ -148,7 +148,7 @@ namespace DortaNix.Common.DataAssistance
                     key = ClientSettingsNames.NextConsignmentNumber.ToString() + "_" + prefix;
                 }
                 // Whichever step sets the key last also decides ignorePrefix.
-                ignorePrefix = result.ConsignmentPrefixIsIgnore;
+                ignorePrefix = result != null && result.ConsignmentPrefixIsIgnore;
 
                 //Check Next Number setting exists
                 if (ClientSettingsHelper.GetIntOrDefault(idClient, key, 0) > 0)
@@ -197,7 +197,7 @@ namespace DortaNix.Common.DataAssistance
                 {
                     key = ClientSettingsNames.NextConsignmentNumber.ToString() + "_" + prefix;
                 }
-                ignorePrefix = result.ConsignmentPrefixIsIgnore;
+                ignorePrefix = result != null && result.ConsignmentPrefixIsIgnore;
 
                 //Check Next Number setting exists
                 if (ClientSettingsHelper.GetIntOrDefault(idClient, key, 0) > 0)
@@ -235,7 +235,7 @@ namespace DortaNix.Common.DataAssistance
                 {
                     key = ClientSettingsNames.NextConsignmentNumber.ToString() + "_" + prefix;
                 }
-                ignorePrefix = result.ConsignmentPrefixIsIgnore;
+                ignorePrefix = result != null && result.ConsignmentPrefixIsIgnore;
             }
 
             // Drops the prefix from the number itself. The counter key chosen above still carries
