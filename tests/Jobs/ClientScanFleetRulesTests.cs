@@ -52,6 +52,24 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job5_DecimalSettingSavedUnderAnotherCulture_ReadsBackTheSameValue()
+		{
+			long c = NewClient().IdClient;
+			long u = NewUser(c).IdUser;
+			var culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				ClientSettingsHelper.SetDecimal(c, "RateFactor", 1.5m);
+				UserSettingsHelper.SetDecimal(u, "RateFactor", 2.25m);
+			}
+			finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+
+			Assert.Equal(1.5m, ClientSettingsHelper.GetDecimalOrDefault(c, "RateFactor", 0m));
+			Assert.Equal(2.25m, UserSettingsHelper.GetDecimalOrDefault(u, "RateFactor", 0m));
+		}
+
+		[Fact]
 		public void Job5_ClientTimeZone_ComesFromTheTimeZoneColumn()
 		{
 			Client perth = new Client { ClientName = "Perth client", ClientTimeZone = "Australia/Perth" }, noZone = new Client { ClientName = "Zoneless client", ClientCulture = "en-AU" };

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 using BusinessObjects;
@@ -273,9 +274,12 @@ namespace DortaNix.Common.DataAssistance
             }
             else
             {
-                // Parsing and SetDecimal's ToString both use the current culture, so a value
-                // written under one decimal separator may read back as 0 under another.
-                decimal.TryParse(value, out decimalValue);
+                // SetDecimal writes with the invariant culture; a value not in that form is read
+                // with the current culture.
+                if (!decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out decimalValue))
+                {
+                    decimal.TryParse(value, out decimalValue);
+                }
                 return decimalValue;
             }
         }
@@ -290,7 +294,7 @@ namespace DortaNix.Common.DataAssistance
             key = UserSettingsHelper.GetKey<decimal>(key);
 
             // set value
-            return SetValue(idClient, key, value.ToString());
+            return SetValue(idClient, key, value.ToString(CultureInfo.InvariantCulture));
         }
 
         /// <summary>

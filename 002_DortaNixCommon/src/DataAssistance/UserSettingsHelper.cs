@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using BusinessObjects;
 
@@ -255,10 +256,12 @@ namespace DortaNix.Common.DataAssistance
             // Unparsable text returns zero rather than @default.
             decimal value;
             value = new decimal();
-            // Parsing uses the current culture, matching value.ToString() in SetDecimal; a row
-            // written under a culture with a different decimal separator may parse wrongly or to
-            // zero.
-            decimal.TryParse(valueInDb, out value);
+            // SetDecimal writes with the invariant culture; a value not in that form is read with
+            // the current culture.
+            if (!decimal.TryParse(valueInDb, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+            {
+                decimal.TryParse(valueInDb, out value);
+            }
             return value;
         }
 
@@ -269,7 +272,7 @@ namespace DortaNix.Common.DataAssistance
         public static bool SetDecimal(long idUser, string key, decimal value)
         {
             key = GetKey<decimal>(key);
-            return SetValue(idUser, key, value.ToString());
+            return SetValue(idUser, key, value.ToString(CultureInfo.InvariantCulture));
         }
 
         #endregion Decimal
