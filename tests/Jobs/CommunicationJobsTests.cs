@@ -578,6 +578,15 @@ namespace Backend.Tests.Jobs
 			Assert.Empty(Jobs(printer));
 		}
 
+		[Fact]
+		public void Job54_GetCloudPrinterDortaNixId_UnknownRemoteId_IsNotFound()
+		{
+			KeyValueLongDto printer = CloudPrinterHelper.GetCloudPrinterDortaNixId(Guid.NewGuid().ToString());
+
+			Assert.Equal("0", printer.Key);
+			Assert.Equal(0, printer.Value);
+		}
+
 		#endregion
 
 		#region 55 PBX calls

@@ -42,7 +42,7 @@ namespace DortaNix.Common.DataAssistance
                 return result;
             }
             else {
-                return new KeyValueLongDto(col[0].IdCloudPrinter.ToString());
+                return new KeyValueLongDto("0");
             }
         }
 
