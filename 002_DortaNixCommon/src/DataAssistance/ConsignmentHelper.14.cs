@@ -31,6 +31,7 @@ namespace DortaNix.Common.DataAssistance
 			var consignmentZoneValuesCollection = new ConsignmentZoneValuesCollection();
 			var consignmentZoneValueQuery = new ConsignmentZoneValuesQuery();
 			consignmentZoneValueQuery.ReadWriteDb();
+			consignmentZoneValueQuery.ForceDataBaseGroup(ClientHelper.GetClientAssignedDatabaseGroup(con.IdClient.GetValueOrDefault(0)).ToInt());
 			consignmentZoneValueQuery.Where(consignmentZoneValueQuery.IdConsignment.Equal(con.IdConsignment)
 				&& consignmentZoneValueQuery.IdZoneMaster.Equal(idMasterZoneHeadport)
 				&& consignmentZoneValueQuery.ConsignmentZoneValueStatus.Equal(ConsignmentZoneValueStatus.Active.ToInt()));
