@@ -16,9 +16,9 @@ namespace DortaNix.Common.DataAssistance
     {
         public static ConsignmentAssignmentDriverAgentDto GetCurrentConsignmentAgentDriverAssignment(long idConsignment, long idClient, bool includeInActive, bool skipCache)
         {
-            // The key holds only the consignment id and the flag, e.g. "123_True". The same
+            // The key holds the consignment id, the flag and the client id, e.g. "123_True_7". The same
             // consignment with the other includeInActive value gets its own cache entry.
-            string keyname2 = string.Format("{0}_{1}", idConsignment, includeInActive.ToString());
+            string keyname2 = string.Format("{0}_{1}_{2}", idConsignment, includeInActive.ToString(), idClient);
             object fromCache = CacheGlobal.Instance.GetCachedItem(CacheKeys.GetCurrentConsignmentAgentDriverAssignment, keyname2);
             // skipCache only bypasses the read. The lookup above still runs, and the result is
             // written back to the cache at the end.
