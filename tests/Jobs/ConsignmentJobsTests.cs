@@ -36,6 +36,23 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job13_ImportBarcodes_UnmatchedItemGetsABarcodeNoOtherItemHolds()
+		{
+			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("BC1", 2)).IdConsignment;
+			var items = new System.Collections.Generic.List<DortaNix.Common.ImportFramework.Consignments.ConsignmentItemImportDto>
+			{
+				new DortaNix.Common.ImportFramework.Consignments.ConsignmentItemImportDto { Barcode = "BC1001" },
+				new DortaNix.Common.ImportFramework.Consignments.ConsignmentItemImportDto { Barcode = "NEWBC1" },
+			};
+
+			new ConsignmentHelper().UpdateConsignmentBarcodes(id, items, client.IdClient);
+
+			Assert.Equal(new[] { "BC1001", "NEWBC1" }, Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id)))
+				.Select(i => i.ConsignmentScanCode).OrderBy(b => b));
+		}
+
+		[Fact]
 		public void Job13_BookSameNumberAgain_UpdatesTheSameConsignment()
 		{
 			Client client = NewClient();

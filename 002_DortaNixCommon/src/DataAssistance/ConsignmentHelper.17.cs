@@ -311,6 +311,11 @@ namespace DortaNix.Common.DataAssistance
             qry.OrderBy(qry.ConsignmentBarcodeSetViaImport.Ascending);
             col.Load(qry);
             var x = 0;
+            var existingBarcodes = new HashSet<string>();
+            foreach (var e in col)
+            {
+                existingBarcodes.Add(e.ConsignmentScanCode.ToUpper());
+            }
             // we cannot assume just because the item barcode is different to the imported one, it is at the same location in the barcode line, so do them all
             var itemsBarcodesInFile = new Dictionary<string, ConsignmentItemImportDto>();
             foreach (var iic in items)
@@ -339,9 +344,13 @@ namespace DortaNix.Common.DataAssistance
 
             foreach (var ci in col)
             {
-                // x moves through items by position only. An unmatched item can therefore receive
-                // an import barcode that also matches another item. When items run out, the
-                // remaining unmatched items keep their codes.
+                // x moves through items by position, skipping import barcodes already held by an
+                // item. When items run out, the remaining unmatched items keep their codes.
+                while (items.Count > x && existingBarcodes.Contains(items[x].Barcode.ToUpper()))
+                {
+                    x += 1;
+                }
+
                 if (items.Count > x &&
                     !itemsBarcodesInFile.ContainsKey(ci.ConsignmentScanCode
                         .ToUpper()))
@@ -359,6 +368,7 @@ namespace DortaNix.Common.DataAssistance
                     }
 
                     ci.ConsignmentScanCode = cii.Barcode;
+                    existingBarcodes.Add(cii.Barcode.ToUpper());
                     ci.ConsignmentBarcodeSetViaImport = true;
                     ci.Save();
 
@@ -433,8 +443,8 @@ namespace DortaNix.Common.DataAssistance
         }
 
         /// <summary>
-        /// Counts are gathered per driver concurrently, at most 20 at a time. ContainsKey outside
-        /// the lock is only a shortcut. The check inside the lock is the one that prevents
+        /// Counts are gathered per driver concurrently, at most 20 at a time. The first ContainsKey
+        /// check is only a shortcut. The check inside the lock is the one that prevents
         /// duplicate adds. A driver whose count is null is left out.
         /// </summary>
         public static Dictionary<long, ConsignmentOnDeviceCountDto> GetClientConsignmentOnDeviceSummaryDto(long idClient)
@@ -442,7 +452,13 @@ namespace DortaNix.Common.DataAssistance
             var data = new Dictionary<long, ConsignmentOnDeviceCountDto>();
             Parallel.ForEach(UserHelper.GetCurrentDriverlist(idClient), new ParallelOptions { MaxDegreeOfParallelism = 20 }, u =>
             {
-                if (!data.ContainsKey(u.IdUser))
+                bool known;
+                lock (data)
+                {
+                    known = data.ContainsKey(u.IdUser);
+                }
+
+                if (!known)
                 {
                     var cons = GetClientConsignmentOnDeviceSummaryDto(idClient, u.IdUser);
                     if (cons != null)
