@@ -383,6 +383,23 @@ namespace Backend.Tests.Jobs
 				d => Assert.Equal(parent, d.ConsignmentOnDeviceParentPickupIdCon));
 		}
 
+		[Fact]
+		public void Job15_PickupConsolidation_ClosedParentIsNotReused()
+		{
+			var (client, driver, _, parent) = ConsolidatedPickups();
+			ConsignmentHelper.PickupConsolidationConsignmentCancel(parent, client.IdClient, driver.IdUser);
+			Assert.Equal(ConsignmentStatus.AdministrationComplete.ToString(), LoadConsignment(parent).ConsignmentStatus);
+			var more = new[] { "PC3", "PC4" }.Select(n => { var b = NewBooking(n, 2); b.PickupRequest = "y"; return Book(client.IdClient, b).IdConsignment; }).ToList();
+			foreach (long child in more)
+				new ConsignmentOnDeviceHelper().AssignConsignmentToUser(child, driver.IdUser, driver.IdUser, client.IdClient, AssignConsignmentToUserAction.Mobile);
+
+			long next = ConsignmentHelper.CreatePickupConsolidationConsignment(more, client.IdClient, driver.IdUser);
+
+			Assert.True(next > 0);
+			Assert.NotEqual(parent, next);
+			Assert.Equal(ConsignmentStatus.AdministrationComplete.ToString(), LoadConsignment(parent).ConsignmentStatus);
+		}
+
 		[Theory]
 		[InlineData(true, 1)]
 		[InlineData(false, 0)]

@@ -446,7 +446,10 @@ namespace DortaNix.Common.DataAssistance
                     dayStart.SenderName == consignmentImport.SenderName,
                     dayStart.SenderIdSuburb == consignmentImport.SenderIdSuburb,
                     dayStart.ConsignmentStatus.NotEqual(ConsignmentStatus.Completed.ToString()),
-                    dayStart.ConsignmentStatus.NotEqual(ConsignmentStatus.Cancelled.ToString())
+                    dayStart.ConsignmentStatus.NotEqual(ConsignmentStatus.Cancelled.ToString()),
+                    dayStart.ConsignmentStatus.NotEqual(ConsignmentStatus.AdministrationComplete.ToString()),
+                    dayStart.ConsignmentStatus.NotEqual(ConsignmentStatus.Delivered.ToString()),
+                    dayStart.ConsignmentStatus.NotEqual(ConsignmentStatus.CompleteReturnToSender.ToString())
                     );
 
             if (idConsignmentCustomer > 0)
