@@ -441,13 +441,13 @@ namespace DortaNix.Common.DataAssistance
 
             foreach (var summary in summaryCollection)
             {
-                // Both columns are checked with a substring match. Because of that, an id that
-                // appears inside a longer id already in the list is not added again.
-                if (!idDgList.Contains((summary.ConsignmentRowIdDangerousGoods ?? 0) + ""))
+                // Both columns are checked against the whole ids already in the list, so each id
+                // is added only once.
+                if (!idDgList.Split(',').Contains((summary.ConsignmentRowIdDangerousGoods ?? 0) + ""))
                 {
                     idDgList += (idDgList == string.Empty ? "" : ",") + (summary.ConsignmentRowIdDangerousGoods ?? 0);
                 }
-                if (!idDgList.Contains((summary.ConsignmentRowIdDangerousGoods2 ?? 0) + ""))
+                if (!idDgList.Split(',').Contains((summary.ConsignmentRowIdDangerousGoods2 ?? 0) + ""))
                 {
                     idDgList += (idDgList == string.Empty ? "" : ",") + (summary.ConsignmentRowIdDangerousGoods2 ?? 0);
                 }
