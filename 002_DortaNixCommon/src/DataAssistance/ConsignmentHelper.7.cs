@@ -173,11 +173,9 @@ namespace DortaNix.Common.DataAssistance
                                     foreach (var row in logicFormat.Substring(startIndex + 1, logicFormat.Length - startIndex - 3).TokeniseCsvString())
                                     {
                                         var tt = row.Trim().Split('|');
-                                        // Only the name is lowered on both sides; the suburb token
-                                        // is compared as written against an already lowered
-                                        // suburb, so a pair with capitals in its suburb never
-                                        // matches.
-                                        if (tt.Length == 2 && con.SenderName.ToLower().Contains(tt[0].ToLower()) && senderSuburb.Contains(tt[1]))
+                                        // The name and the suburb are lowered on both sides, so
+                                        // the pair matches without regard to case.
+                                        if (tt.Length == 2 && con.SenderName.ToLower().Contains(tt[0].ToLower()) && senderSuburb.Contains(tt[1].ToLower()))
                                         {
                                             // A matching pair removes the clause entirely rather
                                             // than rewriting it as true, so the remaining logic
@@ -206,7 +204,7 @@ namespace DortaNix.Common.DataAssistance
                                     foreach (var row in logicFormat.Substring(startIndex + 1, logicFormat.Length - startIndex - 3).TokeniseCsvString())
                                     {
                                         var tt = row.Trim().Split('|');
-                                        if (tt.Length == 2 && con.ReceiverName.ToLower().Contains(tt[0].ToLower()) && receiverSuburb.Contains(tt[1]))
+                                        if (tt.Length == 2 && con.ReceiverName.ToLower().Contains(tt[0].ToLower()) && receiverSuburb.Contains(tt[1].ToLower()))
                                         {
                                             logicNew = string.Empty;
                                             break;

@@ -791,10 +791,9 @@ namespace DortaNix.Common.DataAssistance
                                 string[] twotoken = token.Trim().Split('|');
                                 if (twotoken.Length == 2)
                                 {
-                                    // The sender name is compared in lower case with the token
-                                    // lower-cased. The suburb token is not lower-cased, so it
-                                    // matches only when it is written in lower case.
-                                    if (con.SenderName.ToLower().Contains(twotoken[0].ToLower()) && senderSuburbName.Contains(twotoken[1]))
+                                    // The sender name and the suburb are compared in lower case
+                                    // on both sides.
+                                    if (con.SenderName.ToLower().Contains(twotoken[0].ToLower()) && senderSuburbName.Contains(twotoken[1].ToLower()))
                                     {
                                         replaceString = String.Empty;
                                         break;
@@ -827,7 +826,7 @@ namespace DortaNix.Common.DataAssistance
                                 string[] twotoken = token.Trim().Split('|');
                                 if (twotoken.Length == 2)
                                 {
-                                    if (con.ReceiverName.ToLower().Contains(twotoken[0].ToLower()) && receiverSuburbName.Contains(twotoken[1]))
+                                    if (con.ReceiverName.ToLower().Contains(twotoken[0].ToLower()) && receiverSuburbName.Contains(twotoken[1].ToLower()))
                                     {
                                         replaceString = String.Empty;
                                         break;
