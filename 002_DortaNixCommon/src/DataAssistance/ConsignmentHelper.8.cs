@@ -198,6 +198,7 @@ namespace DortaNix.Common.DataAssistance
                 EquipmentConsignmentQuery equipmentConsignmentQuery = new EquipmentConsignmentQuery();
                 equipmentConsignmentQuery.Where(
                     equipmentConsignmentQuery.EquipmentIdConsignment.In(consignmentCollectionQuery),
+                    equipmentConsignmentQuery.EquipmentIdConsignment != idListItemGroupingCode,
                     equipmentConsignmentQuery.EquipmentIdConsignmentItem.IsNull(),
                         equipmentConsignmentQuery.Or(equipmentConsignmentQuery.EquipmentConsignmentStatus ==
                                                          (int)EquipmentConsignmentStatus.Active,
