@@ -563,8 +563,9 @@ namespace DortaNix.Common.DataAssistance
             if (result.ResultDto.Result == "Success")
             {
                 var consignment = new Consignment();
-                // The new consignment is loaded without forcing the client's database group,
-                // unlike the loads above.
+                // The new consignment is loaded in the client's database group, like the loads
+                // above.
+                consignment.ForceDataBaseGroup(ClientHelper.GetClientAssignedDatabaseGroup(idClient).ToInt());
                 if (consignment.LoadByPrimaryKey(result.IdConsignment))
                 {
                     // The link is written both ways: consignment to manifest and manifest to
