@@ -120,8 +120,8 @@ namespace DortaNix.Common.DataAssistance
 
 
         /// <summary>
-        /// Titles the manifest with the import's manifest number and batch. Unlike the other
-        /// methods, a null result is not checked before IdManifest is read.
+        /// Titles the manifest with the import's manifest number and batch. Returns 0 when no
+        /// result comes back.
         /// </summary>
         public static long CreateConsignmentManifest(List<long> idConsigmentList, long idClient, ManifestImportDto manifestImportDto, long idManifest, long customerIdClient)
         {
@@ -145,6 +145,7 @@ namespace DortaNix.Common.DataAssistance
                 ClearConsignmentColl = false,
                 CustomerIdClient = customerIdClient
             });
+            if (res == null) return 0;
             return res.IdManifest;
         }
 
