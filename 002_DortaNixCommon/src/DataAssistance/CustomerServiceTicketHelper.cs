@@ -607,7 +607,7 @@ namespace DortaNix.Common.DataAssistance
         /// <summary>
         /// Hours between two UTC times. Returns 0 when end is before start. Spans of one day or
         /// less return plain elapsed hours, for example 09:00 to 15:30 gives 6.5. Longer spans use
-        /// a working-day model based on the 08:00 to 17:00 window of utcMidnight.
+        /// a working-day model based on the 08:00 to 17:00 window, with days aligned to utcMidnight.
         /// </summary>
         public static decimal CalculateWorkingHoursDifference(long idClient, DateTime utcMidnight, DateTime startTime, DateTime endTime)
         {
@@ -620,17 +620,17 @@ namespace DortaNix.Common.DataAssistance
             TimeSpan timeSpan = endTime.Subtract(startTime);
             if (timeSpan.TotalDays > 1.0)
             {
-                // 17:00 on the reference day. Time from the start up to this point counts only
+                // 17:00 on the start day. Time from the start up to this point counts only
                 // when the start is earlier.
-                DateTime dateTime = utcMidnight.AddHours(17.0);
+                DateTime dateTime = utcMidnight.AddDays(Math.Floor(startTime.Subtract(utcMidnight).TotalDays)).AddHours(17.0);
                 if (dateTime > startTime)
                 {
                     num += Convert.ToDecimal(dateTime.Subtract(startTime).TotalHours);
                 }
 
-                // 08:00 on the reference day. Time from here to the end counts only when the end
+                // 08:00 on the end day. Time from here to the end counts only when the end
                 // is later.
-                DateTime dateTime2 = utcMidnight.AddHours(8.0);
+                DateTime dateTime2 = utcMidnight.AddDays(Math.Floor(endTime.Subtract(utcMidnight).TotalDays)).AddHours(8.0);
                 if (dateTime2 < endTime)
                 {
                     num += Convert.ToDecimal(endTime.Subtract(dateTime2).TotalHours);
@@ -750,6 +750,7 @@ namespace DortaNix.Common.DataAssistance
                     // Starting a hold banks the hours on hold so far as pre-hold hours.
                     // UpdateTicketOnHoldCalculations then adds only the new stretch on top.
                     ticket.CustomerServiceTicketLastOnHoldStartTime = DateTime.UtcNow;
+                    ticket.CustomerServiceTicketLastOnHoldEndTime = null;
                     ticket.CustomerServiceTicketPreOnHoldHours = ticket.CustomerServiceTicketTimeOnHoldHours.GetValueOrDefault(decimal.Zero);
                     CustomerServiceTicketNoteHelper.AddComment(ticket.IdCustomerServiceTicket, CustomerServiceTicketNotesType.SystemNote, CustomerServiceTicketSystemEvent.TicketOnHold.ToDisplayName(), idUser, DateTime.UtcNow, idTimeZone);
                     break;
@@ -898,7 +899,7 @@ namespace DortaNix.Common.DataAssistance
                 {
                     string text = customerServiceTicket.noteComment;
                     // The subject becomes the first line of the ticket text. Duplicate detection
-                    // below still compares against the raw note text, without the subject.
+                    // below compares against this same text, subject included.
                     if (customerServiceTicket.subject != null && customerServiceTicket.subject != string.Empty)
                     {
                         text = customerServiceTicket.subject + Environment.NewLine + text.RemoveDoubleNewLine();
@@ -922,7 +923,7 @@ namespace DortaNix.Common.DataAssistance
                     // hours, and the same linked record when one is given. It reads from the
                     // read-write database so that tickets created moments ago in this same import
                     // are seen.
-                    customerServiceTicketQuery2.Where(customerServiceTicketQuery2.IdClient == idClient, customerServiceTicketQuery2.CustomerServiceTicketType == customerServiceTicketType.ToInt(), customerServiceTicketQuery2.CustomerServiceTicketCreatedDate >= DateTime.UtcNow.AddDays(-1.0), customerServiceTicketQuery2.CustomerServiceTicketInitialNotes == customerServiceTicket.noteComment);
+                    customerServiceTicketQuery2.Where(customerServiceTicketQuery2.IdClient == idClient, customerServiceTicketQuery2.CustomerServiceTicketType == customerServiceTicketType.ToInt(), customerServiceTicketQuery2.CustomerServiceTicketCreatedDate >= DateTime.UtcNow.AddDays(-1.0), customerServiceTicketQuery2.CustomerServiceTicketInitialNotes == text);
                     if (customerServiceTicket.idFk > 0)
                     {
                         customerServiceTicketQuery2.Where(customerServiceTicketQuery2.CustomerServiceTicketTable == customerServiceTicketTable.ToInt(), customerServiceTicketQuery2.CustomerServiceTicketFK == customerServiceTicket.idFk);
