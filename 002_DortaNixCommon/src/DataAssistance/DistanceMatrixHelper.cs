@@ -90,12 +90,16 @@ namespace DortaNix.Common.DataAssistance
                     taxiDistanceTime = GetDistanceTime(idClient, dstIdAddressPoint, idAddressPointDestOverride, dstIdSuburb, dstIdSuburb);
                 }
 
-                // A failed override leg is skipped silently and leaves Valid as it was.
+                // A failed override leg marks the whole total invalid.
                 if (taxiDistanceTime.Valid)
                 {
                     result.Distance += taxiDistanceTime.Distance;
                     result.Time += taxiDistanceTime.Time;
 
+                }
+                else
+                {
+                    result.Valid = false;
                 }
 
             }
