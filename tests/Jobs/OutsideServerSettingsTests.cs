@@ -172,7 +172,8 @@ namespace Backend.Tests.Jobs
 				TakenRequest request = api.Requests.First();
 				Assert.Equal("/api/CreateAccount", request.PathAndQuery);
 				Assert.Contains("\"ClientName\":\"" + client.ClientName + "\"", request.Body);
-				Assert.Contains("\"Url\": \"" + api.Url.TrimEnd('/') + "\"", output);
+				// Registration failed, so no half-filled settings come back.
+				Assert.DoesNotContain(api.Url.TrimEnd('/'), output);
 			}
 		}
 

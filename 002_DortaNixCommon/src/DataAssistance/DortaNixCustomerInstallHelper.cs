@@ -50,6 +50,11 @@ namespace DortaNix.Common.DataAssistance
                     CreateAccountOnServer(idClient);
                 }
 
+                if (tvDto.ServerIdClient <= 0)
+                {
+                    return result; //empty record so don't break
+                }
+
                 //now we should have local and server ids
                 result.BodySuccessValue = string.Empty; //http 200 is anything returned so ignore the return body value
                 // The header is written as "Authorization=<number>|<apikey>" in the name=value
