@@ -64,9 +64,9 @@ namespace DortaNix.Common.DataAssistance
                         case "xManTotalWeightCust":
 
                             var weight = (decimal)((cRow.WeightDecimal ?? cRow.Weight));
-                            // The charge weight falls back to the plain Weight, not to
-                            // WeightDecimal.
-                            var custWeight = (decimal)(cRow.ConsignmentRowChargeWeight ?? cRow.Weight);
+                            // The charge weight falls back to the plain Weight first, and to
+                            // WeightDecimal only when Weight is also missing.
+                            var custWeight = (decimal)((decimal?)(cRow.ConsignmentRowChargeWeight ?? cRow.Weight) ?? cRow.WeightDecimal);
 
                             // The charge weight is used only when it is more than 1 above the
                             // actual weight. For example, with actual 10, a charge of 11 adds 10
@@ -325,9 +325,9 @@ namespace DortaNix.Common.DataAssistance
                             if (index > 4 && (cRow.ConsignmentRowIdDangerousGoods ?? 0) > 0)
                             {
                                 var dangerousGoodsClass5 = DangerousGoodsHelper.GetDangerousGoods((long)cRow.ConsignmentRowIdDangerousGoods);
-                                // The class list uses the same comma join and substring check as
-                                // the other fifth-row lists.
-                                if (dangerousGoodsClass5 != null && !dangerousGoodsClassDivision.Contains(dangerousGoodsClass5.DangerousGoodsClassDivision)) dangerousGoodsClassDivision += (dangerousGoodsClassDivision == string.Empty ? "" : ",") + dangerousGoodsClass5.DangerousGoodsClassDivision;
+                                // The class list uses the same comma join as the other fifth-row
+                                // lists, but skips only a class equal to one already listed.
+                                if (dangerousGoodsClass5 != null && !dangerousGoodsClassDivision.Split(',').Contains(dangerousGoodsClass5.DangerousGoodsClassDivision)) dangerousGoodsClassDivision += (dangerousGoodsClassDivision == string.Empty ? "" : ",") + dangerousGoodsClass5.DangerousGoodsClassDivision;
                             }
 
                             break;
@@ -385,10 +385,9 @@ namespace DortaNix.Common.DataAssistance
                             if (index > 4 && (cRow.ConsignmentRowIdDangerousGoods ?? 0) > 0)
                             {
                                 var dangerousGoodsPackingGroup5 = DangerousGoodsHelper.GetDangerousGoods((long)cRow.ConsignmentRowIdDangerousGoods);
-                                // Packing groups are joined the same way. The substring check
-                                // means a shorter group already inside a longer one is not added
-                                // again.
-                                if (dangerousGoodsPackingGroup5 != null && !dangerousGoodsClassDivision.Contains(dangerousGoodsPackingGroup5.DangerousGoodsPackingGroup)) dangerousGoodsClassDivision += (dangerousGoodsClassDivision == string.Empty ? "" : ",") + dangerousGoodsPackingGroup5.DangerousGoodsPackingGroup;
+                                // Packing groups are joined the same way, and skip only a group
+                                // equal to one already listed.
+                                if (dangerousGoodsPackingGroup5 != null && !dangerousGoodsClassDivision.Split(',').Contains(dangerousGoodsPackingGroup5.DangerousGoodsPackingGroup)) dangerousGoodsClassDivision += (dangerousGoodsClassDivision == string.Empty ? "" : ",") + dangerousGoodsPackingGroup5.DangerousGoodsPackingGroup;
                             }
 
                             break;
