@@ -175,9 +175,9 @@ namespace DortaNix.Common.DataAssistance
 
             if (clientField != string.Empty)
             {
-                // customerName goes into the quotes exactly as given, so any quote inside it ends
-                // up in the logic text unchanged.
-                return String.Format("{0} = '{1}'", clientField, customerName);
+                // customerName goes into the quotes with any quote inside it escaped by a
+                // backslash, as the logic parser reads it, so the name stays a single literal.
+                return String.Format("{0} = '{1}'", clientField, customerName.Replace("'", "\\'").Replace("\"", "\\\""));
             }
 
             return string.Empty;
