@@ -648,9 +648,9 @@ namespace DortaNix.Common.DataAssistance
         /// </summary>
         public static void AddAutoExtraCharges(BusinessObjects.Consignment con, PriceType priceType, long agentIdClient, int loopCnt)
         {
-            // The dangerous goods link is added whenever the note is not empty, whatever its
-            // content, before any rule is evaluated.
-            if (con.ConsignmentDangerousGoodsNote != string.Empty)
+            // The dangerous goods link is added whenever the note is neither empty nor "no",
+            // before any rule is evaluated.
+            if (con.ConsignmentDangerousGoodsNote != string.Empty && con.ConsignmentDangerousGoodsNote.Trim().ToLower() != "no")
             {
                 string dangerousGoodsLink = GetClientDangerousGoodsExtraChargeLink(con.IdClient.GetValueOrDefault(0));
                 if (dangerousGoodsLink != string.Empty)
