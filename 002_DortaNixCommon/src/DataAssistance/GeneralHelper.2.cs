@@ -249,6 +249,10 @@ namespace DortaNix.Common.DataAssistance
 
                 case "UserChatGroup-Edit":
                     bool chatGBtVal = val.ToLower().IsEqual("true");
+                    if (!new UserHelper().IsUserLinkedToIdClient(LcId, securityDto.IdClient))
+                    {
+                        return "Invalid permissions";
+                    }
                     User tmUsr1 = new User();
                     tmUsr1.LoadByPrimaryKey(LcId);
                     List<string> lstGrps = tmUsr1.UserChatGroups.ConvertFromDatabaseAkaString().Tokenize();
@@ -411,6 +415,10 @@ namespace DortaNix.Common.DataAssistance
                     {
                         BusinessObjects.Quote qu = new BusinessObjects.Quote();
                         qu.LoadByPrimaryKey(LcId);
+                        if (qu.IdClient.GetValueOrDefault(0) != securityDto.IdClient)
+                        {
+                            return "Invalid permissions";
+                        }
 
                         if (fieldName == "CustomerName")
                         {
@@ -2467,6 +2475,10 @@ namespace DortaNix.Common.DataAssistance
                         {
                             LcId = securityDto.IdClient;
                         }
+                        if (LcId != securityDto.IdClient && !new AgentHelper().IsClientLinkedToAgentIdClient(securityDto.IdClient, LcId))
+                        {
+                            return "Invalid permissions";
+                        }
                         ClientSettingsHelper.SetString(LcId, fieldName, val);
                     }
                     // these live on the agent
@@ -2481,6 +2493,10 @@ namespace DortaNix.Common.DataAssistance
                         if (LcId <= 0)
                         {
                             LcId = securityDto.IdClient;
+                        }
+                        if (LcId != securityDto.IdClient && !new AgentHelper().IsClientLinkedToAgentIdClient(securityDto.IdClient, LcId))
+                        {
+                            return "Invalid permissions";
                         }
                         ClientSettingsHelper.SetString(LcId, fieldName, val);
                         if (fieldName == ClientSettingsNames.ConsignmentLinehaulZones.ToString())
@@ -2685,6 +2701,11 @@ namespace DortaNix.Common.DataAssistance
                     {
                         break;
                     }
+                    UserClient ucOwn = new UserClient();
+                    if (!ucOwn.LoadByPrimaryKey(LcId) || ucOwn.IdClient.GetValueOrDefault(0) != securityDto.IdClient || !SecurityHelper.MenuAccessForPageLevelCheck(MenuAccessForPageLevelCheckTopLevel.Home, "Card Files", "/Portal/Cardfiles/Userlist"))
+                    {
+                        return "Invalid permissions";
+                    }
                     Int64 idSR2 = 0;
                     Int64 idUe2 = 0;
                     Int64.TryParse(fieldParts[0], out idSR2);
@@ -2704,7 +2725,7 @@ namespace DortaNix.Common.DataAssistance
                     else
                     {
                         UserClientRole ucrl = new UserClientRole();
-                        if (ucrl.LoadByPrimaryKey(idUe2))
+                        if (ucrl.LoadByPrimaryKey(idUe2) && ucrl.IdUserClient == LcId)
                         {
                             ucrl.UserClientRoleStatus = chkVa ? (int)UserClientRoleStatus.Enabled : (int)UserClientRoleStatus.Cancelled;
                             ucrl.Save();
