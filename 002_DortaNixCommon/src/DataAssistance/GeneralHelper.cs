@@ -6,6 +6,8 @@ namespace DortaNix.Common.DataAssistance
 {
     public partial class GeneralHelper
     {
+        private static readonly object GlobalLockSync = new object();
+
         /// <summary>
         /// Takes the lock with the default wait of 3 seconds and a cache lifetime of 1 second,
         /// keyed on the lock kind alone.
@@ -25,27 +27,32 @@ namespace DortaNix.Common.DataAssistance
             // The key is the lock kind's integer followed by extraKey, so kind 1 with "2" and kind
             // 12 with "" both give "12" and share one lock.
             string cacheKey = lockType.ToInt() + extraKey;
-            object itemFromCache = CacheGlobal.Instance.GetCachedItem(CacheKeys.ObtainGlobalLock, cacheKey);
             DateTime waitUntil = DateTime.UtcNow.AddSeconds(secondsToWait);
-            while (itemFromCache != null)
+            while (true)
             {
-                itemFromCache = CacheGlobal.Instance.GetCachedItem(CacheKeys.ObtainGlobalLock, cacheKey);
-                Thread.Sleep(50);
-                // Once the wait runs out the loop ends with the item still present, so the lock is
-                // not re-added and the caller proceeds without holding it.
-                if (DateTime.UtcNow > waitUntil)
+                lock (GlobalLockSync)
                 {
-                    // If enough time has elapsed, lets continue. This can happen due to server crash and lock not released. 
-                    // For the time being lets not worry about the consequences as it is better than blowing up the app.
-                    break;
-                }
-            }
+                    object itemFromCache = CacheGlobal.Instance.GetCachedItem(CacheKeys.ObtainGlobalLock, cacheKey);
+                    // Once the wait runs out the existing item is replaced, so the caller proceeds
+                    // holding the lock.
+                    if (itemFromCache != null && DateTime.UtcNow > waitUntil)
+                    {
+                        // If enough time has elapsed, lets continue. This can happen due to server crash and lock not released. 
+                        // For the time being lets not worry about the consequences as it is better than blowing up the app.
+                        CacheGlobal.Instance.RemoveCachedItem(CacheKeys.ObtainGlobalLock, cacheKey);
+                        itemFromCache = null;
+                    }
 
-            if (itemFromCache == null)
-            {
-                // The cached value is only a marker; the expiry frees the lock if ReleaseLock is
-                // never called.
-                CacheGlobal.Instance.AddToCache(CacheKeys.ObtainGlobalLock, "lock", maxSecondsToCache, cacheKey);
+                    if (itemFromCache == null)
+                    {
+                        // The cached value names the holder; the expiry frees the lock if ReleaseLock is
+                        // never called.
+                        CacheGlobal.Instance.AddToCache(CacheKeys.ObtainGlobalLock, LockOwner(), maxSecondsToCache, cacheKey);
+                        return;
+                    }
+                }
+
+                Thread.Sleep(50);
             }
         }
 
@@ -57,7 +64,20 @@ namespace DortaNix.Common.DataAssistance
         public static void ReleaseLock(GlobalLocks lockType, string extraKey)
         {
             string cacheKey = lockType.ToInt() + extraKey;
-            CacheGlobal.Instance.RemoveCachedItem(CacheKeys.ObtainGlobalLock, cacheKey);
+            lock (GlobalLockSync)
+            {
+                // A lock taken over by another caller after the wait ran out stays with that caller.
+                object itemFromCache = CacheGlobal.Instance.GetCachedItem(CacheKeys.ObtainGlobalLock, cacheKey);
+                if (LockOwner().Equals(itemFromCache))
+                {
+                    CacheGlobal.Instance.RemoveCachedItem(CacheKeys.ObtainGlobalLock, cacheKey);
+                }
+            }
+        }
+
+        private static string LockOwner()
+        {
+            return Environment.MachineName + "_" + Thread.CurrentThread.ManagedThreadId;
         }
     }
 }
