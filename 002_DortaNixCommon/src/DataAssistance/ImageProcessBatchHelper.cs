@@ -211,7 +211,7 @@ namespace DortaNix.Common.DataAssistance
 				Enumerator.CacheKeys.GetOpenImageToBatch, key );
 
 			// A cached id is reused only if it is a positive long that still exists in the
-			// database with an Open or Closed status.
+			// database with an Open status.
 			if ( cachedValue != null && cachedValue is long )
 			{
 				var idImageProcessBatch = ( long )cachedValue;
@@ -222,8 +222,7 @@ namespace DortaNix.Common.DataAssistance
 					query.ReadWriteDb();
 					query.Where(
 						query.IdImageProcessBatch == idImageProcessBatch,
-						query.Or( query.ImageProcessStatus == DortaNix.Common.Enumerator.ImageProcessStatus.Closed,
-							query.ImageProcessStatus == DortaNix.Common.Enumerator.ImageProcessStatus.Open )
+						query.ImageProcessStatus == DortaNix.Common.Enumerator.ImageProcessStatus.Open.ToInt()
 					);
 
 					if ( query.GetRecordCount() > 0 )
