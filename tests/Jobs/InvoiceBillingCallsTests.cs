@@ -131,6 +131,27 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void PerformFullInvoicePriceCheck_KeepsOneLiveDuplicateDetailWhenAnOlderOneIsDeleted()
+		{
+			long c = JobData.NewClient("Dup Co", true).IdClient, cust = JobData.NewClient("Dup Cust", true).IdClient;
+			long a = PricedConsignment(c, cust);
+			long idInvoice = InvoiceHelper.AddPriceToInvoice(CustomerPrice(a).IdPrice, 0, me, DateTime.Today);
+			Price price = CustomerPrice(a);
+			decimal before = price.PriceAdditionalServiceTotal;
+			foreach (var status in new[] { PriceDetailStatus.Deleted, PriceDetailStatus.Active, PriceDetailStatus.Active })
+				new PriceDetail { IdPrice = price.IdPrice, PriceDetailStatus = (int)status, PriceDetailType = (int)PriceDetailType.AdditionalService, PriceDetailTitle = "Tail lift", PriceDetailValue = 5m }.Save();
+			price.PriceAdditionalServiceTotal = before + 5m;
+			price.Save();
+
+			InvoiceHelper.PerformFullInvoicePriceCheck(idInvoice, me);
+
+			var q = new PriceDetailQuery();
+			q.Where(q.IdPrice == price.IdPrice, q.PriceDetailTitle == "Tail lift", q.PriceDetailStatus != (int)PriceDetailStatus.Deleted);
+			Assert.Equal(1, q.GetRecordCount());
+			Assert.Equal(before + 5m, Reload(price.IdPrice).PriceAdditionalServiceTotal);
+		}
+
+		[Fact]
 		public void ValidateCheckManualInvoiceAdd_ReportsUnknownNumbersOnTheInvoiceAndRefusesAnotherClient()
 		{
 			long c = JobData.NewClient("Manual Co", true).IdClient, cust = JobData.NewClient("Manual Cust", true).IdClient;

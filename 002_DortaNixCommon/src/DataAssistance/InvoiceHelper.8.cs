@@ -113,10 +113,9 @@ namespace DortaNix.Common.DataAssistance
                             List<string> additionalKeys = new List<string>();
                             foreach (PriceDetail pd in pp.PriceDetailCollectionByIdPrice)
                             {
-                                // This pass does not test for already deleted details, so an
-                                // earlier deleted row still reserves its title and a live
-                                // duplicate after it is deleted too.
-                                if (pd.PriceDetailType == Common.Enumerator.PriceDetailType.AdditionalService.ToInt())
+                                // This pass skips already deleted details, so only live rows
+                                // reserve a title.
+                                if (pd.PriceDetailType == Common.Enumerator.PriceDetailType.AdditionalService.ToInt() && pd.PriceDetailStatus != Common.Enumerator.PriceDetailStatus.Deleted.ToInt())
                                 {
                                     if (!additionalKeys.Contains(pd.PriceDetailTitle))
                                     {
@@ -138,7 +137,7 @@ namespace DortaNix.Common.DataAssistance
                             List<string> additionalKeys = new List<string>();
                             foreach (PriceDetail pd in pp.PriceDetailCollectionByIdPrice)
                             {
-                                if (pd.PriceDetailType == Common.Enumerator.PriceDetailType.Levy.ToInt())
+                                if (pd.PriceDetailType == Common.Enumerator.PriceDetailType.Levy.ToInt() && pd.PriceDetailStatus != Common.Enumerator.PriceDetailStatus.Deleted.ToInt())
                                 {
                                     if (!additionalKeys.Contains(pd.PriceDetailTitle))
                                     {
@@ -159,7 +158,7 @@ namespace DortaNix.Common.DataAssistance
                             List<string> additionalKeys = new List<string>();
                             foreach (PriceDetail pd in pp.PriceDetailCollectionByIdPrice)
                             {
-                                if (pd.PriceDetailType == Common.Enumerator.PriceDetailType.Tax.ToInt())
+                                if (pd.PriceDetailType == Common.Enumerator.PriceDetailType.Tax.ToInt() && pd.PriceDetailStatus != Common.Enumerator.PriceDetailStatus.Deleted.ToInt())
                                 {
                                     if (!additionalKeys.Contains(pd.PriceDetailTitle))
                                     {
@@ -283,12 +282,12 @@ namespace DortaNix.Common.DataAssistance
 
 
                         // A charge whose client differs from the invoice's client is released to
-                        // pending. This change is only in memory and is saved with pr in the
-                        // transaction, unless the reload below replaces pr first.
+                        // pending. This change is saved at once, so the reload below keeps it.
                         if ((pp.CustomerAgentIdClient ?? 0) != (inv.CustomerAgentIdClient ?? 0))
                         {
                             pp.PriceStatus = Common.Enumerator.PriceStatus.PendingInvoice.ToInt();
                             pp.IdInvoice = null;
+                            pp.Save();
 
                         }
                     }
@@ -323,8 +322,8 @@ namespace DortaNix.Common.DataAssistance
                 qp3.ReadWriteDb();
 
                 // With no consignment charges there is nothing for a levy check, so it is turned
-                // off. qp3 stays unfiltered but is loaded only inside this branch. If performCheck
-                // is set here, the reload further down runs it without a filter.
+                // off. qp3 stays unfiltered but is loaded only inside this branch. The reload
+                // further down also loads it only when there are consignment charges.
                 if (priceOffConsignments.Count > 0)
                 {
                     qp3.Where(qp3.IdConsignment.In(priceOffConsignments.ToArray()));
@@ -415,7 +414,10 @@ namespace DortaNix.Common.DataAssistance
                 if (performCheck)
                 {
                     con = new ConsignmentCollection();
-                    con.Load(qp3);
+                    if (priceOffConsignments.Count > 0)
+                    {
+                        con.Load(qp3);
+                    }
 
                     pr = new PriceCollection();
                     pr.Load(qp);
