@@ -89,6 +89,7 @@ namespace DortaNix.Common.DataAssistance
             Dictionary<Object, string> returnVal = new Dictionary<Object, string>();
             ItemTypeCollection iColl = new ItemTypeCollection();
             ItemTypeQuery qryIT = new ItemTypeQuery();
+            qryIT.ForceDataBaseGroup((int)ClientHelper.GetClientAssignedDatabaseGroup(idClient));
             // Only the client's own item types are listed here; shared types with no client limit
             // are not.
             qryIT.Where(qryIT.ItemTypeLimitIdClient == idClient, qryIT.ItemTypeStatus == (int)Enumerator.ItemTypeStatus.Enabled);
