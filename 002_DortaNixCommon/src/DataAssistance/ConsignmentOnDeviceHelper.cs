@@ -1152,7 +1152,7 @@ public class ConsignmentOnDeviceHelper
                     // With multi-device enabled, a consignment with more than one item assigned
                     // from outside the listed manual actions keeps its existing holders. The call
                     // only checks who holds it so a warning can name them.
-                    if (consignment.ConsignmentTotalQty.GetValueOrDefault(0) > 1 &&
+                    if (idUser > 0 && consignment.ConsignmentTotalQty.GetValueOrDefault(0) > 1 &&
                         !removeQ.Contains(actionFrom)
                        )
                     {

@@ -59,7 +59,7 @@ namespace DortaNix.Common.DataAssistance {
 					}
 				}
 
-				if (!forceRemovalFromUsers && (clientMobileSettings.ClientMobileSettingAllowConsignmentMultiDevice ?? false)) {
+				if (!forceRemovalFromUsers && idUser > 0 && (clientMobileSettings.ClientMobileSettingAllowConsignmentMultiDevice ?? false)) {
 					// In check-only mode nothing is released; the returned id is only used to warn
 					// that another user also holds the order.
 					long otherAssignedToUserId = RemoveAllOpenAssignmentsToUser(idOrder, idClient, true);
