@@ -173,7 +173,7 @@ namespace DortaNix.Common.DataAssistance
                             //if there is no other activity
                             newPod.Activity = podActivity + " x 1";
                         }
-                        else if ( newPod.Activity != podActivity && newPod.Activity.IsEqual( true, "Pickup", "Delivery" ) )
+                        else if ( !newPod.Activity.StartsWith( podActivity + " x " ) && ( newPod.Activity.StartsWith( "Pickup" ) || newPod.Activity.StartsWith( "Delivery" ) ) )
                         {
                             //if there is more an a mixed activity of pickups and deliveries
                             newPod.Activity = "Pickup/Delivery x " + newPod.IdConsignmentList.Count.ToString();
