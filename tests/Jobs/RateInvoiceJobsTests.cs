@@ -222,6 +222,24 @@ namespace Backend.Tests.Jobs
 			Assert.False(con.ConsignmentPriceCheck);
 		}
 
+		[Fact]
+		public void ReactiveConsignmentPrice_CountsTheReactivatedPriceInTheConsignmentTotals()
+		{
+			long c = JobData.NewClient("Price Back", true).IdClient;
+			long cust = JobData.NewClient("Price Back Cust", true).IdClient;
+			long idCon = BookForCustomer(c, cust);
+			decimal others = Prices(idCon).Where(p => p.CustomerAgentLimit == CustomerAgentLimit.Customer.ToInt() && p.PriceStatus != PriceStatus.Deleted.ToInt() && p.PriceStatus != PriceStatus.Rejected.ToInt()).Sum(p => p.PriceGrandTotal);
+			var price = new Price { IdClient = c, CustomerAgentIdClient = cust, CustomerAgentLimit = CustomerAgentLimit.Customer.ToInt(), PriceType = PriceType.ConsignmentManualCustomer.ToInt(),
+				PriceDataTable = PriceDataTable.Consignment.ToInt(), PriceForeignID = idCon, PriceStatus = PriceStatus.Deleted.ToInt(), PriceBaseTotal = 40m, PriceAdditionalServiceTotal = 0m, PriceLevyTotal = 0m, PriceTaxTotal = 0m, PriceGrandTotal = 40m, PriceCreatedDate = DateTime.UtcNow };
+			price.Save();
+
+			PriceHelper.ReactiveConsignmentPrice(price, idCon);
+
+			var con = new Consignment();
+			con.LoadByPrimaryKey(idCon);
+			Assert.Equal(others + 40m, con.ConsignmentCustomerGrandTotal);
+		}
+
 		#endregion
 
 		#region Job 32: prices on invoices

@@ -1500,7 +1500,7 @@ namespace DortaNix.Common.DataAssistance
             decimal taxTotal = 0;
             foreach (Price pH in pqColl)
             {
-                if (pH.PriceStatus != Enumerator.PriceStatus.Deleted.ToInt() && pH.PriceStatus != Enumerator.PriceStatus.Rejected.ToInt())
+                if ((pH.PriceStatus != Enumerator.PriceStatus.Deleted.ToInt() || (!isRemoval && pH.IdPrice == price.IdPrice)) && pH.PriceStatus != Enumerator.PriceStatus.Rejected.ToInt())
                 {
                     stepTotal += pH.PriceBaseTotal;
                     additionalTotal += pH.PriceAdditionalServiceTotal;
