@@ -227,6 +227,7 @@ namespace DortaNix.Common.DataAssistance {
             Dictionary<long, bool> idConCompleted,
             bool skipMissing) {
             var conProcessedIDs = new List<long>();
+            lock (idConCompleted)
             try {
                 foreach (var idConsignment in idConCompleted.Keys) {
                     if (idConCompleted[idConsignment]) {
