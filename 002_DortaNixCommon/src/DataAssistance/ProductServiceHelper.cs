@@ -37,6 +37,8 @@ namespace DortaNix.Common.DataAssistance {
             var productServices = new ProductServiceCollection();
             var qry = new ProductServiceQuery();
 
+            qry.ForceDataBaseGroup(ClientHelper.GetClientAssignedDatabaseGroup(idClient).ToInt());
+
             qry.Where(qry.IdClient == idClient && qry.ProductServiceStatus != (int)ProductServiceStatus.Deleted && qry.ProductServiceType == (int)ProductServiceType.GroupTitle);
             qry.OrderBy(
                     qry.ProductServiceTitle.Ascending);
