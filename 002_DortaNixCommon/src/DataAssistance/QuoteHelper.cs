@@ -413,12 +413,16 @@ namespace DortaNix.Common.DataAssistance
                     var mergeQuote = new BusinessObjects.Quote();
                     // A merge target that belongs to another client stops the import with an
                     // error. When the merge applies, the fields below overwrite that quote.
-                    if (mergeQuote.LoadByPrimaryKey(dto.ForceIdConsignmentMergeTo) && mergeQuote.IdClient.GetValueOrDefault(0) != idClient)
+                    bool mergeQuoteLoaded = mergeQuote.LoadByPrimaryKey(dto.ForceIdConsignmentMergeTo);
+                    if (mergeQuoteLoaded && mergeQuote.IdClient.GetValueOrDefault(0) != idClient)
                     {
                         importResult.ResultDto.ErrorCode = DortaNix.Common.Enumerator.ConsignmentUploadResultErrorCodes.UnknownError.ToInt();
                         return importResult;
                     }
-                    newQuote = mergeQuote;
+                    if (mergeQuoteLoaded)
+                    {
+                        newQuote = mergeQuote;
+                    }
                 }
 
                 newQuote.SenderName = dto.SenderName;
