@@ -410,6 +410,16 @@ namespace DortaNix.Common.DataAssistance
                     itemSummaryData.Cubic += row.Length * row.Width * row.Height * row.CubicQty;
                     itemSummaryData.DistanceTravelled = input.DistanceTravelled;
                     itemSummaryData.TimeTravelled = input.TimeTravelled;
+                    // The multipliers are also kept under the line's current quantity, which the
+                    // second pass keys on.
+                    string lineKeyQty = row.IdItemTypeOrg.ToString() + helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + row.Qty.ToString() + row.Description + row.Weight.ToString() + row.Length.ToString() + row.Width.ToString() + row.Height.ToString() + row.CubicQty.ToString();
+                    if (lineKeyQty != lineKey && adHocLookup.ContainsKey(lineKey))
+                    {
+                        adHocLookup[lineKeyQty] = adHocLookup[lineKey];
+                        adHocRateMultiLookup[lineKeyQty] = adHocRateMultiLookup[lineKey];
+                        adHocLookupCubicMulti[lineKeyQty] = adHocLookupCubicMulti[lineKey];
+                        adHocMinBaseQtyLookup[lineKeyQty] = adHocMinBaseQtyLookup[lineKey];
+                    }
                 }
             }
 
@@ -629,9 +639,16 @@ namespace DortaNix.Common.DataAssistance
                             if (wtMun > 0)
                             {
                                 listRow.AddWeightUsed(helper.IdRateSchedule, serviceLevel.IdRateServiceLevel, wtMun);
-                                // Only the increase over dead weight is added, because the summary
-                                // already holds the row's dead weight.
-                                itemSummaryData.Weight += wtMun - listRow.Weight;
+                                ItemTypeSummaryRowDto listRowSummary = listRow == row ? itemSummaryData : null;
+                                string listRowKey2 = helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + listRow.Qty.ToString() + listRow.Description + listRow.Weight.ToString() + listRow.Length.ToString() + listRow.Width.ToString() + listRow.Height.ToString() + listRow.CubicQty.ToString();
+                                if (input.AdhocLookupForLong.ContainsKey(listRowKey2) && idServiceTypeItemSummaryData.ContainsKey(input.AdhocLookupForLong[listRowKey2]))
+                                {
+                                    listRowSummary = idServiceTypeItemSummaryData[input.AdhocLookupForLong[listRowKey2]];
+                                }
+                                // Only the increase over dead weight is added, because the row's
+                                // summary already holds the row's dead weight.
+                                if (listRowSummary != null)
+                                    listRowSummary.Weight += wtMun - listRow.Weight;
                             }
                         }
                     }
@@ -779,13 +796,14 @@ namespace DortaNix.Common.DataAssistance
                                         long forceIdServiceType2 = 0;
 
                                         var lineKey2Test = rowTest.IdItemTypeOrg.ToString() + helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + rowTest.Qty.ToString() + rowTest.Description + rowTest.Weight.ToString() + rowTest.Length.ToString() + rowTest.Width.ToString() + rowTest.Height.ToString() + rowTest.CubicQty.ToString();
+                                        var lineKey2TestLong = helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + rowTest.Qty.ToString() + rowTest.Description + rowTest.Weight.ToString() + rowTest.Length.ToString() + rowTest.Width.ToString() + rowTest.Height.ToString() + rowTest.CubicQty.ToString();
                                         if (adHocLookupCubicMulti.ContainsKey(lineKey2Test) && adHocLookupCubicMulti[lineKey2Test] != 0)
                                         {
                                             defCbCm = adHocLookupCubicMulti[lineKey2Test];
                                         }
-                                        if (input.AdhocLookupForLong.ContainsKey(lineKey2Test))
+                                        if (input.AdhocLookupForLong.ContainsKey(lineKey2TestLong))
                                         {
-                                            forceIdServiceType2 = input.AdhocLookupForLong[lineKey2Test];
+                                            forceIdServiceType2 = input.AdhocLookupForLong[lineKey2TestLong];
                                         }
 
                                         // Only rows whose service type summary has the same Key as
