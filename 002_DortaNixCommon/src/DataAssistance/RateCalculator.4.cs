@@ -397,9 +397,12 @@ namespace DortaNix.Common.DataAssistance
             decimal taxTotal = 0;
             foreach (RateServiceLevyRowDto l in dto.RateLevyList)
             {
-                // As in the tax conversion, every levy rate is summed. Levies of 0.05 and 0.10
-                // give 0.15, so a price of 115 becomes 100.
-                taxTotal += l.Rate;
+                // As in the tax conversion, every percentage levy rate is summed. Levies of 0.05
+                // and 0.10 give 0.15, so a price of 115 becomes 100.
+                if (!l.FlatRate)
+                {
+                    taxTotal += l.Rate;
+                }
 
             }
 
@@ -408,8 +411,8 @@ namespace DortaNix.Common.DataAssistance
                 foreach (RateServiceAdditionalServiceChargeDto ARow in dto.AdditionalServiceList)
                 {
                     decimal qty = ARow.Qty;
-                    // Flat levies are added to this sum the same way as percentage levies, because
-                    // the total comes only from Rate and does not check FlatRate.
+                    // Only percentage levies are in this sum; flat levies are left out because
+                    // they are fixed amounts, not fractions.
                     decimal rate = ARow.RateUnit / (1 + taxTotal);
                     ARow.ClearForRecalculate();
                     ARow.AddValue(qty, rate);
@@ -507,13 +510,9 @@ namespace DortaNix.Common.DataAssistance
                         if (x.RatePercentage != 0)
                         {
                             x.Dto = RateServiceAdditionalServiceChargeDto;
-                            // A percentage charge is put off only while its row is not yet listed.
-                            // A reused row that is already listed is left cleared and is not
-                            // queued.
-                            if (!rateResult.AdditionalServiceList.Contains(RateServiceAdditionalServiceChargeDto))
-                            {
-                                RateRelatedAdditionalServiceCharges.Add(x);
-                            }
+                            // A percentage charge is always put off. A reused row that is already
+                            // listed is matched again by title when the charge is priced.
+                            RateRelatedAdditionalServiceCharges.Add(x);
                         }
                         else
                         {
