@@ -507,9 +507,16 @@ namespace DortaNix.Common.DataAssistance
                 // A failed call is read as the carrier's error list, which is copied into
                 // ErrorList, and the method still returns true.
                 var errors = resultTask.Result.ResultBody.Deserialize<CouriersPleaseQuoteResponseErrorsDto>();
-                foreach (var e in errors.data.errors)
+                if (errors != null && errors.data != null && errors.data.errors != null)
                 {
-                    rateResult.ErrorList.Add(new RateServiceErrorDto(String.Format("{0} ({1}) - {2}", e.field, e.type, e.description)));
+                    foreach (var e in errors.data.errors)
+                    {
+                        rateResult.ErrorList.Add(new RateServiceErrorDto(String.Format("{0} ({1}) - {2}", e.field, e.type, e.description)));
+                    }
+                }
+                else
+                {
+                    rateResult.ErrorList.Add(new RateServiceErrorDto("No price returned"));
                 }
             }
             return true;
@@ -605,9 +612,16 @@ namespace DortaNix.Common.DataAssistance
                 // Errors from this carrier are read with the Startrack error type and copied
                 // message by message into ErrorList.
                 var errors = resultTask.Result.ResultBody.Deserialize<StartrackGetPriceResponseErrorsDto>();
-                foreach (var e in errors.errors)
+                if (errors != null && errors.errors != null)
                 {
-                    rateResult.ErrorList.Add(new RateServiceErrorDto(e.message));
+                    foreach (var e in errors.errors)
+                    {
+                        rateResult.ErrorList.Add(new RateServiceErrorDto(e.message));
+                    }
+                }
+                else
+                {
+                    rateResult.ErrorList.Add(new RateServiceErrorDto("No price returned"));
                 }
             }
             return true;

@@ -239,9 +239,16 @@ namespace DortaNix.Common.DataAssistance
             else
             {
                 var resultObj = result.Result.ResultBody.Deserialize<StartrackGetPriceResponseErrorsDto>();
-                foreach (var twerror in resultObj.errors)
+                if (resultObj != null && resultObj.errors != null)
                 {
-                    rateResult.ErrorList.Add(new RateServiceErrorDto(twerror.message));
+                    foreach (var twerror in resultObj.errors)
+                    {
+                        rateResult.ErrorList.Add(new RateServiceErrorDto(twerror.message));
+                    }
+                }
+                else
+                {
+                    rateResult.ErrorList.Add(new RateServiceErrorDto("No price returned"));
                 }
                 return true;
             }
