@@ -256,8 +256,11 @@ namespace DortaNix.Common.DataAssistance
                                 // The shadow base rate is taken once per parent shadow schedule.
                                 // Any later service level that reaches this point under the same
                                 // parent returns without adding a result.
-                                if (idRateScheduleListUsed.Contains(rateSchedule.ParentShadowSchedule.IdRateSchedule))
-                                    return;
+                                lock (idRateScheduleListUsed)
+                                {
+                                    if (idRateScheduleListUsed.Contains(rateSchedule.ParentShadowSchedule.IdRateSchedule))
+                                        return;
+                                }
 
                                 // The shadow levels used are the parent's active levels that are
                                 // either default or share an active service type with this level.
@@ -284,7 +287,12 @@ namespace DortaNix.Common.DataAssistance
                                 shadowRateServiceLevelCollection.Load(shadowRateServiceLevelQuery);
                                 if (shadowRateServiceLevelCollection.Count > 0)
                                 {
-                                    idRateScheduleListUsed.Add(rateSchedule.ParentShadowSchedule.IdRateSchedule);
+                                    lock (idRateScheduleListUsed)
+                                    {
+                                        if (idRateScheduleListUsed.Contains(rateSchedule.ParentShadowSchedule.IdRateSchedule))
+                                            return;
+                                        idRateScheduleListUsed.Add(rateSchedule.ParentShadowSchedule.IdRateSchedule);
+                                    }
                                     bool addMarginLast = rateSchedule.ParentShadowSchedule.RateScheduleShadowBaseRateMarginLast.GetValueOrDefault(false);
                                     RateServiceDetailDto rateBaseResult = new RateServiceDetailDto(input);
                                     PrePopulateRateResult(rateSchedule.ParentShadowSchedule, shadowRateServiceLevelCollection[0], rateBaseResult, rateSchedule.RateScheduleToRateFromOriginal);
