@@ -390,7 +390,7 @@ namespace DortaNix.Common.DataAssistance
                         Price priceX = null;
                         // The Price is optional. Without it, PriceBaseTotal and the agent fields
                         // are empty strings.
-                        if (data[1] is Price)
+                        if (data.Length > 1 && data[1] is Price)
                         {
                             priceX = data[1] as Price;
                         }
