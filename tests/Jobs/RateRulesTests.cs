@@ -520,6 +520,23 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void DeleteRateSchedule_LeavesTheShadowScheduleOutOfTheRealignment()
+		{
+			long c = JobData.NewClient("Rules Sched Shadow", true).IdClient;
+			long idRate = NewRate(c, RateType.ServiceCustomer, Unique());
+			DateTime today = DateTime.UtcNow.Date, jan = today.AddDays(-60), feb = today.AddDays(-30), mar = today.AddDays(30);
+			foreach (var d in new[] { jan, feb, mar })
+				RateHelper.AddRateSchedule(idRate, d, c, me);
+			long idShadow = RateHelper.RateShadowAdd(idRate, NewRate(c, RateType.ServiceCustomer, Unique()), c, me);
+
+			Assert.True(RateHelper.DeleteRateSchedule(idRate, Schedules(idRate).Single(r => r.RateScheduleStartDate == feb).IdRateSchedule));
+
+			var left = Schedules(idRate);
+			Assert.Equal(mar.AddDays(-1), left.Single(r => r.RateScheduleStartDate == jan).RateScheduleEndDate);
+			Assert.Equal(today, left.Single(r => r.IdRateSchedule == idShadow).RateScheduleEndDate);
+		}
+
+		[Fact]
 		public void CheckRateScheduleRateDates_AnEditedEndMovesTheNextStartAndTheLastStaysOpen()
 		{
 			long c = JobData.NewClient("Rules Sched Dates", true).IdClient;

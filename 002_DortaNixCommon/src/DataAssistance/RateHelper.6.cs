@@ -401,8 +401,8 @@ public partial class RateHelper
     }
 
     /// <summary>
-    /// Same delete-then-realign rule as for levy rates, applied to the rate's schedules, shadow
-    /// ones included. Returns true even when no row matched.
+    /// Same delete-then-realign rule as for levy rates, applied to the rate's parent schedules;
+    /// shadow schedules are not realigned. Returns true even when no row matched.
     /// </summary>
     public static bool DeleteRateSchedule(long idRate, long idRateSchedule)
     {
@@ -417,7 +417,8 @@ public partial class RateHelper
 
             query = new RateScheduleQuery();
             query.Where(query.IdRate.Equal(idRate),
-                query.RateScheduleStatus.NotEqual((int)RateScheduleStatus.Deleted));
+                query.RateScheduleStatus.NotEqual((int)RateScheduleStatus.Deleted),
+                query.RateScheduleShadowIdRate.IsNull());
             query.OrderBy(query.RateScheduleStartDate.Ascending);
             collection = new RateScheduleCollection();
             collection.Load(query);
