@@ -537,6 +537,13 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void ObtainServiceLevelFromPrice_NotesWithTheClosingBracketFirstGiveNoLevel()
+		{
+			Assert.Equal("Express", RateHelper.ObtainServiceLevelFromPrice(new Price { PriceRateNotes = "Base (Express) rush" }));
+			Assert.Equal(string.Empty, RateHelper.ObtainServiceLevelFromPrice(new Price { PriceRateNotes = "Zone 2) Sydney (Express\nsecond line" }));
+		}
+
+		[Fact]
 		public void CheckRateScheduleRateDates_AnEditedEndMovesTheNextStartAndTheLastStaysOpen()
 		{
 			long c = JobData.NewClient("Rules Sched Dates", true).IdClient;

@@ -36,9 +36,13 @@ namespace DortaNix.Common.DataAssistance
             {
                 // Cutting from "(" first means the ")" search runs only on the text after it. For
                 // "Base (Express) rush" this yields "(Express", then "Express" after stripping and
-                // trimming. If the only ")" comes before "(", IndexOf returns -1 and Substring
-                // throws.
+                // trimming. If the only ")" comes before "(", the result is empty.
                 notes = notes.Substring(notes.IndexOf("("));
+                if (!notes.Contains(")"))
+                {
+                    return string.Empty;
+                }
+
                 notes = notes.Substring(0, notes.IndexOf(")"));
                 notes = notes.Replace(")", string.Empty).Replace("(", string.Empty).Trim();
                 return notes;
