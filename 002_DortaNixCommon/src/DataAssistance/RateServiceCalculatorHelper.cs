@@ -303,7 +303,6 @@ namespace DortaNix.Common.DataAssistance
                             }
                             if (validRouteQuery.GetRecordCount() <= 0)
                             {
-                                if (!Rate.RouteDoNotAllowReverse.GetValueOrDefault(false))
                                 {
                                     //Sixth, default as destination, forward direction.
                                     IsReverseDirection = false;
@@ -384,7 +383,7 @@ namespace DortaNix.Common.DataAssistance
                                 }
 
                                 //Unspecified To -> Unspecified From 
-                                if (Rate.IdClient.GetValueOrDefault(0) == 129195 && !overrideDone)
+                                if (Rate.IdClient.GetValueOrDefault(0) == 129195 && !overrideDone && validRouteQuery.GetRecordCount() <= 0)
                                 {
                                     validRouteQuery = new RateServiceRouteQuery();
                                     validRouteQuery.Where(validRouteQuery.IdRateServiceType.In(serviceTypeType), validRouteQuery.RateServiceRouteStatus.Equal(RateServiceRouteStatus.Active.ToInt()));
