@@ -49,10 +49,9 @@ namespace DortaNix.Common.DataAssistance.Report
                     foreach (var v in d as IEnumerable<KeyValuePair<string, object>>)
                     {
                         var kv = (KeyValuePair<string, object>)v;
-                        // A value is only placed when its key has a JqGridColumn title on o's
-                        // type. Selected columns with no matching attribute stay null in every row
-                        // even though they still get a header.
-                        if (columnTitleDictionary.ContainsKey(kv.Key) && columnList.Contains(kv.Key))
+                        // A value is placed whenever its key is a selected column, whether or not
+                        // o's type has a JqGridColumn title for it.
+                        if (columnList.Contains(kv.Key))
                         {
                             // The slot index follows columnList order, so DataTable columns, row
                             // arrays and the report cells below all line up by position.
@@ -177,8 +176,8 @@ namespace DortaNix.Common.DataAssistance.Report
                     columnTitle = columnTitleDictionary[column];
                 }
                 var textObject1 = new FastReport.TextObject();
-                // The header and data cells share the column name as their object name.
-                textObject1.Name = column;
+                // The header and data cells get distinct object names built from the column position.
+                textObject1.Name = $"Header{count}";
                 textObject1.Bounds = new RectangleF(count * ( FastReport.Utils.Units.Centimeters * columnWidth), 0, FastReport.Utils.Units.Centimeters * columnWidth, FastReport.Utils.Units.Centimeters * 0.5f);
                 textObject1.Text = columnTitle;
                 textObject1.CanGrow = true;
@@ -189,7 +188,7 @@ namespace DortaNix.Common.DataAssistance.Report
                 headerBand.Objects.Add(textObject1);
 
                 var textObject2 = new FastReport.TextObject();
-                textObject2.Name = column;
+                textObject2.Name = $"Cell{count}";
                 textObject2.Bounds = new RectangleF(count * (FastReport.Utils.Units.Centimeters * columnWidth), 0, FastReport.Utils.Units.Centimeters * columnWidth, FastReport.Utils.Units.Centimeters * 0.5f);
                 // The expression binds to the DataTable column by name, so column names must be
                 // usable inside a "[Data.x]" expression.
