@@ -268,24 +268,26 @@ namespace DortaNix.Common.DataAssistance.Report
 
             if (sortField.IsEqual("ReceiverSuburb", "ReceiverPostcode", "ReceiverState"))
             {
+                esQueryItem receiverCol = sortField.IsEqual("ReceiverPostcode") ? q3.Postcode : (sortField.IsEqual("ReceiverState") ? q3.State : q3.Suburb);
                 if (sortDir == esOrderByDirection.Descending)
                 {
-                    query.OrderBy(q3.Suburb.As(sortField).Descending);
+                    query.OrderBy(receiverCol.As(sortField).Descending);
                 }
                 else
                 {
-                    query.OrderBy(q3.Suburb.As(sortField).Ascending);
+                    query.OrderBy(receiverCol.As(sortField).Ascending);
                 }
             }
             else if (sortField.IsEqual("SenderSuburb", "SenderPostcode", "SenderState"))
             {
+                esQueryItem senderCol = sortField.IsEqual("SenderPostcode") ? q2.Postcode : (sortField.IsEqual("SenderState") ? q2.State : q2.Suburb);
                 if (sortDir == esOrderByDirection.Descending)
                 {
-                    query.OrderBy(q2.Suburb.As(sortField).Descending);
+                    query.OrderBy(senderCol.As(sortField).Descending);
                 }
                 else
                 {
-                    query.OrderBy(q2.Suburb.As(sortField).Ascending);
+                    query.OrderBy(senderCol.As(sortField).Ascending);
                 }
             }
             else if (sortField.IsEqual("CreatedBy"))
@@ -462,7 +464,7 @@ namespace DortaNix.Common.DataAssistance.Report
                     }
 
                     string subStatement1 = string.Format(@"q1.HeadportToIdZone is null and q1.IdConsignment in (Select IdConsignment from ScanEvent where ScanType = '{2}')", from.ToString("dd MMM yyyy HH:mm:ss"), to.ToString("dd MMM yyyy HH:mm:ss"), DortaNix.Common.Enumerator.ScanTypes.DepotIn.ToDisplayName());
-                    string subStatement2 = string.Format(@"q1.HeadportToIdZone is not null and q1.IdConsignment in (Select Con_1.IdConsignment From ScanEvent INNER JOIN Zone as Zone_1 on ScanEvent.ScanLocation = Zone_1.ZoneTitle INNER JOIN Consignment as Con_1 INNER JOIN Zone on Con_1.HeadportToIdZone = Zone.IdZone on ScanEvent.IdConsignment = Con_1.IdConsignment and Zone_1.ZoneTitle = Zone.ZoneTitle with (NOLOCK) where ScanEvent.ScanType = '{2}')", from.ToString("dd MMM yyyy HH:mm:ss"), to.ToString("dd MMM yyyy HH:mm:ss"), DortaNix.Common.Enumerator.ScanTypes.DepotIn.ToDisplayName());
+                    string subStatement2 = string.Format(@"q1.HeadportToIdZone is not null and q1.IdConsignment in (Select Con_1.IdConsignment From ScanEvent with (NOLOCK) INNER JOIN Zone as Zone_1 on ScanEvent.ScanLocation = Zone_1.ZoneTitle INNER JOIN Consignment as Con_1 INNER JOIN Zone on Con_1.HeadportToIdZone = Zone.IdZone on ScanEvent.IdConsignment = Con_1.IdConsignment and Zone_1.ZoneTitle = Zone.ZoneTitle where ScanEvent.ScanType = '{2}')", from.ToString("dd MMM yyyy HH:mm:ss"), to.ToString("dd MMM yyyy HH:mm:ss"), DortaNix.Common.Enumerator.ScanTypes.DepotIn.ToDisplayName());
 
                     result += string.Format(@"((({0}) or ({1})) and ConsignmentStatus not in ('Completed', 'Cancelled', 'Delivered') and ConsignmentDate >= '{2}' and ConsignmentDate <= '{3}')", subStatement1, subStatement2, from.ToString("dd MMM yyyy HH:mm:ss"), to.ToString("dd MMM yyyy HH:mm:ss"));
                     break;
