@@ -63,7 +63,7 @@ namespace DortaNix.Common.DataAssistance.Report
 
             var savedQueryStr = ReportController.GetSavedQuery(dtoManifest.IdSearchQueries, dtoManifest.IdClient).Trim();
 
-            var thisClientBookingsWhere = "(" + dateWhereClauseNoTimeZone + ")";
+            var thisClientBookingsWhere = dateWhereClauseNoTimeZone == string.Empty ? string.Empty : "(" + dateWhereClauseNoTimeZone + ")";
             if (savedQueryStr != string.Empty)
             {
                 thisClientBookingsWhere = thisClientBookingsWhere + (thisClientBookingsWhere == string.Empty ? "(" : " and (") + savedQueryStr + ")";
@@ -152,6 +152,7 @@ namespace DortaNix.Common.DataAssistance.Report
         private void InsertQueryJoins(ManifestQuery query, UserQuery q1, ConsignmentQuery subQuery1)
         {
             query.Select(
+                query.IdManifest, query.ManifestDate, query.ManifestNumber,
                 //User
                 q1.UserFirstName, q1.UserLastName,q1.UserShortName
                 );
