@@ -256,6 +256,7 @@ namespace DortaNix.Common.DataAssistance
                 priQuery.Where
                 (
                     priQuery.PriceForeignID.In(con),
+                    priQuery.PriceDataTable == (int)PriceDataTable.Consignment,
                      priQuery.PriceType != (int)PriceType.ConsignmentManualCustomer,
                      priQuery.PriceType != (int)PriceType.ConsignmentServiceCustomer,
                     priQuery.Or(priQuery.PriceStatus == (int)PriceStatus.Invoiced, priQuery.PriceStatus == (int)PriceStatus.InvoiceLocked, priQuery.PriceStatus == (int)PriceStatus.PendingInvoice)
@@ -268,6 +269,7 @@ namespace DortaNix.Common.DataAssistance
                 pddQuery.Where
                 (
                     pQuery.PriceForeignID.In(con),
+                    pQuery.PriceDataTable == (int)PriceDataTable.Consignment,
                     pQuery.PriceType != (int)PriceType.ConsignmentManualCustomer,
                     pQuery.PriceType != (int)PriceType.ConsignmentServiceCustomer,
                     pQuery.Or(pQuery.PriceStatus == (int)PriceStatus.Invoiced, pQuery.PriceStatus == (int)PriceStatus.InvoiceLocked, pQuery.PriceStatus == (int)PriceStatus.PendingInvoice)
