@@ -36,8 +36,7 @@ namespace DortaNix.Common.DataAssistance
                     // give "42_3". The same FK can then hold one cached row per misc column.
                     string key = string.Format("{0}_{1}", id, (int)miscColumn);
                     // A row already marked deleted counts as absent, so a new row is added for the
-                    // key. The dictionary keeps pointing at the deleted row, because the add below
-                    // skips keys that already exist.
+                    // key. The dictionary then points at the new row in place of the deleted one.
                     if (localCacheRows.ContainsKey(key) && localCacheRows[key].RowState != EntitySpaces.Interfaces.esDataRowState.Deleted)
                     {
                         // Exists, check if type is correct
@@ -53,10 +52,7 @@ namespace DortaNix.Common.DataAssistance
                         itemRow.DataMiscColumn = (int)miscColumn;
                         itemRow.IdReportConsignmentSummaryData = idReportConsignmentSummaryData;
 
-                        if (!localCacheRows.ContainsKey(key))
-                        {
-                            localCacheRows.Add(key, itemRow);
-                        }
+                        localCacheRows[key] = itemRow;
                     }
                 }
 
@@ -86,10 +82,10 @@ namespace DortaNix.Common.DataAssistance
             else
             {
                 ReportConsignmentSummaryDataRowQuery q2 = new ReportConsignmentSummaryDataRowQuery("q2");
-                // Distinct on IdFk loads at most one row per FK. DataMiscColumn is not filtered or
-                // selected, so this branch compares FKs alone, whatever their misc column.
-                q2.Select(q2.IdFk.Distinct());
-                q2.Where(q2.IdReportConsignmentSummaryData.Equal(idReportConsignmentSummaryData));
+                // All columns are loaded so the rows carry their keys. Only links with this misc
+                // column are read, so FKs are compared within this misc column alone.
+                q2.SelectAll();
+                q2.Where(q2.IdReportConsignmentSummaryData.Equal(idReportConsignmentSummaryData), q2.DataMiscColumn.Equal((int)miscColumn));
                 ReportConsignmentSummaryDataRowCollection coll2 = new ReportConsignmentSummaryDataRowCollection();
                 // The read takes shared locks (no NOLOCK), so uncommitted link rows are not read.
                 q2.es.WithNoLock = false;
@@ -144,8 +140,8 @@ namespace DortaNix.Common.DataAssistance
                 }
                 if (existingRows.Count > 0)
                 {
-                    // Saving coll2 writes the deletions marked on its rows. The rows carry only
-                    // IdFk from the distinct select.
+                    // Saving coll2 writes the deletions marked on its rows. The rows carry all
+                    // columns from the select.
                     coll2.Save();
                 }
             }
