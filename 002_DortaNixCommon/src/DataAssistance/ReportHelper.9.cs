@@ -54,7 +54,7 @@ namespace DortaNix.Common.DataAssistance
                     queryConsignmentItem.Or(queryConsignmentItem.ConsignmentItemStatus.IsNull(), queryConsignmentItem.ConsignmentItemStatus.Equal(ConsignmentItemStatus.Active.ToInt())));
                 // Both queries are sorted by consignment id so that the running page index built
                 // below lines up with the page order in the PDF.
-                queryCRS.OrderBy(queryCRS.IdConsignment.Ascending);
+                queryCRS.OrderBy(queryCRS.IdConsignment.Ascending, queryCRS.IdConsignmentRowSummary.Ascending);
                 queryConsignmentItem.OrderBy(queryConsignmentItem.IdConsignment.Ascending, queryConsignmentItem.IdConsignmentItem.Ascending);
                 queryCRS.Select(queryCRS.IdConsignment, queryCRS.IdConsignmentRowSummary, queryCRS.Description, queryCRS.Quantity);
                 queryConsignmentItem.Select(queryConsignmentItem.IdConsignment, queryConsignmentItem.IdConsignmentItem, queryConsignmentItem.IdConsignmentRowSummary);
