@@ -221,12 +221,12 @@ namespace DortaNix.Common.DataAssistance
                         }
                     }
 
-                    if (weightIncreased)
+                    if (weightIncreased && firstWeight != null)
                     {
                         if (customerChargeOnly)
                         {
-                            // The row weight is overwritten with the matched scan total, even when
-                            // it is zero because no item on the row matched.
+                            // The row weight is overwritten with the matched scan total only when
+                            // an item on the row matched a scan with a positive weight.
                             row.ConsignmentRowChargeWeight = rowWeight;
                         }
                         else
