@@ -120,7 +120,7 @@ namespace DortaNix.Common.DataAssistance
 
         public BarcodeLogicResult MapScanToExistingIdConsignment(long idClient, string scanValue, bool scannedValueIsQrCode)
         {
-            return MapScanToExistingIdConsignment(idClient, scanValue, false, false);
+            return MapScanToExistingIdConsignment(idClient, scanValue, scannedValueIsQrCode, false);
         }
     }
 }
