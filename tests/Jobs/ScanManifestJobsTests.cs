@@ -333,6 +333,22 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void MapScan_AZeroedScanOfTheAlternateCodeLeavesTheItemsOwnCodeAlone()
+		{
+			long c = JobData.NewClient("Scan Zero Alt", true).IdClient;
+			long idCon = J3Data.Book(c, "Z" + Unique(), 1);
+			var item = J3Data.Items(idCon)[0];
+			string code = item.ConsignmentScanCode, alternate = "7" + Unique();
+			item.ConsignmentAlternateScanCode = alternate;
+			item.Save();
+
+			var map = new ScanEventHelper().MapScanToExistingIdConsignment(c, "0" + alternate);
+
+			Assert.Equal(idCon, map.IdConsignment);
+			Assert.Equal(code, J3Data.Items(idCon)[0].ConsignmentScanCode);
+		}
+
+		[Fact]
 		public void Discovery_LeavesUnknownScansCreated()
 		{
 			long c = JobData.NewClient("Scan Unknown", true).IdClient;
