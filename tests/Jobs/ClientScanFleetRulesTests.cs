@@ -167,6 +167,26 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job24_DepotInScanAtHalfPastTwelve_PutsTheEtaOnTheNextDay()
+		{
+			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("ETA1")).IdConsignment;
+			Consignment con = LoadConsignment(id);
+			con.ConsignmentRouteScanZone = "PAR";
+			con.Save();
+			string code = Load<ConsignmentItemCollection>(q => q.Query.Where(q.Query.IdConsignment.Equal(id))).Single().ConsignmentScanCode;
+			TimeZoneInfo tz = new ClientHelper().GetClientTimeZone(client.IdClient);
+			DateTime tuesday = new DateTime(2026, 12, 8);
+			var scan = new ScanEvent { IdClient = client.IdClient, IdConsignment = id, ScanValue = code, ScanType = ScanTypes.DepotIn.ToDisplayName(), ScanLocation = "PAR",
+				ScanDate = TimeZoneInfo.ConvertTimeToUtc(tuesday.AddHours(12.5), tz) };
+			scan.Save();
+
+			ScanEventHelper.CheckForWeightCubicEquipmentChecksNoThread(scan, false);
+
+			Assert.Equal((DateTime?)TimeZoneInfo.ConvertTimeToUtc(tuesday.AddDays(1), tz).AddHours(17), LoadConsignment(id).ConsignmentEtaBasedOffScans);
+		}
+
+		[Fact]
 		public void Job59_DayStart_IsReadBackAsTheActivityThatStartedIt()
 		{
 			long c = NewClient().IdClient;

@@ -153,7 +153,7 @@ namespace DortaNix.Common.DataAssistance
                         DateTime ConsignmentEtaBasedOffScans = scan.ScanDate.ConvertTimeFromUtc(timeZone);
 
                         //If the scam has happend after 12 Noon Push this scan onto the next opening day.
-                        if (ConsignmentEtaBasedOffScans.Hour > 12)
+                        if (ConsignmentEtaBasedOffScans.Hour >= 12)
                         {
                             ConsignmentEtaBasedOffScans = ConsignmentEtaBasedOffScans.AddDays(1);
                             while (ConsignmentEtaBasedOffScans.IsPublicHoliday(con.IdClient.GetValueOrDefault(0)) || ConsignmentEtaBasedOffScans.DayOfWeek == DayOfWeek.Sunday || ConsignmentEtaBasedOffScans.DayOfWeek == DayOfWeek.Saturday)
