@@ -190,10 +190,12 @@ namespace DortaNix.Common.DataAssistance
                                         var wgtPerItem = (decimal)wgt / (decimal)cs.Quantity;
                                         var volPerItem = cs.ConsignmentRowChargeCubicQty ?? cs.Cubic ?? 0;
 
-                                        // The key is the scan code as stored, not upper-cased, and
-                                        // no scan event is attached. Add throws if this key is
-                                        // already present.
-                                        lookupWeight.Add(ci.ConsignmentScanCode, new ScanEventHelper.CheckForWeightCubicChecksDto(null, volPerItem, wgtPerItem.ToInt()));
+                                        // The key is the upper-cased scan code, and no scan event
+                                        // is attached. A key already present is left as it is.
+                                        if (!lookupWeight.ContainsKey(ci.ConsignmentScanCode.ToUpper()))
+                                        {
+                                            lookupWeight.Add(ci.ConsignmentScanCode.ToUpper(), new ScanEventHelper.CheckForWeightCubicChecksDto(null, volPerItem, wgtPerItem.ToInt()));
+                                        }
                                         // This break leaves only the item loop. The row loop
                                         // carries on, but the count check stops any further
                                         // additions.
