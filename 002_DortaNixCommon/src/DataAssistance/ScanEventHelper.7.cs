@@ -218,6 +218,8 @@ namespace DortaNix.Common.DataAssistance
                     }
                 }
 
+                bool anyTypeScanned = summary.Count > 0;
+
                 foreach (var key in lookupConsEquipmentTypes.Keys)
                 {
                     EquipmentConsignment equipRecord = lookupConsEquipmentTypes[key];
@@ -257,10 +259,10 @@ namespace DortaNix.Common.DataAssistance
                         continue;
                     }
                     
-                    // A consignment-level record whose type was never scanned is cancelled only
-                    // while other scanned types remain in summary. Once summary is empty, or if
-                    // nothing was scanned at all, unmatched records stay active.
-                    if(summary.Count > 0)
+                    // A consignment-level record whose type was never scanned is cancelled
+                    // whenever any type was scanned. If nothing was scanned at all, unmatched
+                    // records stay active.
+                    if(anyTypeScanned)
                     {
                         equipRecord.EquipmentConsignmentStatus = Common.Enumerator.EquipmentConsignmentStatus.CancelledPendingAutoTransactionCheck
                             .ToInt();
