@@ -134,7 +134,7 @@ namespace DortaNix.Common.DataAssistance
                                     firstCubic = lookupCubic[code];
                                 }
                             }
-                            else if (item.ConsignmentAlternateScanCode != string.Empty && lookupCubic.ContainsKey(item.ConsignmentAlternateScanCode.ToUpper()))
+                            else if (!string.IsNullOrEmpty(item.ConsignmentAlternateScanCode) && lookupCubic.ContainsKey(item.ConsignmentAlternateScanCode.ToUpper()))
                             {
                                 rowCubic += lookupCubic[item.ConsignmentAlternateScanCode.ToUpper()].cubic;
                                 if (rowCubic > 0 && firstCubic == null)
@@ -163,7 +163,7 @@ namespace DortaNix.Common.DataAssistance
                                     firstWeight = lookupWeight[code];
                                 }
                             }
-                            else if (item.ConsignmentAlternateScanCode != string.Empty && lookupWeight.ContainsKey(item.ConsignmentAlternateScanCode.ToUpper()))
+                            else if (!string.IsNullOrEmpty(item.ConsignmentAlternateScanCode) && lookupWeight.ContainsKey(item.ConsignmentAlternateScanCode.ToUpper()))
                             {
                                 rowWeight += lookupWeight[item.ConsignmentAlternateScanCode.ToUpper()].weight;
                                 if (rowWeight > 0 && firstWeight == null)

@@ -177,7 +177,7 @@ namespace DortaNix.Common.DataAssistance
                                             continue;
                                         }
 
-                                        if (ci.ConsignmentAlternateScanCode != string.Empty && lookupWeight.ContainsKey(ci.ConsignmentAlternateScanCode.ToUpper()))
+                                        if (!string.IsNullOrEmpty(ci.ConsignmentAlternateScanCode) && lookupWeight.ContainsKey(ci.ConsignmentAlternateScanCode.ToUpper()))
                                         {
                                             continue;
                                         }

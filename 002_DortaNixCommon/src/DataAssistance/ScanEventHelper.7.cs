@@ -105,7 +105,7 @@ namespace DortaNix.Common.DataAssistance
                             scanrecord = this.lookupEquipment[item.ConsignmentScanCode.ToUpper()];
                             equipList = scanrecord.equipList;
                         }
-                        else if (this.lookupEquipment.ContainsKey(item.ConsignmentAlternateScanCode.ToUpper()))
+                        else if (item.ConsignmentAlternateScanCode != null && this.lookupEquipment.ContainsKey(item.ConsignmentAlternateScanCode.ToUpper()))
                         {
                             scanrecord = this.lookupEquipment[item.ConsignmentAlternateScanCode.ToUpper()];
                             equipList = scanrecord.equipList;

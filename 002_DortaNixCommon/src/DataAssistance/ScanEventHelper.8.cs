@@ -93,7 +93,8 @@ namespace DortaNix.Common.DataAssistance
                             {
                                 // Looks up the code as given, then with one leading "0", then with
                                 // two. After that it tries the alternate scan code, upper-cased
-                                // and with no zero padding. ToUpper throws if either code is null.
+                                // and with no zero padding. ToUpper throws if the scan code is
+                                // null; a null alternate code is skipped.
                                 var scanCode = consignmentItem.ConsignmentScanCode.ToUpper();
 
                                 if (!lookupCubic.ContainsKey(scanCode))
@@ -121,7 +122,7 @@ namespace DortaNix.Common.DataAssistance
                                     { cubicDtoPass = lookupCubic[scanCode]; }
 
                                 }
-                                else if (lookupCubic.ContainsKey(consignmentItem.ConsignmentAlternateScanCode.ToUpper()))
+                                else if (consignmentItem.ConsignmentAlternateScanCode != null && lookupCubic.ContainsKey(consignmentItem.ConsignmentAlternateScanCode.ToUpper()))
                                 {
                                     var cubic = lookupCubic[consignmentItem.ConsignmentAlternateScanCode.ToUpper()].cubic;
                                     cubicOverride += cubic;
@@ -154,7 +155,7 @@ namespace DortaNix.Common.DataAssistance
                                     if (weightOverride > 0 && weightDtoPass == null)
                                     { weightDtoPass = lookupWeight[scanCode]; }
                                 }
-                                else if (lookupWeight.ContainsKey(consignmentItem.ConsignmentAlternateScanCode.ToUpper()))
+                                else if (consignmentItem.ConsignmentAlternateScanCode != null && lookupWeight.ContainsKey(consignmentItem.ConsignmentAlternateScanCode.ToUpper()))
                                 {
                                     weightOverride += lookupWeight[consignmentItem.ConsignmentAlternateScanCode.ToUpper()].weight;
 

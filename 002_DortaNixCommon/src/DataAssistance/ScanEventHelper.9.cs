@@ -96,7 +96,7 @@ namespace DortaNix.Common.DataAssistance
                                 }
                                 else
                                 {
-                                    if (lookupCubic.ContainsKey(cItem.ConsignmentAlternateScanCode.ToUpper()) && lookupCubic[cItem.ConsignmentAlternateScanCode.ToUpper()].scanEvent != null)
+                                    if (cItem.ConsignmentAlternateScanCode != null && lookupCubic.ContainsKey(cItem.ConsignmentAlternateScanCode.ToUpper()) && lookupCubic[cItem.ConsignmentAlternateScanCode.ToUpper()].scanEvent != null)
                                     {
                                         if (!cubicChecks.Contains(lookupCubic[cItem.ConsignmentAlternateScanCode.ToUpper()]))
                                         {
@@ -121,7 +121,7 @@ namespace DortaNix.Common.DataAssistance
                                         }
                                         else
                                         {
-                                            if (lookupWeight.ContainsKey(cItem.ConsignmentAlternateScanCode.ToUpper()) && !weightChecks.Contains(lookupWeight[cItem.ConsignmentAlternateScanCode.ToUpper()]))
+                                            if (cItem.ConsignmentAlternateScanCode != null && lookupWeight.ContainsKey(cItem.ConsignmentAlternateScanCode.ToUpper()) && !weightChecks.Contains(lookupWeight[cItem.ConsignmentAlternateScanCode.ToUpper()]))
                                             {
                                                 weightChecks.Add(lookupWeight[cItem.ConsignmentAlternateScanCode.ToUpper()]);
                                                 CubicChanges.Add(cItem, lookupWeight[cItem.ConsignmentAlternateScanCode.ToUpper()]);
