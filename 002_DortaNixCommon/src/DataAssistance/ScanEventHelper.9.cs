@@ -205,7 +205,7 @@ namespace DortaNix.Common.DataAssistance
                                         // In this path the comparison is against the charge
                                         // weight. When that is null it falls back to the declared
                                         // weight, trimmed and converted to int.
-                                        weightPerQuantity = (thisRowSummary.ConsignmentRowChargeWeight.GetValueOrDefault(thisRowSummary.WeightDecimal.GetValueOrDefault(thisRowSummary.Weight).TrimZeroWithMinMax().ToInt()));
+                                        weightPerQuantity = (thisRowSummary.ConsignmentRowChargeWeight.GetValueOrDefault(thisRowSummary.WeightDecimal.GetValueOrDefault(thisRowSummary.Weight).TrimZeroWithMinMax().ToInt())) / (thisRowSummary.QuantityDecimal).GetValueOrDefault(thisRowSummary.Quantity);
                                         if (checkWeight > weightPerQuantity)
                                         {
                                             // The scanned per-item weight is scaled back up by
@@ -357,7 +357,7 @@ namespace DortaNix.Common.DataAssistance
                                                     // quantity minus one. For example 30 over quantity 3
                                                     // becomes 20. This must run before the quantity is
                                                     // decremented.
-                                                    consignmentRowSummary.WeightDecimal = ((consignmentRowSummary.WeightDecimal).GetValueOrDefault((decimal)consignmentRowSummary.Weight) / (consignmentRowSummary.QuantityDecimal).GetValueOrDefault(1)) * ((consignmentRowSummary.QuantityDecimal).GetValueOrDefault(consignmentRowSummary.Quantity) - 1);
+                                                    consignmentRowSummary.WeightDecimal = ((consignmentRowSummary.WeightDecimal).GetValueOrDefault((decimal)consignmentRowSummary.Weight) / (consignmentRowSummary.QuantityDecimal).GetValueOrDefault(consignmentRowSummary.Quantity)) * ((consignmentRowSummary.QuantityDecimal).GetValueOrDefault(consignmentRowSummary.Quantity) - 1);
 
                                                     // The charge weight is scaled the same way, only
                                                     // when it is positive. For example 30 over 3 becomes
@@ -460,7 +460,7 @@ namespace DortaNix.Common.DataAssistance
                                                     // As in the split above, the weight is scaled to
                                                     // quantity minus one before the quantity itself is
                                                     // decremented.
-                                                    consignmentRowSummary.WeightDecimal = ((consignmentRowSummary.WeightDecimal).GetValueOrDefault((decimal)consignmentRowSummary.Weight) / (consignmentRowSummary.QuantityDecimal).GetValueOrDefault(1)) * ((consignmentRowSummary.QuantityDecimal).GetValueOrDefault(consignmentRowSummary.Quantity) - 1);
+                                                    consignmentRowSummary.WeightDecimal = ((consignmentRowSummary.WeightDecimal).GetValueOrDefault((decimal)consignmentRowSummary.Weight) / (consignmentRowSummary.QuantityDecimal).GetValueOrDefault(consignmentRowSummary.Quantity)) * ((consignmentRowSummary.QuantityDecimal).GetValueOrDefault(consignmentRowSummary.Quantity) - 1);
                                                     consignmentRowSummary.QuantityDecimal = ((consignmentRowSummary.QuantityDecimal).GetValueOrDefault(consignmentRowSummary.Quantity) - 1);
                                                     consignmentRowSummary.CubicQty = consignmentRowSummary.QuantityDecimal;
                                                     consignmentRowSummary.Cubic = consignmentRowSummary.Length * consignmentRowSummary.Width * consignmentRowSummary.Height * consignmentRowSummary.CubicQty;
