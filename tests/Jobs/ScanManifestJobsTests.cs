@@ -271,6 +271,21 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void CreateScanEvents_StoresTheTrimmedValueSoAPaddedRepeatIsMatched()
+		{
+			long c = JobData.NewClient("Scan Trim", true).IdClient;
+			var when = DateTime.UtcNow.AddMinutes(-3);
+
+			var first = ScanEventHelper.CreateScanEvents(new List<Scan3Dto> { Scan(" TRIM1 ", when: when), Scan(" QRCODE|QR777|x") }, c, me, 0, ScanEventStatus.FailedDiscovery, 0, 0);
+			first.Save();
+			var again = ScanEventHelper.CreateScanEvents(new List<Scan3Dto> { Scan(" TRIM1 ", when: when) }, c, me, 0, ScanEventStatus.FailedDiscovery, 0, 0);
+
+			Assert.Equal(new[] { "TRIM1", "QR777" }, first.Select(e => e.ScanValue).ToArray());
+			Assert.Single(again);
+			Assert.Equal(first[0].IdScanEvent, again[0].IdScanEvent);
+		}
+
+		[Fact]
 		public void CreateScanEvents_ReadsQrCodesKnownConsignmentsAndClampsFutureDates()
 		{
 			long c = JobData.NewClient("Scan QR", true).IdClient;

@@ -297,7 +297,7 @@ namespace DortaNix.Common.DataAssistance
             foreach (var scan in scanAddList)
             {
                 // Check if scan value starts with "QRCODE|" and extract the code, check its length and truncate if necessary
-                var scanValue = scan.ScanValue;
+                var scanValue = scan.ScanValue.Trim();
                 var qrCode = string.Empty;
                 if (scanValue.StartsWith("QRCODE|"))
                 {
