@@ -526,7 +526,10 @@ namespace DortaNix.Common.DataAssistance
 
                 }
 
-                CacheGlobal.Instance.AddToCache(CacheKeys.GetSecurityValue, securityValueByIdList, 600, key);
+                if (userSecurityDto.SecurityImpersonateEnabled == false)
+                {
+                    CacheGlobal.Instance.AddToCache(CacheKeys.GetSecurityValue, securityValueByIdList, 600, key);
+                }
                 if (securityValueByIdList.ContainsKey(idSecurityControl))
                 {
                     return securityValueByIdList[idSecurityControl].ToEnum<SecurityValue>();
