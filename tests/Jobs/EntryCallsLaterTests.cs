@@ -212,7 +212,8 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(new[] { "Stationary", "Moving", "Stationary" }, segments.Select(s => s.Activity));
 			// The moving segment starts at the first point out of the parked box, so its route holds the last two legs.
 			Assert.Equal(2, day.UserTravelDistance);
-			Assert.Equal(2, day.UserTotalDriveTimeMinutes);
+			// The moving segment runs from its start (minute 2) until the parked segment opens (minute 9).
+			Assert.Equal(7, day.UserTotalDriveTimeMinutes);
 			Assert.Equal(1m, day.UserDropCountPerDistance);
 		}
 

@@ -442,13 +442,15 @@ namespace DortaNix.Common.DataAssistance
                         lastDate = item.StartDate;
                     }
                     counter++;
+                    // A segment lasts until the next segment starts; the last one lasts until the
+                    // end of the requested window.
+                    DateTime segmentEnd = counter < times.Count ? times[counter].StartDate : userDailySummary.UserEndTime.Value.AddMinutes(1d);
                     if (item.Activity == "Moving")
                     {
                         try
                         {
-                            // Each segment adds the gap since the previous segment's start. The
-                            // first segment always adds zero.
-                            totalMinutes += Convert.ToDecimal((item.StartDate - lastDate).TotalMinutes);
+                            // Each segment adds its own duration under its own type.
+                            totalMinutes += Convert.ToDecimal((segmentEnd - item.StartDate).TotalMinutes);
                         }
                         catch
                         {
@@ -486,7 +488,7 @@ namespace DortaNix.Common.DataAssistance
                     {
                         try
                         {
-                            totalStopMinutes += Convert.ToDecimal((item.StartDate - lastDate).TotalMinutes);
+                            totalStopMinutes += Convert.ToDecimal((segmentEnd - item.StartDate).TotalMinutes);
                         }
                         catch
                         {
@@ -497,7 +499,7 @@ namespace DortaNix.Common.DataAssistance
                     {
                         try
                         {
-                            decimal sm = Convert.ToDecimal((item.StartDate - lastDate).TotalMinutes);
+                            decimal sm = Convert.ToDecimal((segmentEnd - item.StartDate).TotalMinutes);
                             stopTimeTotalMinutes += sm;
                             totalStopMinutes += sm;
                         }
