@@ -161,6 +161,19 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void EmployeeLookup_HasTheEmptyRowOnlyWhenAskedEvenWhenCached()
+		{
+			long idClient = JobData.NewClient("Lookup Test", true).IdClient;
+			JobData.NewUser(idClient, "Lookup");
+
+			Dictionary<object, string> withEmpty = UserHelper.GetClientEmployeeLookupNameAsKey(idClient, true);
+			Dictionary<object, string> without = UserHelper.GetClientEmployeeLookupNameAsKey(idClient, false);
+
+			Assert.True(withEmpty.ContainsKey(0));
+			Assert.False(without.ContainsKey(0));
+		}
+
+		[Fact]
 		public void AddUserCustomerClientMapping_NeedsTheCustomerLink()
 		{
 			long idClient = JobData.NewClient("Portal Owner", true).IdClient, customer = JobData.NewClient("Portal Customer", true).IdClient;

@@ -423,9 +423,9 @@ namespace DortaNix.Common.DataAssistance
 
     public static List<UserChatDto> GetChatUserGroups(long idClient, string chatGroup)
     {
-      // The cache key is only the client id, not the chat group. A result cached for one chatGroup
-      // is returned for every other group for 120 minutes.
-      var cacheKey = idClient.ToString();
+      // The cache key holds both the client id and the chat group, so each group is cached
+      // separately for 120 minutes.
+      var cacheKey = string.Format("{0}_{1}", idClient, chatGroup);
       var cacheMins = 120;
 
       var cachedItem = CacheGlobal.Instance.GetCachedItem(CacheKeys.GetChatUserGroups, cacheKey);
@@ -669,7 +669,7 @@ namespace DortaNix.Common.DataAssistance
     /// <returns></returns>
     public static Dictionary<object, string> UserUniqueHeadports(long idClient, bool addAllRow)
     {
-      var cacheKey = idClient.ToString();
+      var cacheKey = idClient.ToString() + (addAllRow ? "1" : "0");
 
       var cachedItem = CacheGlobal.Instance.GetCachedItem(CacheKeys.UserUniqueHeadports, cacheKey);
       if (cachedItem != null && cachedItem is Dictionary<object, string>)
@@ -684,8 +684,8 @@ namespace DortaNix.Common.DataAssistance
       var result = new Dictionary<object, string>();
       if (addAllRow)
       {
-        // The key -1 is the "All" row. It is stored in the cached dictionary, so the cached result
-        // keeps or lacks that row depending on the first caller's addAllRow.
+        // The key -1 is the "All" row. The flag is part of the cache key, so results with and
+        // without that row are cached separately.
         result.Add(-1, "All");
       }
 
@@ -1063,7 +1063,7 @@ namespace DortaNix.Common.DataAssistance
 
     public static Dictionary<object, string> GetClientEmployeeLookupNameAsKey(long idClient, bool addEmptyRow)
     {
-      var cacheKey = string.Format("{0}", idClient);
+      var cacheKey = string.Format("{0}_{1}", idClient, addEmptyRow);
 
       var cachedItem = CacheGlobal.Instance.GetCachedItem(CacheKeys.GetClientEmployeeLookupNameAsKey, cacheKey);
       if (cachedItem != null && cachedItem is Dictionary<object, string>)
@@ -1083,8 +1083,8 @@ namespace DortaNix.Common.DataAssistance
 
       if (addEmptyRow) 
       {
-        // Key 0 is the empty row. Like the other lookups, the cached copy keeps whatever
-        // addEmptyRow the first caller passed.
+        // Key 0 is the empty row. The flag is part of the cache key, so each variant is cached
+        // separately.
         result.Add(0, string.Empty);
       }
 
