@@ -267,6 +267,28 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job59_CostStatsTakeNoThreeMonthDistanceFromASingleRecentFill()
+		{
+			long c = JobData.NewClient("Fuel").IdClient;
+			Vehicle vehicle = NewVehicle(c, "Van Fuel");
+			foreach (var fill in new[] { new { Months = -5, Odometer = "10000", Cost = 100m, Volume = 50m }, new { Months = -1, Odometer = "12000", Cost = 80m, Volume = 40m } })
+			{
+				var fuel = new VehicleFuel { IdVehicle = vehicle.IdVehicleInfo, VehicleFuelDate = DateTime.Today.AddMonths(fill.Months), VehicleFuelCost = fill.Cost, VehicleFuelVolume = fill.Volume, VehicleFuelStatus = (int)VehicleFuelStatus.Active };
+				fuel.SetColumn("VehicleFuelOdometer", fill.Odometer);
+				fuel.Save();
+			}
+
+			VehicleHelper.UpdateVehicleCostStats(vehicle.IdVehicleInfo);
+
+			var loaded = new Vehicle();
+			loaded.LoadByPrimaryKey(vehicle.IdVehicleInfo);
+			// 90 L over 2000 km is 4.5 per 100; one fill in the last three months gives no distance of its own.
+			Assert.Equal(4.5m, loaded.VehicleFuelConsumptionTotal);
+			Assert.Equal(0m, loaded.VehicleFuelConsumption3mths);
+			Assert.Equal(0m, loaded.VehicleFuelCostPerDistance3Mths);
+		}
+
+		[Fact]
 		public void Job59_ActivityWritesTheDriversDailySummary()
 		{
 			long c = JobData.NewClient("Daily").IdClient;

@@ -15,7 +15,7 @@ namespace DortaNix.Common.DataAssistance
 
             {
                 DortaNix.Common.Dto.ClientSetupSettingsDto settings = ClientHelper.GetClientSetupSettings(idClient, idClient);
-                if (retVal != null)
+                if (settings != null)
                 {
                     // A linehaul trailer count of zero or less in the client settings falls back
                     // to 2 extra vehicles.
@@ -455,7 +455,7 @@ namespace DortaNix.Common.DataAssistance
                 {
                     fuelDistanceNow = od - openingOdometer;
                 }
-                if (od > openingOdometerLastThreeMonths)
+                if (openingOdometerLastThreeMonths > 0 && od > openingOdometerLastThreeMonths)
                 {
                     fuelDistance3Months = od - openingOdometerLastThreeMonths;
                 }
