@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using DortaNix.Common.Enumerator;
 
 namespace DortaNix.Common.Dto
@@ -43,18 +44,19 @@ namespace DortaNix.Common.Dto
         public string ToString(bool htmlStr, string formatString)
         {
 	        // The value is formatted in the current culture. The trimming step below only acts
-	        // when the result contains ".".
+	        // when the result contains that culture's decimal separator.
 	        string strValue = this.Value.ToString(formatString);
             string tmpStr = strValue;
+            string decSep = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
 	        try
 	        {
 	            // Trailing zeros past two decimals are removed, but at least two decimals are
 	            // kept. With N4, 1.5 gives "1.5000", which becomes "1.5" and then "1.50". 12.3456
 	            // stays as it is.
-	            if (strValue.Contains(".") && strValue.Length > strValue.IndexOf(".") + 3)
+	            if (strValue.Contains(decSep) && strValue.Length > strValue.IndexOf(decSep) + 3)
 	            {
 	                strValue = strValue.TrimEnd('0');
-	                while (strValue.Length < strValue.IndexOf(".") + 3) { strValue = strValue + "0"; }
+	                while (strValue.Length < strValue.IndexOf(decSep) + 3) { strValue = strValue + "0"; }
 	            }
 	        }
 	        catch 
