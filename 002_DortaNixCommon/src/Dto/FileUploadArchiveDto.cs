@@ -15,6 +15,7 @@ namespace DortaNix.Common.Dto
         }
         public List<FileUploadArchiveDto2> History { get; set; }
     }
+    [Serializable]
     public class FileUploadArchiveDto2
     {
         /// <summary>
