@@ -30,6 +30,12 @@ namespace DortaNix.Common.Dto
 
         public int orginalIndex { get; set; }
 
+        public int originalIndex
+        {
+            get { return this.orginalIndex; }
+            set { this.orginalIndex = value; }
+        }
+
         public string placeId { get; set; }
 
         public GoogleSnappedPointsResponse3Dto location { get; set; }
