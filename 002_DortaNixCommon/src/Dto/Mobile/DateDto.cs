@@ -28,13 +28,13 @@ namespace DortaNix.Common.Dto.Mobile
         }
 
         /// <summary>
-        /// The separate parts keep the month as 1 to 12. GetValue returns date directly, so the
+        /// The separate parts keep the month as 0 to 11, as GetValue expects. GetValue returns date directly, so the
         /// month shift does not apply here.
         /// </summary>
         public DateDto(DateTime date)
         {
             year = date.Year;
-            month = date.Month;
+            month = date.Month - 1;
             day = date.Day;
             hour = date.Hour;
             min = date.Minute;
