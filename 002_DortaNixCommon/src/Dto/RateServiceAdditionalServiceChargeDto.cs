@@ -110,7 +110,7 @@ public class RateServiceAdditionalServiceChargeDto
         Qty = qty;
         RateUnit = rateUnit;
 
-        Value += qty * rateUnit;
+        val += qty * rateUnit;
     }
 
     #endregion
