@@ -158,8 +158,14 @@ public class RateServiceDetailRowDto
                         //update that one to the latest one only when it is greater than
                         if (qty * rateUnit > detailRow.Value)
                         {
+                            val += (qty * rateUnit) - detailRow.Value;
+                            qtyTotal += qty - detailRow.Qty;
                             detailRow.Qty = qty;
                             detailRow.UnitRate = rateUnit;
+                            if (rateUnitHighest < rateUnit)
+                            {
+                                rateUnitHighest = rateUnit;
+                            }
                         }
 
                     }
