@@ -80,7 +80,7 @@ public class ReportExportTimetableDto
 
         if (ExclPublicHol)
         {
-            while (PublicHolidayHelper.IsPublicHoliday(result, idClient) || result < DateTime.UtcNow)
+            while (PublicHolidayHelper.IsPublicHoliday(result, idClient) || result < clientDateTime)
             {
                 result = result.AddDays(1);
             }
@@ -136,13 +136,10 @@ public class ReportExportTimetableDto
             for (var dayCount = 8; dayCount > 0; dayCount--)
             {
                 nextDateTime = nextDateTime.AddDays(1); //add today day and continue.
-                if (IsPossibleDayToRun(nextDateTime))
+                if (IsPossibleDayToRun(nextDateTime) && nextDateTime.AddMinutes(TimeofDayMins1) > clientDateTime)
                 {
                     nextDateTime = nextDateTime.AddMinutes(TimeofDayMins1);
-                    if (nextDateTime > clientDateTime)
-                    {
-                        break;
-                    }
+                    break;
                 }
             }
 
