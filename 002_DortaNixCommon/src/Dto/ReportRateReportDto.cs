@@ -36,10 +36,9 @@ public class ReportRateReportDto
                 break;
             case RateServicePriceType.QtyRate:
                 QtyRate += (QtyRate == string.Empty ? "" : Environment.NewLine) + currencyRate;
-                // A range ending below 100000 prints as "from-to"; a range ending at 99999 is
-                // treated as open-ended only when from is above zero, but the first branch catches
-                // it first.
-                if (fromRange >= decimal.Zero && toRange < 100000)
+                // A range ending below 99999, or starting at zero, prints as "from-to"; a range ending
+                // at 99999 or above is treated as open-ended only when from is above zero.
+                if (fromRange >= decimal.Zero && (fromRange == decimal.Zero || toRange < 99999))
                 {
                     QtyBreak += (QtyBreak == string.Empty ? "" : Environment.NewLine) + $"{fromRange.ToString("n0")}-{toRange.ToString("n0")}";
                 }
@@ -51,7 +50,7 @@ public class ReportRateReportDto
 
             case RateServicePriceType.WeightRate:
                 WeightRate += (WeightRate == string.Empty ? "" : Environment.NewLine) + currencyRate;
-                if (fromRange >= decimal.Zero && toRange < 100000)
+                if (fromRange >= decimal.Zero && (fromRange == decimal.Zero || toRange < 99999))
                 {
                     WeightBreak += (WeightBreak == string.Empty ? "" : Environment.NewLine) + $"{fromRange.ToString("n0")}-{toRange.ToString("n0")}";
                 }else if (fromRange > decimal.Zero && toRange >= 99999)
