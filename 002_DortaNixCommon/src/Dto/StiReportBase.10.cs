@@ -363,7 +363,7 @@ namespace DortaNix.Common.Dto
             decimal totalPickupHours = 0;
 
             var podDateTime = con.ConsignmentDate;
-            totalHours = con.ConsignmentTotalQtyDecimal.GetValueOrDefault((decimal)con.ConsignmentTotalQty.Value);
+            totalHours = con.ConsignmentTotalQtyDecimal ?? (decimal)con.ConsignmentTotalQty.Value;
             totalWeight = (decimal)con.ConsignmentTotalWeight.GetValueOrDefault(0);
 
             if (con.LinkedIdManifest.GetValueOrDefault(0) > 0)
