@@ -341,7 +341,7 @@ namespace DortaNix.Common.Dto
             // Per-piece rate: the invoice total less tax and levy, spread evenly over every item
             // on the invoice's consignments. For example, a grand total of 1100 with tax 100 and
             // levy 0 gives 1000; over 400 pieces that is 2.5 a piece.
-            var singlePieceAmountEst = invoiceAmountEst / conQtyTotal;  
+            var singlePieceAmountEst = conQtyTotal != 0 ? invoiceAmountEst / conQtyTotal : 0;  
 
             var dicTempTable = new Dictionary<string, TempTable>();
             foreach (var con in collConsignment)
