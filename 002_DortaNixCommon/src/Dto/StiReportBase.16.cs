@@ -98,13 +98,13 @@ namespace DortaNix.Common.Dto
                     if (notes != string.Empty && notes.Contains("margin"))
                     {
                         var margin = notes.IndexOf("margin");
-                        if (margin > 5)
+                        if (margin >= 5)
                         {
-                            margin -= 6;
+                            margin -= 5;
                             // The five characters before "margin" are read as a percentage with
                             // any dash or space trimmed, so notes like "15 - margin" give 15 and a
-                            // rate of (100 - 15) / 100 = 0.85. When "margin" starts at index 5 or
-                            // less there is no room for five characters, and the rate stays 0.
+                            // rate of (100 - 15) / 100 = 0.85. When "margin" starts before index 5
+                            // there is no room for five characters, and the rate stays 0.
                             priceRate = notes.Substring(margin, 5).Trim(new[] { '-', ' ' }).ToDecimal();
                             if (priceRate != 0)
                             {
@@ -290,9 +290,9 @@ namespace DortaNix.Common.Dto
                 tempTable3.TempTableCreatedDate = date2;
                 tempTable3.TempTableVar1 = "Total Revenue";
                 // Total Revenue is the paid total divided back by the rate, e.g. 850 / 0.85 =
-                // 1000. When no margin note was found the rate is still 0, and this division
-                // throws.
-                tempTable3.TempTableVar2 = FormatCurrency(total / priceRate, false, 2);
+                // 1000. When no margin note was found the rate is still 0, and the revenue is left
+                // blank.
+                tempTable3.TempTableVar2 = priceRate != 0 ? FormatCurrency(total / priceRate, false, 2) : "";
                 tempTable3.TempTableVar3 = "";
                 tempTable3.TempTableVar4 = "";
 
