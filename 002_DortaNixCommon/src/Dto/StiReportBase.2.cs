@@ -92,10 +92,10 @@ namespace DortaNix.Common.Dto
             if (LimitedToZoneArray.Count > 0) { Cq.Where(Cq.HeadportToIdZone.In(LimitedToZoneArray.ToArray())); }
             if (ExcludeZoneArray.Count > 0) { Cq.Where(Cq.HeadportToIdZone.NotIn(ExcludeZoneArray.ToArray())); }
             // An agent filter tests the joined map columns. An include list therefore removes
-            // consignments that have no map, while NotIn drops unmatched rows too, because SQL
-            // NULL fails NOT IN.
+            // consignments that have no map, while the exclude list keeps unmatched rows by
+            // testing for NULL explicitly.
             if (LimitedToAgentsArray.Count > 0) { Cq.Where(Cmq.AgentIdClient.In(LimitedToAgentsArray.ToArray())); }
-            if (ExcludeAgentsArray.Count > 0) { Cq.Where(Cmq.AgentIdClient.NotIn(ExcludeAgentsArray.ToArray())); }
+            if (ExcludeAgentsArray.Count > 0) { Cq.Where(Cmq.AgentIdClient.IsNull() | Cmq.AgentIdClient.NotIn(ExcludeAgentsArray.ToArray())); }
             // While this selects only IdConsignment, it serves as the IN subquery for the event
             // queries below.
             Cq.Select(Cq.IdConsignment);
