@@ -52,6 +52,24 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job5_DecimalSettingSavedUnderAnotherCulture_ReadsBackTheSameValue()
+		{
+			long c = NewClient().IdClient;
+			long u = NewUser(c).IdUser;
+			var culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				ClientSettingsHelper.SetDecimal(c, "RateFactor", 1.5m);
+				UserSettingsHelper.SetDecimal(u, "RateFactor", 2.25m);
+			}
+			finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+
+			Assert.Equal(1.5m, ClientSettingsHelper.GetDecimalOrDefault(c, "RateFactor", 0m));
+			Assert.Equal(2.25m, UserSettingsHelper.GetDecimalOrDefault(u, "RateFactor", 0m));
+		}
+
+		[Fact]
 		public void Job5_ClientTimeZone_ComesFromTheTimeZoneColumn()
 		{
 			Client perth = new Client { ClientName = "Perth client", ClientTimeZone = "Australia/Perth" }, noZone = new Client { ClientName = "Zoneless client", ClientCulture = "en-AU" };
@@ -146,6 +164,26 @@ namespace Backend.Tests.Jobs
 			ScanEventHelper.CheckForWeightCubicEquipmentChecksNoThread(Scan(20, "PAR", 5), false);
 
 			Assert.Equal(20, LoadConsignment(id).ConsignmentTotalWeight);
+		}
+
+		[Fact]
+		public void Job24_DepotInScanAtHalfPastTwelve_PutsTheEtaOnTheNextDay()
+		{
+			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("ETA1")).IdConsignment;
+			Consignment con = LoadConsignment(id);
+			con.ConsignmentRouteScanZone = "PAR";
+			con.Save();
+			string code = Load<ConsignmentItemCollection>(q => q.Query.Where(q.Query.IdConsignment.Equal(id))).Single().ConsignmentScanCode;
+			TimeZoneInfo tz = new ClientHelper().GetClientTimeZone(client.IdClient);
+			DateTime tuesday = new DateTime(2026, 12, 8);
+			var scan = new ScanEvent { IdClient = client.IdClient, IdConsignment = id, ScanValue = code, ScanType = ScanTypes.DepotIn.ToDisplayName(), ScanLocation = "PAR",
+				ScanDate = TimeZoneInfo.ConvertTimeToUtc(tuesday.AddHours(12.5), tz) };
+			scan.Save();
+
+			ScanEventHelper.CheckForWeightCubicEquipmentChecksNoThread(scan, false);
+
+			Assert.Equal((DateTime?)TimeZoneInfo.ConvertTimeToUtc(tuesday.AddDays(1), tz).AddHours(17), LoadConsignment(id).ConsignmentEtaBasedOffScans);
 		}
 
 		[Fact]

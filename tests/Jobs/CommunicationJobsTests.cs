@@ -88,6 +88,22 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job50_TextBodyWithANullHtmlBody_IsSentAsText()
+		{
+			using (var smtp = new LocalSmtp())
+			{
+				long c = JobData.NewClient("MailNoHtml").IdClient;
+				EmailDto email = NewEmail(c, NewSmtpMap(c, smtp.Port), "Text only");
+				email.BodyHtml = null;
+
+				Assert.Equal("C", new EmailProxy().SendEmailTest(email));
+
+				Assert.Equal((int)EmailSentStatus.Success, LastEmail(c).EmailSentStatus);
+				Assert.Contains("Subject: Text only", smtp.Messages.Single());
+			}
+		}
+
+		[Fact]
 		public void Job50_PlaceholderSubjectAndBodyWithoutAttachment_IsDroppedAsDone()
 		{
 			long c = JobData.NewClient("MailEmpty").IdClient;
@@ -238,6 +254,22 @@ namespace Backend.Tests.Jobs
 				Assert.StartsWith("/sms.do?", request.PathAndQuery);
 				Assert.Contains("to=" + sms.SmsSentPhone, request.PathAndQuery);
 				Assert.EndsWith("400000051", sms.SmsSentPhone);
+			}
+		}
+
+		[Fact]
+		public void Job51_MessageWithAnAmpersand_ReachesTheGatewayWhole()
+		{
+			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:78:0.05")))
+			{
+				Consts.SmsApiUrl1 = gateway.Url + "sms.do";
+				long c = NewSmsClient(10m);
+
+				SmsProxy.SendSms(new SmsNewDataDto { IdClient = c, PhoneNumber = "0400000058", Message = "Tom & Jerry" });
+
+				string query = gateway.Requests.Single().PathAndQuery;
+				string message = query.Substring(query.IndexOf('?') + 1).Split('&').Single(p => p.StartsWith("message="));
+				Assert.Equal("Tom & Jerry\nNo Reply", Uri.UnescapeDataString(message.Substring("message=".Length)));
 			}
 		}
 
@@ -544,6 +576,15 @@ namespace Backend.Tests.Jobs
 
 			Assert.False(CloudPrinterHelper.SendPrintJob(printer, NewFile("label54.txt", Encoding.ASCII.GetBytes("x")), 1));
 			Assert.Empty(Jobs(printer));
+		}
+
+		[Fact]
+		public void Job54_GetCloudPrinterDortaNixId_UnknownRemoteId_IsNotFound()
+		{
+			KeyValueLongDto printer = CloudPrinterHelper.GetCloudPrinterDortaNixId(Guid.NewGuid().ToString());
+
+			Assert.Equal("0", printer.Key);
+			Assert.Equal(0, printer.Value);
 		}
 
 		#endregion

@@ -36,6 +36,23 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job13_ImportBarcodes_UnmatchedItemGetsABarcodeNoOtherItemHolds()
+		{
+			Client client = NewClient();
+			long id = Book(client.IdClient, NewBooking("BC1", 2)).IdConsignment;
+			var items = new System.Collections.Generic.List<DortaNix.Common.ImportFramework.Consignments.ConsignmentItemImportDto>
+			{
+				new DortaNix.Common.ImportFramework.Consignments.ConsignmentItemImportDto { Barcode = "BC1001" },
+				new DortaNix.Common.ImportFramework.Consignments.ConsignmentItemImportDto { Barcode = "NEWBC1" },
+			};
+
+			new ConsignmentHelper().UpdateConsignmentBarcodes(id, items, client.IdClient);
+
+			Assert.Equal(new[] { "BC1001", "NEWBC1" }, Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id)))
+				.Select(i => i.ConsignmentScanCode).OrderBy(b => b));
+		}
+
+		[Fact]
 		public void Job13_BookSameNumberAgain_UpdatesTheSameConsignment()
 		{
 			Client client = NewClient();
@@ -364,6 +381,23 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(1, CountRows<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(parent), c.Query.IdUser.Equal(driver.IdUser))));
 			Assert.All(Load<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdConsignment.In(children.Cast<object>().ToArray()))),
 				d => Assert.Equal(parent, d.ConsignmentOnDeviceParentPickupIdCon));
+		}
+
+		[Fact]
+		public void Job15_PickupConsolidation_ClosedParentIsNotReused()
+		{
+			var (client, driver, _, parent) = ConsolidatedPickups();
+			ConsignmentHelper.PickupConsolidationConsignmentCancel(parent, client.IdClient, driver.IdUser);
+			Assert.Equal(ConsignmentStatus.AdministrationComplete.ToString(), LoadConsignment(parent).ConsignmentStatus);
+			var more = new[] { "PC3", "PC4" }.Select(n => { var b = NewBooking(n, 2); b.PickupRequest = "y"; return Book(client.IdClient, b).IdConsignment; }).ToList();
+			foreach (long child in more)
+				new ConsignmentOnDeviceHelper().AssignConsignmentToUser(child, driver.IdUser, driver.IdUser, client.IdClient, AssignConsignmentToUserAction.Mobile);
+
+			long next = ConsignmentHelper.CreatePickupConsolidationConsignment(more, client.IdClient, driver.IdUser);
+
+			Assert.True(next > 0);
+			Assert.NotEqual(parent, next);
+			Assert.Equal(ConsignmentStatus.AdministrationComplete.ToString(), LoadConsignment(parent).ConsignmentStatus);
 		}
 
 		[Theory]

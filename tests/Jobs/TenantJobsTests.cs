@@ -93,6 +93,20 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void GetClientContact_AccountsRequestWithOnlyAGeneralContact_GetsThatContact()
+		{
+			long idClient = JobData.NewClient("Contact Owner").IdClient;
+			var general = new ClientContact { IdClient = idClient, ClientContactType = ClientContactType.General.ToInt(), ClientContactStatus = ClientContactStatus.Active.ToInt(), ClientContactEmail = "office@example.test", ClientContactCreated = DateTime.UtcNow };
+			general.Save();
+
+			ClientContact contact = ClientContactHelper.GetClientContact(idClient, idClient, ClientContactType.AccountsPayable);
+
+			Assert.NotNull(contact);
+			Assert.Equal(general.IdClientContact, contact.IdClientContact);
+			Assert.Equal("office@example.test", contact.ClientContactEmail);
+		}
+
+		[Fact]
 		public void CreateAgentLink_LinksTheAgentOnce()
 		{
 			long idClient = JobData.NewClient("Agent Owner", true).IdClient, agent = JobData.NewClient("Agent Carrier", true).IdClient;
@@ -104,6 +118,23 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(idMap, helper.CreateAgentLink(idClient, agent, AgentClientMapStatus.Active, 1, 0));
 			Assert.True(helper.IsClientLinkedToAgentIdClient(idClient, agent));
 			Assert.False(helper.IsClientLinkedToAgentIdClient(agent, idClient));
+		}
+
+		[Fact]
+		public void AgentLookups_CalledAgainWithOtherArguments_FollowTheNewArguments()
+		{
+			long idClient = JobData.NewClient("Agent Lookup Owner", true).IdClient;
+			long first = JobData.NewClient("Agent Lookup One", true).IdClient, second = JobData.NewClient("Agent Lookup Two", true).IdClient;
+			new AgentHelper().CreateAgentLink(idClient, first, AgentClientMapStatus.Active, 1, 0);
+			new AgentHelper().CreateAgentLink(idClient, second, AgentClientMapStatus.Active, 1, 0);
+
+			Assert.Equal(2, AgentHelper.GetClientAgentLookupIdAsKey(idClient, 1, new List<long>(), false).Count);
+			Assert.True(AgentHelper.GetClientAgentLookupIdAsKey(idClient, 1, new List<long>(), true).ContainsKey(0));
+			Assert.Single(AgentHelper.GetClientAgentLookupIdAsKey(idClient, 1, new List<long> { first }, false));
+			Assert.Equal(2, AgentHelper.GetClientAgentLookupNameAsKey(idClient, 1, new List<long>(), false).Count);
+			Assert.True(AgentHelper.GetClientAgentLookupNameAsKey(idClient, 1, new List<long>(), true).ContainsKey(0));
+			Assert.Equal(2, AgentHelper.GetClientAgentCount(idClient, 1, new List<long>()));
+			Assert.Equal(1, AgentHelper.GetClientAgentCount(idClient, 1, new List<long> { first }));
 		}
 
 		#endregion
@@ -127,6 +158,19 @@ namespace Backend.Tests.Jobs
 			Assert.Null(new UserHelper().AddUser(Guid.NewGuid().ToString()));
 			Assert.Equal((int)UserClientStatus.Active, link.Status);
 			Assert.True(SecurityHelper.UserInSuperAdminGroup(idClient, link.IdUserClient));
+		}
+
+		[Fact]
+		public void EmployeeLookup_HasTheEmptyRowOnlyWhenAskedEvenWhenCached()
+		{
+			long idClient = JobData.NewClient("Lookup Test", true).IdClient;
+			JobData.NewUser(idClient, "Lookup");
+
+			Dictionary<object, string> withEmpty = UserHelper.GetClientEmployeeLookupNameAsKey(idClient, true);
+			Dictionary<object, string> without = UserHelper.GetClientEmployeeLookupNameAsKey(idClient, false);
+
+			Assert.True(withEmpty.ContainsKey(0));
+			Assert.False(without.ContainsKey(0));
 		}
 
 		[Fact]

@@ -134,7 +134,7 @@ namespace DortaNix.Common.DataAssistance
                                     firstCubic = lookupCubic[code];
                                 }
                             }
-                            else if (item.ConsignmentAlternateScanCode != string.Empty && lookupCubic.ContainsKey(item.ConsignmentAlternateScanCode.ToUpper()))
+                            else if (!string.IsNullOrEmpty(item.ConsignmentAlternateScanCode) && lookupCubic.ContainsKey(item.ConsignmentAlternateScanCode.ToUpper()))
                             {
                                 rowCubic += lookupCubic[item.ConsignmentAlternateScanCode.ToUpper()].cubic;
                                 if (rowCubic > 0 && firstCubic == null)
@@ -163,7 +163,7 @@ namespace DortaNix.Common.DataAssistance
                                     firstWeight = lookupWeight[code];
                                 }
                             }
-                            else if (item.ConsignmentAlternateScanCode != string.Empty && lookupWeight.ContainsKey(item.ConsignmentAlternateScanCode.ToUpper()))
+                            else if (!string.IsNullOrEmpty(item.ConsignmentAlternateScanCode) && lookupWeight.ContainsKey(item.ConsignmentAlternateScanCode.ToUpper()))
                             {
                                 rowWeight += lookupWeight[item.ConsignmentAlternateScanCode.ToUpper()].weight;
                                 if (rowWeight > 0 && firstWeight == null)
@@ -221,12 +221,12 @@ namespace DortaNix.Common.DataAssistance
                         }
                     }
 
-                    if (weightIncreased)
+                    if (weightIncreased && firstWeight != null)
                     {
                         if (customerChargeOnly)
                         {
-                            // The row weight is overwritten with the matched scan total, even when
-                            // it is zero because no item on the row matched.
+                            // The row weight is overwritten with the matched scan total only when
+                            // an item on the row matched a scan with a positive weight.
                             row.ConsignmentRowChargeWeight = rowWeight;
                         }
                         else
