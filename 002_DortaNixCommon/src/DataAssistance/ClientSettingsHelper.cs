@@ -266,7 +266,6 @@ namespace DortaNix.Common.DataAssistance
             // get value
             string value = GetValue(idClient, key);
 
-            decimal decimalValue = 0M;
             // Only a missing row gives the default; a present but unparsable value returns 0.
             if (value == "NULL")
             {
@@ -274,13 +273,7 @@ namespace DortaNix.Common.DataAssistance
             }
             else
             {
-                // SetDecimal writes with the invariant culture; a value not in that form is read
-                // with the current culture.
-                if (!decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out decimalValue))
-                {
-                    decimal.TryParse(value, out decimalValue);
-                }
-                return decimalValue;
+                return UserSettingsHelper.ParseDecimal(value);
             }
         }
 

@@ -254,15 +254,7 @@ namespace DortaNix.Common.DataAssistance
                 return @default;
             }
             // Unparsable text returns zero rather than @default.
-            decimal value;
-            value = new decimal();
-            // SetDecimal writes with the invariant culture; a value not in that form is read with
-            // the current culture.
-            if (!decimal.TryParse(valueInDb, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
-            {
-                decimal.TryParse(valueInDb, out value);
-            }
-            return value;
+            return ParseDecimal(valueInDb);
         }
 
         public static bool SetDecimal(long idUser, Enumerator.UserSettingsNames key, decimal value)
@@ -336,6 +328,20 @@ namespace DortaNix.Common.DataAssistance
                 return NullValue;
             }
             return settings[0].UserSetting;
+        }
+
+        /// <summary>
+        /// Reads a decimal as SetDecimal writes it, with the invariant culture; a value not in that
+        /// form is read with the current culture. Unparsable text gives zero.
+        /// </summary>
+        internal static decimal ParseDecimal(string value)
+        {
+            decimal result;
+            if (!decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result))
+            {
+                decimal.TryParse(value, out result);
+            }
+            return result;
         }
 
         /// <summary>
