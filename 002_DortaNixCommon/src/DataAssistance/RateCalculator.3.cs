@@ -386,11 +386,11 @@ namespace DortaNix.Common.DataAssistance
                         itemTypeSummary.IdItemType = row.IdItemType;
                         idServiceTypeItemSummaryData.Add(OverrideFreightTypeId, itemTypeSummary);
                     }
+                    string lineKey2 = helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + row.Qty.ToString() + row.Description + row.Weight.ToString() + row.Length.ToString() + row.Width.ToString() + row.Height.ToString() + row.CubicQty.ToString();
                     lock (input)
                     {
                         // The resolved service type for each line is shared through the input
                         // under a lock. The first writer wins for any duplicate line.
-                        string lineKey2 = helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + row.Qty.ToString() + row.Description + row.Weight.ToString() + row.Length.ToString() + row.Width.ToString() + row.Height.ToString() + row.CubicQty.ToString();
                         if (!input.AdhocLookupForLong.ContainsKey(lineKey2))
                         {
                             input.AdhocLookupForLong.Add(lineKey2, OverrideFreightTypeId);
@@ -412,7 +412,7 @@ namespace DortaNix.Common.DataAssistance
                     itemSummaryData.TimeTravelled = input.TimeTravelled;
                     // The multipliers are also kept under the line's current quantity, which the
                     // second pass keys on.
-                    string lineKeyQty = row.IdItemTypeOrg.ToString() + helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + row.Qty.ToString() + row.Description + row.Weight.ToString() + row.Length.ToString() + row.Width.ToString() + row.Height.ToString() + row.CubicQty.ToString();
+                    string lineKeyQty = row.IdItemTypeOrg.ToString() + lineKey2;
                     if (lineKeyQty != lineKey && adHocLookup.ContainsKey(lineKey))
                     {
                         adHocLookup[lineKeyQty] = adHocLookup[lineKey];
@@ -795,8 +795,8 @@ namespace DortaNix.Common.DataAssistance
                                         defCbCm = multCubic;
                                         long forceIdServiceType2 = 0;
 
-                                        var lineKey2Test = rowTest.IdItemTypeOrg.ToString() + helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + rowTest.Qty.ToString() + rowTest.Description + rowTest.Weight.ToString() + rowTest.Length.ToString() + rowTest.Width.ToString() + rowTest.Height.ToString() + rowTest.CubicQty.ToString();
                                         var lineKey2TestLong = helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + rowTest.Qty.ToString() + rowTest.Description + rowTest.Weight.ToString() + rowTest.Length.ToString() + rowTest.Width.ToString() + rowTest.Height.ToString() + rowTest.CubicQty.ToString();
+                                        var lineKey2Test = rowTest.IdItemTypeOrg.ToString() + lineKey2TestLong;
                                         if (adHocLookupCubicMulti.ContainsKey(lineKey2Test) && adHocLookupCubicMulti[lineKey2Test] != 0)
                                         {
                                             defCbCm = adHocLookupCubicMulti[lineKey2Test];
