@@ -308,8 +308,8 @@ namespace DortaNix.Common.Dto
             }
 
             /// <summary>
-            /// Both counts are ints, so the division is done in integers before the result becomes
-            /// a decimal. For example, 5 receivers over 2 consignments gives 2. Returns 0 when
+            /// Both counts are ints, so one is converted to decimal before the division. For
+            /// example, 5 receivers over 2 consignments gives 2.5. Returns 0 when
             /// either dictionary is empty.
             /// </summary>
             public decimal AverageIdAddressReceiver()
@@ -318,7 +318,7 @@ namespace DortaNix.Common.Dto
                 if (IdAddressReceiver.Count <= 0 || ConsignmentCount.Count <= 0)
                     return average;
 
-                return IdAddressReceiver.Count / ConsignmentCount.Count;
+                return (decimal)IdAddressReceiver.Count / ConsignmentCount.Count;
             }
 
             /// <summary>
@@ -389,7 +389,7 @@ namespace DortaNix.Common.Dto
             }
 
             /// <summary>
-            /// Uses integer division, as in the suburb version. Returns 0 when either dictionary is
+            /// Divides in decimal, as in the suburb version. Returns 0 when either dictionary is
             /// empty.
             /// </summary>
             public decimal AverageIdAddressReceiver()
@@ -398,7 +398,7 @@ namespace DortaNix.Common.Dto
                 if (IdAddressReceiver.Count <= 0 || ConsignmentCount.Count <= 0)
                     return average;
 
-                return IdAddressReceiver.Count / ConsignmentCount.Count;
+                return (decimal)IdAddressReceiver.Count / ConsignmentCount.Count;
             }
 
             public decimal TotalConCount()
@@ -462,7 +462,7 @@ namespace DortaNix.Common.Dto
             }
 
             /// <summary>
-            /// Uses integer division, as in the suburb version.
+            /// Divides in decimal, as in the suburb version.
             /// </summary>
             public decimal AverageIdAddressReceiver()
             {
@@ -470,7 +470,7 @@ namespace DortaNix.Common.Dto
                 if (IdAddressReceiver.Count <= 0 || ConsignmentCount.Count <= 0)
                     return average;
 
-                return IdAddressReceiver.Count / ConsignmentCount.Count;
+                return (decimal)IdAddressReceiver.Count / ConsignmentCount.Count;
             }
 
             public decimal TotalConCount()
