@@ -26,6 +26,22 @@ namespace Backend.Tests.Jobs
 			public Report(long idClient) { this["idClient"] = idClient; }
 			public void HxWow(long idClient, DateTime day) => FixedReportHxWowReport(idClient, day, day, null, null, null, null, null, null);
 			public void HourlyRcti(long idInvoice) => PreLoadMELTERIXHourlyRCTI(idInvoice);
+			public void Transfers(long idClient, DateTime from, DateTime to) => FixedReportVtEquipmentDriverTransfer(idClient, from, to, null, null, null, null, null, null);
+		}
+
+		/// <summary>Today in the client's time zone, the day a report range names.</summary>
+		private static DateTime LocalToday(long idClient) => DateTime.UtcNow.ConvertTimeFromUtc(new ClientHelper().GetClientTimeZone(idClient)).Date;
+
+		/// <summary>A complete CHEP move of the given kind by the user for the consignment, made now.</summary>
+		private static void NewChepMove(long idClient, long idUser, long idConsignment, EquipmentTransactionAssignmentType kind, int count, string note)
+		{
+			var chep = new EquipmentType { IdClient = idClient, EquipmentName = "CHEP", EquipmentRequiresRefNumber = false };
+			chep.Save();
+			var move = new EquipmentTransaction { IdClient = idClient, IdUser = idUser, IdEquipmentType = chep.IdEquipmentType, EquipmentTransactionCount = count,
+				EquipmentTransactionType = (int)EquipmentTransactionType.AddressPointConsignmentRelated, EquipmentTransactionStatus = (int)EquipmentTransactionStatus.Complete,
+				EquipmentTransactionAssignmentType = (int)kind, EquipmentTransactionSystemNote = note, EquipmentTransactionExchangeDocketNumber = "", EquipmentTransactionCreatedDate = DateTime.UtcNow };
+			move.Save();
+			new EquipmentTransactionConsignment { IdConsignment = idConsignment, IdEquipmentTransaction = move.IdEquipmentTransaction }.Save();
 		}
 
 		/// <summary>A consignment of the client dated today, numbered prefix + client id, with the given values set before it is saved.</summary>
@@ -150,6 +166,18 @@ namespace Backend.Tests.Jobs
 			ReportHelper.LookForLabelMultiPrints(c, new List<long>(), "");
 
 			Assert.Equal(true, CacheGlobal.Instance.GetCachedItem(CacheKeys.ClientLookForLabelMultiPrints, c.ToString()));
+		}
+
+		[Fact]
+		public void Job47_EquipmentTransferReportTakesInTheLastDayOfTheRange()
+		{
+			long c = NewClient("Transfer").IdClient;
+			var con = NewConsignment(c, "T47-");
+			NewChepMove(c, NewUser(c, "Tr").IdUser, con.IdConsignment, EquipmentTransactionAssignmentType.TransferFromEntity, 1, "");
+
+			new Report(c).Transfers(c, LocalToday(c).AddDays(-1), LocalToday(c));
+
+			Assert.Equal(con.ConsignmentNumber, Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)).Single().TempTableVar1);
 		}
 
 		#endregion

@@ -61,9 +61,9 @@ namespace DortaNix.Common.Dto
             DateTime dtEnd = ((DateTime)toDate).Date;
             DateTime dtStart = ((DateTime)fromDate).Date;
 
-            // The query range is half-open (>= start, < end). When the start and end dates are
-            // equal, the end moves one day later so that the single chosen day is covered.
-            if (dtEnd == dtStart)
+            // The query range is half-open (>= start, < end). The end moves one day later so
+            // that the last chosen day is covered.
+            if (dtEnd >= dtStart)
             {
                 dtEnd = dtEnd.Date.AddDays(1); // add a day to include the last day
             }
@@ -285,9 +285,9 @@ namespace DortaNix.Common.Dto
             DateTime dtEnd = ((DateTime)toDate).Date;
             DateTime dtStart = ((DateTime)fromDate).Date;
 
-            // The query range is half-open. When the start and end dates are equal, the end moves
-            // one day later so that the single day is covered.
-            if (dtEnd == dtStart)
+            // The query range is half-open. The end moves one day later so that the last chosen
+            // day is covered.
+            if (dtEnd >= dtStart)
             {
                 dtEnd = dtEnd.Date.AddDays(1); // add a day to include the last day
             }
