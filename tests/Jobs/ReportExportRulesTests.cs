@@ -27,6 +27,7 @@ namespace Backend.Tests.Jobs
 			public void HxWow(long idClient, DateTime day) => FixedReportHxWowReport(idClient, day, day, null, null, null, null, null, null);
 			public void HourlyRcti(long idInvoice) => PreLoadMELTERIXHourlyRCTI(idInvoice);
 			public void Transfers(long idClient, DateTime from, DateTime to) => FixedReportVtEquipmentDriverTransfer(idClient, from, to, null, null, null, null, null, null);
+			public void NotExchanged(long idClient, DateTime from, DateTime to) => FixedReportVtEquipmentDriverNotExchanged(idClient, from, to, null, null, null, null, null, null);
 		}
 
 		/// <summary>Today in the client's time zone, the day a report range names.</summary>
@@ -178,6 +179,22 @@ namespace Backend.Tests.Jobs
 			new Report(c).Transfers(c, LocalToday(c).AddDays(-1), LocalToday(c));
 
 			Assert.Equal(con.ConsignmentNumber, Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)).Single().TempTableVar1);
+		}
+
+		[Fact]
+		public void Job47_NotExchangedReportLeavesOutTheCodeThatAReceiptNoteNames()
+		{
+			long c = NewClient("NotExchanged").IdClient;
+			long driver = NewUser(c, "Nx").IdUser;
+			var con = NewConsignment(c, "N47-");
+			foreach (string code in new[] { "N1-" + c, "N2-" + c })
+				new ConsignmentItem { IdConsignment = con.IdConsignment, ConsignmentScanCode = code, ConsignmentItemStatus = (int)ConsignmentItemStatus.Active }.Save();
+			NewChepMove(c, driver, con.IdConsignment, EquipmentTransactionAssignmentType.GivenToEntity, 2, "");
+			NewChepMove(c, driver, con.IdConsignment, EquipmentTransactionAssignmentType.ReceivedFromEntity, 1, "N1-" + c);
+
+			new Report(c).NotExchanged(c, LocalToday(c).AddDays(-1), LocalToday(c));
+
+			Assert.Equal("N2-" + c, Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)).Single().TempTableVar2);
 		}
 
 		#endregion

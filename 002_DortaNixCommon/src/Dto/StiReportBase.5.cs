@@ -43,9 +43,9 @@ namespace DortaNix.Common.Dto
 			// both cut to midnight.
 			var Fromdate = ((DateTime)toDate).Date;
 			var Todate = ((DateTime)fromDate).Date;
-			// When both dates are the same day, the end moves one day on so that day is covered in
+			// The end moves one day on so the last day is covered in
 			// full. For example, 5 Mar to 5 Mar becomes 5 Mar 00:00 up to 6 Mar 00:00.
-			if (Fromdate == Todate) Fromdate = Fromdate.Date.AddDays(1);	// as the fromdate and todate will be same as dates are given in date format
+			Fromdate = Fromdate.Date.AddDays(1);	// as dates are given in date format
 			
 			var tz = new ClientHelper().GetClientTimeZone(clientId);
 
@@ -154,7 +154,7 @@ namespace DortaNix.Common.Dto
 
 
 			// consignmentPlus holds the net count per consignment and equipment key.
-			// consignmentScanItems holds scan codes per key, and note tokens become keys here too.
+			// consignmentScanItems holds exchanged scan codes per key, taken from note tokens.
 			// consignmentScanItemsIncl holds the active scan codes per consignment id.
 			var consignmentPlus = new Dictionary<string, int>();
 			var consignmentScanItems = new Dictionary<string, List<string>>();
@@ -199,15 +199,11 @@ namespace DortaNix.Common.Dto
 					else if (item.EquipmentTransactionAssignmentType == EquipmentTransactionAssignmentType.ReceivedFromEntity.ToInt())
 					{
 						consignmentPlus[key] -= item.EquipmentTransactionCount;
-						// Each token from the CSV note gets an entry with an empty list. Existing
-						// keys are left as they are.
+						// Each token from the CSV note joins the key's exchanged list.
 						var notes = (item.EquipmentTransactionSystemNote.TokeniseCsvString()); //items moved as decscibed in the notes
 						foreach (var note in notes)
 						{
-							if (!consignmentScanItems.ContainsKey(note))
-							{
-								consignmentScanItems.Add(note, new List<string>());
-							}
+							consignmentScanItems[key].Add(note);
 						}
 					}
 					else if (item.EquipmentTransactionAssignmentType == EquipmentTransactionAssignmentType.TransferFromEntity.ToInt())
@@ -216,10 +212,7 @@ namespace DortaNix.Common.Dto
 						var notes = (item.EquipmentTransactionSystemNote.TokeniseCsvString()); //items moved as decscibed in the notes
 						foreach (var note in notes)
 						{
-							if (!consignmentScanItems.ContainsKey(note))
-							{
-								consignmentScanItems.Add(note, new List<string>());
-							}
+							consignmentScanItems[key].Add(note);
 						}
 					}
 				}
