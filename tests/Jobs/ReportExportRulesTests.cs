@@ -28,6 +28,8 @@ namespace Backend.Tests.Jobs
 			public void HourlyRcti(long idInvoice) => PreLoadMELTERIXHourlyRCTI(idInvoice);
 			public void Transfers(long idClient, DateTime from, DateTime to) => FixedReportVtEquipmentDriverTransfer(idClient, from, to, null, null, null, null, null, null);
 			public void NotExchanged(long idClient, DateTime from, DateTime to) => FixedReportVtEquipmentDriverNotExchanged(idClient, from, to, null, null, null, null, null, null);
+			public void EquipmentChanges(long idClient, DateTime from, DateTime to, List<string> excludeCustomers) =>
+				FixedReportVtEquipmentDriverDiffFromPmEndoresement(idClient, from, to, null, excludeCustomers, null, null, null, null);
 		}
 
 		/// <summary>Today in the client's time zone, the day a report range names.</summary>
@@ -195,6 +197,31 @@ namespace Backend.Tests.Jobs
 			new Report(c).NotExchanged(c, LocalToday(c).AddDays(-1), LocalToday(c));
 
 			Assert.Equal("N2-" + c, Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)).Single().TempTableVar2);
+		}
+
+		[Fact]
+		public void Job47_EquipmentChangeReportLeavesOutAConsignmentOfAnExcludedCustomer()
+		{
+			long c = NewClient("PmDiff").IdClient;
+			long customer = NewClient("PmCustomer").IdClient;
+			User driver = NewUser(c, "Pm");
+			var map = new AgentClientMap { IdClient = c, AgentIdClient = NewClient("PmAgent").IdClient, Status = (int)AgentClientMapStatus.Active };
+			map.Save();
+			new AgentClientLoginMap { IdAgentClientMap = map.IdAgentClientMap, IdUserClient = Load<UserClientCollection>(u => u.Query.Where(u.Query.IdUser == driver.IdUser)).Single().IdUserClient }.Save();
+			var pallet = new EquipmentType { IdClient = c, EquipmentName = "Pallet", EquipmentRequiresRefNumber = false, EquipmentTypeStatus = (int)EquipmentTypeStatus.Active };
+			pallet.Save();
+			var con = NewConsignment(c, "P47-", x => x.ConsignCustomerIdClient = customer);
+			var item = new ConsignmentItem { IdConsignment = con.IdConsignment };
+			item.Save();
+			new EquipmentConsignment { IdClient = c, IdEquipmentType = pallet.IdEquipmentType, EquipmentIdConsignment = con.IdConsignment, EquipmentIdConsignmentItem = item.IdConsignmentItem,
+				EquipmentModifiedByIdUser = driver.IdUser, EquipmentCreatedDate = DateTime.UtcNow }.Save();
+			var report = new Report(c);
+
+			report.EquipmentChanges(c, LocalToday(c).AddDays(-1), LocalToday(c), null);
+			Assert.Equal(con.ConsignmentNumber, Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)).Single().TempTableVar5);
+
+			report.EquipmentChanges(c, LocalToday(c).AddDays(-1), LocalToday(c), new List<string> { customer.ToString() });
+			Assert.Equal(0, CountRows<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)));
 		}
 
 		#endregion

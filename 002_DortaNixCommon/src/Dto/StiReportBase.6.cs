@@ -59,10 +59,9 @@ namespace DortaNix.Common.Dto
             // created date >= tDate and < fDate.
             DateTime fDate = ((DateTime)toDate).Date;
             DateTime tDate = ((DateTime)fromDate).Date;
-            // When both dates fall on the same day the upper bound moves to the next midnight, so
-            // the half-open range covers that whole day instead of nothing; a range ending on 5
-            // March still stops at midnight on 5 March and leaves that day out.
-            if (fDate == tDate)
+            // The upper bound moves to the next midnight, so the half-open range covers the whole
+            // last selected day, whether the range spans one day or several.
+            if (fDate >= tDate)
             {
                 fDate = fDate.Date;
                 fDate = fDate.AddDays(1);
@@ -223,9 +222,8 @@ namespace DortaNix.Common.Dto
                 ConsignmentQuery cQ = new ConsignmentQuery();
                 cQ.Where(cQ.IdConsignment.In(lstConsId.ToArray()));
                 cQ.Select(cQ.IdConsignment, cQ.ConsignmentNumber, cQ.ConsignmentDate, cQ.ReceiverName, cQ.ConsignmentStatus, cQ.SpecialInstructions, cQ.ConsignmentTotalQty, cQ.ConsignmentTotalWeight, cQ.ReceiverIdSuburb);
-                // The customer and zone filters only restrict which consignments get details. Rows
-                // built above for consignments that these filters remove are still saved, with
-                // Var5 through Var11 left unset.
+                // The customer and zone filters restrict which consignments get details. Rows
+                // built above for consignments that these filters remove are dropped below.
                 if (limitedToCustomers.Count > 0)
                 {
                     cQ.Where(cQ.ConsignCustomerIdClient.In(limitedToCustomers.ToArray()));
@@ -247,10 +245,12 @@ namespace DortaNix.Common.Dto
 
                 ConsignmentCollection cCol = new ConsignmentCollection();
                 cCol.Load(cQ);
+                List<long> lstLoadedConsId = new List<long>();
                 foreach (Consignment cons in cCol)
                 {
                     if (ttDict.ContainsKey(cons.IdConsignment))
                     {
+                        lstLoadedConsId.Add(cons.IdConsignment);
                         TempTable value = ttDict[cons.IdConsignment];
                         value.TempTableVar5 = cons.ConsignmentNumber;
                         // Consignment date is stored as text in day/month/year form.
@@ -264,8 +264,16 @@ namespace DortaNix.Common.Dto
                     }
                 }
                 // ========================================= Developing Consignment to categorise TT data and fill consignment date ====================================
+                if (limitedToCustomers.Count > 0 || excludeCustomers.Count > 0 || limitedTo.Count > 0 || excludeTo.Count > 0)
+                {
+                    foreach (long idCons in lstConsId.Where(id => !lstLoadedConsId.Contains(id)))
+                    {
+                        ttDict[idCons].MarkAsDeleted();
+                    }
+                }
             }
-            // Rows are saved even when no consignment details were loaded.
+            // Rows are saved even when no consignment details were loaded, unless a customer or
+            // zone filter removed their consignment.
             tmpTableCollection.Save();
         }
         /// <summary>
