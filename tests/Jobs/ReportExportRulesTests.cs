@@ -30,6 +30,8 @@ namespace Backend.Tests.Jobs
 			public void NotExchanged(long idClient, DateTime from, DateTime to) => FixedReportVtEquipmentDriverNotExchanged(idClient, from, to, null, null, null, null, null, null);
 			public void EquipmentChanges(long idClient, DateTime from, DateTime to, List<string> excludeCustomers) =>
 				FixedReportVtEquipmentDriverDiffFromPmEndoresement(idClient, from, to, null, excludeCustomers, null, null, null, null);
+			public void AlternatePrices(long idClient, DateTime from, DateTime to, List<string> excludeAgents) =>
+				FixedReportConsignmentAlternatePriceAvailable(idClient, from, to, null, null, null, null, null, excludeAgents);
 		}
 
 		/// <summary>Today in the client's time zone, the day a report range names.</summary>
@@ -222,6 +224,22 @@ namespace Backend.Tests.Jobs
 
 			report.EquipmentChanges(c, LocalToday(c).AddDays(-1), LocalToday(c), new List<string> { customer.ToString() });
 			Assert.Equal(0, CountRows<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)));
+		}
+
+		[Fact]
+		public void Job47_AlternatePriceReportKeepsTheLastDayAndConsignmentsWithoutAnAgentWhenAgentsAreExcluded()
+		{
+			long c = NewClient("AltPrice").IdClient;
+			long agent = NewClient("AltAgent").IdClient;
+			DateTime day = DateTime.UtcNow.Date;
+			var lastDay = NewConsignment(c, "A47-", x => x.ConsignmentDate = day);
+			var ofAgent = NewConsignment(c, "X47-", x => x.ConsignmentDate = day.AddDays(-1));
+			new ConsignmentAgentMap { ParentIdConsignment = ofAgent.IdConsignment, AgentIdClient = agent, ConsignmentAgentMapStatus = (int)ConsignmentAgentMapStatus.Active }.Save();
+
+			new Report(c).AlternatePrices(c, day.AddDays(-1), day, new List<string> { agent.ToString() });
+
+			Assert.Equal(new[] { lastDay.ConsignmentNumber },
+				Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c, t.Query.TempTableVar1.IsNotNull())).Select(t => t.TempTableVar1));
 		}
 
 		#endregion

@@ -70,11 +70,11 @@ namespace DortaNix.Common.Dto
             if (excludeZoneArray != null) { ExcludeZoneArray = excludeZoneArray.ConvertToListLong(); }
             if (limitedToAgentsArray != null) { LimitedToAgentsArray = limitedToAgentsArray.ConvertToListLong(); }
             if (excludeAgentsArray != null) { ExcludeAgentsArray = excludeAgentsArray.ConvertToListLong(); }
-            // Both bounds are cut to midnight in client local time. When they are equal, the end
-            // moves one day on so that a single-day range covers that whole day, for example
-            // 5th..5th becomes 5th 00:00 to 6th 00:00. Otherwise the end date itself is excluded.
+            // Both bounds are cut to midnight in client local time. The end moves one day on so
+            // that the last day is covered in full, for example 5th..5th becomes 5th 00:00 to 6th
+            // 00:00 and 5th..7th becomes 5th 00:00 to 8th 00:00.
             DateTime ToDate = ((DateTime)toDate).Date; DateTime FromDate = ((DateTime)fromDate).Date;
-            if (ToDate == FromDate) { ToDate = ToDate.Date.AddDays(1); }
+            if (ToDate >= FromDate) { ToDate = ToDate.Date.AddDays(1); }
             // The local midnights are converted to UTC in the client's time zone before comparing,
             // since ConsignmentDate is compared in UTC.
             ToDate = ToDate.ConvertTimeToUtc(new DortaNix.Common.DataAssistance.ClientHelper().GetClientTimeZone(IdClient));

@@ -195,7 +195,7 @@ namespace DortaNix.Common.Dto
             }
             if (excludeAgents.Count > 0)
             {
-                q.Where(q2.AgentIdClient.NotIn(excludeAgents.ToArray()));
+                q.Where(q.Or(q2.AgentIdClient.IsNull(), q2.AgentIdClient.NotIn(excludeAgents.ToArray())));
             }
             if (limitedToZone.Count > 0)
             {

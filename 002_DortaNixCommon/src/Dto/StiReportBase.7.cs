@@ -64,10 +64,10 @@ namespace DortaNix.Common.Dto
             }
             DateTime tmpD = ((DateTime)toDate).Date;
             DateTime fromD = ((DateTime)fromDate).Date;
-            // The upper bound is exclusive, so a zero-length range is widened to a whole day. For
+            // The upper bound is exclusive, so it is moved to the day after the end date. For
             // a 5th to 5th request the range becomes the 5th up to the 6th. For a 5th to 7th
-            // request the 7th itself is left out.
-            if (tmpD == fromD)
+            // request the range becomes the 5th up to the 8th.
+            if (tmpD >= fromD)
             {
                 tmpD = tmpD.AddDays(1);
             }
@@ -90,7 +90,7 @@ namespace DortaNix.Common.Dto
                 queryC.Where(queryC.ConsignCustomerIdClient.NotIn(excludeCustomers.ToArray()));
             }
             // Because this filters on a left-joined column, it also drops consignments that have
-            // no agent mapping. NotIn in SQL behaves the same way, since a null agent never
+            // no agent mapping. The NotIn filter keeps them explicitly, since a null agent never
             // satisfies NOT IN.
             if (limitedToAgents.Count > 0)
             {
@@ -98,7 +98,7 @@ namespace DortaNix.Common.Dto
             }
             if (excludeAgents.Count > 0)
             {
-                queryC.Where(queryCam.AgentIdClient.NotIn(excludeAgents.ToArray()));
+                queryC.Where(queryC.Or(queryCam.AgentIdClient.IsNull(), queryCam.AgentIdClient.NotIn(excludeAgents.ToArray())));
             }
             if (limitedToZones.Count > 0)
             {
