@@ -301,9 +301,11 @@ namespace DortaNix.Common.Dto
                         if (temp.AddToBaseIdRateLevey.GetValueOrDefault(0) > 0)
                         {
                             RateLevyQuery qA5 = new RateLevyQuery("q5");
+                            qA5.ForceDataBaseGroup(GetDatabaseGroupForced());
                             qA5.Where(qA5.IdRateLevy.Equal(temp.AddToBaseIdRateLevey.GetValueOrDefault(0)), qA5.RateLevyStatus.Equal((int)Enumerator.RateLevyStatus.Active));
                             qA5.Select(qA5.IdRateLevy);
                             RateLevyRateQuery qA25 = new RateLevyRateQuery("q25");
+                            qA25.ForceDataBaseGroup(GetDatabaseGroupForced());
                             qA25.Where(qA25.IdRateLevy.In(qA5),
                                         qA25.RateLevyRateType.Equal(item.RateLevyRateType),
                                         qA25.RateLevyRateStartDate.LessThanOrEqual(DateTime.UtcNow),
