@@ -32,6 +32,7 @@ namespace Backend.Tests.Jobs
 				FixedReportVtEquipmentDriverDiffFromPmEndoresement(idClient, from, to, null, excludeCustomers, null, null, null, null);
 			public void AlternatePrices(long idClient, DateTime from, DateTime to, List<string> excludeAgents) =>
 				FixedReportConsignmentAlternatePriceAvailable(idClient, from, to, null, null, null, null, null, excludeAgents);
+			public void SdvBulkCosts(long idClient, DateTime weekStart) => FixedReportMelterixSdvBulkCostsForWeekDetailedReport(idClient, weekStart, weekStart.AddDays(6), null, null);
 		}
 
 		/// <summary>Today in the client's time zone, the day a report range names.</summary>
@@ -240,6 +241,25 @@ namespace Backend.Tests.Jobs
 
 			Assert.Equal(new[] { lastDay.ConsignmentNumber },
 				Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c, t.Query.TempTableVar1.IsNotNull())).Select(t => t.TempTableVar1));
+		}
+
+		[Fact]
+		public void Job47_SdvBulkCostsCountAPriceWithEmptyRateNotesOnceOnThePudSide()
+		{
+			long c = NewClient("SdvBulk").IdClient;
+			var pud = new Client { ClientName = "PudAgent " + c, ClientAdhocDataFilterTag = "-PUD-" };
+			pud.Save();
+			new AgentClientMap { IdClient = c, AgentIdClient = pud.IdClient, Status = (int)AgentClientMapStatus.Active }.Save();
+			DateTime monday = new DateTime(2024, 1, 1);
+			var invoice = new Invoice { IdClient = c, CustomerAgentIdClient = pud.IdClient, CustomerAgentLimit = (int)CustomerAgentLimit.Agent, InvoiceNumber = "S47", InvoiceStatus = (int)InvoiceStatus.Open,
+				InvoiceDate = monday.AddDays(2), InvoiceCreatedDate = monday.AddDays(2), InvoiceBaseTotal = 100, InvoiceAdditionalServiceTotal = 0, InvoiceTaxTotal = 10, InvoiceGrandTotal = 110, InvoiceLevyTotal = 0 };
+			invoice.Save();
+			new Price { IdClient = c, IdInvoice = invoice.IdInvoice, PriceStatus = (int)PriceStatus.Invoiced, PriceRateNotes = "", PriceBaseTotal = 100, PriceAdditionalServiceTotal = 0, PriceGrandTotal = 110 }.Save();
+
+			new Report(c).SdvBulkCosts(c, monday);
+
+			TempTable detail = Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c, t.Query.TempTableVar2 == pud.ClientName)).Single();
+			Assert.Equal(new decimal?[] { 100, 0 }, new[] { detail.TempTableVar12, detail.TempTableVar13 });
 		}
 
 		#endregion

@@ -327,6 +327,7 @@ namespace DortaNix.Common.Dto
                     priceQuery.Select(priceQuery.IdPrice);
 
                     var priceDetailQuery = new PriceDetailQuery("pdq1");
+                    priceDetailQuery.ForceDataBaseGroup(GetDatabaseGroupForced());
                     priceDetailQuery.Where(
                         priceDetailQuery.IdPrice.In(priceQuery),
                         priceDetailQuery.PriceDetailStatus.Equal((int)PriceDetailStatus.Active));
@@ -379,6 +380,7 @@ namespace DortaNix.Common.Dto
                         priceQuery.Select(priceQuery.PriceForeignID);
 
                         var consignmentQuery = new ConsignmentQuery();
+                        consignmentQuery.ForceDataBaseGroup(GetDatabaseGroupForced());
                         consignmentQuery.Where(
                             consignmentQuery.IdConsignment.In(priceQuery));
 
@@ -433,10 +435,10 @@ namespace DortaNix.Common.Dto
                             priceQuery.IdInvoice.Equal(invoice.IdInvoice),
                             priceQuery.PriceStatus.NotEqual((int)PriceStatus.Deleted));
                         // Under SQL three-valued logic, NOT LIKE excludes rows whose notes are
-                        // null. So a price with null notes counts only on the PUD side, while a
-                        // price with an empty string matches both conditions and adds to both
-                        // sums.
-                        priceQuery.Where(priceQuery.PriceRateNotes.NotLike("%margin%"));
+                        // null. So a price with null notes counts only on the PUD side, and a
+                        // price with an empty string is excluded here so it also counts only on
+                        // the PUD side.
+                        priceQuery.Where(priceQuery.PriceRateNotes.NotLike("%margin%"), priceQuery.PriceRateNotes.NotEqual(""));
                         priceQuery.Select(priceQuery.PriceBaseTotal.Sum().As("BaseTotal"), priceQuery.PriceAdditionalServiceTotal.Sum().As("AdditionalService"));
 
                         var priceCol2 = new PriceCollection();
