@@ -450,7 +450,11 @@ namespace DortaNix.Common.Dto
                 CacheGlobal.Instance.AddToCache(CacheKeys.UserSecurityDto, userSecurityDto, 300.0, username);
             }
             catch (Exception)
-            {}
+            {
+                userSecurityDto = new UserSecurityDto();
+                userSecurityDto.LoginName = username;
+                currentUser = userSecurityDto;
+            }
 
             return userSecurityDto;
         }
