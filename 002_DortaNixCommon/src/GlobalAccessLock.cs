@@ -14,6 +14,7 @@ namespace DortaNix.Common
         string safetyLock = Guid.NewGuid().ToString();
         string lockKey = "";
         int timeout = 15;
+        long lockTicks = 0;
         public GlobalAccessLock(string key, int timeoutSeconds)
         {
             try
@@ -55,7 +56,8 @@ namespace DortaNix.Common
                         {
                             if (timedout == false)
                             {
-                                CacheGlobal.Instance.AddToCache(CacheKeys.GlobalAccessLock, DateTime.UtcNow.Ticks, timeoutSeconds, lockKey);
+                                lockTicks = DateTime.UtcNow.Ticks;
+                                CacheGlobal.Instance.AddToCache(CacheKeys.GlobalAccessLock, lockTicks, timeoutSeconds, lockKey);
                             }
                         }
                         else
@@ -79,7 +81,12 @@ namespace DortaNix.Common
         {
             try
             {
-                CacheGlobal.Instance.AddToCache(CacheKeys.GlobalAccessLock, 0L, timeout, lockKey);
+                // Only the lock this instance took is cleared. After a timeout, or once its own lock
+                // ran out and another holder took it, the other holder's lock stays.
+                if (lockTicks.Equals(CacheGlobal.Instance.GetCachedItem(CacheKeys.GlobalAccessLock, lockKey)))
+                {
+                    CacheGlobal.Instance.AddToCache(CacheKeys.GlobalAccessLock, 0L, timeout, lockKey);
+                }
             }
             catch (Exception ex)
             {

@@ -179,6 +179,27 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(new[] { "first done", "second" }, order);
 		}
 
+		[Fact]
+		public void GlobalAccessLock_AHolderPastItsTimeoutLeavesTheNextHoldersLockInPlace()
+		{
+			var order = new List<string>();
+			var first = new GlobalAccessLock("access-overrun", 1);
+			var second = new GlobalAccessLock("access-overrun", 10);
+			first.Dispose();
+			var third = new Thread(() =>
+			{
+				using (new GlobalAccessLock("access-overrun", 10))
+					lock (order) order.Add("third");
+			});
+			third.Start();
+			Thread.Sleep(500);
+			lock (order) order.Add("second done");
+			second.Dispose();
+			Assert.True(third.Join(5000));
+
+			Assert.Equal(new[] { "second done", "third" }, order);
+		}
+
 		#endregion
 
 		#region 3 Logging and monitoring
