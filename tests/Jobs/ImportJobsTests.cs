@@ -127,12 +127,12 @@ namespace Backend.Tests.Jobs
 		private static long idConsignmentRule;
 
 		/// <summary>A consignment of today booked through the consignment import (job 37), from a one-line file of its own.</summary>
-		private static Consignment NewConsignment(string number)
+		private static Consignment NewConsignment(string number, int cartons = 1)
 		{
 			if (idConsignmentRule == 0)
 				idConsignmentRule = CsvRule(ImportRuleType.ConsignmentImport, ManifestColumns).IdImportRule;
 			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
-			File.WriteAllText(file, "header\n" + number + "," + DateTime.Today.ToString("yyyy-MM-dd") + ",Sender Pty,Sydney,2000,NSW,Receiver Pty,Parramatta,2150,NSW,1,Carton,5\n");
+			File.WriteAllText(file, "header\n" + number + "," + DateTime.Today.ToString("yyyy-MM-dd") + ",Sender Pty,Sydney,2000,NSW,Receiver Pty,Parramatta,2150,NSW," + cartons + ",Carton,5\n");
 			AssertComplete(BackEnd.Importer.Run(idConsignmentRule, file));
 			return LoadConsignment(number);
 		}
@@ -337,6 +337,20 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(1, importFile.FailedCount);
 		}
 	
+		[Fact]
+		public void Job42_BarcodeCsv_TwoBarcodesOfOneConsignment_BothKept()
+		{
+			var con = NewConsignment("IMP610", 2);
+			var rule = CsvRule(ImportRuleType.BarcodeImport, "ConsignmentNumber,Barcode");
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "Con No,Barcodes\nIMP610,BC6101\nIMP610,BC6102\n");
+
+			AssertComplete(BackEnd.Importer.Run(rule.IdImportRule, file));
+
+			var items = Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment)));
+			Assert.Equal(new[] { "BC6101", "BC6102" }, items.Select(i => i.ConsignmentScanCode).OrderBy(b => b));
+		}
+
 		[Fact]
 		public void Job43_TicketCsv_OpensTicketOnConsignment_RowWithoutIssueFails()
 		{

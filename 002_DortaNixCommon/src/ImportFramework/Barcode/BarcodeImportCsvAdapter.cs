@@ -147,8 +147,8 @@ public class BarcodeImportCsvAdapter : BarcodeImportAdapterBase
                 BarcodesImported.Consignments.Add(consignment);
             }
 
-            // Each consignment has exactly one row, and each barcode overwrites the one before it,
-            // so the last barcode in the file for a key is the one kept.
+            // Each consignment has exactly one row, and setting Barcodes adds to that row's items,
+            // so every barcode in the file for a key is kept.
             dic[dicKey].Rows[0].Barcodes = barcodeReference.Barcode;
         }
     }
