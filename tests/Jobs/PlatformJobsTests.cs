@@ -363,6 +363,25 @@ namespace Backend.Tests.Jobs
 			Assert.Equal("Invalid permissions", refused);
 		}
 
+		[Fact]
+		public void UpdateSingleField_DecimalIsReadInTheUsersCulture()
+		{
+			long idClient = JobData.NewClient("Field Culture Test", true).IdClient;
+			var vehicle = new Vehicle { IdClient = idClient, VehicleName = "Van 0", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
+			vehicle.Save();
+
+			AsClient(idClient, me =>
+			{
+				var culture = me.Culture;
+				me.Culture = new System.Globalization.CultureInfo("de-DE");
+				try { GeneralHelper.UpdateSingleField(vehicle.IdVehicleInfo.ToString(), "Vehicle", "VehicleCostPerDistance", "12,5", me); }
+				finally { me.Culture = culture; }
+			});
+
+			vehicle.LoadByPrimaryKey(vehicle.IdVehicleInfo);
+			Assert.Equal(12.5m, vehicle.VehicleCostPerDistance);
+		}
+
 		#endregion
 	}
 }

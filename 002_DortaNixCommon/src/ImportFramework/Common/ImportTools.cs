@@ -71,8 +71,8 @@ public class ImportTools
                 case "System.Decimal":
                     decimal valDecimal = 0;
                     // Currency and percent signs are removed first, so "$1,200" and "15%" parse to
-                    // 1200 and 15.
-                    if (Decimal.TryParse(value.Trim().Replace("$", "").Replace("%", ""), out valDecimal))
+                    // 1200 and 15 in en-AU; the given culture decides the decimal separator.
+                    if (Decimal.TryParse(value.Trim().Replace("$", "").Replace("%", ""), NumberStyles.Number, culture, out valDecimal))
                     {
                         return valDecimal;
                     }
