@@ -55,8 +55,14 @@ namespace Backend.Tests.Jobs
 					? $"<Mapping Level=\"{m[0]}\"><NodeType>Text</NodeType><NodeValue></NodeValue><Source>TextValue</Source><Level/><NodeType>Element</NodeType><NodeValue>{m[1]}</NodeValue></Mapping>"
 					: $"<Mapping Level=\"{m[0]}\"><NodeType>Element</NodeType><NodeValue>{m[1]}</NodeValue><Source>Attribute</Source><SourceAttributeName>{m[2]}</SourceAttributeName></Mapping>");
 			xml.Append("</Rules>");
+			return XmlRule(type, xml.ToString());
+		}
+
+		/// <summary>An XML rule whose mapping file holds the given Trigger and Mapping elements.</summary>
+		private static ImportRule XmlRule(ImportRuleType type, string rules)
+		{
 			var file = new FileLocationDto(UserSecurityDto.GetCurrentUser(), type + "-xml-mapping.xml");
-			File.WriteAllText(file.FullPath, xml.ToString());
+			File.WriteAllText(file.FullPath, rules);
 			var mapping = new XmlImportMappingRule { IdFileLocation = file.IdFileLocation, XmlImportMappingRuleName = type + " mapping", XmlImportRuleType = type.ToString(), XmlImportMappingRuleCreated = DateTime.UtcNow };
 			mapping.Save();
 			var rule = new ImportRule
@@ -148,6 +154,35 @@ namespace Backend.Tests.Jobs
 			Assert.Equal("J Smith", pod.ConsignmentPodReceivedByFirst);
 			Assert.Equal(ConsignmentStatus.MobileDelivered.ToString(), LoadConsignment("IMPX400").ConsignmentStatus);
 			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
+		}
+
+		/// <summary>A text mapping whose element (given with its parent, or with an attribute the element must carry) is the level before it.</summary>
+		private static string TextOf(string level, string element, string parent = null, string attribute = null, string value = null) =>
+			$"<Mapping Level=\"{level}\"><NodeType>Text</NodeType><NodeValue></NodeValue><Source>TextValue</Source><Level/><NodeType>Element</NodeType><NodeValue>{element}</NodeValue>"
+			+ (attribute == null ? "" : $"<AttributeName>{attribute}</AttributeName><AttributeValue>{value}</AttributeValue>")
+			+ (parent == null ? "" : $"<Level/><NodeType>Element</NodeType><NodeValue>{parent}</NodeValue>") + "</Mapping>";
+
+		private static string XmlFile(string text)
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+			File.WriteAllText(file, text);
+			return file;
+		}
+
+		[Fact]
+		public void Job40_PodXml_IndentedFile_ParentAndAttributeRulesMatchTheirElementsOnly()
+		{
+			var con = NewConsignment("IMPX410");
+			var rule = XmlRule(ImportRuleType.ConsignmentPODImport, "<Rules><Trigger Level=\"PodGroup\"><NodeType>Element</NodeType><NodeValue>Pod</NodeValue></Trigger>"
+				+ TextOf("ConsignmentNumber", "Number", parent: "Pod") + TextOf("ReceivedBy", "SignedBy", attribute: "type", value: "receiver")
+				+ TextOf("ReceivedTime", "Signed") + TextOf("PodType", "Type") + "</Rules>");
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, XmlFile("<Pods>\n  <Pod>\n    <Number>IMPX410</Number>\n    <SignedBy type=\"receiver\">J Smith</SignedBy>\n"
+				+ "    <SignedBy>Courier</SignedBy>\n    <Signed>2024-03-01 10:15</Signed>\n    <Type>Left as Instructed</Type>\n  </Pod>\n</Pods>\n"));
+
+			AssertComplete(result);
+			var pod = Assert.Single(JobData.Load<ConsignmentPodCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.Equal("J Smith", pod.ConsignmentPodReceivedByFirst);
 		}
 
 		[Fact]

@@ -70,8 +70,8 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
 
 
         /// <summary>
-        /// Handles one reader node; every node except end elements is recorded in PreviousNodes,
-        /// which parent-rule matching walks backwards.
+        /// Handles one reader node; every node except end elements and whitespace is recorded in
+        /// PreviousNodes, which parent-rule matching walks backwards.
         /// </summary>
         private void ParseXmlReader(XmlReader reader)
         {
@@ -115,7 +115,14 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
                     RetreiveMappingValue(map, reader);
                 }
             }
-            this.PreviousNodes.Add(xmlReaderNodeData);
+            if (isTrigger != ConsignmentPodLevel.Unknown && reader.IsEmptyElement)
+            {
+                // An empty element has no end element, so its group ends here.
+                this.DeQueueDataGroup();
+                this.DeQueueLastElementThatStartedDataGroup();
+            }
+            if (xmlReaderNodeData.NodeType != XmlNodeType.Whitespace && xmlReaderNodeData.NodeType != XmlNodeType.SignificantWhitespace)
+                this.PreviousNodes.Add(xmlReaderNodeData);
 
         }
 
@@ -210,9 +217,10 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
                 ;
 
             //If this is a named attribute, compare the attribute name also
-            if (retVal && ruleData.AttributeName != string.Empty && node.AttributeList.ContainsKey(ruleData.AttributeName))
+            if (retVal && ruleData.AttributeName != string.Empty)
             {
-                retVal = node.AttributeList[ruleData.AttributeName].Equals(ruleData.AttributeValue, StringComparison.CurrentCultureIgnoreCase) && 
+                retVal = node.AttributeList.ContainsKey(ruleData.AttributeName) &&
+                    node.AttributeList[ruleData.AttributeName].Equals(ruleData.AttributeValue, StringComparison.CurrentCultureIgnoreCase) && 
                     (ruleData.LevelGrouping == ConsignmentPodLevel.Unknown || ruleData.LevelGrouping == this.CurrentDataGroup);
             }
 
