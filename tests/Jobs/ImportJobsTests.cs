@@ -238,6 +238,21 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job40_PodCsv_Transformation72199_SemicolonFile_RowsSplitAsConfigured()
+		{
+			var con = NewConsignment("IMP440");
+			var rule = CsvRule(ImportRuleType.ConsignmentPODImport, "ConsignmentNumber,ReceivedBy,ReceivedTime,PodType",
+				new ImportFileCsvSettingsDto { CsvDelimiter = ";", TransformationCode = "72199" });
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "Con No;Received By;Date;Time;Type\nIMP440;J Smith;2024-03-01;10:15;Left as Instructed\n");
+
+			AssertComplete(BackEnd.Importer.Run(rule.IdImportRule, file));
+
+			var pod = Assert.Single(Load<ConsignmentPodCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.Equal("J Smith", pod.ConsignmentPodReceivedByFirst);
+		}
+
+		[Fact]
 		public void Job40_PodImageNamedByNumber_StoresImageAndPod()
 		{
 			var con = NewConsignment("IMP410");

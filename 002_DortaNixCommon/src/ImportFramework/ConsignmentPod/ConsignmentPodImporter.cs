@@ -198,10 +198,13 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
 
                         using (var csvmStreamWriter = new StreamWriter(csvmemStream) { AutoFlush = true })
                         {
-                            // This writer keeps the default delimiter, unlike the other cases,
-                            // whichever delimiter the input used.
+                            // This writer uses the input delimiter when one is set, like the
+                            // other cases.
                             using (var csvmWriter = new CsvWriter(csvmStreamWriter))
                             {
+                                if ((this.Rules.Settings.CsvDelimiter != null) && (this.Rules.Settings.CsvDelimiter != string.Empty))
+                                    csvmWriter.Configuration.Delimiter = this.Rules.Settings.CsvDelimiter;
+
                                 using (var csvmParser = new CsvParser(this.DataReader))
                                 {
                                     csvmParser.Configuration.Delimiter = this.Rules.Settings.CsvDelimiter;
@@ -340,7 +343,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
                     }
 
                 // Column 5 becomes columns 4 and 5 joined with no separator, and the output uses
-                // the default delimiter.
+                // the input delimiter when one is set.
                 case "21779":
                     {
                         var memStream = new MemoryStream();
@@ -349,6 +352,9 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
                         {
                             using (var csv = new CsvWriter(sw))
                             {
+                                if ((this.Rules.Settings.CsvDelimiter != null) && (this.Rules.Settings.CsvDelimiter != string.Empty))
+                                    csv.Configuration.Delimiter = this.Rules.Settings.CsvDelimiter;
+
                                 using (var p = new CsvParser(this.DataReader))
                                 {
                                     p.Configuration.Delimiter = this.Rules.Settings.CsvDelimiter;
