@@ -253,6 +253,24 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job40_PodCsv_NoReceivedTime_TakesThePhotoTakenAfterTheExpectedDelivery()
+		{
+			// Expected at midnight UTC (11:00 in Sydney); the photo was taken at 05:00 UTC, after it.
+			var con = NewConsignment("IMP450");
+			con.ConsignExpectedDeliveryDate = new DateTime(2024, 3, 1, 0, 0, 0);
+			con.Save();
+			new ConsignmentImage { IdConsignment = con.IdConsignment, ConsignmentImageType = "Photo", ConsignmentImageCreatedDate = new DateTime(2024, 3, 1, 5, 0, 0) }.Save();
+			var rule = CsvRule(ImportRuleType.ConsignmentPODImport, "ConsignmentNumber,ReceivedBy,ReceivedTime,PodType");
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "Con No,Received By,Received,Type\nIMP450,J Smith,,Left as Instructed\n");
+
+			AssertComplete(BackEnd.Importer.Run(rule.IdImportRule, file));
+
+			var pod = Assert.Single(Load<ConsignmentPodCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.Equal(new DateTime(2024, 3, 1, 5, 0, 0), pod.ConsignmentPodDate);
+		}
+
+		[Fact]
 		public void Job40_PodImageNamedByNumber_StoresImageAndPod()
 		{
 			var con = NewConsignment("IMP410");

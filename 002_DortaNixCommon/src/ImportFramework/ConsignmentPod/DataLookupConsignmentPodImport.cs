@@ -159,7 +159,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
                   consignmentPodQuery.Where
                   (
                     consignmentPodQuery.IdConsignment.Equal(dto.IdConsignment),
-                    consignmentPodQuery.ConsignmentPodDate.GreaterThan(dto.ReceivedTimeDateTime)
+                    consignmentPodQuery.ConsignmentPodDate.GreaterThan(dto.ReceivedTimeDateTime.ConvertTimeToUtc(this.formatDto.GetTimeZoneInfo()))
                   );
 
                   consignmentPodQuery.OrderBy(consignmentPodQuery.ConsignmentPodDate.Ascending);
@@ -177,7 +177,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentPod
                     imageQuery.Where
                     (
                       imageQuery.IdConsignment.Equal(dto.IdConsignment),
-                      imageQuery.ConsignmentImageCreatedDate.GreaterThan(dto.ReceivedTimeDateTime)
+                      imageQuery.ConsignmentImageCreatedDate.GreaterThan(dto.ReceivedTimeDateTime.ConvertTimeToUtc(this.formatDto.GetTimeZoneInfo()))
                     );
 
                     imageQuery.OrderBy(imageQuery.ConsignmentImageCreatedDate.Ascending);
