@@ -163,8 +163,8 @@ namespace DortaNix.Common.ImportFramework.ConsignmentStatus
             {
                 case ConsignmentStatusImportObjectMap.Status:
                     {
-                        // Only the first status is ever added to the list; later values set
-                        // properties on CurrentStatus without adding it.
+                        // Only the first status is added here; the XML adapter adds each later
+                        // status itself when its StatusGroup trigger starts it.
                         if ((ConsignmentStatusImported.Count == 0) && (!ConsignmentStatusImported.Contains(CurrentStatus)))
                         {
                             ConsignmentStatusImported.Add(CurrentStatus);
