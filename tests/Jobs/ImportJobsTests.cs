@@ -223,6 +223,22 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
+		public void Job39_StatusCsv_Transformation72199_SemicolonFile_RowsSplitAsConfigured()
+		{
+			NewConsignment("IMP310");
+			// Date and time come in columns of their own; the transformation joins them.
+			var rule = CsvRule(ImportRuleType.ConsignmentStatusUpdateImport, "ConsignmentNumber,ConsignmentCurrentStatus,ConsignmentCurrentStatusDate",
+				new ImportFileCsvSettingsDto { CsvDelimiter = ";", TransformationCode = "72199" });
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "Con No;Status;Date;Time\nIMP310;Delivered;2024-03-01;10:15\n");
+
+			AssertComplete(BackEnd.Importer.Run(rule.IdImportRule, file));
+
+			Assert.Equal(ConsignmentStatus.Delivered.ToString(), LoadConsignment("IMP310").ConsignmentStatus);
+			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
+		}
+
+		[Fact]
 		public void Job40_PodCsv_RecordsPodAndDelivers()
 		{
 			var con = NewConsignment("IMP400");

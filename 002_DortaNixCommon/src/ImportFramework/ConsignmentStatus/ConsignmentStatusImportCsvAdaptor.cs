@@ -71,9 +71,11 @@ namespace DortaNix.Common.ImportFramework.ConsignmentStatus
                     using (StreamWriter Writer = TemporaryCsvData)
                     using (CsvWriter CsvWriter = new CsvWriter(Writer))
                     {
-                        // The parser takes the delimiter from the settings, but the writer keeps
-                        // its default, so this reshaped output is read back with the configured
+                        // The parser and the writer both take the delimiter from the settings when
+                        // one is set, so this reshaped output is read back with the configured
                         // delimiter.
+                        if (Rules.Settings.CsvDelimiter != null && Rules.Settings.CsvDelimiter != string.Empty)
+                            CsvWriter.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
                         using (CsvParser CsvParser = new CsvParser(DataReader))
                         {
                             CsvParser.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
@@ -129,6 +131,8 @@ namespace DortaNix.Common.ImportFramework.ConsignmentStatus
                     using (StreamWriter Writer = TemporaryCsvDataSuddards)
                     using (CsvWriter CsvWriter = new CsvWriter(Writer))
                     {
+                        if (Rules.Settings.CsvDelimiter != null && Rules.Settings.CsvDelimiter != string.Empty)
+                            CsvWriter.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
                         using (CsvParser CsvParser = new CsvParser(DataReader))
                         {
                             CsvParser.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
