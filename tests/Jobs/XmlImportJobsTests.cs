@@ -141,6 +141,23 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job39_StatusXml_IndentedFile_ParentAndAttributeRulesMatchTheirElementsOnly()
+		{
+			NewConsignment("IMPX310");
+			// The number is the first child of its Status; only the Code element of type "status" holds the status.
+			var rule = XmlRule(ImportRuleType.ConsignmentStatusUpdateImport, "<Rules><Trigger Level=\"StatusGroup\"><NodeType>Element</NodeType><NodeValue>Status</NodeValue></Trigger>"
+				+ TextOf("ConsignmentNumber", "Number", parent: "Status") + TextOf("ConsignmentCurrentStatus", "Code", attribute: "type", value: "status")
+				+ TextOf("ConsignmentCurrentStatusDate", "Time") + "</Rules>");
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, XmlFile("<Statuses>\n  <Status>\n    <Number>IMPX310</Number>\n    <Code type=\"status\">Delivered</Code>\n"
+				+ "    <Code>Left at the door</Code>\n    <Time>2024-03-01 10:15</Time>\n  </Status>\n</Statuses>\n"));
+
+			AssertComplete(result);
+			Assert.Equal(ConsignmentStatus.Delivered.ToString(), LoadConsignment("IMPX310").ConsignmentStatus);
+			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
+		}
+
+		[Fact]
 		public void Job40_PodXml_RecordsPodAndDelivers()
 		{
 			var con = NewConsignment("IMPX400");

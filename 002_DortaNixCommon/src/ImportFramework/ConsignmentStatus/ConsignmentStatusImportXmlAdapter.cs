@@ -25,7 +25,7 @@ namespace DortaNix.Common.ImportFramework.ConsignmentStatus
 
         protected ConsignmentStatusImportXmlRules Rules { get; set; }
         /// <summary>
-        /// Every non-end node seen so far, in document order; parent checks in rule matching walk
+        /// Every non-end, non-whitespace node seen so far, in document order; parent checks in rule matching walk
         /// back through this list.
         /// </summary>
         private List<XmlReaderNodeSummaryDto> PreviousNodes { get; set; }
@@ -56,8 +56,8 @@ namespace DortaNix.Common.ImportFramework.ConsignmentStatus
         #region Base Class Overrides
 
         /// <summary>
-        /// The first status object is created here but not yet added to the list; it is added only
-        /// when a later StatusGroup trigger finds it already filled.
+        /// The first status object is created here but not yet added to the list; StoreMappedValue
+        /// adds it with its first value, and each later status is added by its StatusGroup trigger.
         /// </summary>
         protected override void Start()
         {
@@ -143,9 +143,17 @@ namespace DortaNix.Common.ImportFramework.ConsignmentStatus
                     }
                 }
 
-                // End elements are never recorded, so PreviousNodes holds the nodes before this
-                // one and not their true ancestry.
-                PreviousNodes.Add(Summary);
+                if (DataGroup != ConsignmentStatusLevel.Unknown && reader.IsEmptyElement)
+                {
+                    // An empty element has no end element, so its group ends here.
+                    DeQueueDataGroup();
+                    DeQueueLastElementThatStartedDataGroup();
+                }
+
+                // End elements and whitespace are never recorded, so PreviousNodes holds the nodes
+                // before this one and not their true ancestry.
+                if (Summary.NodeType != XmlNodeType.Whitespace && Summary.NodeType != XmlNodeType.SignificantWhitespace)
+                    PreviousNodes.Add(Summary);
             }
         }
 
@@ -264,9 +272,9 @@ namespace DortaNix.Common.ImportFramework.ConsignmentStatus
                 && ((ruleData.LevelGrouping == ConsignmentStatusLevel.Unknown) || (ruleData.LevelGrouping == CurrentDataGroup));
 
             // Test Node Attributes, aka ConsNum Can't be in the Parent Node
-            if ((NodeHasMatch) && (ruleData.AttributeName != string.Empty)
-                && (node.AttributeList.ContainsKey(ruleData.AttributeName)))
-                NodeHasMatch = (node.AttributeList[ruleData.AttributeName].Equals(ruleData.AttributeValue, StringComparison.CurrentCultureIgnoreCase))
+            if ((NodeHasMatch) && (ruleData.AttributeName != string.Empty))
+                NodeHasMatch = (node.AttributeList.ContainsKey(ruleData.AttributeName))
+                     && (node.AttributeList[ruleData.AttributeName].Equals(ruleData.AttributeValue, StringComparison.CurrentCultureIgnoreCase))
                      && ((ruleData.LevelGrouping == ConsignmentStatusLevel.Unknown) || (ruleData.LevelGrouping == CurrentDataGroup));
 
             // Test For CDATA Value            

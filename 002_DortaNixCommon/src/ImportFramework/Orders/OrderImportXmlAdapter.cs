@@ -164,8 +164,9 @@ namespace DortaNix.Common.ImportFramework.Orders
                 LastElementThatStartedDataGroup = reader.Name;
                 CurrentDataGroup = triggerNode;
             }
-            // Every non-end node is kept, so the history grows for the whole file.
-            PreviousNodes.Add(currentNode);
+            // Every non-end, non-whitespace node is kept, so the history grows for the whole file.
+            if (currentNode.NodeType != XmlNodeType.Whitespace && currentNode.NodeType != XmlNodeType.SignificantWhitespace)
+                PreviousNodes.Add(currentNode);
         }
 
         private void RetreiveMappingValue(IsMappingReturnObj mappingRule, XmlReader reader)
@@ -241,13 +242,15 @@ namespace DortaNix.Common.ImportFramework.Orders
             // we have our node type and node value, so now check if we have an attribute
             if (retVal)
             {
-                // A rule whose attribute is absent from the node still matches; only a present
-                // attribute with another value rejects it.
+                // A rule whose attribute is absent from the node, or present with another value,
+                // does not match.
                 if (ruleData.AttributeName != string.Empty)
                 {
                     if (node.AttributeList.ContainsKey(ruleData.AttributeName))
                         retVal = node.AttributeList[ruleData.AttributeName].Equals(ruleData.AttributeValue, StringComparison.CurrentCultureIgnoreCase) &&
                                  (ruleData.LevelGrouping == OrderLevel.Unknown || ruleData.LevelGrouping == CurrentDataGroup);
+                    else
+                        retVal = false;
                 }
             }
             return retVal;
