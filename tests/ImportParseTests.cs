@@ -10,7 +10,8 @@ using Xunit;
 namespace Backend.Tests
 {
 	/// <summary>Adapter rules the import command tests (ImportJobsTests, XmlImportJobsTests) do not reach: an address point
-	/// file's tab delimiter, and consignments of one manifest number gathered in one manifest (Parse only).</summary>
+	/// file's tab delimiter, consignments of one manifest number gathered in one manifest, and the fixed-width and line-tag
+	/// transformations (Parse only).</summary>
 	[Collection("Database")]
 	public class ImportParseTests
 	{
@@ -39,6 +40,16 @@ namespace Backend.Tests
 		private static ImportRule Rule()
 		{
 			return new ImportRule { IdClient = idClient };
+		}
+
+		/// <summary>The one consignment a header-less CSV file gives, read through the given transformation.</summary>
+		private static ConsignmentImportDto ParseSingle(string transformation, string columns, params string[] lines)
+		{
+			var settings = Csv(header: false);
+			settings.TransformationCode = transformation;
+			var adapter = new ConsignmentImportCsvAdapter(Rule(), new ConsignmentImportCsvRules(columns, settings));
+			adapter.Parse(new StringReader(string.Join("\n", lines)));
+			return Assert.Single(adapter.ManifestImported.SelectMany(m => m.Consignments));
 		}
 
 		[Fact]
@@ -71,6 +82,26 @@ namespace Backend.Tests
 			Assert.Equal(new[] { "Pallet", "Satchels" }, second.Rows.Select(r => r.Description).ToArray());
 			Assert.Equal(3, second.Rows[1].Qty);
 			Assert.Single(manifest.Consignments[0].Rows);
+		}
+
+		[Fact]
+		public void Consignments_Transformation78716_LastConsignmentWithoutDescriptionLines_IsKept()
+		{
+			Assert.Equal("CN78716", ParseSingle("78716", "X,ConsignmentNumber", ("C" + "CN78716".PadRight(10)).PadRight(204), "F".PadRight(86)).Number);
+		}
+
+		[Fact]
+		public void Consignments_Transformation15791_CubicLineBeforeItsArticle_IsRead()
+		{
+			Assert.Equal("CN15791", ParseSingle("15791", "X,X,X,X,X,X,X,X,ConsignmentNumber", "CON CN15791", "CUB 0.5", "ART A1", "END").Number);
+		}
+
+		[Theory]
+		[InlineData("13323", 1000)]
+		[InlineData("16324", 706)]
+		public void Consignments_FixedWidthTransformation_ShortestRecord_IsRead(string transformation, int length)
+		{
+			Assert.Equal("CN1", ParseSingle(transformation, "ConsignmentNumber", "CN1".PadRight(length)).Number);
 		}
 	}
 }

@@ -625,7 +625,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
                                 }
                             }
 
-                            if (consRows.Count > 0 && consTemp.Count > 0)
+                            if (consRows.Count > 0)
                             {
                                 foreach (var row1 in cons)
                                 {
@@ -2859,6 +2859,11 @@ namespace DortaNix.Common.ImportFramework.Consignments
                                                 currentRow.Height = dimensions[2].ToDecimal(decimal.Zero);
                                                 break;
                                             case "CUB":
+                                                if (currentRow == null)
+                                                {
+                                                    currentRow = new ConsignmentRowImportDto();
+                                                    itemRows.Add(currentRow);
+                                                }
                                                 currentRow.CubicQty = value.ToDecimal(decimal.Zero);
                                                 break;
                                             case "ART":
@@ -3210,7 +3215,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
 
                                     if (logLine.Length >= 1000)
                                     {
-                                        while (logLine.Length < 1250)
+                                        while (logLine.Length < 1267)
                                         {
                                             logLine = logLine + " ";
                                         }
@@ -3293,7 +3298,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
 
                                     if (logLine.Length >= 706)
                                     {
-                                        while (logLine.Length < 750)
+                                        while (logLine.Length < 1179)
                                         {
                                             logLine = logLine + " ";
                                         }
@@ -4460,7 +4465,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
                                     foreach (var headerEntry in headerRow)
                                     {
                                         var val = string.Empty;
-                                        if (logLine.Length > index + headerEntry)
+                                        if (logLine.Length >= index + headerEntry)
                                         {
                                             val = logLine.Substring(index, headerEntry).Trim();
                                         }
