@@ -10,8 +10,8 @@ using Xunit;
 namespace Backend.Tests
 {
 	/// <summary>Adapter rules the import command tests (ImportJobsTests, XmlImportJobsTests) do not reach: an address point
-	/// file's tab delimiter, consignments of one manifest number gathered in one manifest, and the fixed-width and line-tag
-	/// transformations (Parse only).</summary>
+	/// file's tab delimiter, consignments of one manifest number gathered in one manifest, blank barcode columns, and the
+	/// fixed-width and line-tag transformations (Parse only).</summary>
 	[Collection("Database")]
 	public class ImportParseTests
 	{
@@ -82,6 +82,12 @@ namespace Backend.Tests
 			Assert.Equal(new[] { "Pallet", "Satchels" }, second.Rows.Select(r => r.Description).ToArray());
 			Assert.Equal(3, second.Rows[1].Qty);
 			Assert.Single(manifest.Consignments[0].Rows);
+		}
+
+		[Fact]
+		public void Consignments_BlankBarcodeColumn_AddsNoRow()
+		{
+			Assert.Single(ParseSingle("", "ConsignmentNumber,ItemRowQty1,ItemRowDescription1,Barcode1,Barcode2", "CN1,1,Carton,AB1234,").Rows);
 		}
 
 		[Fact]

@@ -368,15 +368,15 @@ namespace DortaNix.Common.ImportFramework.Consignments
                     Barcodes = value.Trim().Split(' ');
                 }
                 // Deduplication is case-insensitive because each piece is upper-cased and trimmed
-                // before the check. "ab|AB| ab " yields one item, "AB". An empty piece is not
-                // skipped, so it can become one item with an empty barcode.
+                // before the check. "ab|AB| ab " yields one item, "AB". An empty or blank piece is
+                // skipped, so no item is created with an empty barcode.
                 List<string> ListUnique = new List<string>();
                 foreach (var val in Barcodes)
                 {
                     // List.Contains is a linear scan, so a value with n pieces costs about n*n/2
                     // string comparisons. This is fine for label counts but grows quickly with
                     // very long lists.
-                    if (ListUnique.Contains(val.ToUpper().Trim()) == false)
+                    if (val.Trim().Length > 0 && ListUnique.Contains(val.ToUpper().Trim()) == false)
                     {
                         ListUnique.Add(val.ToUpper().Trim());
                         // Each item keeps a back-reference to this row. The stored barcode is the
