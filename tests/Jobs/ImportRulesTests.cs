@@ -7,6 +7,7 @@ using DortaNix.Common;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
 using DortaNix.Common.Enumerator;
+using DortaNix.Common.ImportFramework.Consignments;
 using DortaNix.Common.ImportFramework.Orders;
 using Mono.Data.Sqlite;
 using Newtonsoft.Json;
@@ -48,6 +49,19 @@ namespace Backend.Tests.Jobs
 			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
 			File.WriteAllLines(file, lines);
 			return file;
+		}
+
+		/// <summary>Gives a row another id, as ids of different tables meet in a database that has run for years.</summary>
+		private static void Renumber(string table, string idColumn, long from, long to)
+		{
+			using (var connection = new SqliteConnection(ConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString))
+			using (var command = new SqliteCommand($"UPDATE [{table}] SET [{idColumn}] = @to WHERE [{idColumn}] = @from", connection))
+			{
+				connection.Open();
+				command.Parameters.AddWithValue("@to", to);
+				command.Parameters.AddWithValue("@from", from);
+				command.ExecuteNonQuery();
+			}
 		}
 
 		/// <summary>What the zone or address-point command prints for each row, by suburb name.</summary>
@@ -140,6 +154,47 @@ namespace Backend.Tests.Jobs
 			Assert.Equal("RUL100", con.ConsignmentNumber);
 			var items = JobData.Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment)));
 			Assert.Equal(new[] { "RUL100", "RUL100X1" }, items.Select(i => i.ConsignmentScanCode).OrderBy(s => s));
+		}
+
+		[Fact]
+		public void Job37_QuoteOnlyImport_ItsQuoteIdIsAConsignmentsId_TakesNoItemsOfThatConsignment()
+		{
+			var booked = JobData.Book(idClient, JobData.NewBooking("RUL400"));
+			var quote = new Quote { IdClient = idClient, QuoteNumber = "RULQ400", QuoteCreatedDate = DateTime.UtcNow, QuoteStatus = (int)QuoteStatus.Active };
+			quote.Save();
+			Renumber("Quote", "IdQuote", quote.IdQuote, booked.IdConsignment);
+			var dto = JobData.NewBooking("RULQ400");
+			dto.IsQuoteOnly = "Y";
+
+			new DataLookupConsignmentImport().DataChecksConsignmentManfiest(idClient, dto, 0, new ImportRuleFormatRulesDto { MergeItemsAcrossImports = true });
+
+			Assert.Equal(booked.IdConsignment, dto.ForceIdConsignmentMergeTo);
+			Assert.Empty(dto.Rows.SelectMany(r => r.Items));
+		}
+
+		[Fact]
+		public void Job37_DangerousGoodsOfOneRow_OneIdInsideTheOther_BothListed()
+		{
+			// A client of its own: the class's client can have the system client's id, whose lookups take the shared list.
+			long idOwner = JobData.NewClient("Rules DG").IdClient;
+			var ids = new[] { "UN1203", "UN1993" }.Select(un =>
+			{
+				var dg = new DangerousGoods { IdClient = idOwner, DangerousGoodsUnNumber = un, DangerousGoodsClassDivision = "3", DangerousGoodsPackingGroup = "II", DangerousGoodsSubsidiaryRisk = "", DangerousGoodsStatus = (int)DangerousGoodsStatus.Active };
+				dg.Save();
+				return dg.IdDangerousGoodsList;
+			}).ToArray();
+			long outer = ids[1] * 1000000 + 7;
+			Renumber("DangerousGoods", "IdDangerousGoodsList", ids[0], outer);
+			var dto = JobData.NewBooking("RUL401");
+			var row = dto.Rows[0];
+			row.DangerousGoodsUNNumber = "UN1203";
+			row.DangerousGoodsUNNumber2 = "UN1993";
+			row.DangerousGoodsClass = row.DangerousGoodsClass2 = "3";
+			row.DangerousGoodsPackagingGroup = row.DangerousGoodsPackagingGroup2 = "II";
+
+			new DataLookupConsignmentImport().DataChecksConsignmentManfiest(idOwner, dto, 0);
+
+			Assert.Equal(outer + "," + ids[1], dto.IdDangerousGoodsList);
 		}
 
 		[Fact]

@@ -90,7 +90,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
             CheckMerge(idClient, dto);
             //this has to be called before CheckConsignmentRowSummaryCombine as it needs full set of items citing this
             //transfer items to new merged consignment if required imported into to already existing 
-            if (formatDto != null && formatDto.MergeItemsAcrossImports && dto.ForceIdConsignmentMergeTo > 0)
+            if (formatDto != null && formatDto.MergeItemsAcrossImports && dto.ForceIdConsignmentMergeTo > 0 && !dto.IsQuoteOnlyValue)
             {
                 MergeItemData(idClient, dto);
             }
@@ -618,9 +618,9 @@ namespace DortaNix.Common.ImportFramework.Consignments
                         row.IdDangerousGoods = idDg;
                         //overwrite notes as this we need to have it attached to our record notto be turned up as irregular
                         row.DangerousGoodsNotes = DangerousGoodsHelper.GetDangerousGoodsDisplayValue(idClient, idDg.ToString());
-                        // Duplicates are checked with Contains on the joined text, so an id such
-                        // as 12 is skipped when 123 is already listed.
-                        if (!idDGsList.Contains(idDg.ToString()))
+                        // Duplicates are checked against whole ids in the joined text, so an id
+                        // such as 12 is still added when 123 is already listed.
+                        if (!("," + idDGsList + ",").Contains("," + idDg.ToString() + ","))
                         {
                             idDGsList += (idDGsList == string.Empty ? "" : ",") + idDg.ToString();
                         }
@@ -647,7 +647,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
                         row.IdDangerousGoods2 = idDg;
                         //overwrite notes as this we need to have it attached to our record not to be turned up as irregular
                         row.DangerousGoodsNotes2 = DangerousGoodsHelper.GetDangerousGoodsDisplayValue(idClient, idDg.ToString());
-                        if (!idDGsList.Contains(idDg.ToString()))
+                        if (!("," + idDGsList + ",").Contains("," + idDg.ToString() + ","))
                         {
                             idDGsList += (idDGsList == string.Empty ? "" : ",") + idDg.ToString();
                         }
@@ -675,7 +675,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
                     dto.IdDangerousGoods = idDg;
                     //overwrite notes as this we need to have it attached to our record notto be turned up as irregular
                     dto.DangerousGoodsNotes = DangerousGoodsHelper.GetDangerousGoodsDisplayValue(idClient, idDg.ToString());
-                    if (!idDGsList.Contains(idDg.ToString()))
+                    if (!("," + idDGsList + ",").Contains("," + idDg.ToString() + ","))
                     {
                         idDGsList += (idDGsList == string.Empty ? "" : ",") + idDg.ToString();
                     }
@@ -1111,7 +1111,7 @@ namespace DortaNix.Common.ImportFramework.Consignments
             {
                 // A new suburb is created only when the client allows it and suburb, postcode and
                 // state are all present. Otherwise the suburb id becomes the empty suburb id and
-                // the raw text is appended to Address2 between ** markers so it is not lost.
+                // any non-blank suburb text is appended to Address2 between ** markers so it is not lost.
                 if (ClientHelper.AutoCreateSuburbsIfNotAvailableOnImport(idClient) && dto.SenderSuburb != null && dto.SenderSuburb != string.Empty && dto.SenderPostcode != null && dto.SenderPostcode != string.Empty && dto.SenderState != null && dto.SenderState != string.Empty)
                 {
                     var idCountry = new ClientHelper().GetClientDefaultCountry(idClient);
@@ -1122,7 +1122,10 @@ namespace DortaNix.Common.ImportFramework.Consignments
                     dto.SenderIdSuburb = Consts.SuburbEmptyId;
                     // For example, Address2 "Unit 4" with suburb Foo, state XY, postcode 1234
                     // becomes "Unit 4 **Foo XY, 1234**".
-                    dto.SenderAddress2 += (dto.SenderAddress2 == string.Empty ? "**" : " **") + dto.SenderSuburb + " " + dto.SenderState + ", " + dto.SenderPostcode + "**";
+                    if (dto.SenderSuburb != null && dto.SenderSuburb != string.Empty && dto.SenderSuburb != "Empty")
+                    {
+                        dto.SenderAddress2 += (dto.SenderAddress2 == string.Empty ? "**" : " **") + dto.SenderSuburb + " " + dto.SenderState + ", " + dto.SenderPostcode + "**";
+                    }
                 }
             }
         }
@@ -1151,7 +1154,10 @@ namespace DortaNix.Common.ImportFramework.Consignments
                 else
                 {
                     dto.ReceiverIdSuburb = Consts.SuburbEmptyId;
-                    dto.ReceiverAddress2 += (dto.ReceiverAddress2 == string.Empty ? "**" : " **") + dto.ReceiverSuburb + " " + dto.ReceiverState + ", " + dto.ReceiverPostcode + "**";
+                    if (dto.ReceiverSuburb != null && dto.ReceiverSuburb != string.Empty && dto.ReceiverSuburb != "Empty")
+                    {
+                        dto.ReceiverAddress2 += (dto.ReceiverAddress2 == string.Empty ? "**" : " **") + dto.ReceiverSuburb + " " + dto.ReceiverState + ", " + dto.ReceiverPostcode + "**";
+                    }
                 }
             }
         }
