@@ -10,8 +10,8 @@ using Xunit;
 namespace Backend.Tests
 {
 	/// <summary>Adapter rules the import command tests (ImportJobsTests, XmlImportJobsTests) do not reach: an address point
-	/// file's tab delimiter, consignments of one manifest number gathered in one manifest, blank barcode columns, and the
-	/// fixed-width and line-tag transformations (Parse only).</summary>
+	/// file's tab delimiter, consignments of one manifest number gathered in one manifest, blank barcode columns, the fixed-width
+	/// and line-tag transformations and an XML rule that names an attribute (Parse only).</summary>
 	[Collection("Database")]
 	public class ImportParseTests
 	{
@@ -109,5 +109,37 @@ namespace Backend.Tests
 		{
 			Assert.Equal("CN1", ParseSingle(transformation, "ConsignmentNumber", "CN1".PadRight(length)).Number);
 		}
+
+		[Fact]
+		public void ConsignmentsXml_RuleWithAttribute_SkipsElementWithoutIt()
+		{
+			var rules = new ConsignmentImportXmlRules("<Rules><Trigger Level=\"ConsignmentGroup\"><NodeType>Element</NodeType><NodeValue>Consignment</NodeValue></Trigger>"
+				+ "<Mapping Level=\"ConsignmentNumber\"><NodeType>Element</NodeType><NodeValue>Ref</NodeValue><AttributeName>type</AttributeName><AttributeValue>con</AttributeValue>"
+				+ "<Source>Attribute</Source><SourceAttributeName>value</SourceAttributeName></Mapping></Rules>");
+			var adapter = new ConsignmentImportXmlAdapter(Rule(), rules);
+
+			adapter.Parse(new StringReader("<Consignments><Consignment><Ref type=\"con\" value=\"CN1\"/><Ref value=\"PO77\"/></Consignment></Consignments>"));
+
+			Assert.Equal("CN1", Assert.Single(adapter.ManifestImported.SelectMany(m => m.Consignments)).Number);
+		}
+
+		[Fact]
+		public void ConsignmentsXml_IndentedFileWithASelfClosingItem_ParentAndGroupRulesStillMatch()
+		{
+			var rules = new ConsignmentImportXmlRules("<Rules><Trigger Level=\"ConsignmentGroup\"><NodeType>Element</NodeType><NodeValue>Consignment</NodeValue></Trigger>"
+				+ "<Trigger Level=\"ConsignmentItemGroup\"><NodeType>Element</NodeType><NodeValue>Item</NodeValue></Trigger>"
+				+ "<Mapping Level=\"ConsignmentNumber\"><NodeType>Text</NodeType><NodeValue></NodeValue><Source>TextValue</Source>"
+				+ "<Level/><NodeType>Element</NodeType><NodeValue>Number</NodeValue><Level/><NodeType>Element</NodeType><NodeValue>Consignment</NodeValue></Mapping>"
+				+ "<Mapping Level=\"SenderReference\"><NodeType>Text</NodeType><NodeValue></NodeValue><ParentLevelGroup>ConsignmentGroup</ParentLevelGroup><Source>TextValue</Source>"
+				+ "<Level/><NodeType>Element</NodeType><NodeValue>Ref</NodeValue></Mapping></Rules>");
+			var adapter = new ConsignmentImportXmlAdapter(Rule(), rules);
+
+			adapter.Parse(new StringReader("<Consignments>\n  <Consignment>\n    <Number>CN1</Number>\n    <Item/>\n    <Ref>R1</Ref>\n  </Consignment>\n</Consignments>\n"));
+
+			var consignment = Assert.Single(adapter.ManifestImported.SelectMany(m => m.Consignments));
+			Assert.Equal("CN1", consignment.Number);
+			Assert.Equal("R1", consignment.SenderReference);
+		}
+
 	}
 }

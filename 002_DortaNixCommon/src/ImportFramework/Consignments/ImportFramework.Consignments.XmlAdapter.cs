@@ -50,8 +50,10 @@ namespace DortaNix.Common.ImportFramework.Consignments
                 this.RecurseReader(reader);
             }
 
-            // The mapping rule id is only set on the last current manifest, not on earlier ones
-            // added to ManifestImported.
+            // The mapping rule id is set on every manifest added to ManifestImported and on the
+            // current manifest.
+            foreach (ManifestImportDto manifest in this.ManifestImported)
+                manifest.IdXmlImportMappingRule = ImportRule.ImportTemplateIdXmlImportMappingRule.GetValueOrDefault();
             if (this.CurrentManifest != null)
                 this.CurrentManifest.IdXmlImportMappingRule = ImportRule.ImportTemplateIdXmlImportMappingRule.GetValueOrDefault();
         }
@@ -161,7 +163,15 @@ namespace DortaNix.Common.ImportFramework.Consignments
                     this.RetreiveMappingValue(obj, reader);
             }
 
-            this.PreviousNodes.Add(reader2);
+            if (level != ConsignmentLevel.Unknown && reader.IsEmptyElement)
+            {
+                // An empty element has no end element, so its group ends here.
+                this.DeQueueDataGroup();
+                this.DeQueueLastElementThatStartedDataGroup();
+            }
+
+            if (reader2.NodeType != XmlNodeType.Whitespace && reader2.NodeType != XmlNodeType.SignificantWhitespace)
+                this.PreviousNodes.Add(reader2);
 
         }
 
@@ -266,10 +276,10 @@ namespace DortaNix.Common.ImportFramework.Consignments
                     && (ruleData.LevelGrouping == ConsignmentLevel.Unknown || ruleData.LevelGrouping == this.CurrentDataGroup);
 
             // do we have attributes defined on the rule.
-            if (returnResult && ruleData.AttributeName != string.Empty &&
-                node.AttributeList.ContainsKey(ruleData.AttributeName))
+            if (returnResult && ruleData.AttributeName != string.Empty)
             {
-                returnResult = node.AttributeList[ruleData.AttributeName].Equals(ruleData.AttributeValue, StringComparison.CurrentCultureIgnoreCase)
+                returnResult = node.AttributeList.ContainsKey(ruleData.AttributeName)
+                    && node.AttributeList[ruleData.AttributeName].Equals(ruleData.AttributeValue, StringComparison.CurrentCultureIgnoreCase)
                     && (ruleData.LevelGrouping == ConsignmentLevel.Unknown || ruleData.LevelGrouping == this.CurrentDataGroup);
             }
 
