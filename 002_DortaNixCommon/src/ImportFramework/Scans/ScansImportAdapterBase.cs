@@ -145,8 +145,8 @@ namespace DortaNix.Common.ImportFramework.Scans
 
             if (objectMap == ScanImportObjectMap.Scan)
             {
-                // CurrentScan is added only while the list is empty, so only the first scan is
-                // collected here.
+                // Only the first scan is added here; the XML adapter adds each later scan itself
+                // when its ScanGroup trigger starts it.
                 if (ScansImported.Count == 0 && !ScansImported.Contains(CurrentScan))
                     ScansImported.Add(CurrentScan);
                 SetProperty(CurrentScan, key, value);
