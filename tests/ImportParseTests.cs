@@ -5,6 +5,7 @@ using BusinessObjects;
 using DortaNix.Common.Dto;
 using DortaNix.Common.ImportFramework.AddressPoint;
 using DortaNix.Common.ImportFramework.Consignments;
+using DortaNix.Common.ImportFramework.Scans;
 using Xunit;
 
 namespace Backend.Tests
@@ -141,5 +142,18 @@ namespace Backend.Tests
 			Assert.Equal("R1", consignment.SenderReference);
 		}
 
+		[Fact]
+		public void Scans_TransformedCsvWithSemicolons_KeepsItsColumns()
+		{
+			var settings = Csv(";", false);
+			settings.TransformationCode = "54778";
+			var adapter = new ScansImportCsvAdapter(Rule(), new ScansImportCsvRules("BarcodeValue,ScanTime,ScanLocation,ScanType", settings));
+
+			adapter.Parse(new StringReader("B1;2024-03-01 09:00;SYD"));
+
+			var scan = Assert.Single(adapter.ScansImported);
+			Assert.Equal("B1", scan.BarcodeValue);
+			Assert.Equal("Depot In", scan.ScanType);
+		}
 	}
 }

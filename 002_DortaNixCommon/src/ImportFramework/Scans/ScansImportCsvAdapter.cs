@@ -48,9 +48,13 @@ namespace DortaNix.Common.ImportFramework.Scans
                         {
                             using (var csv = new CsvWriter(textWriter))
                             {
-                                // Only the parser gets the client delimiter here, so this output
-                                // is written with CsvWriter's default delimiter while Start reads
-                                // it back with Rules.Settings.CsvDelimiter.
+                                // The writer uses the client delimiter as well as the parser, so
+                                // Start can read this output back with
+                                // Rules.Settings.CsvDelimiter.
+                                if (Rules.Settings.CsvDelimiter != null && Rules.Settings.CsvDelimiter != string.Empty)
+                                {
+                                    csv.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
+                                }
                                 using (var parser = new CsvParser(DataReader))
                                 {
                                     parser.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
@@ -112,6 +116,10 @@ namespace DortaNix.Common.ImportFramework.Scans
                         {
                             using (var csv = new CsvWriter(textWriter))
                             {
+                                if (Rules.Settings.CsvDelimiter != null && Rules.Settings.CsvDelimiter != string.Empty)
+                                {
+                                    csv.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
+                                }
                                 using (var parser = new CsvParser(DataReader))
                                 {
                                     parser.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
@@ -249,6 +257,10 @@ namespace DortaNix.Common.ImportFramework.Scans
                         {
                             using (var csv = new CsvWriter(textWriter))
                             {
+                                if (Rules.Settings.CsvDelimiter != null && Rules.Settings.CsvDelimiter != string.Empty)
+                                {
+                                    csv.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
+                                }
                                 using (var parser = new CsvParser(DataReader))
                                 {
                                     parser.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
@@ -282,6 +294,10 @@ namespace DortaNix.Common.ImportFramework.Scans
                         {
                             using (var csv = new CsvWriter(textWriter))
                             {
+                                if (Rules.Settings.CsvDelimiter != null && Rules.Settings.CsvDelimiter != string.Empty)
+                                {
+                                    csv.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
+                                }
                                 using (var parser = new CsvParser(DataReader))
                                 {
                                     parser.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
@@ -327,6 +343,10 @@ namespace DortaNix.Common.ImportFramework.Scans
                         {
                             using (var csv54780 = new CsvWriter(textWriter54780))
                             {
+                                if (Rules.Settings.CsvDelimiter != null && Rules.Settings.CsvDelimiter != string.Empty)
+                                {
+                                    csv54780.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
+                                }
                                 using (var parser54780 = new CsvParser(DataReader))
                                 {
                                     parser54780.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
@@ -379,6 +399,10 @@ namespace DortaNix.Common.ImportFramework.Scans
                         {
                             using (var csv69719 = new CsvWriter(textWriter69719))
                             {
+                                if (Rules.Settings.CsvDelimiter != null && Rules.Settings.CsvDelimiter != string.Empty)
+                                {
+                                    csv69719.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
+                                }
                                 using (var parser69719 = new CsvParser(DataReader))
                                 {
                                     parser69719.Configuration.Delimiter = Rules.Settings.CsvDelimiter;
