@@ -155,5 +155,17 @@ namespace Backend.Tests
 			Assert.Equal("B1", scan.BarcodeValue);
 			Assert.Equal("Depot In", scan.ScanType);
 		}
+
+		[Fact]
+		public void Scans_XmlTriggerNeedsItsAttribute_AndASelfClosingScanEndsItsGroup()
+		{
+			var rules = new ScansImportXmlRules("<Rules><Trigger Level=\"ScanGroup\"><NodeType>Element</NodeType><NodeValue>Scan</NodeValue><AttributeName>kind</AttributeName><AttributeValue>depot</AttributeValue></Trigger>"
+				+ "<Mapping Level=\"ConsignmentNumber\"><NodeType>Element</NodeType><NodeValue>Scan</NodeValue><ParentLevelGroup>ScanGroup</ParentLevelGroup><Source>Attribute</Source><SourceAttributeName>con</SourceAttributeName></Mapping></Rules>");
+			var adapter = new ScansImportXmlAdapter(Rule(), rules);
+
+			adapter.Parse(new StringReader("<Scans><Scan kind=\"depot\" con=\"C1\"/><Scan con=\"C2\"/><Scan kind=\"depot\" con=\"C3\"/></Scans>"));
+
+			Assert.Equal(new[] { "C1", "C3" }, adapter.ScansImported.Select(s => s.ConsignmentNumber).ToArray());
+		}
 	}
 }

@@ -163,6 +163,12 @@ namespace DortaNix.Common.ImportFramework.Orders
                 //the queue should already be at the current grouping
                 LastElementThatStartedDataGroup = reader.Name;
                 CurrentDataGroup = triggerNode;
+                if (reader.IsEmptyElement)
+                {
+                    // An empty element has no end element, so its group ends here.
+                    DeQueueDataGroup();
+                    DeQueueLastElementThatStartedDataGroup();
+                }
             }
             // Every non-end, non-whitespace node is kept, so the history grows for the whole file.
             if (currentNode.NodeType != XmlNodeType.Whitespace && currentNode.NodeType != XmlNodeType.SignificantWhitespace)

@@ -102,9 +102,17 @@ namespace DortaNix.Common.ImportFramework.Scans
                     }
                 }
 
-                // End elements are never recorded, so PreviousNodes is a flat list of start, text
-                // and other nodes in document order.
-                PreviousNodes.Add(node);
+                if (DataGroup != DortaNix.Common.ImportFramework.Scans.Dto.ScanLevel.Unknown && reader.IsEmptyElement)
+                {
+                    // An empty element has no end element, so its group ends here.
+                    DeQueueDataGroup();
+                    DeQueueLastElementThatStartedDataGroup();
+                }
+
+                // End elements and whitespace are never recorded, so PreviousNodes is a flat list
+                // of start, text and other nodes in document order.
+                if (node.NodeType != XmlNodeType.Whitespace && node.NodeType != XmlNodeType.SignificantWhitespace)
+                    PreviousNodes.Add(node);
             }
         }
         private class IsMappingReturnObj
@@ -196,13 +204,17 @@ namespace DortaNix.Common.ImportFramework.Scans
         {
             bool exists = (node.NodeType == ruleData.NodeType && node.Name.Equals(ruleData.Value, System.StringComparison.CurrentCultureIgnoreCase)
                 && (ruleData.LevelGrouping == Dto.ScanLevel.Unknown || ruleData.LevelGrouping == this.CurrentDataGroup));
-            // If the node lacks the attribute, the match still holds on name alone.
+            // If the node lacks the attribute, the match fails.
             if (exists && ruleData.AttributeName != string.Empty)
             {
                 if (node.AttributeList.ContainsKey(ruleData.AttributeName))
                 {
                     exists = node.AttributeList[ruleData.AttributeName].Equals(ruleData.AttributeValue, System.StringComparison.CurrentCultureIgnoreCase)
                                    && (ruleData.LevelGrouping == DortaNix.Common.ImportFramework.Scans.Dto.ScanLevel.Unknown || ruleData.LevelGrouping == this.CurrentDataGroup);
+                }
+                else
+                {
+                    exists = false;
                 }
             }
             // A text node can match on its content when the name check fails, because text nodes
