@@ -225,6 +225,16 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void Job44_ZoneCommand_FileEndsInARunOfPostcodes_RunBecomesOneRange()
+		{
+			var rule = CsvRule("ZoneTitle,Postcode");
+
+			var rows = BackEnd.Importer.Run("import-zones", rule.IdImportRule, CsvFile("Zone,Postcode", "Inner,2000", "Inner,2001", "Inner,2002"));
+
+			Assert.Equal("2000-2002", (string)JArray.FromObject(rows).Single()["PostcodeRangeForDB"]);
+		}
+
+		[Fact]
 		public void Job44_AddressPointCommand_HeaderRowSkipped_ExactStateWins_UnknownSuburbIsFlagged()
 		{
 			var rule = CsvRule("LocationName,Address1,Suburb,Postcode,State");

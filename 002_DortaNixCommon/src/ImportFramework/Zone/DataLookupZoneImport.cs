@@ -254,6 +254,15 @@ namespace DortaNix.Common.ImportFramework.Zone
         lastObject = work;
       }
 
+      // A run still open after the last row is closed the same way.
+      if (possibleMatches.Count > 1)
+      {
+        ZoneImportDto start = possibleMatches[0];
+        possibleMatches.Remove(start);
+        start.PostcodeRange = start.Postcode + "-" + possibleMatches[possibleMatches.Count - 1].Postcode;
+        toBeDeleted.AddRange(possibleMatches);
+      }
+
       // Remove the elements that were merged into a range
       foreach (ZoneImportDto dto in toBeDeleted)
       {
