@@ -161,6 +161,8 @@ namespace Backend.Tests.Jobs
 		[InlineData("qty < 3", false)]
 		[InlineData("weight <= 4.5", true)]
 		[InlineData("weight > 4.5", false)]
+		[InlineData("qty in '1,2'", false)]
+		[InlineData("weight notin '4.5,6'", false)]
 		[InlineData("name like 'x'", false)]
 		[InlineData("missing == ''", false)]
 		[InlineData("nothing == ''", false)]

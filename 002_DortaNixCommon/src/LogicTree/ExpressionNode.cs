@@ -88,6 +88,8 @@ namespace DortaNix.Common.LogicTree
                     decimal valueDec=0;
                     if (decimal.TryParse(Value, out valueDec))
                     result = Compare(Op, (decimal)passedValue, valueDec);
+                    else
+                        result = Compare(Op, passedValue.ToString().ToLower().Trim(), Value.ToLower().Trim());
 
                 }
                 else if (passedValue is int)
@@ -96,6 +98,8 @@ namespace DortaNix.Common.LogicTree
                     int valueInt = 0;
                     if (int.TryParse(Value, out valueInt))
                         result = Compare(Op, (int)passedValue, valueInt);
+                    else
+                        result = Compare(Op, passedValue.ToString().ToLower().Trim(), Value.ToLower().Trim());
                 }
                 else // do normal compare
                 {
