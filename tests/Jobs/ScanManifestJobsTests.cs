@@ -182,6 +182,7 @@ namespace Backend.Tests.Jobs
 		[InlineData("service == 'road' and (zone == 'north' or zone == 'west')", "south", "road", false)]
 		[InlineData("zone == 'south' or service == 'road'", "north", "road", true)]
 		[InlineData("zone == 'south' or service == 'road'", "north", "express", false)]
+		[InlineData("service == 'express' and zone == 'OR'", "or", "express", true)]
 		public void IsMatch_GroupsAndOrWithBrackets(string rule, string zone, string service, bool expected)
 		{
 			var values = new Dictionary<string, object> { { "zone", zone }, { "service", service } };
@@ -208,6 +209,14 @@ namespace Backend.Tests.Jobs
 			var nodes = new LogicTree().GetAllNodes("(a == 1 or b != 'x y') and c>=2");
 
 			Assert.Equal(new[] { "a == 1", "b != x y", "c >= 2" }, nodes.Select(n => n.Name + " " + n.Op + " " + n.Value));
+		}
+
+		[Fact]
+		public void GetAllNodes_QuotedValueReadingAsAConnectiveStaysTheValue()
+		{
+			var nodes = new LogicTree().GetAllNodes("state == 'OR' and c>=2");
+
+			Assert.Equal(new[] { "state == or", "c >= 2" }, nodes.Select(n => n.Name + " " + n.Op + " " + n.Value));
 		}
 	}
 

@@ -37,7 +37,14 @@ namespace DortaNix.Common.LogicTree
 			{
 				// "(" opens a child group under the current node. ")" returns to the parent, and
 				// an extra ")" at the top level is ignored.
-				if (token == "(")
+				// Once name and operator are set, the next token is always the value, even if it
+				// reads as a connective or bracket.
+				if (CurrentExpressionNode != null && CurrentExpressionNode.Op != string.Empty)
+				{
+					CurrentExpressionNode.Value = token;
+					CurrentExpressionNode = null;
+				}
+				else if (token == "(")
 				{
 					// Time to create a new Logic Node
 					LogicNode node = new LogicNode { Parent = PreviousNode };
@@ -128,10 +135,8 @@ namespace DortaNix.Common.LogicTree
 
 			foreach (var token in tokens)
 			{
-				if (token == "(") { }
-				else if (token == ")") { }
-				else if (token == "and") { }
-				else if (token == "or") { }
+				// Once name and operator are set, the next token is always the value, as in IsMatch.
+				if (opp == string.Empty && (token == "(" || token == ")" || token == "and" || token == "or")) { }
 				else
 				{
 					if (currentName == string.Empty)
