@@ -218,6 +218,12 @@ namespace Backend.Tests.Jobs
 
 			Assert.Equal(new[] { "state == or", "c >= 2" }, nodes.Select(n => n.Name + " " + n.Op + " " + n.Value));
 		}
+
+		[Fact]
+		public void JoinAddExtraLogic_NewFieldNamedLikeTheLastValue_IsAddedWithAnd()
+		{
+			Assert.Equal("zone == 'band' and " + Environment.NewLine + "band == 'x'", LogicWizardHelpers.JoinAddExtraLogic("zone == 'band'", "band == 'x'"));
+		}
 	}
 
 	[Collection("Database")]

@@ -62,7 +62,7 @@ namespace DortaNix.Common.LogicTree
 						 // When the same field and operator are found, the new rule is inserted
 						 // just before that condition. It is bracketed with it unless the
 						 // condition is already inside brackets.
-						 if (token + " " + tokens[plusSkip + 1] == searchForSetValue)
+						 if (plusSkip + 1 < tokens.Count && token + " " + tokens[plusSkip + 1] == searchForSetValue)
 						 {
 							 //Found a set value, though the value of the set value might be different, so we need to adjust this....
 							 if(!isGrouped){
