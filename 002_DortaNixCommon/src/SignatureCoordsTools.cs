@@ -1,6 +1,7 @@
 using DortaNix.Common.Dto;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace DortaNix.Common
@@ -74,7 +75,7 @@ namespace DortaNix.Common
             // Attempt to convert string to decimal
             decimal decimalValue;
             decimalValue = 0;
-            bool success = Decimal.TryParse(value, out decimalValue);
+            bool success = Decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out decimalValue);
 
             if (success)
             {
@@ -168,7 +169,7 @@ namespace DortaNix.Common
                         float fY = 0;
                         long lTime = 0;
                         // Attempt to parse the float coordinates and the time
-                        if (Single.TryParse(pntParsed[1], out fX) && Single.TryParse(pntParsed[2], out fY) && Int64.TryParse(pntParsed[0], out lTime))
+                        if (Single.TryParse(pntParsed[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out fX) && Single.TryParse(pntParsed[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out fY) && Int64.TryParse(pntParsed[0], out lTime))
                         {
                             DortaNix.Common.Dto.SignatureCoordPointDto coordinate = new DortaNix.Common.Dto.SignatureCoordPointDto(lTime, fX, fY);
                             signatureLine.Points.Add(coordinate);

@@ -402,6 +402,21 @@ namespace Backend.Tests.Jobs
 				SignatureCoordsTools.ConvertToMivorixFormat(raw));
 		}
 
+		[Fact]
+		public void Job61_SignatureCoordsUnderACommaDecimalCulture_ReadTheDotAsThePoint()
+		{
+			string raw = "{[100|120.5|30][110|130|45]}{[200|125|31]}";
+			var culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Assert.Equal("{[100|5|5][110|15|20]}{[200|10|6]}", SignatureCoordsTools.CleanRawSignatureCoords(raw));
+				Assert.Equal("[{\"X\":121,\"Y\":30,\"T\":1,\"B\":false},{\"X\":130,\"Y\":45,\"T\":2,\"B\":false},{\"X\":125,\"Y\":31,\"T\":3,\"B\":true}]",
+					SignatureCoordsTools.ConvertToMivorixFormat(raw));
+			}
+			finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+		}
+
 		private static string NewPng(int width, int height)
 		{
 			string path = Path.Combine(Consts.BaseTEMPFolderPath, Guid.NewGuid() + ".png");
