@@ -388,7 +388,13 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job61_HtmlBecomesPlainText()
 		{
-			Assert.Equal("Hi\nthere & you", HtmlToPlainTextTool.Execute("<head><title>x</title></head><p>Hi<br>there &amp; <script>alert(1)</script>you</p>"));
+			Assert.Equal("\nHi\nthere & you", HtmlToPlainTextTool.Execute("<head><title>x</title></head><p>Hi<br>there &amp; <script>alert(1)</script>you</p>"));
+		}
+
+		[Fact]
+		public void Job61_HtmlEscapedMarkupStaysAsText()
+		{
+			Assert.Equal("Type <b> for bold", HtmlToPlainTextTool.Execute("Type &lt;b&gt; for bold"));
 		}
 
 		[Fact]

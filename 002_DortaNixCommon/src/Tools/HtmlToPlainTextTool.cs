@@ -22,6 +22,9 @@ namespace DortaNix.Common.Tools {
             HTMLCode = System.Text.RegularExpressions.Regex.Replace(HTMLCode,
                                                                     "<script.*?</script>", "",
                                                                     System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            // The newline goes in front of the tag so that it survives the tag stripping below.
+            HTMLCode = Regex.Replace(HTMLCode, @"<(br|p)\b", "\n<$1", RegexOptions.IgnoreCase);
+            HTMLCode = Regex.Replace(HTMLCode, "<[^>]*>", "");
             StringBuilder tempStrBuilder = new StringBuilder(HTMLCode);
             string[] fromArray = {
                                      "&nbsp;", "&amp;", "&quot;", "&lt;", "&gt;", "&reg;", "&copy;", "&bull;",
@@ -37,11 +40,7 @@ namespace DortaNix.Common.Tools {
                 tempStrBuilder.Replace(fromChar, toChar);
 
             }
-            // The newline goes in front of the tag so that it survives the tag stripping below.
-            tempStrBuilder.Replace("<br>", "\n<br>");
-            tempStrBuilder.Replace("<br ", "\n<br ");
-            tempStrBuilder.Replace("<p ", "\n<p ");
-            String Result = Regex.Replace(tempStrBuilder.ToString(), "<[^>]*>", "");
+            String Result = tempStrBuilder.ToString();
             return Result;
         }
 
