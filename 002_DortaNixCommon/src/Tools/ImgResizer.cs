@@ -31,7 +31,7 @@ namespace DortaNix.Common.Tools
             using (MemoryStream tSmallestFileSize = new MemoryStream())
             using (MemoryStream tRotateMemoryStream = new MemoryStream())
             {
-                using (FileStream tFileStream = new FileStream(sSourcePath, FileMode.Open))
+                using (FileStream tFileStream = new FileStream(sSourcePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     Bitmap image = (Bitmap)Bitmap.FromStream(tFileStream);
                     SaveTemporary(image, tSmallestFileSize, 100);
