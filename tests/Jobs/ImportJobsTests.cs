@@ -127,12 +127,12 @@ namespace Backend.Tests.Jobs
 		private static long idConsignmentRule;
 
 		/// <summary>A consignment of today booked through the consignment import (job 37), from a one-line file of its own.</summary>
-		private static Consignment NewConsignment(string number)
+		private static Consignment NewConsignment(string number, int cartons = 1)
 		{
 			if (idConsignmentRule == 0)
 				idConsignmentRule = CsvRule(ImportRuleType.ConsignmentImport, ManifestColumns).IdImportRule;
 			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
-			File.WriteAllText(file, "header\n" + number + "," + DateTime.Today.ToString("yyyy-MM-dd") + ",Sender Pty,Sydney,2000,NSW,Receiver Pty,Parramatta,2150,NSW,1,Carton,5\n");
+			File.WriteAllText(file, "header\n" + number + "," + DateTime.Today.ToString("yyyy-MM-dd") + ",Sender Pty,Sydney,2000,NSW,Receiver Pty,Parramatta,2150,NSW," + cartons + ",Carton,5\n");
 			AssertComplete(BackEnd.Importer.Run(idConsignmentRule, file));
 			return LoadConsignment(number);
 		}
@@ -223,6 +223,22 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
+		public void Job39_StatusCsv_Transformation72199_SemicolonFile_RowsSplitAsConfigured()
+		{
+			NewConsignment("IMP310");
+			// Date and time come in columns of their own; the transformation joins them.
+			var rule = CsvRule(ImportRuleType.ConsignmentStatusUpdateImport, "ConsignmentNumber,ConsignmentCurrentStatus,ConsignmentCurrentStatusDate",
+				new ImportFileCsvSettingsDto { CsvDelimiter = ";", TransformationCode = "72199" });
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "Con No;Status;Date;Time\nIMP310;Delivered;2024-03-01;10:15\n");
+
+			AssertComplete(BackEnd.Importer.Run(rule.IdImportRule, file));
+
+			Assert.Equal(ConsignmentStatus.Delivered.ToString(), LoadConsignment("IMP310").ConsignmentStatus);
+			Assert.Equal(1, LoadImportFile(rule.IdImportRule).SuccessCount);
+		}
+
+		[Fact]
 		public void Job40_PodCsv_RecordsPodAndDelivers()
 		{
 			var con = NewConsignment("IMP400");
@@ -235,6 +251,39 @@ namespace Backend.Tests.Jobs
 			Assert.Equal("J Smith", pod.ConsignmentPodReceivedByFirst);
 			// A delivery POD (not a pickup) sets MobileDelivered.
 			Assert.Equal(ConsignmentStatus.MobileDelivered.ToString(), LoadConsignment("IMP400").ConsignmentStatus);
+		}
+
+		[Fact]
+		public void Job40_PodCsv_Transformation72199_SemicolonFile_RowsSplitAsConfigured()
+		{
+			var con = NewConsignment("IMP440");
+			var rule = CsvRule(ImportRuleType.ConsignmentPODImport, "ConsignmentNumber,ReceivedBy,ReceivedTime,PodType",
+				new ImportFileCsvSettingsDto { CsvDelimiter = ";", TransformationCode = "72199" });
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "Con No;Received By;Date;Time;Type\nIMP440;J Smith;2024-03-01;10:15;Left as Instructed\n");
+
+			AssertComplete(BackEnd.Importer.Run(rule.IdImportRule, file));
+
+			var pod = Assert.Single(Load<ConsignmentPodCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.Equal("J Smith", pod.ConsignmentPodReceivedByFirst);
+		}
+
+		[Fact]
+		public void Job40_PodCsv_NoReceivedTime_TakesThePhotoTakenAfterTheExpectedDelivery()
+		{
+			// Expected at midnight UTC (11:00 in Sydney); the photo was taken at 05:00 UTC, after it.
+			var con = NewConsignment("IMP450");
+			con.ConsignExpectedDeliveryDate = new DateTime(2024, 3, 1, 0, 0, 0);
+			con.Save();
+			new ConsignmentImage { IdConsignment = con.IdConsignment, ConsignmentImageType = "Photo", ConsignmentImageCreatedDate = new DateTime(2024, 3, 1, 5, 0, 0) }.Save();
+			var rule = CsvRule(ImportRuleType.ConsignmentPODImport, "ConsignmentNumber,ReceivedBy,ReceivedTime,PodType");
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "Con No,Received By,Received,Type\nIMP450,J Smith,,Left as Instructed\n");
+
+			AssertComplete(BackEnd.Importer.Run(rule.IdImportRule, file));
+
+			var pod = Assert.Single(Load<ConsignmentPodCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment))));
+			Assert.Equal(new DateTime(2024, 3, 1, 5, 0, 0), pod.ConsignmentPodDate);
 		}
 
 		[Fact]
@@ -337,6 +386,20 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(1, importFile.FailedCount);
 		}
 	
+		[Fact]
+		public void Job42_BarcodeCsv_TwoBarcodesOfOneConsignment_BothKept()
+		{
+			var con = NewConsignment("IMP610", 2);
+			var rule = CsvRule(ImportRuleType.BarcodeImport, "ConsignmentNumber,Barcode");
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "Con No,Barcodes\nIMP610,BC6101\nIMP610,BC6102\n");
+
+			AssertComplete(BackEnd.Importer.Run(rule.IdImportRule, file));
+
+			var items = Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment)));
+			Assert.Equal(new[] { "BC6101", "BC6102" }, items.Select(i => i.ConsignmentScanCode).OrderBy(b => b));
+		}
+
 		[Fact]
 		public void Job43_TicketCsv_OpensTicketOnConsignment_RowWithoutIssueFails()
 		{

@@ -179,6 +179,27 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(new[] { "first done", "second" }, order);
 		}
 
+		[Fact]
+		public void GlobalAccessLock_AHolderPastItsTimeoutLeavesTheNextHoldersLockInPlace()
+		{
+			var order = new List<string>();
+			var first = new GlobalAccessLock("access-overrun", 1);
+			var second = new GlobalAccessLock("access-overrun", 10);
+			first.Dispose();
+			var third = new Thread(() =>
+			{
+				using (new GlobalAccessLock("access-overrun", 10))
+					lock (order) order.Add("third");
+			});
+			third.Start();
+			Thread.Sleep(500);
+			lock (order) order.Add("second done");
+			second.Dispose();
+			Assert.True(third.Join(5000));
+
+			Assert.Equal(new[] { "second done", "third" }, order);
+		}
+
 		#endregion
 
 		#region 3 Logging and monitoring
@@ -340,6 +361,25 @@ namespace Backend.Tests.Jobs
 			Assert.Equal("Van 1", loaded.VehicleName);
 			Assert.Equal(1, change.GetRecordCount());
 			Assert.Equal("Invalid permissions", refused);
+		}
+
+		[Fact]
+		public void UpdateSingleField_DecimalIsReadInTheUsersCulture()
+		{
+			long idClient = JobData.NewClient("Field Culture Test", true).IdClient;
+			var vehicle = new Vehicle { IdClient = idClient, VehicleName = "Van 0", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
+			vehicle.Save();
+
+			AsClient(idClient, me =>
+			{
+				var culture = me.Culture;
+				me.Culture = new System.Globalization.CultureInfo("de-DE");
+				try { GeneralHelper.UpdateSingleField(vehicle.IdVehicleInfo.ToString(), "Vehicle", "VehicleCostPerDistance", "12,5", me); }
+				finally { me.Culture = culture; }
+			});
+
+			vehicle.LoadByPrimaryKey(vehicle.IdVehicleInfo);
+			Assert.Equal(12.5m, vehicle.VehicleCostPerDistance);
 		}
 
 		#endregion

@@ -26,6 +26,28 @@ namespace Backend.Tests.Jobs
 			public Report(long idClient) { this["idClient"] = idClient; }
 			public void HxWow(long idClient, DateTime day) => FixedReportHxWowReport(idClient, day, day, null, null, null, null, null, null);
 			public void HourlyRcti(long idInvoice) => PreLoadMELTERIXHourlyRCTI(idInvoice);
+			public void Transfers(long idClient, DateTime from, DateTime to) => FixedReportVtEquipmentDriverTransfer(idClient, from, to, null, null, null, null, null, null);
+			public void NotExchanged(long idClient, DateTime from, DateTime to) => FixedReportVtEquipmentDriverNotExchanged(idClient, from, to, null, null, null, null, null, null);
+			public void EquipmentChanges(long idClient, DateTime from, DateTime to, List<string> excludeCustomers) =>
+				FixedReportVtEquipmentDriverDiffFromPmEndoresement(idClient, from, to, null, excludeCustomers, null, null, null, null);
+			public void AlternatePrices(long idClient, DateTime from, DateTime to, List<string> excludeAgents) =>
+				FixedReportConsignmentAlternatePriceAvailable(idClient, from, to, null, null, null, null, null, excludeAgents);
+			public void SdvBulkCosts(long idClient, DateTime weekStart) => FixedReportMelterixSdvBulkCostsForWeekDetailedReport(idClient, weekStart, weekStart.AddDays(6), null, null);
+		}
+
+		/// <summary>Today in the client's time zone, the day a report range names.</summary>
+		private static DateTime LocalToday(long idClient) => DateTime.UtcNow.ConvertTimeFromUtc(new ClientHelper().GetClientTimeZone(idClient)).Date;
+
+		/// <summary>A complete CHEP move of the given kind by the user for the consignment, made now.</summary>
+		private static void NewChepMove(long idClient, long idUser, long idConsignment, EquipmentTransactionAssignmentType kind, int count, string note)
+		{
+			var chep = new EquipmentType { IdClient = idClient, EquipmentName = "CHEP", EquipmentRequiresRefNumber = false };
+			chep.Save();
+			var move = new EquipmentTransaction { IdClient = idClient, IdUser = idUser, IdEquipmentType = chep.IdEquipmentType, EquipmentTransactionCount = count,
+				EquipmentTransactionType = (int)EquipmentTransactionType.AddressPointConsignmentRelated, EquipmentTransactionStatus = (int)EquipmentTransactionStatus.Complete,
+				EquipmentTransactionAssignmentType = (int)kind, EquipmentTransactionSystemNote = note, EquipmentTransactionExchangeDocketNumber = "", EquipmentTransactionCreatedDate = DateTime.UtcNow };
+			move.Save();
+			new EquipmentTransactionConsignment { IdConsignment = idConsignment, IdEquipmentTransaction = move.IdEquipmentTransaction }.Save();
 		}
 
 		/// <summary>A consignment of the client dated today, numbered prefix + client id, with the given values set before it is saved.</summary>
@@ -150,6 +172,94 @@ namespace Backend.Tests.Jobs
 			ReportHelper.LookForLabelMultiPrints(c, new List<long>(), "");
 
 			Assert.Equal(true, CacheGlobal.Instance.GetCachedItem(CacheKeys.ClientLookForLabelMultiPrints, c.ToString()));
+		}
+
+		[Fact]
+		public void Job47_EquipmentTransferReportTakesInTheLastDayOfTheRange()
+		{
+			long c = NewClient("Transfer").IdClient;
+			var con = NewConsignment(c, "T47-");
+			NewChepMove(c, NewUser(c, "Tr").IdUser, con.IdConsignment, EquipmentTransactionAssignmentType.TransferFromEntity, 1, "");
+
+			new Report(c).Transfers(c, LocalToday(c).AddDays(-1), LocalToday(c));
+
+			Assert.Equal(con.ConsignmentNumber, Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)).Single().TempTableVar1);
+		}
+
+		[Fact]
+		public void Job47_NotExchangedReportLeavesOutTheCodeThatAReceiptNoteNames()
+		{
+			long c = NewClient("NotExchanged").IdClient;
+			long driver = NewUser(c, "Nx").IdUser;
+			var con = NewConsignment(c, "N47-");
+			foreach (string code in new[] { "N1-" + c, "N2-" + c })
+				new ConsignmentItem { IdConsignment = con.IdConsignment, ConsignmentScanCode = code, ConsignmentItemStatus = (int)ConsignmentItemStatus.Active }.Save();
+			NewChepMove(c, driver, con.IdConsignment, EquipmentTransactionAssignmentType.GivenToEntity, 2, "");
+			NewChepMove(c, driver, con.IdConsignment, EquipmentTransactionAssignmentType.ReceivedFromEntity, 1, "N1-" + c);
+
+			new Report(c).NotExchanged(c, LocalToday(c).AddDays(-1), LocalToday(c));
+
+			Assert.Equal("N2-" + c, Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)).Single().TempTableVar2);
+		}
+
+		[Fact]
+		public void Job47_EquipmentChangeReportLeavesOutAConsignmentOfAnExcludedCustomer()
+		{
+			long c = NewClient("PmDiff").IdClient;
+			long customer = NewClient("PmCustomer").IdClient;
+			User driver = NewUser(c, "Pm");
+			var map = new AgentClientMap { IdClient = c, AgentIdClient = NewClient("PmAgent").IdClient, Status = (int)AgentClientMapStatus.Active };
+			map.Save();
+			new AgentClientLoginMap { IdAgentClientMap = map.IdAgentClientMap, IdUserClient = Load<UserClientCollection>(u => u.Query.Where(u.Query.IdUser == driver.IdUser)).Single().IdUserClient }.Save();
+			var pallet = new EquipmentType { IdClient = c, EquipmentName = "Pallet", EquipmentRequiresRefNumber = false, EquipmentTypeStatus = (int)EquipmentTypeStatus.Active };
+			pallet.Save();
+			var con = NewConsignment(c, "P47-", x => x.ConsignCustomerIdClient = customer);
+			var item = new ConsignmentItem { IdConsignment = con.IdConsignment };
+			item.Save();
+			new EquipmentConsignment { IdClient = c, IdEquipmentType = pallet.IdEquipmentType, EquipmentIdConsignment = con.IdConsignment, EquipmentIdConsignmentItem = item.IdConsignmentItem,
+				EquipmentModifiedByIdUser = driver.IdUser, EquipmentCreatedDate = DateTime.UtcNow }.Save();
+			var report = new Report(c);
+
+			report.EquipmentChanges(c, LocalToday(c).AddDays(-1), LocalToday(c), null);
+			Assert.Equal(con.ConsignmentNumber, Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)).Single().TempTableVar5);
+
+			report.EquipmentChanges(c, LocalToday(c).AddDays(-1), LocalToday(c), new List<string> { customer.ToString() });
+			Assert.Equal(0, CountRows<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)));
+		}
+
+		[Fact]
+		public void Job47_AlternatePriceReportKeepsTheLastDayAndConsignmentsWithoutAnAgentWhenAgentsAreExcluded()
+		{
+			long c = NewClient("AltPrice").IdClient;
+			long agent = NewClient("AltAgent").IdClient;
+			DateTime day = DateTime.UtcNow.Date;
+			var lastDay = NewConsignment(c, "A47-", x => x.ConsignmentDate = day);
+			var ofAgent = NewConsignment(c, "X47-", x => x.ConsignmentDate = day.AddDays(-1));
+			new ConsignmentAgentMap { ParentIdConsignment = ofAgent.IdConsignment, AgentIdClient = agent, ConsignmentAgentMapStatus = (int)ConsignmentAgentMapStatus.Active }.Save();
+
+			new Report(c).AlternatePrices(c, day.AddDays(-1), day, new List<string> { agent.ToString() });
+
+			Assert.Equal(new[] { lastDay.ConsignmentNumber },
+				Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c, t.Query.TempTableVar1.IsNotNull())).Select(t => t.TempTableVar1));
+		}
+
+		[Fact]
+		public void Job47_SdvBulkCostsCountAPriceWithEmptyRateNotesOnceOnThePudSide()
+		{
+			long c = NewClient("SdvBulk").IdClient;
+			var pud = new Client { ClientName = "PudAgent " + c, ClientAdhocDataFilterTag = "-PUD-" };
+			pud.Save();
+			new AgentClientMap { IdClient = c, AgentIdClient = pud.IdClient, Status = (int)AgentClientMapStatus.Active }.Save();
+			DateTime monday = new DateTime(2024, 1, 1);
+			var invoice = new Invoice { IdClient = c, CustomerAgentIdClient = pud.IdClient, CustomerAgentLimit = (int)CustomerAgentLimit.Agent, InvoiceNumber = "S47", InvoiceStatus = (int)InvoiceStatus.Open,
+				InvoiceDate = monday.AddDays(2), InvoiceCreatedDate = monday.AddDays(2), InvoiceBaseTotal = 100, InvoiceAdditionalServiceTotal = 0, InvoiceTaxTotal = 10, InvoiceGrandTotal = 110, InvoiceLevyTotal = 0 };
+			invoice.Save();
+			new Price { IdClient = c, IdInvoice = invoice.IdInvoice, PriceStatus = (int)PriceStatus.Invoiced, PriceRateNotes = "", PriceBaseTotal = 100, PriceAdditionalServiceTotal = 0, PriceGrandTotal = 110 }.Save();
+
+			new Report(c).SdvBulkCosts(c, monday);
+
+			TempTable detail = Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c, t.Query.TempTableVar2 == pud.ClientName)).Single();
+			Assert.Equal(new decimal?[] { 100, 0 }, new[] { detail.TempTableVar12, detail.TempTableVar13 });
 		}
 
 		#endregion

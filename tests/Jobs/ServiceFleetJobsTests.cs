@@ -388,7 +388,13 @@ namespace Backend.Tests.Jobs
 		[Fact]
 		public void Job61_HtmlBecomesPlainText()
 		{
-			Assert.Equal("Hi\nthere & you", HtmlToPlainTextTool.Execute("<head><title>x</title></head><p>Hi<br>there &amp; <script>alert(1)</script>you</p>"));
+			Assert.Equal("\nHi\nthere & you", HtmlToPlainTextTool.Execute("<head><title>x</title></head><p>Hi<br>there &amp; <script>alert(1)</script>you</p>"));
+		}
+
+		[Fact]
+		public void Job61_HtmlEscapedMarkupStaysAsText()
+		{
+			Assert.Equal("Type <b> for bold", HtmlToPlainTextTool.Execute("Type &lt;b&gt; for bold"));
 		}
 
 		[Fact]
@@ -400,6 +406,21 @@ namespace Backend.Tests.Jobs
 			Assert.Equal("[[[120.5,30],[130,45]],[[125,31]]]", SignatureCoordsTools.SignatureCoordsRemoveTime(raw));
 			Assert.Equal("[{\"X\":121,\"Y\":30,\"T\":1,\"B\":false},{\"X\":130,\"Y\":45,\"T\":2,\"B\":false},{\"X\":125,\"Y\":31,\"T\":3,\"B\":true}]",
 				SignatureCoordsTools.ConvertToMivorixFormat(raw));
+		}
+
+		[Fact]
+		public void Job61_SignatureCoordsUnderACommaDecimalCulture_ReadTheDotAsThePoint()
+		{
+			string raw = "{[100|120.5|30][110|130|45]}{[200|125|31]}";
+			var culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Assert.Equal("{[100|5|5][110|15|20]}{[200|10|6]}", SignatureCoordsTools.CleanRawSignatureCoords(raw));
+				Assert.Equal("[{\"X\":121,\"Y\":30,\"T\":1,\"B\":false},{\"X\":130,\"Y\":45,\"T\":2,\"B\":false},{\"X\":125,\"Y\":31,\"T\":3,\"B\":true}]",
+					SignatureCoordsTools.ConvertToMivorixFormat(raw));
+			}
+			finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
 		}
 
 		private static string NewPng(int width, int height)
