@@ -234,7 +234,7 @@ namespace BusinessObjects
 				{
 					System.DateTime? data = entity.GetSystemDateTime(ServerNodeActionMetadata.ColumnNames.ServerNodeActionDate);
 					if (data == null) return String.Empty;
-					return Convert.ToString(data);
+					return Convert.ToString(entity.ServerNodeActionDate);
 				}
 				
 				set

@@ -344,7 +344,7 @@ namespace BusinessObjects
 					if (data == null)
 						return System.String.Empty;
 
-					return Convert.ToString(data);
+					return Convert.ToString(entity.TraceCreatedDateTime);
 				}
 				
 				set
