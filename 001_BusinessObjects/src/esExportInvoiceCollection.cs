@@ -56,10 +56,9 @@ namespace BusinessObjects
 		/// <param name="orderByItem">Array of 1 or more esOrderByItem</param>
 		public virtual bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{
-			// This query is given the collection's group; Load then takes the query's group,
-			// so a paged load keeps any forced group.
+			// Load gives this query the collection's group, so a paged load keeps any forced
+			// group.
 			ExportInvoiceQuery query = new ExportInvoiceQuery();
-			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
 
@@ -210,10 +209,8 @@ namespace BusinessObjects
         
 		private bool LoadByExportInvoiceCompletedDynamic(System.Boolean exportInvoiceCompleted)
         {
-            // Load copies this query's group, which is the collection's group, so any group
-            // forced earlier is kept.
+            // Load gives this query the collection's group, so any group forced earlier is kept.
             ExportInvoiceQuery query = new ExportInvoiceQuery();
-            if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
             query.Where(query.ExportInvoiceCompleted == exportInvoiceCompleted);
             return Load(query);
         }

@@ -56,10 +56,9 @@ namespace BusinessObjects
 		/// <param name="orderByItem">The columns and directions to order the query by. Example: columnName1, esOrderByDirection.Descending, columnName2, esOrderByDirection.Ascending</param>
 		virtual public bool LoadPageBy(int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
 		{								
-			// A new query names a read-only connection. It is given this collection's forced group,
-			// because Load copies the query's group into this collection.
+			// A new query names a read-only connection. Load gives it this collection's forced
+			// group before copying the query's group into this collection.
 			ManifestScanEventQuery query = new ManifestScanEventQuery();
-			if (forceDatabaseGroup > 0) query.ForceDataBaseGroup(forceDatabaseGroup);
 
 			query.es.PageSize = pageSize;
 			query.es.PageNumber = pageNumber;
