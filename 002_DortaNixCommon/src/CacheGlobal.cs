@@ -66,8 +66,6 @@ namespace DortaNix.Common
             }
         }
         private static ObjectCache cache = MemoryCache.Default;
-        private CacheItemPolicy policy;
-        private CacheEntryRemovedCallback callback;
         public void AddToCache(CacheKeys key, Object cacheItem)
         {
             AddToCache(key, cacheItem, string.Empty);
