@@ -35,18 +35,12 @@ namespace DortaNix.Common.DataAssistance
                     object itemFromCache = CacheGlobal.Instance.GetCachedItem(CacheKeys.ObtainGlobalLock, cacheKey);
                     // Once the wait runs out the existing item is replaced, so the caller proceeds
                     // holding the lock.
-                    if (itemFromCache != null && DateTime.UtcNow > waitUntil)
-                    {
-                        // If enough time has elapsed, lets continue. This can happen due to server crash and lock not released. 
-                        // For the time being lets not worry about the consequences as it is better than blowing up the app.
-                        CacheGlobal.Instance.RemoveCachedItem(CacheKeys.ObtainGlobalLock, cacheKey);
-                        itemFromCache = null;
-                    }
-
-                    if (itemFromCache == null)
+                    // If enough time has elapsed, lets continue. This can happen due to server crash and lock not released. 
+                    // For the time being lets not worry about the consequences as it is better than blowing up the app.
+                    if (itemFromCache == null || DateTime.UtcNow > waitUntil)
                     {
                         // The cached value names the holder; the expiry frees the lock if ReleaseLock is
-                        // never called.
+                        // never called. AddToCache replaces an item that is still there.
                         CacheGlobal.Instance.AddToCache(CacheKeys.ObtainGlobalLock, LockOwner(), maxSecondsToCache, cacheKey);
                         return;
                     }
