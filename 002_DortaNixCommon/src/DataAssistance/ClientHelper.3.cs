@@ -398,19 +398,10 @@ namespace DortaNix.Common.DataAssistance
             }
 
             // The cached dictionary is shared between requests, so it is copied before the Add
-            // instead of being changed in place. A duplicate-key exception here is swallowed, and this
-            // call still returns its own freshly loaded list.
-            try
-            {
-                if (!container.ContainsKey(customerIdClient))
-                {
-                    container = new Dictionary<long, List<GetClientCutomerDescriptionLookupListDto>>(container);
-                    container.Add(customerIdClient, dtoList);
-                }
-            }
-            catch
-            {
-            }
+            // instead of being changed in place. The copy can't already hold this customer,
+            // because the lookup above returned when the cached dictionary did.
+            container = new Dictionary<long, List<GetClientCutomerDescriptionLookupListDto>>(container);
+            container.Add(customerIdClient, dtoList);
 
             CacheGlobal.Instance.AddToCache(CacheKeys.GetClientCutomerDescriptionLookupList, container, 60, key);
 
