@@ -2731,10 +2731,8 @@ namespace DortaNix.Common.DataAssistance
                             ucrl.Save();
                         }
                     }
-                    UserClient tmS = new UserClient();
-                    tmS.LoadByPrimaryKey(LcId);
                     CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetIdSecurityRoleList, LcId.ToString());
-                    CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetUserClientMenuList, tmS.IdUser.GetValueOrDefault(0) + "_" + tmS.IdClient.GetValueOrDefault(0));
+                    CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetUserClientMenuList, ucOwn.IdUser.GetValueOrDefault(0) + "_" + ucOwn.IdClient.GetValueOrDefault(0));
 
                     break;
 
