@@ -434,13 +434,8 @@ namespace DortaNix.Common.DataAssistance
                 decimal totalMinutes = 0;
                 decimal stopTimeTotalMinutes = 0;
                 decimal totalStopMinutes = 0;
-                DateTime lastDate = DateTime.MinValue;
                 foreach (DeviceLocationsListDto item in times)
                 {
-                    if (lastDate == DateTime.MinValue)
-                    {
-                        lastDate = item.StartDate;
-                    }
                     counter++;
                     // A segment lasts until the next segment starts; the last one lasts until the
                     // end of the requested window.
@@ -507,7 +502,6 @@ namespace DortaNix.Common.DataAssistance
                         {
                         }
                     }
-                    lastDate = item.StartDate;
                 }
                 // Distance is in kilometres or miles according to the client's default travel
                 // unit.
