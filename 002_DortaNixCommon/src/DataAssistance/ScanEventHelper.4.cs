@@ -201,7 +201,7 @@ namespace DortaNix.Common.DataAssistance
                                     // Adds a zero to the stored code to match the scan. Stored
                                     // "123" with scan "0123" becomes "0123", and the old code
                                     // moves to the alternate code only if that is empty.
-                                    if (cn.ConsignmentScanCode == scanValue.TrimStart('0') && !cn.ConsignmentScanCode.StartsWith("0"))
+                                    if (cn.ConsignmentScanCode == scanValue.TrimStart('0'))
                                     {
                                         if (cn.ConsignmentAlternateScanCode == string.Empty)
                                         {
@@ -212,7 +212,7 @@ namespace DortaNix.Common.DataAssistance
                                         cn.Save();
                                     }
                                 }
-                                else if (onlyDropZeroOnMatch && cn.ConsignmentScanCode == scanValue.TrimStart('0') && !cn.ConsignmentScanCode.StartsWith("0"))
+                                else if (onlyDropZeroOnMatch && cn.ConsignmentScanCode == scanValue.TrimStart('0'))
                                 {
                                     if (cn.ConsignmentAlternateScanCode == string.Empty)
                                     {
