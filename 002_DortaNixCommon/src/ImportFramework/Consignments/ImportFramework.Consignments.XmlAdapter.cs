@@ -50,12 +50,10 @@ namespace DortaNix.Common.ImportFramework.Consignments
                 this.RecurseReader(reader);
             }
 
-            // The mapping rule id is set on every manifest added to ManifestImported and on the
-            // current manifest.
+            // The mapping rule id is set on every manifest in ManifestImported, which holds the
+            // current manifest too.
             foreach (ManifestImportDto manifest in this.ManifestImported)
                 manifest.IdXmlImportMappingRule = ImportRule.ImportTemplateIdXmlImportMappingRule.GetValueOrDefault();
-            if (this.CurrentManifest != null)
-                this.CurrentManifest.IdXmlImportMappingRule = ImportRule.ImportTemplateIdXmlImportMappingRule.GetValueOrDefault();
         }
 
         private void RecurseReader(XmlReader reader)
