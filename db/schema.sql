@@ -1,4 +1,4 @@
--- SQLite tables behind the entities of 001_BusinessObjects: one per Source/Destination table of the metadata classes,
+-- SQLite tables behind the entities of BusinessObjects: one per Source/Destination table of the metadata classes,
 -- columns with the metadata's native types, primary keys and identity keys. Text compares case-insensitively as on SQL Server.
 
 CREATE TABLE [__MigrationHistory] (
