@@ -50,19 +50,19 @@ namespace DortaNix.Common.DataAssistance
                             // level "Express" and type "Pallet" give "Express_Pallet". Ids differ
                             // between the two sets, so this title pair is the only thing that
                             // matches a source type to its counterpart in collDst.
-                            string key = string.Format("{0}_{1}", ((RateServiceLevel)rateServiceTypeX.UpToRateServiceLevelByIdRateServiceLevel).RateServiceLevelTitle, ((RateServiceType)rateServiceTypeX).RateServiceTypeTitle);
+                            string key = string.Format("{0}_{1}", rateServiceTypeX.UpToRateServiceLevelByIdRateServiceLevel.RateServiceLevelTitle, rateServiceTypeX.RateServiceTypeTitle);
 
                             // dict maps a source override target id to its title key. Each id is
                             // stored once, and the first key wins.
-                            if (!dict.ContainsKey(((RateServiceType)rateServiceTypeX).IdRateServiceType))
+                            if (!dict.ContainsKey(rateServiceTypeX.IdRateServiceType))
                             {
-                                dict.Add(((RateServiceType)rateServiceTypeX).IdRateServiceType, key);
+                                dict.Add(rateServiceTypeX.IdRateServiceType, key);
                             }
                         }
                     }
 
                     //RateServiceOverrideValueChangesDto from OverrideValueChanges
-                    RateServiceOverrideValueChangesDto lol1 = ((RateServiceType)rateServiceType).RateServiceOverrideValueChanges.Deserialize<RateServiceOverrideValueChangesDto>();
+                    RateServiceOverrideValueChangesDto lol1 = rateServiceType.RateServiceOverrideValueChanges.Deserialize<RateServiceOverrideValueChangesDto>();
                     if (lol1 != null)
                     {
                         if (lol1.RateOverrideIdRateServiceType > 0)
@@ -70,11 +70,11 @@ namespace DortaNix.Common.DataAssistance
                             if (lookup.ContainsKey(lol1.RateOverrideIdRateServiceType))
                             {
                                 RateServiceType rateServiceTypeX = lookup[lol1.RateOverrideIdRateServiceType];
-                                string key = string.Format("{0}_{1}", ((RateServiceLevel)rateServiceTypeX.UpToRateServiceLevelByIdRateServiceLevel).RateServiceLevelTitle, ((RateServiceType)rateServiceTypeX).RateServiceTypeTitle);
+                                string key = string.Format("{0}_{1}", rateServiceTypeX.UpToRateServiceLevelByIdRateServiceLevel.RateServiceLevelTitle, rateServiceTypeX.RateServiceTypeTitle);
 
-                                if (!dict.ContainsKey(((RateServiceType)rateServiceTypeX).IdRateServiceType))
+                                if (!dict.ContainsKey(rateServiceTypeX.IdRateServiceType))
                                 {
-                                    dict.Add(((RateServiceType)rateServiceTypeX).IdRateServiceType, key);
+                                    dict.Add(rateServiceTypeX.IdRateServiceType, key);
                                 }
                             }
                         }
@@ -97,11 +97,11 @@ namespace DortaNix.Common.DataAssistance
             {
                 if (rateServiceType.RateServiceTypeStatus != Enumerator.RateServiceTypeStatus.Cancelled.ToInt())
                 {
-                    string key = string.Format("{0}_{1}", ((RateServiceLevel)rateServiceType.UpToRateServiceLevelByIdRateServiceLevel).RateServiceLevelTitle, ((RateServiceType)rateServiceType).RateServiceTypeTitle);
+                    string key = string.Format("{0}_{1}", rateServiceType.UpToRateServiceLevelByIdRateServiceLevel.RateServiceLevelTitle, rateServiceType.RateServiceTypeTitle);
 
                     if (!dictionary.ContainsKey(key))
                     {
-                        dictionary.Add(key, ((RateServiceType)rateServiceType).IdRateServiceType);
+                        dictionary.Add(key, rateServiceType.IdRateServiceType);
                     }
                 }
             }
@@ -131,7 +131,7 @@ namespace DortaNix.Common.DataAssistance
                     }
 
                     //RateServiceOverrideValueChangesDto from OverrideValueChanges
-                    RateServiceOverrideValueChangesDto lol2 = ((RateServiceType)rateServiceType).RateServiceOverrideValueChanges.Deserialize<RateServiceOverrideValueChangesDto>();
+                    RateServiceOverrideValueChangesDto lol2 = rateServiceType.RateServiceOverrideValueChanges.Deserialize<RateServiceOverrideValueChangesDto>();
                     if (lol2 != null)
                     {
                         if (lol2.RateOverrideIdRateServiceType > 0)
@@ -148,7 +148,7 @@ namespace DortaNix.Common.DataAssistance
                                     //I need to update my RateOverrideIdRateServiceType with what I am linked to
                                     lol2.RateOverrideIdRateServiceType = dictionary[key];
                                     //and then as well it is from lol so I need to re-serialize it back up
-                                    ((RateServiceType)rateServiceType).RateServiceOverrideValueChanges = ((object)lol2).Serialize();
+                                    rateServiceType.RateServiceOverrideValueChanges = lol2.Serialize();
                                 }
                             }
                         }

@@ -1733,7 +1733,7 @@ namespace DortaNix.Common.DataAssistance
             {
                 if (reportDictionary[key].ParentReportTemplateType == reportType.ToString())
                 {
-                    ReportTemplateType templateType = ((string)key).ToEnum<ReportTemplateType>();
+                    ReportTemplateType templateType = key.ToEnum<ReportTemplateType>();
                     if (!results.Contains(templateType))
                     {
                         results.Add(templateType);
