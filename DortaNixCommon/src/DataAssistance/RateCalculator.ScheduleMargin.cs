@@ -42,14 +42,14 @@ namespace DortaNix.Common.DataAssistance
                         ConsignmentQuery consignmentQ = new ConsignmentQuery();
                         consignmentQ.Where(consignmentQ.IdConsignment.Equal(input.IdConsignment));
                         consignmentQ.Select(consignmentQ.ConsignCustomerIdClient);
-                        ConsignmentCollection csgmentColl = new ConsignmentCollection();
-                        csgmentColl.Load(consignmentQ);
+                        ConsignmentCollection consignmentColl = new ConsignmentCollection();
+                        consignmentColl.Load(consignmentQ);
 
-                        if (csgmentColl.Count > 0)
+                        if (consignmentColl.Count > 0)
                         {
-                            if ((csgmentColl[0].ConsignCustomerIdClient ?? 0) > 0)
+                            if ((consignmentColl[0].ConsignCustomerIdClient ?? 0) > 0)
                             {
-                                IdCustomer = csgmentColl[0].ConsignCustomerIdClient ?? 0;
+                                IdCustomer = consignmentColl[0].ConsignCustomerIdClient ?? 0;
                             }
                         }
                     }

@@ -433,15 +433,15 @@ namespace DortaNix.Common.DataAssistance
                 string lineKey = row.IdItemTypeOrg.ToString() + helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + row.Qty.ToString() + row.Description + row.Weight.ToString() + row.Length.ToString() + row.Width.ToString() + row.Height.ToString() + row.CubicQty.ToString();
 
                 countRows += 1;
-                decimal rateMun = 1;
-                decimal rawQtMuln = 1;
+                decimal rateMultiplier = 1;
+                decimal qtyMultiplier = 1;
                 if (adHocRateMultiLookup.ContainsKey(lineKey))
                 {
-                    rateMun = adHocRateMultiLookup[lineKey];
+                    rateMultiplier = adHocRateMultiLookup[lineKey];
                 }
                 if (adHocLookup.ContainsKey(lineKey))
                 {
-                    rawQtMuln = adHocLookup[lineKey];
+                    qtyMultiplier = adHocLookup[lineKey];
                 }
 
                 long forceIdServiceType = 0;
@@ -467,7 +467,7 @@ namespace DortaNix.Common.DataAssistance
 
                     itemSummaryData = new ItemTypeSummaryRowDto()
                     {
-                        Qty = row.Qty * rawQtMuln,
+                        Qty = row.Qty * qtyMultiplier,
                         Weight = row.Weight,
                     };
                 }
@@ -513,7 +513,7 @@ namespace DortaNix.Common.DataAssistance
                         if (rateServiceRoutesRS.Count > 0)
                         {
                             string lineKey3 = listRow.IdItemTypeOrg.ToString() + helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + listRow.Qty.ToString() + listRow.Description + listRow.Weight.ToString() + listRow.Length.ToString() + listRow.Width.ToString() + listRow.Height.ToString() + listRow.CubicQty.ToString();
-                            decimal wtMun = 0;
+                            decimal weightUsed = 0;
 
                             decimal maxRateCubicPerItem = 0;
                             decimal maxDefaultCubicPerItem = 0;
@@ -590,7 +590,7 @@ namespace DortaNix.Common.DataAssistance
                                 {
                                     if (cubicWeight > listRow.Weight)
                                     {
-                                        wtMun = cubicWeight;
+                                        weightUsed = cubicWeight;
                                         listRow.AddCubicMulti(helper.IdRateSchedule, serviceLevel.IdRateServiceLevel,
                                             maxRateCubicPerItem);
                                         if (!itemSummaryData.ForceCubicNote.Contains(maxRateCubicPerItem.TrimZeroWithMinMax(0,0)))
@@ -600,9 +600,9 @@ namespace DortaNix.Common.DataAssistance
                             }
 
                             decimal newWeight = listRow.Weight;
-                            if (wtMun > newWeight)
+                            if (weightUsed > newWeight)
                             {
-                                newWeight = wtMun;
+                                newWeight = weightUsed;
                             }
                             // The chosen weight is divided per item so it can be compared with the
                             // per-item minimum. Example: 300 kg over 4 items = 75 each.
@@ -613,16 +613,16 @@ namespace DortaNix.Common.DataAssistance
                                 newWeight = minRateMinQtyPerItem;
                                 // The minimum weight for the line is the per-item minimum times
                                 // the quantity. Cubic weight replaces it if larger.
-                                wtMun = newWeight * listRow.Qty;
-                                if (wtMun > listRow.Weight)
+                                weightUsed = newWeight * listRow.Qty;
+                                if (weightUsed > listRow.Weight)
                                 {
                                     if (helper.Rate != null)
                                     {
                                         if (helper.Rate.RateCalcCubicPerItemRow == true)
                                         {
-                                            if (cubicWeight > wtMun)
+                                            if (cubicWeight > weightUsed)
                                             {
-                                                wtMun = cubicWeight;
+                                                weightUsed = cubicWeight;
                                                 listRow.AddCubicMulti(helper.IdRateSchedule, serviceLevel.IdRateServiceLevel,
                                                     maxRateCubicPerItem);
                                                 if (!itemSummaryData.ForceCubicNote.Contains(maxRateCubicPerItem.TrimZeroWithMinMax(0, 0)))
@@ -636,9 +636,9 @@ namespace DortaNix.Common.DataAssistance
                                 }
                             }
 
-                            if (wtMun > 0)
+                            if (weightUsed > 0)
                             {
-                                listRow.AddWeightUsed(helper.IdRateSchedule, serviceLevel.IdRateServiceLevel, wtMun);
+                                listRow.AddWeightUsed(helper.IdRateSchedule, serviceLevel.IdRateServiceLevel, weightUsed);
                                 ItemTypeSummaryRowDto listRowSummary = listRow == row ? itemSummaryData : null;
                                 string listRowKey2 = helper.IdRateSchedule.ToString() + serviceLevel.IdRateServiceLevel.ToString() + listRow.Qty.ToString() + listRow.Description + listRow.Weight.ToString() + listRow.Length.ToString() + listRow.Width.ToString() + listRow.Height.ToString() + listRow.CubicQty.ToString();
                                 if (input.AdhocLookupForLong.ContainsKey(listRowKey2) && idServiceTypeItemSummaryData.ContainsKey(input.AdhocLookupForLong[listRowKey2]))
@@ -648,7 +648,7 @@ namespace DortaNix.Common.DataAssistance
                                 // Only the increase over dead weight is added, because the row's
                                 // summary already holds the row's dead weight.
                                 if (listRowSummary != null)
-                                    listRowSummary.Weight += wtMun - listRow.Weight;
+                                    listRowSummary.Weight += weightUsed - listRow.Weight;
                             }
                         }
                     }
@@ -667,7 +667,7 @@ namespace DortaNix.Common.DataAssistance
                 rateCalcLogicHelper.LengthSingleItemRow = row.Length;
                 rateCalcLogicHelper.WidthSingleItemRow = row.Width;
                 rateCalcLogicHelper.HeightSingleItemRow = row.Height;
-                rateCalcLogicHelper.QtySingleLineItemRow = row.Qty * rawQtMuln;
+                rateCalcLogicHelper.QtySingleLineItemRow = row.Qty * qtyMultiplier;
                 rateCalcLogicHelper.WeightSingleLineItemRow = row.Weight;
 
                 rateCalcLogicHelper.CubicQtySingleLineItemRow = row.CubicQty;
@@ -886,7 +886,7 @@ namespace DortaNix.Common.DataAssistance
 
                     bool isProgressive = serviceRoute.RateServicePriceProgressive ?? false;
 
-                    decimal progressiveQtyValue = row.Qty * rawQtMuln;
+                    decimal progressiveQtyValue = row.Qty * qtyMultiplier;
                     decimal progressiveVolumeValue = row.Length * row.Width * row.Height * row.CubicQty;
                     decimal progressiveTimeValue = input.TimeTravelled;
                     decimal progressiveDistanceValue = input.DistanceTravelled;
@@ -1047,7 +1047,7 @@ namespace DortaNix.Common.DataAssistance
 
                                 // A flat rate is added once per band row and scaled by the
                                 // override rate multiplier.
-                                rsdr.AddValue(1, rate * rateMun, rateType);
+                                rsdr.AddValue(1, rate * rateMultiplier, rateType);
                                 break;
                             case RateServicePriceType.QtyRate:
                                 // A cubic conversion of -1 marks a price that is charged on volume
@@ -1070,9 +1070,9 @@ namespace DortaNix.Common.DataAssistance
 
                                     decimal newrate = rate;
                                     if ((row.Qty != 0) && (wbProRata > 0) &&
-                                        wbProRata < row.Weight / (row.Qty * rawQtMuln))
+                                        wbProRata < row.Weight / (row.Qty * qtyMultiplier))
                                     {
-                                        decimal wbPrice = row.Weight / (row.Qty * rawQtMuln) / wbProRata * rate;
+                                        decimal wbPrice = row.Weight / (row.Qty * qtyMultiplier) / wbProRata * rate;
                                         if (wbPrice > newrate)
                                             newrate = wbPrice;
                                     }
@@ -1098,7 +1098,7 @@ namespace DortaNix.Common.DataAssistance
                                         {
                                             if (itemSummaryData.Cubic < serviceRouteRow.RateServicePriceRowRangeTo.GetValueOrDefault(0))
                                             {
-                                                rsdr.AddValue(progressiveVolumeValue1, rate * rateMun, rateType);
+                                                rsdr.AddValue(progressiveVolumeValue1, rate * rateMultiplier, rateType);
                                                 itemSummaryData.ProgressiveCubicLeft -= progressiveVolumeValue1;
                                             }
                                         }
@@ -1124,7 +1124,7 @@ namespace DortaNix.Common.DataAssistance
 
                                                 if (measureValue > 0)
                                                 {
-                                                    rsdr.AddValue(measureValue, rate * rateMun, rateType);
+                                                    rsdr.AddValue(measureValue, rate * rateMultiplier, rateType);
                                                     progressiveVolumeValue = progressiveVolumeValue - measureValue;
                                                     itemSummaryData.ProgressiveCubicLeft -= measureValue;
                                                 }
@@ -1144,7 +1144,7 @@ namespace DortaNix.Common.DataAssistance
                                     // The quantity that can be billed is limited to what the
                                     // ignore-quantity window left. The reduction also comes off
                                     // the progressive total for the row.
-                                    decimal itemRowWeight = row.Qty * rawQtMuln;
+                                    decimal itemRowWeight = row.Qty * qtyMultiplier;
                                     if (progressiveQtyRemainingValue < itemRowWeight)
                                     {
                                         progressiveQtyValue -= (itemRowWeight - progressiveQtyRemainingValue);
@@ -1156,9 +1156,9 @@ namespace DortaNix.Common.DataAssistance
                                     // item, height or footprint goes past its threshold, and the
                                     // highest of these wins. Example: 30 kg items with a 10 kg
                                     // pro-rata at rate 5 give 30/10*5 = 15 per item.
-                                    if ((row.Qty != 0) && (wbProRata>0) && wbProRata < row.Weight / (row.Qty * rawQtMuln))
+                                    if ((row.Qty != 0) && (wbProRata>0) && wbProRata < row.Weight / (row.Qty * qtyMultiplier))
                                     {
-                                    decimal wbPrice = (row.Weight / (row.Qty * rawQtMuln)) / wbProRata * rate;
+                                    decimal wbPrice = (row.Weight / (row.Qty * qtyMultiplier)) / wbProRata * rate;
                                         if (wbPrice > newrate)
                                             newrate = wbPrice;
                                     }
@@ -1184,7 +1184,7 @@ namespace DortaNix.Common.DataAssistance
                                         {
                                             if (itemSummaryData.Qty < serviceRouteRow.RateServicePriceRowRangeTo.GetValueOrDefault(0))
                                             {
-                                                rsdr.AddValue(itemRowWeight, rate * rateMun, rateType);
+                                                rsdr.AddValue(itemRowWeight, rate * rateMultiplier, rateType);
                                                 break;
                                             }
                                         }
@@ -1217,7 +1217,7 @@ namespace DortaNix.Common.DataAssistance
                                                 }
                                                 if (measureValue > 0)
                                                 {
-                                                    rsdr.AddValue(measureValue, rate * rateMun, rateType);
+                                                    rsdr.AddValue(measureValue, rate * rateMultiplier, rateType);
                                                     progressiveQtyValue -= measureValue;
                                                     itemSummaryData.ProgressiveQtyLeft -= measureValue;
                                                 }
@@ -1308,11 +1308,11 @@ namespace DortaNix.Common.DataAssistance
                                                     // distance.
                                                     if (serviceRoute.RateServicePriceMinMaxPerItem == true)
                                                     {
-                                                        rsdr.AddValue(1, rate * rateMun,rateType);
+                                                        rsdr.AddValue(1, rate * rateMultiplier,rateType);
                                                         itemSummaryData.ProgressiveDistanceLeft = 0;
                                                         break;
                                                     }
-                                                    rsdr.AddValue(itemSummaryData.ProgressiveDistanceLeft, rate*rateMun,rateType);
+                                                    rsdr.AddValue(itemSummaryData.ProgressiveDistanceLeft, rate*rateMultiplier,rateType);
                                                     itemSummaryData.ProgressiveDistanceLeft = 0;
                                                     break;
                                                 }
@@ -1345,7 +1345,7 @@ namespace DortaNix.Common.DataAssistance
                                                 }
                                                 if (measureValue > 0)
                                                 {
-                                                    rsdr.AddValue(measureValue, rate * rateMun, rateType);
+                                                    rsdr.AddValue(measureValue, rate * rateMultiplier, rateType);
                                                     progressiveDistanceValue = progressiveDistanceValue - measureValue;
                                                     itemSummaryData.ProgressiveDistanceLeft -= measureValue;
                                                 }
@@ -1435,11 +1435,11 @@ namespace DortaNix.Common.DataAssistance
                                                 {
                                                     if (serviceRoute.RateServicePriceMinMaxPerItem == true)
                                                     {
-                                                        rsdr.AddValue(1, payhourvalue * rateMun, rateType);
+                                                        rsdr.AddValue(1, payhourvalue * rateMultiplier, rateType);
                                                         itemSummaryData.ProgressiveTimeLeft = 0;
                                                         break;
                                                     }
-                                                    rsdr.AddValue(itemSummaryData.ProgressiveTimeLeft, payhourvalue * rateMun, rateType);
+                                                    rsdr.AddValue(itemSummaryData.ProgressiveTimeLeft, payhourvalue * rateMultiplier, rateType);
                                                     itemSummaryData.ProgressiveTimeLeft = 0;
                                                     break;
                                                 }
@@ -1465,7 +1465,7 @@ namespace DortaNix.Common.DataAssistance
                                                 }
                                                 if (measureValue > 0)
                                                 {
-                                                    rsdr.AddValue(measureValue, payhourvalue * rateMun, rateType);
+                                                    rsdr.AddValue(measureValue, payhourvalue * rateMultiplier, rateType);
                                                     progressiveTimeValue = progressiveTimeValue - measureValue;
                                                     itemSummaryData.ProgressiveTimeLeft -= measureValue;
                                                 }
@@ -1639,7 +1639,7 @@ namespace DortaNix.Common.DataAssistance
                                         }
                                         rsdr.AddValue(
                                             adjustedWeightCharge,
-                                            newRate*rateMun,
+                                            newRate*rateMultiplier,
                                             kiloAltered, rateType, itemSummaryData.ForceCubicNote);
                                     }
                                 }

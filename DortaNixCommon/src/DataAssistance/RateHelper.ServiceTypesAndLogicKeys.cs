@@ -62,14 +62,14 @@ namespace DortaNix.Common.DataAssistance
                     }
 
                     //RateServiceOverrideValueChangesDto from OverrideValueChanges
-                    RateServiceOverrideValueChangesDto lol1 = rateServiceType.RateServiceOverrideValueChanges.Deserialize<RateServiceOverrideValueChangesDto>();
-                    if (lol1 != null)
+                    RateServiceOverrideValueChangesDto overrideValueChanges = rateServiceType.RateServiceOverrideValueChanges.Deserialize<RateServiceOverrideValueChangesDto>();
+                    if (overrideValueChanges != null)
                     {
-                        if (lol1.RateOverrideIdRateServiceType > 0)
+                        if (overrideValueChanges.RateOverrideIdRateServiceType > 0)
                         {
-                            if (lookup.ContainsKey(lol1.RateOverrideIdRateServiceType))
+                            if (lookup.ContainsKey(overrideValueChanges.RateOverrideIdRateServiceType))
                             {
-                                RateServiceType rateServiceTypeX = lookup[lol1.RateOverrideIdRateServiceType];
+                                RateServiceType rateServiceTypeX = lookup[overrideValueChanges.RateOverrideIdRateServiceType];
                                 string key = string.Format("{0}_{1}", rateServiceTypeX.UpToRateServiceLevelByIdRateServiceLevel.RateServiceLevelTitle, rateServiceTypeX.RateServiceTypeTitle);
 
                                 if (!dict.ContainsKey(rateServiceTypeX.IdRateServiceType))
@@ -131,14 +131,14 @@ namespace DortaNix.Common.DataAssistance
                     }
 
                     //RateServiceOverrideValueChangesDto from OverrideValueChanges
-                    RateServiceOverrideValueChangesDto lol2 = rateServiceType.RateServiceOverrideValueChanges.Deserialize<RateServiceOverrideValueChangesDto>();
-                    if (lol2 != null)
+                    RateServiceOverrideValueChangesDto overrideValueChanges = rateServiceType.RateServiceOverrideValueChanges.Deserialize<RateServiceOverrideValueChangesDto>();
+                    if (overrideValueChanges != null)
                     {
-                        if (lol2.RateOverrideIdRateServiceType > 0)
+                        if (overrideValueChanges.RateOverrideIdRateServiceType > 0)
                         {
-                            if (dict.ContainsKey(lol2.RateOverrideIdRateServiceType))
+                            if (dict.ContainsKey(overrideValueChanges.RateOverrideIdRateServiceType))
                             {
-                                string key = dict[lol2.RateOverrideIdRateServiceType];
+                                string key = dict[overrideValueChanges.RateOverrideIdRateServiceType];
 
                                 // The deserialized DTO is a separate object, so changing it alone
                                 // changes nothing on the entity. It must be serialized back into
@@ -146,9 +146,9 @@ namespace DortaNix.Common.DataAssistance
                                 if (dictionary.ContainsKey(key))
                                 {
                                     //I need to update my RateOverrideIdRateServiceType with what I am linked to
-                                    lol2.RateOverrideIdRateServiceType = dictionary[key];
+                                    overrideValueChanges.RateOverrideIdRateServiceType = dictionary[key];
                                     //and then as well it is from lol so I need to re-serialize it back up
-                                    rateServiceType.RateServiceOverrideValueChanges = lol2.Serialize();
+                                    rateServiceType.RateServiceOverrideValueChanges = overrideValueChanges.Serialize();
                                 }
                             }
                         }

@@ -405,20 +405,20 @@ namespace DortaNix.Common.DataAssistance
 
                     // The business-day count for the period is worked out per client, using that
                     // client's public holidays, and passed to the template as "bizDayCount".
-                    int bizDaysFglvbz = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To.AddDays(1), idClient);
+                    int bizDaysCompletedLoadVolumesByZone = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To.AddDays(1), idClient);
 
-                    Dictionary<string, object> parametersToRenderFglvbz = new Dictionary<string, object>();
-                    parametersToRenderFglvbz.Add("fromDate", reportPeriod.From);
-                    parametersToRenderFglvbz.Add("toDate", reportPeriod.To);
+                    Dictionary<string, object> parametersToRenderCompletedLoadVolumesByZone = new Dictionary<string, object>();
+                    parametersToRenderCompletedLoadVolumesByZone.Add("fromDate", reportPeriod.From);
+                    parametersToRenderCompletedLoadVolumesByZone.Add("toDate", reportPeriod.To);
 
-                    parametersToRenderFglvbz.Add("limitedToCustomersArray", ConvertToIdClient(idClient, parameters.CustomerIncludeList));
-                    parametersToRenderFglvbz.Add("excludeCustomersArray", ConvertToIdClient(idClient, parameters.CustomerExcludeList));
-                    parametersToRenderFglvbz.Add("limitedToZoneArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
-                    parametersToRenderFglvbz.Add("excludeZoneArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
-                    parametersToRenderFglvbz.Add("masterZoneName", parameters.MasterZoneListToUse);
-                    parametersToRenderFglvbz.Add("bizDayCount", bizDaysFglvbz);
+                    parametersToRenderCompletedLoadVolumesByZone.Add("limitedToCustomersArray", ConvertToIdClient(idClient, parameters.CustomerIncludeList));
+                    parametersToRenderCompletedLoadVolumesByZone.Add("excludeCustomersArray", ConvertToIdClient(idClient, parameters.CustomerExcludeList));
+                    parametersToRenderCompletedLoadVolumesByZone.Add("limitedToZoneArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
+                    parametersToRenderCompletedLoadVolumesByZone.Add("excludeZoneArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
+                    parametersToRenderCompletedLoadVolumesByZone.Add("masterZoneName", parameters.MasterZoneListToUse);
+                    parametersToRenderCompletedLoadVolumesByZone.Add("bizDayCount", bizDaysCompletedLoadVolumesByZone);
 
-                    reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderFglvbz, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
+                    reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderCompletedLoadVolumesByZone, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
                     renderedFile = reportTemplateResult.ReportTemplateDto.Export(pdfFormat, returnDto.FullPath);
                     break;
 
@@ -426,19 +426,19 @@ namespace DortaNix.Common.DataAssistance
                     if (!fromDateOverride.HasValue || !toDateOverride.HasValue)
                         reportPeriod = GetDateRange(parameters.DateRange.ToEnum<ReportFixedTemplateDataRange>(), idClient);
 
-                    int bizDaysFglvbs = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To.AddDays(1), idClient);
+                    int bizDaysCompletedLoadVolumesBySuburb = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To.AddDays(1), idClient);
 
-                    Dictionary<string, object> parametersToRenderFglvbs = new Dictionary<string, object>();
-                    parametersToRenderFglvbs.Add("fromDate", reportPeriod.From);
-                    parametersToRenderFglvbs.Add("toDate", reportPeriod.To);
-                    parametersToRenderFglvbs.Add("limitedToCustomersArray", ConvertToIdClient(idClient, parameters.CustomerIncludeList));
-                    parametersToRenderFglvbs.Add("excludeCustomersArray", ConvertToIdClient(idClient, parameters.CustomerExcludeList));
-                    parametersToRenderFglvbs.Add("limitedToZoneArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
-                    parametersToRenderFglvbs.Add("excludeZoneArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
-                    parametersToRenderFglvbs.Add("masterZoneName", parameters.MasterZoneListToUse);
-                    parametersToRenderFglvbs.Add("bizDayCount", bizDaysFglvbs);
+                    Dictionary<string, object> parametersToRenderCompletedLoadVolumesBySuburb = new Dictionary<string, object>();
+                    parametersToRenderCompletedLoadVolumesBySuburb.Add("fromDate", reportPeriod.From);
+                    parametersToRenderCompletedLoadVolumesBySuburb.Add("toDate", reportPeriod.To);
+                    parametersToRenderCompletedLoadVolumesBySuburb.Add("limitedToCustomersArray", ConvertToIdClient(idClient, parameters.CustomerIncludeList));
+                    parametersToRenderCompletedLoadVolumesBySuburb.Add("excludeCustomersArray", ConvertToIdClient(idClient, parameters.CustomerExcludeList));
+                    parametersToRenderCompletedLoadVolumesBySuburb.Add("limitedToZoneArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
+                    parametersToRenderCompletedLoadVolumesBySuburb.Add("excludeZoneArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
+                    parametersToRenderCompletedLoadVolumesBySuburb.Add("masterZoneName", parameters.MasterZoneListToUse);
+                    parametersToRenderCompletedLoadVolumesBySuburb.Add("bizDayCount", bizDaysCompletedLoadVolumesBySuburb);
 
-                    reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderFglvbs, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
+                    reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderCompletedLoadVolumesBySuburb, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
                     renderedFile = reportTemplateResult.ReportTemplateDto.Export(pdfFormat, returnDto.FullPath);
                     break;
 
@@ -446,23 +446,23 @@ namespace DortaNix.Common.DataAssistance
                     if (!fromDateOverride.HasValue || !toDateOverride.HasValue)
                         reportPeriod = GetDateRange(parameters.DateRange.ToEnum<ReportFixedTemplateDataRange>(), idClient);
 
-                    int bizDaysFglvbd = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To.AddDays(1), idClient);
+                    int bizDaysCompletedLoadVolumesByDriver = PublicHolidayHelper.BusinessDaysInPeriod(reportPeriod.From, reportPeriod.To.AddDays(1), idClient);
 
-                    Dictionary<string, object> parametersToRenderFglvbd = new Dictionary<string, object>();
-                    parametersToRenderFglvbd.Add("fromDate", reportPeriod.From);
-                    parametersToRenderFglvbd.Add("toDate", reportPeriod.To);
+                    Dictionary<string, object> parametersToRenderCompletedLoadVolumesByDriver = new Dictionary<string, object>();
+                    parametersToRenderCompletedLoadVolumesByDriver.Add("fromDate", reportPeriod.From);
+                    parametersToRenderCompletedLoadVolumesByDriver.Add("toDate", reportPeriod.To);
 
-                    parametersToRenderFglvbd.Add("limitedToCustomersArray", ConvertToIdClient(idClient, parameters.CustomerIncludeList));
-                    parametersToRenderFglvbd.Add("excludeCustomersArray", ConvertToIdClient(idClient, parameters.CustomerExcludeList));
-                    parametersToRenderFglvbd.Add("limitedToZoneArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
-                    parametersToRenderFglvbd.Add("excludeZoneArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
-                    parametersToRenderFglvbd.Add("masterZoneName", parameters.MasterZoneListToUse);
-                    parametersToRenderFglvbd.Add("bizDayCount", bizDaysFglvbd);
+                    parametersToRenderCompletedLoadVolumesByDriver.Add("limitedToCustomersArray", ConvertToIdClient(idClient, parameters.CustomerIncludeList));
+                    parametersToRenderCompletedLoadVolumesByDriver.Add("excludeCustomersArray", ConvertToIdClient(idClient, parameters.CustomerExcludeList));
+                    parametersToRenderCompletedLoadVolumesByDriver.Add("limitedToZoneArray", ConvertToIdZone(idClient, parameters.ZoneIncludeList));
+                    parametersToRenderCompletedLoadVolumesByDriver.Add("excludeZoneArray", ConvertToIdZone(idClient, parameters.ZoneExcludeList));
+                    parametersToRenderCompletedLoadVolumesByDriver.Add("masterZoneName", parameters.MasterZoneListToUse);
+                    parametersToRenderCompletedLoadVolumesByDriver.Add("bizDayCount", bizDaysCompletedLoadVolumesByDriver);
 
-                    parametersToRenderFglvbd.Add("limitedToDriversArray", ConvertToIdZone(idClient, parameters.UserIncludeList));
-                    parametersToRenderFglvbd.Add("excludeDriversArray", ConvertToIdZone(idClient, parameters.UserExcludeList));
+                    parametersToRenderCompletedLoadVolumesByDriver.Add("limitedToDriversArray", ConvertToIdZone(idClient, parameters.UserIncludeList));
+                    parametersToRenderCompletedLoadVolumesByDriver.Add("excludeDriversArray", ConvertToIdZone(idClient, parameters.UserExcludeList));
 
-                    reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderFglvbd, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
+                    reportTemplateResult.ReportTemplateDto.RenderReport(idClient, parametersToRenderCompletedLoadVolumesByDriver, reportTemplateResult.ReportTemplateDto.ReportTemplateFullPath);
                     renderedFile = reportTemplateResult.ReportTemplateDto.Export(pdfFormat, returnDto.FullPath);
                     break;
 

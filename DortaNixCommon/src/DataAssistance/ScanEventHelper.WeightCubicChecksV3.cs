@@ -25,17 +25,17 @@ namespace DortaNix.Common.DataAssistance
             /// </summary>
             private void CheckForWeightCubicChecksV3()
             {
-                int sd = 1;
-                decimal v = new decimal();
-                int ww = 0;
+                int splitRowQty = 1;
+                decimal totalCubic = new decimal();
+                int totalWeight = 0;
                 foreach (string si in lookupCubic.Keys)
                 {
-                    v += lookupCubic[si].cubic;
+                    totalCubic += lookupCubic[si].cubic;
                 }
 
                 foreach (string si in lookupWeight.Keys)
                 {
-                    ww += lookupWeight[si].weight;
+                    totalWeight += lookupWeight[si].weight;
                 }
 
                 // For clients set to re-weigh by customer only, the charge fields are raised and
@@ -382,19 +382,19 @@ namespace DortaNix.Common.DataAssistance
                                                     // field carries over.
                                                     ConsignmentRowSummary newRow = thisRowSummary.UpToConsignmentByIdConsignment.ConsignmentRowSummaryCollectionByIdConsignment.AddNew();
                                                     thisRowSummary.Clone(newRow);
-                                                    // sd is 1 throughout, so QuantityDecimal and
+                                                    // splitRowQty is 1 throughout, so QuantityDecimal and
                                                     // Quantity agree on the new row.
-                                                    newRow.QuantityDecimal = sd;
+                                                    newRow.QuantityDecimal = splitRowQty;
                                                     newRow.Quantity = 1;
                                                     if (changeCubic)
                                                     {
                                                         newRow.ConsignmentRowChargeLength = check.scanEvent.ScanEventWeightCheckLength.GetValueOrDefault(0);
                                                         newRow.ConsignmentRowChargeWidth = check.scanEvent.ScanEventWeightCheckWidth.GetValueOrDefault(0);
                                                         newRow.ConsignmentRowChargeHeight = check.scanEvent.ScanEventWeightCheckHeight.GetValueOrDefault(0);
-                                                        newRow.ConsignmentRowChargeCubicQty = sd;
+                                                        newRow.ConsignmentRowChargeCubicQty = splitRowQty;
                                                         newRow.ConsignmentRowChargeCubic = newRow.ConsignmentRowChargeLength * newRow.ConsignmentRowChargeWidth * newRow.ConsignmentRowChargeHeight * newRow.ConsignmentRowChargeCubicQty;
                                                     }
-                                                    newRow.CubicQty = sd;
+                                                    newRow.CubicQty = splitRowQty;
                                                     // IdConsignment is set explicitly on the new row so
                                                     // that it belongs to the same consignment as the
                                                     // source row.
@@ -468,14 +468,14 @@ namespace DortaNix.Common.DataAssistance
 
                                                     ConsignmentRowSummary newRow = thisRowSummary.UpToConsignmentByIdConsignment.ConsignmentRowSummaryCollectionByIdConsignment.AddNew();
                                                     thisRowSummary.Clone(newRow);
-                                                    newRow.QuantityDecimal = sd;
+                                                    newRow.QuantityDecimal = splitRowQty;
                                                     newRow.Quantity = 1;
                                                     // The new row takes the measured dimensions as its
                                                     // declared size. Cubic is dimensions times 1.
                                                     newRow.Length = check.scanEvent.ScanEventWeightCheckLength.GetValueOrDefault(0);
                                                     newRow.Width = check.scanEvent.ScanEventWeightCheckWidth.GetValueOrDefault(0);
                                                     newRow.Height = check.scanEvent.ScanEventWeightCheckHeight.GetValueOrDefault(0);
-                                                    newRow.CubicQty = sd;
+                                                    newRow.CubicQty = splitRowQty;
                                                     newRow.Cubic = newRow.Length.GetValueOrDefault(0) * newRow.Width.GetValueOrDefault(0) * newRow.Height.GetValueOrDefault(0) * newRow.CubicQty;
                                                     newRow.IdConsignment = consignmentRowSummary.IdConsignment;
                                                     // The per-item share is again taken after the

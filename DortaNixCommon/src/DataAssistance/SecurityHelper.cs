@@ -402,7 +402,7 @@ namespace DortaNix.Common.DataAssistance
                         }
                        
 
-                        var clientsitrator = new SecurityValueCollection();
+                        var securityValues = new SecurityValueCollection();
                         var securityValueQuery = new SecurityValueQuery();
                         securityValueQuery.ReadOnlyForceDb();
                         securityValueQuery.Where(securityValueQuery.IdSecurityControl.In(controlsGroupsToCheck.ToArray())
@@ -411,9 +411,9 @@ namespace DortaNix.Common.DataAssistance
                                 , securityValueQuery.IdSecurityRole.In(idSecurityRoleList.ToArray()))
                             , securityValueQuery.SecurityValueEnabled == true);
 
-                        clientsitrator.Load(securityValueQuery);
+                        securityValues.Load(securityValueQuery);
                         var controlsGroupsRetrieved = new List<long>();
-                        foreach (var securityValuex in clientsitrator)
+                        foreach (var securityValuex in securityValues)
                         {
                             if (securityValueByIdList.ContainsKey(securityValuex.IdSecurityControl.GetValueOrDefault(0)) == false)
                             {
