@@ -738,7 +738,7 @@ namespace DortaNix.Common.DataAssistance
       q3.Select(q3.IdUserClient).
                Where(q3.IdCustomerClientMap.In(q4.Select(q4.IdCustomerClientMap).Where(q4.IdClient == idClient)));
 
-      q.Where(q.IdClient == idClient, q.Status == 1, q.IdUserClient.NotIn(q2), q.IdUserClient.NotIn(q3));
+      q.Where(q.IdClient == idClient, q.Status == UserClientStatus.Active.ToInt(), q.IdUserClient.NotIn(q2), q.IdUserClient.NotIn(q3));
       q.Select(q.IdUser);
 
       var q6 = new UserQuery("q6");
@@ -1122,7 +1122,7 @@ namespace DortaNix.Common.DataAssistance
 
       // Only the customer list q3 is excluded here, so agent logins are part of this user list. q2
       // is built but not applied.
-      q.Where(q.IdClient == idClient, q.Status == 1, q.IdUserClient.NotIn(q3));
+      q.Where(q.IdClient == idClient, q.Status == UserClientStatus.Active.ToInt(), q.IdUserClient.NotIn(q3));
       q.ReadOnlyForceDb();
 
       var cacheKey = string.Format("{0}", idClient);
@@ -1264,7 +1264,7 @@ namespace DortaNix.Common.DataAssistance
         var r1 = new CustomerClientMapQuery("q2");
         // Customer maps with status 3 are ignored. If no other map is found the method returns
         // false before creating any mapping.
-        r1.Where(r1.CustomerIdClient == dto.CustomerIdClient, r1.IdClient == dto.IdClient, r1.Status != 3);
+        r1.Where(r1.CustomerIdClient == dto.CustomerIdClient, r1.IdClient == dto.IdClient, r1.Status != CustomerClientMapStatus.Cancelled.ToInt());
         var r2 = new CustomerClientMapCollection();
         r2.Load(r1);
         if (r2.Count <= 0)
@@ -1333,7 +1333,7 @@ namespace DortaNix.Common.DataAssistance
     public static bool AddUserAgentClientMapping(AddUserClientMappingDto dto)
     {
       var r1 = new AgentClientMapQuery("q2");
-      r1.Where(r1.AgentIdClient == dto.AgentIdClient, r1.IdClient == dto.IdClient, r1.Status != 3);
+      r1.Where(r1.AgentIdClient == dto.AgentIdClient, r1.IdClient == dto.IdClient, r1.Status != AgentClientMapStatus.Cancelled.ToInt());
       var r2 = new AgentClientMapCollection();
       r2.Load(r1);
       if (r2.Count <= 0)
@@ -1684,7 +1684,7 @@ namespace DortaNix.Common.DataAssistance
         var j1 = new UserClientQuery("q33");
         // A null mobile flag counts as mobile enabled, and the same applies in the driver list
         // queries below.
-        j1.Where(j1.IdClient == idClient, j1.Status == 1, j1.Or(j1.UserClientMobileEnabled.IsNull(), j1.UserClientMobileEnabled == true));
+        j1.Where(j1.IdClient == idClient, j1.Status == UserClientStatus.Active.ToInt(), j1.Or(j1.UserClientMobileEnabled.IsNull(), j1.UserClientMobileEnabled == true));
         j1.Select(j1.IdUser);
 
         var uq = new UserQuery("q3");
@@ -1717,7 +1717,7 @@ namespace DortaNix.Common.DataAssistance
       x.Select(x.IdUserClient);
 
       var c = new UserClientQuery("q");
-      c.Where(c.IdClient == idClient, c.Status == 1);
+      c.Where(c.IdClient == idClient, c.Status == UserClientStatus.Active.ToInt());
       c.Where(c.Or(c.UserClientMobileEnabled.IsNull(), c.UserClientMobileEnabled == true));
       c.Where(c.IdUserClient.NotIn(x));
       c.Select(c.IdUser);
@@ -1840,7 +1840,7 @@ namespace DortaNix.Common.DataAssistance
         x.Select(x.IdUserClient);
 
         var q = new UserClientQuery("q");
-        q.Where(q.IdClient == idClient, q.Status == 1);
+        q.Where(q.IdClient == idClient, q.Status == UserClientStatus.Active.ToInt());
         if (driversOnly)
         {
           q.Where(q.Or(q.UserClientMobileEnabled.IsNull(), q.UserClientMobileEnabled == true));
