@@ -492,10 +492,10 @@ namespace DortaNix.Common.DataAssistance.Report
                     }
                     else
                     {
-                        long pk = GenerateReport1(DortaNix.Common.Enumerator.ScanTypes.OnDelivery, from, to, idClient);
+                        long tempTableGroupId = GenerateReport1(DortaNix.Common.Enumerator.ScanTypes.OnDelivery, from, to, idClient);
 
                         result += string.Format(@"(q1.{0} in (Select TempTableFkId From TempTable as tt where tt.TempTableIdUser = {2} and tt.TempTableGroup = {1}))",
-                                                             "IdConsignment", pk, idClient);
+                                                             "IdConsignment", tempTableGroupId, idClient);
                     }
 
                     break;
@@ -513,10 +513,10 @@ namespace DortaNix.Common.DataAssistance.Report
                     }
                     else
                     {
-                        long pk = GenerateReport1(DortaNix.Common.Enumerator.ScanTypes.AtLocation, from, to, idClient);
+                        long tempTableGroupId = GenerateReport1(DortaNix.Common.Enumerator.ScanTypes.AtLocation, from, to, idClient);
 
                         result += string.Format(@"(q1.{0} in (Select TempTableFkId From TempTable as tt where tt.TempTableIdUser = {2} and tt.TempTableGroup = {1}))",
-                                                             "IdConsignment", pk, idClient);
+                                                             "IdConsignment", tempTableGroupId, idClient);
                     }
 
                     break;
@@ -647,14 +647,14 @@ namespace DortaNix.Common.DataAssistance.Report
             TempTableWorkDto tempTableWorkDto = new TempTableWorkDto();
 
 
-            ConsignmentPodQuery qryCarTemp = new ConsignmentPodQuery();
-            qryCarTemp.Where(qryCarTemp.IdClient == idClient,
-                             qryCarTemp.ConsignmentPodDate >= from,
-                             qryCarTemp.ConsignmentPodDate <= to,
-                             qryCarTemp.Or(qryCarTemp.ConsignmentPodPickupRelated.IsNull(), qryCarTemp.ConsignmentPodPickupRelated == false)
+            ConsignmentPodQuery podQuery = new ConsignmentPodQuery();
+            podQuery.Where(podQuery.IdClient == idClient,
+                             podQuery.ConsignmentPodDate >= from,
+                             podQuery.ConsignmentPodDate <= to,
+                             podQuery.Or(podQuery.ConsignmentPodPickupRelated.IsNull(), podQuery.ConsignmentPodPickupRelated == false)
                              ); ;
 
-            qryCarTemp.Select(qryCarTemp.IdConsignment);
+            podQuery.Select(podQuery.IdConsignment);
 
             ScanEventQuery qrySeSrcConnotes = new ScanEventQuery();
             qrySeSrcConnotes.Where(qrySeSrcConnotes.IdClient == idClient,
@@ -665,15 +665,15 @@ namespace DortaNix.Common.DataAssistance.Report
             qrySeSrcConnotes.Select(qrySeSrcConnotes.IdConsignment);
 
 
-            ConsignmentPodCollection con1 = new ConsignmentPodCollection();
-            ScanEventCollection con2 = new ScanEventCollection();
+            ConsignmentPodCollection podColl = new ConsignmentPodCollection();
+            ScanEventCollection scanEventColl = new ScanEventCollection();
 
-            con1.Load(qryCarTemp);
-            con2.Load(qrySeSrcConnotes);
+            podColl.Load(podQuery);
+            scanEventColl.Load(qrySeSrcConnotes);
 
             List<long> result = new List<long>();
 
-            foreach (ConsignmentPod conConsignPod in con1)
+            foreach (ConsignmentPod conConsignPod in podColl)
             {
                 if (!result.Contains(conConsignPod.IdConsignment.GetValueOrDefault(0)))
                 {
@@ -681,7 +681,7 @@ namespace DortaNix.Common.DataAssistance.Report
                 }
             }
 
-            foreach (ScanEvent conScanEvent in con2)
+            foreach (ScanEvent conScanEvent in scanEventColl)
             {
                 if (result.Contains(conScanEvent.IdConsignment.GetValueOrDefault(0)))
                 {
@@ -694,11 +694,11 @@ namespace DortaNix.Common.DataAssistance.Report
 
             long sessionID = DateTime.UtcNow.Ticks;
 
-            foreach (long conorTemp in result)
+            foreach (long idConsignment in result)
             {
                 TempTable tempTable = conTempTables.AddNew();
                 tempTable.TempTableGroup = sessionID;
-                tempTable.TempTableFkId = conorTemp;
+                tempTable.TempTableFkId = idConsignment;
                 tempTable.TempTableIdUser = idClient;
                 tempTable.TempTableCreatedDate = DateTime.UtcNow;
             }
