@@ -220,8 +220,8 @@ namespace DortaNix.Common.DataAssistance
               // is ignored.
               try
               {
-                var someText = currentRow.DataRow[columnKey].ValueStr;
-                var status = someText.ToEnum<ConsignmentStatus>();
+                var statusText = currentRow.DataRow[columnKey].ValueStr;
+                var status = statusText.ToEnum<ConsignmentStatus>();
                 currentRow.DataRow[columnKey].Value = status.ToDisplayName();
               }
               catch { }

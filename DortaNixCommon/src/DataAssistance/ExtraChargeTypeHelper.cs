@@ -719,25 +719,25 @@ namespace DortaNix.Common.DataAssistance
                 if (ec.ExtraChargeAutoAddToCustomerOnly.GetValueOrDefault(false) && priceType != PriceType.ConsignmentServiceCustomer)
                     continue;
 
-                string aol = ec.ExtraChargeAutoAddLogic.ToLower();
+                string autoAddLogicLower = ec.ExtraChargeAutoAddLogic.ToLower();
 
-                if (aol.Contains(LogicRuleFields.ExtraChargeTypeRules.PreviousScanAny.ToString().ToLower()))
+                if (autoAddLogicLower.Contains(LogicRuleFields.ExtraChargeTypeRules.PreviousScanAny.ToString().ToLower()))
                 {
                     listOfComplexLooksupRequired.Add(LogicRuleFields.ExtraChargeTypeRules.PreviousScanAny);
                 }
-                if (aol.Contains(LogicRuleFields.ExtraChargeTypeRules.PreviousScanScanTagAny.ToString().ToLower()))
+                if (autoAddLogicLower.Contains(LogicRuleFields.ExtraChargeTypeRules.PreviousScanScanTagAny.ToString().ToLower()))
                 {
                     listOfComplexLooksupRequired.Add(LogicRuleFields.ExtraChargeTypeRules.PreviousScanScanTagAny);
                 }
-                if (aol.Contains(LogicRuleFields.ExtraChargeTypeRules.PreviousStatusAny.ToString().ToLower()))
+                if (autoAddLogicLower.Contains(LogicRuleFields.ExtraChargeTypeRules.PreviousStatusAny.ToString().ToLower()))
                 {
                     listOfComplexLooksupRequired.Add(LogicRuleFields.ExtraChargeTypeRules.PreviousStatusAny);
                 }
-                if (aol.Contains(LogicRuleFields.ExtraChargeTypeRules.TicketCategoryExists.ToString().ToLower()))
+                if (autoAddLogicLower.Contains(LogicRuleFields.ExtraChargeTypeRules.TicketCategoryExists.ToString().ToLower()))
                 {
                     listOfComplexLooksupRequired.Add(LogicRuleFields.ExtraChargeTypeRules.TicketCategoryExists);
                 }
-                if (aol.Contains(LogicRuleFields.ExtraChargeTypeRules.ExportRuleName.ToString().ToLower()))
+                if (autoAddLogicLower.Contains(LogicRuleFields.ExtraChargeTypeRules.ExportRuleName.ToString().ToLower()))
                 {
                     listOfComplexLooksupRequired.Add(LogicRuleFields.ExtraChargeTypeRules.ExportRuleName);
                 }

@@ -1337,20 +1337,20 @@ namespace DortaNix.Common.DataAssistance
                         else if (StringExtensions.IsEqual(fieldName, "ConsignmentSenderContact", "ConsignmentSenderPhone", "ConsignmentSenderEmail"))
                         {
                             con.SetColumn(fieldName, DortaNix.Common.ImportFramework.Common.ImportTools.ConvertValue(con.GetColumnType(fieldName), val, securityDto));
-                            bool? ismypU = null;
+                            bool? isPickupTrigger = null;
                             if (con.IsPickupRequest.GetValueOrDefault(false))
                             {
-                                ismypU = true;
+                                isPickupTrigger = true;
                             }
                             if (con.SenderIdAddressPoint.HasValue)
                             {
-                                new AddressPointHelper().CheckContactInfo(con.SenderIdAddressPoint.Value, con.ConsignmentSenderContact, con.ConsignmentSenderPhone, con.ConsignmentSenderEmail, con.PickupSpecialInstructions, ismypU, DateTime.MinValue);
+                                new AddressPointHelper().CheckContactInfo(con.SenderIdAddressPoint.Value, con.ConsignmentSenderContact, con.ConsignmentSenderPhone, con.ConsignmentSenderEmail, con.PickupSpecialInstructions, isPickupTrigger, DateTime.MinValue);
                             }
                             else
                             {
                                 List<Int64> lmts = securityDto.LimitCustomerIdClient;
                                 // this will search the address book for a likely candidate if the link has been lost, preveneted data issues.
-                                con.SenderIdAddressPoint = new AddressPointHelper().LookupIdAddressPoint(con.SenderName, con.SenderAddress, con.SenderAddress2, con.SenderIdSuburb.GetValueOrDefault(0), con.IdClient.GetValueOrDefault(0), true, con.ConsignmentSenderContact, con.ConsignmentSenderPhone, con.ConsignmentSenderEmail, con.PickupSpecialInstructions, ismypU, lmts);
+                                con.SenderIdAddressPoint = new AddressPointHelper().LookupIdAddressPoint(con.SenderName, con.SenderAddress, con.SenderAddress2, con.SenderIdSuburb.GetValueOrDefault(0), con.IdClient.GetValueOrDefault(0), true, con.ConsignmentSenderContact, con.ConsignmentSenderPhone, con.ConsignmentSenderEmail, con.PickupSpecialInstructions, isPickupTrigger, lmts);
 
                             }
                         }

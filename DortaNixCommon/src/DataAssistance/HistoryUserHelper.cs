@@ -12,9 +12,9 @@ namespace DortaNix.Common.DataAssistance
     {
       // The current user is read on the calling thread, because the background thread may not see
       // the request's user.
-      System.Threading.Thread thx = new System.Threading.Thread(new InsertRowThread(userType, activity, id, UserSecurityDto.GetCurrentUser().IdUser, UserSecurityDto.GetCurrentUser().IdClient).Run);
+      System.Threading.Thread insertThread = new System.Threading.Thread(new InsertRowThread(userType, activity, id, UserSecurityDto.GetCurrentUser().IdUser, UserSecurityDto.GetCurrentUser().IdClient).Run);
       // Fire and forget: the caller never waits, and it never learns whether the save worked.
-      thx.Start();
+      insertThread.Start();
     }
 
     private class InsertRowThread

@@ -380,7 +380,7 @@ namespace DortaNix.Common.DataAssistance
                 }
                 else
                 {
-                    NewMethod(dto, result, inv, customerAgentIdClient, invoiceType, idConToCustomerIdClient, row);
+                    MatchImportedInvoiceRow(dto, result, inv, customerAgentIdClient, invoiceType, idConToCustomerIdClient, row);
                 }
             });
 

@@ -298,13 +298,13 @@ namespace DortaNix.Common.DataAssistance
                 q.ReadWriteDb();
                 q.Where(q.IdInvoice == idInvoice, q.PriceStatus != Common.Enumerator.PriceStatus.Deleted.ToInt(), q.PriceStatus != Common.Enumerator.PriceStatus.Rejected.ToInt());
 
-                PriceCollection prezz = new PriceCollection();
-                prezz.Load(q);
+                PriceCollection invoicePrices = new PriceCollection();
+                invoicePrices.Load(q);
 
 
                 // Charges linked to this invoice but not on any active line (or without a foreign
                 // id) are detached and flagged for another invoice check.
-                foreach (Price pp in prezz)
+                foreach (Price pp in invoicePrices)
                 {
                     if (!idPriceForeign.Contains(pp.IdPrice))
                     {

@@ -17,7 +17,7 @@ namespace DortaNix.Common.DataAssistance
         /// and refreshes the consignment's pre-import total. Only the two service invoice types are
         /// handled; any other type leaves the row untouched.
         /// </summary>
-        private static void NewMethod(InvoiceManualAddInputDto dto, InvoiceManualAddResultSummaryDto result, Invoice invoice, long customerAgentIdClient, InvoiceType invoiceType, Dictionary<long, long> idConToCustomerIdClient, InvoiceManualAddResultDto row)
+        private static void MatchImportedInvoiceRow(InvoiceManualAddInputDto dto, InvoiceManualAddResultSummaryDto result, Invoice invoice, long customerAgentIdClient, InvoiceType invoiceType, Dictionary<long, long> idConToCustomerIdClient, InvoiceManualAddResultDto row)
         {
             if (invoiceType == InvoiceType.SupplierInvoiceServiceType)
             {

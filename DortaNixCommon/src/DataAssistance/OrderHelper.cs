@@ -59,11 +59,11 @@ namespace DortaNix.Common.DataAssistance
 
             try
             {
-                var m1 = new OrderQuery("q1");
-                m1.Where(m1.IdOrder.In(idOrderList.ToArray()));
-                var m4 = m1.Prefetch<OrderDetailQuery>(Order.Prefetch_OrderDetailCollectionByIdOrder);
-                m4.Where(m4.IdOrder.In(idOrderList.ToArray()));
-                ordCol.Load(m1);
+                var orderQuery = new OrderQuery("q1");
+                orderQuery.Where(orderQuery.IdOrder.In(idOrderList.ToArray()));
+                var orderDetailQuery = orderQuery.Prefetch<OrderDetailQuery>(Order.Prefetch_OrderDetailCollectionByIdOrder);
+                orderDetailQuery.Where(orderDetailQuery.IdOrder.In(idOrderList.ToArray()));
+                ordCol.Load(orderQuery);
 
                 var stockList = new List<long>();
 
@@ -83,10 +83,10 @@ namespace DortaNix.Common.DataAssistance
 
                 if (stockList.Count > 0)
                 {
-                    var l1 = new StockServiceItemQuery();
-                    l1.Where(l1.IdStockServiceItem.In(stockList.ToArray()));
+                    var stockItemQuery = new StockServiceItemQuery();
+                    stockItemQuery.Where(stockItemQuery.IdStockServiceItem.In(stockList.ToArray()));
                     var stockItemCol = new StockServiceItemCollection();
-                    stockItemCol.Load(l1);
+                    stockItemCol.Load(stockItemQuery);
 
                     foreach (var i in stockItemCol)
                         stockLookup.Add(i.IdStockServiceItem, i);

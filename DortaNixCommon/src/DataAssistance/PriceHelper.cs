@@ -830,9 +830,9 @@ namespace DortaNix.Common.DataAssistance
 
             foreach (string title in additionalServiceList.Keys)
             {
-                DortaNix.Common.Dto.RateServiceAdditionalServiceChargeDto as1 = new DortaNix.Common.Dto.RateServiceAdditionalServiceChargeDto(finalResult) { Title = title };
-                as1.AddValue(1, additionalServiceList[title]);
-                finalResult.AdditionalServiceList.Add(as1);
+                DortaNix.Common.Dto.RateServiceAdditionalServiceChargeDto additionalServiceCharge = new DortaNix.Common.Dto.RateServiceAdditionalServiceChargeDto(finalResult) { Title = title };
+                additionalServiceCharge.AddValue(1, additionalServiceList[title]);
+                finalResult.AdditionalServiceList.Add(additionalServiceCharge);
             }
 
             RateCalculator.InsertServiceRateLevy(finalResult, logicHelper, con.IdClient.GetValueOrDefault(0));
@@ -949,10 +949,10 @@ namespace DortaNix.Common.DataAssistance
 
             if (pickupAgentHx != null && deliveryAgentHx != null && pickupAgentHx.AgentIdClient > 0 && pickupAgentHx.AgentIdClient == deliveryAgentHx.AgentIdClient) //if there is a valid pickup and delivery agent, and the agent is the same for both pickup and deilvery
             {
-                Price pnom = UpdateConsignmentPrice(idConsignment, idUser, Enumerator.PriceType.ConsignmentServicePickupDelivery, deliveryAgentHx.AgentIdClient, checkInvoiceTotals);
+                Price pickupDeliveryPrice = UpdateConsignmentPrice(idConsignment, idUser, Enumerator.PriceType.ConsignmentServicePickupDelivery, deliveryAgentHx.AgentIdClient, checkInvoiceTotals);
                 if (diffDel || diffPickUp)
                 {
-                    AddWarningForMultiAgentsUsed(pnom);
+                    AddWarningForMultiAgentsUsed(pickupDeliveryPrice);
                 }
                 priceTypeToKeep.Add(Enumerator.PriceType.ConsignmentServicePickupDelivery.ToInt());//so we don't remove this at end
             }
@@ -2029,9 +2029,9 @@ namespace DortaNix.Common.DataAssistance
 
                             if (idConsignmentExtraChargeList.Count > 0)
                             {
-                                ConsignmentExtraChargeQuery ggg = new ConsignmentExtraChargeQuery();
-                                ggg.Where(ggg.IdConsignmentExtraCharge.In(idConsignmentExtraChargeList.ToArray()));
-                                ecColl.Load(ggg);
+                                ConsignmentExtraChargeQuery deletedExtraChargeQuery = new ConsignmentExtraChargeQuery();
+                                deletedExtraChargeQuery.Where(deletedExtraChargeQuery.IdConsignmentExtraCharge.In(idConsignmentExtraChargeList.ToArray()));
+                                ecColl.Load(deletedExtraChargeQuery);
                             }
 
                             AddLevyAndTaxPriceDetailRows(pdNewColl, priceDto);
@@ -2636,8 +2636,8 @@ namespace DortaNix.Common.DataAssistance
                                         staffExtra.ConsignmentExtraChargeStatus != DortaNix.Common.Enumerator.ConsignmentExtraChargeStatus.Cancelled.ToString(),
                                         staffExtra.ConsignmentExtraChargeMergeName == ec.ConsignmentExtraChargeTitle);
                                     staffExtra.ReadWriteDb();
-                                    int gff = staffExtra.GetRecordCount();
-                                    if (gff > 0)
+                                    int mergedChargeCount = staffExtra.GetRecordCount();
+                                    if (mergedChargeCount > 0)
                                     {
                                         continue;
                                     }
