@@ -23,10 +23,10 @@ namespace DortaNix.Common.DataAssistance
 
                 // This one accumulator holds every total and every fifth-row sum. Each call
                 // handles a single key, so the sums never mix.
-                decimal totalQty = 0;
-                // Despite its name, this holds whichever fifth-row list the key asks for:
+                decimal total = 0;
+                // Holds whichever fifth-row list the key asks for:
                 // descriptions, references, notes, class, packing group or UN number.
-                string dangerousGoodsClassDivision = string.Empty;
+                string row5OnwardList = string.Empty;
                 int index = 1;
 
                 // Rows are read in collection order, and that order decides which row counts as
@@ -49,16 +49,16 @@ namespace DortaNix.Common.DataAssistance
                         case "xManTotalQty":
                             // The decimal figure wins over the whole-number one. If both are null,
                             // the cast from a nullable throws InvalidOperationException.
-                            totalQty += (decimal)((cRow.QuantityDecimal ?? cRow.Quantity));
+                            total += (decimal)((cRow.QuantityDecimal ?? cRow.Quantity));
                             break;
                         case "xManTotalWeight":
-                            totalQty += (decimal)((cRow.WeightDecimal ?? cRow.Weight));
+                            total += (decimal)((cRow.WeightDecimal ?? cRow.Weight));
                             break;
                         case "xManTotalCubic":
                             // Volume is length × width × height × CubicQty, and a missing value
                             // counts as 0. For example, 2 × 1.5 × 1 × 3 gives 9. Any missing
                             // dimension makes the row add 0.
-                            totalQty += (decimal)(((cRow.Length ?? 0) * (cRow.Width ?? 0) * (cRow.Height ?? 0)) * (cRow.CubicQty ?? 0));
+                            total += (decimal)(((cRow.Length ?? 0) * (cRow.Width ?? 0) * (cRow.Height ?? 0)) * (cRow.CubicQty ?? 0));
                             break;
 
                         case "xManTotalWeightCust":
@@ -73,11 +73,11 @@ namespace DortaNix.Common.DataAssistance
                             // and a charge of 11.5 adds 11.5.
                             if ((custWeight - (decimal)1) > weight)
                             {
-                                totalQty += custWeight;
+                                total += custWeight;
                             }
                             else
                             {
-                                totalQty += weight;
+                                total += weight;
                             }
 
                             break;
@@ -94,11 +94,11 @@ namespace DortaNix.Common.DataAssistance
                             // each row, so the total is never below the actual volume.
                             if (custCubic > cubic)
                             {
-                                totalQty += custCubic;
+                                total += custCubic;
                             }
                             else
                             {
-                                totalQty += cubic;
+                                total += cubic;
                             }
 
                             break;
@@ -131,7 +131,7 @@ namespace DortaNix.Common.DataAssistance
                             // Every live row from the fifth onward is summed here, not just the
                             // fifth. A sum of 0 ends up as an empty string at the final return,
                             // because this key does not contain "Total".
-                            if (index >= 5) totalQty += index >= 5 ? (cRow.QuantityDecimal ?? cRow.Quantity) : (decimal)(0);
+                            if (index >= 5) total += index >= 5 ? (cRow.QuantityDecimal ?? cRow.Quantity) : (decimal)(0);
 
                             break;
 
@@ -152,7 +152,7 @@ namespace DortaNix.Common.DataAssistance
 
                             break;
                         case "xManRow5Weight":
-                            if (index >= 5) totalQty += index >= 5 ? (cRow.WeightDecimal ?? cRow.Weight) : (decimal)(0);
+                            if (index >= 5) total += index >= 5 ? (cRow.WeightDecimal ?? cRow.Weight) : (decimal)(0);
 
                             break;
 
@@ -178,7 +178,7 @@ namespace DortaNix.Common.DataAssistance
                             break;
                         case "xManRow5Cubic":
 
-                            if (index >= 5) totalQty += index >= 5 ? (decimal)(((cRow.Length ?? 0) * (cRow.Width ?? 0) * (cRow.Height ?? 0)) * (cRow.CubicQty ?? 0)) : (decimal)(0);
+                            if (index >= 5) total += index >= 5 ? (decimal)(((cRow.Length ?? 0) * (cRow.Width ?? 0) * (cRow.Height ?? 0)) * (cRow.CubicQty ?? 0)) : (decimal)(0);
 
                             break;
 
@@ -208,7 +208,7 @@ namespace DortaNix.Common.DataAssistance
                             // already appears anywhere in the text, even as part of a longer
                             // entry. For example, "Box" is dropped after "Boxes". Order of first
                             // appearance is kept.
-                            if (index > 4 && !dangerousGoodsClassDivision.Contains(cRow.Description)) dangerousGoodsClassDivision += (dangerousGoodsClassDivision == string.Empty ? "" : ",") + cRow.Description;
+                            if (index > 4 && !row5OnwardList.Contains(cRow.Description)) row5OnwardList += (row5OnwardList == string.Empty ? "" : ",") + cRow.Description;
 
                             break;
 
@@ -234,7 +234,7 @@ namespace DortaNix.Common.DataAssistance
                             break;
                         case "xManRow5Ref":
 
-                            if (index > 4 && !dangerousGoodsClassDivision.Contains(cRow.Reference)) dangerousGoodsClassDivision += (dangerousGoodsClassDivision == string.Empty ? "" : ",") + cRow.Reference;
+                            if (index > 4 && !row5OnwardList.Contains(cRow.Reference)) row5OnwardList += (row5OnwardList == string.Empty ? "" : ",") + cRow.Reference;
 
                             break;
 
@@ -260,7 +260,7 @@ namespace DortaNix.Common.DataAssistance
                             break;
                         case "xManRow5DangerousGoodsInfo":
 
-                            if (index > 4 && !dangerousGoodsClassDivision.Contains(cRow.ConsignmentRowDangerousGoodsNotes)) dangerousGoodsClassDivision += (dangerousGoodsClassDivision == string.Empty ? "" : ",") + cRow.ConsignmentRowDangerousGoodsNotes;
+                            if (index > 4 && !row5OnwardList.Contains(cRow.ConsignmentRowDangerousGoodsNotes)) row5OnwardList += (row5OnwardList == string.Empty ? "" : ",") + cRow.ConsignmentRowDangerousGoodsNotes;
 
                             break;
 
@@ -327,7 +327,7 @@ namespace DortaNix.Common.DataAssistance
                                 var dangerousGoodsClass5 = DangerousGoodsHelper.GetDangerousGoods((long)cRow.ConsignmentRowIdDangerousGoods);
                                 // The class list uses the same comma join as the other fifth-row
                                 // lists, but skips only a class equal to one already listed.
-                                if (dangerousGoodsClass5 != null && !dangerousGoodsClassDivision.Split(',').Contains(dangerousGoodsClass5.DangerousGoodsClassDivision)) dangerousGoodsClassDivision += (dangerousGoodsClassDivision == string.Empty ? "" : ",") + dangerousGoodsClass5.DangerousGoodsClassDivision;
+                                if (dangerousGoodsClass5 != null && !row5OnwardList.Split(',').Contains(dangerousGoodsClass5.DangerousGoodsClassDivision)) row5OnwardList += (row5OnwardList == string.Empty ? "" : ",") + dangerousGoodsClass5.DangerousGoodsClassDivision;
                             }
 
                             break;
@@ -387,7 +387,7 @@ namespace DortaNix.Common.DataAssistance
                                 var dangerousGoodsPackingGroup5 = DangerousGoodsHelper.GetDangerousGoods((long)cRow.ConsignmentRowIdDangerousGoods);
                                 // Packing groups are joined the same way, and skip only a group
                                 // equal to one already listed.
-                                if (dangerousGoodsPackingGroup5 != null && !dangerousGoodsClassDivision.Split(',').Contains(dangerousGoodsPackingGroup5.DangerousGoodsPackingGroup)) dangerousGoodsClassDivision += (dangerousGoodsClassDivision == string.Empty ? "" : ",") + dangerousGoodsPackingGroup5.DangerousGoodsPackingGroup;
+                                if (dangerousGoodsPackingGroup5 != null && !row5OnwardList.Split(',').Contains(dangerousGoodsPackingGroup5.DangerousGoodsPackingGroup)) row5OnwardList += (row5OnwardList == string.Empty ? "" : ",") + dangerousGoodsPackingGroup5.DangerousGoodsPackingGroup;
                             }
 
                             break;
@@ -447,7 +447,7 @@ namespace DortaNix.Common.DataAssistance
                                 var dangerousGoodsUnNumber5 = DangerousGoodsHelper.GetDangerousGoods((long)cRow.ConsignmentRowIdDangerousGoods);
                                 // UN numbers are joined the same way. A number contained in one
                                 // already listed is not added.
-                                if (dangerousGoodsUnNumber5 != null && !dangerousGoodsClassDivision.Contains(dangerousGoodsUnNumber5.DangerousGoodsUnNumber)) dangerousGoodsClassDivision += (dangerousGoodsClassDivision == string.Empty ? "" : ",") + dangerousGoodsUnNumber5.DangerousGoodsUnNumber;
+                                if (dangerousGoodsUnNumber5 != null && !row5OnwardList.Contains(dangerousGoodsUnNumber5.DangerousGoodsUnNumber)) row5OnwardList += (row5OnwardList == string.Empty ? "" : ",") + dangerousGoodsUnNumber5.DangerousGoodsUnNumber;
                             }
 
                             break;
@@ -461,10 +461,10 @@ namespace DortaNix.Common.DataAssistance
                 // The type of the result depends on the data. A fifth-row sum above 0 is a
                 // decimal, otherwise it is the joined string. A key that no case matches gives an
                 // empty string.
-                if (totalQty > 0 || key.Contains("Total"))
-                    return totalQty;
+                if (total > 0 || key.Contains("Total"))
+                    return total;
                 else
-                    return dangerousGoodsClassDivision;
+                    return row5OnwardList;
             }
             #endregion
 
