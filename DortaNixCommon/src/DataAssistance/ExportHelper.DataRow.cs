@@ -2299,7 +2299,7 @@ namespace DortaNix.Common.DataAssistance
                     {
                         fv = row.GetColumn(f);
 
-                        #region UAT-1527
+                        #region Paper-signed POD date adjustment
                         try
                         {
                             var podRow = row as ConsignmentPod;
