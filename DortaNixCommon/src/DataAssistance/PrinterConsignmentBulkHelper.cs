@@ -170,7 +170,7 @@ namespace DortaNix.Common.DataAssistance {
                             return;
                         }
 
-                        // Render an actual consignment to avoid the callback issue with Stimulstor.
+                        // Render an actual consignment to avoid the callback issue with Stimulsoft.
                         if (resourceReportTemplateResultDto != null) {
                             resourceReportTemplateResultDto
                                 .ReportTemplateDto
