@@ -694,7 +694,7 @@ namespace DortaNix.Common.DataAssistance
             var qOrderOnDevice = new BusinessObjects.OrderOnDeviceQuery("q");
             qOrderOnDevice.Where(qOrderOnDevice.IdUser == idUser,
                 qOrderOnDevice.IdClient == idClient,
-                qOrderOnDevice.Status == 1);
+                qOrderOnDevice.Status == (int)OrderOnDeviceStatus.Active);
             qOrderOnDevice.Select(qOrderOnDevice.IdOrder);
 
             var qOrder = new BusinessObjects.OrderQuery("q2");
