@@ -429,7 +429,7 @@ public class ConsignmentOnDeviceHelper
                     }
                 }
 
-                var chofCorr = PickupAllocation3ConState.Empty;
+                var conState = PickupAllocation3ConState.Empty;
                 if (conData.IsPickupRequest.GetValueOrDefault(false))
                 {
                     var closeTime = DateTime.MaxValue;
@@ -457,57 +457,57 @@ public class ConsignmentOnDeviceHelper
                             // marks and ends as CloseTimePassed.
                             if (closeTime < DateTime.UtcNow.AddMinutes(15))
                             {
-                                chofCorr = PickupAllocation3ConState.CloseTimeIn15Min;
+                                conState = PickupAllocation3ConState.CloseTimeIn15Min;
                             }
 
                             if (closeTime < DateTime.UtcNow)
                             {
-                                chofCorr = PickupAllocation3ConState.CloseTimePassed;
+                                conState = PickupAllocation3ConState.CloseTimePassed;
                             }
                         }
                     }
                 }
 
-                var conData1 = (string)conData.GetColumn("ClientName", "");
-                var conData2 = conData.ReceiverName;
-                var conData3 = (string)conData.GetColumn("ReceiverSuburb", "");
+                var customerName = (string)conData.GetColumn("ClientName", "");
+                var contactName = conData.ReceiverName;
+                var suburbName = (string)conData.GetColumn("ReceiverSuburb", "");
                 PickupDeliveryAllocation3DriverDto2 locationInfo = null;
                 if (conData.IsPickupRequest.GetValueOrDefault(false))
                 {
-                    conData2 = conData.SenderName;
+                    contactName = conData.SenderName;
                     // The first 5 characters of the sender address are joined with the lowercased
                     // suburb to make the pickup location key. Example: "12 High St" in "Ashby"
                     // gives "12 hi-ashby". Two addresses that share their first 5 characters and a
                     // suburb fall into one location.
-                    var postCode = conData.SenderAddress;
-                    if (postCode.Length > 5)
+                    var pickupKey = conData.SenderAddress;
+                    if (pickupKey.Length > 5)
                     {
-                        postCode = postCode.Substring(0, 5);
+                        pickupKey = pickupKey.Substring(0, 5);
                     }
 
-                    conData3 = (string)conData.GetColumn("SenderSuburb", "");
-                    postCode = $"{postCode.ToLower().Trim()}-{conData3.ToLower().Trim()}";
+                    suburbName = (string)conData.GetColumn("SenderSuburb", "");
+                    pickupKey = $"{pickupKey.ToLower().Trim()}-{suburbName.ToLower().Trim()}";
                     // The pickup location is keyed per customer client, while
                     // duplicatePuAcrossUser is keyed on the key without the client. A shared
                     // pickup point is therefore detected across customers and across drivers.
-                    var location = $"{conData.ConsignCustomerIdClient ?? 0}_{postCode}";
+                    var location = $"{conData.ConsignCustomerIdClient ?? 0}_{pickupKey}";
                     locationInfo = driverInfoDto.GetPickupLocation(
                         location, // Include client ID
-                        conData1,
-                        conData2,
-                        conData3,
+                        customerName,
+                        contactName,
+                        suburbName,
                         false,
-                        postCode
+                        pickupKey
                     );
 
                     lock (duplicatePuAcrossUser)
                     {
-                        if (!duplicatePuAcrossUser.ContainsKey(postCode))
+                        if (!duplicatePuAcrossUser.ContainsKey(pickupKey))
                         {
-                            duplicatePuAcrossUser.Add(postCode, new List<long>());
+                            duplicatePuAcrossUser.Add(pickupKey, new List<long>());
                         }
 
-                        var puAcrossUserList = duplicatePuAcrossUser[postCode];
+                        var puAcrossUserList = duplicatePuAcrossUser[pickupKey];
                         if (!puAcrossUserList.Contains(driverInfoDto.IdUser))
                         {
                             puAcrossUserList.Add(driverInfoDto.IdUser);
@@ -524,13 +524,13 @@ public class ConsignmentOnDeviceHelper
 
                     // Deliveries group by address point when one is set. Otherwise they group by
                     // the lowercased receiver name and suburb.
-                    var location = conData.ReceiverIdAddressPoint == null ? $"{conData2.ToLower().Trim()}-{conData3.ToLower().Trim()}" : $"{conData.ReceiverIdAddressPoint}";
+                    var location = conData.ReceiverIdAddressPoint == null ? $"{contactName.ToLower().Trim()}-{suburbName.ToLower().Trim()}" : $"{conData.ReceiverIdAddressPoint}";
 
                     locationInfo = driverInfoDto.GetDeliveryLocation(
                         $"{conData.ConsignCustomerIdClient ?? 0}_{location}", // Include client ID
-                        conData1,
-                        conData2,
-                        conData3,
+                        customerName,
+                        contactName,
+                        suburbName,
                         false,
                         location
                     );
@@ -600,17 +600,17 @@ public class ConsignmentOnDeviceHelper
                         // set, such as a passed close time, is kept when its value is lower than
                         // the one here. This assumes the enum's integer order is its priority
                         // order.
-                        if (EnumExtensions.ToInt(chofCorr) > PickupAllocation3ConState.RejectedPickup.ToInt())
+                        if (EnumExtensions.ToInt(conState) > PickupAllocation3ConState.RejectedPickup.ToInt())
                         {
-                            chofCorr = PickupAllocation3ConState.RejectedPickup;
+                            conState = PickupAllocation3ConState.RejectedPickup;
                         }
                     }
                     else if (conDevStatus == ConsignmentOnDeviceStatus.PendingManual || conDevStatus == ConsignmentOnDeviceStatus.PendingActionDate)
                     {
                         rowStatus = "NotReleased";
-                        if (EnumExtensions.ToInt(chofCorr) > PickupAllocation3ConState.NotReleased.ToInt())
+                        if (EnumExtensions.ToInt(conState) > PickupAllocation3ConState.NotReleased.ToInt())
                         {
-                            chofCorr = PickupAllocation3ConState.NotReleased;
+                            conState = PickupAllocation3ConState.NotReleased;
                         }
                     }
                     else if (conStatus == ConsignmentStatus.PendingOnDelivery)
@@ -624,26 +624,26 @@ public class ConsignmentOnDeviceHelper
                             conHelper.SetStatus(conData.IdConsignment, idClient, ConsignmentStatus.Created);
 
                             rowStatus = "Rejected";
-                            if (EnumExtensions.ToInt(chofCorr) > PickupAllocation3ConState.RejectedPickup.ToInt())
+                            if (EnumExtensions.ToInt(conState) > PickupAllocation3ConState.RejectedPickup.ToInt())
                             {
-                                chofCorr = PickupAllocation3ConState.RejectedPickup;
+                                conState = PickupAllocation3ConState.RejectedPickup;
                             }
                         }
                         else
                         {
                             rowStatus = "PendingAcceptance";
-                            if (EnumExtensions.ToInt(chofCorr) > PickupAllocation3ConState.ReleasedWaitingAccept.ToInt())
+                            if (EnumExtensions.ToInt(conState) > PickupAllocation3ConState.ReleasedWaitingAccept.ToInt())
                             {
-                                chofCorr = PickupAllocation3ConState.ReleasedWaitingAccept;
+                                conState = PickupAllocation3ConState.ReleasedWaitingAccept;
                             }
                         }
                     }
                     else
                     {
                         rowStatus = "DriverAck";
-                        if (EnumExtensions.ToInt(chofCorr) > PickupAllocation3ConState.ReleasedAccept.ToInt())
+                        if (EnumExtensions.ToInt(conState) > PickupAllocation3ConState.ReleasedAccept.ToInt())
                         {
-                            chofCorr = PickupAllocation3ConState.ReleasedAccept;
+                            conState = PickupAllocation3ConState.ReleasedAccept;
                         }
                     }
                 }
@@ -656,9 +656,9 @@ public class ConsignmentOnDeviceHelper
                         // flagged. Its id is listed once per location.
                         if (idUserSmallsList.Contains(row.IdUser ?? 0))
                         {
-                            if (EnumExtensions.ToInt(chofCorr) > PickupAllocation3ConState.SmallButContainsBulk.ToInt())
+                            if (EnumExtensions.ToInt(conState) > PickupAllocation3ConState.SmallButContainsBulk.ToInt())
                             {
-                                chofCorr = PickupAllocation3ConState.SmallButContainsBulk;
+                                conState = PickupAllocation3ConState.SmallButContainsBulk;
                             }
 
                             if (!locationInfo.IdConsignmentPuWithBulk.Contains(conData.IdConsignment))
@@ -674,7 +674,7 @@ public class ConsignmentOnDeviceHelper
                     }
 
                     locationInfo.StatusCounts[rowStatus]++;
-                    locationInfo.AddConState(chofCorr);
+                    locationInfo.AddConState(conState);
 
                     if (rowStatus == "NotReleased")
                     {
@@ -687,8 +687,8 @@ public class ConsignmentOnDeviceHelper
                     if (idConComplete.ContainsKey(row.IdConsignment ?? 0))
                     {
                         // Writes the final colour only for ids this thread claimed earlier. The
-                        // state comes from the last chofCorr after all the downgrades above.
-                        idConComplete[row.IdConsignment ?? 0] = PickupAllocation3DriverInfoDto.GetColorFromState(chofCorr).ToInt();
+                        // state comes from the last conState after all the downgrades above.
+                        idConComplete[row.IdConsignment ?? 0] = PickupAllocation3DriverInfoDto.GetColorFromState(conState).ToInt();
                     }
                 }
             });
@@ -1433,11 +1433,11 @@ public class ConsignmentOnDeviceHelper
         var idClient = con2.IdClient ?? 0;
         var nextSuburbId = (con2.IsPickupRequest.GetValueOrDefault(false)) ? con2.SenderIdSuburb.GetValueOrDefault(0) : con2.ReceiverIdSuburb.GetValueOrDefault(0);
 
-        var conData3 = new ConsignmentHelper().GetCurrentBaseConsignmentDataCrc(idUser, idClient, GetCurrentBaseConsignmentDataCrcType.OnDelivery);
+        var onDeliveryConsignments = new ConsignmentHelper().GetCurrentBaseConsignmentDataCrc(idUser, idClient, GetCurrentBaseConsignmentDataCrcType.OnDelivery);
         var q2 = new ConsignmentOnDeviceQuery();
         var idConList = new List<long>();
         var idConToCon = new Dictionary<long, Consignment>();
-        foreach (var data in conData3)
+        foreach (var data in onDeliveryConsignments)
         {
             if (!idConList.Contains(data.IdConsignment))
             {
@@ -1466,8 +1466,8 @@ public class ConsignmentOnDeviceHelper
         {
             if (idConToCon.ContainsKey(con.IdConsignment ?? 0))
             {
-                var conData2 = idConToCon[con.IdConsignment ?? 0];
-                var conData4 = (conData2.IsPickupRequest.GetValueOrDefault(false)) ? conData2.SenderIdSuburb.GetValueOrDefault(0) : conData2.ReceiverIdSuburb.GetValueOrDefault(0);
+                var jobCon = idConToCon[con.IdConsignment ?? 0];
+                var jobIdSuburb = (jobCon.IsPickupRequest.GetValueOrDefault(false)) ? jobCon.SenderIdSuburb.GetValueOrDefault(0) : jobCon.ReceiverIdSuburb.GetValueOrDefault(0);
 
                 switch (sortLocation)
                 {
@@ -1479,7 +1479,7 @@ public class ConsignmentOnDeviceHelper
                         {
                             con.SortIndex = (previousConDev.SortIndex ?? 0) + 1;
                         }
-                        else if (conData4 == nextSuburbId)
+                        else if (jobIdSuburb == nextSuburbId)
                         {
                             sortIndex = con.SortIndex ?? 0;
                             con.SortIndex = sortIndex + 1;
@@ -1492,11 +1492,11 @@ public class ConsignmentOnDeviceHelper
                         {
                             con.SortIndex = (previousConDev.SortIndex ?? 0) + 1;
                         }
-                        else if (previousConDev != null && conData4 != nextSuburbId)
+                        else if (previousConDev != null && jobIdSuburb != nextSuburbId)
                         {
-                            var conData = idConToCon[previousConDev.IdConsignment ?? 0];
-                            var conData2b = (conData.IsPickupRequest.GetValueOrDefault(false)) ? conData.SenderIdSuburb.GetValueOrDefault(0) : conData.ReceiverIdSuburb.GetValueOrDefault(0);
-                            if (conData2b == nextSuburbId)
+                            var previousCon = idConToCon[previousConDev.IdConsignment ?? 0];
+                            var previousIdSuburb = (previousCon.IsPickupRequest.GetValueOrDefault(false)) ? previousCon.SenderIdSuburb.GetValueOrDefault(0) : previousCon.ReceiverIdSuburb.GetValueOrDefault(0);
+                            if (previousIdSuburb == nextSuburbId)
                             {
                                 sortIndex = con.SortIndex ?? 0;
                                 con.SortIndex = sortIndex + 1;
