@@ -605,7 +605,7 @@ namespace DortaNix.Common.DataAssistance
                 return (long)cached;
             }
 
-            var idAginClient = 0L;
+            var agentIdClient = 0L;
 
             // Code is tried before name, so a value that matches one agent's code and another
             // agent's name resolves to the code match. The result, including 0 for no match, is
@@ -620,12 +620,12 @@ namespace DortaNix.Common.DataAssistance
 
             if (clt != null)
             {
-                idAginClient = clt.IdClient;
+                agentIdClient = clt.IdClient;
             }
 
-            CacheGlobal.Instance.AddToCache(CacheKeys.GetAgentIdClientFromCodeOrName, idAginClient, 360, key);
+            CacheGlobal.Instance.AddToCache(CacheKeys.GetAgentIdClientFromCodeOrName, agentIdClient, 360, key);
 
-            return idAginClient;
+            return agentIdClient;
         }
     }
 }

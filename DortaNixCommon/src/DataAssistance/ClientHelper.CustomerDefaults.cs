@@ -489,13 +489,13 @@ namespace DortaNix.Common.DataAssistance
                         agentquery.AgentLinkDortanixIdClient == idClient,
                         agentquery.Status != (int)AgentClientMapStatus.Cancelled
                     );
-                    AgentClientMapCollection agentSetupup = new AgentClientMapCollection();
-                    agentSetupup.Load(agentquery);
+                    AgentClientMapCollection agentSetup = new AgentClientMapCollection();
+                    agentSetup.Load(agentquery);
 
-                    if (agentSetupup.Count > 0)
+                    if (agentSetup.Count > 0)
                     {
                         // A null agent id falls back to 0 for the settings lookup.
-                        result = GetClientSetupSettings(idClient, agentSetupup[0].AgentIdClient ?? 0)
+                        result = GetClientSetupSettings(idClient, agentSetup[0].AgentIdClient ?? 0)
                             .TvAgentNotAllowedCreateJobs;
                     }
                 }

@@ -122,12 +122,12 @@ namespace DortaNix.Common.DataAssistance
                 }
 
                 List<ConsignmentRowImportDto> _consignmentRows = new List<ConsignmentRowImportDto>();
-                var _devcriptions = ConsignmentHelper.SummaryOfConsignmentsOnManifest(idManifest);
+                var descriptions = ConsignmentHelper.SummaryOfConsignmentsOnManifest(idManifest);
                 decimal _totalWeight = 0;
                 decimal _totalCube = 0;
-                foreach (string key in _devcriptions.Keys)
+                foreach (string key in descriptions.Keys)
                 {
-                    var descr = _devcriptions[key];
+                    var descr = descriptions[key];
                     ConsignmentRowImportDto cr = new ConsignmentRowImportDto();
                     cr.Description = key;
                     cr.QtyDecimal = descr.Qty;
