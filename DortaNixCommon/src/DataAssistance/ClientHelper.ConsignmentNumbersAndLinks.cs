@@ -560,7 +560,7 @@ namespace DortaNix.Common.DataAssistance
                 long idClient = cHelper.GetIdClientFromUniqueGuid(dortaNixUniquGuid);
 
                 CustomerClientMapQuery q2 = new CustomerClientMapQuery("q2");
-                q2.Where(q2.IdClient.Equal(idClient), q2.Status.NotEqual(3));
+                q2.Where(q2.IdClient.Equal(idClient), q2.Status.NotEqual(CustomerClientMapStatus.Cancelled.ToInt()));
                 q2.Select(q2.CustomerIdClient);
 
                 ClientQuery q = new ClientQuery("q");
@@ -595,7 +595,7 @@ namespace DortaNix.Common.DataAssistance
 
             AgentClientMapCollection coll = new AgentClientMapCollection();
             AgentClientMapQuery q = new AgentClientMapQuery();
-            q.Where(q.IdClient.Equal(ownerIdClient), q.AgentIdClient.Equal(agentIdClient), q.Status.Equal(1));
+            q.Where(q.IdClient.Equal(ownerIdClient), q.AgentIdClient.Equal(agentIdClient), q.Status.Equal(AgentClientMapStatus.Active.ToInt()));
 
             coll.Load(q);
             if (coll.Count > 0)
@@ -628,7 +628,7 @@ namespace DortaNix.Common.DataAssistance
             CustomerClientMapCollection coll = new CustomerClientMapCollection();
             CustomerClientMapQuery q = new CustomerClientMapQuery();
             q.ForceDataBaseGroup(EnumExtensions.ToInt(GetClientAssignedDatabaseGroup(ownerIdClient)));
-            q.Where(q.IdClient.Equal(ownerIdClient), q.CustomerIdClient.Equal(customerIdClient), q.Status.Equal(1));
+            q.Where(q.IdClient.Equal(ownerIdClient), q.CustomerIdClient.Equal(customerIdClient), q.Status.Equal(CustomerClientMapStatus.Active.ToInt()));
 
             coll.Load(q);
             if (coll.Count > 0)
@@ -660,7 +660,7 @@ namespace DortaNix.Common.DataAssistance
 
             CustomerClientMapCollection coll = new CustomerClientMapCollection();
             CustomerClientMapQuery q = new CustomerClientMapQuery();
-            q.Where(q.IdClient.Equal(idClient), q.ClientLinkDortanixIdClient.Equal(clientLinkDortanixIdClient), q.Status.Equal(1));
+            q.Where(q.IdClient.Equal(idClient), q.ClientLinkDortanixIdClient.Equal(clientLinkDortanixIdClient), q.Status.Equal(CustomerClientMapStatus.Active.ToInt()));
 
             coll.Load(q);
             if (coll.Count > 0)

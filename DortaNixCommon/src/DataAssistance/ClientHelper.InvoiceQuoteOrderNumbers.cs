@@ -132,14 +132,14 @@ namespace DortaNix.Common.DataAssistance
             ClientQuery clientQuery = new ClientQuery("q1");
             CustomerClientMapQuery customerClientMapQuery = new CustomerClientMapQuery("q2");
             // Step one is an exact name match among this account's mapped customers. Both the map
-            // status and the client status must not be 3.
+            // status and the client status must not be Cancelled.
             clientQuery.Where(clientQuery.IdClient.In(
                             customerClientMapQuery.Select(customerClientMapQuery.CustomerIdClient)
                             .Where(customerClientMapQuery.IdClient.Equal(idClient),
-                                customerClientMapQuery.Status.NotEqual(3))));
+                                customerClientMapQuery.Status.NotEqual(CustomerClientMapStatus.Cancelled.ToInt()))));
             ClientCollection clientCollection = new ClientCollection();
             clientQuery.Where(clientQuery.ClientName.Equal(customerName)
-                    , clientQuery.ClientSystemStatus.NotEqual(3));
+                    , clientQuery.ClientSystemStatus.NotEqual(ClientSystemStatus.Cancelled.ToInt()));
             clientCollection.Load(clientQuery);
             if (clientCollection.Count > 0)
             {

@@ -364,10 +364,10 @@ namespace DortaNix.Common.DataAssistance
                             ConsignmentOnDeviceCollection codc = new ConsignmentOnDeviceCollection();
                             ConsignmentOnDeviceQuery codq2 = new ConsignmentOnDeviceQuery();
                             codq2.ForceDataBaseGroup(ClientHelper.GetClientAssignedDatabaseGroup(statusIdClient).ToInt());
-                            // Releases active device records (Status 1 to 2) for this consignment.
+                            // Releases active device records (Active to Inactive) for this consignment.
                             // When a user id is known, only that user's records are released; with
                             // a zero id, all of them are.
-                            codq2.Where(codq2.IdConsignment.Equal(idConsignment), codq2.Status.Equal(1));
+                            codq2.Where(codq2.IdConsignment.Equal(idConsignment), codq2.Status.Equal(ConsignmentOnDeviceStatus.Active.ToInt()));
                             if (u > 0)
                             {
                                 codq2.Where(
@@ -379,7 +379,7 @@ namespace DortaNix.Common.DataAssistance
                             codc.Load(codq2);
                             foreach (ConsignmentOnDevice cod in codc)
                             {
-                                cod.Status = 2;
+                                cod.Status = ConsignmentOnDeviceStatus.Inactive.ToInt();
                                 cod.Save();
                             }
 
@@ -387,7 +387,7 @@ namespace DortaNix.Common.DataAssistance
                             if (oldStatus != ConsignmentStatus.Delivered && oldStatus != ConsignmentStatus.Completed)
                             {
                                 codq2 = new ConsignmentOnDeviceQuery();
-                                codq2.Where(codq2.IdConsignment.Equal(idConsignment), codq2.Status.Equal(1));
+                                codq2.Where(codq2.IdConsignment.Equal(idConsignment), codq2.Status.Equal(ConsignmentOnDeviceStatus.Active.ToInt()));
                                 codq2.ForceDataBaseGroup(ClientHelper.GetClientAssignedDatabaseGroup(statusIdClient).ToInt());
                                 // For a real user, only other users' active records count as
                                 // conflicts. For the system user or a zero id, every active record
@@ -415,7 +415,7 @@ namespace DortaNix.Common.DataAssistance
                                         if ((newStatus == ConsignmentStatus.InDepot && cod.DateCreated <= DateTime.UtcNow.AddHours(-4))
                                             || (cod.DateCreated <= DateTime.UtcNow.AddHours(-8)))
                                         {
-                                            cod.Status = 2;
+                                            cod.Status = ConsignmentOnDeviceStatus.Inactive.ToInt();
                                             cod.Save();
 
                                             //ignore the rest

@@ -68,7 +68,7 @@ public class ConsignmentOnDeviceHelper
             var userClientQ = new UserClientQuery("q");
             userClientQ.Where(
                 userClientQ.IdClient == idClient,
-                userClientQ.Status == 1,
+                userClientQ.Status == UserClientStatus.Active.ToInt(),
                 userClientQ.Or(userClientQ.UserClientMobileEnabled.IsNull(), userClientQ.UserClientMobileEnabled == true)
             );
             // Active, mobile-enabled users of this client, leaving out any user mapped as a
@@ -1041,7 +1041,7 @@ public class ConsignmentOnDeviceHelper
         var returnData = new ConsignmentAssignmentDto();
         var conAssignList = new ConsignmentOnDeviceCollection();
         var qCons = new ConsignmentOnDeviceQuery();
-        qCons.Where(qCons.IdConsignment == idConsignment, qCons.Status == 1);
+        qCons.Where(qCons.IdConsignment == idConsignment, qCons.Status == ConsignmentOnDeviceStatus.Active.ToInt());
         conAssignList.Load(qCons);
         if (conAssignList.Count > 0)
         {
@@ -1560,7 +1560,7 @@ public class ConsignmentOnDeviceHelper
     {
         var q2 = new ConsignmentOnDeviceQuery();
         q2.ReadWriteDb();
-        q2.Where(q2.IdConsignment == idConsignment, q2.IdClient == idClient, q2.Status != 3, q2.Status != 2, q2.IdUser.IsNotNull());
+        q2.Where(q2.IdConsignment == idConsignment, q2.IdClient == idClient, q2.Status != ConsignmentOnDeviceStatus.Cancelled.ToInt(), q2.Status != ConsignmentOnDeviceStatus.Inactive.ToInt(), q2.IdUser.IsNotNull());
         if (limitToIdUser > 0)
         {
             q2.Where(q2.IdUser == limitToIdUser);
@@ -1583,12 +1583,12 @@ public class ConsignmentOnDeviceHelper
                     {
                         if (row.ConsignmentOnDevicePickupReq.GetValueOrDefault(false))
                         {
-                            // Only pickups already synced to a device, still in status 1, and
+                            // Only pickups already synced to a device, still Active, and
                             // still OnDelivery send the driver a chat message. Chat failures are
                             // logged and do not stop the removal.
                             if (row.FirstSyncTime != null)
                             {
-                                if (row.IdUser.GetValueOrDefault(0) > 0 && row.Status == 1 && GeneralHelper.ChatEnabled(idClient) && GeneralHelper.ChatMobileEnabled(idClient))
+                                if (row.IdUser.GetValueOrDefault(0) > 0 && row.Status == ConsignmentOnDeviceStatus.Active.ToInt() && GeneralHelper.ChatEnabled(idClient) && GeneralHelper.ChatMobileEnabled(idClient))
                                 {
                                     var q1 = new ConsignmentQuery("q2");
                                     var q3 = new SuburbsQuery("q3");
@@ -1619,7 +1619,7 @@ public class ConsignmentOnDeviceHelper
                         ex.Log();
                     }
 
-                    row.Status = 3;
+                    row.Status = ConsignmentOnDeviceStatus.Cancelled.ToInt();
                     row.ConsignmentOnDeviceLastActive = false;
                     var key = $"{idClient}_{row.IdUser.GetValueOrDefault(0)}";
                     CacheGlobal.Instance.RemoveCachedItem(CacheKeys.GetClientConsignmentOnDeviceSummaryDto, key);

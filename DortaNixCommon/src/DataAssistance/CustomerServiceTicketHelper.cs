@@ -60,9 +60,9 @@ namespace DortaNix.Common.DataAssistance
                 ClientQuery clientQuery = new ClientQuery("q");
                 clientQuery.Select(clientQuery.IdClient);
                 CustomerClientMapQuery customerClientMapQuery = new CustomerClientMapQuery("q1");
-                // Only customers with an active mapping (Status 1) to this client are candidates
+                // Only customers with an active mapping to this client are candidates
                 // for being folded into the report.
-                customerClientMapQuery.Where(customerClientMapQuery.IdClient == idClient, customerClientMapQuery.Status == 1);
+                customerClientMapQuery.Where(customerClientMapQuery.IdClient == idClient, customerClientMapQuery.Status == CustomerClientMapStatus.Active.ToInt());
                 customerClientMapQuery.Select(customerClientMapQuery.CustomerIdClient);
                 // This matches the setting as it appears inside the serialized ClientSetupSettings
                 // text, as a quoted key, a colon and the id. Two LIKE patterns are needed, one
