@@ -537,8 +537,7 @@ namespace DortaNix.Common.DataAssistance
             Client client = GetClient(idClient);
             if (client == null || (client.IdCountry ?? 0) == 0)
             {
-                long idCountryAustralia = CountryHelper.GetIdCountry("Australia");
-                return idCountryAustralia;
+                return CountryHelper.GetIdCountry("Australia");
             }
 
             long idCountry = client.IdCountry ?? 0;
@@ -552,8 +551,7 @@ namespace DortaNix.Common.DataAssistance
             object o = CacheGlobal.Instance.GetCachedItem(CacheKeys.GetClientTimeZone, cacheKey);
             if (o != null && o is string)
             {
-                TimeZoneInfo info = TimeZoneInfo.FindSystemTimeZoneById((string)o);
-                return info;
+                return TimeZoneInfo.FindSystemTimeZoneById((string)o);
             }
 
             Client client = GetClient(idClient);
