@@ -408,10 +408,10 @@ public static class objectExtensions
 		{
 			try
 			{
-				var obj = objectSrc.GetType();
-				var prop1 = obj.GetProperty(dest.Name);
+				var sourceType = objectSrc.GetType();
+				var sourceProperty = sourceType.GetProperty(dest.Name);
 
-				if (prop1 == null)
+				if (sourceProperty == null)
 				{
 					continue;
 				}
@@ -419,7 +419,7 @@ public static class objectExtensions
 				// This tests the source object's own type, not the property's type. When the
 				// source itself is a List, its items are appended to objectA. This runs once for
 				// every readable and writable property that the list type also has.
-				if (obj.IsGenericType && obj.GetGenericTypeDefinition() == typeof(List<>))
+				if (sourceType.IsGenericType && sourceType.GetGenericTypeDefinition() == typeof(List<>))
 				{
 					var listSrc = objectSrc as System.Collections.IList;
 					var listA = objectA as System.Collections.IList;
@@ -542,18 +542,18 @@ public static class objectExtensions
 	private static void MergeDifferentTypes(object objectA, object objectSrc, MergeOptionsDto options)
 	{
 		var propertiesInfo = objectA.GetType().GetProperties().Where(prop => prop.CanRead && prop.CanWrite);
-		var propertiesInfo2 = objectSrc.GetType().GetProperties().Where(prop => prop.CanRead && prop.CanWrite);
-		Dictionary<string, PropertyInfo> destinationProperties = new Dictionary<string, PropertyInfo>();
+		var sourcePropertiesInfo = objectSrc.GetType().GetProperties().Where(prop => prop.CanRead && prop.CanWrite);
+		Dictionary<string, PropertyInfo> sourceProperties = new Dictionary<string, PropertyInfo>();
 
 		// The source properties are indexed by the name they map to. If two properties map to the
 		// same name, the first one wins.
-		foreach (PropertyInfo dest in propertiesInfo2)
+		foreach (PropertyInfo source in sourcePropertiesInfo)
 		{
-			string Name = dest.Name;
+			string Name = source.Name;
 
 			if (!options.IgnoreMergePropertyNameAttribute)
 			{
-				var attrs = dest.GetCustomAttributes(typeof(MergePropertyNameAttribute), false);
+				var attrs = source.GetCustomAttributes(typeof(MergePropertyNameAttribute), false);
 
 				if (attrs.Length > 0 && attrs[0] is MergePropertyNameAttribute)
 				{
@@ -561,9 +561,9 @@ public static class objectExtensions
 				}
 			}
 
-			if (!destinationProperties.ContainsKey(Name))
+			if (!sourceProperties.ContainsKey(Name))
 			{
-				destinationProperties.Add(Name, dest);
+				sourceProperties.Add(Name, source);
 			}
 		}
 
@@ -576,7 +576,7 @@ public static class objectExtensions
 
 				// A destination property matches by its own name first. Its
 				// MergePropertyNameAttribute name is tried only if that fails.
-				if (!destinationProperties.ContainsKey(Name))
+				if (!sourceProperties.ContainsKey(Name))
 				{
 					if (!options.IgnoreMergePropertyNameAttribute)
 					{
@@ -587,13 +587,13 @@ public static class objectExtensions
 							Name = ((MergePropertyNameAttribute)attrs[0]).PropertyName;
 						}
 					}
-					if (!destinationProperties.ContainsKey(Name))
+					if (!sourceProperties.ContainsKey(Name))
 					{
 						continue;
 					}
 				}
 
-				var srcvalue = destinationProperties[Name].GetValue(objectSrc, null);
+				var srcvalue = sourceProperties[Name].GetValue(objectSrc, null);
 
 				if (srcvalue == null) { continue; }
 

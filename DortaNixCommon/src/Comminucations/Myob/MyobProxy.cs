@@ -48,9 +48,9 @@ namespace DortaNix.Common.Comminucations.Myob
 
             string path = string.Format("accountright/{0}/Contact/Customer", credentials.CompanyId);
             WebserviceExportMethodTypes httpMethod = WebserviceExportMethodTypes.Post;
-            var aa = CallMyob(credentials, httpMethod, path, postDataJson);
+            var result = CallMyob(credentials, httpMethod, path, postDataJson);
 
-            Console.Write(aa);
+            Console.Write(result);
 
             // Returns true whatever the service answered.
             return true;

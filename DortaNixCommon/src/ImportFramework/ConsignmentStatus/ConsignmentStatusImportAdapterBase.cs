@@ -187,11 +187,11 @@ namespace DortaNix.Common.ImportFramework.ConsignmentStatus
                 ConsignmentStatusImportPropertyAttribute attribute = property.GetCustomAttribute<ConsignmentStatusImportPropertyAttribute>();
                 if ((attribute != null) && (attribute.EnumValue == key))
                 {
-                    Object obj2 = ImportTools.ConvertValue(property.PropertyType, value);
+                    Object convertedValue = ImportTools.ConvertValue(property.PropertyType, value);
 
-                    if (obj2 != null)
+                    if (convertedValue != null)
                     {
-                        property.SetValue(obj, obj2);
+                        property.SetValue(obj, convertedValue);
                     }
                     break;
                 }
