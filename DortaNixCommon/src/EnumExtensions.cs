@@ -31,7 +31,7 @@ public static class EnumExtensions {
         List<int> returnList = new List<int>();
         foreach (object reportEnum in Enum.GetValues(@enum.GetType())) {
             string name = Enum.GetName(@enum.GetType(), reportEnum);
-            KeyValueListEnumHelperAttribute keyValueListHelperAttribute = (KeyValueListEnumHelperAttribute)@enum.GetType().GetField(name)
+            KeyValueListEnumHelperAttribute keyValueListHelperAttribute = @enum.GetType().GetField(name)
                 .GetCustomAttributes(typeof(KeyValueListEnumHelperAttribute), true).Cast<KeyValueListEnumHelperAttribute>().FirstOrDefault();
 
             if (keyValueListHelperAttribute != null) {
@@ -53,7 +53,7 @@ public static class EnumExtensions {
         Dictionary<string, ExportMappingAttribute> returnMaps = new Dictionary<string, ExportMappingAttribute>();
         foreach (object reportEnum in Enum.GetValues(@enum.GetType())) {
             string name = Enum.GetName(@enum.GetType(), reportEnum);
-            ExportMappingAttribute attribute = (ExportMappingAttribute)@enum.GetType().GetField(name).GetCustomAttributes(typeof(ExportMappingAttribute), true)
+            ExportMappingAttribute attribute = @enum.GetType().GetField(name).GetCustomAttributes(typeof(ExportMappingAttribute), true)
                 .Cast<ExportMappingAttribute>().FirstOrDefault();
             if (attribute != null) {
                 // Add throws if two members share a name, which can only come from aliased values
@@ -77,7 +77,7 @@ public static class EnumExtensions {
         Dictionary<string, ReportTemplateTypeHelperAttribute> returnList = new Dictionary<string, ReportTemplateTypeHelperAttribute>();
         foreach (object reportEnum in Enum.GetValues(@enum.GetType())) {
             string name = Enum.GetName(@enum.GetType(), reportEnum);
-            ReportTemplateTypeHelperAttribute att = (ReportTemplateTypeHelperAttribute)@enum.GetType().GetField(name).GetCustomAttributes(typeof(ReportTemplateTypeHelperAttribute), true)
+            ReportTemplateTypeHelperAttribute att = @enum.GetType().GetField(name).GetCustomAttributes(typeof(ReportTemplateTypeHelperAttribute), true)
                 .Cast<ReportTemplateTypeHelperAttribute>().FirstOrDefault();
             if (att != null && att.AllowClientEdit) {
                 returnList.Add(name, att);
@@ -93,7 +93,7 @@ public static class EnumExtensions {
         List<MergeDocumentHelperAttribute> returnList = new List<MergeDocumentHelperAttribute>();
         foreach (object reportEnum in Enum.GetValues(@enum.GetType())) {
             string name = Enum.GetName(@enum.GetType(), reportEnum);
-            MergeDocumentHelperAttribute att = (MergeDocumentHelperAttribute)@enum.GetType().GetField(name).GetCustomAttributes(typeof(MergeDocumentHelperAttribute), true)
+            MergeDocumentHelperAttribute att = @enum.GetType().GetField(name).GetCustomAttributes(typeof(MergeDocumentHelperAttribute), true)
                 .Cast<MergeDocumentHelperAttribute>().FirstOrDefault();
             // Only the first member for each MergeDocumentType is kept, in value order.
             if (att != null && !documentTypeAdded.Contains(att.MergeDocumentType)) {
@@ -108,7 +108,7 @@ public static class EnumExtensions {
         List<ApiErrorDtoHelperAttribute> returnList = new List<ApiErrorDtoHelperAttribute>();
         foreach (object reportEnum in Enum.GetValues(@enum.GetType())) {
             string name = Enum.GetName(@enum.GetType(), reportEnum);
-            ApiErrorDtoHelperAttribute att = (ApiErrorDtoHelperAttribute)@enum.GetType().GetField(name).GetCustomAttributes(typeof(ApiErrorDtoHelperAttribute), true)
+            ApiErrorDtoHelperAttribute att = @enum.GetType().GetField(name).GetCustomAttributes(typeof(ApiErrorDtoHelperAttribute), true)
                 .Cast<ApiErrorDtoHelperAttribute>().FirstOrDefault();
             if (att == null) {
                 // Members without the attribute get one named after the member. Shared attribute
@@ -145,7 +145,7 @@ public static class EnumExtensions {
 
         foreach (object reportEnum in Enum.GetValues(@enum.GetType())) {
             string name = Enum.GetName(@enum.GetType(), reportEnum);
-            KeyValueListEnumHelperAttribute att = (KeyValueListEnumHelperAttribute)@enum.GetType().GetField(name).GetCustomAttributes(typeof(KeyValueListEnumHelperAttribute), true)
+            KeyValueListEnumHelperAttribute att = @enum.GetType().GetField(name).GetCustomAttributes(typeof(KeyValueListEnumHelperAttribute), true)
                 .Cast<KeyValueListEnumHelperAttribute>().FirstOrDefault();
             if (att != null) {
                 returnList.Add(reportEnum, att.DisplayName);
@@ -159,13 +159,13 @@ public static class EnumExtensions {
 
     public static string ToDisplayName(this Enum @enum) {
         try {
-            KeyValueListEnumHelperAttribute att = (KeyValueListEnumHelperAttribute)@enum.GetType().GetField(@enum.ToString()).GetCustomAttributes(typeof(KeyValueListEnumHelperAttribute), true)
+            KeyValueListEnumHelperAttribute att = @enum.GetType().GetField(@enum.ToString()).GetCustomAttributes(typeof(KeyValueListEnumHelperAttribute), true)
                 .Cast<KeyValueListEnumHelperAttribute>().FirstOrDefault();
             if (att != null) {
                 return att.DisplayName;
             }
 
-            ApiErrorDtoHelperAttribute att2 = (ApiErrorDtoHelperAttribute)@enum.GetType().GetField(@enum.ToString()).GetCustomAttributes(typeof(ApiErrorDtoHelperAttribute), true)
+            ApiErrorDtoHelperAttribute att2 = @enum.GetType().GetField(@enum.ToString()).GetCustomAttributes(typeof(ApiErrorDtoHelperAttribute), true)
                 .Cast<ApiErrorDtoHelperAttribute>().FirstOrDefault();
             if (att2 != null) {
                 return att2.DisplayName;

@@ -186,7 +186,7 @@ namespace DortaNix.Common.Tools
 						// Keeps the source extension because the converted bytes stay in the
 						// source format.
 						resultPath += Path.GetExtension(input.FileName);
-						byte[] bytes = ImageTools.ConvertImageBlackWhite((string)input.FullPath);
+						byte[] bytes = ImageTools.ConvertImageBlackWhite(input.FullPath);
 
 						if(bytes.Length != 0)
 						{
@@ -199,7 +199,7 @@ namespace DortaNix.Common.Tools
 				case Enumerator.ImageExportType.TiffCcittGroup4:
 					{
 						resultPath += ".tif";
-						byte[] bytes = ImageTools.ConvertImageTiffCcittGroup4((string)input.FullPath);
+						byte[] bytes = ImageTools.ConvertImageTiffCcittGroup4(input.FullPath);
 
 						if(bytes.Length != 0)
 						{
@@ -297,7 +297,7 @@ namespace DortaNix.Common.Tools
 					{
 						// Remaining image types are re-encoded as LZW TIFF. An empty array signals
 						// failure.
-						byte[] bytes = ConvertImageTiff((string)input.FullPath);
+						byte[] bytes = ConvertImageTiff(input.FullPath);
 
 						if(bytes.Length != 0)
 						{

@@ -43,7 +43,7 @@ namespace DortaNix.Common.Tools
                     for (int loop = 1; tRotateMemoryStream.Length > iFileSizeInBytes && loop <= 3; loop++)
                     {
                         // Scale
-                        double scale = Math.Sqrt((double)((double)iFileSizeInBytes / (double)tRotateMemoryStream.Length));
+                        double scale = Math.Sqrt((double)iFileSizeInBytes / (double)tRotateMemoryStream.Length);
                         image = ScaleImg(image, scale);
 
                         // Truncating also moves the position to 0, so the new encoding replaces

@@ -52,7 +52,7 @@ namespace DortaNix.Common.Comminucations.BraintreeTv
             // is submitted for settlement at once rather than only authorised.
             TransactionRequest transactionRequest = new TransactionRequest()
             {
-                Amount = (decimal)dto.ValueInCents / 100m,
+                Amount = dto.ValueInCents / 100m,
                 Options = new TransactionOptionsRequest()
                 {
                     SubmitForSettlement = new bool?(true)

@@ -14,16 +14,16 @@ namespace DortaNix.Common.ImportFramework.Orders
 		{
 			// Each row is created with this order as its parent, so row values can reach the order
 			// culture.
-			ItemRow1 = new OrderRowImportDto((OrderImportDto)this);
-			ItemRow2 = new OrderRowImportDto((OrderImportDto)this);
-			ItemRow3 = new OrderRowImportDto((OrderImportDto)this);
-			ItemRow4 = new OrderRowImportDto((OrderImportDto)this);
-			ItemRow5 = new OrderRowImportDto((OrderImportDto)this);
-			ItemRow6 = new OrderRowImportDto((OrderImportDto)this);
-			ItemRow7 = new OrderRowImportDto((OrderImportDto)this);
-			ItemRow8 = new OrderRowImportDto((OrderImportDto)this);
-			ItemRow9 = new OrderRowImportDto((OrderImportDto)this);
-			ItemRow10 = new OrderRowImportDto((OrderImportDto)this);
+			ItemRow1 = new OrderRowImportDto(this);
+			ItemRow2 = new OrderRowImportDto(this);
+			ItemRow3 = new OrderRowImportDto(this);
+			ItemRow4 = new OrderRowImportDto(this);
+			ItemRow5 = new OrderRowImportDto(this);
+			ItemRow6 = new OrderRowImportDto(this);
+			ItemRow7 = new OrderRowImportDto(this);
+			ItemRow8 = new OrderRowImportDto(this);
+			ItemRow9 = new OrderRowImportDto(this);
+			ItemRow10 = new OrderRowImportDto(this);
 
 			// Manifest columns are read into this object; the importer later groups orders by its
 			// ManifestNumber.

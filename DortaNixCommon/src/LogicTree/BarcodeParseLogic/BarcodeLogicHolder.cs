@@ -89,12 +89,12 @@ namespace DortaNix.Common.LogicTree.BarcodeParseLogic
 							if (finalLoop)
 							{
 								//Ignore from the end
-								currentPrepScanVal = currentPrepScanVal.Substring(0, currentPrepScanVal.Length - (int)nextNode.Length);
+								currentPrepScanVal = currentPrepScanVal.Substring(0, currentPrepScanVal.Length - nextNode.Length);
 							}
 							else
 							{
 								//Ignore from the start
-								currentPrepScanVal = currentPrepScanVal.Substring((int)nextNode.Length);
+								currentPrepScanVal = currentPrepScanVal.Substring(nextNode.Length);
 							}
 						}
 						break;
@@ -106,14 +106,14 @@ namespace DortaNix.Common.LogicTree.BarcodeParseLogic
 							if (finalLoop)
 							{
 								//Ignore from the end
-								idxStr = currentPrepScanVal.Substring(currentPrepScanVal.Length - (int)nextNode.Length);
-								currentPrepScanVal = currentPrepScanVal.Substring(0, currentPrepScanVal.Length - (int)nextNode.Length);
+								idxStr = currentPrepScanVal.Substring(currentPrepScanVal.Length - nextNode.Length);
+								currentPrepScanVal = currentPrepScanVal.Substring(0, currentPrepScanVal.Length - nextNode.Length);
 							}
 							else
 							{
 								//Ignore from the start
-								idxStr = currentPrepScanVal.Substring(0, (int)nextNode.Length);
-								currentPrepScanVal = currentPrepScanVal.Substring((int)nextNode.Length);
+								idxStr = currentPrepScanVal.Substring(0, nextNode.Length);
+								currentPrepScanVal = currentPrepScanVal.Substring(nextNode.Length);
 							}
 
 							// A later Index node overwrites an earlier one.
@@ -143,15 +143,15 @@ namespace DortaNix.Common.LogicTree.BarcodeParseLogic
 							{
 								//Ignore from the end
 								result.ReceiverPostcode =
-									currentPrepScanVal.Substring(currentPrepScanVal.Length - (int) nextNode.Length);
+									currentPrepScanVal.Substring(currentPrepScanVal.Length - nextNode.Length);
 								currentPrepScanVal = currentPrepScanVal.Substring(0,
-									currentPrepScanVal.Length - (int) nextNode.Length);
+									currentPrepScanVal.Length - nextNode.Length);
 							}
 							else
 							{
 								//Ignore from the start
-								result.ReceiverPostcode = currentPrepScanVal.Substring(0, (int) nextNode.Length);
-								currentPrepScanVal = currentPrepScanVal.Substring((int) nextNode.Length);
+								result.ReceiverPostcode = currentPrepScanVal.Substring(0, nextNode.Length);
+								currentPrepScanVal = currentPrepScanVal.Substring(nextNode.Length);
 							}
 						}
 						break;
@@ -164,15 +164,15 @@ namespace DortaNix.Common.LogicTree.BarcodeParseLogic
 								// Once a SetValue has failed, later ones are no longer compared,
 								// but their characters are still consumed.
 								if (result.PassedAllSetValues)
-									result.PassedAllSetValues = (currentPrepScanVal.Substring(currentPrepScanVal.Length - (int) nextNode.Length).IsEqual(true, nextNode.AdditionalInfo));
-								currentPrepScanVal = currentPrepScanVal.Substring(0, currentPrepScanVal.Length - (int) nextNode.Length);
+									result.PassedAllSetValues = (currentPrepScanVal.Substring(currentPrepScanVal.Length - nextNode.Length).IsEqual(true, nextNode.AdditionalInfo));
+								currentPrepScanVal = currentPrepScanVal.Substring(0, currentPrepScanVal.Length - nextNode.Length);
 							}
 							else
 							{
 								if (result.PassedAllSetValues)
-									result.PassedAllSetValues = (currentPrepScanVal.Substring(0, (int) nextNode.Length).IsEqual(true, nextNode.AdditionalInfo));
+									result.PassedAllSetValues = (currentPrepScanVal.Substring(0, nextNode.Length).IsEqual(true, nextNode.AdditionalInfo));
 								//Ignore from the start
-								currentPrepScanVal = currentPrepScanVal.Substring((int) nextNode.Length);
+								currentPrepScanVal = currentPrepScanVal.Substring(nextNode.Length);
 							}
 						}
 						break;
