@@ -34,7 +34,7 @@ public static class DateTimeExtensions {
             for (DateTime checkDate = testDate; checkDate.Month == testDate.Month; checkDate = checkDate.AddDays(-1)) {
                 // Casting to 0 is the same test as DayOfWeek.Sunday, so both weekend days are
                 // skipped.
-                if (checkDate.DayOfWeek != DayOfWeek.Saturday && (int)checkDate.DayOfWeek != 0) {
+                if (checkDate.DayOfWeek != DayOfWeek.Saturday && checkDate.DayOfWeek != DayOfWeek.Sunday) {
                     workdays++;
                 }
             }
@@ -50,7 +50,7 @@ public static class DateTimeExtensions {
             // or fewer left, the end date moves to the last day of the month so the remainder is
             // not left over as a tiny week.
             for (DateTime checkDate = testDate; checkDate.Month == testDate.Month; checkDate = checkDate.AddDays(1)) {
-                if (checkDate.DayOfWeek != DayOfWeek.Saturday && (int)checkDate.DayOfWeek != 0) {
+                if (checkDate.DayOfWeek != DayOfWeek.Saturday && checkDate.DayOfWeek != DayOfWeek.Sunday) {
                     workdays++;
                 }
             }
