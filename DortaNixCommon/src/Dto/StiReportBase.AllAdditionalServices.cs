@@ -239,11 +239,11 @@ namespace DortaNix.Common.Dto
 
                     LogicTree.LogicTree logicTree = new LogicTree.LogicTree();
                     var logicTreeString = item.RateLevyLogicFilter;
-                    bool loigcMatch = logicTree.IsMatch(dataObjects, logicTreeString);
+                    bool logicMatch = logicTree.IsMatch(dataObjects, logicTreeString);
 
                     // When several defaults match, the last one in load order is kept, because
                     // each match overwrites the previous one.
-                    if (loigcMatch) //attach this one
+                    if (logicMatch) //attach this one
                     {
                         fuelLevyDefaultLogicMatch = item;
                     }

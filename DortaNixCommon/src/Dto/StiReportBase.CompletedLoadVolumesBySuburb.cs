@@ -257,22 +257,22 @@ namespace DortaNix.Common.Dto
                     // consignments in a different zone do not change it.
                     zoneTotal.Add(sKey, new FixedReportCompletedLoadVolumesBySuburbDto(streetName, postCode, state, zoneName));
                 }
-                var ctrlg = zoneTotal[sKey];
+                var suburbTotal = zoneTotal[sKey];
                 // Consignments are counted per calendar day, keyed by the Ticks of the date at
                 // midnight.
-                if (!ctrlg.ConsignmentCount.ContainsKey(con1.ConsignmentDate.Date.Ticks))
-                    ctrlg.ConsignmentCount.Add(con1.ConsignmentDate.Date.Ticks, 0);
-                ctrlg.ConsignmentCount[con1.ConsignmentDate.Date.Ticks]++;
+                if (!suburbTotal.ConsignmentCount.ContainsKey(con1.ConsignmentDate.Date.Ticks))
+                    suburbTotal.ConsignmentCount.Add(con1.ConsignmentDate.Date.Ticks, 0);
+                suburbTotal.ConsignmentCount[con1.ConsignmentDate.Date.Ticks]++;
 
                 // The key is the receiver plus the day, e.g. "42_" followed by the day's ticks.
                 // Only the presence of the key counts, so each receiver is counted once per day
                 // however many consignments it gets.
                 var zKey = cKey + "_" + con1.ConsignmentDate.Date.Ticks;
-                if (!ctrlg.IdAddressReceiver.ContainsKey(zKey))
-                    ctrlg.IdAddressReceiver.Add(zKey, 0);
+                if (!suburbTotal.IdAddressReceiver.ContainsKey(zKey))
+                    suburbTotal.IdAddressReceiver.Add(zKey, 0);
 
-                ctrlg.TotalCubic += con1.ConsignmentTotalCubic.GetValueOrDefault(0);
-                ctrlg.TotalWeight += (decimal)con1.ConsignmentTotalWeight.GetValueOrDefault(0);
+                suburbTotal.TotalCubic += con1.ConsignmentTotalCubic.GetValueOrDefault(0);
+                suburbTotal.TotalWeight += (decimal)con1.ConsignmentTotalWeight.GetValueOrDefault(0);
 
 
                 foreach (var rs in con1.ConsignmentRowSummaryCollectionByIdConsignment)
@@ -285,11 +285,11 @@ namespace DortaNix.Common.Dto
                     // Pallet and skid ids come from the client's common item types. Every other
                     // type adds to ItemCount.
                     if (rs.ConsignmentRowIdItemTypeForReports.GetValueOrDefault(0) == idItemTypePallet)
-                        ctrlg.PalletCount += rs.Quantity;
+                        suburbTotal.PalletCount += rs.Quantity;
                     else if (rs.ConsignmentRowIdItemTypeForReports.GetValueOrDefault(0) == idItemTypeSkid)
-                        ctrlg.SkidCount += rs.Quantity;
+                        suburbTotal.SkidCount += rs.Quantity;
                     else
-                        ctrlg.ItemCount += rs.Quantity;
+                        suburbTotal.ItemCount += rs.Quantity;
                 }
 
             }
@@ -301,12 +301,12 @@ namespace DortaNix.Common.Dto
             // Rows are ordered by zone, then suburb, and that is the order they are saved in.
             report = report.OrderBy(c => c.ZoneName).ThenBy(c => c.Suburb).ToList();
 
-            var tablez = new TempTableCollection();
-            tablez.ForceDataBaseGroup(GetDatabaseGroupForced());
+            var tempTables = new TempTableCollection();
+            tempTables.ForceDataBaseGroup(GetDatabaseGroupForced());
 
             foreach (var rg in report)
             {
-                BusinessObjects.TempTable tt = tablez.AddNew();
+                BusinessObjects.TempTable tt = tempTables.AddNew();
 
                 // This enum value tags the rows as belonging to this report. The clear method
                 // deletes by the same tag.
@@ -331,7 +331,7 @@ namespace DortaNix.Common.Dto
                 tt.TempTableVar17 = rg.AverageIdAddressReceiver();
             }
 
-            tablez.Save();
+            tempTables.Save();
             #endregion
         }
 

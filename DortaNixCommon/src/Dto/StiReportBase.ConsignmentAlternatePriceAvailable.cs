@@ -62,14 +62,14 @@ namespace DortaNix.Common.Dto
             {
                 excludeAgents = excludeAgentsArray.ConvertToListLong();
             }
-            DateTime tmpD = ((DateTime)toDate).Date;
+            DateTime toD = ((DateTime)toDate).Date;
             DateTime fromD = ((DateTime)fromDate).Date;
             // The upper bound is exclusive, so it is moved to the day after the end date. For
             // a 5th to 5th request the range becomes the 5th up to the 6th. For a 5th to 7th
             // request the range becomes the 5th up to the 8th.
-            if (tmpD >= fromD)
+            if (toD >= fromD)
             {
-                tmpD = tmpD.AddDays(1);
+                toD = toD.AddDays(1);
             }
 
             ConsignmentQuery queryC = new ConsignmentQuery("q");
@@ -80,7 +80,7 @@ namespace DortaNix.Common.Dto
             // consignment with no live mapping still appears, with a null agent.
             queryC.LeftJoin(queryCam).On(queryC.IdConsignment == queryCam.ParentIdConsignment && queryCam.ConsignmentAgentMapStatus != Convert.ToInt32(Enumerator.ConsignmentAgentMapStatus.Cancelled));
             queryC.LeftJoin(querySu).On(queryC.ReceiverIdSuburb == querySu.IdSuburb);
-            queryC.Where(queryC.IdClient == id, queryC.ConsignmentDate >= fromD, queryC.ConsignmentDate < tmpD);
+            queryC.Where(queryC.IdClient == id, queryC.ConsignmentDate >= fromD, queryC.ConsignmentDate < toD);
             if (limitedToCustomers.Count > 0)
             {
                 queryC.Where(queryC.ConsignCustomerIdClient.In(limitedToCustomers.ToArray()));
@@ -124,7 +124,7 @@ namespace DortaNix.Common.Dto
                 if (!consignments.ContainsKey(row.IdConsignment))
                 {
                     consignments.Add(row.IdConsignment, row);
-                    Dictionary<string, decimal> tmpD2 = new Dictionary<string, decimal>();
+                    Dictionary<string, decimal> titlePrices = new Dictionary<string, decimal>();
                     ConsignmentPriceOfferedOnCreationDto tmpPrices =
                         row.ConsignmentPriceOfferedOnCreationDto.Deserialize<ConsignmentPriceOfferedOnCreationDto>();
                     if (tmpPrices != null)
@@ -141,9 +141,9 @@ namespace DortaNix.Common.Dto
                                 title = title.Substring(0, title.IndexOf("<br"));
                             }
                             // If two offers share a title after trimming, the first price wins.
-                            if (!tmpD2.ContainsKey(title))
+                            if (!titlePrices.ContainsKey(title))
                             {
-                                tmpD2.Add(title, price.GrandPrice);
+                                titlePrices.Add(title, price.GrandPrice);
                             }
                             if (!titles.Contains(title))
                             {
@@ -151,7 +151,7 @@ namespace DortaNix.Common.Dto
                             }
                         }
                     }
-                    prices.Add(row.IdConsignment, tmpD2);
+                    prices.Add(row.IdConsignment, titlePrices);
                 }
             }
             // Ordinal sort of the trimmed titles. The position of a title in this list decides
@@ -159,12 +159,12 @@ namespace DortaNix.Common.Dto
             // loops must walk the same list in the same order.
             titles.Sort((x, y) => x.CompareTo(y));
 
-            TempTableCollection downloadLog = new TempTableCollection();
-            downloadLog.ForceDataBaseGroup(GetDatabaseGroupForced());
-            int prgs = 0;
+            TempTableCollection tempTableRows = new TempTableCollection();
+            tempTableRows.ForceDataBaseGroup(GetDatabaseGroupForced());
+            int column = 0;
             // The titles row is written once, with FkId 0. The report tells it apart from
             // consignment rows by TempTableIdUser.
-            TempTable tempTitles = downloadLog.AddNew();
+            TempTable tempTitles = tempTableRows.AddNew();
             tempTitles.TempTableIdUser = (int)TempTableIdUserUsedForReports.ConsignmentAlternatePriceAvailableTitles;
             tempTitles.TempTableGroup = id;
             tempTitles.TempTableFkId = 0;
@@ -173,7 +173,7 @@ namespace DortaNix.Common.Dto
             {
                 // Only the first eight titles in sort order get a column. Any further titles are
                 // counted but written nowhere.
-                switch (prgs)
+                switch (column)
                 {
                     case 0:
                         tempTitles.TempTableVar1 = tit;
@@ -200,7 +200,7 @@ namespace DortaNix.Common.Dto
                         tempTitles.TempTableVar8 = tit;
                         break;
                 }
-                prgs++;
+                column++;
             }
 
 
@@ -215,7 +215,7 @@ namespace DortaNix.Common.Dto
                 {
                     consignmentPrices = prices[idConsignment];
                 }
-                TempTable tmpRow = downloadLog.AddNew();
+                TempTable tmpRow = tempTableRows.AddNew();
                 tmpRow.TempTableIdUser = (int) TempTableIdUserUsedForReports.ConsignmentAlternatePriceAvailable;
                 tmpRow.TempTableGroup = id;
                 tmpRow.TempTableFkId = 0;
@@ -240,13 +240,13 @@ namespace DortaNix.Common.Dto
                 tmpRow.TempTableVar11 = consignment.ConsignmentTotalQty.GetValueOrDefault(0);
                 tmpRow.TempTableVar12 = consignment.ConsignmentTotalWeight.GetValueOrDefault(0);
                 tmpRow.TempTableVar21 = consignment.ConsignmentSupplierGrandTotal.GetValueOrDefault();
-                // prgs is reset so price column N matches title column N in the titles row. For
+                // column is reset so price column N matches title column N in the titles row. For
                 // example, the third sorted title goes to Var3 in the titles row and to Var15
                 // here.
-                prgs = 0;
+                column = 0;
                 foreach (string tit in titles)
                 {
-                    switch (prgs)
+                    switch (column)
                     {
                         case 0:
                             // A consignment that was not offered this title leaves the column
@@ -299,12 +299,12 @@ namespace DortaNix.Common.Dto
                             }
                             break;
                     }
-                    prgs++;
+                    column++;
                 }
             }
 
             // All rows are saved in one call, after the old rows have been cleared.
-            downloadLog.Save();
+            tempTableRows.Save();
         }
 
         /// <summary>

@@ -228,28 +228,28 @@ namespace DortaNix.Common.Dto
                     dictionaryOfDictionaryValues.Add(userName, new FixedReportMelterixSdvBulkCostsForWeekDtoA());
                 }
 
-                var chld = dictionaryOfDictionaryValues[userName];
+                var userWeek = dictionaryOfDictionaryValues[userName];
                 FixedReportMelterixSdvBulkCostsForWeekDtoB todayData = null;
 
                 if (podDate.DayOfWeek == DayOfWeek.Monday)
                 {
-                    todayData = chld.Monday;
+                    todayData = userWeek.Monday;
                 }
                 else if (podDate.DayOfWeek == DayOfWeek.Tuesday)
                 {
-                    todayData = chld.Tuesday;
+                    todayData = userWeek.Tuesday;
                 }
                 else if (podDate.DayOfWeek == DayOfWeek.Wednesday)
                 {
-                    todayData = chld.Wendesday;
+                    todayData = userWeek.Wendesday;
                 }
                 else if (podDate.DayOfWeek == DayOfWeek.Thursday)
                 {
-                    todayData = chld.Thursday;
+                    todayData = userWeek.Thursday;
                 }
                 else
                 {
-                    todayData = chld.Friday;
+                    todayData = userWeek.Friday;
                 }
 
                 // The cost split follows the hours split. Example: 8 total hours with 2 pickup

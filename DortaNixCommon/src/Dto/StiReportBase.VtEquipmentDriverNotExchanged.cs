@@ -268,10 +268,10 @@ namespace DortaNix.Common.Dto
 
 					if (diff > 0)
 					{
-						var typE = (string)item.GetColumn("EquipmentName", "");
+						var equipmentName = (string)item.GetColumn("EquipmentName", "");
 						// Only CHEP and Loscam equipment is reported, compared without regard to
 						// case.
-						if (typE.ToLower() == "chep" || typE.ToLower() == "loscam")
+						if (equipmentName.ToLower() == "chep" || equipmentName.ToLower() == "loscam")
 						{
 							// At most diff rows are written per transaction row. Fewer are written
 							// when the consignment has fewer candidate codes.
@@ -306,7 +306,7 @@ namespace DortaNix.Common.Dto
 										t.TempTableCreatedDate = DateTime.Today;
 										t.TempTableVar1 = consN;
 										t.TempTableVar2 = scanC;
-										t.TempTableVar3 = typE;
+										t.TempTableVar3 = equipmentName;
 										t.TempTableVar4 = (string)item.GetColumn("ReceiverName", "");
 										t.TempTableVar5 = consUserHelper.FormatDisplayName(item);
 									}
