@@ -376,8 +376,8 @@ namespace DortaNix.Common.Dto
 
                 // Up to five copy attempts 200 ms apart cover a file that is briefly locked; after
                 // the last failure the temp path is cleared.
-                var fuckyTries = 5;
-                while (fuckyTries > 0)
+                var copyTriesLeft = 5;
+                while (copyTriesLeft > 0)
                 {
                     try
                     {
@@ -393,12 +393,12 @@ namespace DortaNix.Common.Dto
                         }
 
                         File.Copy(FullPath, fullPathTempFile, true);
-                        fuckyTries = 0;
+                        copyTriesLeft = 0;
                     }
                     catch (Exception ee)
                     {
-                        fuckyTries -= 1;
-                        if (fuckyTries <= 0)
+                        copyTriesLeft -= 1;
+                        if (copyTriesLeft <= 0)
                         {
                             ee.Log();
                             fullPathTempFile = string.Empty;

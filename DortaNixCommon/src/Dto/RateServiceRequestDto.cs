@@ -1086,7 +1086,7 @@ namespace DortaNix.Common.Dto
                         // AdditionalServiceAlsoExists are retested.
                         if (logic.ToLower().Contains(ExtraChargeTypeRules.AdditionalServiceAlsoExists.ToString().ToLower()) && logicTree.IsMatch(ruleList, logic))
                         {
-                            string proritySericeType = string.Empty;
+                            string priorityServiceType = string.Empty;
 
                             // For mergeable types, the parent is the service name found inside the
                             // logic text. If several names appear, the last one in the list wins.
@@ -1097,7 +1097,7 @@ namespace DortaNix.Common.Dto
                                 {
                                     if (logic.ToLower().Contains(str.ToLower()))
                                     {
-                                        proritySericeType = str;
+                                        priorityServiceType = str;
                                     }
                                 }
                             }
@@ -1106,7 +1106,7 @@ namespace DortaNix.Common.Dto
                             {
                                 IdExtraChargeType = extraChargeTypes.IdExtraChargeTypes,
                                 Description = extraChargeTypes.ExtraChargeName,
-                                AddedDueToAdditionalService = proritySericeType
+                                AddedDueToAdditionalService = priorityServiceType
                             });
                         }
                     }
