@@ -315,7 +315,7 @@ namespace DortaNix.Common.Dto
                         var attribute = customAttributes.FirstOrDefault();
                         if (attribute != null)
                         {
-                            return ((KeyValueListEnumHelperAttribute)attribute).DisplayName;
+                            return attribute.DisplayName;
                         }
 
                         return System.Enum.GetName(tmpType, day);

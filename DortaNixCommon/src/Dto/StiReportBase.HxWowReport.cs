@@ -372,7 +372,7 @@ namespace DortaNix.Common.Dto
 
                         // The decimal quantity is preferred when present; otherwise the whole
                         // quantity is used, or 0 if that is missing too.
-                        newRow.TempTableVar13 = (decimal?)con.ConsignmentTotalQtyDecimal ?? (decimal)(con.ConsignmentTotalQty ?? 0);
+                        newRow.TempTableVar13 = con.ConsignmentTotalQtyDecimal ?? (decimal)(con.ConsignmentTotalQty ?? 0);
                         newRow.TempTableVar14 = (decimal)(con.ConsignmentTotalWeight ?? 0);
                         newRow.TempTableVar10 = userHelper.GetDisplayName(con.ExpectedAssignmentIdUser ?? 0);
                     }

@@ -27,8 +27,8 @@ namespace DortaNix.Common.Dto
             // at the end only adds rows and a second run would otherwise duplicate every total.
             this.ClearFixedReportInvoiceSaleDetailSummary(idClient);
 
-            List<long> CustomersArrayInvoiceLimitedTo = ((object)limitedToCustomersArray).ConvertToListLong();
-            List<long> CustomersArrayInvoiceToExclude = ((object)excludeCustomersArray).ConvertToListLong();
+            List<long> CustomersArrayInvoiceLimitedTo = limitedToCustomersArray.ConvertToListLong();
+            List<long> CustomersArrayInvoiceToExclude = excludeCustomersArray.ConvertToListLong();
             // Both casts throw unless real DateTime values are passed; both ends of the range are
             // inclusive.
             DateTime EndDate = (DateTime)endDate;

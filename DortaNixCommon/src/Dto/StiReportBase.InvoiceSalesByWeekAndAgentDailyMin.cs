@@ -24,8 +24,8 @@ namespace DortaNix.Common.Dto
             this.ClearFixedReportInvoiceSalesTotalsByWeek(idClient);
 
             // revert to list
-            List<long> limitedToCustomers = ((object)limitedToCustomersArray).ConvertToListLong();
-            List<long> excludeCustomers = ((object)excludeCustomersArray).ConvertToListLong();
+            List<long> limitedToCustomers = limitedToCustomersArray.ConvertToListLong();
+            List<long> excludeCustomers = excludeCustomersArray.ConvertToListLong();
             
 
             //Load
