@@ -36,13 +36,10 @@ namespace DortaNix.Common.Dto
                 // type, or a failed conversion, returns the input unchanged, while null returns 0.
                 if (val is decimal)
                 {
-                    var decResults = Tools.UomConvertor.ConvertLength((decimal)val, uom, toLengthUom);
-
-                    return decResults;
+                    return Tools.UomConvertor.ConvertLength((decimal)val, uom, toLengthUom);
                 }else if (val is int)
                 {
-                    var decResults = Tools.UomConvertor.ConvertLength((decimal)(int)val, uom, toLengthUom);
-                    return decResults;
+                    return Tools.UomConvertor.ConvertLength((decimal)(int)val, uom, toLengthUom);
                 }
 
                 

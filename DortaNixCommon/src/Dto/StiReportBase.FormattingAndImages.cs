@@ -408,8 +408,7 @@ namespace DortaNix.Common.Dto
                         else
                         {
                             //get rid of any trailing .000
-                            string forReturn = inner.TrimZeroWithMinMax(wantedMaxDecimals, 0);
-                            return forReturn;
+                            return inner.TrimZeroWithMinMax(wantedMaxDecimals, 0);
                         }
                     }
                     else if (val is int)

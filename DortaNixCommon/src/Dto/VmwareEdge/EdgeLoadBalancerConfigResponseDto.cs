@@ -28,8 +28,7 @@ namespace DortaNix.Common.Dto.VmwareEdge
 
             using (StringReader reader = new StringReader(content))
             {
-                var result = (EdgeLoadBalancerConfigResponseDto)serializer.Deserialize(reader);
-                return result;
+                return (EdgeLoadBalancerConfigResponseDto)serializer.Deserialize(reader);
             }
         }
     }

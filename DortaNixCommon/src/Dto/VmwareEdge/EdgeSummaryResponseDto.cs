@@ -18,8 +18,7 @@ namespace DortaNix.Common.Dto.VmwareEdge
             var serializer = new XmlSerializer(typeof(EdgeSummaryResponseDto));
             using (StringReader reader = new StringReader(content))
             {
-                var result = (EdgeSummaryResponseDto)serializer.Deserialize(reader);
-                return result;
+                return (EdgeSummaryResponseDto)serializer.Deserialize(reader);
             }
         }
     }
