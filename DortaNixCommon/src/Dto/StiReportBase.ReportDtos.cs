@@ -260,11 +260,11 @@ namespace DortaNix.Common.Dto
 
         private class FixedReportCompletedLoadVolumesBySuburbDto
         {
-            public FixedReportCompletedLoadVolumesBySuburbDto(string suburb, string postscode, string state, string zoneName)
+            public FixedReportCompletedLoadVolumesBySuburbDto(string suburb, string postcode, string state, string zoneName)
             {
                 ZoneName = zoneName;
                 Suburb = suburb;
-                Postcode = postscode;
+                Postcode = postcode;
                 State = state;
 
                 ConsignmentCount = new Dictionary<long, int>();
