@@ -87,7 +87,7 @@ namespace DortaNix.Common.Dto
             ifaSubQuery.Where
             (
                 ifaSubQuery.IdClient.Equal(idClient),
-                ifaSubQuery.Status.NotEqual(3)
+                ifaSubQuery.Status.NotEqual(AgentClientMapStatus.Cancelled.ToInt())
             );
 
             // Candidate agents are clients mapped to this operator with a status other than 3

@@ -77,7 +77,7 @@ namespace DortaNix.Common.Dto
             var collDevice = new ConsignmentOnDeviceCollection();
             var queryDevice = new ConsignmentOnDeviceQuery("q");
             queryDevice.ForceDataBaseGroup(GetDatabaseGroupForced());
-            queryDevice.Where(queryDevice.IdClient.Equal(idClientAsLong),queryDevice.Status.Equal(1));
+            queryDevice.Where(queryDevice.IdClient.Equal(idClientAsLong),queryDevice.Status.Equal(ConsignmentOnDeviceStatus.Active.ToInt()));
 
             var queryUserClient = new UserClientQuery("q4");
             queryUserClient.ForceDataBaseGroup(GetDatabaseGroupForced());
