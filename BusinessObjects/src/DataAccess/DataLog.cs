@@ -94,8 +94,7 @@ namespace DataAccess
                                     // user is known; an unknown zone id gives 0.
                                     if (logger.DataType == "System.DateTime")
                                     {
-                                        var idTimeZone = Helpers.GetIdTimeZone(UserSecurityDto.UserTimeZone.Id);
-                                        dataChangeHistory.IdTimeZone = idTimeZone;
+                                        dataChangeHistory.IdTimeZone = Helpers.GetIdTimeZone(UserSecurityDto.UserTimeZone.Id);
                                     }
                                 }
 
