@@ -34,8 +34,8 @@ namespace DataAccess
             return value;
         }
 
-        private static Dictionary<string, long> GetIdTimeZoneLookup = new Dictionary<string, long>();
-        private static object GetIdTimeZoneLookupLock = new object();
+        private static Dictionary<string, long> IdTimeZoneLookup = new Dictionary<string, long>();
+        private static object IdTimeZoneLookupLock = new object();
 
         /// <summary>
         /// The dictionary is read without the lock while another thread may be adding, and two
@@ -43,13 +43,13 @@ namespace DataAccess
         /// </summary>
         public static long GetIdTimeZone(string timeZoneId)
         {
-            if (GetIdTimeZoneLookup.ContainsKey(timeZoneId))
+            if (IdTimeZoneLookup.ContainsKey(timeZoneId))
             {
-                return GetIdTimeZoneLookup[timeZoneId];
+                return IdTimeZoneLookup[timeZoneId];
             }
             else
             {
-                lock (GetIdTimeZoneLookupLock)
+                lock (IdTimeZoneLookupLock)
                 {
                     var timeZoneQuery = new TimeZoneQuery();
                     timeZoneQuery.Where(timeZoneQuery.TimeZone == timeZoneId);
@@ -61,7 +61,7 @@ namespace DataAccess
                         {
                             // Add throws when another thread cached the same id first; that is
                             // ignored because the value is identical.
-                            GetIdTimeZoneLookup.Add(timeZoneId, timeZoneCollection[0].IdTimeZone);
+                            IdTimeZoneLookup.Add(timeZoneId, timeZoneCollection[0].IdTimeZone);
                         }
                         catch { }
 

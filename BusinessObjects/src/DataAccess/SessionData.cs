@@ -128,11 +128,11 @@ namespace DataAccess
 
             var sqlGroupNumbers = new List<int>();
 
-            foreach (var v in AllPossibleSqlGroupNumbers)
+            foreach (var groupNumber in AllPossibleSqlGroupNumbers)
             {
-                if (v != databaseGroup)
+                if (groupNumber != databaseGroup)
                 {
-                    sqlGroupNumbers.Add(v);
+                    sqlGroupNumbers.Add(groupNumber);
                 }
             }
 
