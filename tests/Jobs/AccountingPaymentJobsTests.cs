@@ -62,7 +62,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job33_GetAllAccountCodes_ReadsTheCompanyFileAccounts()
+		public void GetAllAccountCodes_ReadsTheCompanyFileAccounts()
 		{
 			const string accounts = "{\"Items\":[{\"UID\":\"" + AccountUid + "\",\"DisplayID\":\"4-1000\",\"Name\":\"Freight income\"}]}";
 			using (var myob = new LocalHttp(r => Tuple.Create(200, accounts)))
@@ -80,7 +80,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job33_CompanyFileRefusesTheUser_ReportsMissingPermissions()
+		public void CompanyFileRefusesTheUser_ReportsMissingPermissions()
 		{
 			using (var myob = new LocalHttp(r => Tuple.Create(403, "")))
 			{
@@ -91,7 +91,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job33_TransferIncomeInvoice_PostsTheSaleAndReturnsItsId()
+		public void TransferIncomeInvoice_PostsTheSaleAndReturnsItsId()
 		{
 			const string saleUid = "99999999-0000-0000-0000-000000000033";
 			bool posted = false;
@@ -121,7 +121,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job33_InvoiceAlreadyInTheCompanyFile_IsNotPostedAgain()
+		public void InvoiceAlreadyInTheCompanyFile_IsNotPostedAgain()
 		{
 			using (var myob = new LocalHttp(r => Tuple.Create(200, "{\"Items\":[{\"UID\":\"" + CustomerUid + "\",\"Number\":\"INV33B\",\"TotalAmount\":50,\"Customer\":{\"UID\":\"" + CustomerUid + "\"}}]}")))
 			{
@@ -160,7 +160,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job33_Xero_TransferIncomeInvoice_PostsTaxExclusiveLinesAndFindsItAgain()
+		public void Xero_TransferIncomeInvoice_PostsTaxExclusiveLinesAndFindsItAgain()
 		{
 			long c = JobData.NewClient("XeroSale").IdClient;
 			AccountPackage package = NewXero(c);
@@ -184,7 +184,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job33_Xero_TransferExpenseInvoice_PostsABillOnTheGivenLines()
+		public void Xero_TransferExpenseInvoice_PostsABillOnTheGivenLines()
 		{
 			long c = JobData.NewClient("XeroBill").IdClient;
 			AccountPackage package = NewXero(c);
@@ -201,7 +201,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job33_Xero_NegativeIncomeInvoice_GoesAsACreditNoteWithItsPdf()
+		public void Xero_NegativeIncomeInvoice_GoesAsACreditNoteWithItsPdf()
 		{
 			long c = JobData.NewClient("XeroCredit").IdClient;
 			AccountPackage package = NewXero(c);
@@ -221,7 +221,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job33_Xero_WithoutAnAccessToken_NothingIsPosted()
+		public void Xero_WithoutAnAccessToken_NothingIsPosted()
 		{
 			long c = JobData.NewClient("XeroNoToken").IdClient;
 			AccountPackage package = NewXero(c, withToken: false);
@@ -233,7 +233,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job33_Xero_PaymentHistoryIsNotOffered()
+		public void Xero_PaymentHistoryIsNotOffered()
 		{
 			long c = JobData.NewClient("XeroHistory").IdClient;
 
@@ -248,7 +248,7 @@ namespace Backend.Tests.Jobs
 		#region 34 Prepaid credit
 
 		[Fact]
-		public void Job34_TopUp_RaisesTheBalanceThatPricesAreCheckedAgainst()
+		public void TopUp_RaisesTheBalanceThatPricesAreCheckedAgainst()
 		{
 			long c = JobData.NewClient("Prepaid").IdClient, customer = NewPrepaidCustomer("PrepaidCustomer");
 
@@ -262,7 +262,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job34_NotAPrepaidCustomer_IsNeverAllowedAPrepaidPrice()
+		public void NotAPrepaidCustomer_IsNeverAllowedAPrepaidPrice()
 		{
 			long c = JobData.NewClient("PrepaidNo").IdClient, customer = JobData.NewClient("AccountCustomer").IdClient;
 			CustomerCreditBalanceHelper.AddCustomerCreditTransaction(c, 0, customer, Consts.SystemIdUser, "test", 50m);
@@ -271,7 +271,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job34_TopUpOfAConfiguredValue_EarnsItsBonus()
+		public void TopUpOfAConfiguredValue_EarnsItsBonus()
 		{
 			long c = JobData.NewClient("PrepaidBonus").IdClient, customer = NewPrepaidCustomer("BonusCustomer");
 			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetTopupLimited_Customer, JsonConvert.SerializeObject(new[] { new MerchantTopupLimitDto { ID = 1, Title = "Gold", CreditValue = 100m, BonusValue = 10m } }));
@@ -283,7 +283,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job34_CardTopUpDeclinedByTheGateway_AddsNoCredit()
+		public void CardTopUpDeclinedByTheGateway_AddsNoCredit()
 		{
 			long c = JobData.NewClient("TopupDeclined").IdClient, customer = NewPrepaidCustomer("TopupCustomer");
 			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetConQuoteCreatedMerchant_Customer, JsonConvert.SerializeObject(new ClientMerchantConfigDto { MerchantApiType = MerchantApi.Braintree, MerchantId = "m", MerchantPublicKey = "p", MerchantPrivateKey = "k" }));
@@ -306,7 +306,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job34_CardTopUpApproved_PaysTheInvoiceAndCreditsTheBalance()
+		public void CardTopUpApproved_PaysTheInvoiceAndCreditsTheBalance()
 		{
 			long c = JobData.NewClient("TopupApproved").IdClient, customer = NewPrepaidCustomer("TopupPaid");
 			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetConQuoteCreatedMerchant_Customer, JsonConvert.SerializeObject(new ClientMerchantConfigDto { MerchantApiType = MerchantApi.Braintree, MerchantId = "m", MerchantPublicKey = "p", MerchantPrivateKey = "k" }));
@@ -349,7 +349,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(MerchantApi.NAB, "NABTransactMessage")]
 		[InlineData(MerchantApi.SecurePay, "SecurePayMessage")]
-		public void Job35_SendPaymentRequest_PostsXmlToTheGatewayAndReadsTheApproval(MerchantApi type, string root)
+		public void SendPaymentRequest_PostsXmlToTheGatewayAndReadsTheApproval(MerchantApi type, string root)
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, GatewayXml(root, true))))
 			{
@@ -374,7 +374,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(MerchantApi.NAB, "NABTransactMessage")]
 		[InlineData(MerchantApi.SecurePay, "SecurePayMessage")]
-		public void Job35_ServerCultureWithOtherSeparators_SendsTheSameAmountAndExpiry(MerchantApi type, string root)
+		public void ServerCultureWithOtherSeparators_SendsTheSameAmountAndExpiry(MerchantApi type, string root)
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, GatewayXml(root, true))))
 			{
@@ -394,7 +394,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job35_DeclinedByTheGateway_ReturnsItsText()
+		public void DeclinedByTheGateway_ReturnsItsText()
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, GatewayXml("NABTransactMessage", false))))
 			{
@@ -408,7 +408,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job35_Westpac_PostsJsonInDollarsWithTheApiKey()
+		public void Westpac_PostsJsonInDollarsWithTheApiKey()
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(201, "{\"receiptNumber\":\"R35\",\"status\":\"Approved\",\"responseCode\":\"08\"}")))
 			{
@@ -429,7 +429,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job35_Braintree_DeclinesUnlessTheGatewayApproves()
+		public void Braintree_DeclinesUnlessTheGatewayApproves()
 		{
 			long c = JobData.NewClient("Braintree").IdClient;
 			ClientSettingsHelper.SetString(c, ClientSettingsNames.WidgetConQuoteCreatedMerchant_Customer, JsonConvert.SerializeObject(new ClientMerchantConfigDto { MerchantApiType = MerchantApi.Braintree, MerchantId = "m", MerchantPublicKey = "p", MerchantPrivateKey = "k" }));
@@ -452,7 +452,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job35_NoGatewayOrTheSystemClient_TakesNoPayment()
+		public void NoGatewayOrTheSystemClient_TakesNoPayment()
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, GatewayXml("NABTransactMessage", true))))
 			{
@@ -482,7 +482,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job36_GetClientDortanixRates_MakesTheDefaultRateCardOnce()
+		public void GetClientDortanixRates_MakesTheDefaultRateCardOnce()
 		{
 			long c = JobData.NewClient("Rates").IdClient;
 
@@ -497,7 +497,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job36_ApplySmsCredit_CreditsTheRateCardInForceToday()
+		public void ApplySmsCredit_CreditsTheRateCardInForceToday()
 		{
 			long c = JobData.NewClient("SmsCredit").IdClient;
 			DortanixRates old = DortaNixRateHelper.GetClientDortanixRates(c, DateTime.UtcNow.Date);
@@ -541,7 +541,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job36_PaidInvoice_CompletesItAndEnablesTheTrialClient()
+		public void PaidInvoice_CompletesItAndEnablesTheTrialClient()
 		{
 			using (var nab = new LocalHttp(r => Tuple.Create(200, GatewayXml("NABTransactMessage", true))))
 			{
@@ -562,7 +562,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(false, ClientSystemStatus.Trial, ClientSystemStatus.Trial)]
 		[InlineData(true, ClientSystemStatus.Cancelled, ClientSystemStatus.Cancelled)]
-		public void Job36_DeclinedPaymentOrCancelledClient_LeavesTheStatus(bool approved, ClientSystemStatus before, ClientSystemStatus after)
+		public void DeclinedPaymentOrCancelledClient_LeavesTheStatus(bool approved, ClientSystemStatus before, ClientSystemStatus after)
 		{
 			using (var nab = new LocalHttp(r => Tuple.Create(200, GatewayXml("NABTransactMessage", approved))))
 			{
@@ -581,7 +581,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job36_NoCardOnFile_ChargesNothing()
+		public void NoCardOnFile_ChargesNothing()
 		{
 			long c = NewTenant("TenantNoCard", ClientSystemStatus.Trial);
 			var invoice = new DortanixInvoice { IdClient = c, DortanixInvoiceNumber = "DN36N", DortanixInvoiceGrandTotal = 10m, DortanixInvoiceStatus = (int)DortanixInvoiceStatus.Approved, DortanixInvoiceComment = "" };
@@ -595,7 +595,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job36_PaidSmsInvoice_CreditsTheSmsBalance()
+		public void PaidSmsInvoice_CreditsTheSmsBalance()
 		{
 			using (var nab = new LocalHttp(r => Tuple.Create(200, GatewayXml("NABTransactMessage", true))))
 			{
@@ -646,7 +646,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job36_CreateSmsInvoice_RendersMailsAndTriesToChargeIt()
+		public void CreateSmsInvoice_RendersMailsAndTriesToChargeIt()
 		{
 			LocalSmtp smtp = AccountsMail();
 			long c = NewTenant("TenantSmsInvoice", ClientSystemStatus.Trial);
@@ -677,7 +677,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(DortanixAccountCommsType.TrialPeriodExpireWarning)]
 		[InlineData(DortanixAccountCommsType.SuspendedWarning1)]
-		public void Job36_SendAccountComms_MailsTheNoticeAndLogsIt(DortanixAccountCommsType type)
+		public void SendAccountComms_MailsTheNoticeAndLogsIt(DortanixAccountCommsType type)
 		{
 			LocalSmtp smtp = AccountsMail();
 			long c = NewTenant("Notice" + (int)type, ClientSystemStatus.Trial);
@@ -691,7 +691,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job36_SendAccountComms_WithoutAnAccountsContact_SendsAndLogsNothing()
+		public void SendAccountComms_WithoutAnAccountsContact_SendsAndLogsNothing()
 		{
 			long c = JobData.NewClient("TenantNoContact").IdClient;
 
@@ -701,7 +701,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job36_LaterSuspensionWarning_CountsOnlyAfterTheFirstWarning()
+		public void LaterSuspensionWarning_CountsOnlyAfterTheFirstWarning()
 		{
 			AccountsMail();
 			long c = NewTenant("TenantWarnings", ClientSystemStatus.Suspended);

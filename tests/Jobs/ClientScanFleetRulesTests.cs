@@ -21,7 +21,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job6_EditedClientSwitch_IsReadAnewByItsGetter()
+		public void EditedClientSwitch_IsReadAnewByItsGetter()
 		{
 			long c = NewClient().IdClient;
 			var getters = new Dictionary<ClientSettingsNames, Func<long, bool>> { { ClientSettingsNames.Menu2017StyleEnabled, GeneralHelper.Menu2017StyleEnabled },
@@ -41,7 +41,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job5_HeaderLogo_CachedCustomerWithoutLogoPassesToTheNext()
+		public void HeaderLogo_CachedCustomerWithoutLogoPassesToTheNext()
 		{
 			Client none = NewClient(), logo = new Client { ClientName = "Logo client", ClientHeaderIdFileLocation = 77 };
 			logo.Save();
@@ -52,7 +52,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job5_DecimalSettingSavedUnderAnotherCulture_ReadsBackTheSameValue()
+		public void DecimalSettingSavedUnderAnotherCulture_ReadsBackTheSameValue()
 		{
 			long c = NewClient().IdClient;
 			long u = NewUser(c).IdUser;
@@ -70,7 +70,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job5_ClientTimeZone_ComesFromTheTimeZoneColumn()
+		public void ClientTimeZone_ComesFromTheTimeZoneColumn()
 		{
 			Client perth = new Client { ClientName = "Perth client", ClientTimeZone = "Australia/Perth" }, noZone = new Client { ClientName = "Zoneless client", ClientCulture = "en-AU" };
 			perth.Save();
@@ -81,7 +81,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job7_CountryDefaults_ComeFromTheCountryToUse()
+		public void CountryDefaults_ComeFromTheCountryToUse()
 		{
 			var used = new Country { CountryName = "Rates Land", CountryDefaultValues = new CountryDefaultSettingDto { RatePerTransaction = 0.42m }.Serialize() };
 			used.Save();
@@ -92,7 +92,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job11_ReceiverNames_NewestFromProofsAreStoredOnTheAddressPoint()
+		public void ReceiverNames_NewestFromProofsAreStoredOnTheAddressPoint()
 		{
 			long c = NewClient().IdClient;
 			var point = new AddressPoint { IdClient = c, AddressPointEnabled = true, AddressPointCreatedDate = DateTime.UtcNow, AddressPointExtraStatus = 0, AddressPointPreviousReceiverNames = "A,B,C,D,E,F,G" };
@@ -108,7 +108,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job11_LinkedAddresses_JoinTheOldestDatedParent()
+		public void LinkedAddresses_JoinTheOldestDatedParent()
 		{
 			long c = NewClient().IdClient;
 			const long a = 1001, b = 1002, p1 = 1004, p2 = 1005;
@@ -134,7 +134,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job4_ChangeHistory_KeepsRowsWithoutContextUnlessTablesAreLimited()
+		public void ChangeHistory_KeepsRowsWithoutContextUnlessTablesAreLimited()
 		{
 			var coll = new DataChangeCollection();
 			DataChange change = coll.AddNew();
@@ -148,7 +148,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job24_WeightCheck_TakesTheNewestMeasuringScan()
+		public void WeightCheck_TakesTheNewestMeasuringScan()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("WC1")).IdConsignment;
@@ -167,7 +167,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job24_DepotInScanAtHalfPastTwelve_PutsTheEtaOnTheNextDay()
+		public void DepotInScanAtHalfPastTwelve_PutsTheEtaOnTheNextDay()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("ETA1")).IdConsignment;
@@ -187,7 +187,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job59_DayStart_IsReadBackAsTheActivityThatStartedIt()
+		public void DayStart_IsReadBackAsTheActivityThatStartedIt()
 		{
 			long c = NewClient().IdClient;
 			long driver = NewUser(c).IdUser;
@@ -199,7 +199,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job59_LinehaulVehicle_InTheFifthSlotGetsTheManifestsHeadport()
+		public void LinehaulVehicle_InTheFifthSlotGetsTheManifestsHeadport()
 		{
 			long c = NewClient().IdClient;
 			var vehicle = new Vehicle { IdClient = c, VehicleName = "Trailer 5", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
@@ -212,7 +212,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job59_DayDetail_AStopOfOverAnHourEndsTheMovingSegment()
+		public void DayDetail_AStopOfOverAnHourEndsTheMovingSegment()
 		{
 			long idDevice = 590000 + new Random().Next(10000);
 			DateTime start = DateTime.UtcNow.Date.AddDays(-2).AddHours(1);
@@ -225,7 +225,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job59_Forms_OneOdometerHintByQuestionAndTheNewestFlaggedAnswer()
+		public void Forms_OneOdometerHintByQuestionAndTheNewestFlaggedAnswer()
 		{
 			long c = NewClient().IdClient;
 			long driver = NewUser(c).IdUser;
@@ -259,7 +259,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job22_58_AssignedConsignment_FromTheStart_InItsHistoryAndOnTheDriversDevice()
+		public void AssignedConsignment_FromTheStart_InItsHistoryAndOnTheDriversDevice()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("J6A100")).IdConsignment;
@@ -274,7 +274,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job23_DistanceTime_FromTheStart_ReadsTheCachedPair()
+		public void DistanceTime_FromTheStart_ReadsTheCachedPair()
 		{
 			long c = NewClient().IdClient;
 			new DistanceMatrix { DistanceMatrixSrcLat = -34.86m, DistanceMatrixSrcLng = 150.2m, DistanceMatrixDstLat = -34.81m, DistanceMatrixDstLng = 150.0m, DistanceMatrixDistance = 24.5m, DistanceMatrixTimeMins = 30 }.Save();

@@ -65,7 +65,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job50_SendEmail_ThroughTheClientSmtpServer_DeliversAndMarksSuccess()
+		public void SendEmail_ThroughTheClientSmtpServer_DeliversAndMarksSuccess()
 		{
 			using (var smtp = new LocalSmtp())
 			{
@@ -88,7 +88,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job50_TextBodyWithANullHtmlBody_IsSentAsText()
+		public void TextBodyWithANullHtmlBody_IsSentAsText()
 		{
 			using (var smtp = new LocalSmtp())
 			{
@@ -104,7 +104,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job50_PlaceholderSubjectAndBodyWithoutAttachment_IsDroppedAsDone()
+		public void PlaceholderSubjectAndBodyWithoutAttachment_IsDroppedAsDone()
 		{
 			long c = JobData.NewClient("MailEmpty").IdClient;
 			var email = new EmailDto(0) { IdClient = c, Subject = "", BodyText = "" };
@@ -117,7 +117,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job50_SenderRefusedForGood_GivesUpWithoutRetry()
+		public void SenderRefusedForGood_GivesUpWithoutRetry()
 		{
 			using (var smtp = new LocalSmtp("553 5.7.1 Relay access denied"))
 			{
@@ -131,7 +131,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job50_FailedSend_IsLoggedAndResentFromItsStoredEml()
+		public void FailedSend_IsLoggedAndResentFromItsStoredEml()
 		{
 			long c = JobData.NewClient("MailResend").IdClient;
 			int port = LocalServer.FreePort();
@@ -160,7 +160,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job50_WithoutClientSmtp_UsesTheSystemServerWhichAlwaysAsksForSsl()
+		public void WithoutClientSmtp_UsesTheSystemServerWhichAlwaysAsksForSsl()
 		{
 			using (var smtp = new LocalSmtp())
 			{
@@ -193,7 +193,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job36_WelcomeEmailFromTheStart_IsSavedFromInfoAtTheSystemDomain()
+		public void WelcomeEmailFromTheStart_IsSavedFromInfoAtTheSystemDomain()
 		{
 			string folder = FromTheStartOnAFreshDatabase("ClientHelper.AddClient", "0", "Welcome", "welcome@x.test", "0", "false", "then", "DortanixAccountCommsHelper.SendAccountComms", "@1.IdClient", "WelcomeEmail");
 			try
@@ -236,7 +236,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job51_SendSms_PostsToTheGatewayAndChargesTheCredit()
+		public void SendSms_PostsToTheGatewayAndChargesTheCredit()
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:77:0.05")))
 			{
@@ -258,7 +258,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job51_MessageWithAnAmpersand_ReachesTheGatewayWhole()
+		public void MessageWithAnAmpersand_ReachesTheGatewayWhole()
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:78:0.05")))
 			{
@@ -276,7 +276,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData("0.12", 3)]
 		[InlineData("0.30", 6)]
-		public void Job51_UnitsChargedFollowTheGatewayCost(string cost, int units)
+		public void UnitsChargedFollowTheGatewayCost(string cost, int units)
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:5:" + cost)))
 			{
@@ -291,7 +291,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job51_SmsModuleOff_SendsNothing()
+		public void SmsModuleOff_SendsNothing()
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:1:0.05")))
 			{
@@ -306,7 +306,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job51_NoSmsCredit_StoresTheSmsUnsentWithALog()
+		public void NoSmsCredit_StoresTheSmsUnsentWithALog()
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:1:0.05")))
 			{
@@ -324,7 +324,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job51_SameMessageToTheSameNumberWithinADay_IsSentOnce()
+		public void SameMessageToTheSameNumberWithinADay_IsSentOnce()
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:1:0.05")))
 			{
@@ -341,7 +341,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job51_GatewayRefusal_LeavesTheSmsUnchargedForARetry()
+		public void GatewayRefusal_LeavesTheSmsUnchargedForARetry()
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, "ERROR:101")))
 			{
@@ -378,7 +378,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job52_SendFtp_UploadsTheFileAndMarksItComplete()
+		public void SendFtp_UploadsTheFileAndMarksItComplete()
 		{
 			using (var ftp = new LocalFtp("secret"))
 			{
@@ -398,7 +398,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job52_LoginRefused_FailsOnceAndLogs()
+		public void LoginRefused_FailsOnceAndLogs()
 		{
 			using (var ftp = new LocalFtp("secret"))
 			{
@@ -432,7 +432,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job53_SendWebservice_PostsBodyAndHeadersAndLogsSuccess()
+		public void SendWebservice_PostsBodyAndHeadersAndLogsSuccess()
 		{
 			using (var service = new LocalHttp(r => Tuple.Create(200, "OK: 3 rows")))
 			{
@@ -456,7 +456,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(200, "REJECTED")]
 		[InlineData(500, "server down")]
-		public void Job53_UnexpectedBodyOrStatus_FailsAndLogsTheAnswer(int status, string body)
+		public void UnexpectedBodyOrStatus_FailsAndLogsTheAnswer(int status, string body)
 		{
 			using (var service = new LocalHttp(r => Tuple.Create(status, body)))
 			{
@@ -475,7 +475,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job53_GetWithQueryStringBody_PutsTheBodyInTheAddress()
+		public void GetWithQueryStringBody_PutsTheBodyInTheAddress()
 		{
 			using (var service = new LocalHttp(r => Tuple.Create(200, "[]")))
 			{
@@ -491,7 +491,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job53_HubbedSignInWithASuccessValue_StoresTheTokenAndResends()
+		public void HubbedSignInWithASuccessValue_StoresTheTokenAndResends()
 		{
 			using (var service = new LocalHttp(r => r.PathAndQuery == "/v1/auth/token" ? Tuple.Create(200, "{\"responseMessage\":\"Bearer tok53\"}")
 				: r.Headers["Authorization"] == "Bearer tok53" ? Tuple.Create(200, "OK: booked") : Tuple.Create(401, "denied")))
@@ -543,7 +543,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job54_SendPrintJob_QueuesOneJobPerCopyForThePrintServer()
+		public void SendPrintJob_QueuesOneJobPerCopyForThePrintServer()
 		{
 			long printer = NewPrinter(JobData.NewClient("Print").IdClient, CloudPrinterType.DortaNixClient);
 			FileLocationDto pdf = NewFile("label54.pdf", Pdf(1));
@@ -558,7 +558,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job54_PdfOverNinePages_IsSplitIntoBatches()
+		public void PdfOverNinePages_IsSplitIntoBatches()
 		{
 			long printer = NewPrinter(JobData.NewClient("PrintLong").IdClient, CloudPrinterType.DortaNixClient);
 			FileLocationDto pdf = NewFile("labels54.pdf", Pdf(12));
@@ -570,7 +570,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job54_NonPdfFile_IsRefused()
+		public void NonPdfFile_IsRefused()
 		{
 			long printer = NewPrinter(JobData.NewClient("PrintTxt").IdClient, CloudPrinterType.DortaNixClient);
 
@@ -579,7 +579,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job54_GetCloudPrinterDortaNixId_UnknownRemoteId_IsNotFound()
+		public void GetCloudPrinterDortaNixId_UnknownRemoteId_IsNotFound()
 		{
 			KeyValueLongDto printer = CloudPrinterHelper.GetCloudPrinterDortaNixId(Guid.NewGuid().ToString());
 
@@ -613,7 +613,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job55_CreatePbxCall_RecordsTheCallInProgress()
+		public void CreatePbxCall_RecordsTheCallInProgress()
 		{
 			PbxAccount account = NewPbxAccount(JobData.NewClient("Pbx").IdClient, "AUTH55");
 
@@ -629,7 +629,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job55_TransferThenHangup_MovesTheLegAndFreesTheHandsets()
+		public void TransferThenHangup_MovesTheLegAndFreesTheHandsets()
 		{
 			PbxAccount account = NewPbxAccount(JobData.NewClient("PbxTransfer").IdClient, "AUTH55T");
 			PbxEndpoint first = NewEndpoint(account, "desk1-" + account.IdPbxAccount), second = NewEndpoint(account, "desk2-" + account.IdPbxAccount);
@@ -656,7 +656,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job55_SyncUpEndpoints_ReadsTheProviderListIntoEndpoints()
+		public void SyncUpEndpoints_ReadsTheProviderListIntoEndpoints()
 		{
 			const string list = "{\"api_id\":\"a\",\"objects\":[{\"username\":\"anna55\",\"alias\":\"Anna\",\"endpoint_id\":\"e1\",\"sip_uri\":\"sip:anna55@phone.test\",\"sip_registered\":\"true\"}," +
 				"{\"username\":\"ben55\",\"alias\":\"Ben\",\"endpoint_id\":\"e2\",\"sip_uri\":\"sip:ben55@phone.test\",\"sip_registered\":\"false\"}]}";

@@ -22,7 +22,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData("", "PendingMergeDoc", "MobileDelivered")]
 		[InlineData("Card Left", "NotRequiredPendingExportCheck", "NotDelivered")]
-		public void Job18_PodFromDevice_IsSavedAndMovesTheStatus(string podType, string podStatus, string status)
+		public void PodFromDevice_IsSavedAndMovesTheStatus(string podType, string podStatus, string status)
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("POD1")).IdConsignment;
@@ -41,7 +41,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job18_SamePodSentAgain_GivesTheSavedPod()
+		public void SamePodSentAgain_GivesTheSavedPod()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("POD2")).IdConsignment;
@@ -56,7 +56,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job19_Barcodes_DefaultFormatAndMissingItemsAdded()
+		public void Barcodes_DefaultFormatAndMissingItemsAdded()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("BC1", 2)).IdConsignment;
@@ -74,7 +74,7 @@ namespace Backend.Tests.Jobs
 		[InlineData(null, "12345007")]
 		[InlineData("[number][receiverpostcode:4][index:2]", "12345080007")]
 		[InlineData("[number]-[index:2]", "12345-07")]
-		public void Job19_CreateBarcode_FollowsTheClientFormat(string format, string expected)
+		public void CreateBarcode_FollowsTheClientFormat(string format, string expected)
 		{
 			Client client = NewClient();
 			if (format != null)
@@ -84,7 +84,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job19_BookingLabelsItsItemsInTheClientFormat()
+		public void BookingLabelsItsItemsInTheClientFormat()
 		{
 			Client client = NewClient();
 			ClientSettingsHelper.SetString(client.IdClient, ClientSettingsNames.ClientDefaultBarcodeFormat, "[number][receiverpostcode:4][index:2]");
@@ -96,7 +96,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job19_NextSscc_IssuesCheckDigitedSsccsOnlyFromASetUpCounter()
+		public void NextSscc_IssuesCheckDigitedSsccsOnlyFromASetUpCounter()
 		{
 			Client client = NewClient();
 			var helper = new ClientHelper();
@@ -108,7 +108,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job20_ExpectedDates_WithoutRoutesFallBackToTwoBusinessDays()
+		public void ExpectedDates_WithoutRoutesFallBackToTwoBusinessDays()
 		{
 			Client client = NewClient();
 			var dto = NewBooking("ED1");
@@ -122,7 +122,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job20_TransitTime_ComesFromTheRouteTableBetweenTheSuburbsZones()
+		public void TransitTime_ComesFromTheRouteTableBetweenTheSuburbsZones()
 		{
 			Client client = NewClient();
 			long uid = UserSecurityDto.GetCurrentUser().IdUser;
@@ -157,7 +157,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job20_ExpectedDates_ABookingTimeIsTakenAsTheExpectedDelivery()
+		public void ExpectedDates_ABookingTimeIsTakenAsTheExpectedDelivery()
 		{
 			Client client = NewClient();
 			Consignment con = LoadConsignment(Book(client.IdClient, NewBooking("ED2")).IdConsignment);
@@ -174,7 +174,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(-1, true, 0)]
 		[InlineData(25, false, 25)]
-		public void Job21_ExtraChargeFromWeb_IsAddedForPricing(int fixedPrice, bool priceCheck, int value)
+		public void ExtraChargeFromWeb_IsAddedForPricing(int fixedPrice, bool priceCheck, int value)
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("EX1")).IdConsignment;
@@ -190,7 +190,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData("Parramatta", "2150", 1)]
 		[InlineData("Sydney", "2000", 0)]
-		public void Job21_AutoExtraCharge_IsAddedWhereItsRuleMatches(string suburb, string postcode, int expected)
+		public void AutoExtraCharge_IsAddedWhereItsRuleMatches(string suburb, string postcode, int expected)
 		{
 			Client client = NewClient();
 			new ExtraChargeType { IdClient = client.IdClient, ExtraChargeName = "Western delivery", ExtraChargeTypeAka = "", ExtraChargeTypeEnabled = true,
@@ -208,7 +208,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job21_DangerousGoodsOnARow_AreLookedUpFromTheClientsList()
+		public void DangerousGoodsOnARow_AreLookedUpFromTheClientsList()
 		{
 			Client client = NewClient();
 			var dg = new DangerousGoods { IdClient = client.IdClient, DangerousGoodsUnNumber = "UN1203", DangerousGoodsClassDivision = "3", DangerousGoodsPackingGroup = "II",
@@ -227,7 +227,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job22_Tracking_ScanHistoryPerItemAndLookupByNumber()
+		public void Tracking_ScanHistoryPerItemAndLookupByNumber()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("TR1", 2)).IdConsignment;
@@ -245,7 +245,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job22_AssignmentHistory_ListsTheDriverThenTheAgent()
+		public void AssignmentHistory_ListsTheDriverThenTheAgent()
 		{
 			Client client = NewClient(), agent = NewClient("Agent");
 			long uid = UserSecurityDto.GetCurrentUser().IdUser;
@@ -265,7 +265,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job22_UpdateBooking_AddsEachNewReferenceOnce()
+		public void UpdateBooking_AddsEachNewReferenceOnce()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("BK1")).IdConsignment;
@@ -281,7 +281,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job23_DistanceTime_ComputedOnceThenReadFromTheCacheBothWays()
+		public void DistanceTime_ComputedOnceThenReadFromTheCacheBothWays()
 		{
 			Client client = NewClient();
 			decimal lat1 = -33.7123m, lng1 = 150.9123m, lat2 = -33.8123m, lng2 = 151.0123m;
@@ -297,7 +297,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job23_ExpectedArrivalTimes_AStopDueBeforeTheOneAheadOfItPlansTheRouteAgainNearestFirst()
+		public void ExpectedArrivalTimes_AStopDueBeforeTheOneAheadOfItPlansTheRouteAgainNearestFirst()
 		{
 			Client client = NewClient();
 			Suburbs depot = NewSuburb("Depotville", "2990"), far = NewSuburb("Farville", "2991"), near = NewSuburb("Nearville", "2992");

@@ -19,7 +19,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_Book_CreatesConsignmentRowSummaryAndItems()
+		public void Book_CreatesConsignmentRowSummaryAndItems()
 		{
 			Client client = NewClient();
 
@@ -36,7 +36,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_ImportBarcodes_UnmatchedItemGetsABarcodeNoOtherItemHolds()
+		public void ImportBarcodes_UnmatchedItemGetsABarcodeNoOtherItemHolds()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("BC1", 2)).IdConsignment;
@@ -53,7 +53,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_BookSameNumberAgain_UpdatesTheSameConsignment()
+		public void BookSameNumberAgain_UpdatesTheSameConsignment()
 		{
 			Client client = NewClient();
 			long first = Book(client.IdClient, NewBooking("DUP1")).IdConsignment;
@@ -76,7 +76,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_RowWithNoStatus_CountsInTheConsignmentTotals()
+		public void RowWithNoStatus_CountsInTheConsignmentTotals()
 		{
 			Client client = NewClient();
 
@@ -86,7 +86,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_BookAgain_OverwritesTheRowWithNoStatusInsteadOfAddingOne()
+		public void BookAgain_OverwritesTheRowWithNoStatusInsteadOfAddingOne()
 		{
 			Client client = NewClient();
 			long id = BookWithRowOfNoStatus(client, "NS2", 2);
@@ -99,7 +99,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_RowsSavedTwiceThroughOneCollection_KeepTheSecondChange()
+		public void RowsSavedTwiceThroughOneCollection_KeepTheSecondChange()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("RS2", 2)).IdConsignment;
@@ -115,7 +115,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_QuoteRowsSavedTwiceThroughOneCollection_KeepTheSecondChange()
+		public void QuoteRowsSavedTwiceThroughOneCollection_KeepTheSecondChange()
 		{
 			Client client = NewClient();
 			var dto = NewBooking("QRS2", 2);
@@ -134,7 +134,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]
-		public void Job13_MissingReceiverName_RefusesOnlyApiBookings(bool isApiImport)
+		public void MissingReceiverName_RefusesOnlyApiBookings(bool isApiImport)
 		{
 			Client client = NewClient();
 			var dto = NewBooking("API1");
@@ -147,7 +147,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_UnknownSuburb_IsBookedToTheEmptySuburbWithItsNameInAddressLine2()
+		public void UnknownSuburb_IsBookedToTheEmptySuburbWithItsNameInAddressLine2()
 		{
 			Client client = NewClient();
 			var dto = NewBooking("IMP1");
@@ -162,7 +162,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_QuoteOnly_WritesQuoteAndNoConsignment()
+		public void QuoteOnly_WritesQuoteAndNoConsignment()
 		{
 			Client client = NewClient();
 			var dto = NewBooking("Q1");
@@ -179,7 +179,7 @@ namespace Backend.Tests.Jobs
 		[InlineData(true, ClientSystemStatus.Suspended, true)]
 		[InlineData(false, ClientSystemStatus.Enabled, true)]
 		[InlineData(false, ClientSystemStatus.Suspended, false)]
-		public void Job13_BookingByDortaNixNumber_FindsTheClientByNumberOrByTheShortNameOfAnActiveClient(bool byNumber, ClientSystemStatus status, bool booked)
+		public void BookingByDortaNixNumber_FindsTheClientByNumberOrByTheShortNameOfAnActiveClient(bool byNumber, ClientSystemStatus status, bool booked)
 		{
 			string key = "DN" + Guid.NewGuid().ToString("N").Substring(0, 8);
 			var client = new Client { ClientName = "Numbered " + key, ClientSystemStatus = status.ToInt() };
@@ -200,7 +200,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
-		public void Job13_PriceCheckIsAskedOnlyWithThePriceModuleOn(bool priceModule)
+		public void PriceCheckIsAskedOnlyWithThePriceModuleOn(bool priceModule)
 		{
 			Client client = NewClient();
 			ClientSettingsHelper.SetBool(client.IdClient, "EnablePriceModuleModule", priceModule);
@@ -211,7 +211,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job14_SetStatus_ChangesStatusAndRecordsTheChange()
+		public void SetStatus_ChangesStatusAndRecordsTheChange()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("S1")).IdConsignment;
@@ -227,7 +227,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(ConsignmentStatus.InDepotDamaged)]
 		[InlineData(ConsignmentStatus.InTransit)]
-		public void Job14_SetStatus_OnceDeliveredIsRefusedWithAComment(ConsignmentStatus refused)
+		public void SetStatus_OnceDeliveredIsRefusedWithAComment(ConsignmentStatus refused)
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("S2")).IdConsignment;
@@ -244,7 +244,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job14_SetStatus_AnEventOlderThanTheLastIsRefusedButKeptInHistory()
+		public void SetStatus_AnEventOlderThanTheLastIsRefusedButKeptInHistory()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("S3")).IdConsignment;
@@ -262,7 +262,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(false, "Created")]
 		[InlineData(true, "InDepot")]
-		public void Job14_SetStatus_InDepotSilentIsStoredAsCreatedOrForPickupsInDepot(bool pickup, string stored)
+		public void SetStatus_InDepotSilentIsStoredAsCreatedOrForPickupsInDepot(bool pickup, string stored)
 		{
 			Client client = NewClient();
 			var dto = NewBooking("S4");
@@ -280,7 +280,7 @@ namespace Backend.Tests.Jobs
 		[InlineData(ConsignmentStatus.MobileCardLeft, 0, 1)]
 		[InlineData(ConsignmentStatus.MobileCardLeft, 1, 2)]
 		[InlineData(ConsignmentStatus.PickupReceived, 1, 1)]
-		public void Job15_SetMobileStatus_RecordsEachEventOnce(ConsignmentStatus status, int minutesLater, int rows)
+		public void SetMobileStatus_RecordsEachEventOnce(ConsignmentStatus status, int minutesLater, int rows)
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("M1")).IdConsignment;
@@ -298,7 +298,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job16_AssignToDriver_PutsConsignmentOnDeviceAsAssigned()
+		public void AssignToDriver_PutsConsignmentOnDeviceAsAssigned()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("D1")).IdConsignment;
@@ -312,7 +312,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job16_AssignToAnotherDriver_TakesItOffTheFirstDevice()
+		public void AssignToAnotherDriver_TakesItOffTheFirstDevice()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("D2")).IdConsignment;
@@ -328,7 +328,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job16_DriverOfAnotherClient_IsRefused()
+		public void DriverOfAnotherClient_IsRefused()
 		{
 			Client client = NewClient(), other = NewClient();
 			long id = Book(client.IdClient, NewBooking("D3")).IdConsignment;
@@ -341,7 +341,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job16_HeldAssignment_IsReleasedToTheDevice()
+		public void HeldAssignment_IsReleasedToTheDevice()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("D4")).IdConsignment;
@@ -369,7 +369,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job15_PickupConsolidation_MakesOneParentJobOnTheDriversDevice()
+		public void PickupConsolidation_MakesOneParentJobOnTheDriversDevice()
 		{
 			var (client, driver, children, parent) = ConsolidatedPickups();
 
@@ -384,7 +384,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job15_PickupConsolidation_ClosedParentIsNotReused()
+		public void PickupConsolidation_ClosedParentIsNotReused()
 		{
 			var (client, driver, _, parent) = ConsolidatedPickups();
 			ConsignmentHelper.PickupConsolidationConsignmentCancel(parent, client.IdClient, driver.IdUser);
@@ -403,7 +403,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(true, 1)]
 		[InlineData(false, 0)]
-		public void Job15_PickupEventOnTheParent_ReachesTheChildrenOnlyForAConsolidatingClient(bool consolidateSetting, int perChild)
+		public void PickupEventOnTheParent_ReachesTheChildrenOnlyForAConsolidatingClient(bool consolidateSetting, int perChild)
 		{
 			var (client, driver, children, parent) = ConsolidatedPickups(consolidateSetting);
 
@@ -416,7 +416,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]
-		public void Job17_AssignToAgent_OnlyToALinkedAgent(bool linked)
+		public void AssignToAgent_OnlyToALinkedAgent(bool linked)
 		{
 			Client client = NewClient();
 			Client agent = NewClient("Agent");
@@ -434,7 +434,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job17_HandingToAnotherAgent_CancelsTheFirstAndTakesItOffDrivers()
+		public void HandingToAnotherAgent_CancelsTheFirstAndTakesItOffDrivers()
 		{
 			Client client = NewClient(), first = NewClient("Agent"), second = NewClient("Agent");
 			long uid = UserSecurityDto.GetCurrentUser().IdUser;
@@ -457,7 +457,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData("2150", true)]
 		[InlineData("2000", false)]
-		public void Job17_AutoAllocationRule_HandsANewBookingToItsAgent(string postcode, bool allocated)
+		public void AutoAllocationRule_HandsANewBookingToItsAgent(string postcode, bool allocated)
 		{
 			Client client = NewClient(), agent = NewClient("Agent");
 			long uid = UserSecurityDto.GetCurrentUser().IdUser;

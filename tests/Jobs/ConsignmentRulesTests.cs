@@ -40,7 +40,7 @@ namespace Backend.Tests.Jobs
 		#region Statuses and PODs
 
 		[Fact]
-		public void Job39_StatusImport_StoresTheFilesImportTag()
+		public void StatusImport_StoresTheFilesImportTag()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("TAG1")).IdConsignment;
@@ -57,7 +57,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job14_InTransitWhileOnAnotherDriversDevice_IsRefused()
+		public void InTransitWhileOnAnotherDriversDevice_IsRefused()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("OND1")).IdConsignment;
@@ -70,7 +70,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job18_PickupPodOfConsolidatedPointToPoint_CompletesAfterAnEarlierDeliveredAndCopiesThePodToItsChildren()
+		public void PickupPodOfConsolidatedPointToPoint_CompletesAfterAnEarlierDeliveredAndCopiesThePodToItsChildren()
 		{
 			Client client = NewClient();
 			new ClientMobileSettings { IdClient = client.IdClient, ClientModuleOtherSettingsDto = "{\"ConsolidatePickups\":true}" }.Save();
@@ -96,7 +96,7 @@ namespace Backend.Tests.Jobs
 		#region Booking
 
 		[Fact]
-		public void Job13_Book_JoinsOrderSummariesByLineAndTaxiStopsKeepTheWeightOverride()
+		public void Book_JoinsOrderSummariesByLineAndTaxiStopsKeepTheWeightOverride()
 		{
 			Client client = NewClient();
 			var dto = NewBooking("TX1");
@@ -113,7 +113,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_PickupForALaterDay_WaitsForItsExpectedDate()
+		public void PickupForALaterDay_WaitsForItsExpectedDate()
 		{
 			Client client = NewClient();
 			User driver = NewUser(client.IdClient);
@@ -129,7 +129,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_PickupAtASenderADriverHolds_IsGivenToThatDriverAsACheckIn()
+		public void PickupAtASenderADriverHolds_IsGivenToThatDriverAsACheckIn()
 		{
 			Client client = NewClient();
 			ClientSettingsHelper.SetDateTime(client.IdClient, ClientSettingsNames.PickupCloseOffTime, DateTime.UtcNow.Date.AddHours(1));
@@ -152,7 +152,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job21_BookingFromTheStartForTheSystemClient_TakesTheDangerousGoodsOfTheSharedList()
+		public void BookingFromTheStartForTheSystemClient_TakesTheDangerousGoodsOfTheSharedList()
 		{
 			long idClient = NewClient().IdClient;
 			if (idClient == Consts.SystemIdClient)
@@ -180,7 +180,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job60_NewEquipmentRow_KeepsItsReferences()
+		public void NewEquipmentRow_KeepsItsReferences()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("EQR1")).IdConsignment;
@@ -197,7 +197,7 @@ namespace Backend.Tests.Jobs
 		#region Drivers, routes, manifests and transit
 
 		[Fact]
-		public void Job26_ManifestSummary_AddsDecimalWeights()
+		public void ManifestSummary_AddsDecimalWeights()
 		{
 			Client client = NewClient();
 			var ids = new[] { "MW1", "MW2" }.Select(n =>
@@ -212,7 +212,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job16_DriverOutstandingSummary_ListsEveryDescriptionAtALocation()
+		public void DriverOutstandingSummary_ListsEveryDescriptionAtALocation()
 		{
 			Client client = NewClient();
 			User driver = NewUser(client.IdClient);
@@ -228,7 +228,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job23_RoutePoint_SetsTheEtaOfItsOwnSide()
+		public void RoutePoint_SetsTheEtaOfItsOwnSide()
 		{
 			Client client = NewClient();
 			User driver = NewUser(client.IdClient);
@@ -244,7 +244,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job26_RunsheetLinkNumberTaken_RetriesWithThePrefix()
+		public void RunsheetLinkNumberTaken_RetriesWithThePrefix()
 		{
 			Client client = NewClient();
 			var master = new ZoneMaster { IdClient = client.IdClient, ZoneMasterName = "Headports", ZoneMasterStatus = ZoneMasterStatus.Enabled.ToString() };
@@ -260,7 +260,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job20_OneRowTransitText_OnAReverseRouteFallsBackToTheReverseCount()
+		public void OneRowTransitText_OnAReverseRouteFallsBackToTheReverseCount()
 		{
 			Client client = NewClient();
 			var time = new RouteTableTimes { RouteTableExpectDeliveryDays = 2, RouteTableExpectDeliveryDaysMin = 1, RouteTableExpectDeliveryDaysReturn = 4 };
@@ -269,7 +269,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job20_ClientDisableRow_CancelsTheSystemHolidayOfItsCountry()
+		public void ClientDisableRow_CancelsTheSystemHolidayOfItsCountry()
 		{
 			Client client = NewClient();
 			var country = new Country { CountryName = "Holiday Land " + client.IdClient };

@@ -27,7 +27,7 @@ namespace Backend.Tests.Jobs
 		#region 46 EDI export data
 
 		[Fact]
-		public void Job46_CustomerIdentifierEdit_SendsCompletedPodsAndScansBackToExportCheck()
+		public void CustomerIdentifierEdit_SendsCompletedPodsAndScansBackToExportCheck()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("RE1")).IdConsignment;
@@ -46,7 +46,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job46_OrderMergedByImport_IsFlaggedForExportAsABaseDataChange()
+		public void OrderMergedByImport_IsFlaggedForExportAsABaseDataChange()
 		{
 			Client client = NewClient();
 			var helper = new OrderHelper();
@@ -69,7 +69,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job46_PopulateLists_GiveOneExportRowPerRecord()
+		public void PopulateLists_GiveOneExportRowPerRecord()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("PL1")).IdConsignment;
@@ -141,7 +141,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_PrinterConsignmentBulk_SendsEachConsignmentToThePrinterAndMarksItPrinted()
+		public void PrinterConsignmentBulk_SendsEachConsignmentToThePrinterAndMarksItPrinted()
 		{
 			Client client = NewClient(), other = NewClient("Other");
 			NewTemplate(client.IdClient, ReportTemplateType.Consignment);
@@ -169,7 +169,7 @@ namespace Backend.Tests.Jobs
 		#region 48 Ad-hoc report
 
 		[Fact]
-		public void Job48_AdhocConsignmentReport_ListsTheClientsOutstandingPickupsAsCsv()
+		public void AdhocConsignmentReport_ListsTheClientsOutstandingPickupsAsCsv()
 		{
 			Client client = NewClient();
 			var pickup = NewBooking("AH1");
@@ -193,7 +193,7 @@ namespace Backend.Tests.Jobs
 		#region 59 Driver's day
 
 		[Fact]
-		public void Job59_UpdateUserDistanceData_AddsUpTheDriversMovingSegments()
+		public void UpdateUserDistanceData_AddsUpTheDriversMovingSegments()
 		{
 			Client client = NewClient();
 			User driver = NewUser(client.IdClient);
@@ -222,7 +222,7 @@ namespace Backend.Tests.Jobs
 		#region 60 Equipment on a consignment
 
 		[Fact]
-		public void Job60_EquipmentCountEdit_AddsThenUpdatesOneRowPerEquipmentType()
+		public void EquipmentCountEdit_AddsThenUpdatesOneRowPerEquipmentType()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("EQ1")).IdConsignment;

@@ -27,7 +27,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(3, true)]
 		[InlineData(6, false)]
-		public void Job14_UpdateConsignmentStatusSummary_WritesTheCompletionTextAndDifotOnce(int hoursLate, bool onTime)
+		public void UpdateConsignmentStatusSummary_WritesTheCompletionTextAndDifotOnce(int hoursLate, bool onTime)
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("SS1")).IdConsignment;
@@ -47,7 +47,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job14_UpdateConsignmentStatusSummary_ReportsTheLatestPodOfAnOpenConsignment()
+		public void UpdateConsignmentStatusSummary_ReportsTheLatestPodOfAnOpenConsignment()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("SS2")).IdConsignment;
@@ -59,7 +59,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job14_UpdateConsignmentStatusSummary_EndsAPickupRequestOnItsCompletedPickupPod()
+		public void UpdateConsignmentStatusSummary_EndsAPickupRequestOnItsCompletedPickupPod()
 		{
 			Client client = NewClient();
 			var booking = NewBooking("SS3");
@@ -85,7 +85,7 @@ namespace Backend.Tests.Jobs
 		#region 17 Auto allocation waiting
 
 		[Fact]
-		public void Job17_InsertAutoAllocationWaiting_KeepsOneWaitingEntryAndCancelsOthers()
+		public void InsertAutoAllocationWaiting_KeepsOneWaitingEntryAndCancelsOthers()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("AW1")).IdConsignment;
@@ -106,7 +106,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job17_AllowAssignment_InsideAnOvernightWindowBeforeItsEnd_Allows()
+		public void AllowAssignment_InsideAnOvernightWindowBeforeItsEnd_Allows()
 		{
 			var client = new Client { ClientName = "Utc client " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientTimeZone = "UTC" };
 			client.Save();
@@ -132,7 +132,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job21_InsertListAdditionalServices_AddsKnownChargesAndNotesUnknownOnes()
+		public void InsertListAdditionalServices_AddsKnownChargesAndNotesUnknownOnes()
 		{
 			Client client = NewClient();
 			NewExtraCharge(client.IdClient, "Tail Lift");
@@ -149,7 +149,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job21_AddRemoveExtraChargeFromSpecIns_KeepsTheListedTitlesInTheSpecialInstructions()
+		public void AddRemoveExtraChargeFromSpecIns_KeepsTheListedTitlesInTheSpecialInstructions()
 		{
 			Client client = NewClient();
 			NewExtraCharge(client.IdClient, "Hand Unload", true);
@@ -168,7 +168,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job21_UpdateDangerousGoodsIdList_KeepsOnlyTheClientsGoodsAndClearsOnEmpty()
+		public void UpdateDangerousGoodsIdList_KeepsOnlyTheClientsGoodsAndClearsOnEmpty()
 		{
 			Client client = NewClient(), other = NewClient("Other");
 			DangerousGoods petrol = NewDangerousGoods(client.IdClient, "UN1203 Petrol"), paint = NewDangerousGoods(client.IdClient, "UN1263 Paint"),
@@ -200,7 +200,7 @@ namespace Backend.Tests.Jobs
 		#region 23 Taxi distance and time
 
 		[Fact]
-		public void Job23_UpdateConsignmentDistanceAndTimeForTaxiJobs_AddsUpTheLegsBetweenCompletedStops()
+		public void UpdateConsignmentDistanceAndTimeForTaxiJobs_AddsUpTheLegsBetweenCompletedStops()
 		{
 			Client client = NewClient();
 			Suburbs north = NewSuburb("Taxi North", "2991"), south = NewSuburb("Taxi South", "2992");
@@ -244,7 +244,7 @@ namespace Backend.Tests.Jobs
 		#region 26 Manifest link consignment
 
 		[Fact]
-		public void Job26_CustomerManifestWithAutoPickup_BooksAPickupConsignmentLinkedToTheManifest()
+		public void CustomerManifestWithAutoPickup_BooksAPickupConsignmentLinkedToTheManifest()
 		{
 			Client client = NewClient(), customer = new Client { ClientName = "Pickup Customer " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientSystemStatus = (int)ClientSystemStatus.Enabled,
 				ClientSetupSettings = JsonConvert.SerializeObject(new ClientSetupSettingsDto { CustomerManifestAutoGeneratePickupRequest = true }) };
@@ -281,7 +281,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job28_MarkManifestToCalculateReportableCosts_FlagsTheDriversFirstRunsheetOfTheDay()
+		public void MarkManifestToCalculateReportableCosts_FlagsTheDriversFirstRunsheetOfTheDay()
 		{
 			Client client = NewClient();
 			User driver = NewUser(client.IdClient);
@@ -302,7 +302,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job28_UpdateRunsheetManifestConsignmentHours_PutsTheWorkedHoursOnTheLinkedConsignment()
+		public void UpdateRunsheetManifestConsignmentHours_PutsTheWorkedHoursOnTheLinkedConsignment()
 		{
 			Client client = NewClient();
 			User driver = NewUser(client.IdClient);

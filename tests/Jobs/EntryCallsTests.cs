@@ -25,7 +25,7 @@ namespace Backend.Tests.Jobs
 		#region 7-8 Tenants and users
 
 		[Fact]
-		public void Job7_TurnOffAllModules_SwitchesThePaidModulesOff()
+		public void TurnOffAllModules_SwitchesThePaidModulesOff()
 		{
 			Client client = new ClientHelper().AddClient(0, "Modules Off", "m@x.test", 0, false);
 			Assert.True(ClientSettingsHelper.GetBool(client.IdClient, ClientSettingsNames.EnablePriceModuleModule));
@@ -38,7 +38,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job8_AddUserClientMapRequest_LodgesOnePendingRequest()
+		public void AddUserClientMapRequest_LodgesOnePendingRequest()
 		{
 			Client client = NewClient();
 			User user = NewUser(client.IdClient);
@@ -52,7 +52,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job8_AddUserAgentClientMapping_NeedsTheAgentLink()
+		public void AddUserAgentClientMapping_NeedsTheAgentLink()
 		{
 			Client client = NewClient(), agent = NewClient("Agent");
 			User user = NewUser(agent.IdClient);
@@ -71,7 +71,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job7_MergeContactDetails_FillsBlanksAndAddsMissingContactTypes()
+		public void MergeContactDetails_FillsBlanksAndAddsMissingContactTypes()
 		{
 			Client source = NewClient("Source"), target = NewClient("Target");
 			new ClientContact { IdClient = source.IdClient, ClientContactType = (int)ClientContactType.General, ClientContactStatus = ClientContactStatus.Active.ToInt(), ClientContactCreated = DateTime.UtcNow,
@@ -91,7 +91,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job10_NextInvoiceAndEquipmentNumbers_CountUpAndSkipInvoiceNumbersInUse()
+		public void NextInvoiceAndEquipmentNumbers_CountUpAndSkipInvoiceNumbersInUse()
 		{
 			Client client = NewClient();
 			ClientSettingsHelper.SetInt(client.IdClient, ClientSettingsNames.NextEquipmentTransactionNumber, 500);
@@ -109,7 +109,7 @@ namespace Backend.Tests.Jobs
 		#region 13-18 Consignments
 
 		[Fact]
-		public void Job13_CopyConsignment_BooksANewConsignmentWithTheSameRoute()
+		public void CopyConsignment_BooksANewConsignmentWithTheSameRoute()
 		{
 			Client client = NewClient();
 			Consignment parent = LoadConsignment(Book(client.IdClient, NewBooking("CP1", 3)).IdConsignment);
@@ -127,7 +127,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job15_PickupConsolidationCancel_ClosesTheParentAndTakesItOffTheDevice()
+		public void PickupConsolidationCancel_ClosesTheParentAndTakesItOffTheDevice()
 		{
 			Client client = NewClient();
 			User driver = NewUser(client.IdClient);
@@ -144,7 +144,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job16_UnAssignAgentEmployee_TakesTheConsignmentOffTheDriverBackToCreated()
+		public void UnAssignAgentEmployee_TakesTheConsignmentOffTheDriverBackToCreated()
 		{
 			Client client = NewClient();
 			User driver = NewUser(client.IdClient);
@@ -159,7 +159,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job13_BookingForALinkedCustomer_PutsItOnTheCustomersManifestAndHandsItToTheCustomer()
+		public void BookingForALinkedCustomer_PutsItOnTheCustomersManifestAndHandsItToTheCustomer()
 		{
 			Client client = NewClient(), customer = new Client { ClientName = "Customer " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientSystemStatus = (int)ClientSystemStatus.Enabled };
 			customer.Save();
@@ -179,7 +179,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job16_CompletePickupsStaffAssignmentMulti_EndsThePickupRequestOfAConsolidatingClient()
+		public void CompletePickupsStaffAssignmentMulti_EndsThePickupRequestOfAConsolidatingClient()
 		{
 			Client client = NewClient();
 			new ClientMobileSettings { IdClient = client.IdClient, ClientModuleOtherSettingsDto = "{\"ConsolidatePickups\":true}" }.Save();
@@ -196,7 +196,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job18_InsertConsigmentImage_BuildsTheDevicePhotoOnceAFile()
+		public void InsertConsigmentImage_BuildsTheDevicePhotoOnceAFile()
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("IMG1")).IdConsignment;
@@ -215,7 +215,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job23_UpdateTaxiParentCounts_SumsTheOpenChildrensRowsOntoTheParent()
+		public void UpdateTaxiParentCounts_SumsTheOpenChildrensRowsOntoTheParent()
 		{
 			Client client = NewClient();
 			long parent = Book(client.IdClient, NewBooking("TX0", 1)).IdConsignment;
@@ -237,7 +237,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job26_UpdateManifestTotals_AddsUpTheRowsOfItsConsignments()
+		public void UpdateManifestTotals_AddsUpTheRowsOfItsConsignments()
 		{
 			Client client = NewClient();
 			long a = Book(client.IdClient, NewBooking("MT1", 2)).IdConsignment, b = Book(client.IdClient, NewBooking("MT2", 3)).IdConsignment;
@@ -263,7 +263,7 @@ namespace Backend.Tests.Jobs
 		[InlineData(0, ExportAttemptProgress.Stage1, 0)]
 		[InlineData(30, ExportAttemptProgress.Stage2, 10)]
 		[InlineData(15000, ExportAttemptProgress.Failed, 0)]
-		public void Job46_FailedExportAttempt_BacksOffByTheTimeSinceTheFirst(int minutesAgo, ExportAttemptProgress stage, int nextInMinutes)
+		public void FailedExportAttempt_BacksOffByTheTimeSinceTheFirst(int minutesAgo, ExportAttemptProgress stage, int nextInMinutes)
 		{
 			long idExport = DateTime.UtcNow.Ticks;
 			ExportAttemptDto dto = ExportHelper.GetCurrentExportState(ExportDataTypes.Pod, idExport, 0);
@@ -287,7 +287,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job46_SuccessfulExportAttempt_IsMarkedSuccess()
+		public void SuccessfulExportAttempt_IsMarkedSuccess()
 		{
 			ExportAttemptDto dto = ExportHelper.GetCurrentExportState(ExportDataTypes.Scans, DateTime.UtcNow.Ticks, 0);
 
@@ -304,7 +304,7 @@ namespace Backend.Tests.Jobs
 		#region 48 Report roll-ups
 
 		[Fact]
-		public void Job48_RollUpPeriods_SumsTheDailySummariesOfTheWeekIntoOneRow()
+		public void RollUpPeriods_SumsTheDailySummariesOfTheWeekIntoOneRow()
 		{
 			Client client = NewClient();
 			DateTime monday = new DateTime(2024, 3, 4);
@@ -332,7 +332,7 @@ namespace Backend.Tests.Jobs
 		#region 51 SMS delivery reports
 
 		[Fact]
-		public void Job51_LodgeSmsApiCallback_CompletesTheSmsAndChargesItsUnits()
+		public void LodgeSmsApiCallback_CompletesTheSmsAndChargesItsUnits()
 		{
 			Client client = NewClient();
 			DortaNixRateHelper.GetClientDortanixRates(client.IdClient, DateTime.UtcNow.Date);
@@ -360,7 +360,7 @@ namespace Backend.Tests.Jobs
 		#region 56 Tickets
 
 		[Fact]
-		public void Job56_AssignThenClose_StampsTheTicketAndNotesEachStep()
+		public void AssignThenClose_StampsTheTicketAndNotesEachStep()
 		{
 			Client client = NewClient();
 			User agent = NewUser(client.IdClient, "Desk");
@@ -390,7 +390,7 @@ namespace Backend.Tests.Jobs
 		#region 59-60 Fleet and warehouse
 
 		[Fact]
-		public void Job59_UpdateVehicleLastServiced_TakesTheLatestServiceAndOdometer()
+		public void UpdateVehicleLastServiced_TakesTheLatestServiceAndOdometer()
 		{
 			Client client = NewClient();
 			var vehicle = new Vehicle { IdClient = client.IdClient, VehicleName = "Van", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow, VehicleCurrentOdometer = "1000" };
@@ -410,7 +410,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job60_CheckWarehouseDefaultLocations_MakesABinPerAislePositionAndHeightOnce()
+		public void CheckWarehouseDefaultLocations_MakesABinPerAislePositionAndHeightOnce()
 		{
 			Client client = NewClient();
 			var warehouse = new Warehouse { IdClient = client.IdClient, WarehouseTitle = "Main" };

@@ -48,7 +48,7 @@ namespace Backend.Tests.Jobs
 		#region 46 EDI export data
 
 		[Fact]
-		public void Job46_ConsignmentListMergesToCsv()
+		public void ConsignmentListMergesToCsv()
 		{
 			long c = JobData.NewClient("Edi").IdClient;
 			Consignment con = NewConsignment(c, "T46-" + c);
@@ -60,7 +60,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job46_SenderAndReceiverSuburbsComeFromTheirOwnJoins()
+		public void SenderAndReceiverSuburbsComeFromTheirOwnJoins()
 		{
 			long c = JobData.NewClient("EdiSub").IdClient;
 			var sender = new Suburbs { Suburb = "Carlton", Postcode = "3053", State = "VIC" };
@@ -80,7 +80,7 @@ namespace Backend.Tests.Jobs
 		[InlineData("\\t", "A\tB\r\n")]
 		[InlineData(" | ", "A|B\r\n")]
 		[InlineData("ab", "A,B\r\n")]
-		public void Job46_CsvDelimiterSettingIsHonouredOrFallsBackToComma(string delimiter, string expected)
+		public void CsvDelimiterSettingIsHonouredOrFallsBackToComma(string delimiter, string expected)
 		{
 			var row = new ExportKeyValuesRowDto();
 			row.DataRow.Add("A", new ExportValueDto(new MergeDataFormatHelperDto()) { KeyName = "A", Value = "A" });
@@ -92,13 +92,13 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job46_MergeToCsvWithNoListsIsEmpty()
+		public void MergeToCsvWithNoListsIsEmpty()
 		{
 			Assert.Equal(string.Empty, ExportHelper.MergeToCsv(new List<string> { "ConsignmentNumber" }));
 		}
 
 		[Fact]
-		public void Job46_ExportCheckRequestFillsThreeReasonSlotsAndIsSaved()
+		public void ExportCheckRequestFillsThreeReasonSlotsAndIsSaved()
 		{
 			long c = JobData.NewClient("EdiFlag").IdClient;
 			Consignment con = NewConsignment(c, "F46-" + c);
@@ -124,7 +124,7 @@ namespace Backend.Tests.Jobs
 		#region 47 Render a document from a report template
 
 		[Fact]
-		public void Job47_LabelTemplateRendersToATrialMarkedPdf()
+		public void LabelTemplateRendersToATrialMarkedPdf()
 		{
 			long c = JobData.NewClient("Label").IdClient;
 			Consignment con = NewConsignment(c, "L47-" + c);
@@ -142,7 +142,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_TemplateWhoseRuleDoesNotMatchIsNotChosen()
+		public void TemplateWhoseRuleDoesNotMatchIsNotChosen()
 		{
 			long c = JobData.NewClient("LabelRule").IdClient;
 			Consignment con = NewConsignment(c, "R47-" + c);
@@ -170,7 +170,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job48_FixedReportWritesThePdf()
+		public void FixedReportWritesThePdf()
 		{
 			long c = JobData.NewClient("Fixed").IdClient;
 			long idFile = NewTemplateFile(c, "salesbyweek.mrt");
@@ -186,7 +186,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job48_FixedReportWithoutTemplateIsNull()
+		public void FixedReportWithoutTemplateIsNull()
 		{
 			long c = JobData.NewClient("FixedNone").IdClient;
 			var rule = NewFixedReportRule(c, ReportTemplateType.FixedReportSalesByWeek, ReportExportFileType.PdfFile, new ReportExportParametersDto { ReportTemplateIdFileLocation = 999999 });
@@ -201,7 +201,7 @@ namespace Backend.Tests.Jobs
 		[InlineData(ReportTemplateType.FixedReportPreLoadVolumes)]
 		[InlineData(ReportTemplateType.FixedReportConsignmentHeld)]
 		[InlineData(ReportTemplateType.FixedReportLinehaulCost)]
-		public void Job48_AgentFilterByNameReachesTheReportAsTheAgentsId(ReportTemplateType tag)
+		public void AgentFilterByNameReachesTheReportAsTheAgentsId(ReportTemplateType tag)
 		{
 			long c = JobData.NewClient("FixedAgents").IdClient;
 			var agent = new Client { ClientName = "Agent " + c, ClientSystemStatus = (int)ClientSystemStatus.Enabled };
@@ -222,7 +222,7 @@ namespace Backend.Tests.Jobs
 		#region 49 Merge a document or e-mail template
 
 		[Fact]
-		public void Job49_MergedEmailRendersTheClientsTemplates()
+		public void MergedEmailRendersTheClientsTemplates()
 		{
 			long c = JobData.NewClient("Merge").IdClient;
 			new MergeDocuments { IdClient = c, MergeDocumentEnabled = true, MergeDocumentType = "Test49Subject", MergeDocumentText = "Hi @Model.Name" }.Save();
@@ -235,7 +235,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job49_ClientWithoutTemplatesFallsBackToTheSharedOnes()
+		public void ClientWithoutTemplatesFallsBackToTheSharedOnes()
 		{
 			long c = JobData.NewClient("MergeShared").IdClient;
 			string type = "Shared49" + c;
@@ -249,7 +249,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job49_MergeDataRendersTheDocumentOfTheType()
+		public void MergeDataRendersTheDocumentOfTheType()
 		{
 			MergeDocumentResultDto result = MergeDocumentHelper.GetMergeData(MergeDocumentTypes.PasswordResetEmailTextBody, new Dictionary<string, object> { { "Name", "Cy" }, { "Username", "cy" }, { "Code", "42" } });
 

@@ -140,7 +140,7 @@ namespace Backend.Tests.Jobs
 		private const string ManifestColumns = "ConsignmentNumber,ConsignmentDate,SenderName,SenderSuburb,SenderPostcode,SenderState,ReceiverName,ReceiverSuburb,ReceiverPostcode,ReceiverState,ItemRowQty1,ItemRowDescription1,ItemRowWeight1";
 
 		[Fact]
-		public void Job37_ConsignmentCsv_MakesConsignmentAndManifest()
+		public void ConsignmentCsv_MakesConsignmentAndManifest()
 		{
 			var rule = CsvRule(ImportRuleType.ConsignmentImport, ManifestColumns);
 
@@ -160,7 +160,7 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
-		public void Job37_ConsignmentXml_MakesConsignment()
+		public void ConsignmentXml_MakesConsignment()
 		{
 			var rule = XmlRule(ImportRuleType.ConsignmentImport,
 				new[] { new[] { "ConsignmentGroup", "Consignment" }, new[] { "ConsignmentRowGroup", "Item" } },
@@ -180,7 +180,7 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
-		public void Job38_OrderCsv_MakesOrderAndDetail()
+		public void OrderCsv_MakesOrderAndDetail()
 		{
 			var rule = CsvRule(ImportRuleType.OrderImport, "OrderNumber,LocationName,LocationSuburb,LocationPostcode,LocationState,ItemRowQty1,StockServiceCode1");
 
@@ -202,7 +202,7 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
-		public void Job39_StatusCsv_SetsStatus_UnknownNumberFails()
+		public void StatusCsv_SetsStatus_UnknownNumberFails()
 		{
 			var con = NewConsignment("IMP300");
 			var rule = CsvRule(ImportRuleType.ConsignmentStatusUpdateImport, "ConsignmentNumber,ConsignmentCurrentStatus,ConsignmentCurrentStatusDate");
@@ -223,7 +223,7 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
-		public void Job39_StatusCsv_Transformation72199_SemicolonFile_RowsSplitAsConfigured()
+		public void StatusCsv_Transformation72199_SemicolonFile_RowsSplitAsConfigured()
 		{
 			NewConsignment("IMP310");
 			// Date and time come in columns of their own; the transformation joins them.
@@ -239,7 +239,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job40_PodCsv_RecordsPodAndDelivers()
+		public void PodCsv_RecordsPodAndDelivers()
 		{
 			var con = NewConsignment("IMP400");
 			var rule = CsvRule(ImportRuleType.ConsignmentPODImport, "ConsignmentNumber,ReceivedBy,ReceivedTime,PodType");
@@ -254,7 +254,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job40_PodCsv_Transformation72199_SemicolonFile_RowsSplitAsConfigured()
+		public void PodCsv_Transformation72199_SemicolonFile_RowsSplitAsConfigured()
 		{
 			var con = NewConsignment("IMP440");
 			var rule = CsvRule(ImportRuleType.ConsignmentPODImport, "ConsignmentNumber,ReceivedBy,ReceivedTime,PodType",
@@ -269,7 +269,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job40_PodCsv_NoReceivedTime_TakesThePhotoTakenAfterTheExpectedDelivery()
+		public void PodCsv_NoReceivedTime_TakesThePhotoTakenAfterTheExpectedDelivery()
 		{
 			// Expected at midnight UTC (11:00 in Sydney); the photo was taken at 05:00 UTC, after it.
 			var con = NewConsignment("IMP450");
@@ -287,7 +287,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job40_PodImageNamedByNumber_StoresImageAndPod()
+		public void PodImageNamedByNumber_StoresImageAndPod()
 		{
 			var con = NewConsignment("IMP410");
 			var rule = ImageRule(ImportRuleType.ConsignmentPODImport);
@@ -303,7 +303,7 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
-		public void Job40_PhotoNamedByNumber_StoredOnce_UnknownNumberQueuedForHand()
+		public void PhotoNamedByNumber_StoredOnce_UnknownNumberQueuedForHand()
 		{
 			var con = NewConsignment("IMP430");
 			var rule = ImageRule(ImportRuleType.ConsignmentImageImport);
@@ -321,7 +321,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job40_PhotoCsv_TakesImageUploadedUnderItsRule()
+		public void PhotoCsv_TakesImageUploadedUnderItsRule()
 		{
 			var con = NewConsignment("IMP420");
 			var rule = CsvRule(ImportRuleType.ConsignmentImageImport, "ConsignmentNumber,ImageType,FileName");
@@ -349,7 +349,7 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
-		public void Job41_ScanCsv_MakesScanEventLinkedToConsignment()
+		public void ScanCsv_MakesScanEventLinkedToConsignment()
 		{
 			var con = NewConsignment("IMP500");
 			var items = Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(con.IdConsignment)));
@@ -369,7 +369,7 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
-		public void Job42_BarcodeCsv_ReplacesItemBarcode_UnknownNumberCountsFailed()
+		public void BarcodeCsv_ReplacesItemBarcode_UnknownNumberCountsFailed()
 		{
 			var con = NewConsignment("IMP600");
 			var rule = CsvRule(ImportRuleType.BarcodeImport, "ConsignmentNumber,Barcode");
@@ -387,7 +387,7 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
-		public void Job42_BarcodeCsv_TwoBarcodesOfOneConsignment_BothKept()
+		public void BarcodeCsv_TwoBarcodesOfOneConsignment_BothKept()
 		{
 			var con = NewConsignment("IMP610", 2);
 			var rule = CsvRule(ImportRuleType.BarcodeImport, "ConsignmentNumber,Barcode");
@@ -401,7 +401,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job43_TicketCsv_OpensTicketOnConsignment_RowWithoutIssueFails()
+		public void TicketCsv_OpensTicketOnConsignment_RowWithoutIssueFails()
 		{
 			var con = NewConsignment("IMP700");
 			var rule = CsvRule(ImportRuleType.CustomerServiceTicketImport, "Subject,NoteComment,RelatedNumber,ContactEmail");
@@ -420,7 +420,7 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
-		public void Job44_ExtraChargeCsv_CountsMatchedConsignmentsOnly()
+		public void ExtraChargeCsv_CountsMatchedConsignmentsOnly()
 		{
 			NewConsignment("IMP800");
 			var rule = CsvRule(ImportRuleType.ConsignmentExtraChargeImport, "ConsignmentNumber,ExtraChargeName,ExtraChargeValue");
@@ -436,7 +436,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job44_ZoneCsv_FindsSuburb_UnknownSuburbIsFlagged()
+		public void ZoneCsv_FindsSuburb_UnknownSuburbIsFlagged()
 		{
 			var adapter = new ZoneImportCsvAdatper(new ZoneImportCsvRules("ZoneTitle,Suburb,Postcode,State", new ImportFileCsvSettingsDto()), idClient);
 			adapter.Parse(DataFile("zones.csv"));
@@ -451,7 +451,7 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
-		public void Job44_AddressPointCsv_FindsSuburb_UnknownSuburbIsFlagged()
+		public void AddressPointCsv_FindsSuburb_UnknownSuburbIsFlagged()
 		{
 			var adapter = new AddressPointImportCsvAdapter(new AddressPointImportCsvRules("LocationName,Address1,Suburb,Postcode,State,ContactPhone", new ImportFileCsvSettingsDto { CsvIgnoreFirstRow = true }), idClient);
 			adapter.Parse(DataFile("address-points.csv"));
@@ -467,7 +467,7 @@ namespace Backend.Tests.Jobs
 		}
 	
 		[Fact]
-		public void Job45_CarrierCallbacks_RefuseAWrongAccessKey()
+		public void CarrierCallbacks_RefuseAWrongAccessKey()
 		{
 			var con = NewConsignment("IMP950");
 			string ausPost = JsonConvert.SerializeObject(new AusPostTrackingRequestDto { Consignment = "IMP950", EventType = "DELIVERED", EventDateTime = "2024-03-01 10:15" });
@@ -482,7 +482,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job45_OnDemand2DBarcode_ImportsTheConsignmentItCarries_Once()
+		public void OnDemand2DBarcode_ImportsTheConsignmentItCarries_Once()
 		{
 			// A 2D barcode rule: the scanned text is a one-line CSV of the consignment, for barcodes its logic accepts.
 			var rule = CsvRule(ImportRuleType.ConsignmentImport, ManifestColumns + ",Barcode1", new ImportFileCsvSettingsDto { CsvIgnoreFirstRow = false });

@@ -71,7 +71,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job38_OrderCsv_OnlyGivenLines_LinkedToStockItemsAndCustomer()
+		public void OrderCsv_OnlyGivenLines_LinkedToStockItemsAndCustomer()
 		{
 			var customer = new Client { ClientName = "Rules Customer " + Guid.NewGuid().ToString("N").Substring(0, 6), ClientSystemStatus = (int)ClientSystemStatus.Enabled };
 			customer.Save();
@@ -91,7 +91,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job38_OrderCsv_LocationSuburbLookedUp_UnknownSuburbAndNoLinesFlagged()
+		public void OrderCsv_LocationSuburbLookedUp_UnknownSuburbAndNoLinesFlagged()
 		{
 			var rule = CsvRule("OrderNumber,LocationName,LocationSuburb,LocationPostcode,LocationState,ItemRowQty1,ItemRowComments1");
 			rule.ImportRuleType = ImportRuleType.OrderImport.ToString();
@@ -110,7 +110,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job38_OrderWithoutLines_ValidationRowIsTheOrders()
+		public void OrderWithoutLines_ValidationRowIsTheOrders()
 		{
 			var importFile = new ImportFile { IdClient = idClient, ImportFileDate = DateTime.UtcNow, ImportRuleType = (int)ImportRuleType.OrderImport };
 			importFile.Save();
@@ -125,7 +125,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job37_ConsignmentCsv_Rule46374KeepsItsAgents_RowKeepsConsignmentBarcode_NothingPrinted()
+		public void ConsignmentCsv_Rule46374KeepsItsAgents_RowKeepsConsignmentBarcode_NothingPrinted()
 		{
 			var rule = CsvRule("ConsignmentNumber,ConsignmentDate,ReceiverName,ReceiverSuburb,ReceiverPostcode,ReceiverState,ItemRowQty1,ItemRowDescription1,Barcode1,AutoAssignAgentEmployee");
 			using (var connection = new SqliteConnection(ConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString))
@@ -157,7 +157,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job37_QuoteOnlyImport_ItsQuoteIdIsAConsignmentsId_TakesNoItemsOfThatConsignment()
+		public void QuoteOnlyImport_ItsQuoteIdIsAConsignmentsId_TakesNoItemsOfThatConsignment()
 		{
 			var booked = JobData.Book(idClient, JobData.NewBooking("RUL400"));
 			var quote = new Quote { IdClient = idClient, QuoteNumber = "RULQ400", QuoteCreatedDate = DateTime.UtcNow, QuoteStatus = (int)QuoteStatus.Active };
@@ -173,7 +173,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job37_DangerousGoodsOfOneRow_OneIdInsideTheOther_BothListed()
+		public void DangerousGoodsOfOneRow_OneIdInsideTheOther_BothListed()
 		{
 			// A client of its own: the class's client can have the system client's id, whose lookups take the shared list.
 			long idOwner = JobData.NewClient("Rules DG").IdClient;
@@ -198,7 +198,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job45_AusPostEventWithArticle_WritesItsScan()
+		public void AusPostEventWithArticle_WritesItsScan()
 		{
 			var booked = JobData.Book(idClient, JobData.NewBooking("RUL300"));
 			string article = JobData.Load<ConsignmentItemCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(booked.IdConsignment))).Single().ConsignmentScanCode;
@@ -212,7 +212,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job44_ZoneCommand_FindsSuburbsMissingFromTheBatch_UnknownSuburbIsFlagged()
+		public void ZoneCommand_FindsSuburbsMissingFromTheBatch_UnknownSuburbIsFlagged()
 		{
 			var rule = CsvRule("ZoneTitle,Suburb,Postcode,State");
 
@@ -225,7 +225,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job44_ZoneCommand_FileEndsInARunOfPostcodes_RunBecomesOneRange()
+		public void ZoneCommand_FileEndsInARunOfPostcodes_RunBecomesOneRange()
 		{
 			var rule = CsvRule("ZoneTitle,Postcode");
 
@@ -235,7 +235,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job44_AddressPointCommand_HeaderRowSkipped_ExactStateWins_UnknownSuburbIsFlagged()
+		public void AddressPointCommand_HeaderRowSkipped_ExactStateWins_UnknownSuburbIsFlagged()
 		{
 			var rule = CsvRule("LocationName,Address1,Suburb,Postcode,State");
 			var queensland = JobData.Load<SuburbsCollection>(c => c.Query.Where(c.Query.Suburb.Equal("Mingoola"), c.Query.State.Equal("QLD"))).Single();

@@ -57,7 +57,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job50_PasswordResetFromTheStart_IsMailedFromTheSystemSenderInTheSettings()
+		public void PasswordResetFromTheStart_IsMailedFromTheSystemSenderInTheSettings()
 		{
 			long c = JobData.NewClient("ResetStart").IdClient;
 			long idUser = JobData.NewUser(c, "Jo").IdUser;
@@ -75,7 +75,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job51_SmsFromTheStart_GoesToTheGatewayInTheSettingsOnlyWithCredit()
+		public void SmsFromTheStart_GoesToTheGatewayInTheSettingsOnlyWithCredit()
 		{
 			using (var gateway = new LocalHttp(r => Tuple.Create(200, "OK:51:0.05")))
 			{
@@ -99,7 +99,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job35_CardPaymentFromTheStart_GoesToTheGatewayInTheSettingsAndPrintsItsDecline()
+		public void CardPaymentFromTheStart_GoesToTheGatewayInTheSettingsAndPrintsItsDecline()
 		{
 			const string declined = "<NABTransactMessage><MessageInfo><messageID>m35</messageID></MessageInfo><Payment><TxnList count=\"1\"><Txn ID=\"1\"><txnID>T-35</txnID>" +
 				"<approved>No</approved><responseText>Declined</responseText></Txn></TxnList></Payment></NABTransactMessage>";
@@ -118,7 +118,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job55_PbxSyncFromTheStart_AsksThePlivoAddressInTheSettings()
+		public void PbxSyncFromTheStart_AsksThePlivoAddressInTheSettings()
 		{
 			const string list = "{\"api_id\":\"a\",\"objects\":[{\"username\":\"start55\",\"alias\":\"Desk\",\"endpoint_id\":\"e55\",\"sip_uri\":\"sip:start55@phone.test\",\"sip_registered\":\"true\"}]}";
 			using (var plivo = new LocalHttp(r => Tuple.Create(200, list)))
@@ -135,7 +135,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job53_UploadAndPushFromTheStart_GoToTheAddressesInTheSettings()
+		public void UploadAndPushFromTheStart_GoToTheAddressesInTheSettings()
 		{
 			using (var service = new LocalHttp(r => Tuple.Create(200, "{}")))
 			{
@@ -161,7 +161,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job36_InstallRegistrationFromTheStart_PostsToTheApiInTheSettings()
+		public void InstallRegistrationFromTheStart_PostsToTheApiInTheSettings()
 		{
 			using (var api = new LocalHttp(r => Tuple.Create(503, "unavailable")))
 			{
@@ -178,7 +178,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job52_RemoteFileAlreadyThere_IsSkippedWhenWholeAndSentAgainWhenShort()
+		public void RemoteFileAlreadyThere_IsSkippedWhenWholeAndSentAgainWhenShort()
 		{
 			using (var ftp = new LocalFtp("secret"))
 			{
@@ -201,7 +201,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job53_TokenRenewalRefused_EndsAsAFailure()
+		public void TokenRenewalRefused_EndsAsAFailure()
 		{
 			using (var service = new LocalHttp(r => Tuple.Create(401, "denied")))
 			{
@@ -225,13 +225,13 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job49_ValidValues_MatchesTheInputTrimmed()
+		public void ValidValues_MatchesTheInputTrimmed()
 		{
 			Assert.Equal("Yes", Merged("@Methods.ValidValues(Model.Answer, \"Yes\", \"No\")", new Dictionary<string, object> { ["Answer"] = " yes " }));
 		}
 
 		[Fact]
-		public void Job49_MelterixSummary_DropsTheWholeMinimumChargeBalanceTitle()
+		public void MelterixSummary_DropsTheWholeMinimumChargeBalanceTitle()
 		{
 			var price = new Price { PriceCreatedDate = DateTime.UtcNow, PriceGrandTotal = 0m };
 			price.Save();

@@ -77,7 +77,7 @@ namespace Backend.Tests.Jobs
 		#region 47 Documents and report template code
 
 		[Fact]
-		public void Job47_LabelTemplateIsFoundAndRendersToPdfFromTheStart()
+		public void LabelTemplateIsFoundAndRendersToPdfFromTheStart()
 		{
 			long c = NewClient("Label").IdClient;
 			var con = NewConsignment(c, "L47-");
@@ -92,7 +92,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_LevyRateShowsAPercentLevyAsAPercentAndAFlatOneAsANumber()
+		public void LevyRateShowsAPercentLevyAsAPercentAndAFlatOneAsANumber()
 		{
 			var report = new StiReportBase();
 
@@ -101,7 +101,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_HorizontalEquipmentSummaryCountsTheConsignmentsEquipment()
+		public void HorizontalEquipmentSummaryCountsTheConsignmentsEquipment()
 		{
 			long c = NewClient("Equip").IdClient;
 			var con = NewConsignment(c, "E47-");
@@ -114,7 +114,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_Gs1WeightHasSixDigitsAndSenderContactIsA2DTextField()
+		public void Gs1WeightHasSixDigitsAndSenderContactIsA2DTextField()
 		{
 			long c = NewClient("Gs1").IdClient;
 			var con = NewConsignment(c, "G47-", x => x.ConsignmentSenderContact = "Bo Li");
@@ -127,7 +127,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_HourlyRctiAddsUpEveryQuantityOfAReference()
+		public void HourlyRctiAddsUpEveryQuantityOfAReference()
 		{
 			long c = NewClient("Rcti").IdClient;
 			var con = NewConsignment(c, "H47-");
@@ -148,7 +148,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_HxWowReportShowsTheExpectedDriver()
+		public void HxWowReportShowsTheExpectedDriver()
 		{
 			long c = NewClient("HxWow").IdClient;
 			User driver = NewUser(c, "Hx");
@@ -162,7 +162,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_LabelMultiPrintFlagIsReadAgainAfterFiveSeconds()
+		public void LabelMultiPrintFlagIsReadAgainAfterFiveSeconds()
 		{
 			long c = NewClient("MultiPrint").IdClient;
 			ReportHelper.LookForLabelMultiPrints(c, new List<long>(), "");
@@ -175,7 +175,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_EquipmentTransferReportTakesInTheLastDayOfTheRange()
+		public void EquipmentTransferReportTakesInTheLastDayOfTheRange()
 		{
 			long c = NewClient("Transfer").IdClient;
 			var con = NewConsignment(c, "T47-");
@@ -187,7 +187,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_NotExchangedReportLeavesOutTheCodeThatAReceiptNoteNames()
+		public void NotExchangedReportLeavesOutTheCodeThatAReceiptNoteNames()
 		{
 			long c = NewClient("NotExchanged").IdClient;
 			long driver = NewUser(c, "Nx").IdUser;
@@ -203,7 +203,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_EquipmentChangeReportLeavesOutAConsignmentOfAnExcludedCustomer()
+		public void EquipmentChangeReportLeavesOutAConsignmentOfAnExcludedCustomer()
 		{
 			long c = NewClient("PmDiff").IdClient;
 			long customer = NewClient("PmCustomer").IdClient;
@@ -228,7 +228,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_AlternatePriceReportKeepsTheLastDayAndConsignmentsWithoutAnAgentWhenAgentsAreExcluded()
+		public void AlternatePriceReportKeepsTheLastDayAndConsignmentsWithoutAnAgentWhenAgentsAreExcluded()
 		{
 			long c = NewClient("AltPrice").IdClient;
 			long agent = NewClient("AltAgent").IdClient;
@@ -244,7 +244,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job47_SdvBulkCostsCountAPriceWithEmptyRateNotesOnceOnThePudSide()
+		public void SdvBulkCostsCountAPriceWithEmptyRateNotesOnceOnThePudSide()
 		{
 			long c = NewClient("SdvBulk").IdClient;
 			var pud = new Client { ClientName = "PudAgent " + c, ClientAdhocDataFilterTag = "-PUD-" };
@@ -267,7 +267,7 @@ namespace Backend.Tests.Jobs
 		#region 48 Fixed reports and roll-ups
 
 		[Fact]
-		public void Job48_DifotRuleWithOnlyASalesByWeekTemplateGivesNullFromTheStart()
+		public void DifotRuleWithOnlyASalesByWeekTemplateGivesNullFromTheStart()
 		{
 			long c = NewClient("Difot").IdClient;
 			long salesByWeek = NewTemplate(c, ReportTemplateType.FixedReportSalesByWeek);
@@ -279,7 +279,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job48_FormReportByVehicleFiltersOnTheFormLists()
+		public void FormReportByVehicleFiltersOnTheFormLists()
 		{
 			long c = NewClient("FormVehicle").IdClient;
 			long file = NewTemplate(c, ReportTemplateType.FixedReportFormForcebyVehicle);
@@ -293,7 +293,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job48_RollUpPeriods_SumsTheDailySummariesOfTheYearIntoOneRow()
+		public void RollUpPeriods_SumsTheDailySummariesOfTheYearIntoOneRow()
 		{
 			Client client = NewClient();
 			DateTime start = new DateTime(2023, 1, 1);
@@ -313,7 +313,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job48_DailySummariesOfBookedAndScannedConsignmentsRollUpOnceIntoTheWeekFromTheStart()
+		public void DailySummariesOfBookedAndScannedConsignmentsRollUpOnceIntoTheWeekFromTheStart()
 		{
 			long c = NewClient("Daily").IdClient;
 			long[] ids = { Book(c, NewBooking("D48A-" + c)).IdConsignment, Book(c, NewBooking("D48B-" + c)).IdConsignment };
@@ -332,7 +332,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job48_SalesByWeekForLastWeekEndsOnLastWeeksSundayFromTheStart()
+		public void SalesByWeekForLastWeekEndsOnLastWeeksSundayFromTheStart()
 		{
 			long c = NewClient("LastWeek").IdClient;
 			long file = NewTemplate(c, ReportTemplateType.FixedReportSalesByWeek);
@@ -365,7 +365,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job46_CancelledTemplatesGetNoChildAndLeaveTheInheritedSet()
+		public void CancelledTemplatesGetNoChildAndLeaveTheInheritedSet()
 		{
 			long m = NewClient("EdiMaster").IdClient, a = NewClient("EdiAgent").IdClient;
 			long export1 = NewExportRule(m, ExportRuleStatus.Enabled, "One @TVone").IdExportRule, export2 = NewExportRule(m, ExportRuleStatus.Cancel, "Two").IdExportRule;
@@ -385,7 +385,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job46_SuburbCountryIsExportedWithoutCoordinates()
+		public void SuburbCountryIsExportedWithoutCoordinates()
 		{
 			long c = NewClient("EdiCountry").IdClient;
 			var country = new Country { CountryName = "Testland", CountryShortName = "TL" };
@@ -401,7 +401,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job46_EventZoneLeavesTheClientTimeOfTheExport()
+		public void EventZoneLeavesTheClientTimeOfTheExport()
 		{
 			long c = NewClient("EdiZone").IdClient;
 			var zone = new Zone { IdClient = c, ZoneTitle = "Utc", ZoneTimeZone = "UTC" };
@@ -416,7 +416,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job46_TicketLinkedToAnInvoiceExportsTheInvoiceFields()
+		public void TicketLinkedToAnInvoiceExportsTheInvoiceFields()
 		{
 			long c = NewClient("EdiTicket").IdClient;
 			var invoice = new Invoice { IdClient = c, InvoiceNumber = "INV-" + c, InvoiceDate = DateTime.UtcNow, InvoiceBaseTotal = 0, InvoiceAdditionalServiceTotal = 0, InvoiceLevyTotal = 0,
@@ -432,7 +432,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job46_ExportStateIsKeptPerRule()
+		public void ExportStateIsKeptPerRule()
 		{
 			long idExport = DateTime.UtcNow.Ticks;
 
@@ -443,7 +443,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job46_MappedValuesAreReplacedInChildRows()
+		public void MappedValuesAreReplacedInChildRows()
 		{
 			var child = new ExportKeyValuesRowDto();
 			child.DataRow.Add("Status", new ExportValueDto(new MergeDataFormatHelperDto()) { KeyName = "Status", Value = "DL" });
@@ -457,7 +457,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job17_LargestItemWeightIsPerUnitInDecimals()
+		public void LargestItemWeightIsPerUnitInDecimals()
 		{
 			long c = NewClient("AutoWeight").IdClient;
 			var con = NewConsignment(c, "A17-");

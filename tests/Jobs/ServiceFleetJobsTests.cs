@@ -40,7 +40,7 @@ namespace Backend.Tests.Jobs
 		#region 56 Customer-service tickets
 
 		[Fact]
-		public void Job56_CreateTicketNumbersItAndWritesItsNotes()
+		public void CreateTicketNumbersItAndWritesItsNotes()
 		{
 			long c = JobData.NewClient("Tickets").IdClient;
 			var con = new Consignment { IdClient = c, ConsignmentNumber = "T56-" + c, ConsignmentDate = DateTime.UtcNow, ConsignmentCreatedDate = DateTime.UtcNow };
@@ -59,7 +59,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job56_SystemUserGetsTheSameTicketWithin12HoursOtherUsersANewOne()
+		public void SystemUserGetsTheSameTicketWithin12HoursOtherUsersANewOne()
 		{
 			long c = JobData.NewClient("TicketDup").IdClient;
 			long user = NewUser("Desk");
@@ -79,7 +79,7 @@ namespace Backend.Tests.Jobs
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
-		public void Job56_LinkedConsignmentIsFlaggedForPriceCheckOnlyWithThePriceModule(bool priceModule)
+		public void LinkedConsignmentIsFlaggedForPriceCheckOnlyWithThePriceModule(bool priceModule)
 		{
 			long c = JobData.NewClient("TicketPrice").IdClient;
 			if (priceModule)
@@ -100,7 +100,7 @@ namespace Backend.Tests.Jobs
 		#region 57 Notes, files, documents and alerts
 
 		[Fact]
-		public void Job57_AlertIsInsertedOnceAnHourPerRecordAndCleared()
+		public void AlertIsInsertedOnceAnHourPerRecordAndCleared()
 		{
 			long c = JobData.NewClient("Alerts").IdClient;
 
@@ -125,7 +125,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job57_DocumentIsAddedAndListed()
+		public void DocumentIsAddedAndListed()
 		{
 			long c = JobData.NewClient("Docs").IdClient;
 			var file = new FileLocationDto(UserSecurityDto.GetCurrentUser(), "pod.txt", true, c);
@@ -141,7 +141,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job57_NotesAreSavedOnceEach()
+		public void NotesAreSavedOnceEach()
 		{
 			long c = JobData.NewClient("Notes").IdClient;
 			Vehicle vehicle = NewVehicle(c, "Van 57");
@@ -165,7 +165,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job57_FileIsLinkedToACardfile()
+		public void FileIsLinkedToACardfile()
 		{
 			long c = JobData.NewClient("CardFile").IdClient;
 
@@ -182,7 +182,7 @@ namespace Backend.Tests.Jobs
 		#region 58 Driver device registration and CRC sync
 
 		[Fact]
-		public void Job58_DeviceIsRegisteredOnceAndUpdated()
+		public void DeviceIsRegisteredOnceAndUpdated()
 		{
 			long c = JobData.NewClient("Devices").IdClient;
 			long driver = NewUser("Dev");
@@ -200,7 +200,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job58_SharedSerialGetsOneDevicePerUserAndEmptySerialNone()
+		public void SharedSerialGetsOneDevicePerUserAndEmptySerialNone()
 		{
 			long c = JobData.NewClient("DevShared").IdClient;
 
@@ -212,7 +212,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job58_BaseConsignmentDataHoldsTheDriversConsignmentsOnDevice()
+		public void BaseConsignmentDataHoldsTheDriversConsignmentsOnDevice()
 		{
 			long c = JobData.NewClient("Crc").IdClient;
 			long driver = NewUser("Crc");
@@ -232,7 +232,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job58_VehicleCrcListHoldsTheClientsActiveVehicles()
+		public void VehicleCrcListHoldsTheClientsActiveVehicles()
 		{
 			long c = JobData.NewClient("VehCrc").IdClient;
 			Vehicle vehicle = NewVehicle(c, "Van 58");
@@ -247,7 +247,7 @@ namespace Backend.Tests.Jobs
 		#region 59 Vehicles, forms and the driver's daily summary
 
 		[Fact]
-		public void Job59_OdometerReadingIsTakenAndALowerOneRefused()
+		public void OdometerReadingIsTakenAndALowerOneRefused()
 		{
 			long c = JobData.NewClient("Odo").IdClient;
 			Vehicle vehicle = NewVehicle(c, "Van 59");
@@ -267,7 +267,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job59_CostStatsTakeNoThreeMonthDistanceFromASingleRecentFill()
+		public void CostStatsTakeNoThreeMonthDistanceFromASingleRecentFill()
 		{
 			long c = JobData.NewClient("Fuel").IdClient;
 			Vehicle vehicle = NewVehicle(c, "Van Fuel");
@@ -289,7 +289,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job59_ActivityWritesTheDriversDailySummary()
+		public void ActivityWritesTheDriversDailySummary()
 		{
 			long c = JobData.NewClient("Daily").IdClient;
 			long driver = NewUser("Daily");
@@ -311,7 +311,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job59_VehicleFormsNeedTheVehicleModule()
+		public void VehicleFormsNeedTheVehicleModule()
 		{
 			long c = JobData.NewClient("Forms").IdClient;
 			long driver = NewUser("Forms");
@@ -336,7 +336,7 @@ namespace Backend.Tests.Jobs
 		#region 60 Equipment and warehouse
 
 		[Fact]
-		public void Job60_ClosingBalancesRunInTimeOrder()
+		public void ClosingBalancesRunInTimeOrder()
 		{
 			long c = JobData.NewClient("Pallets").IdClient;
 			var type = new EquipmentType { IdClient = c, EquipmentName = "Pallet", EquipmentRequiresRefNumber = false };
@@ -363,7 +363,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job60_VehicleWarehouseIsCreatedAndCancelled()
+		public void VehicleWarehouseIsCreatedAndCancelled()
 		{
 			long c = JobData.NewClient("Warehouse").IdClient;
 			Vehicle vehicle = NewVehicle(c, "Truck W");
@@ -386,19 +386,19 @@ namespace Backend.Tests.Jobs
 		#region 61 Image, PDF, signature and text tools
 
 		[Fact]
-		public void Job61_HtmlBecomesPlainText()
+		public void HtmlBecomesPlainText()
 		{
 			Assert.Equal("\nHi\nthere & you", HtmlToPlainTextTool.Execute("<head><title>x</title></head><p>Hi<br>there &amp; <script>alert(1)</script>you</p>"));
 		}
 
 		[Fact]
-		public void Job61_HtmlEscapedMarkupStaysAsText()
+		public void HtmlEscapedMarkupStaysAsText()
 		{
 			Assert.Equal("Type <b> for bold", HtmlToPlainTextTool.Execute("Type &lt;b&gt; for bold"));
 		}
 
 		[Fact]
-		public void Job61_SignatureCoordsAreShiftedToTheMarginAndConverted()
+		public void SignatureCoordsAreShiftedToTheMarginAndConverted()
 		{
 			string raw = "{[100|120.5|30][110|130|45]}{[200|125|31]}";
 
@@ -409,7 +409,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job61_SignatureCoordsUnderACommaDecimalCulture_ReadTheDotAsThePoint()
+		public void SignatureCoordsUnderACommaDecimalCulture_ReadTheDotAsThePoint()
 		{
 			string raw = "{[100|120.5|30][110|130|45]}{[200|125|31]}";
 			var culture = System.Globalization.CultureInfo.CurrentCulture;
@@ -437,7 +437,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job61_ImagesArePdfCombinedAndScaled()
+		public void ImagesArePdfCombinedAndScaled()
 		{
 			string a = ImageTools.CheckForRequiredConversion(new FileLocationDto(NewPng(40, 20)), ImageExportType.Pdf).FullPath;
 			string b = ImageTools.CheckForRequiredConversion(new FileLocationDto(NewPng(30, 30)), ImageExportType.Pdf).FullPath;
@@ -459,7 +459,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job61_ImageIsReencodedAsJpeg()
+		public void ImageIsReencodedAsJpeg()
 		{
 			byte[] jpeg = ImageTools.ConvertImageToJpeg(File.ReadAllBytes(NewPng(20, 10)));
 
@@ -471,7 +471,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job61_ResizerShrinksALargeImageTowardsItsBudget()
+		public void ResizerShrinksALargeImageTowardsItsBudget()
 		{
 			string src = Path.Combine(Consts.BaseTEMPFolderPath, Guid.NewGuid() + ".png");
 			Directory.CreateDirectory(Consts.BaseTEMPFolderPath);

@@ -102,7 +102,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job52_SendSftp_UploadsIntoSubFolderAndMovesToSubFolder2()
+		public void SendSftp_UploadsIntoSubFolderAndMovesToSubFolder2()
 		{
 			using (var sshd = new LocalSshd())
 			{
@@ -129,7 +129,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job52_SftpUploadRefused_LeavesTheFileIncompleteAndLogsTheFailure()
+		public void SftpUploadRefused_LeavesTheFileIncompleteAndLogsTheFailure()
 		{
 			using (var sshd = new LocalSshd())
 			{

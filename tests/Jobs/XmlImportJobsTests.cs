@@ -105,7 +105,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job38_OrderXml_MakesOrderAndDetail()
+		public void OrderXml_MakesOrderAndDetail()
 		{
 			var rule = XmlRule(ImportRuleType.OrderImport, new[] { new[] { "OrderGroup", "Order" }, new[] { "OrderDetailGroup", "Line" } },
 				Text("OrderNumber", "Number"), Text("LocationName", "Location"), Text("LocationSuburb", "Suburb"), Text("LocationPostcode", "Postcode"),
@@ -122,7 +122,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job39_StatusXml_NumberFromAttribute_SetsStatus_UnknownNumberFails()
+		public void StatusXml_NumberFromAttribute_SetsStatus_UnknownNumberFails()
 		{
 			var con = NewConsignment("IMPX300");
 			var rule = XmlRule(ImportRuleType.ConsignmentStatusUpdateImport, new[] { new[] { "StatusGroup", "Status" } },
@@ -141,7 +141,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job39_StatusXml_IndentedFile_ParentAndAttributeRulesMatchTheirElementsOnly()
+		public void StatusXml_IndentedFile_ParentAndAttributeRulesMatchTheirElementsOnly()
 		{
 			NewConsignment("IMPX310");
 			// The number is the first child of its Status; only the Code element of type "status" holds the status.
@@ -158,7 +158,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job40_PodXml_RecordsPodAndDelivers()
+		public void PodXml_RecordsPodAndDelivers()
 		{
 			var con = NewConsignment("IMPX400");
 			var rule = XmlRule(ImportRuleType.ConsignmentPODImport, new[] { new[] { "PodGroup", "Pod" } },
@@ -187,7 +187,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job40_PodXml_IndentedFile_ParentAndAttributeRulesMatchTheirElementsOnly()
+		public void PodXml_IndentedFile_ParentAndAttributeRulesMatchTheirElementsOnly()
 		{
 			var con = NewConsignment("IMPX410");
 			var rule = XmlRule(ImportRuleType.ConsignmentPODImport, "<Rules><Trigger Level=\"PodGroup\"><NodeType>Element</NodeType><NodeValue>Pod</NodeValue></Trigger>"
@@ -203,7 +203,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job41_ScanXml_EachScan_MakesScanEventLinkedToConsignment()
+		public void ScanXml_EachScan_MakesScanEventLinkedToConsignment()
 		{
 			JobData.Book(idClient, JobData.NewBooking("IMPX500", 2));
 			var con = LoadConsignment("IMPX500");
@@ -225,7 +225,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job42_BarcodeXml_ReplacesItemBarcode_UnknownNumberCountsFailed()
+		public void BarcodeXml_ReplacesItemBarcode_UnknownNumberCountsFailed()
 		{
 			var con = NewConsignment("IMPX600");
 			var rule = XmlRule(ImportRuleType.BarcodeImport, new[] { new[] { "ConsignmentGroup", "Consignment" }, new[] { "ConsignmentRowGroup", "Item" } },
@@ -256,7 +256,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job45_OnDemandWebservice_ImportsTheConsignmentTheServiceReturns_UnknownBarcodeImportsNothing()
+		public void OnDemandWebservice_ImportsTheConsignmentTheServiceReturns_UnknownBarcodeImportsNothing()
 		{
 			// The service answers a known barcode with the consignment in the API envelope, any other with a 404 envelope.
 			string booking = JsonConvert.SerializeObject(new ApiResponseDto(JobData.NewBooking("IMPX900")));
@@ -290,7 +290,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void Job45_OnDemandWebservice_DravarioAnswer_ItemKeepsTheScannedPrefix()
+		public void OnDemandWebservice_DravarioAnswer_ItemKeepsTheScannedPrefix()
 		{
 			// A DRAVARIO rule (its address names dravario.com, here on the loopback server): the "J" of a JJD label is taken off for the query and put back on the item.
 			var piece = new DravarioBpiPieceDto { PieceDetail = new DravarioBpiPieceDetailDto { PieceID = "JD0009501", Weight = new DravarioBpiValueDto { Value = "5" },
