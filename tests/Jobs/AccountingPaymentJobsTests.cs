@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Jobs 33-36: accounting transfer (MYOB at a local listener), prepaid credit, card payments and billing the tenant.</summary>
+	/// <summary>Accounting transfer (MYOB at a local listener), prepaid credit, card payments and billing the tenant.</summary>
 	[Collection("Database")]
 	public class AccountingPaymentJobsTests
 	{
@@ -39,7 +39,7 @@ namespace Backend.Tests.Jobs
 				"</Txn></TxnList></Payment></" + root + ">";
 		}
 
-		#region 33 Accounting transfer (MYOB)
+		#region Accounting transfer (MYOB)
 
 		private const string CompanyId = "c0ffee00-0000-0000-0000-000000000033";
 		private const string CustomerUid = "11111111-2222-3333-4444-555555555555";
@@ -136,7 +136,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 33 Accounting transfer (Xero)
+		#region Accounting transfer (Xero)
 
 		private const string XeroContact = "c0ffee00-0000-0000-0000-0000000000e0";
 
@@ -245,7 +245,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 34 Prepaid credit
+		#region Prepaid credit
 
 		[Fact]
 		public void TopUp_RaisesTheBalanceThatPricesAreCheckedAgainst()
@@ -332,7 +332,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 35 Card payment
+		#region Card payment
 
 		private static long NewMerchantClient(MerchantApi type, string account = "ABC0001", string password = "pw")
 		{
@@ -469,7 +469,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 36 Billing the tenant
+		#region Billing the tenant
 
 		private static DortanixRates Rates(long idClient)
 		{

@@ -12,7 +12,7 @@ using static Backend.Tests.Jobs.JobData;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Job 48's ad-hoc consignment report for each kind of where-fragment GetReportDateSqlStr writes (T-SQL with NOLOCK hints and 'dd MMM yyyy' dates).</summary>
+	/// <summary>The ad-hoc consignment report for each kind of where-fragment GetReportDateSqlStr writes (T-SQL with NOLOCK hints and 'dd MMM yyyy' dates).</summary>
 	[Collection("Database")]
 	public class AdhocReportTypesTests
 	{

@@ -32,7 +32,7 @@ namespace Backend.Tests.Jobs
 	}
 
 	/// <summary>
-	/// Job 2, the cache providers CacheGlobal picks when the install is not a customer package (the tests' start is one, so
+	/// The cache providers CacheGlobal picks when the install is not a customer package (the tests' start is one, so
 	/// CacheGlobal.Instance stays the in-process cache): each provider is made as CacheGlobal makes it.
 	/// NCache and Dache run on their in-process stand-ins; Redis on a local redis-server (Redis_Server1/2 in App.config).
 	/// </summary>

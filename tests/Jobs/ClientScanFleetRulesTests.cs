@@ -12,7 +12,7 @@ using static Backend.Tests.Jobs.JobData;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Rules of client settings, addresses and history (jobs 4-11), scans and fleet (24, 28, 59), and jobs 22, 23 and 58 run from the start.</summary>
+	/// <summary>Rules of client settings, addresses and history, scans and fleet, and the consignment assignment and distance-time lookup run from the start.</summary>
 	[Collection("Database")]
 	public class ClientScanFleetRulesTests
 	{

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Jobs 50-55: e-mail, SMS, FTP, web service calls, cloud printing and PBX calls, each against a listener on 127.0.0.1.</summary>
+	/// <summary>E-mail, SMS, FTP, web service calls, cloud printing and PBX calls, each against a listener on 127.0.0.1.</summary>
 	[Collection("Database")]
 	public class CommunicationJobsTests
 	{
@@ -34,7 +34,7 @@ namespace Backend.Tests.Jobs
 			return file;
 		}
 
-		#region 50 E-mail
+		#region E-mail
 
 		private static long NewSmtpMap(long idClient, int port)
 		{
@@ -214,7 +214,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 51 SMS
+		#region SMS
 
 		private static long NewSmsClient(decimal credit)
 		{
@@ -357,7 +357,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 52 FTP
+		#region FTP
 
 		private static FtpDto NewFtp(long idClient, int port, string password, params FileLocationDto[] files)
 		{
@@ -419,7 +419,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 53 Web service calls
+		#region Web service calls
 
 		private static WebserviceSentLog LastLog(string url)
 		{
@@ -507,7 +507,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 54 Cloud printing
+		#region Cloud printing
 
 		private static byte[] Pdf(int pages)
 		{
@@ -589,7 +589,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 55 PBX calls
+		#region PBX calls
 
 		private static PbxAccount NewPbxAccount(long idClient, string authId)
 		{

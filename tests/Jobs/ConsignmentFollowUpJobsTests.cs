@@ -11,7 +11,7 @@ using static Backend.Tests.Jobs.JobData;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Jobs 18–23: PODs, item labels, expected dates, extra charges, tracking and routes of booked consignments.</summary>
+	/// <summary>PODs, item labels, expected dates, extra charges, tracking and routes of booked consignments.</summary>
 	[Collection("Database")]
 	public class ConsignmentFollowUpJobsTests
 	{

@@ -10,7 +10,7 @@ using static Backend.Tests.Jobs.JobData;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Jobs 13–17: consignments booked, moved through their statuses, put on drivers' devices and handed to agents.</summary>
+	/// <summary>Consignments booked, moved through their statuses, put on drivers' devices and handed to agents.</summary>
 	[Collection("Database")]
 	public class ConsignmentJobsTests
 	{
@@ -355,7 +355,7 @@ namespace Backend.Tests.Jobs
 			Assert.Equal(ConsignmentOnDeviceStatus.Active.ToInt(), Load<ConsignmentOnDeviceCollection>(c => c.Query.Where(c.Query.IdConsignment.Equal(id))).Single().Status);
 		}
 
-		/// <summary>Two pickups on a driver's device, consolidated into one parent job through job 15.</summary>
+		/// <summary>Two pickups on a driver's device, consolidated into one parent job.</summary>
 		private static (Client client, User driver, System.Collections.Generic.List<long> children, long parent) ConsolidatedPickups(bool consolidateSetting = false)
 		{
 			Client client = NewClient();

@@ -14,7 +14,7 @@ using static Backend.Tests.Jobs.JobData;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Entry calls of jobs 46-48, 59 and 60 that write rows or change state and that no other test runs.</summary>
+	/// <summary>Entry calls of EDI export, bulk printing, ad-hoc reports, the driver's day and consignment equipment that write rows or change state and that no other test runs.</summary>
 	[Collection("Database")]
 	public class EntryCallsLaterTests
 	{
@@ -24,7 +24,7 @@ namespace Backend.Tests.Jobs
 
 		private static long Me => UserSecurityDto.GetCurrentUser().IdUser;
 
-		#region 46 EDI export data
+		#region EDI export data
 
 		[Fact]
 		public void CustomerIdentifierEdit_SendsCompletedPodsAndScansBackToExportCheck()
@@ -129,7 +129,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 47 Bulk print
+		#region Bulk print
 
 		/// <summary>A Stimulsoft template of the given type for the client, as the template upload saves it.</summary>
 		private static void NewTemplate(long idClient, ReportTemplateType type)
@@ -166,7 +166,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 48 Ad-hoc report
+		#region Ad-hoc report
 
 		[Fact]
 		public void AdhocConsignmentReport_ListsTheClientsOutstandingPickupsAsCsv()
@@ -190,7 +190,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 59 Driver's day
+		#region Driver's day
 
 		[Fact]
 		public void UpdateUserDistanceData_AddsUpTheDriversMovingSegments()
@@ -219,7 +219,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 60 Equipment on a consignment
+		#region Equipment on a consignment
 
 		[Fact]
 		public void EquipmentCountEdit_AddsThenUpdatesOneRowPerEquipmentType()

@@ -12,7 +12,7 @@ using static Backend.Tests.Jobs.JobData;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Entry calls of jobs 14-28 that write rows or change state and that no other test runs.</summary>
+	/// <summary>Entry calls of consignments, manifests and runsheets that write rows or change state and that no other test runs.</summary>
 	[Collection("Database")]
 	public class EntryCallsMoreTests
 	{
@@ -22,7 +22,7 @@ namespace Backend.Tests.Jobs
 
 		private static long Me => UserSecurityDto.GetCurrentUser().IdUser;
 
-		#region 14 Status summary
+		#region Status summary
 
 		[Theory]
 		[InlineData(3, true)]
@@ -82,7 +82,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 17 Auto allocation waiting
+		#region Auto allocation waiting
 
 		[Fact]
 		public void InsertAutoAllocationWaiting_KeepsOneWaitingEntryAndCancelsOthers()
@@ -121,7 +121,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 21 Additional services and dangerous goods
+		#region Additional services and dangerous goods
 
 		private static ExtraChargeType NewExtraCharge(long idClient, string name, bool toSpecialInstructions = false)
 		{
@@ -197,7 +197,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 23 Taxi distance and time
+		#region Taxi distance and time
 
 		[Fact]
 		public void UpdateConsignmentDistanceAndTimeForTaxiJobs_AddsUpTheLegsBetweenCompletedStops()
@@ -241,7 +241,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 26 Manifest link consignment
+		#region Manifest link consignment
 
 		[Fact]
 		public void CustomerManifestWithAutoPickup_BooksAPickupConsignmentLinkedToTheManifest()
@@ -269,7 +269,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 28 Runsheet hours and reportable costs
+		#region Runsheet hours and reportable costs
 
 		private static Manifest NewRunsheet(Client client, User driver, params long[] idConsignments)
 		{

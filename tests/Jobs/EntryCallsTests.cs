@@ -22,7 +22,7 @@ namespace Backend.Tests.Jobs
 
 		private static long Me => UserSecurityDto.GetCurrentUser().IdUser;
 
-		#region 7-8 Tenants and users
+		#region Tenants and users
 
 		[Fact]
 		public void TurnOffAllModules_SwitchesThePaidModulesOff()
@@ -106,7 +106,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 13-18 Consignments
+		#region Consignments
 
 		[Fact]
 		public void CopyConsignment_BooksANewConsignmentWithTheSameRoute()
@@ -257,7 +257,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 46 Export attempts
+		#region Export attempts
 
 		[Theory]
 		[InlineData(0, ExportAttemptProgress.Stage1, 0)]
@@ -301,7 +301,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 48 Report roll-ups
+		#region Report roll-ups
 
 		[Fact]
 		public void RollUpPeriods_SumsTheDailySummariesOfTheWeekIntoOneRow()
@@ -329,7 +329,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 51 SMS delivery reports
+		#region SMS delivery reports
 
 		[Fact]
 		public void LodgeSmsApiCallback_CompletesTheSmsAndChargesItsUnits()
@@ -357,7 +357,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 56 Tickets
+		#region Tickets
 
 		[Fact]
 		public void AssignThenClose_StampsTheTicketAndNotesEachStep()
@@ -387,7 +387,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 59-60 Fleet and warehouse
+		#region Fleet and warehouse
 
 		[Fact]
 		public void UpdateVehicleLastServiced_TakesTheLatestServiceAndOdometer()

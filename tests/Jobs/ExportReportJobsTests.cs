@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Jobs 46-49: EDI export data, documents from report templates, fixed reports, merged e-mail templates.</summary>
+	/// <summary>EDI export data, documents from report templates, fixed reports, merged e-mail templates.</summary>
 	[Collection("Database")]
 	public class ExportReportJobsTests
 	{
@@ -45,7 +45,7 @@ namespace Backend.Tests.Jobs
 			return template;
 		}
 
-		#region 46 EDI export data
+		#region EDI export data
 
 		[Fact]
 		public void ConsignmentListMergesToCsv()
@@ -121,7 +121,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 47 Render a document from a report template
+		#region Render a document from a report template
 
 		[Fact]
 		public void LabelTemplateRendersToATrialMarkedPdf()
@@ -155,7 +155,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 48 Produce a report
+		#region Produce a report
 
 		private static ReportExportRule NewFixedReportRule(long c, ReportTemplateType tag, ReportExportFileType fileType, ReportExportParametersDto parameters, string name = "Fixed")
 		{
@@ -219,7 +219,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 49 Merge a document or e-mail template
+		#region Merge a document or e-mail template
 
 		[Fact]
 		public void MergedEmailRendersTheClientsTemplates()

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Job 61: ImageTools.CheckForRequiredConversion's Magick.NET conversions (black and white, CCITT Group 4, LZW TIFF, PDF page to image).</summary>
+	/// <summary>ImageTools.CheckForRequiredConversion's Magick.NET conversions (black and white, CCITT Group 4, LZW TIFF, PDF page to image).</summary>
 	[Collection("Database")]
 	public class ImageConversionTests
 	{

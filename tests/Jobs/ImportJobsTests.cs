@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Jobs 37-45: whole imports, from an ImportRule row set up as a user sets one up, through the start program's import command.</summary>
+	/// <summary>Whole imports, from an ImportRule row set up as a user sets one up, through the start program's import command.</summary>
 	[Collection("Database")]
 	public class ImportJobsTests
 	{
@@ -126,7 +126,7 @@ namespace Backend.Tests.Jobs
 
 		private static long idConsignmentRule;
 
-		/// <summary>A consignment of today booked through the consignment import (job 37), from a one-line file of its own.</summary>
+		/// <summary>A consignment of today booked through the consignment import, from a one-line file of its own.</summary>
 		private static Consignment NewConsignment(string number, int cartons = 1)
 		{
 			if (idConsignmentRule == 0)

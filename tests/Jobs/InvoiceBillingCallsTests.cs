@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Entry calls of jobs 32-36 that no other test runs: invoice maintenance, prepaid links and tenant billing.</summary>
+	/// <summary>Entry calls that no other test runs: invoice maintenance, prepaid links and tenant billing.</summary>
 	[Collection("Database")]
 	public class InvoiceBillingCallsTests
 	{
@@ -63,7 +63,7 @@ namespace Backend.Tests.Jobs
 			return coll.ToList();
 		}
 
-		#region Job 32: maintain invoices
+		#region Maintain invoices
 
 		[Fact]
 		public void RemovePriceFromInvoice_TakesThePriceOffAndLeavesTheOther()
@@ -239,7 +239,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Job 34: prepaid links
+		#region Prepaid links
 
 		[Fact]
 		public void RemovePrepaidLinks_GivesTheUsageThatWentOverTheLimitBackToTheBalance()
@@ -283,7 +283,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Job 35: Braintree cards
+		#region Braintree cards
 
 		private static long NewBraintreeMerchant(string name)
 		{
@@ -327,7 +327,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Job 36: tenant billing
+		#region Tenant billing
 
 		private static DortanixInvoice NewDortanixInvoice(long idClient, decimal total)
 		{

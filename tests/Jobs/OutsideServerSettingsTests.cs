@@ -17,7 +17,7 @@ namespace Backend.Tests.Jobs
 {
 	/// <summary>
 	/// The outside servers the start reaches through its App.config settings (each run of BackEnd.exe on the tests'
-	/// database, with the settings given), and the communication rules of jobs 49, 52 and 53.
+	/// database, with the settings given), and the communication rules of merged templates, FTP and web service calls.
 	/// </summary>
 	[Collection("Database")]
 	public class OutsideServerSettingsTests

@@ -80,7 +80,7 @@ namespace Backend.Tests.Jobs
 			}
 		}
 
-		#region 1 Start
+		#region Start
 
 		[Fact]
 		public void Start_RegistersConnectionsAndMakesTheSystemUserCurrent()
@@ -125,7 +125,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 2 Cache and global locks
+		#region Cache and global locks
 
 		[Fact]
 		public void Cache_KeepsAnItemUnderItsSubKeyUntilRemovedOrExpired()
@@ -202,7 +202,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 3 Logging and monitoring
+		#region Logging and monitoring
 
 		[Fact]
 		public void LogApiTransaction_WritesOneApiTransactionRow()
@@ -276,7 +276,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 4 Audit trail
+		#region Audit trail
 
 		[Fact]
 		public void Save_WritesDataChangeAndStatusChangeRowsThatPopulateChangesLists()
@@ -302,7 +302,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 5 Settings
+		#region Settings
 
 		[Fact]
 		public void Settings_StoreTypedValuesPerScope()
@@ -340,7 +340,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 6 Single-field edits
+		#region Single-field edits
 
 		[Fact]
 		public void UpdateSingleField_SavesTheFieldOfTheUsersOwnRecordOnly()

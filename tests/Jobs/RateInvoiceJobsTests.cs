@@ -52,7 +52,7 @@ namespace Backend.Tests.Jobs
 			return coll.ToList();
 		}
 
-		#region Job 29: calculate a rate
+		#region Calculate a rate
 
 		[Fact]
 		public void GetCustomerAgentPrice_WithoutARateCardGivesOneDefaultResultAtZero()
@@ -138,7 +138,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Job 31: rate cards
+		#region Rate cards
 
 		[Fact]
 		public void AddRateSchedule_FirstIsDefaultLaterOneClosesTheEarlierAndSameDateIsRefused()
@@ -200,7 +200,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Job 30: price a consignment
+		#region Price a consignment
 
 		[Fact]
 		public void UpdateConsignmentServiceCustomer_PricesNothingWithoutModuleOrCustomer()
@@ -242,7 +242,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Job 32: prices on invoices
+		#region Prices on invoices
 
 		[Fact]
 		public void AddPriceToInvoice_OpensAnInvoiceAndAddsLaterPricesOfTheCustomerToIt()

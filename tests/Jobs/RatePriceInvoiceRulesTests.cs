@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Rules of rates, prices, invoices and prepaid credit (jobs 29-34, 36), and the transfer of a two-line invoice to Xero and MYOB from the start (job 33).</summary>
+	/// <summary>Rules of rates, prices, invoices, prepaid credit and the tenant's account, and the transfer of a two-line invoice to Xero and MYOB from the start.</summary>
 	[Collection("Database")]
 	public class RatePriceInvoiceRulesTests
 	{
@@ -108,7 +108,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Rates (jobs 29, 31, 34)
+		#region Rates
 
 		[Fact]
 		public void CopyRateSchedule_OntoARateWithoutZoneMaster_GivesItTheSourcesZonesAndPrices()
@@ -237,7 +237,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Prices (job 30)
+		#region Prices
 
 		[Fact]
 		public void UpdateConsignmentServiceAllAgents_TwoLiveAgentsOnTheDelivery_FlagThePriceForReview()
@@ -276,7 +276,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Invoices (jobs 32, 33)
+		#region Invoices
 
 		/// <summary>A booked consignment of client c for customer cust, priced by the pricing job; returns its customer price.</summary>
 		private Price PricedConsignment(long c, long cust)
@@ -401,7 +401,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Transfer to accounting from the start (job 33)
+		#region Transfer to accounting from the start
 
 		private const string Lines = "[{\"Description\":\"Linehaul\",\"GrandTotal\":110,\"TaxTotal\":10},{\"Description\":\"Fuel levy\",\"GrandTotal\":55,\"TaxTotal\":5}]";
 
@@ -491,7 +491,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Tenant's account (job 36)
+		#region Tenant's account
 
 		[Fact]
 		public void SendAccountInvoiceComms_ChargesInTheInvoicesOwnCurrency()

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Levies, tax, minimum charges, agent prices and rate card upkeep (jobs 29-31), on a rate card built as RateInvoiceJobsTests builds it.</summary>
+	/// <summary>Levies, tax, minimum charges, agent prices and rate card upkeep, on a rate card built as RateInvoiceJobsTests builds it.</summary>
 	[Collection("Database")]
 	public class RateRulesTests
 	{

@@ -12,7 +12,7 @@ using static Backend.Tests.Jobs.JobData;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Jobs 17, 46-48: the rules of documents, fixed reports, report template code and EDI export data.</summary>
+	/// <summary>The rules of documents, fixed reports, report template code and EDI export data.</summary>
 	[Collection("Database")]
 	public class ReportExportRulesTests
 	{
@@ -74,7 +74,7 @@ namespace Backend.Tests.Jobs
 				ReportExportFileType = ((int)fileType).ToString(), ReportExportParametersDto = Newtonsoft.Json.JsonConvert.SerializeObject(parameters) });
 		}
 
-		#region 47 Documents and report template code
+		#region Documents and report template code
 
 		[Fact]
 		public void LabelTemplateIsFoundAndRendersToPdfFromTheStart()
@@ -264,7 +264,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 48 Fixed reports and roll-ups
+		#region Fixed reports and roll-ups
 
 		[Fact]
 		public void DifotRuleWithOnlyASalesByWeekTemplateGivesNullFromTheStart()
@@ -348,7 +348,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 17, 46 EDI export data
+		#region EDI export data
 
 		private static ExportRule NewExportRule(long c, ExportRuleStatus status, string name, long master = 0)
 		{

@@ -74,7 +74,7 @@ namespace Backend.Tests.Jobs
 		}
 	}
 
-	/// <summary>Job 25: barcode layouts and logic rules (no database).</summary>
+	/// <summary>Barcode layouts and logic rules (no database).</summary>
 	public class BarcodeAndLogicRuleTests
 	{
 		[Fact]
@@ -244,7 +244,7 @@ namespace Backend.Tests.Jobs
 			return c;
 		}
 
-		#region Job 24: scans
+		#region Scans
 
 		[Fact]
 		public void Scans_AreRecordedAndMatchedToTheConsignmentItem()
@@ -397,7 +397,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Job 26: manifests
+		#region Manifests
 
 		private static List<ManifestConsignment> ManifestRows(long idManifest)
 		{
@@ -449,7 +449,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Job 27: runsheets
+		#region Runsheets
 
 		[Fact]
 		public void GenerateRunsheet_MakesARunsheetWithARowPerConsignmentAndTakesThePendingMemo()
@@ -477,7 +477,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region Job 28: reportable costs
+		#region Reportable costs
 
 		[Fact]
 		public void UpdateReportableCostsForManifest_SpreadsTheLinkedSupplierCostOverTheRunsheet()

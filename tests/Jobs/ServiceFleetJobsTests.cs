@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Jobs 56-61: customer-service tickets, notes and alerts, devices, vehicles and forms, equipment and warehouse, tools.</summary>
+	/// <summary>Customer-service tickets, notes and alerts, devices, vehicles and forms, equipment and warehouse, tools.</summary>
 	[Collection("Database")]
 	public class ServiceFleetJobsTests
 	{
@@ -37,7 +37,7 @@ namespace Backend.Tests.Jobs
 			return vehicle;
 		}
 
-		#region 56 Customer-service tickets
+		#region Customer-service tickets
 
 		[Fact]
 		public void CreateTicketNumbersItAndWritesItsNotes()
@@ -97,7 +97,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 57 Notes, files, documents and alerts
+		#region Notes, files, documents and alerts
 
 		[Fact]
 		public void AlertIsInsertedOnceAnHourPerRecordAndCleared()
@@ -179,7 +179,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 58 Driver device registration and CRC sync
+		#region Driver device registration and CRC sync
 
 		[Fact]
 		public void DeviceIsRegisteredOnceAndUpdated()
@@ -244,7 +244,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 59 Vehicles, forms and the driver's daily summary
+		#region Vehicles, forms and the driver's daily summary
 
 		[Fact]
 		public void OdometerReadingIsTakenAndALowerOneRefused()
@@ -333,7 +333,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 60 Equipment and warehouse
+		#region Equipment and warehouse
 
 		[Fact]
 		public void ClosingBalancesRunInTimeOrder()
@@ -383,7 +383,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 61 Image, PDF, signature and text tools
+		#region Image, PDF, signature and text tools
 
 		[Fact]
 		public void HtmlBecomesPlainText()

@@ -73,7 +73,7 @@ namespace Backend.Tests.Jobs
 		}
 	}
 
-	/// <summary>Job 52, SFTP branch: FtpProxy.SendFtp with Sftp set, against the local OpenSSH server.</summary>
+	/// <summary>The SFTP branch: FtpProxy.SendFtp with Sftp set, against the local OpenSSH server.</summary>
 	[Collection("Database")]
 	public class SftpJobsTests
 	{

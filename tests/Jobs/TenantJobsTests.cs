@@ -35,7 +35,7 @@ namespace Backend.Tests.Jobs
 			return new UserHelper().AddUser(id, userName).IdUser;
 		}
 
-		#region 7 Clients and links
+		#region Clients and links
 
 		[Fact]
 		public void AddClient_SignsUpATrialClientWithItsModulesDefaultsAndFirstUser()
@@ -139,7 +139,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 8 Users
+		#region Users
 
 		[Fact]
 		public void AddUser_CreatesTheUserOnceAndMapsItToAClientWithItsRole()
@@ -281,7 +281,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 9 Access rights
+		#region Access rights
 
 		private static long RoleId(long idClient, SystemSecurityRoles role)
 		{
@@ -329,7 +329,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 10 Document numbers
+		#region Document numbers
 
 		[Fact]
 		public void NextConsignmentNumber_CountsUpAndSkipsNumbersInUse()
@@ -379,7 +379,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 11 Localities and address book
+		#region Localities and address book
 
 		[Fact]
 		public void ObtainIdSuburb_FindsTheLocalityByNamePostcodeAndState()
@@ -427,7 +427,7 @@ namespace Backend.Tests.Jobs
 
 		#endregion
 
-		#region 12 Zones
+		#region Zones
 
 		private static long NewZone(long idClient, string master, string title)
 		{

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Jobs 38-42 through the XML adapters the import command picks for an XML rule, and job 45's on-demand web service import.</summary>
+	/// <summary>Imports through the XML adapters the import command picks for an XML rule, and the on-demand web service import.</summary>
 	[Collection("Database")]
 	public class XmlImportJobsTests
 	{
@@ -87,7 +87,7 @@ namespace Backend.Tests.Jobs
 			return cons.SingleOrDefault();
 		}
 
-		/// <summary>A consignment booked as the library's callers book one (job 13).</summary>
+		/// <summary>A consignment booked as the library's callers book one.</summary>
 		private static Consignment NewConsignment(string number)
 		{
 			JobData.Book(idClient, JobData.NewBooking(number));
