@@ -43,8 +43,7 @@ namespace Dache.Client
 			if (string.IsNullOrWhiteSpace(key)) throw new ArgumentException("A key is required.", nameof(key));
 			Entry entry;
 			if (!store.TryGetValue(key, out entry)) return false;
-			var now = DateTimeOffset.Now;
-			if (entry.Expired(now))
+			if (entry.Expired(DateTimeOffset.Now))
 			{
 				store.TryRemove(key, out entry);
 				return false;

@@ -227,8 +227,7 @@ namespace EntitySpaces.Interfaces
 						var values = new object[ordinals.Count];
 						for (int c = 0; c < ordinals.Count; c++)
 						{
-							object v = ConvertTo(GetValue(reader, ordinals[c]), table.Columns[c].DataType);
-							values[c] = v ?? DBNull.Value;
+							values[c] = ConvertTo(GetValue(reader, ordinals[c]), table.Columns[c].DataType) ?? DBNull.Value;
 						}
 						table.Rows.Add(values);
 					}

@@ -83,8 +83,7 @@ namespace Backend.Tests.Jobs
 
 		private static Consignment LoadConsignment(string number)
 		{
-			var cons = JobData.Load<ConsignmentCollection>(c => c.Query.Where(c.Query.IdClient.Equal(idClient), c.Query.ConsignmentNumber.Equal(number)));
-			return cons.SingleOrDefault();
+			return JobData.Load<ConsignmentCollection>(c => c.Query.Where(c.Query.IdClient.Equal(idClient), c.Query.ConsignmentNumber.Equal(number))).SingleOrDefault();
 		}
 
 		/// <summary>A consignment booked as the library's callers book one.</summary>
