@@ -202,7 +202,7 @@ namespace Backend.Tests.Jobs
 		public void LinehaulVehicle_InTheFifthSlotGetsTheManifestsHeadport()
 		{
 			long c = NewClient().IdClient;
-			var vehicle = new Vehicle { IdClient = c, VehicleName = "Trailer 5", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
+			var vehicle = new Vehicle { IdClient = c, VehicleName = "Trailer 5", VehicleStatus = (int)VehicleStatus.Active, VehicleCreatedDate = DateTime.UtcNow };
 			vehicle.Save();
 			new Manifest { IdClient = c, ManifestType = ManifestType.Linehaul.ToInt(), ManifestStatus = ManifestStatus.Open.ToInt(), IdVehicle5 = vehicle.IdVehicleInfo, ManifestScanLocation = "SYD", ManifestDate = DateTime.Today }.Save();
 
@@ -229,7 +229,7 @@ namespace Backend.Tests.Jobs
 		{
 			long c = NewClient().IdClient;
 			long driver = NewUser(c).IdUser;
-			var vehicle = new Vehicle { IdClient = c, VehicleName = "Van H", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
+			var vehicle = new Vehicle { IdClient = c, VehicleName = "Van H", VehicleStatus = (int)VehicleStatus.Active, VehicleCreatedDate = DateTime.UtcNow };
 			vehicle.Save();
 			ClientSettingsHelper.SetBool(c, ClientSettingsNames.EnableVehicleMonitorModule, true);
 			var forms = Enumerable.Range(0, 2).Select(i =>

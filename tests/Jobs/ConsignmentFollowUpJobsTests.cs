@@ -194,7 +194,7 @@ namespace Backend.Tests.Jobs
 		{
 			Client client = NewClient();
 			new ExtraChargeType { IdClient = client.IdClient, ExtraChargeName = "Western delivery", ExtraChargeTypeAka = "", ExtraChargeTypeEnabled = true,
-				ExtraChargeUnitsRequired = false, ExtraChargeDriverNotesRequired = false, ExtraChargePhotoRequired = false, ExtraChargeMobileDisplayType = 1,
+				ExtraChargeUnitsRequired = false, ExtraChargeDriverNotesRequired = false, ExtraChargePhotoRequired = false, ExtraChargeMobileDisplayType = (int)ExtraChargeMobileDisplayType.DeliveryPickup,
 				ExtraChargeAutoAddLogic = "receiverpostcode == '2150'" }.Save();
 			var dto = NewBooking("AX1");
 			dto.ReceiverSuburb = suburb;

@@ -184,7 +184,7 @@ namespace Backend.Tests.Jobs
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("EQR1")).IdConsignment;
-			var cage = new EquipmentType { IdClient = client.IdClient, EquipmentName = "Cage", EquipmentTypeStatus = 1, EquipmentRequiresRefNumber = true };
+			var cage = new EquipmentType { IdClient = client.IdClient, EquipmentName = "Cage", EquipmentTypeStatus = (int)EquipmentTypeStatus.Active, EquipmentRequiresRefNumber = true };
 			cage.Save();
 
 			EquipmentConsignmentHelper.UpdateEquipmentConsignment(new Dictionary<long, EquipmentConsignment>(), cage.IdEquipmentType, id, DateTime.UtcNow, Consts.SystemIdUser, 1, "CG-77", client.IdClient);

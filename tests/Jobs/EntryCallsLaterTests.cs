@@ -88,8 +88,8 @@ namespace Backend.Tests.Jobs
 			var runsheet = new Runsheet { IdClient = client.IdClient, IdUser = Me, RunsheetNumber = "RS-PL1", RunsheetCreatedDate = DateTime.UtcNow };
 			runsheet.Save();
 			long idManifest = ManifestHelper.CreateUpdateManifest(new ManifestCreateHelper { IdClient = client.IdClient, IdUser = Me, IdConsigmentList = new List<long> { id }, ManifestType = ManifestType.ConsignmentImport }).IdManifest;
-			var invoice = new Invoice { IdClient = client.IdClient, InvoiceNumber = "IN-PL1", InvoiceCreatedDate = DateTime.UtcNow, InvoiceDate = DateTime.UtcNow, InvoiceStatus = 1, InvoiceLevyTotal = 0,
-				InvoiceTaxTotal = 0, InvoiceBaseTotal = 0, InvoiceGrandTotal = 0, InvoiceAdditionalServiceTotal = 0, InvoiceDateSetRuleSetType = 0, InvoiceCloseRuleSetType = 0, InvoiceRuleDateCloseType = 0, InvoiceType = 1 };
+			var invoice = new Invoice { IdClient = client.IdClient, InvoiceNumber = "IN-PL1", InvoiceCreatedDate = DateTime.UtcNow, InvoiceDate = DateTime.UtcNow, InvoiceStatus = (int)InvoiceStatus.Open, InvoiceLevyTotal = 0,
+				InvoiceTaxTotal = 0, InvoiceBaseTotal = 0, InvoiceGrandTotal = 0, InvoiceAdditionalServiceTotal = 0, InvoiceDateSetRuleSetType = 0, InvoiceCloseRuleSetType = 0, InvoiceRuleDateCloseType = 0, InvoiceType = (int)InvoiceType.CustomerInvoiceServiceType };
 			invoice.Save();
 			var price = new Price { IdClient = client.IdClient, PriceForeignID = id, PriceStatus = PriceStatus.PendingInvoice.ToInt(), PriceUserNotes = "checked", PriceBaseTotal = 7, PriceGrandTotal = 7,
 				PriceLevyTotal = 0, PriceTaxTotal = 0, PriceAdditionalServiceTotal = 0, PriceDataTable = PriceDataTable.Consignment.ToInt() };
@@ -226,7 +226,7 @@ namespace Backend.Tests.Jobs
 		{
 			Client client = NewClient();
 			long id = Book(client.IdClient, NewBooking("EQ1")).IdConsignment;
-			var pallet = new EquipmentType { IdClient = client.IdClient, EquipmentName = "Pallet", EquipmentTypeStatus = 1, EquipmentRequiresRefNumber = false };
+			var pallet = new EquipmentType { IdClient = client.IdClient, EquipmentName = "Pallet", EquipmentTypeStatus = (int)EquipmentTypeStatus.Active, EquipmentRequiresRefNumber = false };
 			pallet.Save();
 			string field = "equipment_" + pallet.IdEquipmentType;
 

@@ -126,7 +126,7 @@ namespace Backend.Tests.Jobs
 		private static ExtraChargeType NewExtraCharge(long idClient, string name, bool toSpecialInstructions = false)
 		{
 			var type = new ExtraChargeType { IdClient = idClient, ExtraChargeName = name, ExtraChargeTypeAka = "|" + name.ToLower() + " aka|", ExtraChargeTypeEnabled = true,
-				ExtraChargeUnitsRequired = false, ExtraChargeDriverNotesRequired = false, ExtraChargePhotoRequired = false, ExtraChargeMobileDisplayType = 1, ExtraChargeAutoAddSpecialInst = toSpecialInstructions };
+				ExtraChargeUnitsRequired = false, ExtraChargeDriverNotesRequired = false, ExtraChargePhotoRequired = false, ExtraChargeMobileDisplayType = (int)ExtraChargeMobileDisplayType.DeliveryPickup, ExtraChargeAutoAddSpecialInst = toSpecialInstructions };
 			type.Save();
 			return type;
 		}

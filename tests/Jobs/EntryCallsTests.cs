@@ -96,8 +96,8 @@ namespace Backend.Tests.Jobs
 			Client client = NewClient();
 			ClientSettingsHelper.SetInt(client.IdClient, ClientSettingsNames.NextEquipmentTransactionNumber, 500);
 			ClientSettingsHelper.SetInt(client.IdClient, string.Format("{0}_{1}", ClientSettingsNames.InvoiceNumber, CustomerAgentLimit.Customer.ToInt()), 700);
-			new Invoice { IdClient = client.IdClient, InvoiceNumber = "700", InvoiceCreatedDate = DateTime.UtcNow, InvoiceDate = DateTime.UtcNow, InvoiceStatus = 1, InvoiceLevyTotal = 0,
-				InvoiceTaxTotal = 0, InvoiceBaseTotal = 0, InvoiceGrandTotal = 0, InvoiceAdditionalServiceTotal = 0, InvoiceDateSetRuleSetType = 0, InvoiceCloseRuleSetType = 0, InvoiceRuleDateCloseType = 0, InvoiceType = 1 }.Save();
+			new Invoice { IdClient = client.IdClient, InvoiceNumber = "700", InvoiceCreatedDate = DateTime.UtcNow, InvoiceDate = DateTime.UtcNow, InvoiceStatus = (int)InvoiceStatus.Open, InvoiceLevyTotal = 0,
+				InvoiceTaxTotal = 0, InvoiceBaseTotal = 0, InvoiceGrandTotal = 0, InvoiceAdditionalServiceTotal = 0, InvoiceDateSetRuleSetType = 0, InvoiceCloseRuleSetType = 0, InvoiceRuleDateCloseType = 0, InvoiceType = (int)InvoiceType.CustomerInvoiceServiceType }.Save();
 			var helper = new ClientHelper();
 
 			Assert.Equal(new[] { "500", "501" }, new[] { ClientHelper.NextEquipmentTransactionNumber(client.IdClient), ClientHelper.NextEquipmentTransactionNumber(client.IdClient) });
@@ -340,7 +340,7 @@ namespace Backend.Tests.Jobs
 			decimal rate = DortaNixRateHelper.GetClientDortanixRates(client.IdClient, DateTime.UtcNow.Date).DortanixSmsRate.GetValueOrDefault();
 			string providerId = "cb" + Guid.NewGuid().ToString("N").Substring(0, 8);
 			var sms = new SmsSent { IdClient = client.IdClient, SmsProviderId = providerId, SmsSentStatus = SmsSentStatus.PendingAck.ToInt(), SmsSentCreatedDate = DateTime.UtcNow,
-				SmsSentBody = "hi", SmsSentPhone = "+61400000000", SmsProvider = 1, SmsTableLinkType = 0 };
+				SmsSentBody = "hi", SmsSentPhone = "+61400000000", SmsProvider = (int)SmsProvider.SmsApi, SmsTableLinkType = 0 };
 			sms.Save();
 
 			SmsAccountHelper.LodgeSmsApiCallback(new SmsApiCallbackDto { MsgId = providerId + ",unknown", status = "DELIVERED,FAILED", points = "2,1" });
@@ -393,7 +393,7 @@ namespace Backend.Tests.Jobs
 		public void UpdateVehicleLastServiced_TakesTheLatestServiceAndOdometer()
 		{
 			Client client = NewClient();
-			var vehicle = new Vehicle { IdClient = client.IdClient, VehicleName = "Van", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow, VehicleCurrentOdometer = "1000" };
+			var vehicle = new Vehicle { IdClient = client.IdClient, VehicleName = "Van", VehicleStatus = (int)VehicleStatus.Active, VehicleCreatedDate = DateTime.UtcNow, VehicleCurrentOdometer = "1000" };
 			vehicle.Save();
 			foreach (var (daysAgo, odometer, type) in new[] { (30, "5000", VehicleMaintenanceType.Service), (10, "9000", VehicleMaintenanceType.Service), (2, "9500", VehicleMaintenanceType.Repair) })
 				new VehicleMaintenance { IdVehicle = vehicle.IdVehicleInfo, VehicleMaintenanceStatus = VehicleMaintenanceStatus.Active.ToInt(), VehicleMaintenanceType = type.ToInt(),

@@ -2,6 +2,7 @@ using System;
 using BusinessObjects;
 using DortaNix.Common.DataAssistance;
 using DortaNix.Common.Dto;
+using DortaNix.Common.Enumerator;
 using DortaNix.Common.ImportFramework.Consignments;
 
 namespace Backend.Tests.Jobs
@@ -30,7 +31,7 @@ namespace Backend.Tests.Jobs
 
 		public static User NewUser(long idClient, string firstName = "Driver")
 		{
-			var user = new User { UserFirstName = firstName, UserLastName = Guid.NewGuid().ToString("N").Substring(0, 6), UserLastIdClient = idClient, UserStatus = 2 };
+			var user = new User { UserFirstName = firstName, UserLastName = Guid.NewGuid().ToString("N").Substring(0, 6), UserLastIdClient = idClient, UserStatus = (int)UserStatus.Active };
 			user.Save();
 			new UserClient { IdUser = user.IdUser, IdClient = idClient, Status = 1 }.Save();
 			return user;

@@ -282,10 +282,10 @@ namespace Backend.Tests.Jobs
 		public void Save_WritesDataChangeAndStatusChangeRowsThatPopulateChangesLists()
 		{
 			long idClient = JobData.NewClient("Audit Test", true).IdClient;
-			var vehicle = new Vehicle { IdClient = idClient, VehicleName = "Van A", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
+			var vehicle = new Vehicle { IdClient = idClient, VehicleName = "Van A", VehicleStatus = (int)VehicleStatus.Active, VehicleCreatedDate = DateTime.UtcNow };
 			vehicle.Save();
 			vehicle.VehicleName = "Van B";
-			vehicle.VehicleStatus = 2;
+			vehicle.VehicleStatus = (int)VehicleStatus.Deleted;
 			vehicle.Save();
 
 			var changes = new DataChangeQuery();
@@ -346,7 +346,7 @@ namespace Backend.Tests.Jobs
 		public void UpdateSingleField_SavesTheFieldOfTheUsersOwnRecordOnly()
 		{
 			long idClient = JobData.NewClient("Field Test", true).IdClient;
-			var vehicle = new Vehicle { IdClient = idClient, VehicleName = "Van 0", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
+			var vehicle = new Vehicle { IdClient = idClient, VehicleName = "Van 0", VehicleStatus = (int)VehicleStatus.Active, VehicleCreatedDate = DateTime.UtcNow };
 			vehicle.Save();
 
 			string refused = null;
@@ -367,7 +367,7 @@ namespace Backend.Tests.Jobs
 		public void UpdateSingleField_DecimalIsReadInTheUsersCulture()
 		{
 			long idClient = JobData.NewClient("Field Culture Test", true).IdClient;
-			var vehicle = new Vehicle { IdClient = idClient, VehicleName = "Van 0", VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
+			var vehicle = new Vehicle { IdClient = idClient, VehicleName = "Van 0", VehicleStatus = (int)VehicleStatus.Active, VehicleCreatedDate = DateTime.UtcNow };
 			vehicle.Save();
 
 			AsClient(idClient, me =>

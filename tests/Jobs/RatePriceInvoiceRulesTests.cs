@@ -379,7 +379,7 @@ namespace Backend.Tests.Jobs
 		{
 			long c = JobData.NewClient("Rules16 Group", true).IdClient, cust = JobData.NewClient("Rules16 Group Cust", true).IdClient;
 			new InvoiceGroupRule { IdClient = c, CustomerAgentLimit = CustomerAgentLimit.Customer.ToInt(), InvoiceGroupRuleTitle = "By reference", InvoiceGroupRuleLogicFilter = "SenderReference = SenderReferenceGroup",
-				InvoiceGroupRuleStatus = InvoiceGroupRuleStatus.Active.ToInt(), InvoiceGroupRulePriority = 1, InvoiceProcessType = 1, InvoiceGroupRuleDateCreatedType = 1, InvoiceGroupRuleDateCloseType = 1, InvoiceGroupRuleInvoiceDueDateType = 1 }.Save();
+				InvoiceGroupRuleStatus = InvoiceGroupRuleStatus.Active.ToInt(), InvoiceGroupRulePriority = 1, InvoiceProcessType = (int)InvoiceProcessType.OnCreation, InvoiceGroupRuleDateCreatedType = 1, InvoiceGroupRuleDateCloseType = 1, InvoiceGroupRuleInvoiceDueDateType = 1 }.Save();
 			var prices = Enumerable.Range(0, 2).Select(i =>
 			{
 				var con = JobData.LoadConsignment(J3Data.Book(c, "GR" + Unique()));

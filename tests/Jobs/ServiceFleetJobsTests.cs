@@ -32,7 +32,7 @@ namespace Backend.Tests.Jobs
 
 		private static Vehicle NewVehicle(long idClient, string name)
 		{
-			var vehicle = new Vehicle { IdClient = idClient, VehicleName = name, VehicleStatus = 1, VehicleCreatedDate = DateTime.UtcNow };
+			var vehicle = new Vehicle { IdClient = idClient, VehicleName = name, VehicleStatus = (int)VehicleStatus.Active, VehicleCreatedDate = DateTime.UtcNow };
 			vehicle.Save();
 			return vehicle;
 		}
@@ -345,7 +345,7 @@ namespace Backend.Tests.Jobs
 			Func<EquipmentTransactionAssignmentType, int, DateTime, EquipmentTransaction> add = (kind, count, when) =>
 			{
 				var t = new EquipmentTransaction { IdClient = c, IdEquipmentType = type.IdEquipmentType, EquipmentTransactionIdAddressPoint = 60, EquipmentTransactionCount = count,
-					EquipmentTransactionAssignmentType = (int)kind, EquipmentTransactionCreatedDate = when, EquipmentTransactionClosingBalance = 0, EquipmentTransactionType = 1, EquipmentTransactionExportCheckType = 0, EquipmentTransactionOrginalQty = count, EquipmentTransactionStatus = (int)EquipmentTransactionStatus.Complete };
+					EquipmentTransactionAssignmentType = (int)kind, EquipmentTransactionCreatedDate = when, EquipmentTransactionClosingBalance = 0, EquipmentTransactionType = (int)EquipmentTransactionType.AddressPointConsignmentRelated, EquipmentTransactionExportCheckType = 0, EquipmentTransactionOrginalQty = count, EquipmentTransactionStatus = (int)EquipmentTransactionStatus.Complete };
 				t.Save();
 				return t;
 			};
