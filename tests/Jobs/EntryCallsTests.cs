@@ -12,7 +12,7 @@ using static Backend.Tests.Jobs.JobData;
 
 namespace Backend.Tests.Jobs
 {
-	/// <summary>Entry calls of the jobs in sections A-E and H-L that no other test runs.</summary>
+	/// <summary>Entry calls of tenants and users, consignments, export attempts, report roll-ups, SMS delivery reports, tickets, fleet and warehouse that no other test runs.</summary>
 	[Collection("Database")]
 	public class EntryCallsTests
 	{
