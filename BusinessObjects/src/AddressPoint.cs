@@ -44,9 +44,8 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Builds a new T and copies every column whose name does not start with "id",
-		/// case-insensitively. This leaves out IdAddressPoint, but also IdSuburb and IdClient. The
-		/// caller has to set any key or foreign key it needs.
+		/// Builds a new T and copies every column but the key IdAddressPoint, so IdSuburb and
+		/// IdClient are copied. The caller has to set the key if it needs one.
 		/// </summary>
 		public override T Clone<T>()
 		{			
@@ -55,7 +54,7 @@ namespace BusinessObjects
 			
             foreach (string col in GetCurrentListOfColumns())
             {
-                if (!col.ToLower().StartsWith("id"))
+                if (col != AddressPointMetadata.ColumnNames.IdAddressPoint)
                 {
                     object colValue = GetColumn(col);
                     cloned.SetColumn(col, colValue);
@@ -72,11 +71,11 @@ namespace BusinessObjects
 		/// <param name="entity">The entity that receives the column values</param>
 		public void Clone(esEntity entity)
 		{
-		    // Uses the same "id" prefix rule as Clone<T>. Keys and foreign keys already in the
-		    // target entity are left as they are.
+		    // Uses the same rule as Clone<T>. The key already in the target entity is left as it
+		    // is.
 		    foreach (string col in GetCurrentListOfColumns())
 		    {
-                if (!col.ToLower().StartsWith("id"))
+                if (col != AddressPointMetadata.ColumnNames.IdAddressPoint)
                 {
                     object colValue = GetColumn(col);
                     entity.SetColumn(col, colValue);
@@ -124,16 +123,15 @@ namespace BusinessObjects
                         // Copies must not fan out again. If this flag were left true, each copy's
                         // Save would look up other groups and could loop back into this one.
                         toDelete.lookForOtherTablesToSave = false;
-                        // The copy gets the current values from this row. Columns whose names
-                        // start with "id" are skipped, so a loaded row keeps its own key and
-                        // foreign keys.
+                        // The copy gets the current values from this row. The key is skipped, so a
+                        // loaded row keeps its own key.
                         this.Clone(toDelete);
                         listForOtherDatabases.Add(toDelete);
                     }
                     else if (this.RowState == esDataRowState.Added)
                     {
-                        // For an added row, the key is not known yet. Clone leaves out id columns,
-                        // and the key is filled in after base.Save.
+                        // For an added row, the key is not known yet. Clone leaves out the key,
+                        // and it is filled in after base.Save.
                         AddressPoint toAdd = this.Clone<AddressPoint>();
                         toAdd.ForceDataBaseGroup(i);
 			            toAdd.lookForOtherTablesToSave = false;

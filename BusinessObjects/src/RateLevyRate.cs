@@ -47,9 +47,8 @@ namespace BusinessObjects
 			T clone = new T(); 
 			foreach (string  column in this.GetCurrentListOfColumns())
 			{
-				// Every column whose name starts with "id" in any case is skipped, not just the
-				// primary key, so IdRateLevy and IdClient are left unset on the clone.
-				if (!column.ToLower().StartsWith("id"))
+				// Only the primary key is skipped, so IdRateLevy and IdClient are copied.
+				if (column != RateLevyRateMetadata.ColumnNames.IdRateLevyRate)
 				{
 					object value = this.GetColumn(column);
 					clone.SetColumn(column, value);
@@ -66,9 +65,9 @@ namespace BusinessObjects
 		{
 			foreach (string column in this.GetCurrentListOfColumns())
 			{
-				// Same rule as Clone<T>: all columns starting with "id" are skipped, so the target
-				// keeps its own key and foreign key values.
-				if (!column.ToLower().StartsWith("id"))
+				// Same rule as Clone<T>: only the primary key is skipped, so the target keeps its
+				// own key.
+				if (column != RateLevyRateMetadata.ColumnNames.IdRateLevyRate)
 				{
 					object value = this.GetColumn(column);
 					entity.SetColumn(column, value);
@@ -114,8 +113,8 @@ namespace BusinessObjects
 							otherItem.RowState = esDataRowState.Added;
 						}
 						otherItem.lookForOtherTablesToSave = false;
-						// Copies the current non-id values onto the row loaded from the other
-						// group, so that row is saved as an update.
+						// Copies the current values, all but the key, onto the row loaded from the
+						// other group, so that row is saved as an update.
 						this.Clone(otherItem);
 						otherTablesToGroup.Add(otherItem);
 					}
