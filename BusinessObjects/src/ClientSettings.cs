@@ -142,6 +142,9 @@ namespace BusinessObjects
 				}
 				entity.Save();
 			}
+			// The metadata is shared by every ClientSettings, so auto increment is turned back on
+			// for later inserts.
+			Meta.Columns.FindByColumnName("IdClientSettings").IsAutoIncrement=true;
 		}
 		internal void SetSearchText()
 		{

@@ -146,6 +146,9 @@ namespace BusinessObjects
 				}
 				otherRow.Save();
 			}
+			// The metadata is shared by every RunsheetRow, so auto increment is turned back on for
+			// later inserts.
+			Meta.Columns.FindByColumnName("IdRunsheetRow").IsAutoIncrement = true;
 		}
 
 		internal void SetSearchText()

@@ -170,6 +170,9 @@ namespace BusinessObjects
 				}
 				item.Save();
 			}
+			// The metadata is shared by every ZoneMappingGroup, so auto increment is turned back
+			// on for later inserts.
+			Meta.Columns.FindByColumnName("IdZoneMappingGroup").IsAutoIncrement = true;
 		}
 		
 		internal void SetSearchText()
