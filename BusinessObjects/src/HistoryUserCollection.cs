@@ -49,7 +49,9 @@ namespace BusinessObjects
                 }
 
                 // Each item's save already logs changes and timing, so the batch path below must
-                // not run as well.
+                // not run as well; a batch save still writes the rows marked for deletion, which
+                // are not enumerated.
+                base.Save();
                 return;
             }
 

@@ -35,8 +35,8 @@ namespace BusinessObjects
 
         /// <summary>
         /// When any other group is configured for PriceDetail, each item saves itself with this
-        /// collection's group so every row is mirrored, and the batch save, change logging and
-        /// timing below are skipped.
+        /// collection's group so every row is mirrored, and the change logging and timing below
+        /// are skipped; a batch save then writes the rows marked for deletion.
         /// </summary>
         public override void Save()
         {
@@ -50,6 +50,7 @@ namespace BusinessObjects
                     item.Save();
                 }
 
+                base.Save();
                 return;
             }
 
