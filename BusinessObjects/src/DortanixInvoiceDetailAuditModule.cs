@@ -93,8 +93,8 @@ namespace BusinessObjects
                 List<int> DBList = SessionData.IfCommonSavetoOtherGroupNumbers("DortanixInvoiceDetailAuditModule", this.forceDatabaseGroup);
                 foreach(int groupNumber in DBList)  
                 {
-                    // Rows in other states, such as Deleted or Unchanged, get no replica, so only
-                    // inserts and updates are copied.
+                    // Unchanged rows get no replica, so only inserts, updates and deletes are
+                    // copied.
                     if (this.RowState == esDataRowState.Modified)
                     {
                         DortanixInvoiceDetailAuditModule deletedRow = new DortanixInvoiceDetailAuditModule();
@@ -127,6 +127,18 @@ namespace BusinessObjects
                         modifiedRow.ForceDataBaseGroup(groupNumber);
                         modifiedRow.lookForOtherTablesToSave = false;
                         commonTables.Add(modifiedRow);
+                    }
+                    else if (this.RowState == esDataRowState.Deleted)
+                    {
+                        // The same key is removed from each other group where it exists.
+                        DortanixInvoiceDetailAuditModule removedRow = new DortanixInvoiceDetailAuditModule();
+                        removedRow.ForceDataBaseGroup(groupNumber);
+                        if (removedRow.LoadByPrimaryKey(this.IdDortanixInvoiceDetailAuditModule))
+                        {
+                            removedRow.MarkAsDeleted();
+                            removedRow.lookForOtherTablesToSave = false;
+                            commonTables.Add(removedRow);
+                        }
                     }
                 }
             }
