@@ -364,6 +364,22 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void UpdateSingleField_ChangesTheReportableCostOfTheUsersOwnConsignmentOnly()
+		{
+			long idClient = JobData.NewClient("Cost Field Test", true).IdClient;
+			var cost = new ConsignmentReportableCosts { IdClient = idClient, ConsignmentReportableCostType = (int)ConsignmentReportableCostType.RunsheetManifest, ConsignmentReportablePreTaxTotal = 10m, ConsignmentReportableRatio = 1m, ConsignmentReportableStatus = (int)ConsignmentReportableStatus.Active };
+			cost.Save();
+
+			AsClient(idClient + 1000, me => GeneralHelper.UpdateSingleField(cost.IdConsignmentReportableCosts.ToString(), "ConsignmentReportableCosts", "ReportableCostValue", "99", me));
+			cost.LoadByPrimaryKey(cost.IdConsignmentReportableCosts);
+			Assert.Equal(10m, cost.ConsignmentReportablePreTaxTotal);
+
+			AsClient(idClient, me => GeneralHelper.UpdateSingleField(cost.IdConsignmentReportableCosts.ToString(), "ConsignmentReportableCosts", "ReportableCostValue", "99", me));
+			cost.LoadByPrimaryKey(cost.IdConsignmentReportableCosts);
+			Assert.Equal(99m, cost.ConsignmentReportablePreTaxTotal);
+		}
+
+		[Fact]
 		public void UpdateSingleField_DecimalIsReadInTheUsersCulture()
 		{
 			long idClient = JobData.NewClient("Field Culture Test", true).IdClient;

@@ -2856,7 +2856,7 @@ namespace DortaNix.Common.DataAssistance
 
                 case "ConsignmentReportableCosts":
                     ConsignmentReportableCosts cosR = new ConsignmentReportableCosts();
-                    if (cosR.LoadByPrimaryKey(LcId))
+                    if (cosR.LoadByPrimaryKey(LcId) && cosR.IdClient.GetValueOrDefault(0) == securityDto.IdClient)
                     {
                         if (fieldName == "ReportableCostValue")
                         {
