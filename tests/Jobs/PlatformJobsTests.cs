@@ -380,6 +380,25 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void UpdateSingleField_ChangesTheRouteTypeOfTheUsersOwnRouteOnly()
+		{
+			long idClient = JobData.NewClient("Route Field Test", true).IdClient;
+			var route = new RouteTable { IdClient = idClient, RouteTableStatus = RouteTableStatus.Active.ToInt(), RouteTablePriority = 1, RouteTableType = RouteTableType.FullRoute.ToInt(),
+				RouteTableDisplayType = RouteTableDisplayType.TransitTimes.ToInt(), RouteTableName = "SYD-PAR", RouteTableLimitedServiceLevel = "", RouteCreatedDate = DateTime.UtcNow, RouteTableIsDefault = false };
+			route.Save();
+
+			string refused = null;
+			AsClient(idClient + 1000, me => refused = GeneralHelper.UpdateSingleField(route.IdRouteTable.ToString(), "RouteTable", "RouteTableType", "true", me));
+			route.LoadByPrimaryKey(route.IdRouteTable);
+			Assert.Equal("Invalid permissions", refused);
+			Assert.Equal(RouteTableType.FullRoute.ToInt(), route.RouteTableType);
+
+			AsClient(idClient, me => GeneralHelper.UpdateSingleField(route.IdRouteTable.ToString(), "RouteTable", "RouteTableType", "true", me));
+			route.LoadByPrimaryKey(route.IdRouteTable);
+			Assert.Equal(RouteTableType.LinkingRoute.ToInt(), route.RouteTableType);
+		}
+
+		[Fact]
 		public void UpdateSingleField_DecimalIsReadInTheUsersCulture()
 		{
 			long idClient = JobData.NewClient("Field Culture Test", true).IdClient;

@@ -2315,6 +2315,10 @@ namespace DortaNix.Common.DataAssistance
                     {
                         return "Invalid";
                     }
+                    if (rtl.IdClient.GetValueOrDefault(0) != securityDto.IdClient)
+                    {
+                        return "Invalid permissions";
+                    }
                     if (StringExtensions.IsEqual(fieldName, "RouteTableType"))
                     {
                         rtl.RouteTableType = val.ToLower() == "true" ? (int)RouteTableType.LinkingRoute : (int)RouteTableType.FullRoute;
