@@ -51,8 +51,8 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies every column except those whose name starts with "id" in any case, so keys and
-		/// foreign keys such as IdSuburbs and IdCountry are left unset on the copy.
+		/// Copies every column except the key IdAddressLookup, so foreign keys such as IdSuburbs
+		/// and IdCountry are copied too.
 		/// </summary>
 		public override T Clone<T>()
 		{
@@ -60,7 +60,7 @@ namespace BusinessObjects
 
 			foreach (var item in GetCurrentListOfColumns())
 			{
-				if (!item.ToLower().StartsWith("id"))
+				if (item != AddressLookupMetadata.ColumnNames.IdAddressLookup)
 				{
 					var data = GetColumn(item);
 					NewAddressLookup.SetColumn(item, data);
@@ -71,14 +71,13 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies the same non-id columns onto an existing entity, leaving its key and id columns
-		/// unchanged.
+		/// Copies the same columns onto an existing entity, leaving its key unchanged.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (var item in GetCurrentListOfColumns())
 			{
-				if (!item.ToLower().StartsWith("id"))
+				if (item != AddressLookupMetadata.ColumnNames.IdAddressLookup)
 				{
 					var data = GetColumn(item);
 					entity.SetColumn(item, data);
@@ -128,9 +127,9 @@ namespace BusinessObjects
 						}
 						
 						exist.lookForOtherTablesToSave = false;
-						// Current non-id values overwrite what was loaded, so the other group ends
-						// up matching this row. Rows being deleted fall through both branches and
-						// are not copied.
+						// Current values, all but the key, overwrite what was loaded, so the other
+						// group ends up matching this row. Rows being deleted fall through both
+						// branches and are not copied.
 						this.Clone(exist);
 						clones.Add(exist);
 					}

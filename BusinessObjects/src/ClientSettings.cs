@@ -32,8 +32,8 @@ namespace BusinessObjects
 			return new ClientSettings();
 		}
 		/// <summary>
-		/// Copies every column except those whose name starts with "id" (any case), so keys and
-		/// foreign keys such as IdClient are left unset on the copy.
+		/// Copies every column except the key IdClientSettings, so foreign keys such as IdClient
+		/// are copied too.
 		/// </summary>
 		public override T Clone<T>()
 		{
@@ -41,7 +41,7 @@ namespace BusinessObjects
 			foreach(string s_loopVariable in this.GetCurrentListOfColumns())
 			{
 				object c = null;
-				if(!s_loopVariable.ToLower().StartsWith("id"))
+				if(s_loopVariable != ClientSettingsMetadata.ColumnNames.IdClientSettings)
 				{
 					c = this.GetColumn(s_loopVariable);
 					newEntity.SetColumn(s_loopVariable, c);
@@ -58,7 +58,7 @@ namespace BusinessObjects
 			foreach(string s_loopVariable in this.GetCurrentListOfColumns())
 			{
 				object c_variable = null;
-				if(!s_loopVariable.ToLower().StartsWith("id"))
+				if(s_loopVariable != ClientSettingsMetadata.ColumnNames.IdClientSettings)
 				{
 					c_variable = this.GetColumn(s_loopVariable);
 					entity.SetColumn(s_loopVariable, c_variable);
@@ -77,7 +77,7 @@ namespace BusinessObjects
 				foreach(int groupNumber in DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("ClientSettings",this.forceDatabaseGroup))
 				{
 					// An updated row is pushed to each group by loading its copy there and
-					// overwriting the non-id columns.
+					// overwriting every column but the key.
 					if(this.RowState == esDataRowState.Modified)
 					{
 						BusinessObjects.ClientSettings newEnt = new BusinessObjects.ClientSettings();

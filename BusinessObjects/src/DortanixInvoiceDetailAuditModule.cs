@@ -42,8 +42,8 @@ namespace BusinessObjects
 		}
 
         /// <summary>
-        /// Copies every column except those whose lower-cased name starts with "id", so keys and
-        /// foreign keys such as IdUser and IdClient are left at the new instance's defaults.
+        /// Copies every column except the key IdDortanixInvoiceDetailAuditModule, so foreign keys
+        /// such as IdUser and IdClient are copied too.
         /// </summary>
         public override T Clone<T>()
         {
@@ -51,7 +51,7 @@ namespace BusinessObjects
 
             foreach (string col in GetCurrentListOfColumns())
             {
-                if (!col.ToLower().StartsWith("id"))
+                if (col != DortanixInvoiceDetailAuditModuleMetadata.ColumnNames.IdDortanixInvoiceDetailAuditModule)
                 {
                     object columnValue = GetColumn(col);
                     clone.SetColumn(col, columnValue);
@@ -62,13 +62,13 @@ namespace BusinessObjects
 
         /// <summary>
         /// Same column rule as the generic Clone, but writes into an existing entity, so its key
-        /// and id columns keep their own values.
+        /// keeps its own value.
         /// </summary>
         public void Clone(esEntity entity)
         {
             foreach (string col in GetCurrentListOfColumns())
             {
-                if (!col.ToLower().StartsWith("id"))
+                if (col != DortanixInvoiceDetailAuditModuleMetadata.ColumnNames.IdDortanixInvoiceDetailAuditModule)
                 {
                     object columnValue = GetColumn(col);
                     entity.SetColumn(col, columnValue);
@@ -113,8 +113,8 @@ namespace BusinessObjects
                             deletedRow.ForceDataBaseGroup(groupNumber);
                             deletedRow.RowState = esDataRowState.Added;
                         }
-                        // Runs for both the loaded and the cloned row, copying current non-id
-                        // values over whatever the target held.
+                        // Runs for both the loaded and the cloned row, copying current values, all
+                        // but the key, over whatever the target held.
                         deletedRow.lookForOtherTablesToSave = false;
                         this.Clone(deletedRow);
                         commonTables.Add(deletedRow);

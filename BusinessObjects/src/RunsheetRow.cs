@@ -40,15 +40,14 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies every column except those whose lowercased name starts with "id", so keys and
-		/// foreign keys are left unset on the clone.
+		/// Copies every column except the key IdRunsheetRow, so foreign keys are copied too.
 		/// </summary>
 		public override T Clone<T>()
 		{
 			T clone = new T();
 			foreach (string column in base.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (column != RunsheetRowMetadata.ColumnNames.IdRunsheetRow)
 				{
 					object value = GetColumn(column);
 					clone.SetColumn(column, value);
@@ -58,14 +57,13 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies non-id columns onto an existing entity, leaving its key and foreign keys as they
-		/// are.
+		/// Copies every column but the key onto an existing entity, leaving its key as it is.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (string column in base.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (column != RunsheetRowMetadata.ColumnNames.IdRunsheetRow)
 				{
 					object value = GetColumn(column);
 					entity.SetColumn(column, value);
@@ -108,7 +106,7 @@ namespace BusinessObjects
 						otherRow.RowState = esDataRowState.Added;
 					}
 					otherRow.lookForOtherTablesToSave = false;
-					// Overwrites the loaded or cloned row with the current non-id values.
+					// Overwrites the loaded or cloned row with the current values, all but the key.
 					Clone(otherRow);
 					otherGroupRows.Add(otherRow);
 				}

@@ -45,15 +45,15 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies every column except those whose name starts with "id" (case-insensitive), so
-		/// IdZoneMappingGroup and IdClient are not carried over.
+		/// Copies every column except the key IdZoneMappingGroup, so IdClient is carried over
+		/// too.
 		/// </summary>
 		public override T Clone<T>()
 		{
 			T entity = new T();
 			foreach (string columnName in base.GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id"))
+				if (columnName != ZoneMappingGroupMetadata.ColumnNames.IdZoneMappingGroup)
 				{
 					object data = GetColumn(columnName);
 					entity.SetColumn(columnName, data);
@@ -63,14 +63,14 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies the non-"id" columns onto an existing entity, leaving its keys and row state as
-		/// they are.
+		/// Copies every column but the key onto an existing entity, leaving its key and row state
+		/// as they are.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (string columnName in base.GetCurrentListOfColumns())
 			{
-				if (!columnName.ToLower().StartsWith("id"))
+				if (columnName != ZoneMappingGroupMetadata.ColumnNames.IdZoneMappingGroup)
 				{
 					object data = GetColumn(columnName);
 					entity.SetColumn(columnName, data);
