@@ -185,6 +185,9 @@ namespace BusinessObjects
 				// earlier groups written.
 				clone.Save();
 			}
+			// The metadata is shared by every AddressLookup, so auto increment is turned back on
+			// for later inserts.
+			Meta.Columns.FindByColumnName("IdAddressLookup").IsAutoIncrement = true;
 		}
 
 		internal void SetSearchText()

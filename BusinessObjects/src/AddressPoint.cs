@@ -193,6 +193,9 @@ namespace BusinessObjects
                 }
                 a.Save();
             }
+            // The metadata is shared by every AddressPoint, so auto increment is turned back on for
+            // later inserts.
+            Meta.Columns.FindByColumnName("IdAddressPoint").IsAutoIncrement = true;
         }
 
         internal void  SetSearchText()

@@ -180,6 +180,9 @@ namespace BusinessObjects
                 }
                 common.Save();
             }
+            // The metadata is shared by every DortanixInvoiceDetailAuditModule, so auto increment
+            // is turned back on for later inserts.
+            Meta.Columns.FindByColumnName("IdDortanixInvoiceDetailAuditModule").IsAutoIncrement = true;
 		}
 
         internal void SetSearchText()

@@ -164,6 +164,9 @@ namespace BusinessObjects
 				}
 				item.Save();
 			}
+			// The metadata is shared by every RateLevyRate, so auto increment is turned back on for
+			// later inserts.
+			Meta.Columns.FindByColumnName("IdRateLevyRate").IsAutoIncrement = true;
 	  	}
 		#endregion
 
