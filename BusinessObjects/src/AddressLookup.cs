@@ -128,8 +128,7 @@ namespace BusinessObjects
 						
 						exist.lookForOtherTablesToSave = false;
 						// Current values, all but the key, overwrite what was loaded, so the other
-						// group ends up matching this row. Rows being deleted fall through both
-						// branches and are not copied.
+						// group ends up matching this row.
 						this.Clone(exist);
 						clones.Add(exist);
 					}
@@ -141,6 +140,18 @@ namespace BusinessObjects
 						newData.ForceDataBaseGroup(dbNumber);
 						newData.lookForOtherTablesToSave = false;
 						clones.Add(newData);
+					}
+					else if (RowState == esDataRowState.Deleted)
+					{
+						// The same key is removed from each other group where it exists.
+						var oldData = new AddressLookup();
+						oldData.ForceDataBaseGroup(dbNumber);
+						if (oldData.LoadByPrimaryKey(IdAddressLookup))
+						{
+							oldData.MarkAsDeleted();
+							oldData.lookForOtherTablesToSave = false;
+							clones.Add(oldData);
+						}
 					}
 				}
 			}

@@ -107,6 +107,18 @@ namespace BusinessObjects
 						nEw.lookForOtherTablesToSave = false;
 						clones.Add(nEw);
 					}
+					else if(this.RowState == esDataRowState.Deleted)
+					{
+						// The same key is removed from each other group where it exists.
+						BusinessObjects.ClientSettings oldEnt = new BusinessObjects.ClientSettings();
+						oldEnt.ForceDataBaseGroup(groupNumber);
+						if(oldEnt.LoadByPrimaryKey(this.IdClientSettings))
+						{
+							oldEnt.MarkAsDeleted();
+							oldEnt.lookForOtherTablesToSave = false;
+							clones.Add(oldEnt);
+						}
+					}
 
 				}
 			}

@@ -91,8 +91,8 @@ namespace BusinessObjects
 				//there will be a new entity object for each group that it needs to be saved to, so need to deal with foreign keys locally
 				foreach (int groupNo in SessionData.IfCommonSavetoOtherGroupNumbers("RateLevyRate", this.forceDatabaseGroup))
 				{
-					// Only Added and Modified rows are copied to other groups; a deleted row adds
-					// nothing to the list.
+					// Added, Modified and Deleted rows are copied to other groups; an unchanged
+					// row adds nothing to the list.
 					if (this.RowState == esDataRowState.Modified)
 					{
 						// we need to see if the record is already in the db
@@ -124,6 +124,18 @@ namespace BusinessObjects
 						cloned.ForceDataBaseGroup(groupNo);
 						cloned.lookForOtherTablesToSave = false;
 						otherTablesToGroup.Add(cloned);
+					}
+					else if (this.RowState == esDataRowState.Deleted)
+					{
+						// The same key is removed from each other group where it exists.
+						RateLevyRate deletedItem = new RateLevyRate();
+						deletedItem.ForceDataBaseGroup(groupNo);
+						if (deletedItem.LoadByPrimaryKey(this.IdRateLevyRate))
+						{
+							deletedItem.MarkAsDeleted();
+							deletedItem.lookForOtherTablesToSave = false;
+							otherTablesToGroup.Add(deletedItem);
+						}
 					}
 				}
 			}

@@ -87,7 +87,7 @@ namespace BusinessObjects
 				return;
 			}
 
-			// An Unchanged or Deleted row adds nothing to the list, so only inserts and updates
+			// An Unchanged row adds nothing to the list, so only inserts, updates and deletes
 			// reach the other groups.
 			foreach (int groupNumber in SessionData.IfCommonSavetoOtherGroupNumbers("RunsheetRow", forceDatabaseGroup))
 			{
@@ -116,6 +116,18 @@ namespace BusinessObjects
 					newRow.ForceDataBaseGroup(groupNumber);
 					newRow.lookForOtherTablesToSave = false;
 					otherGroupRows.Add(newRow);
+				}
+				else if (base.RowState == esDataRowState.Deleted)
+				{
+					// The same key is removed from each other group where it exists.
+					RunsheetRow deletedRow = new RunsheetRow();
+					deletedRow.ForceDataBaseGroup(groupNumber);
+					if (deletedRow.LoadByPrimaryKey(IdRunsheetRow))
+					{
+						deletedRow.MarkAsDeleted();
+						deletedRow.lookForOtherTablesToSave = false;
+						otherGroupRows.Add(deletedRow);
+					}
 				}
 			}
 

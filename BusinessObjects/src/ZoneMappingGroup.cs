@@ -96,8 +96,8 @@ namespace BusinessObjects
 			// Try to get other rows?
 			if (lookForOtherTablesToSave)
 			{
-				// Only Modified and Added rows get copies. A deleted row is removed from the
-				// current group only.
+				// Only Modified, Added and Deleted rows get copies. A deleted row is removed from
+				// each other group that holds it too.
 				foreach (int intoThisGroup in DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("ZoneMappingGroup", forceDatabaseGroup))
 				{
 					if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Modified)
@@ -124,6 +124,18 @@ namespace BusinessObjects
 						copy.ForceDataBaseGroup(intoThisGroup);
 						copy.lookForOtherTablesToSave = false;
 						savesToOtherRows.Add(copy);
+					}
+					else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Deleted)
+					{
+						// The same key is removed from each other group where it exists.
+						ZoneMappingGroup removeEntity = new ZoneMappingGroup();
+						removeEntity.ForceDataBaseGroup(intoThisGroup);
+						if (removeEntity.LoadByPrimaryKey(this.IdZoneMappingGroup))
+						{
+							removeEntity.MarkAsDeleted();
+							removeEntity.lookForOtherTablesToSave = false;
+							savesToOtherRows.Add(removeEntity);
+						}
 					}
 				}
 			}
