@@ -177,9 +177,8 @@ namespace BusinessObjects
 
 		private bool LoadByBarcodeImportStatusStoredProcedure(int barcodeImportStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("BarcodeImportStatus", barcodeImportStatus);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByBarcodeImportStatusDynamic(barcodeImportStatus);
 		}
 
 		#endregion

@@ -290,12 +290,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientChatSessionStartByIdUserStoredProcedure(System.Int64 idClient, System.Int64 chatSessionStartByIdUser)
 		{
-			// The parameter names must match the stored procedure's parameter names.
-			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("ChatSessionStartByIdUser", chatSessionStartByIdUser);
-
-			return this.Load(EntitySpaces.DynamicQuery.esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientChatSessionStartByIdUserDynamic(idClient, chatSessionStartByIdUser);
 		}
 		
 		#endregion
@@ -400,12 +396,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientChatSessionStatusStoredProcedure(System.Int64 idClient, System.Int32 chatSessionStatus)
 		{
-			// The parameter names must match the stored procedure's parameter names.
-			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("ChatSessionStatus", chatSessionStatus);
-
-			return this.Load(EntitySpaces.DynamicQuery.esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientChatSessionStatusDynamic(idClient, chatSessionStatus);
 		}
 		
 		#endregion

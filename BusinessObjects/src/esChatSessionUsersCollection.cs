@@ -158,9 +158,8 @@ namespace BusinessObjects
 		/// </summary>
 		private bool LoadByIdClientIdUserChatSessionUserStatusStoredProcedure(long idClient, long idUser, int chatSessionUserStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient); 	parms.Add("IdUser",idUser); 	parms.Add("ChatSessionUserStatus",chatSessionUserStatus); 
-			return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientIdUserChatSessionUserStatusDynamic(idClient, idUser, chatSessionUserStatus);
 		}
         
         public virtual bool LoadPageByIdChatSession(long idChatSession, int pageSize, int pageNumber,
@@ -222,9 +221,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdChatSessionStoredProcedure(long idChatSession)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdChatSession",idChatSession); 
-			return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdChatSessionDynamic(idChatSession);
 		}
         		
 		#endregion

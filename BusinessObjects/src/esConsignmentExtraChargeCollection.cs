@@ -257,11 +257,8 @@ namespace BusinessObjects
 
         private bool LoadByConsignmentExtraChargeAgentPriceCheckStoredProcedure(Boolean consignmentExtraChargeAgentPriceCheck)
         {
-            esParameters parms = new esParameters();
-            // The parameter name must match the procedure's parameter name exactly, or the call
-            // fails at run time.
-            parms.Add("ConsignmentExtraChargeAgentPriceCheck",consignmentExtraChargeAgentPriceCheck);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentExtraChargeAgentPriceCheckDynamic(consignmentExtraChargeAgentPriceCheck);
         }
         #endregion
 		
@@ -369,9 +366,8 @@ namespace BusinessObjects
 
         private bool LoadByConsignmentExtraChargeReplicateStatusStoredProcedure(Int32 consignmentExtraChargeReplicateStatus)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentExtraChargeReplicateStatus",consignmentExtraChargeReplicateStatus);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentExtraChargeReplicateStatusDynamic(consignmentExtraChargeReplicateStatus);
         }
         #endregion
 		
@@ -478,9 +474,8 @@ namespace BusinessObjects
 
         private bool LoadByConsignmentExtraChargePriceCheckStoredProcedure(Boolean consignmentExtraChargePriceCheck)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentExtraChargePriceCheck",consignmentExtraChargePriceCheck);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentExtraChargePriceCheckDynamic(consignmentExtraChargePriceCheck);
         }
         #endregion
 		
@@ -590,11 +585,8 @@ namespace BusinessObjects
 
         private bool LoadByConsignmentExtraChargeStatusIdClientStoredProcedure(String consignmentExtraChargeStatus, Int64 idClient)
         {
-            esParameters parms = new esParameters();
-            // The status is added before the client id. Named parameters are matched by name, so
-            // this order does not decide the binding.
-            parms.Add("ConsignmentExtraChargeStatus",consignmentExtraChargeStatus);			parms.Add("IdClient",idClient);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentExtraChargeStatusIdClientDynamic(consignmentExtraChargeStatus, idClient);
         }
         #endregion
 		
@@ -700,10 +692,8 @@ namespace BusinessObjects
 
         private bool LoadByIdConsignmentConsignmentExtraChargeStatusStoredProcedure(Int64 idConsignment, String consignmentExtraChargeStatus)
         {
-            esParameters parms = new esParameters();
-            // Both named parameters must exist on the procedure.
-            parms.Add("IdConsignment",idConsignment);			parms.Add("ConsignmentExtraChargeStatus",consignmentExtraChargeStatus);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByIdConsignmentConsignmentExtraChargeStatusDynamic(idConsignment, consignmentExtraChargeStatus);
         }
         #endregion
 		
@@ -813,11 +803,8 @@ namespace BusinessObjects
 
         private bool LoadByIdClientConsignmentExtraChargeStatusConsignmentExtraChargeApprovalRequiredCustomerIdPriceDetailAgentIdPriceDetailStoredProcedure(Int64 idClient, String consignmentExtraChargeStatus, Boolean consignmentExtraChargeApprovalRequired, Int64 customerIdPriceDetail, Int64 agentIdPriceDetail)
         {
-            esParameters parms = new esParameters();
-            // Five named parameters are sent in one call. The procedure must declare every one of
-            // them.
-            parms.Add("IdClient",idClient);			parms.Add("ConsignmentExtraChargeStatus",consignmentExtraChargeStatus);			parms.Add("ConsignmentExtraChargeApprovalRequired",consignmentExtraChargeApprovalRequired);			parms.Add("CustomerIdPriceDetail",customerIdPriceDetail);			parms.Add("AgentIdPriceDetail",agentIdPriceDetail);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByIdClientConsignmentExtraChargeStatusConsignmentExtraChargeApprovalRequiredCustomerIdPriceDetailAgentIdPriceDetailDynamic(idClient, consignmentExtraChargeStatus, consignmentExtraChargeApprovalRequired, customerIdPriceDetail, agentIdPriceDetail);
         }
         #endregion
 		

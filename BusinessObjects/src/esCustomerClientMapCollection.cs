@@ -211,13 +211,8 @@ namespace BusinessObjects
 		/// <returns>Returns true upon success, false upon failure.</returns>
 		private bool LoadByIdClientStatusStoredProcedure(System.Int64 idClient, System.Int32 status)
 		{
-			
-			esParameters parms = new esParameters();
-			    parms.Add("IdClient",idClient);
-			    parms.Add("Status",status);
-			// The parameters are sent to the primary key procedure name, so that procedure must
-			// accept IdClient and Status for this path to work.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientStatusDynamic(idClient, status);
 		}
 		
 		
@@ -313,13 +308,8 @@ namespace BusinessObjects
 		/// <returns>Returns true upon success, false upon failure.</returns>
 		private bool LoadByCustomerIdClientIdClientStatusStoredProcedure(System.Int64 customerIdClient, System.Int64 idClient, System.Int32 status)
 		{
-			
-			esParameters parms = new esParameters();
-			    parms.Add("CustomerIdClient",customerIdClient);
-			    parms.Add("IdClient",idClient);
-			    parms.Add("Status",status);
-			// This also uses the primary key procedure name, with three parameters this time.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByCustomerIdClientIdClientStatusDynamic(customerIdClient, idClient, status);
 		}
 		
 

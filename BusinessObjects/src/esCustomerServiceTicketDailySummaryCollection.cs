@@ -183,16 +183,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientCustomerServiceTicketDailyReportDateIdUserStoredProcedure(long idClient, System.DateTime customerServiceTicketDailyReportDate, long idUser)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("CustomerServiceTicketDailyReportDate", customerServiceTicketDailyReportDate);
-			parms.Add("IdUser", idUser);
-			
-		
-						
-			// Parameter names must match those expected by the stored procedure named in
-			// spLoadByPrimaryKey.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);	
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientCustomerServiceTicketDailyReportDateIdUserDynamic(idClient, customerServiceTicketDailyReportDate, idUser);
 		}
 			
 		/// <summary>
@@ -266,16 +258,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientCustomerServiceTicketDailyReportDateCustomerIdClientStoredProcedure(long idClient, System.DateTime customerServiceTicketDailyReportDate, long customerIdClient)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("CustomerServiceTicketDailyReportDate", customerServiceTicketDailyReportDate);
-			parms.Add("CustomerIdClient", customerIdClient);
-			
-		
-						
-			// Uses the same primary-key procedure as the user-keyed load, but passes
-			// CustomerIdClient in place of IdUser.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);	
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientCustomerServiceTicketDailyReportDateCustomerIdClientDynamic(idClient, customerServiceTicketDailyReportDate, customerIdClient);
 		}
 		#endregion
 		

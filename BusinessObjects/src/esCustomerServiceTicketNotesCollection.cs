@@ -249,13 +249,8 @@ namespace BusinessObjects
 		/// <returns>True on success, false on failure.</returns>
 		private bool LoadByIdCustomerServiceTicketCustomerServiceTicketNoteStatusStoredProcedure(System.Int64 idCustomerServiceTicket, System.Int32 customerServiceTicketNoteStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdCustomerServiceTicket",idCustomerServiceTicket);		
-			parms.Add("CustomerServiceTicketNoteStatus",customerServiceTicketNoteStatus);		
-			// Two filter parameters are passed to the procedure registered as spLoadByPrimaryKey.
-			// The procedure's parameter names must match "IdCustomerServiceTicket" and
-			// "CustomerServiceTicketNoteStatus".
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdCustomerServiceTicketCustomerServiceTicketNoteStatusDynamic(idCustomerServiceTicket, customerServiceTicketNoteStatus);
 		}
 		#endregion
 

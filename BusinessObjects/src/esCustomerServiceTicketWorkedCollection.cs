@@ -212,11 +212,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdCustomerServiceTicketStoredProcedure(System.Int64 idCustomerServiceTicket)
 		{
-		    esParameters parms = new esParameters();
-			parms.Add("IdCustomerServiceTicket",idCustomerServiceTicket);
-			// Uses the spLoadByPrimaryKey procedure name, with the parameter named
-			// IdCustomerServiceTicket.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdCustomerServiceTicketDynamic(idCustomerServiceTicket);
 		}
 		#endregion
 		

@@ -222,11 +222,8 @@ namespace BusinessObjects
 
 		private bool LoadByIdDictionaryStoredProcedure(Int64 idDictionary)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdDictionary",idDictionary);
-			// The IdDictionary parameter is passed to the stored procedure named in
-			// spLoadByPrimaryKey.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdDictionaryDynamic(idDictionary);
 		}
 		#endregion
 		

@@ -209,12 +209,8 @@ namespace BusinessObjects
 		
 		private bool LoadByDortanixMetricDateDortanixMetricTypeStoredProcedure(System.DateTime dortanixMetricDate, System.Int32 dortanixMetricType)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("DortanixMetricDate",dortanixMetricDate);
-			parms.Add("DortanixMetricType",dortanixMetricType);
-			// The date and type are sent as parameters to the procedure named by
-			// spLoadByPrimaryKey. Metadata marks only IdDortanixMetrics as the primary key.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByDortanixMetricDateDortanixMetricTypeDynamic(dortanixMetricDate, dortanixMetricType);
 		}
 		#endregion		
 		

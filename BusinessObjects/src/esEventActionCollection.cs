@@ -230,11 +230,8 @@ namespace BusinessObjects
 
 		private bool LoadByEventActionIdForeignKeyStoredProcedure(System.Int64 eventActionIdForeignKey)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("EventActionIdForeignKey", eventActionIdForeignKey);
-			// The spLoadByPrimaryKey name is reused for every LoadBy filter, so the procedure it
-			// names must accept exactly these parameter names.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByEventActionIdForeignKeyDynamic(eventActionIdForeignKey);
 		}
 
 		#endregion
@@ -321,11 +318,8 @@ namespace BusinessObjects
 
 		private bool LoadByEventActionIdForeignKeyEventActionTypeStoredProcedure(System.Int64 eventActionIdForeignKey, System.String eventActionType)
 		{
-			esParameters parms = new esParameters();
-			// The parameter names must match the stored procedure's parameter names, because they
-			// are passed by name.
-			parms.Add("EventActionIdForeignKey", eventActionIdForeignKey);			parms.Add("EventActionType", eventActionType);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByEventActionIdForeignKeyEventActionTypeDynamic(eventActionIdForeignKey, eventActionType);
 		}
 
 		#endregion
@@ -416,9 +410,8 @@ namespace BusinessObjects
 
 		private bool LoadByEventActionTypeEventActionDateTimeStoredProcedure(System.String eventActionType, System.DateTime eventActionDateTime)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("EventActionType", eventActionType);			parms.Add("EventActionDateTime", eventActionDateTime);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByEventActionTypeEventActionDateTimeDynamic(eventActionType, eventActionDateTime);
 		}
 
 		#endregion
@@ -505,9 +498,8 @@ namespace BusinessObjects
 
 		private bool LoadByEventActionIdForeignKeyEventActionDateTimeEventActionTypeStoredProcedure(System.Int64 eventActionIdForeignKey, System.DateTime eventActionDateTime, System.String eventActionType)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("EventActionIdForeignKey", eventActionIdForeignKey);			parms.Add("EventActionDateTime", eventActionDateTime);			parms.Add("EventActionType", eventActionType);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByEventActionIdForeignKeyEventActionDateTimeEventActionTypeDynamic(eventActionIdForeignKey, eventActionDateTime, eventActionType);
 		}
 
 		#endregion

@@ -739,9 +739,8 @@ namespace BusinessObjects
 
 		private bool LoadByExportEquipmentTransactionCompletedStoredProcedure(System.Boolean exportEquipmentTransactionCompleted)
 		{
-            EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-            parms.Add("ExportEquipmentTransactionCompleted", exportEquipmentTransactionCompleted);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByExportEquipmentTransactionCompletedDynamic(exportEquipmentTransactionCompleted);
 		}	
 		
 		public virtual bool LoadPageByExportEquipmentTransactionCompletedExportEquipmentTransactionSuccessDate(System.Boolean exportEquipmentTransactionCompleted, System.DateTime exportEquipmentTransactionSuccessDate, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
@@ -808,10 +807,8 @@ namespace BusinessObjects
 
 		private bool LoadByExportEquipmentTransactionCompletedExportEquipmentTransactionSuccessDateStoredProcedure(System.Boolean exportEquipmentTransactionCompleted, System.DateTime exportEquipmentTransactionSuccessDate)
 		{
-            EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-            parms.Add("ExportEquipmentTransactionCompleted", exportEquipmentTransactionCompleted);
-            parms.Add("ExportEquipmentTransactionSuccessDate", exportEquipmentTransactionSuccessDate);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByExportEquipmentTransactionCompletedExportEquipmentTransactionSuccessDateDynamic(exportEquipmentTransactionCompleted, exportEquipmentTransactionSuccessDate);
 		}	
 		#endregion
 

@@ -217,10 +217,8 @@ namespace BusinessObjects
 
 		private bool LoadByExportInvoiceCompletedStoredProcedure(System.Boolean exportInvoiceCompleted)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ExportInvoiceCompleted", exportInvoiceCompleted);
-			// This passes the flag to the primary-key procedure rather than a filter procedure.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByExportInvoiceCompletedDynamic(exportInvoiceCompleted);
 		}
 		
 		/// <summary>
@@ -321,11 +319,8 @@ namespace BusinessObjects
 
 		private bool LoadByExportInvoiceCompletedExportInvoiceSuccessDateStoredProcedure(System.Boolean exportInvoiceCompleted, System.DateTime exportInvoiceSuccessDate)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ExportInvoiceCompleted", exportInvoiceCompleted);
-			parms.Add("ExportInvoiceSuccessDate", exportInvoiceSuccessDate);
-			// Both values go to the primary-key procedure name, as in the single-flag load.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByExportInvoiceCompletedExportInvoiceSuccessDateDynamic(exportInvoiceCompleted, exportInvoiceSuccessDate);
 		}
 
 		#region Query Logic

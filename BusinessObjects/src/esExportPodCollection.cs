@@ -194,12 +194,8 @@ namespace BusinessObjects
 		
 		private bool LoadByExportPodCompletedStoredProcedure(bool exportPodCompleted)
 		{
-			esParameters parms = new esParameters();
-
-			// Parameter names must match the stored procedure's parameter names exactly.
-			parms.Add("ExportPodCompleted", exportPodCompleted);
-			
-			return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByExportPodCompletedDynamic(exportPodCompleted);
 		}		
 		
 		/// <summary>
@@ -287,13 +283,8 @@ namespace BusinessObjects
 		
 		private bool LoadByExportPodCompletedExportPodSuccessDateStoredProcedure(bool exportPodCompleted, DateTime exportPodSuccessDate)
 		{
-			esParameters parms = new esParameters();
-
-			// Parameters are added by name, so their order here does not bind them to positions.
-			parms.Add("ExportPodCompleted", exportPodCompleted);
-			parms.Add("ExportPodSuccessDate", exportPodSuccessDate);
-			
-			return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByExportPodCompletedExportPodSuccessDateDynamic(exportPodCompleted, exportPodSuccessDate);
 		}		
 		
 		/// <summary>
@@ -381,12 +372,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdConsignmentPodIdExportRuleStoredProcedure(long idConsignmentPod, long idExportRule)
 		{
-			esParameters parms = new esParameters();
-
-			parms.Add("IdConsignmentPod", idConsignmentPod);
-			parms.Add("IdExportRule", idExportRule);
-			
-			return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdConsignmentPodIdExportRuleDynamic(idConsignmentPod, idExportRule);
 		}		
 		
 		/// <summary>
@@ -478,13 +465,8 @@ namespace BusinessObjects
 		
 		private bool LoadByExportPodCompletedExportPodSuccessDateIdExportRuleStoredProcedure(bool exportPodCompleted, DateTime exportPodSuccessDate, long idExportRule)
 		{
-			esParameters parms = new esParameters();
-
-			parms.Add("ExportPodCompleted", exportPodCompleted);
-			parms.Add("ExportPodSuccessDate", exportPodSuccessDate);
-			parms.Add("IdExportRule", idExportRule);
-			
-			return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByExportPodCompletedExportPodSuccessDateIdExportRuleDynamic(exportPodCompleted, exportPodSuccessDate, idExportRule);
 		}		
 		
 		/// <summary>
@@ -572,12 +554,8 @@ namespace BusinessObjects
 		
 		private bool LoadByExportPodCompletedIdExportRuleStoredProcedure(bool exportPodCompleted, long idExportRule)
 		{
-			esParameters parms = new esParameters();
-
-			parms.Add("ExportPodCompleted", exportPodCompleted);
-			parms.Add("IdExportRule", idExportRule);
-			
-			return Load(esQueryType.StoredProcedure, es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByExportPodCompletedIdExportRuleDynamic(exportPodCompleted, idExportRule);
 		}		
 		
 		

@@ -182,10 +182,8 @@ namespace BusinessObjects
 
 		private bool LoadByIdClientFormStatusStoredProcedure(long idClient, int formStatus)
 		{
-			esParameters parms = new esParameters();
-			// These parameter names must match the procedure's parameter names.
-			parms.Add("IdClient",idClient);		parms.Add("FormStatus",formStatus);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientFormStatusDynamic(idClient, formStatus);
 		} 
 
 		#endregion

@@ -163,10 +163,8 @@ namespace BusinessObjects
         
         private bool LoadByFtpSentStatusStoredProcedure(int ftpSentStatus)
         {
-			esParameters parms = new esParameters();
-			parms.Add("FtpSentStatus", ftpSentStatus);
-			// This calls the primary-key stored procedure with a FtpSentStatus parameter.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByFtpSentStatusDynamic(ftpSentStatus);
 		}	
 		
 		#endregion

@@ -148,12 +148,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdFtpSentStoredProcedure(Int64 idFtpSent)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdFtpSent",idFtpSent);
-		
-			// This path passes "IdFtpSent" to the load-by-primary-key procedure, whose parameter
-			// is keyed on the file id.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdFtpSentDynamic(idFtpSent);
 		}
 
 		private FtpSentFileQuery query;

@@ -172,10 +172,8 @@ namespace BusinessObjects
 		
 		private  bool LoadByParentIdHelpMenuStoredProcedure(System.Int64 parentIdHelpMenu)
 		{
-			EntitySpaces.Interfaces.esParameters parms = new EntitySpaces.Interfaces.esParameters();
-			parms.Add("ParentIdHelpMenu",parentIdHelpMenu);
-			// The parent id goes to the primary key procedure under a ParentIdHelpMenu parameter.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByParentIdHelpMenuDynamic(parentIdHelpMenu);
 		}
 		
 

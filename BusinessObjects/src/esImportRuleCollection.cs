@@ -273,12 +273,8 @@ namespace BusinessObjects
 
         private bool LoadByIdClientImportRuleTypeImportRuleStatusStoredProcedure(long idClient, string importRuleType, string importRuleStatus)
         {
-            esParameters parms = new esParameters();
-			// The parameter names must match the stored procedure's parameter names exactly.
-			parms.Add("IdClient", idClient);
-			parms.Add("ImportRuleType", importRuleType);
-			parms.Add("ImportRuleStatus", importRuleStatus);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientImportRuleTypeImportRuleStatusDynamic(idClient, importRuleType, importRuleStatus);
         }		
 		#endregion
 		

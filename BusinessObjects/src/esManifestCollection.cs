@@ -216,13 +216,8 @@ namespace BusinessObjects
 		/// </summary>
 		private Boolean LoadByManifestNumberIdClientStoredProcedure(string manifestNumber, Int64 idClient)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ManifestNumber",manifestNumber);
-			parms.Add("IdClient",idClient);
-			// This goes through the base Load overload for stored procedures, not
-			// Load(ManifestQuery). No timing is logged and no group is pushed down to the entities
-			// on this path.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByManifestNumberIdClientDynamic(manifestNumber, idClient);
 		}
 		#endregion
 
@@ -302,10 +297,8 @@ namespace BusinessObjects
 
 		private Boolean LoadByManifestStatusManifestTypeStoredProcedure(Int32 manifestStatus, Int32 manifestType)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ManifestStatus",manifestStatus);
-			parms.Add("ManifestType",manifestType);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByManifestStatusManifestTypeDynamic(manifestStatus, manifestType);
 		}
 		#endregion
 
@@ -387,9 +380,8 @@ namespace BusinessObjects
 
 		private Boolean LoadByIdClientStoredProcedure(Int64 idClient)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientDynamic(idClient);
 		}
 		#endregion
 
@@ -477,10 +469,8 @@ namespace BusinessObjects
 		/// </summary>
 		private Boolean LoadByManifestCreatedIdUserManifestDateStoredProcedure(Int64 manifestCreatedIdUser, DateTime manifestDate)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ManifestCreatedIdUser",manifestCreatedIdUser);
-			parms.Add("ManifestDate",manifestDate);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByManifestCreatedIdUserManifestDateDynamic(manifestCreatedIdUser, manifestDate);
 		}
 		#endregion
 
@@ -559,11 +549,8 @@ namespace BusinessObjects
 
 		private Boolean LoadByIdClientManifestStatusManifestTypeStoredProcedure(Int64 idClient, Int32 manifestStatus, Int32 manifestType)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("ManifestStatus",manifestStatus);
-			parms.Add("ManifestType",manifestType);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientManifestStatusManifestTypeDynamic(idClient, manifestStatus, manifestType);
 		}
 		#endregion
 
@@ -651,13 +638,8 @@ namespace BusinessObjects
 		/// </summary>
 		private Boolean LoadByIdClientManifestCreatedIdUserManifestTypeManifestDateManifestIdConsignmentLinkStoredProcedure(Int64 idClient, Int64 manifestCreatedIdUser, Int32 manifestType, DateTime manifestDate, Int64 manifestIdConsignmentLink)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("ManifestCreatedIdUser",manifestCreatedIdUser);
-			parms.Add("ManifestType",manifestType);
-			parms.Add("ManifestDate",manifestDate);
-			parms.Add("ManifestIdConsignmentLink",manifestIdConsignmentLink);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientManifestCreatedIdUserManifestTypeManifestDateManifestIdConsignmentLinkDynamic(idClient, manifestCreatedIdUser, manifestType, manifestDate, manifestIdConsignmentLink);
 		}
 		#endregion
 
@@ -741,9 +723,8 @@ namespace BusinessObjects
 
 		private Boolean LoadByManifestCalculateReportableCostStoredProcedure(Boolean manifestCalculateReportableCost)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ManifestCalculateReportableCost",manifestCalculateReportableCost);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByManifestCalculateReportableCostDynamic(manifestCalculateReportableCost);
 		}
 		#endregion
 
@@ -822,11 +803,8 @@ namespace BusinessObjects
 
 		private Boolean LoadByIdClientManifestTypeManifestDateStoredProcedure(Int64 idClient, Int32 manifestType, DateTime manifestDate)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("ManifestType",manifestType);
-			parms.Add("ManifestDate",manifestDate);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientManifestTypeManifestDateDynamic(idClient, manifestType, manifestDate);
 		}
 		#endregion
 
@@ -906,11 +884,8 @@ namespace BusinessObjects
 
 		private Boolean LoadByManifestNumberIdClientManifestStatusStoredProcedure(string manifestNumber, Int64 idClient, Int32 manifestStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ManifestNumber",manifestNumber);
-			parms.Add("IdClient",idClient);
-			parms.Add("ManifestStatus",manifestStatus);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByManifestNumberIdClientManifestStatusDynamic(manifestNumber, idClient, manifestStatus);
 		}
 		#endregion
 		

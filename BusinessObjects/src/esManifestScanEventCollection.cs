@@ -190,11 +190,9 @@ namespace BusinessObjects
 		}
 		
 		private bool LoadByIdScanEventStoredProcedure(System.Int64 idScanEvent)
-		{								
-			esParameters parms = new esParameters();
-			parms.Add("IdScanEvent",idScanEvent);
-			// Calls the primary-key load procedure with a parameter named IdScanEvent.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+		{
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdScanEventDynamic(idScanEvent);
 		}		
 		#endregion
 		 	
@@ -278,10 +276,9 @@ namespace BusinessObjects
 		/// Reuses the primary-key load procedure, passing two named parameters instead.
 		/// </summary>
 		private bool LoadByIdManifestManifestScanEventStatusStoredProcedure(System.Int64 idManifest, System.Int32 manifestScanEventStatus)
-		{								
-			esParameters parms = new esParameters();
-			parms.Add("IdManifest",idManifest);			parms.Add("ManifestScanEventStatus",manifestScanEventStatus);
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+		{
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdManifestManifestScanEventStatusDynamic(idManifest, manifestScanEventStatus);
 		}		
 		#endregion
 					

@@ -158,14 +158,8 @@ namespace BusinessObjects
 		
 		private bool LoadByMergeDocumentTypeMergeDocumentEnabledStoredProcedure(string mergeDocumentType, bool mergeDocumentEnabled)
 		{
-			esParameters parms = new esParameters();
-			
-			parms.Add("MergeDocumentType", mergeDocumentType);
-			parms.Add("MergeDocumentEnabled", mergeDocumentEnabled);
-						
-			// Passes the primary-key procedure name with type and flag parameters, not a procedure
-			// for this filter.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByMergeDocumentTypeMergeDocumentEnabledDynamic(mergeDocumentType, mergeDocumentEnabled);
 		}
 
 		#endregion

@@ -280,15 +280,8 @@ namespace BusinessObjects
 			string orderMobileUniqueCreationKey
 		)
 		{
-		    esParameters parms = new esParameters();
-
-			parms.Add("IdClient", idClient);
-			parms.Add("OrderMobileUniqueCreationKey", orderMobileUniqueCreationKey);
-
-			// The stored procedure path reuses the primary-key load procedure. It passes IdClient
-			// and OrderMobileUniqueCreationKey as its parameters, so that procedure must accept
-			// these names.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms); 
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientOrderMobileUniqueCreationKeyDynamic(idClient, orderMobileUniqueCreationKey);
     	}	
 		/// <summary>
 		/// Populates the OrderConsignmentMapCollection with paging applied, filtered by 
@@ -429,16 +422,8 @@ namespace BusinessObjects
 			long idConsignment
 		)
 		{
-		    esParameters parms = new esParameters();
-
-			parms.Add("IdClient", idClient);
-			parms.Add("IdOrder", idOrder);
-			parms.Add("IdConsignment", idConsignment);
-
-			// This is the same spLoadByPrimaryKey procedure as the creation-key overload, here
-			// called with IdClient, IdOrder and IdConsignment. It has to accept both parameter
-			// sets.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms); 
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientIdOrderIdConsignmentDynamic(idClient, idOrder, idConsignment);
     	}	
 		
 		#endregion

@@ -1018,12 +1018,8 @@ namespace BusinessObjects
 		/// <returns>True if load succeeded, false if failed.</returns>
 		private bool LoadByIdUserStatusStoredProcedure(System.Int64 idUser,System.Int32 status)
 		{
-			esParameters parms = new esParameters();
-		
-			parms.Add("IdUser", idUser);
-			parms.Add("Status", status);
-
-            return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return LoadByIdUserStatusDynamic(idUser, status);
 		}
 
 

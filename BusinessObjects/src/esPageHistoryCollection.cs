@@ -239,12 +239,8 @@ namespace BusinessObjects
 		/// <returns></returns>
 		private bool LoadByIdUserPageHistoryTimeIdClientStoredProcedure(System.Int64 idUser, System.DateTime pageHistoryTime, System.Int64 idClient)
 		{
-			// Parameter names must match the stored procedure's parameter names exactly.
-			esParameters parms = new esParameters();
-			parms.Add("IdUser",idUser);		parms.Add("PageHistoryTime",pageHistoryTime);		parms.Add("IdClient",idClient);
-			// All filtered stored-procedure loads call spLoadByPrimaryKey, each with a different
-			// parameter set.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdUserPageHistoryTimeIdClientDynamic(idUser, pageHistoryTime, idClient);
 		}
 		
 		#endregion
@@ -355,9 +351,8 @@ namespace BusinessObjects
 		/// <returns></returns>
 		private bool LoadByIdPageIdUserStoredProcedure(System.Int64 idPage, System.Int64 idUser)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdPage",idPage);		parms.Add("IdUser",idUser);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdPageIdUserDynamic(idPage, idUser);
 		}
 		
 		#endregion
@@ -463,9 +458,8 @@ namespace BusinessObjects
 		/// <returns></returns>
 		private bool LoadByPageHistoryTimeStoredProcedure(System.DateTime pageHistoryTime)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("PageHistoryTime",pageHistoryTime);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByPageHistoryTimeDynamic(pageHistoryTime);
 		}
 		
 		#endregion
@@ -576,9 +570,8 @@ namespace BusinessObjects
 		/// <returns></returns>
 		private bool LoadByIdUserIdClientStoredProcedure(System.Int64 idUser, System.Int64 idClient)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdUser",idUser);		parms.Add("IdClient",idClient);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdUserIdClientDynamic(idUser, idClient);
 		}
 		
 		#endregion
