@@ -156,8 +156,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// The access type of the connection decides whether the filter is built in code or sent as
-		/// a stored procedure parameter.
+		/// The filter is built in code whatever the access type of the connection; no stored
+		/// procedure loads by this column.
 		/// </summary>
 		public virtual bool LoadByBarcodeImportStatus(int barcodeImportStatus)
 		{

@@ -272,8 +272,7 @@ namespace BusinessObjects
 		/// <returns>True if success</returns>
 		public virtual bool LoadByIdClientChatSessionStartByIdUser(System.Int64 idClient, System.Int64 chatSessionStartByIdUser)
 		{
-			// The connection's access type decides between the dynamic query and the stored
-			// procedure.
+			// Dynamic SQL and stored-procedure connections both run the dynamic query.
 			if (this.es.Connection.SqlAccessType == EntitySpaces.Interfaces.esSqlAccessType.DynamicSQL)
 				return LoadByIdClientChatSessionStartByIdUserDynamic(idClient, chatSessionStartByIdUser); 
 			else
@@ -378,8 +377,7 @@ namespace BusinessObjects
 		/// <returns>True if success</returns>
 		public virtual bool LoadByIdClientChatSessionStatus(System.Int64 idClient, System.Int32 chatSessionStatus)
 		{
-			// The connection's access type decides between the dynamic query and the stored
-			// procedure.
+			// Dynamic SQL and stored-procedure connections both run the dynamic query.
 			if (this.es.Connection.SqlAccessType == EntitySpaces.Interfaces.esSqlAccessType.DynamicSQL)
 				return LoadByIdClientChatSessionStatusDynamic(idClient, chatSessionStatus); 
 			else

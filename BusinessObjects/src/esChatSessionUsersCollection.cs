@@ -153,7 +153,7 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// This passes the filter values to the spLoadByPrimaryKey procedure, as
+		/// This runs the dynamic query with the filter values, as
 		/// LoadByIdChatSessionStoredProcedure does.
 		/// </summary>
 		private bool LoadByIdClientIdUserChatSessionUserStatusStoredProcedure(long idClient, long idUser, int chatSessionUserStatus)

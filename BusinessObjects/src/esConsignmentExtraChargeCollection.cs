@@ -231,12 +231,12 @@ namespace BusinessObjects
         /// <summary>
         /// Loads records based on the given values
         /// 
-        /// Loads Dynamically or from a StoredProcedure
+        /// Loads Dynamically, whatever the connection's access type
         /// </summary>
         public virtual bool LoadByConsignmentExtraChargeAgentPriceCheck(Boolean consignmentExtraChargeAgentPriceCheck)
         {
             // The access type on this collection's connection picks the path. Any value other than
-            // DynamicSQL falls through to the stored procedure.
+            // DynamicSQL goes through the stored-procedure loader, which runs the same dynamic query.
             if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
                 return LoadByConsignmentExtraChargeAgentPriceCheckDynamic(consignmentExtraChargeAgentPriceCheck);
             else
@@ -342,7 +342,7 @@ namespace BusinessObjects
         /// <summary>
         /// Loads records based on the given values
         /// 
-        /// Loads Dynamically or from a StoredProcedure
+        /// Loads Dynamically, whatever the connection's access type
         /// </summary>
         public virtual bool LoadByConsignmentExtraChargeReplicateStatus(Int32 consignmentExtraChargeReplicateStatus)
         {
@@ -452,7 +452,7 @@ namespace BusinessObjects
         /// <summary>
         /// Loads records based on the given values
         /// 
-        /// Loads Dynamically or from a StoredProcedure
+        /// Loads Dynamically, whatever the connection's access type
         /// </summary>
         public virtual bool LoadByConsignmentExtraChargePriceCheck(Boolean consignmentExtraChargePriceCheck)
         {
@@ -563,7 +563,7 @@ namespace BusinessObjects
         /// <summary>
         /// Loads records based on the given values
         /// 
-        /// Loads Dynamically or from a StoredProcedure
+        /// Loads Dynamically, whatever the connection's access type
         /// </summary>
         public virtual bool LoadByConsignmentExtraChargeStatusIdClient(String consignmentExtraChargeStatus, Int64 idClient)
         {
@@ -670,7 +670,7 @@ namespace BusinessObjects
         /// <summary>
         /// Loads records based on the given values
         /// 
-        /// Loads Dynamically or from a StoredProcedure
+        /// Loads Dynamically, whatever the connection's access type
         /// </summary>
         public virtual bool LoadByIdConsignmentConsignmentExtraChargeStatus(Int64 idConsignment, String consignmentExtraChargeStatus)
         {
@@ -779,7 +779,7 @@ namespace BusinessObjects
         /// <summary>
         /// Loads records based on the given values
         /// 
-        /// Loads Dynamically or from a StoredProcedure
+        /// Loads Dynamically, whatever the connection's access type
         /// </summary>
         public virtual bool LoadByIdClientConsignmentExtraChargeStatusConsignmentExtraChargeApprovalRequiredCustomerIdPriceDetailAgentIdPriceDetail(Int64 idClient, String consignmentExtraChargeStatus, Boolean consignmentExtraChargeApprovalRequired, Int64 customerIdPriceDetail, Int64 agentIdPriceDetail)
         {

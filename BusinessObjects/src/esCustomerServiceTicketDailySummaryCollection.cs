@@ -161,8 +161,8 @@ namespace BusinessObjects
 
 		#region Load (By Keys)
 		/// <summary>
-		/// Dynamic SQL builds the filter in code; any other access type calls the primary-key
-		/// stored procedure with the same three values.
+		/// Dynamic SQL builds the filter in code; any other access type runs the same dynamic
+		/// query with the same three values.
 		/// </summary>
 		public virtual bool LoadByIdClientCustomerServiceTicketDailyReportDateIdUser(long idClient, System.DateTime customerServiceTicketDailyReportDate, long idUser)
 		{
@@ -237,7 +237,7 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Chooses dynamic SQL or the stored procedure in the same way as the user-keyed load.
+		/// Runs the dynamic query for either access type, in the same way as the user-keyed load.
 		/// </summary>
 		public virtual bool LoadByIdClientCustomerServiceTicketDailyReportDateCustomerIdClient(long idClient, System.DateTime customerServiceTicketDailyReportDate, long customerIdClient)
 		{
