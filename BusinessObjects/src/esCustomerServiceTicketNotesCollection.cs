@@ -221,7 +221,7 @@ namespace BusinessObjects
 		/// of failures.</returns>
 		public virtual bool LoadByIdCustomerServiceTicketCustomerServiceTicketNoteStatus(System.Int64 idCustomerServiceTicket, System.Int32 customerServiceTicketNoteStatus)
 		{
-			// Any SqlAccessType other than DynamicSQL goes to the stored-procedure path.
+			// Every SqlAccessType ends in the dynamic query; no procedure loads by these columns.
 			if(this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByIdCustomerServiceTicketCustomerServiceTicketNoteStatusDynamic(idCustomerServiceTicket, customerServiceTicketNoteStatus);
 			else
@@ -242,7 +242,7 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads an collection of CustomerServiceTicketNotes objects from the CustomerServiceTicketNotes table by IdCustomerServiceTicket and CustomerServiceTicketNoteStatus using a Stored Procedure..
+		/// Loads an collection of CustomerServiceTicketNotes objects from the CustomerServiceTicketNotes table by IdCustomerServiceTicket and CustomerServiceTicketNoteStatus for stored-procedure connections, through the same dynamic query.
 		/// </summary>
 		/// <param name="idCustomerServiceTicket">System.Int64</param>
 		/// <param name="customerServiceTicketNoteStatus">System.Int32</param>

@@ -192,8 +192,8 @@ namespace BusinessObjects
 		/// </remarks>
         public virtual bool LoadByDortanixMetricDateDortanixMetricType(System.DateTime dortanixMetricDate, System.Int32 dortanixMetricType)
 		{
-		    // The connection's access type picks the route. DynamicSQL builds a Where query, and
-		    // anything else calls a stored procedure.
+		    // Both access types end in the same Where query; no stored procedure loads by date
+		    // and type.
 		    if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 			    return LoadByDortanixMetricDateDortanixMetricTypeDynamic(dortanixMetricDate, dortanixMetricType);
             else

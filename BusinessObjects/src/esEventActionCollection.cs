@@ -204,8 +204,8 @@ namespace BusinessObjects
 		#region LoadBy EventActionIdForeignKey
 
 		/// <summary>
-		/// Dynamic SQL filters on the column directly. Any other access type calls a stored
-		/// procedure with the same parameters.
+		/// Dynamic SQL filters on the column directly. Any other access type runs the same dynamic
+		/// query, as no stored procedure loads by this column.
 		/// </summary>
 		virtual public bool LoadByEventActionIdForeignKey(System.Int64 eventActionIdForeignKey) 
 		{
