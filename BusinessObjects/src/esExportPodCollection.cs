@@ -173,8 +173,8 @@ namespace BusinessObjects
 
 		public virtual bool LoadByExportPodCompleted(bool exportPodCompleted)
 		{
-            // The connection's access type decides between a generated SQL statement and a stored
-            // procedure call. Both paths must return the same rows for the same arguments.
+            // Dynamic SQL and stored-procedure connections both run the dynamic query, so both
+            // paths return the same rows for the same arguments.
             if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
                 return LoadByExportPodCompletedDynamic(exportPodCompleted);
             else

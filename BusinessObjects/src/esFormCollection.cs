@@ -164,7 +164,7 @@ namespace BusinessObjects
 
 		public virtual bool LoadByIdClientFormStatus(long idClient, int formStatus)
 		{
-			// Any access type other than DynamicSQL goes through a stored procedure.
+			// Dynamic SQL and stored-procedure connections both run the dynamic query.
 			if(this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByIdClientFormStatusDynamic(idClient, formStatus);
 			else

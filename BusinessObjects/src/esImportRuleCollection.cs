@@ -249,8 +249,7 @@ namespace BusinessObjects
 
 		public virtual bool LoadByIdClientImportRuleTypeImportRuleStatus(long idClient, string importRuleType, string importRuleStatus)
 		{
-            // The load path depends on the connection's access type: dynamic SQL builds a Where
-            // query, while any other type calls a stored procedure with named parameters.
+            // Dynamic SQL and stored-procedure connections both run the dynamic Where query.
             if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
                 return LoadByIdClientImportRuleTypeImportRuleStatusDynamic(idClient, importRuleType, importRuleStatus);
             else
