@@ -191,8 +191,8 @@ namespace BusinessObjects
 		#region LoadByManifestNumberIdClient
 		
 		/// <summary>
-		/// The access type on the connection decides between a generated query and a stored
-		/// procedure. Both branches fill this collection and return the result of Load.
+		/// Dynamic SQL and stored-procedure connections both run the generated query. Both
+		/// branches fill this collection and return the result of Load.
 		/// </summary>
 		virtual public Boolean LoadByManifestNumberIdClient(string manifestNumber, Int64 idClient)
 		{
@@ -210,10 +210,6 @@ namespace BusinessObjects
 			return this.Load(query);
 		}
 
-		/// <summary>
-		/// The parameter names must match those the stored procedure declares. Renaming one breaks
-		/// the call at run time, not at compile time.
-		/// </summary>
 		private Boolean LoadByManifestNumberIdClientStoredProcedure(string manifestNumber, Int64 idClient)
 		{
 			// No procedure loads by these columns, so the dynamic query is used.
@@ -463,10 +459,6 @@ namespace BusinessObjects
 			return this.Load(query);
 		}
 
-		/// <summary>
-		/// Parameter order follows the method signature. The names, not the positions, are what the
-		/// procedure binds.
-		/// </summary>
 		private Boolean LoadByManifestCreatedIdUserManifestDateStoredProcedure(Int64 manifestCreatedIdUser, DateTime manifestDate)
 		{
 			// No procedure loads by these columns, so the dynamic query is used.
@@ -632,10 +624,6 @@ namespace BusinessObjects
 			return this.Load(query);
 		}
 
-		/// <summary>
-		/// Five named parameters. Each name has to exist on the procedure or the call fails at run
-		/// time.
-		/// </summary>
 		private Boolean LoadByIdClientManifestCreatedIdUserManifestTypeManifestDateManifestIdConsignmentLinkStoredProcedure(Int64 idClient, Int64 manifestCreatedIdUser, Int32 manifestType, DateTime manifestDate, Int64 manifestIdConsignmentLink)
 		{
 			// No procedure loads by these columns, so the dynamic query is used.

@@ -171,7 +171,8 @@ namespace BusinessObjects
 
 		virtual public bool LoadByIdScanEvent(System.Int64 idScanEvent)
 		{
-			// Every access type other than DynamicSQL takes the stored procedure path.
+			// Every access type other than DynamicSQL takes the stored procedure path, which runs the
+			// same dynamic query.
 			if( this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL) 
 			{
 				return this.LoadByIdScanEventDynamic(idScanEvent);					
@@ -272,9 +273,6 @@ namespace BusinessObjects
 			return this.Load(query);
 		}
 		
-		/// <summary>
-		/// Reuses the primary-key load procedure, passing two named parameters instead.
-		/// </summary>
 		private bool LoadByIdManifestManifestScanEventStatusStoredProcedure(System.Int64 idManifest, System.Int32 manifestScanEventStatus)
 		{
 			// No procedure loads by these columns, so the dynamic query is used.

@@ -251,8 +251,8 @@ namespace BusinessObjects
 			string orderMobileUniqueCreationKey
 		)
 		{
-		    // The access type of the collection's connection decides the path. Dynamic SQL builds
-		    // a WHERE clause, and any other type calls a stored procedure.
+		    // Dynamic SQL and stored-procedure connections both run the dynamic query, which builds
+		    // a WHERE clause.
 		    if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 			{
 				return this.LoadByIdClientOrderMobileUniqueCreationKeyDynamic(idClient, orderMobileUniqueCreationKey);

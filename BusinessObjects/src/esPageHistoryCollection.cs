@@ -196,8 +196,7 @@ namespace BusinessObjects
 
 		/// <summary>
 		/// Loads a collection of PageHistory. 
-		/// Uses Dynamic SQL or a stored procedure, depending on
-		/// the connection's SQL access type.
+		/// Uses Dynamic SQL, whatever the connection's SQL access type.
 		/// </summary>
         /// <param name="idUser"></param>
 		/// <param name="pageHistoryTime"></param>
@@ -205,7 +204,8 @@ namespace BusinessObjects
 		/// <returns></returns>
 		public virtual bool LoadByIdUserPageHistoryTimeIdClient(System.Int64 idUser, System.DateTime pageHistoryTime, System.Int64 idClient)
 		{
-			// Any access type other than DynamicSQL falls through to the stored-procedure path.
+			// Any access type other than DynamicSQL falls through to the stored-procedure path, which
+			// runs the same dynamic query.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return LoadByIdUserPageHistoryTimeIdClientDynamic(idUser, pageHistoryTime, idClient);
 			else
@@ -230,8 +230,8 @@ namespace BusinessObjects
 		
 		/// <summary>
 		/// Loads a collection of PageHistory. 
-		/// Using a stored procedure. 
-		/// This method always loads the data using a stored procedure.
+		/// Called for stored-procedure connections. 
+		/// No procedure loads by these columns, so this loads the data using Dynamic SQL.
 		/// </summary>
         /// <param name="idUser"></param>
 		/// <param name="pageHistoryTime"></param>
@@ -312,8 +312,7 @@ namespace BusinessObjects
 
 		/// <summary>
 		/// Loads a collection of PageHistory. 
-		/// Uses Dynamic SQL or a stored procedure, depending on
-		/// the connection's SQL access type.
+		/// Uses Dynamic SQL, whatever the connection's SQL access type.
 		/// </summary>
         /// <param name="idPage"></param>
 		/// <param name="idUser"></param>
@@ -343,8 +342,8 @@ namespace BusinessObjects
 		
 		/// <summary>
 		/// Loads a collection of PageHistory. 
-		/// Using a stored procedure. 
-		/// This method always loads the data using a stored procedure.
+		/// Called for stored-procedure connections. 
+		/// No procedure loads by these columns, so this loads the data using Dynamic SQL.
 		/// </summary>
         /// <param name="idPage"></param>
 		/// <param name="idUser"></param>
@@ -422,8 +421,7 @@ namespace BusinessObjects
 
 		/// <summary>
 		/// Loads a collection of PageHistory. 
-		/// Uses Dynamic SQL or a stored procedure, depending on
-		/// the connection's SQL access type.
+		/// Uses Dynamic SQL, whatever the connection's SQL access type.
 		/// </summary>
         /// <param name="pageHistoryTime"></param>
 		/// <returns></returns>
@@ -451,8 +449,8 @@ namespace BusinessObjects
 		
 		/// <summary>
 		/// Loads a collection of PageHistory. 
-		/// Using a stored procedure. 
-		/// This method always loads the data using a stored procedure.
+		/// Called for stored-procedure connections. 
+		/// No procedure loads by these columns, so this loads the data using Dynamic SQL.
 		/// </summary>
         /// <param name="pageHistoryTime"></param>
 		/// <returns></returns>
@@ -531,8 +529,7 @@ namespace BusinessObjects
 
 		/// <summary>
 		/// Loads a collection of PageHistory. 
-		/// Uses Dynamic SQL or a stored procedure, depending on
-		/// the connection's SQL access type.
+		/// Uses Dynamic SQL, whatever the connection's SQL access type.
 		/// </summary>
         /// <param name="idUser"></param>
 		/// <param name="idClient"></param>
@@ -562,8 +559,8 @@ namespace BusinessObjects
 		
 		/// <summary>
 		/// Loads a collection of PageHistory. 
-		/// Using a stored procedure. 
-		/// This method always loads the data using a stored procedure.
+		/// Called for stored-procedure connections. 
+		/// No procedure loads by these columns, so this loads the data using Dynamic SQL.
 		/// </summary>
         /// <param name="idUser"></param>
 		/// <param name="idClient"></param>
