@@ -202,13 +202,8 @@ namespace BusinessObjects
 	
 		private bool LoadByIdClientRateLevyCustomerAgentStatusStoredProcedure(System.Int64 idClient, System.Int32 rateLevyCustomerAgentStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("RateLevyCustomerAgentStatus",rateLevyCustomerAgentStatus);
-			
-			// This runs spLoadByPrimaryKey with client and status parameters, so that procedure
-			// must accept IdClient and RateLevyCustomerAgentStatus.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);        
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientRateLevyCustomerAgentStatusDynamic(idClient, rateLevyCustomerAgentStatus);
 		}		
 		#endregion
 		

@@ -179,9 +179,8 @@ namespace BusinessObjects
 		/// <returns>Returns true if the load succeeds, false if it fails</returns>
 		virtual public bool LoadByIdScheduleEvent(Int64 idScheduleEvent)
 		{			
-		    // The access type of the collection connection decides the path; with stored
-		    // procedures the load calls spLoadByPrimaryKey, passing the schedule event id as
-		    // IdScheduleEvent.
+		    // Dynamic SQL and stored-procedure connections both run the dynamic query, filtered
+		    // by the schedule event id.
 		    if (base.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return LoadByIdScheduleEventDynamic(idScheduleEvent);
 			else
@@ -199,9 +198,8 @@ namespace BusinessObjects
 
         private bool LoadByIdScheduleEventStoredProcedure(Int64 idScheduleEvent)
         {
-		    esParameters parms = new esParameters();
-			parms.Add("IdScheduleEvent", idScheduleEvent);	
-		    return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+		    // No procedure loads by these columns, so the dynamic query is used.
+		    return LoadByIdScheduleEventDynamic(idScheduleEvent);
         }
 		#endregion
 		

@@ -135,8 +135,8 @@ namespace BusinessObjects
 
         public virtual bool LoadByServicesLogCreatedDateTime(DateTime servicesLogCreatedDateTime)
         {
-            // The access type of the connection decides whether the filter is built as dynamic SQL
-            // or sent as a stored procedure parameter.
+            // The filter is built as dynamic SQL whatever the access type of the connection; no
+            // stored procedure loads by this column.
             if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
             {
                 return LoadByServicesLogCreatedDateTimeDynamic(servicesLogCreatedDateTime);
@@ -155,9 +155,8 @@ namespace BusinessObjects
 
         private bool LoadByServicesLogCreatedDateTimeStoredProcedure(DateTime servicesLogCreatedDateTime)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ServicesLogCreatedDateTime", servicesLogCreatedDateTime);
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return LoadByServicesLogCreatedDateTimeDynamic(servicesLogCreatedDateTime);
         }
 
         [Browsable(false)]

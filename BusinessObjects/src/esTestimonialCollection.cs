@@ -200,10 +200,8 @@ namespace BusinessObjects
 		
 		private bool LoadByClientTestimonialActiveStoredProcedure(System.Boolean clientTestimonialActive)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ClientTestimonialActive", clientTestimonialActive);	
-			// The flag is sent to the procedure that loads by primary key.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByClientTestimonialActiveDynamic(clientTestimonialActive);
 		}
 
 		#endregion

@@ -201,16 +201,15 @@ namespace BusinessObjects
 		#region LoadByConstraint Functions
 		
 		/// <summary>
-		/// SqlAccessType = StoredProcedure - Load an WarehouseCollection object from the database based on a collection of constraint values.
-		/// If SqlAccessType = DynamicSQL then calls <see cref="LoadByIdClientWarehouseStatusDynamic"/> which allows you to retrieve
+		/// Load an WarehouseCollection object from the database based on a collection of constraint values.
+		/// Whether SqlAccessType is DynamicSQL or StoredProcedure, calls <see cref="LoadByIdClientWarehouseStatusDynamic"/> which allows you to retrieve
 		/// records based on a collection of dynamic constraint values.
 		/// </summary>
 		
 		// Convenience method that provides a shorter syntax
 		public virtual bool LoadByIdClientWarehouseStatus(System.Int64 idClient, System.Int32 warehouseStatus)
 		{
-			// Under DynamicSQL the filter is built as a query. Otherwise both values are passed to
-			// the stored procedure named by spLoadByPrimaryKey.
+			// Under DynamicSQL and stored-procedure access alike the filter is built as a query.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return this.LoadByIdClientWarehouseStatusDynamic(idClient, warehouseStatus);
 			else
@@ -315,15 +314,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientWarehouseStatusStoredProcedure(System.Int64 idClient, System.Int32 warehouseStatus)
 		{
-			#region Parameters
-
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("WarehouseStatus",warehouseStatus);
-
-			#endregion
-
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientWarehouseStatusDynamic(idClient, warehouseStatus);
 		}
 
 		#endregion
@@ -395,8 +387,8 @@ namespace BusinessObjects
 		#region LoadByConstraint Functions
 		
 		/// <summary>
-		/// SqlAccessType = StoredProcedure - Load an WarehouseCollection object from the database based on a collection of constraint values.
-		/// If SqlAccessType = DynamicSQL then calls <see cref="LoadByIdClientWarehouseStatusIdVehicleDynamic"/> which allows you to retrieve
+		/// Load an WarehouseCollection object from the database based on a collection of constraint values.
+		/// Whether SqlAccessType is DynamicSQL or StoredProcedure, calls <see cref="LoadByIdClientWarehouseStatusIdVehicleDynamic"/> which allows you to retrieve
 		/// records based on a collection of dynamic constraint values.
 		/// </summary>
 		
@@ -423,16 +415,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientWarehouseStatusIdVehicleStoredProcedure(System.Int64 idClient, System.Int32 warehouseStatus, System.Int64 idVehicle)
 		{
-			#region Parameters
-
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("WarehouseStatus",warehouseStatus);
-			parms.Add("IdVehicle",idVehicle);
-
-			#endregion
-
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientWarehouseStatusIdVehicleDynamic(idClient, warehouseStatus, idVehicle);
 		}
 
 		#endregion

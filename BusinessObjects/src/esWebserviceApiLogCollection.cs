@@ -27,7 +27,7 @@ namespace BusinessObjects
 
         /// <summary>
         /// Rebinds the collection to the read-write connection for the given group; queries made
-        /// afterwards by GetRecordCount pick up the same group.
+        /// afterwards by the record counts pick up the same group.
         /// </summary>
         public void ForceDataBaseGroup(int databaseGroupEnumVal)
         {
@@ -157,8 +157,8 @@ namespace BusinessObjects
             DateTime dtStart = DateTime.UtcNow;
 
 			WebserviceApiLogQuery query = new WebserviceApiLogQuery();
-			// Unlike GetRecordCount, this count does not pass on the collection's group, so it
-			// runs on the query's default read-only connection.
+			// As in GetRecordCount, the count runs in the collection's forced group, if any.
+			if (this.forceDatabaseGroup > 0) query.ForceDataBaseGroup(this.forceDatabaseGroup);
 			query.es.CountAll = true;
 
 			// Both conditions must match; the log time is compared by exact equality, so it has to
@@ -207,7 +207,8 @@ namespace BusinessObjects
 		/// <returns>Returns true if rows were returned</returns>
 		virtual public bool LoadByWebserviceApiSourceIPWebserviceApiLogTime(string webserviceApiSourceIP, DateTime webserviceApiLogTime)
 		{	
-			// The stored procedure path is taken for any access type other than DynamicSQL.
+			// The stored procedure path is taken for any access type other than DynamicSQL; it runs
+			// the same dynamic query.
 			if (esSqlAccessType.DynamicSQL == this.es.Connection.SqlAccessType)
 				return LoadByWebserviceApiSourceIPWebserviceApiLogTimeDynamic(webserviceApiSourceIP, webserviceApiLogTime);
 			else
@@ -239,14 +240,8 @@ namespace BusinessObjects
 		/// <returns>Returns true if rows were returned</returns>
 		private bool LoadByWebserviceApiSourceIPWebserviceApiLogTimeStoredProcedure(string webserviceApiSourceIP, DateTime webserviceApiLogTime)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("WebserviceApiSourceIP", webserviceApiSourceIP);
-			parms.Add("WebserviceApiLogTime", webserviceApiLogTime);
-
-			// Reuses the primary-key load procedure with source IP and log time as its parameters,
-			// although the key column is IdWebserviceApiLog.
-			bool retVal = this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
-			return retVal;
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByWebserviceApiSourceIPWebserviceApiLogTimeDynamic(webserviceApiSourceIP, webserviceApiLogTime);
 		}
 		
 		[BrowsableAttribute( false )]

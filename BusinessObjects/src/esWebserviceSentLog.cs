@@ -820,8 +820,8 @@ namespace BusinessObjects
 			return Load(query);
 		}
 		/// <summary>
-		/// Routes by the connection's access type: a dynamic query for DynamicSQL, and the
-		/// configured stored procedure otherwise.
+		/// Runs the dynamic query whatever the connection's access type; no stored procedure
+		/// loads by these columns.
 		/// </summary>
 		public virtual bool LoadByIdExportRuleIdFileLocation(long idExportRule, long idFileLocation)
 		{
@@ -840,10 +840,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdExportRuleIdFileLocationStoredProcedure(long idExportRule, long idFileLocation)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdExportRule", idExportRule);		
-			parms.Add("IdFileLocation", idFileLocation);		
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms); 
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdExportRuleIdFileLocationDynamic(idExportRule, idFileLocation);
 		}	
 		#region EntityCollection Members
 		

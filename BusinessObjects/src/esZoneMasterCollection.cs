@@ -180,7 +180,7 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// Loads the collection from the database using a stored procedure.  The query that is performed is
+		/// Loads the collection for stored-procedure connections, through the same dynamic query.  The query that is performed is
 		/// based upon the foreign key in the table.
 		/// </summary>
 		/// <param name="zoneMasterStatus">FK: FK_UserStatus Property Description: The status of the.. Type: System.String</param>
@@ -188,12 +188,8 @@ namespace BusinessObjects
 		/// <returns>True if there are any records returned; False of no rows were found.</returns>
 		private bool LoadByIdClientZoneMasterStatusStoredProcedure(System.Int64 idClient, System.String zoneMasterStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("ZoneMasterStatus", zoneMasterStatus);
-			// This passes the collection's spLoadByPrimaryKey procedure with the IdClient and
-			// ZoneMasterStatus parameters.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientZoneMasterStatusDynamic(idClient, zoneMasterStatus);
 		}		
 		
 		private ZoneMasterQuery query;

@@ -1045,11 +1045,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientStoredProcedure(System.Int64 idClient)
 		{			
-		    esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			// The stored-procedure path passes IdClient to the primary-key procedure, while the
-			// dynamic path filters on the IdClient column.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientDynamic(idClient);
 		}
 		
 		#endregion
