@@ -70,6 +70,19 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void SetStatusThreadedTwiceOnOneHelper_ChangesBothConsignments()
+		{
+			Client client = NewClient();
+			long first = Book(client.IdClient, NewBooking("THR1")).IdConsignment, second = Book(client.IdClient, NewBooking("THR2")).IdConsignment;
+			var helper = new ConsignmentHelper();
+
+			helper.SetStatusThreaded(first, client.IdClient, ConsignmentStatus.InTransit);
+			helper.SetStatusThreaded(second, client.IdClient, ConsignmentStatus.Holding);
+
+			Assert.True(Eventually(() => LoadConsignment(first).ConsignmentStatus == "InTransit" && LoadConsignment(second).ConsignmentStatus == "Holding"));
+		}
+
+		[Fact]
 		public void PickupPodOfConsolidatedPointToPoint_CompletesAfterAnEarlierDeliveredAndCopiesThePodToItsChildren()
 		{
 			Client client = NewClient();

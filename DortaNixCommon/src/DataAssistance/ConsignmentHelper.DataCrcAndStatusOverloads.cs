@@ -236,19 +236,21 @@ namespace DortaNix.Common.DataAssistance
             SetStatusThreaded(idConsignment, idClient, newStatus, DateTime.UtcNow);
         }
         /// <summary>
-        /// Copies the arguments into instance fields, then runs the parameterless SetStatus on a
-        /// new thread. The call returns at once, and the caller never sees the result of the status
-        /// change.
+        /// Copies the arguments into the fields of a copy of this helper, then runs the copy's
+        /// parameterless SetStatus on a new thread, so that further calls on this helper do not
+        /// change them. The call returns at once, and the caller never sees the result of the
+        /// status change.
         /// </summary>
         public void SetStatusThreaded(long idConsignment, long idClient, Enumerator.ConsignmentStatus newStatus, DateTime statusChangeDate)
         {
             try
             {
-                statusChangeDateThreaded = statusChangeDate;
-                idConsignment_SetStatusThreaded = idConsignment;
-                newStatus_SetStatusThreaded = newStatus;
-                statusIdClient = idClient;
-                new Thread(new ThreadStart(this.SetStatus)).Start();
+                var helper = (ConsignmentHelper)MemberwiseClone();
+                helper.statusChangeDateThreaded = statusChangeDate;
+                helper.idConsignment_SetStatusThreaded = idConsignment;
+                helper.newStatus_SetStatusThreaded = newStatus;
+                helper.statusIdClient = idClient;
+                new Thread(new ThreadStart(helper.SetStatus)).Start();
             }
             catch (Exception e)
             {
