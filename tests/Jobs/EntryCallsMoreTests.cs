@@ -168,7 +168,7 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
-		public void UpdateDangerousGoodsIdList_KeepsOnlyTheClientsGoodsAndClearsOnEmpty()
+		public void UpdateDangerousGoodsIdList_KeepsOnlyTheClientsGoodsAndClearsOnEmptyOrNoMatch()
 		{
 			Client client = NewClient(), other = NewClient("Other");
 			DangerousGoods petrol = NewDangerousGoods(client.IdClient, "UN1203 Petrol"), paint = NewDangerousGoods(client.IdClient, "UN1263 Paint"),
@@ -177,6 +177,8 @@ namespace Backend.Tests.Jobs
 
 			DangerousGoodsHelper.UpdateDangerousGoodsIdList(id, client.IdClient, $"{petrol.IdDangerousGoodsList},{foreign.IdDangerousGoodsList},{paint.IdDangerousGoodsList}");
 			Consignment con = LoadConsignment(id);
+			DangerousGoodsHelper.UpdateDangerousGoodsIdList(id, client.IdClient, foreign.IdDangerousGoodsList.ToString());
+			Assert.Null(LoadConsignment(id).ConsignmentIdDangerousGoods);
 			DangerousGoodsHelper.UpdateDangerousGoodsIdList(id, client.IdClient, " , ");
 
 			Assert.Equal(petrol.IdDangerousGoodsList, con.ConsignmentIdDangerousGoods);

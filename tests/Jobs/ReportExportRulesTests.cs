@@ -428,7 +428,7 @@ namespace Backend.Tests.Jobs
 
 			var row = ExportHelper.PopulateCustomerServiceTicketDataList(new List<long> { ticket.IdCustomerServiceTicket }, new MergeDataFormatHelperDto(new TimeCultureDto(), c))[0];
 
-			Assert.Equal("INV-" + c, row.ChildObject["Consignments"][0].DataRow["InvoiceNumber"].ValueStr);
+			Assert.Equal("INV-" + c, row.ChildObject["Invoices"][0].DataRow["InvoiceNumber"].ValueStr);
 		}
 
 		[Fact]

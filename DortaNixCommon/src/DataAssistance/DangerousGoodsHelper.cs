@@ -288,12 +288,13 @@ namespace DortaNix.Common.DataAssistance
 
             var newIdDangerousGoodsList = string.Empty;
 
-            // The note and primary id are reset only when at least one id matches. If none match,
-            // the old note stays while IdDangerousGoodsMulti becomes the converted empty string.
+            // The primary id is always reset, and the note only when at least one id matches. If
+            // none match, the old note stays, IdDangerousGoods is cleared and
+            // IdDangerousGoodsMulti becomes the converted empty string.
+            quote.IdDangerousGoods = null;
             if (dangerousGoodsCollection.Count > 0)
             {
                 quote.DangerousGoodNote = string.Empty;
-                quote.IdDangerousGoods = null;
             }
 
             foreach (var dangerousGood in dangerousGoodsCollection)
@@ -374,10 +375,10 @@ namespace DortaNix.Common.DataAssistance
 
             var newIdDangerousGoodsList = string.Empty;
 
+            consignment.ConsignmentIdDangerousGoods = null;
             if (dangerousGoodsCollection.Count > 0)
             {
                 consignment.ConsignmentDangerousGoodsNote = string.Empty;
-                consignment.ConsignmentIdDangerousGoods = null;
             }
 
             foreach (var dangerousGood in dangerousGoodsCollection)

@@ -309,13 +309,11 @@ namespace DortaNix.Common.DataAssistance
                         if (invoices.Count > 0)
                         {
                             var resultList = new List<Dto.ExportKeyValuesRowDto>();
-                            // Invoices are stored under the Consignments key, the same as the
-                            // consignment branch.
                             var fieldMapping = GetFieldMappingsGeneric(typeof(InvoiceExportFields));
 
                             PopulateData(invoices, resultList, fieldMapping, formatHelper);
 
-                            dto.ChildObject.Add(ExportXmlChildTableNames.Consignments.ToString(), resultList);
+                            dto.ChildObject.Add(ExportXmlChildTableNames.Invoices.ToString(), resultList);
                         }
                     }
                 }
