@@ -41,6 +41,16 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void PickupAllocationTabs_ListedNamesInTheirOrderThenTheOthers()
+		{
+			long c = NewClient().IdClient;
+			foreach (var name in new[] { "AGENTS", "Alpha", "Beta", "NSW Small", "VIC Bulk", "VIC Small", "Zulu" })
+				new BusinessObjects.SavedQueries { IdClient = c, SavedQueryName = name, SavedQueryType = (int)SavedQueryType.PickupAllocation, SavedQueryStatus = (int)SavedQueryStatus.Active }.Save();
+
+			Assert.Equal(new[] { "VIC Small", "VIC Bulk", "NSW Small", "AGENTS", "Alpha", "Beta", "Zulu" }, SavedQueriesHelper.GetPickupAllocation3Tabs(c).Values);
+		}
+
+		[Fact]
 		public void HeaderLogo_CachedCustomerWithoutLogoPassesToTheNext()
 		{
 			Client none = NewClient(), logo = new Client { ClientName = "Logo client", ClientHeaderIdFileLocation = 77 };

@@ -47,8 +47,8 @@ namespace DortaNix.Common.DataAssistance
 				}
 			}
 
-			// Names in this list sort by their position in it. Any other name keeps its
-			// alphabetical index.
+			// Names in this list sort by their position in it. Any other name follows them, in
+			// its alphabetical order.
 			var desiredOrder = new List<String> {
 				"VIC Small", "VIC Bulk", "VIC Courier",
 				"NSW Small", "NSW Bulk", "NSW Courier", "NSW Taxi Trucks",
@@ -58,12 +58,10 @@ namespace DortaNix.Common.DataAssistance
 				"AGENTS"
 			};
 
-			// The comparer mixes the two index schemes, so an unlisted name at alphabetical index
-			// 2 sorts alongside "VIC Courier". The IndexOf calls read the list while it is being
-			// sorted, so the order of unlisted names is not guaranteed to be stable.
+			var alphabetical = new List<String>(nameList);
 			nameList.Sort((x, y) => {
-				var xIndex = nameList.IndexOf(x);
-				var yIndex = nameList.IndexOf(y);
+				var xIndex = desiredOrder.Count + alphabetical.IndexOf(x);
+				var yIndex = desiredOrder.Count + alphabetical.IndexOf(y);
 
 				if(desiredOrder.Contains(x))
 				{
