@@ -162,6 +162,23 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void HxWowReportFailsTransitPastTheDeadlineBeforeTheWarning()
+		{
+			long c = NewClient("HxLate").IdClient;
+			var nsw = new Suburbs { Suburb = "Late", Postcode = "2000", State = "NSW" };
+			nsw.Save();
+			DateTime deadline = LocalToday(c).AddDays(-1);
+			while (deadline.DayOfWeek == DayOfWeek.Saturday || deadline.DayOfWeek == DayOfWeek.Sunday)
+				deadline = deadline.AddDays(-1);
+			var con = NewConsignment(c, "L48-", x => { x.ConsignmentStatus = "Entered"; x.ReceiverIdSuburb = nsw.IdSuburb; x.ConsignmentOriginalReceiverAddress = "";
+				x.ConsignmentDate = deadline.AddMinutes(-1).ConvertTimeToUtc(new ClientHelper().GetClientTimeZone(c)); });
+
+			new Report(c).HxWow(c, LocalToday(c).AddDays(-7));
+
+			Assert.Equal("TRAN FAIL", Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c, t.Query.TempTableVar3 == con.ConsignmentNumber)).Single().TempTableVar1);
+		}
+
+		[Fact]
 		public void LabelMultiPrintFlagIsReadAgainAfterFiveSeconds()
 		{
 			long c = NewClient("MultiPrint").IdClient;

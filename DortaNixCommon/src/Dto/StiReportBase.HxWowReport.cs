@@ -252,11 +252,11 @@ namespace DortaNix.Common.Dto
                 DateTime actionWarning = min;
                 if (mapExpectedStateToWarning.ContainsKey(receiverState))
                 {
-                    actionDeadline = mapExpectedStateToWarning[receiverState];
+                    actionWarning = mapExpectedStateToWarning[receiverState];
                 }
                 if (mapExpectedStateToDeadline.ContainsKey(receiverState))
                 {
-                    actionWarning = mapExpectedStateToDeadline[receiverState];
+                    actionDeadline = mapExpectedStateToDeadline[receiverState];
                 }
 
                 // The next action date takes precedence over the expected delivery dates. MaxValue
