@@ -157,8 +157,8 @@ namespace BusinessObjects
 		/// </summary>        
 		public virtual bool LoadByIdClientExportRuleStatus(long idClient, string exportRuleStatus)
 		{
-			// The access type of the collection's connection decides between a built query and a
-			// stored procedure call with the same two values as parameters.
+			// Dynamic SQL and stored-procedure connections both run the built query with the same
+			// two values.
 			if (this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return LoadByIdClientExportRuleStatusDynamic(idClient, exportRuleStatus);
 			else
@@ -181,10 +181,8 @@ namespace BusinessObjects
 		/// </summary>        
 		private bool LoadByIdClientExportRuleStatusStoredProcedure(long idClient, string exportRuleStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient", idClient);
-			parms.Add("ExportRuleStatus", exportRuleStatus);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientExportRuleStatusDynamic(idClient, exportRuleStatus);
 		}
 
 #endregion		
@@ -263,9 +261,8 @@ namespace BusinessObjects
 		/// </summary>        
 		private bool LoadByExportRuleNextRunTimeStoredProcedure(DateTime exportRuleNextRunTime)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ExportRuleNextRunTime", exportRuleNextRunTime);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByExportRuleNextRunTimeDynamic(exportRuleNextRunTime);
 		}
 
 #endregion		

@@ -221,8 +221,8 @@ namespace BusinessObjects
 
 		virtual public bool LoadByIdClientIdVehicle(System.Int64 idClient, System.Int64 idVehicle)
 		{
-			// Picks between building SQL at runtime and calling a stored procedure, based on the
-			// connection's configured access type.
+			// Builds SQL at runtime whatever the connection's configured access type; no stored
+			// procedure loads by these columns.
 			if (es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 			{
 				return this.LoadByIdClientIdVehicleDynamic(idClient, idVehicle);
@@ -245,13 +245,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientIdVehicleStoredProcedure(System.Int64 idClient, System.Int64 idVehicle)
 		{
-		    esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("IdVehicle",idVehicle);
-			
-			// Calls the primary-key load procedure with IdClient and IdVehicle as its parameters,
-			// so the result depends on that procedure accepting these names.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientIdVehicleDynamic(idClient, idVehicle);
 		}
 				
 		#endregion
@@ -366,13 +361,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientIdUserStoredProcedure(System.Int64 idClient, System.Int64 idUser)
 		{
-		    esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("IdUser",idUser);
-			
-			// Uses the same primary-key procedure as the vehicle filter, passing IdUser in place
-			// of IdVehicle.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientIdUserDynamic(idClient, idUser);
 		}
 				
 		#endregion
@@ -487,12 +477,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientIdDeviceStoredProcedure(System.Int64 idClient, System.Int64 idDevice)
 		{
-		    esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("IdDevice",idDevice);
-			
-			// Again the primary-key procedure, here with IdDevice as the second parameter name.
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return this.LoadByIdClientIdDeviceDynamic(idClient, idDevice);
 		}
 
 		#endregion

@@ -174,8 +174,8 @@ namespace BusinessObjects
 		
 		public virtual bool LoadByIdClientKeyValuePairType(System.Int64 idClient, System.Int32 keyValuePairType)
 		{
-			// The load path follows the connection's access type: DynamicSQL builds a WHERE query,
-			// and any other setting calls a stored procedure.
+			// DynamicSQL and any other access type alike build a WHERE query; no stored procedure
+			// loads by these columns.
 			if(this.es.Connection.SqlAccessType == esSqlAccessType.DynamicSQL)
 				return LoadByIdClientKeyValuePairTypeDynamic(idClient, keyValuePairType);
 			else
@@ -191,13 +191,8 @@ namespace BusinessObjects
 		
 		private bool LoadByIdClientKeyValuePairTypeStoredProcedure(System.Int64 idClient, System.Int32 keyValuePairType)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("KeyValuePairType",keyValuePairType);
-
-			// The stored procedure named for primary-key loads is called with IdClient and
-			// KeyValuePairType as its parameters, so the procedure must accept those two names.
-			return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientKeyValuePairTypeDynamic(idClient, keyValuePairType);
 		}
 		#endregion
 

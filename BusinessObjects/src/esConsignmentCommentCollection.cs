@@ -170,8 +170,8 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// The access type of the collection's connection decides between a dynamic WHERE query and
-        /// a stored procedure call with named parameters.
+        /// Dynamic SQL and stored-procedure connections alike run a dynamic WHERE query; no stored
+        /// procedure loads by these columns.
         /// </summary>
         public virtual bool LoadByIdConsignment(Int64 idConsignment)
         {
@@ -189,13 +189,12 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Parameter names must match the procedure's parameter names exactly.
+        /// Runs the dynamic query with the same filter.
         /// </summary>
         private bool LoadByIdConsignmentStoredProcedure(Int64 idConsignment)
         {
-            esParameters parms = new esParameters();
-            parms.Add("IdConsignment", idConsignment); 
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);    
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByIdConsignmentDynamic(idConsignment);
         }
 
         public virtual bool LoadPageByConsignmentCommentDateConsignmentCommentTag(DateTime consignmentCommentDate, String consignmentCommentTag, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
@@ -261,14 +260,12 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Both values are passed as named parameters, under names that must match the procedure.
+        /// Runs the dynamic query with both values.
         /// </summary>
         private bool LoadByConsignmentCommentDateConsignmentCommentTagStoredProcedure(DateTime consignmentCommentDate, String consignmentCommentTag)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentCommentDate", consignmentCommentDate);
-            parms.Add("ConsignmentCommentTag", consignmentCommentTag); 
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);    
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentCommentDateConsignmentCommentTagDynamic(consignmentCommentDate, consignmentCommentTag);
         }
 
         public virtual bool LoadPageByIdConsignmentConsignmentCommentIdUserConsignmentCommentTag(Int64 idConsignment, Int64 consignmentCommentIdUser, String consignmentCommentTag, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
@@ -334,11 +331,8 @@ namespace BusinessObjects
 
         private bool LoadByIdConsignmentConsignmentCommentIdUserConsignmentCommentTagStoredProcedure(Int64 idConsignment, Int64 consignmentCommentIdUser, String consignmentCommentTag)
         {
-            esParameters parms = new esParameters();
-            parms.Add("IdConsignment", idConsignment);
-            parms.Add("ConsignmentCommentIdUser", consignmentCommentIdUser);
-            parms.Add("ConsignmentCommentTag", consignmentCommentTag); 
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);    
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByIdConsignmentConsignmentCommentIdUserConsignmentCommentTagDynamic(idConsignment, consignmentCommentIdUser, consignmentCommentTag);
         }
 
         /// <summary>
@@ -403,9 +397,8 @@ namespace BusinessObjects
 
         private bool LoadByConsignmentCommentStatusStoredProcedure(int consignmentCommentStatus)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentCommentStatus", consignmentCommentStatus); 
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);    
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentCommentStatusDynamic(consignmentCommentStatus);
         }
 
         /// <summary>
@@ -474,9 +467,8 @@ namespace BusinessObjects
 
         private bool LoadByConsignmentCommentReplicateStoredProcedure(bool consignmentCommentReplicate)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentCommentReplicate", consignmentCommentReplicate); 
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);    
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentCommentReplicateDynamic(consignmentCommentReplicate);
         }
 		#endregion
 

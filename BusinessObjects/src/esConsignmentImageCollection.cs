@@ -215,8 +215,8 @@ namespace BusinessObjects
         #region LoadByConsignmentImageReplicateStatus
 
         /// <summary>
-        /// Chooses the path from the collection's connection access type. Dynamic SQL builds a
-        /// WHERE clause, and any other access type goes through a stored procedure call.
+        /// Dynamic SQL and any other access type alike build a WHERE clause; no stored procedure
+        /// loads by this column.
         /// </summary>
         public virtual bool LoadByConsignmentImageReplicateStatus(System.Int32 consignmentImageReplicateStatus)
         {
@@ -236,12 +236,8 @@ namespace BusinessObjects
 
         private bool LoadByConsignmentImageReplicateStatusStoredProcedure(System.Int32 consignmentImageReplicateStatus)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentImageReplicateStatus", consignmentImageReplicateStatus);
-
-            // The parameter is named after the filter column and passed to the procedure named by
-            // spLoadByPrimaryKey. The procedure must accept that parameter name.
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentImageReplicateStatusDynamic(consignmentImageReplicateStatus);
         }
         #endregion
 
@@ -355,10 +351,8 @@ namespace BusinessObjects
 
         private bool LoadByConsignmentUniqueDeviceKeyStoredProcedure(System.String consignmentUniqueDeviceKey)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentUniqueDeviceKey", consignmentUniqueDeviceKey);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentUniqueDeviceKeyDynamic(consignmentUniqueDeviceKey);
         }
         #endregion
 
@@ -471,10 +465,8 @@ namespace BusinessObjects
 
         private bool LoadByIdConsignmentStoredProcedure(System.Int64 idConsignment)
         {
-            esParameters parms = new esParameters();
-            parms.Add("IdConsignment", idConsignment);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByIdConsignmentDynamic(idConsignment);
         }
         #endregion
 
@@ -592,13 +584,8 @@ namespace BusinessObjects
 
         private bool LoadByConsignmentImageStatusIdConsignmentStoredProcedure(System.String consignmentImageStatus, System.Int64 idConsignment)
         {
-            esParameters parms = new esParameters();
-            // Parameters are matched by name, so the order in which they are added does not matter
-            // to the procedure call.
-            parms.Add("ConsignmentImageStatus", consignmentImageStatus);
-            parms.Add("IdConsignment", idConsignment);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentImageStatusIdConsignmentDynamic(consignmentImageStatus, idConsignment);
         }
         #endregion
 

@@ -161,8 +161,8 @@ namespace BusinessObjects
 		}
 		
 		/// <summary>
-		/// The connection's access type picks between an ad-hoc WHERE query and the stored
-		/// procedure. Both return true only when rows were loaded.
+		/// Whatever the connection's access type, an ad-hoc WHERE query is run; no stored procedure
+		/// loads by these columns. It returns true only when rows were loaded.
 		/// </summary>
 		public virtual bool LoadByIdConsignmentIdClientStatus(long idConsignment, long idClient, int status)
 		{
@@ -180,16 +180,12 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Parameter names must match the procedure's parameter names exactly. The procedure used
-		/// is the one named by spLoadByPrimaryKey.
+		/// Runs the dynamic query with the same filter.
 		/// </summary>
 		private bool LoadByIdConsignmentIdClientStatusStoredProcedure(long idConsignment, long idClient, int status)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdConsignment",idConsignment);
-			parms.Add("IdClient",idClient);
-			parms.Add("Status",status);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdConsignmentIdClientStatusDynamic(idConsignment, idClient, status);
 		}
 		
 		/// <summary>
@@ -260,11 +256,8 @@ namespace BusinessObjects
 
 		private bool LoadByDateCreatedStatusConsignmentOnDevicePickupReqStoredProcedure(System.DateTime dateCreated, int status, bool consignmentOnDevicePickupReq)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("DateCreated",dateCreated);
-			parms.Add("Status",status);
-			parms.Add("ConsignmentOnDevicePickupReq",consignmentOnDevicePickupReq);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByDateCreatedStatusConsignmentOnDevicePickupReqDynamic(dateCreated, status, consignmentOnDevicePickupReq);
 		}
 		
 		/// <summary>
@@ -329,11 +322,8 @@ namespace BusinessObjects
 
 		private bool LoadByIdClientIdUserStatusStoredProcedure(long idClient, long idUser, int status)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("IdUser",idUser);
-			parms.Add("Status",status);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientIdUserStatusDynamic(idClient, idUser, status);
 		}
 		
 		/// <summary>
@@ -399,9 +389,8 @@ namespace BusinessObjects
 
 		private bool LoadByConsignmentOnDeviceServiceStatusStoredProcedure(int consignmentOnDeviceServiceStatus)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ConsignmentOnDeviceServiceStatus",consignmentOnDeviceServiceStatus);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByConsignmentOnDeviceServiceStatusDynamic(consignmentOnDeviceServiceStatus);
 		}
 		
 		public virtual bool LoadPageByDateCreatedStatusIdConsignment(System.DateTime dateCreated, int status, long idConsignment, int pageSize, int pageNumber, params esOrderByItem[] orderByItem)
@@ -463,11 +452,8 @@ namespace BusinessObjects
 
 		private bool LoadByDateCreatedStatusIdConsignmentStoredProcedure(System.DateTime dateCreated, int status, long idConsignment)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("DateCreated",dateCreated);
-			parms.Add("Status",status);
-			parms.Add("IdConsignment",idConsignment);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByDateCreatedStatusIdConsignmentDynamic(dateCreated, status, idConsignment);
 		}
 		
 		/// <summary>
@@ -533,9 +519,8 @@ namespace BusinessObjects
 
 		private bool LoadByConsignmentOnDeviceExportCheckRequiredStoredProcedure(bool consignmentOnDeviceExportCheckRequired)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("ConsignmentOnDeviceExportCheckRequired",consignmentOnDeviceExportCheckRequired);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByConsignmentOnDeviceExportCheckRequiredDynamic(consignmentOnDeviceExportCheckRequired);
 		}
 		
 		/// <summary>
@@ -600,12 +585,8 @@ namespace BusinessObjects
 
 		private bool LoadByIdClientIdUserStatusIdConsignmentStoredProcedure(long idClient, long idUser, int status, long idConsignment)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("IdUser",idUser);
-			parms.Add("Status",status);
-			parms.Add("IdConsignment",idConsignment);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientIdUserStatusIdConsignmentDynamic(idClient, idUser, status, idConsignment);
 		}
 		
 		/// <summary>
@@ -670,10 +651,8 @@ namespace BusinessObjects
 
 		private bool LoadByIdClientConsignmentOnDeviceParentPickupIdConStoredProcedure(long idClient, long consignmentOnDeviceParentPickupIdCon)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("ConsignmentOnDeviceParentPickupIdCon",consignmentOnDeviceParentPickupIdCon);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientConsignmentOnDeviceParentPickupIdConDynamic(idClient, consignmentOnDeviceParentPickupIdCon);
 		}
 		
 		/// <summary>
@@ -738,13 +717,8 @@ namespace BusinessObjects
 
 		private bool LoadByIdConsignmentIdClientConsignmentOnDevicePickupReqStatusDateCreatedStoredProcedure(long idConsignment, long idClient, bool consignmentOnDevicePickupReq, int status, System.DateTime dateCreated)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdConsignment",idConsignment);
-			parms.Add("IdClient",idClient);
-			parms.Add("ConsignmentOnDevicePickupReq",consignmentOnDevicePickupReq);
-			parms.Add("Status",status);
-			parms.Add("DateCreated",dateCreated);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdConsignmentIdClientConsignmentOnDevicePickupReqStatusDateCreatedDynamic(idConsignment, idClient, consignmentOnDevicePickupReq, status, dateCreated);
 		}
 		
 		/// <summary>
@@ -810,13 +784,8 @@ namespace BusinessObjects
 
 		private bool LoadByIdClientIdUserStatusDateCreatedSortIndexStoredProcedure(long idClient, long idUser, int status, System.DateTime dateCreated, int sortIndex)
 		{
-			esParameters parms = new esParameters();
-			parms.Add("IdClient",idClient);
-			parms.Add("IdUser",idUser);
-			parms.Add("Status",status);
-			parms.Add("DateCreated",dateCreated);
-			parms.Add("SortIndex",sortIndex);
-			return Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+			// No procedure loads by these columns, so the dynamic query is used.
+			return LoadByIdClientIdUserStatusDateCreatedSortIndexDynamic(idClient, idUser, status, dateCreated, sortIndex);
 		}
 		#endregion
 		

@@ -13,8 +13,8 @@ namespace BusinessObjects
 {
 	/// <summary>
 	/// Abstract base for the ConsignmentPod collection. Each filter comes as two paged loads
-	/// (explicit order items or one column name), a record count and an unpaged load that picks
-	/// dynamic SQL or a stored procedure by the connection's access type.
+	/// (explicit order items or one column name), a record count and an unpaged load that runs
+	/// dynamic SQL whatever the connection's access type.
 	/// </summary>
 	[Serializable]
 	abstract public class esConsignmentPodCollection : esEntityCollection<ConsignmentPod>
@@ -156,8 +156,8 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Loads every record with the given status, with no paging. Dynamic SQL builds a query,
-        /// and any other access type calls a stored procedure with named parameters.
+        /// Loads every record with the given status, with no paging. Dynamic SQL and any other
+        /// access type alike build a query; no stored procedure loads by this column.
         /// </summary>
         public virtual bool LoadByConsignmentPodStatus(System.String consignmentPodStatus)
         {
@@ -177,15 +177,12 @@ namespace BusinessObjects
         }
 			
         /// <summary>
-        /// The parameter name must match the stored procedure's parameter, and the procedure chosen
-        /// is the one held in es.spLoadByPrimaryKey.
+        /// Runs the dynamic query with the same filter.
         /// </summary>
         private bool LoadByConsignmentPodStatusStoredProcedure(System.String consignmentPodStatus)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentPodStatus",consignmentPodStatus);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentPodStatusDynamic(consignmentPodStatus);
         }
 
         /// <summary>
@@ -256,10 +253,8 @@ namespace BusinessObjects
 			
         private bool LoadByConsignmentPodReplicateStatusStoredProcedure(System.Int32 consignmentPodReplicateStatus)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentPodReplicateStatus",consignmentPodReplicateStatus);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentPodReplicateStatusDynamic(consignmentPodReplicateStatus);
         }
 
         /// <summary>
@@ -332,16 +327,12 @@ namespace BusinessObjects
         }
 			
         /// <summary>
-        /// Both named parameters are added, and their names must match the stored procedure's
-        /// parameter names.
+        /// Runs the dynamic query with both values.
         /// </summary>
         private bool LoadByIdConsignmentConsignmentPodStatusStoredProcedure(System.Int64 idConsignment, System.String consignmentPodStatus)
         {
-            esParameters parms = new esParameters();
-            parms.Add("IdConsignment",idConsignment);
-            parms.Add("ConsignmentPodStatus",consignmentPodStatus);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByIdConsignmentConsignmentPodStatusDynamic(idConsignment, consignmentPodStatus);
         }
 
         /// <summary>
@@ -413,10 +404,8 @@ namespace BusinessObjects
 			
         private bool LoadByConsignmentPodDateStoredProcedure(System.DateTime consignmentPodDate)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentPodDate",consignmentPodDate);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentPodDateDynamic(consignmentPodDate);
         }
 
         /// <summary>
@@ -487,10 +476,8 @@ namespace BusinessObjects
 			
         private bool LoadByIdConsignmentImageStoredProcedure(System.Int64 idConsignmentImage)
         {
-            esParameters parms = new esParameters();
-            parms.Add("IdConsignmentImage",idConsignmentImage);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByIdConsignmentImageDynamic(idConsignmentImage);
         }
 
         /// <summary>
@@ -561,11 +548,8 @@ namespace BusinessObjects
 			
         private bool LoadByConsignmentPodDateIdUserStoredProcedure(System.DateTime consignmentPodDate, System.Int64 idUser)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentPodDate",consignmentPodDate);
-            parms.Add("IdUser",idUser);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentPodDateIdUserDynamic(consignmentPodDate, idUser);
         }
 
         /// <summary>
@@ -637,11 +621,8 @@ namespace BusinessObjects
 			
         private bool LoadByConsignmentPodDateConsignmentPodDriverStoredProcedure(System.DateTime consignmentPodDate, System.String consignmentPodDriver)
         {
-            esParameters parms = new esParameters();
-            parms.Add("ConsignmentPodDate",consignmentPodDate);
-            parms.Add("ConsignmentPodDriver",consignmentPodDriver);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByConsignmentPodDateConsignmentPodDriverDynamic(consignmentPodDate, consignmentPodDriver);
         }
 
         /// <summary>
@@ -712,11 +693,8 @@ namespace BusinessObjects
 			
         private bool LoadByIdConsignmentConsignmentPodDateStoredProcedure(System.Int64 idConsignment, System.DateTime consignmentPodDate)
         {
-            esParameters parms = new esParameters();
-            parms.Add("IdConsignment",idConsignment);
-            parms.Add("ConsignmentPodDate",consignmentPodDate);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByIdConsignmentConsignmentPodDateDynamic(idConsignment, consignmentPodDate);
         }
 
         /// <summary>
@@ -787,11 +765,8 @@ namespace BusinessObjects
 			
         private bool LoadByIdDeviceConsignmentPodDateStoredProcedure(System.Int64 idDevice, System.DateTime consignmentPodDate)
         {
-            esParameters parms = new esParameters();
-            parms.Add("IdDevice",idDevice);
-            parms.Add("ConsignmentPodDate",consignmentPodDate);
-
-            return this.Load(esQueryType.StoredProcedure, this.es.spLoadByPrimaryKey, parms);
+            // No procedure loads by these columns, so the dynamic query is used.
+            return this.LoadByIdDeviceConsignmentPodDateDynamic(idDevice, consignmentPodDate);
         }
 
 		#endregion
