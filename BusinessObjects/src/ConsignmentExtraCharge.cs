@@ -37,10 +37,8 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Copies every current column except those whose lowercased name starts with "id". This
-        /// leaves out the primary key and also IdConsignment, IdUser, IdQuote and IdClient. For
-        /// example, "IdQuote" becomes "idquote" and is skipped, while "CustomerIdPriceDetail" is
-        /// copied.
+        /// Copies every current column except the key IdConsignmentExtraCharge, so IdConsignment,
+        /// IdUser, IdQuote and IdClient are copied too.
         /// </summary>
         public override T Clone<T>()
         {
@@ -48,7 +46,7 @@ namespace BusinessObjects
 
             foreach (string column in base.GetCurrentListOfColumns())
             {
-                if (!column.ToLower().StartsWith("id")) //ignor keys
+                if (column != ConsignmentExtraChargeMetadata.ColumnNames.IdConsignmentExtraCharge) //ignor key
                 {
                     object copycolumn = GetColumn(column);
                     cloned.SetColumn(column, copycolumn);
@@ -59,13 +57,13 @@ namespace BusinessObjects
 		}
         /// <summary>
         /// Same column rule as Clone&lt;T&gt;, but writes into an entity that already exists. The
-        /// target keeps its own key and all its "id" columns.
+        /// target keeps its own key.
         /// </summary>
         public void Clone(esEntity entity)
         {
             foreach (string column in base.GetCurrentListOfColumns())
             {
-                if (!column.ToLower().StartsWith("id")) //ignor keys
+                if (column != ConsignmentExtraChargeMetadata.ColumnNames.IdConsignmentExtraCharge) //ignor key
                 {
                     object copycolumn = GetColumn(column);
                     entity.SetColumn(column, copycolumn);
@@ -93,7 +91,7 @@ namespace BusinessObjects
             //dupliacted objects are set field   lookForOtherTablesToSave = false,  so that Save will not recalled 
             var duplicatedObjects = new List<ConsignmentExtraCharge> { };
             // The copies are built before this row is saved. After base.Save the RowState is
-            // neither Added nor Modified, so neither branch below would run.
+            // neither Added, Modified nor Deleted, so no branch below would run.
             if (lookForOtherTablesToSave)
             {
                 var otherIds = DataAccess.SessionData.IfCommonSavetoOtherGroupNumbers("ConsignmentExtraCharge",forceDatabaseGroup);
@@ -131,12 +129,24 @@ namespace BusinessObjects
                     }
                     else if (RowState == esDataRowState.Added)//insert approach
                     {
-                        // The new row has no key yet, because Clone skips every column whose name
-                        // starts with "id". The key is filled in after base.Save below.
+                        // The new row has no key yet, because Clone skips the key. The key is
+                        // filled in after base.Save below.
                         ConsignmentExtraCharge clonedCopy = this.Clone<ConsignmentExtraCharge>();
                         clonedCopy.ForceDataBaseGroup(id);
                         clonedCopy.lookForOtherTablesToSave = false;
                         duplicatedObjects.Add(clonedCopy);
+                    }
+                    else if (RowState == esDataRowState.Deleted)
+                    {
+                        // The same key is removed from each other group where it exists.
+                        ConsignmentExtraCharge clonedCopy = new ConsignmentExtraCharge();
+                        clonedCopy.ForceDataBaseGroup(id);
+                        if (clonedCopy.LoadByPrimaryKey(this.IdConsignmentExtraCharge))
+                        {
+                            clonedCopy.MarkAsDeleted();
+                            clonedCopy.lookForOtherTablesToSave = false;
+                            duplicatedObjects.Add(clonedCopy);
+                        }
                     }
                 }
             }
@@ -185,6 +195,9 @@ namespace BusinessObjects
                 // Nothing in this method rolls back.
                 clonedCopy.Save();
             }
+            // The metadata is shared by every ConsignmentExtraCharge, so auto increment is turned
+            // back on for later inserts.
+            Meta.Columns.FindByColumnName("IdConsignmentExtraCharge").IsAutoIncrement = true;
         }
 
         /// <summary>

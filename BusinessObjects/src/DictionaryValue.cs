@@ -42,8 +42,8 @@ namespace BusinessObjects
 		}
 				
 		/// <summary>
-		/// Skips every column starting with "id", so IdDictionary and DictionaryValueCreatedIdUser
-		/// are not copied either.
+		/// Skips only the key IdDictionaryValue, so IdDictionary and DictionaryValueCreatedIdUser
+		/// are copied too.
 		/// </summary>
 		override public T Clone<T>()
 		{
@@ -52,7 +52,7 @@ namespace BusinessObjects
 			foreach (string s in this.GetCurrentListOfColumns())
 			{
 				// Id is reserved for the auto increment Datasetid feature, so just ignore this selection
-				if (!s.ToLower().StartsWith("id"))
+				if (s != DictionaryValueMetadata.ColumnNames.IdDictionaryValue)
 				{
 					object linkingColumnValue = this.GetColumn(s);
 					clone.SetColumn(s, linkingColumnValue);
@@ -67,7 +67,7 @@ namespace BusinessObjects
 			foreach (string s in this.GetCurrentListOfColumns())
 			{
 				// Id is reserved for the auto increment Datasetid feature, so just ignore this selection
-				if (!s.ToLower().StartsWith("id"))
+				if (s != DictionaryValueMetadata.ColumnNames.IdDictionaryValue)
 				{
 					object linkingColumnValue = this.GetColumn(s);				
 					entity.SetColumn(s, linkingColumnValue);
@@ -125,8 +125,8 @@ namespace BusinessObjects
 							
 					
 						dictionaryValueToSave.lookForOtherTablesToSave = false;
-						// Copies the non-id columns onto the found or cloned row, so IdDictionary
-						// is not updated in other groups.
+						// Copies every column but the key onto the found or cloned row, so
+						// IdDictionary is updated in other groups too.
 						this.Clone(dictionaryValueToSave);
 						insertAndUpdateTables.Add(dictionaryValueToSave);									
 					}
@@ -139,6 +139,18 @@ namespace BusinessObjects
 						
 						dictionaryValueToSave.lookForOtherTablesToSave = false;
 						insertAndUpdateTables.Add(dictionaryValueToSave);
+					}
+					else if (this.RowState == esDataRowState.Deleted)
+					{
+						// The same key is removed from each other group where it exists.
+						DictionaryValue dictionaryValueToSave = new DictionaryValue();
+						dictionaryValueToSave.ForceDataBaseGroup(groupNumber);
+						if (dictionaryValueToSave.LoadByPrimaryKey(this.IdDictionaryValue))
+						{
+							dictionaryValueToSave.MarkAsDeleted();
+							dictionaryValueToSave.lookForOtherTablesToSave = false;
+							insertAndUpdateTables.Add(dictionaryValueToSave);
+						}
 					}
 				}
 			}
@@ -200,6 +212,9 @@ namespace BusinessObjects
 						   
 				dictionaryValueToSave.Save();
 			}				
+			// The metadata is shared by every DictionaryValue, so auto increment is turned back on
+			// for later inserts.
+			Meta.Columns.FindByColumnName("IdDictionaryValue").IsAutoIncrement = true;
 			#endregion	
 			
 		}

@@ -43,8 +43,8 @@ namespace BusinessObjects
         }
 
         /// <summary>
-        /// Skips every column whose name starts with "id", regardless of case. Since all of this
-        /// table's columns are ids, the clone carries no values.
+        /// Copies every column except the key IdDortanixInvoiceDetailAuditCon, so the invoice detail,
+        /// consignment and client links are copied.
         /// </summary>
         public override T Clone<T>()
         {
@@ -52,7 +52,7 @@ namespace BusinessObjects
             var columnNames = base.GetCurrentListOfColumns();
             foreach (string columnName in columnNames)
             {
-                if (!columnName.ToLower().StartsWith("id"))
+                if (columnName != DortanixInvoiceDetailAuditConMetadata.ColumnNames.IdDortanixInvoiceDetailAuditCon)
                 {
                     object columnValue = base.GetColumn(columnName);
                     clone.SetColumn(columnName, columnValue);
@@ -67,7 +67,7 @@ namespace BusinessObjects
             var columnNames = base.GetCurrentListOfColumns();
             foreach (string columnName in columnNames)
             {
-                if (!columnName.ToLower().StartsWith("id"))
+                if (columnName != DortanixInvoiceDetailAuditConMetadata.ColumnNames.IdDortanixInvoiceDetailAuditCon)
                 {
                     object columnValue = base.GetColumn(columnName);
                     entity.SetColumn(columnName, columnValue);
@@ -107,8 +107,8 @@ namespace BusinessObjects
                         }
 
                         pseudoClonedEntityToSave.lookForOtherTablesToSave = false;
-                        // Copies only non-id columns. Here that means nothing, so a modified link
-                        // is not updated in other groups.
+                        // Copies every column but the key, so a modified link is updated in other
+                        // groups too.
                         this.Clone(pseudoClonedEntityToSave);
                         listOfOtherPseudoClonedObjectsToSave.Add(pseudoClonedEntityToSave);
                     }
@@ -118,6 +118,18 @@ namespace BusinessObjects
                         pseudoClonedEntityToSave.ForceDataBaseGroup(otherGroup);
                         pseudoClonedEntityToSave.lookForOtherTablesToSave = false;
                         listOfOtherPseudoClonedObjectsToSave.Add(pseudoClonedEntityToSave);
+                    }
+                    else if (RowState == esDataRowState.Deleted)
+                    {
+                        // The same key is removed from each other group where it exists.
+                        DortanixInvoiceDetailAuditCon pseudoClonedEntityToSave = new DortanixInvoiceDetailAuditCon();
+                        pseudoClonedEntityToSave.ForceDataBaseGroup(otherGroup);
+                        if (pseudoClonedEntityToSave.LoadByPrimaryKey(this.IdDortanixInvoiceDetailAuditCon))
+                        {
+                            pseudoClonedEntityToSave.MarkAsDeleted();
+                            pseudoClonedEntityToSave.lookForOtherTablesToSave = false;
+                            listOfOtherPseudoClonedObjectsToSave.Add(pseudoClonedEntityToSave);
+                        }
                     }
                 }
             }
@@ -151,6 +163,9 @@ namespace BusinessObjects
                 // copies after the primary row has already been saved.
                 pseudoClonedObjectToSave.Save();
             }
+            // The metadata is shared by every DortanixInvoiceDetailAuditCon, so auto increment is
+            // turned back on for later inserts.
+            Meta.Columns.FindByColumnName("IdDortanixInvoiceDetailAuditCon").IsAutoIncrement = true;
         }
 
         internal void SetSearchText()
@@ -250,8 +265,8 @@ namespace BusinessObjects
         /// <param name="idDortanixInvoiceDetailAuditCon">Primary Key Property </param>
         public static void Delete(System.Int64 idDortanixInvoiceDetailAuditCon)
         {
-            // Deletes by key without loading the row first. The deleted state bypasses copying to
-            // other groups and the change log.
+            // Deletes by key without loading the row first. The row is deleted in the other groups
+            // too, but the change log is skipped.
             DortanixInvoiceDetailAuditCon entity = new DortanixInvoiceDetailAuditCon();
             entity.IdDortanixInvoiceDetailAuditCon = idDortanixInvoiceDetailAuditCon;
             entity.AcceptChanges();
