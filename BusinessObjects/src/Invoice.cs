@@ -71,16 +71,15 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies every column whose name does not start with "id", ignoring case. That skips the
-		/// primary key IdInvoice and also IdClient and IdInvoiceGroupRule, so the result has no
-		/// values for those three columns.
+		/// Copies every column but the primary key IdInvoice, so IdClient and IdInvoiceGroupRule
+		/// are copied too.
 		/// </summary>
 		public override T Clone<T>()
 		{
 			T result = new T();
 			foreach (string ss in GetCurrentListOfColumns())
 			{
-				if (!ss.ToLower().StartsWith("id"))
+				if (ss != InvoiceMetadata.ColumnNames.IdInvoice)
 				{
 					object origValue = GetColumn(ss);
 					result.SetColumn(ss, origValue);
@@ -90,14 +89,14 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Same column filter as Clone&lt;T&gt;: columns starting with "id" are left unchanged on
-		/// the target. Existing values overwrite the target's.
+		/// Same column filter as Clone&lt;T&gt;: the key is left unchanged on the target. Existing
+		/// values overwrite the target's.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (string ss in GetCurrentListOfColumns())
 			{
-				if (!ss.ToLower().StartsWith("id"))
+				if (ss != InvoiceMetadata.ColumnNames.IdInvoice)
 				{
 					object origValue = GetColumn(ss);
 					entity.SetColumn(ss, origValue);
@@ -107,8 +106,8 @@ namespace BusinessObjects
 
         /// <summary>
         /// Saves this invoice to its own group, then saves a copy to every other group returned for
-        /// "Invoice". Only Added and Modified rows are copied. A deleted row is saved only in its
-        /// own group, so Delete never reaches the other groups.
+        /// "Invoice". Added and Modified rows are copied, and a deleted row is deleted in the other
+        /// groups too.
         /// </summary>
         public override void Save()
         {
@@ -141,8 +140,8 @@ namespace BusinessObjects
 							obj.RowState = EntitySpaces.Interfaces.esDataRowState.Added;
 						}
 						obj.lookForOtherTablesToSave = false;
-						// Copies the current non-id values onto either the loaded row or the new
-						// insert, so the target group ends up matching this row.
+						// Copies the current values, all but the key, onto either the loaded row or
+						// the new insert, so the target group ends up matching this row.
 						this.Clone(obj);
 						objOtherDBGroups.Add(obj);
 					}
@@ -152,6 +151,18 @@ namespace BusinessObjects
 						obj.ForceDataBaseGroup(ii);
 						obj.lookForOtherTablesToSave = false;
 						objOtherDBGroups.Add(obj);
+					}
+					else if (this.RowState == EntitySpaces.Interfaces.esDataRowState.Deleted)
+					{
+						// The same key is removed from each other group where it exists.
+						Invoice obj = new Invoice();
+						obj.ForceDataBaseGroup(ii);
+						if (obj.LoadByPrimaryKey(IdInvoice))
+						{
+							obj.MarkAsDeleted();
+							obj.lookForOtherTablesToSave = false;
+							objOtherDBGroups.Add(obj);
+						}
 					}
 				}
 			}
@@ -191,6 +202,9 @@ namespace BusinessObjects
 				// leaves this group saved and later groups unsaved.
 				dd.Save();
 			}
+			// The metadata is shared by every Invoice, so auto increment is turned back on for
+			// later inserts.
+			Meta.Columns.FindByColumnName("IdInvoice").IsAutoIncrement = true;
 		}
 
 		

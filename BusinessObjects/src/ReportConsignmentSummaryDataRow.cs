@@ -38,15 +38,15 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Skips every column starting with "id", which includes IdFk and
-		/// IdReportConsignmentSummaryData, so the links must be set on the clone by the caller.
+		/// Skips only the key IdReportConsignmentSummaryDataRow, so IdFk and
+		/// IdReportConsignmentSummaryData are copied too.
 		/// </summary>
 		public override T Clone<T>()
 		{
 			var newClone = Activator.CreateInstance<T>();
 			foreach (string column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (column != ReportConsignmentSummaryDataRowMetadata.ColumnNames.IdReportConsignmentSummaryDataRow)
 				{
 					object value = GetColumn(column);
 					((esEntity)(object)newClone).SetColumn(column, value);
@@ -56,13 +56,13 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Leaves all id columns of the target unchanged while copying the rest.
+		/// Leaves the key of the target unchanged while copying the rest.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (string column in this.GetCurrentListOfColumns())
 			{
-				if (!column.ToLower().StartsWith("id"))
+				if (column != ReportConsignmentSummaryDataRowMetadata.ColumnNames.IdReportConsignmentSummaryDataRow)
 				{
 					object value = GetColumn(column);
 					entity.SetColumn(column, value);
@@ -120,6 +120,18 @@ namespace BusinessObjects
 						entity.lookForOtherTablesToSave = false;
 						recordCollection.Add(entity);
 					}
+					else if (this.RowState == esDataRowState.Deleted)
+					{
+						// The same key is removed from each other group where it exists.
+						ReportConsignmentSummaryDataRow entity = new ReportConsignmentSummaryDataRow();
+						entity.ForceDataBaseGroup(Number);
+						if (entity.LoadByPrimaryKey(this.IdReportConsignmentSummaryDataRow))
+						{
+							entity.MarkAsDeleted();
+							entity.lookForOtherTablesToSave = false;
+							recordCollection.Add(entity);
+						}
+					}
 				}
 			}
 			else
@@ -145,6 +157,9 @@ namespace BusinessObjects
 				}
 				entity.Save();
 			}
+			// The metadata is shared by every ReportConsignmentSummaryDataRow, so auto increment is
+			// turned back on for later inserts.
+			Meta.Columns.FindByColumnName("IdReportConsignmentSummaryDataRow").IsAutoIncrement = true;
 		}
 
 		internal void SetSearchText()

@@ -50,8 +50,7 @@ namespace BusinessObjects
 
 		#region IClonable Interface
 		/// <summary>
-		/// Columns whose name starts with "id" (case-insensitive) are skipped, so neither the
-		/// primary key nor IdUser is copied.
+		/// Only the primary key IdUserSetting is skipped, so IdUser is copied too.
 		/// </summary>
 		public override T Clone<T>()
         {
@@ -59,7 +58,7 @@ namespace BusinessObjects
 			
 			foreach (string col in base.GetCurrentListOfColumns())
 			{
-				if (!col.ToLower().StartsWith("id"))
+				if (col != UserSettingMetadata.ColumnNames.IdUserSetting)
 				{
 					object currentValue = this.GetColumn(col);
 					entity.SetColumn(col, currentValue);
@@ -73,7 +72,7 @@ namespace BusinessObjects
         {			
  			foreach (string col in base.GetCurrentListOfColumns())
 			{
-				if (!col.ToLower().StartsWith("id"))
+				if (col != UserSettingMetadata.ColumnNames.IdUserSetting)
 				{
 					object currentValue = this.GetColumn(col);
 					entity.SetColumn(col, currentValue);
@@ -135,7 +134,7 @@ namespace BusinessObjects
 						}
 						
 						Tmp.lookForOtherTablesToSave = false;
-						// Current non-id values are copied on top of a loaded record.
+						// Current values, all but the key, are copied on top of a loaded record.
 						this.Clone(Tmp);
 						commonDataObjects.Add(Tmp);
 					}
@@ -145,6 +144,18 @@ namespace BusinessObjects
 						Tmp.ForceDataBaseGroup(otherGroupDatabase);
 						Tmp.lookForOtherTablesToSave = false;
 						commonDataObjects.Add(Tmp);
+					}
+					else if(this.RowState == esDataRowState.Deleted)
+					{
+						// The same key is removed from each other group where it exists.
+						UserSetting Tmp = new UserSetting();
+						Tmp.ForceDataBaseGroup(otherGroupDatabase);
+						if(Tmp.LoadByPrimaryKey(this.IdUserSetting))
+						{
+							Tmp.MarkAsDeleted();
+							Tmp.lookForOtherTablesToSave = false;
+							commonDataObjects.Add(Tmp);
+						}
 					}
 				}
 			}
@@ -187,6 +198,9 @@ namespace BusinessObjects
 				
 				commonDataObj.Save();
 			}
+			// The metadata is shared by every UserSetting, so auto increment is turned back on for
+			// later inserts.
+			Meta.Columns.FindByColumnName("IdUserSetting").IsAutoIncrement = true;
 		}
 
 

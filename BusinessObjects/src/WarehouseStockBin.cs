@@ -43,8 +43,7 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Columns whose names start with "id" in any case are skipped, so the key and all foreign
-		/// keys stay unset on the copy.
+		/// Only the key IdWarehouseStockBin is skipped, so the foreign keys are copied too.
 		/// </summary>
 		public override T Clone<T>()
 		{
@@ -52,7 +51,7 @@ namespace BusinessObjects
 			
 			foreach (string column in base.GetCurrentListOfColumns())
 			{
-				if(!column.ToLower().StartsWith("id"))
+				if(column != WarehouseStockBinMetadata.ColumnNames.IdWarehouseStockBin)
 				{
 					object value = base.GetColumn(column);
 					data.SetColumn(column, value);
@@ -63,14 +62,13 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies the non "id" columns into an existing entity, leaving its key and foreign keys as
-		/// they are.
+		/// Copies every column but the key into an existing entity, leaving its key as it is.
 		/// </summary>
 		public void Clone(esEntity entity)
 		{
 			foreach (string column in base.GetCurrentListOfColumns())
 			{
-				if(!column.ToLower().StartsWith("id"))
+				if(column != WarehouseStockBinMetadata.ColumnNames.IdWarehouseStockBin)
 				{
 					object value = base.GetColumn(column);
 					entity.SetColumn(column, value);
@@ -123,6 +121,18 @@ namespace BusinessObjects
 						clonedRecord.lookForOtherTablesToSave = false;
 						crossDbClonedForSaving.Add(clonedRecord);
 					}								
+					else if (this.RowState == esDataRowState.Deleted)
+					{
+						// The same key is removed from each other group where it exists.
+						var deletedRecord = new WarehouseStockBin();
+						deletedRecord.ForceDataBaseGroup(connNbr);
+						if (deletedRecord.LoadByPrimaryKey(this.IdWarehouseStockBin))
+						{
+							deletedRecord.MarkAsDeleted();
+							deletedRecord.lookForOtherTablesToSave = false;
+							crossDbClonedForSaving.Add(deletedRecord);
+						}
+					}
 				}
 				// continue as normal
 			}
@@ -166,6 +176,9 @@ namespace BusinessObjects
 
 				row.Save();
 			}
+			// The metadata is shared by every WarehouseStockBin, so auto increment is turned back on
+			// for later inserts.
+			Meta.Columns.FindByColumnName("IdWarehouseStockBin").IsAutoIncrement = true;
 								
 		}
 

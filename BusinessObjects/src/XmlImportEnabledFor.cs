@@ -35,15 +35,15 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Copies every column except those whose name starts with "id" (any case); IdClient and
-		/// IdXmlImportMappingRule are skipped along with the key.
+		/// Copies every column except the key IdXmlImportEnabledFor; IdClient and
+		/// IdXmlImportMappingRule are copied too.
 		/// </summary>
 		public override T Clone<T>()
 		{
 			T temp = new T();
 			foreach (string s in this.GetCurrentListOfColumns())
 			{
-				if (!s.ToLower().StartsWith("id"))
+				if (s != XmlImportEnabledForMetadata.ColumnNames.IdXmlImportEnabledFor)
 				{															 
                     object value = this.GetColumn(s);
                     temp.SetColumn(s, value);
@@ -53,13 +53,13 @@ namespace BusinessObjects
 		}
 
 		/// <summary>
-		/// Writes the non-id columns onto an existing entity, leaving its key and links as loaded.
+		/// Writes every column but the key onto an existing entity, leaving its key as loaded.
 		/// </summary>
 		public void Clone(EntitySpaces.Core.esEntity entity)
 		{
 			foreach (string s in this.GetCurrentListOfColumns())
 			{
-				if (!s.ToLower().StartsWith("id"))
+				if (s != XmlImportEnabledForMetadata.ColumnNames.IdXmlImportEnabledFor)
 				{
 				    object value = this.GetColumn(s);
 				    entity.SetColumn(s, value);
@@ -103,7 +103,7 @@ namespace BusinessObjects
 		                        testEntity.RowState = EntitySpaces.Interfaces.esDataRowState.Added; // Just in case, it was set to something else in the clone.
 		                    }
 		                testEntity.lookForOtherTablesToSave = false; // recusive save!
-		                // Overwrites the non-id columns of the loaded or rebuilt row with the
+		                // Overwrites every column but the key of the loaded or rebuilt row with the
 		                // current values.
 		                this.Clone((EntitySpaces.Core.esEntity)testEntity);
 		                list.Add(testEntity);
@@ -173,6 +173,9 @@ namespace BusinessObjects
 		        entity.Save();
 		    }
 		    #endregion
+		    // The metadata is shared by every XmlImportEnabledFor, so auto increment is turned back
+		    // on for later inserts.
+		    Meta.Columns.FindByColumnName("IdXmlImportEnabledFor").IsAutoIncrement = true;
 		}
 
 
