@@ -26,8 +26,9 @@ namespace Backend.Tests.Jobs
 			public Report(long idClient) { this["idClient"] = idClient; }
 			public void HxWow(long idClient, DateTime day) => FixedReportHxWowReport(idClient, day, day, null, null, null, null, null, null);
 			public void HourlyRcti(long idInvoice) => PreLoadMELTERIXHourlyRCTI(idInvoice);
-			public void Transfers(long idClient, DateTime from, DateTime to) => FixedReportVtEquipmentDriverTransfer(idClient, from, to, null, null, null, null, null, null);
-			public void NotExchanged(long idClient, DateTime from, DateTime to) => FixedReportVtEquipmentDriverNotExchanged(idClient, from, to, null, null, null, null, null, null);
+			public void Exchanged(long idClient, DateTime from, DateTime to, List<string> excludeCustomers) => FixedReportVtEquipmentDriverExchanged(idClient, from, to, null, excludeCustomers, null, null, null, null);
+			public void Transfers(long idClient, DateTime from, DateTime to, List<string> excludeCustomers = null) => FixedReportVtEquipmentDriverTransfer(idClient, from, to, null, excludeCustomers, null, null, null, null);
+			public void NotExchanged(long idClient, DateTime from, DateTime to, List<string> excludeCustomers = null) => FixedReportVtEquipmentDriverNotExchanged(idClient, from, to, null, excludeCustomers, null, null, null, null);
 			public void EquipmentChanges(long idClient, DateTime from, DateTime to, List<string> excludeCustomers) =>
 				FixedReportVtEquipmentDriverDiffFromPmEndoresement(idClient, from, to, null, excludeCustomers, null, null, null, null);
 			public void AlternatePrices(long idClient, DateTime from, DateTime to, List<string> excludeAgents) =>
@@ -217,6 +218,29 @@ namespace Backend.Tests.Jobs
 			new Report(c).NotExchanged(c, LocalToday(c).AddDays(-1), LocalToday(c));
 
 			Assert.Equal("N2-" + c, Load<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)).Single().TempTableVar2);
+		}
+
+		[Fact]
+		public void EquipmentExchangeReportsLeaveOutAConsignmentOfAnExcludedCustomer()
+		{
+			long c = NewClient("ExCustomer").IdClient;
+			long driver = NewUser(c, "Ex").IdUser;
+			var excluded = new List<string> { NewClient("ExCustomerOf").IdClient.ToString() };
+			var con = NewConsignment(c, "X47-", x => x.ConsignCustomerIdClient = long.Parse(excluded[0]));
+			new ConsignmentItem { IdConsignment = con.IdConsignment, ConsignmentScanCode = "X2-" + c, ConsignmentItemStatus = (int)ConsignmentItemStatus.Active }.Save();
+			NewChepMove(c, driver, con.IdConsignment, EquipmentTransactionAssignmentType.GivenToEntity, 3, "");
+			NewChepMove(c, driver, con.IdConsignment, EquipmentTransactionAssignmentType.ReceivedFromEntity, 1, "X1-" + c);
+			NewChepMove(c, driver, con.IdConsignment, EquipmentTransactionAssignmentType.TransferFromEntity, 1, "");
+			var report = new Report(c);
+			DateTime from = LocalToday(c).AddDays(-1), to = LocalToday(c);
+
+			foreach (var filter in new[] { null, excluded })
+			{
+				report.Exchanged(c, from, to, filter);
+				report.Transfers(c, from, to, filter);
+				report.NotExchanged(c, from, to, filter);
+				Assert.Equal(filter == null ? 3 : 0, CountRows<TempTableCollection>(t => t.Query.Where(t.Query.TempTableGroup == c)));
+			}
 		}
 
 		[Fact]

@@ -118,11 +118,28 @@ namespace DortaNix.Common.Dto
             UserQuery uq = new UserQuery("q14");
 
             qry.LeftJoin(uq).On(qry.IdUser == uq.IdUser);
-            // Left joins keep a transaction that has no consignment, user or type. It can also
-            // repeat once per linked consignment, which the dedup lists then account for.
+            // Left joins keep a transaction that has no consignment, user or type, unless a customer
+            // or zone filter is given. It can also repeat once per linked consignment, which the
+            // dedup lists then account for.
             qry.LeftJoin(qryConsignment).On(qry.IdEquipmentTransaction == qryConsignment.IdEquipmentTransaction);
             qry.LeftJoin(cnqry).On(qryConsignment.IdConsignment == cnqry.IdConsignment);
             qry.LeftJoin(eq).On(qry.IdEquipmentType == eq.IdEquipmentType);
+            if (limitedToCustomers.Count > 0)
+            {
+                qry.Where(cnqry.ConsignCustomerIdClient.In(limitedToCustomers.ToArray()));
+            }
+            if (excludeToCustomers.Count > 0)
+            {
+                qry.Where(cnqry.ConsignCustomerIdClient.NotIn(excludeToCustomers.ToArray()));
+            }
+            if (limitedToZone.Count > 0)
+            {
+                qry.Where(cnqry.HeadportToIdZone.In(limitedToZone.ToArray()));
+            }
+            if (excludeToZone.Count > 0)
+            {
+                qry.Where(cnqry.HeadportToIdZone.NotIn(excludeToZone.ToArray()));
+            }
 
             qry.Select(qry.IdEquipmentTransaction, qry.EquipmentTransactionAssignmentType, qry.EquipmentTransactionCount, qry.EquipmentTransactionSystemNote,
                        cnqry.ConsignmentNumber, cnqry.ReceiverName,
@@ -347,6 +364,22 @@ namespace DortaNix.Common.Dto
             qry.LeftJoin(qryConsignment).On(qry.IdEquipmentTransaction == qryConsignment.IdEquipmentTransaction);
             qry.LeftJoin(cnqry).On(qryConsignment.IdConsignment == cnqry.IdConsignment);
             qry.LeftJoin(eq).On(qry.IdEquipmentType == eq.IdEquipmentType);
+            if (limitedToCustomers.Count > 0)
+            {
+                qry.Where(cnqry.ConsignCustomerIdClient.In(limitedToCustomers.ToArray()));
+            }
+            if (excludeToCustomers.Count > 0)
+            {
+                qry.Where(cnqry.ConsignCustomerIdClient.NotIn(excludeToCustomers.ToArray()));
+            }
+            if (limitedToZone.Count > 0)
+            {
+                qry.Where(cnqry.HeadportToIdZone.In(limitedToZone.ToArray()));
+            }
+            if (excludeToZone.Count > 0)
+            {
+                qry.Where(cnqry.HeadportToIdZone.NotIn(excludeToZone.ToArray()));
+            }
 
             qry.Select(qry.IdEquipmentTransaction, qry.EquipmentTransactionAssignmentType, qry.EquipmentTransactionCount, qry.EquipmentTransactionSystemNote,
                        cnqry.ConsignmentNumber, cnqry.ReceiverName,

@@ -30,10 +30,10 @@ namespace DortaNix.Common.Dto
 			var limitedToAgentsList = new List<long>(); ;
 			var excludeAgentsList = new List<long>(); ;
 
-			if (limitedToCustomersArray != null) limitedToCustomersArray.ConvertToListLong();
-			if (excludeCustomersArray != null) excludeCustomersArray.ConvertToListLong();
-			if (limitedToZoneArray != null) limitedToZoneArray.ConvertToListLong();
-			if (excludeZoneArray != null) excludeZoneArray.ConvertToListLong();
+			if (limitedToCustomersArray != null) limitedToCustomersList = limitedToCustomersArray.ConvertToListLong();
+			if (excludeCustomersArray != null) excludeCustomersList = excludeCustomersArray.ConvertToListLong();
+			if (limitedToZoneArray != null) limitedToZoneList = limitedToZoneArray.ConvertToListLong();
+			if (excludeZoneArray != null) excludeZoneList = excludeZoneArray.ConvertToListLong();
 			if (limitedToAgentsArray != null) limitedToAgentsList = limitedToAgentsArray.ConvertToListLong();
 			if (excludeAgentsArray != null) excludeAgentsList = excludeAgentsArray.ConvertToListLong();
 
@@ -128,6 +128,14 @@ namespace DortaNix.Common.Dto
 			query.LeftJoin(etc).On(query.IdEquipmentTransaction == etc.IdEquipmentTransaction);
 			query.LeftJoin(consQ).On(etc.IdConsignment == consQ.IdConsignment);
 			query.LeftJoin(equipmentQuery).On(query.IdEquipmentType == equipmentQuery.IdEquipmentType);
+			if (limitedToCustomersList.Count > 0)
+				query.Where(consQ.ConsignCustomerIdClient.In(limitedToCustomersList.ToArray()));
+			if (excludeCustomersList.Count > 0)
+				query.Where(consQ.ConsignCustomerIdClient.NotIn(excludeCustomersList.ToArray()));
+			if (limitedToZoneList.Count > 0)
+				query.Where(consQ.HeadportToIdZone.In(limitedToZoneList.ToArray()));
+			if (excludeZoneList.Count > 0)
+				query.Where(consQ.HeadportToIdZone.NotIn(excludeZoneList.ToArray()));
 			query.Select
 			(
 				query.IdEquipmentTransaction,
