@@ -121,6 +121,21 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void OrderXml_LongFile_IsReadToTheEnd()
+		{
+			var rule = XmlRule(ImportRuleType.OrderImport, new[] { new[] { "OrderGroup", "Order" } },
+				Text("OrderNumber", "Number"), Text("LocationName", "Location"), Text("LocationSuburb", "Suburb"), Text("LocationPostcode", "Postcode"), Text("LocationState", "State"));
+			// Many nodes that no rule maps, each read in turn.
+			string notes = string.Concat(Enumerable.Repeat("<Note/>", 200000));
+
+			var result = BackEnd.Importer.Run(rule.IdImportRule, XmlFile("<Orders><Order><Number>ORDX700</Number><Location>Warehouse Y</Location><Suburb>Parramatta</Suburb>"
+				+ "<Postcode>2150</Postcode><State>NSW</State>" + notes + "</Order></Orders>"));
+
+			AssertComplete(result);
+			Assert.Single(JobData.Load<OrderCollection>(c => c.Query.Where(c.Query.IdClient.Equal(idClient), c.Query.OrderNumber.Equal("ORDX700"))));
+		}
+
+		[Fact]
 		public void StatusXml_NumberFromAttribute_SetsStatus_UnknownNumberFails()
 		{
 			var con = NewConsignment("IMPX300");

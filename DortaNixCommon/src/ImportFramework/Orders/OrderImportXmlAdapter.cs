@@ -47,15 +47,13 @@ namespace DortaNix.Common.ImportFramework.Orders
         }
 
         /// <summary>
-        /// Each Read already advances the reader, so the recursive call resumes the same loop;
-        /// nesting depth grows with node count, not with XML depth.
+        /// Each Read advances the reader to the next node, so one loop reads the whole file.
         /// </summary>
         private void RecurseReader(XmlReader reader)
         {
             while (reader.Read())
             {
                 ParseXmlReader(reader);
-                RecurseReader(reader);
             }
         }
 
