@@ -356,8 +356,8 @@ public static class objectExtensions
 			{
 				var value = collSource[Name];
 				// The conversion decision uses the runtime type of the current destination value,
-				// not the declared property type.
-				var type = dest.GetValue(objectDes, null).GetType();
+				// not the declared property type; a null destination takes the value as it is.
+				var type = dest.GetValue(objectDes, null)?.GetType() ?? typeof(object);
 
 				if (type.IsPrimitive || (type.Equals(typeof(decimal))&& value!=null)) // thois also using for decimal values if it is coming as null it will throw exception
 				{

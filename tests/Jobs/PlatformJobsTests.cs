@@ -326,6 +326,17 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void MergeDictionary_FillsAPropertyThatHoldsNull()
+		{
+			var format = new ImportRuleFormatRulesDto { DateFormatString = null };
+
+			format.MergeDictionary(new Dictionary<string, object> { { "DateFormatString", "d/M/yyyy" }, { "MergeItemsAcrossImports", true } });
+
+			Assert.Equal("d/M/yyyy", format.DateFormatString);
+			Assert.True(format.MergeItemsAcrossImports);
+		}
+
+		[Fact]
 		public void ModuleSwitch_IsOffUntilItsClientSettingIsSet()
 		{
 			long idClient = new ClientHelper().AddClient(0, "Module Test", "m@x.test", 0, true).IdClient;
