@@ -152,6 +152,13 @@ namespace Backend.Tests.Jobs
 		}
 
 		[Fact]
+		public void PerformFullInvoicePriceCheck_AnInvoiceThatCannotBeSavedFailsInsteadOfReportingDone()
+		{
+			// No invoice 999999999: the check's own save of the invoice fails.
+			Assert.ThrowsAny<Exception>(() => InvoiceHelper.PerformFullInvoicePriceCheck(999999999, me));
+		}
+
+		[Fact]
 		public void ValidateCheckManualInvoiceAdd_ReportsUnknownNumbersOnTheInvoiceAndRefusesAnotherClient()
 		{
 			long c = JobData.NewClient("Manual Co", true).IdClient, cust = JobData.NewClient("Manual Cust", true).IdClient;

@@ -18,8 +18,8 @@ namespace DortaNix.Common.DataAssistance
         /// <summary>
         /// Rechecks one invoice: drops duplicate charge details, recomputes each charge's totals,
         /// moves or drops charges, then rebuilds invoice totals and removes stale lines. Any
-        /// exception is logged and swallowed, so callers never see a failure and earlier saves are
-        /// not rolled back.
+        /// exception is logged and passed on to the caller; saves made before the transaction
+        /// below are not rolled back.
         /// </summary>
         public static void PerformFullInvoicePriceCheck(long idInvoice, bool performInvoiceLevelLevyCheck, long idUser)
         {
@@ -578,6 +578,7 @@ namespace DortaNix.Common.DataAssistance
             catch (Exception exc)
             {
                 exc.Log();
+                throw;
             }
         }
     }
