@@ -38,18 +38,18 @@ namespace DataAccess
         private static object IdTimeZoneLookupLock = new object();
 
         /// <summary>
-        /// The dictionary is read without the lock while another thread may be adding, and two
-        /// threads can both miss and query.
+        /// Called from the audit-trail save threads, so the dictionary is read and filled under the
+        /// lock.
         /// </summary>
         public static long GetIdTimeZone(string timeZoneId)
         {
-            if (IdTimeZoneLookup.ContainsKey(timeZoneId))
+            lock (IdTimeZoneLookupLock)
             {
-                return IdTimeZoneLookup[timeZoneId];
-            }
-            else
-            {
-                lock (IdTimeZoneLookupLock)
+                if (IdTimeZoneLookup.ContainsKey(timeZoneId))
+                {
+                    return IdTimeZoneLookup[timeZoneId];
+                }
+                else
                 {
                     var timeZoneQuery = new TimeZoneQuery();
                     timeZoneQuery.Where(timeZoneQuery.TimeZone == timeZoneId);
@@ -59,8 +59,8 @@ namespace DataAccess
                     {
                         try
                         {
-                            // Add throws when another thread cached the same id first; that is
-                            // ignored because the value is identical.
+                            // Add cannot collide here because the lock covers the ContainsKey
+                            // check.
                             IdTimeZoneLookup.Add(timeZoneId, timeZoneCollection[0].IdTimeZone);
                         }
                         catch { }
