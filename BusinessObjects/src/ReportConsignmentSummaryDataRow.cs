@@ -95,8 +95,6 @@ namespace BusinessObjects
 							{
 								entity = this.Clone<ReportConsignmentSummaryDataRow>();
 								entity.IdReportConsignmentSummaryDataRow = this.IdReportConsignmentSummaryDataRow;
-								entity.SetColumn("IdFk", this.GetColumn("IdFk"));
-								entity.SetColumn("IdReportConsignmentSummaryData", this.GetColumn("IdReportConsignmentSummaryData"));
 								entity.Meta.Columns.FindByColumnName("IdReportConsignmentSummaryDataRow").IsAutoIncrement = false;
 								entity.ForceDataBaseGroup(Number);
 								entity.RowState = esDataRowState.Added;
@@ -114,8 +112,6 @@ namespace BusinessObjects
 					{
 						// The new key is unknown here and is copied in after the main insert.
 						ReportConsignmentSummaryDataRow entity = this.Clone<ReportConsignmentSummaryDataRow>();
-						entity.SetColumn("IdFk", this.GetColumn("IdFk"));
-						entity.SetColumn("IdReportConsignmentSummaryData", this.GetColumn("IdReportConsignmentSummaryData"));
 						entity.ForceDataBaseGroup(Number);
 						entity.lookForOtherTablesToSave = false;
 						recordCollection.Add(entity);
